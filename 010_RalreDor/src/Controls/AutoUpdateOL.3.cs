@@ -1,0 +1,282 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using RalreDor.DataStruct;
+
+namespace RalreDor.Controls
+{
+    public partial class AutoUpdateOL : Form
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void PackUpdateFiles(string sourceDirectory)
+        {
+            // One stream variable serves both the history write and the version-file write. It is
+            // reset to null after the second close, so the catch only closes a stream that may
+            // still be open.
+            FileStream fileStream = null;
+            try
+            {
+                this.AppendLog(hUXek10SSwxwMPvaf9O());
+                string separator = CFiF3EojQmhM5WI1Iq4(5972);
+                string versionFileName = CFiF3EojQmhM5WI1Iq4(10208);
+                string historyFile = string.Concat(dWPrOtoUMyqI2Bv8WVO(), CFiF3EojQmhM5WI1Iq4(1356), UpdateCommFile.HIS_UPDATE_FILE_NAME);
+                string versionInfo = J7su1t0hViyJ0AKmkQp(UpdateInfoSys.Instance.CurStatus.MajorVersion, UpdateInfoSys.Instance.CurStatus.SecondVersion, UpdateInfoSys.Instance.NewwareVersion, UpdateInfoSys.Instance.UpgradePackSize, UpdateInfoSys.Instance.UpgradeNotes);
+                // If the history file exists, the record is appended after the existing content.
+                // Otherwise OpenOrCreate makes a new, empty file, so either branch leaves the
+                // write at the end.
+                if (File.Exists(historyFile))
+                {
+                    fileStream = new FileStream(historyFile, FileMode.Append);
+                }
+                else
+                {
+                    fileStream = new FileStream(historyFile, FileMode.OpenOrCreate);
+                }
+                string dateText = DateTime.Now.ToString(string.Concat(CBPoLc0phW8oTaaCOtV(), QiI3L40igbH5tphecjv(1), vPA7tj0CTNrd83GwXYq()));
+                string dateLine = string.Concat(QiI3L40igbH5tphecjv(1), dateText, QiI3L40igbH5tphecjv(1));
+                string border = hfLVXF0dNA2EGIfx5v0(26);
+                string title = string.Concat(border, dateLine, border);
+                string record = string.Concat(new string[] { title, separator, versionInfo, separator, separator });
+                // The byte list is reused for both writes and cleared after each one, so the
+                // version-file write carries only versionInfo and not the history record again.
+                List<byte> list = new List<byte>();
+                list.AddRange(OPfZNY0RpFdKgMtVDlC(MxwqJG0578CuLAPB54o(), record));
+                fileStream.Write(list.ToArray(), 0, list.Count);
+                list.Clear();
+                fileStream.Flush();
+                // Closing here releases the history file before later steps touch the cache
+                // folder. The variable is not nulled, so a failure before line 90 makes the catch
+                // call Close again on the closed stream.
+                fileStream.Close();
+                this.AppendLog(LFgZ7x0tMJbvbFUkDkF());
+                string versionFile = iE3mvSogHAqXAh3P6Ua(dWPrOtoUMyqI2Bv8WVO(), CFiF3EojQmhM5WI1Iq4(1356), versionFileName, eOJZV1ol1eE7e7tJ1vI(CFiF3EojQmhM5WI1Iq4(6682)));
+                if (File.Exists(versionFile))
+                {
+                    File.Delete(versionFile);
+                }
+                string patchFile = string.Concat(UpdateInfoSys.Instance.CacheDirectory, CFiF3EojQmhM5WI1Iq4(1356), UpdateCommFile.PATCH_FILE_NAME);
+                if (File.Exists(patchFile))
+                {
+                    File.Delete(patchFile);
+                }
+                string packageName = string.Concat(new string[]
+                {
+                    UpdateInfoSys.Instance.CurStatus.WareType.ToString(),
+                    CFiF3EojQmhM5WI1Iq4(10224),
+                    UpdateInfoSys.Instance.CurStatus.MajorVersion,
+                    CFiF3EojQmhM5WI1Iq4(6072),
+                    UpdateInfoSys.Instance.CurStatus.SecondVersion,
+                    CFiF3EojQmhM5WI1Iq4(10232),
+                    DateTime.Now.ToString(CFiF3EojQmhM5WI1Iq4(6322)),
+                    CFiF3EojQmhM5WI1Iq4(10240),
+                    eOJZV1ol1eE7e7tJ1vI(CFiF3EojQmhM5WI1Iq4(6646))
+                });
+                string packageFile = string.Concat(UpdateInfoSys.Instance.CacheDirectory, CFiF3EojQmhM5WI1Iq4(1356), packageName);
+                if (File.Exists(packageFile))
+                {
+                    File.Delete(packageFile);
+                }
+                string packageDirectory = c312e50sgGkoEQUooYP(packageFile, eOJZV1ol1eE7e7tJ1vI(CFiF3EojQmhM5WI1Iq4(6646)), string.Empty);
+                if (Directory.Exists(packageDirectory))
+                {
+                    maafEM0EwnIqPB2dC8o(packageDirectory);
+                }
+                // The package folder is always recreated empty, so no leftovers from an earlier
+                // run end up in the package.
+                Directory.CreateDirectory(packageDirectory);
+                uOl2sx0lt7vjCV5NpKD(sourceDirectory, packageDirectory);
+                // The source folder is removed only after its content has been copied into the
+                // package folder. If the copy throws, the source stays in place.
+                if (Directory.Exists(sourceDirectory))
+                {
+                    maafEM0EwnIqPB2dC8o(sourceDirectory);
+                }
+                versionFile = iE3mvSogHAqXAh3P6Ua(packageDirectory, CFiF3EojQmhM5WI1Iq4(1356), versionFileName, eOJZV1ol1eE7e7tJ1vI(CFiF3EojQmhM5WI1Iq4(6682)));
+                if (File.Exists(versionFile))
+                {
+                    File.Delete(versionFile);
+                }
+                fileStream = new FileStream(versionFile, FileMode.Create);
+                list.AddRange(OPfZNY0RpFdKgMtVDlC(MxwqJG0578CuLAPB54o(), versionInfo));
+                fileStream.Write(list.ToArray(), 0, list.Count);
+                list.Clear();
+                fileStream.Flush();
+                fileStream.Close();
+                fileStream = null;
+                GA3Hg70ALgdUug6LaI8(packageDirectory, packageFile);
+                // The folder is removed and the file renamed only when the packing step actually
+                // produced packageFile. Otherwise packageDirectory is left on disk.
+                if (File.Exists(packageFile))
+                {
+                    if (Directory.Exists(packageDirectory))
+                    {
+                        maafEM0EwnIqPB2dC8o(packageDirectory);
+                    }
+                    string finalFile = vpafXE0XyFqR0aZpNan(packageFile, eOJZV1ol1eE7e7tJ1vI(CFiF3EojQmhM5WI1Iq4(6192)));
+                    // File.Move throws if the destination already exists, so an older file with
+                    // the final name is deleted first.
+                    if (File.Exists(finalFile))
+                    {
+                        File.Delete(finalFile);
+                    }
+                    File.Move(packageFile, finalFile);
+                }
+                this.AppendLog(pqVSvj07VsHjrZmrZfR());
+            }
+            catch (Exception e)
+            {
+                if (fileStream != null)
+                {
+                    fileStream.Close();
+                }
+                YGFxWn00bXGoEv2Ksop(e);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void CopyUpdateFiles(string sourceDirectory, string targetDirectory)
+        {
+            string[] array = UVSJ0L0KQwtfQBOiVc1(sourceDirectory);
+            // With no entries, the status is set to the error state and the method returns early.
+            // IsOutStart keeps whatever value it had before.
+            if (array == null || array.Length == 0)
+            {
+                UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.UpdatingErr;
+                this.PxBfOalTbY();
+                return;
+            }
+            int num = array.Length;
+            // The cache root is cleared at most once per call, just before the first cached entry.
+            // Files cached earlier in this same loop therefore survive later iterations.
+            bool clearCacheRoot = true;
+            int cachedCount = 0;
+            for (int i = 0; i < num; i++)
+            {
+                string text = rg9yw60wPVWD4BI6bXv(array[i]);
+                // Entries that fail this check are not copied, but they still advance the progress
+                // count below.
+                if (F0iukW0QZrUMCZ6srrB(text, sourceDirectory))
+                {
+                    if (dl4tCR0LjFOROF3GtvW(array[i]))
+                    {
+                        string cacheRoot = tUSKQdokEht6imitCh3(UpdateInfoSys.Instance.CacheDirectory, CFiF3EojQmhM5WI1Iq4(10266));
+                        if (clearCacheRoot)
+                        {
+                            if (Directory.Exists(cacheRoot))
+                            {
+                                s8AWsf0knMsNiTnmgRt(cacheRoot);
+                            }
+                            clearCacheRoot = false;
+                        }
+                        string cacheDirectory = c312e50sgGkoEQUooYP(text, sourceDirectory, cacheRoot);
+                        if (!Directory.Exists(cacheDirectory))
+                        {
+                            Directory.CreateDirectory(cacheDirectory);
+                        }
+                        AHGniO062nqnfVqLVTc(array[i], cacheDirectory);
+                        cachedCount++;
+                    }
+                    else
+                    {
+                        string text2 = c312e50sgGkoEQUooYP(text, sourceDirectory, targetDirectory);
+                        if (!Directory.Exists(text2))
+                        {
+                            Directory.CreateDirectory(text2);
+                        }
+                        AHGniO062nqnfVqLVTc(array[i], text2);
+                    }
+                }
+                string fileName = c312e50sgGkoEQUooYP(array[i], sourceDirectory, string.Empty);
+                // Progress is based on the entry count, not on bytes. For example, i = 0 and num =
+                // 4 give (1 / 4) * 100 = 25, and the last entry always gives 100.
+                float percent = (i + 1) * 1f / num * 100f;
+                this.ShowInstallProgress(percent, i + 1, num, true, fileName);
+            }
+            // IsOutStart is true exactly when at least one entry went to the cache folder instead
+            // of the target folder.
+            if (cachedCount > 0)
+            {
+                UpdateInfoSys.Instance.IsOutStart = true;
+            }
+            else
+            {
+                UpdateInfoSys.Instance.IsOutStart = false;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ShowDownloadProgress(long downloadedBytes, long summaryBytes, string fileName)
+        {
+            l l = new l();
+            l.downloadedBytes = downloadedBytes;
+            l.summaryBytes = summaryBytes;
+            l.fileName = fileName;
+            l.aw = this;
+            // Nothing is shown when this is called on the UI thread, because only the cross-thread
+            // path posts the update. BeginInvoke queues the update without waiting, and the
+            // captured values are fixed at call time.
+            if (base.InvokeRequired)
+            {
+                EventHandler method = new EventHandler(l.ax);
+                base.BeginInvoke(method);
+                return;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ShowValidateProgress(long validedNum, long summaryValidNum, int curStep, int sumStep)
+        {
+            n n = new n();
+            n.validedNum = validedNum;
+            n.summaryValidNum = summaryValidNum;
+            n.curStep = curStep;
+            n.sumStep = sumStep;
+            n.ay = this;
+            // Nothing is shown when this is called on the UI thread. Queued updates run later in
+            // posting order.
+            if (base.InvokeRequired)
+            {
+                EventHandler method = new EventHandler(n.az);
+                base.BeginInvoke(method);
+                return;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void AppendLog(string saveInfo)
+        {
+            p p = new p();
+            p.saveInfo = saveInfo;
+            p.ba = this;
+            // The log line is added only when this is called from a worker thread. A call on the
+            // UI thread is dropped.
+            if (base.InvokeRequired)
+            {
+                EventHandler method = new EventHandler(p.bb);
+                base.BeginInvoke(method);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ShowInstallProgress(float Percent, int CurTurn, int TotalTurn, bool IsInstall, string fileName)
+        {
+            q q = new q();
+            q.percent = Percent;
+            q.curStep = CurTurn;
+            q.sumStep = TotalTurn;
+            q.isInstall = IsInstall;
+            q.fileName = fileName;
+            q.bc = this;
+            // Nothing is shown when this is called on the UI thread. BeginInvoke returns
+            // immediately, so the copy loop is never blocked by the form.
+            if (base.InvokeRequired)
+            {
+                EventHandler method = new EventHandler(q.bd);
+                base.BeginInvoke(method);
+                return;
+            }
+        }
+    }
+}

@@ -1,0 +1,230 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using RalreDor.DataStruct;
+namespace RalreDor.Controls
+{
+    public partial class AutoUpdateOL : Form
+    {
+        private sealed partial class l
+        {
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            internal static bool eWlheDjAxyRpYLqqSMm()
+            {
+                return true;
+            }
+
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            internal static bool ssB5e7jXmHmK7xhFnX7()
+            {
+                return false;
+            }
+
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            internal static object nsYaiSjKHoJSkpKQVUB()
+            {
+                return UpdateInfoSys.Instance;
+            }
+
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            internal static int MS7bZFjwHEsxodCFtDy(object a)
+            {
+                // Throws InvalidCastException if the argument is not a List<PatchInfo>.
+                return ((List<PatchInfo>)a).Count;
+            }
+
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            internal static bool iaMW6OjQ4m4HhQPcC1H(object a, object e)
+            {
+                return ((string)a).Equals((string)e);
+            }
+
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            internal static object rPuxnPjLhFry03Z0rhM()
+            {
+                return global::RalreDor.Properties.Resources.fitrn6CTLF();
+            }
+
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            internal static object VZe7Kljks4W4nkGkkEa()
+            {
+                return global::RalreDor.Properties.Resources.wT0rzbvPkh();
+            }
+
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            internal static object W0LC0hj6yhp3bkmmqdl()
+            {
+                return global::RalreDor.Properties.Resources.V5berCB1BA();
+            }
+
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            internal static object LKHdCljT1UW3yqSxQvK(object a)
+            {
+                // Concatenates an object array, so each element is converted with its own
+                // ToString; the string[] overload below is used for pure strings.
+                return string.Concat((object[])a);
+            }
+
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            internal static object H53PaPjrANbiG22nqcR(int a)
+            {
+                return GQg9Hai7INT4L5cSuT.pPtwDdDJplLYf0oXoe.Hvxw6so6L2(a);
+            }
+
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            internal static object pOfSw8jPx7lhyKUIL0T(object a)
+            {
+                return string.Concat((string[])a);
+            }
+
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            internal static void t3LKfHjYG258DQKFfXp(object a, object e)
+            {
+                ((Control)a).Text = (string)e;
+            }
+
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            internal static int g8gyNnjyaMJXlHRQZSE(object a)
+            {
+                return ((ProgressBar)a).Maximum;
+            }
+
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            internal static object FR5iAZj8C7X9de1cXe1()
+            {
+                return global::RalreDor.Properties.Resources.bmDr2WDIUM();
+            }
+        }
+
+        private sealed class n
+        {
+            /// <summary>
+            /// Back reference to the owning form, whose bar and status label are updated by az.
+            /// </summary>
+            public AutoUpdateOL ay;
+            public int sumStep;
+            public long validedNum;
+            public long summaryValidNum;
+            public int curStep;
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            public n()
+            {
+                InitializeRuntime();
+                MYB2j5qH7pkhRXJ1adJ(this);
+            }
+
+            internal void az(object a, EventArgs e)
+            {
+                // Splits the bar maximum evenly across steps, so Maximum 100 with sumStep 4 gives
+                // 25 per step. A sumStep of 0 yields an infinite step size.
+                float stepSize = ay.suIwHyXM6n.Maximum / (sumStep * 1f);
+                // Fraction of the current step already validated. With summaryValidNum 0 this is
+                // NaN (0/0) or infinity, which then reaches the bar.
+                float validRatio = validedNum / (summaryValidNum * 1f);
+                // curStep counts from zero here: curStep 1 with 50 of 200 validated gives 1 * 25 +
+                // 0.25 * 25 = 31.25.
+                float progress = curStep * stepSize + validRatio * stepSize;
+                ay.AiPfTMdMZS(progress);
+                // Completion is shown only on the last zero-based step once every item is
+                // validated, and then the bar is forced to 100 regardless of rounding.
+                if (curStep + 1 == sumStep && validedNum == summaryValidNum)
+                {
+                    ay.U5ZwNnUHjq.Text = global::RalreDor.Properties.Resources.LHmHpxg0hL();
+                    ay.AiPfTMdMZS(100f);
+                }
+            }
+
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            internal static void InitializeRuntime()
+            {
+                g7p4J63Dr0UQlXno2Y.t4sZxxUt3DRN7Ne47L.z8pcrvdzAKTnX();
+            }
+        }
+
+        private sealed class p
+        {
+            public string saveInfo;
+            public AutoUpdateOL ba;
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            public p()
+            {
+                InitializeRuntime();
+                h4TvdaqWbX9IeovAhTZ(this);
+            }
+
+            internal void bb(object a, EventArgs e)
+            {
+                // Null or empty text leaves the previous status in place instead of blanking it.
+                if (saveInfo != null && saveInfo != "")
+                {
+                    ba.U5ZwNnUHjq.Text = saveInfo;
+                }
+            }
+
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            internal static void InitializeRuntime()
+            {
+                g7p4J63Dr0UQlXno2Y.t4sZxxUt3DRN7Ne47L.z8pcrvdzAKTnX();
+            }
+        }
+
+        private sealed class q
+        {
+            public AutoUpdateOL bc;
+            /// <summary>
+            /// Selects between the install formula and the per-step download formula in bd.
+            /// </summary>
+            public bool isInstall;
+            public int sumStep;
+            public int curStep;
+            public float percent;
+            public string fileName;
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            public q()
+            {
+                InitializeRuntime();
+                eZO2N8q4nM40rMH1wNl(this);
+            }
+
+            internal void bd(object a, EventArgs e)
+            {
+                float progress = 0f;
+                // The bar is split 30/70: downloading fills the first 30 percent and installing
+                // the remaining 70.
+                float downloadShare = bc.suIwHyXM6n.Maximum * 0.3f;
+                float installShare = bc.suIwHyXM6n.Maximum * 0.7f;
+                if (isInstall)
+                {
+                    bc.U5ZwNnUHjq.Text = global::RalreDor.Properties.Resources.CCwezDC4ZR() + fileName;
+                    // Install progress starts after the full download share, so percent 40 on a
+                    // maximum of 100 gives 30 + 28 = 58.
+                    progress = downloadShare + installShare * (percent / 100f);
+                }
+                else
+                {
+                    // Each download step gets an equal slice of the 30 percent share; sumStep 0
+                    // makes this infinite.
+                    float stepShare = downloadShare / (sumStep * 1f);
+                    // curStep counts from one in this branch, so step 2 of 3 at 50 percent gives 1
+                    // * 10 + 0.5 * 10 = 15 on a maximum of 100.
+                    progress = (curStep - 1) * stepShare + percent / 100f * stepShare;
+                    bc.U5ZwNnUHjq.Text = global::RalreDor.Properties.Resources.bqVHTA0FYP() + curStep + global::RalreDor.Properties.Resources.QnFHUYmAXD() + sumStep + global::RalreDor.Properties.Resources.gmqHgj2EIE();
+                }
+
+                bc.Pk4fjwrx8x(progress);
+                // Compares against the literal 100, not the bar maximum, so the finished text
+                // appears only once the computed value reaches 100.
+                if (progress >= 100f)
+                {
+                    bc.U5ZwNnUHjq.Text = global::RalreDor.Properties.Resources.tVqesEymir();
+                }
+            }
+
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            internal static void InitializeRuntime()
+            {
+                g7p4J63Dr0UQlXno2Y.t4sZxxUt3DRN7Ne47L.z8pcrvdzAKTnX();
+            }
+        }
+    }
+}

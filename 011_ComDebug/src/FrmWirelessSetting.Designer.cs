@@ -1,0 +1,228 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO.Ports;
+using System.Resources;
+using System.Text;
+using System.Windows.Forms;
+using HCollector.Controls;
+using HCollector.FunctionClass;
+using HCollector.FunctionClass.DataStruct;
+using QUADATIA.CommunicationLibrary;
+
+namespace ComDebug
+{
+	partial class FrmWirelessSetting
+	{
+		private void InitializeComponent()
+		{
+			global::System.ComponentModel.ComponentResourceManager componentResourceManager = new global::System.ComponentModel.ComponentResourceManager(typeof(global::ComDebug.FrmWirelessSetting));
+			this.lblWirelessType = new global::System.Windows.Forms.Label();
+			this.cmbWirelessType = new global::System.Windows.Forms.ComboBox();
+			this.lblApn = new global::System.Windows.Forms.Label();
+			this.txtApn = new global::System.Windows.Forms.TextBox();
+			this.lblIP = new global::System.Windows.Forms.Label();
+			this.txtIP = new global::System.Windows.Forms.TextBox();
+			this.lblPort = new global::System.Windows.Forms.Label();
+			this.txtPort = new global::System.Windows.Forms.TextBox();
+			this.lblServerType = new global::System.Windows.Forms.Label();
+			this.cmbServerType = new global::System.Windows.Forms.ComboBox();
+			this.lblCityNumber = new global::System.Windows.Forms.Label();
+			this.txtCityNumber = new global::System.Windows.Forms.TextBox();
+			this.lblGroupNumber = new global::System.Windows.Forms.Label();
+			this.txtGroupNumber = new global::System.Windows.Forms.TextBox();
+			this.btnOK = new global::System.Windows.Forms.Button();
+			this.btnSelectServer = new global::System.Windows.Forms.Button();
+			this.lblCorsNode = new global::System.Windows.Forms.Label();
+			this.lblUserName = new global::System.Windows.Forms.Label();
+			this.lblPassword = new global::System.Windows.Forms.Label();
+			this.txtUserName = new global::System.Windows.Forms.TextBox();
+			this.txtPassword = new global::System.Windows.Forms.TextBox();
+			this.settingsPanel = new global::System.Windows.Forms.Panel();
+			this.serverPanel = new global::System.Windows.Forms.Panel();
+			this.cmbCorsNode = new global::System.Windows.Forms.ComboBox();
+			this.btnRefreshCorsNode = new global::System.Windows.Forms.Button();
+			this.btnAdvanced = new global::System.Windows.Forms.Button();
+			this.vpnPanel = new global::System.Windows.Forms.Panel();
+			this.lblVpnUserName = new global::System.Windows.Forms.Label();
+			this.txtVpnUserName = new global::System.Windows.Forms.TextBox();
+			this.lblVpnPassword = new global::System.Windows.Forms.Label();
+			this.txtVpnPassword = new global::System.Windows.Forms.TextBox();
+			this.callPanel = new global::System.Windows.Forms.Panel();
+			this.lblCallNumber = new global::System.Windows.Forms.Label();
+			this.txtCallNumber = new global::System.Windows.Forms.TextBox();
+			this.lblCallNumberNote = new global::System.Windows.Forms.Label();
+			this.mainPanel = new global::System.Windows.Forms.Panel();
+			this.settingsPanel.SuspendLayout();
+			this.serverPanel.SuspendLayout();
+			this.vpnPanel.SuspendLayout();
+			this.callPanel.SuspendLayout();
+			this.mainPanel.SuspendLayout();
+			base.SuspendLayout();
+			componentResourceManager.ApplyResources(this.lblWirelessType, "label_13");
+			this.lblWirelessType.Name = "label_13";
+			componentResourceManager.ApplyResources(this.cmbWirelessType, "cmbWirelessType");
+			this.cmbWirelessType.DropDownStyle = global::System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.cmbWirelessType.FormattingEnabled = true;
+			this.cmbWirelessType.Items.AddRange(new object[]
+			{
+				componentResourceManager.GetString("cmbWirelessType.Items"),
+				componentResourceManager.GetString("cmbWirelessType.Items1"),
+				componentResourceManager.GetString("cmbWirelessType.Items2")
+			});
+			this.cmbWirelessType.Name = "cmbWirelessType";
+			this.cmbWirelessType.SelectedIndexChanged += new global::System.EventHandler(this.cmbWirelessType_SelectedIndexChanged);
+			componentResourceManager.ApplyResources(this.lblApn, "label_7");
+			this.lblApn.Name = "label_7";
+			componentResourceManager.ApplyResources(this.txtApn, "textBox_11");
+			this.txtApn.Name = "textBox_11";
+			componentResourceManager.ApplyResources(this.lblIP, "label_0");
+			this.lblIP.Name = "label_0";
+			componentResourceManager.ApplyResources(this.txtIP, "textBox_0");
+			this.txtIP.Name = "textBox_0";
+			componentResourceManager.ApplyResources(this.lblPort, "label_1");
+			this.lblPort.Name = "label_1";
+			componentResourceManager.ApplyResources(this.txtPort, "textBox_8");
+			this.txtPort.Name = "textBox_8";
+			componentResourceManager.ApplyResources(this.lblServerType, "label_14");
+			this.lblServerType.Name = "label_14";
+			componentResourceManager.ApplyResources(this.cmbServerType, "comboBox_0");
+			this.cmbServerType.DropDownStyle = global::System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.cmbServerType.FormattingEnabled = true;
+			this.cmbServerType.Items.AddRange(new object[]
+			{
+				componentResourceManager.GetString("comboBox_0.Items"),
+				componentResourceManager.GetString("comboBox_0.Items1")
+			});
+			this.cmbServerType.Name = "comboBox_0";
+			this.cmbServerType.SelectedIndexChanged += new global::System.EventHandler(this.cmbServerType_SelectedIndexChanged);
+			componentResourceManager.ApplyResources(this.lblCityNumber, "label_2");
+			this.lblCityNumber.Name = "label_2";
+			componentResourceManager.ApplyResources(this.txtCityNumber, "textBox_10");
+			this.txtCityNumber.Name = "textBox_10";
+			componentResourceManager.ApplyResources(this.lblGroupNumber, "label_3");
+			this.lblGroupNumber.Name = "label_3";
+			componentResourceManager.ApplyResources(this.txtGroupNumber, "textBox_1");
+			this.txtGroupNumber.Name = "textBox_1";
+			componentResourceManager.ApplyResources(this.btnOK, "button_0");
+			this.btnOK.ForeColor = global::System.Drawing.SystemColors.ControlText;
+			this.btnOK.Name = "button_0";
+			this.btnOK.UseVisualStyleBackColor = true;
+			this.btnOK.Click += new global::System.EventHandler(this.btnOK_Click);
+			componentResourceManager.ApplyResources(this.btnSelectServer, "button_1");
+			this.btnSelectServer.ForeColor = global::System.Drawing.SystemColors.ControlText;
+			this.btnSelectServer.Name = "button_1";
+			this.btnSelectServer.UseVisualStyleBackColor = true;
+			this.btnSelectServer.Click += new global::System.EventHandler(this.btnSelectServer_Click);
+			componentResourceManager.ApplyResources(this.lblCorsNode, "label_18");
+			this.lblCorsNode.Name = "label_18";
+			componentResourceManager.ApplyResources(this.lblUserName, "label_4");
+			this.lblUserName.Name = "label_4";
+			componentResourceManager.ApplyResources(this.lblPassword, "label_9");
+			this.lblPassword.Name = "label_9";
+			componentResourceManager.ApplyResources(this.txtUserName, "textBox_4");
+			this.txtUserName.Name = "textBox_4";
+			componentResourceManager.ApplyResources(this.txtPassword, "textBox_5");
+			this.txtPassword.Name = "textBox_5";
+			this.txtPassword.UseSystemPasswordChar = true;
+			componentResourceManager.ApplyResources(this.settingsPanel, "panel_3");
+			this.settingsPanel.Controls.Add(this.serverPanel);
+			this.settingsPanel.Controls.Add(this.cmbServerType);
+			this.settingsPanel.Controls.Add(this.cmbCorsNode);
+			this.settingsPanel.Controls.Add(this.txtPassword);
+			this.settingsPanel.Controls.Add(this.lblServerType);
+			this.settingsPanel.Controls.Add(this.btnRefreshCorsNode);
+			this.settingsPanel.Controls.Add(this.txtUserName);
+			this.settingsPanel.Controls.Add(this.lblPassword);
+			this.settingsPanel.Controls.Add(this.lblApn);
+			this.settingsPanel.Controls.Add(this.txtApn);
+			this.settingsPanel.Controls.Add(this.lblUserName);
+			this.settingsPanel.Controls.Add(this.lblCorsNode);
+			this.settingsPanel.Controls.Add(this.txtGroupNumber);
+			this.settingsPanel.Controls.Add(this.lblCityNumber);
+			this.settingsPanel.Controls.Add(this.lblGroupNumber);
+			this.settingsPanel.Controls.Add(this.txtCityNumber);
+			this.settingsPanel.Controls.Add(this.btnAdvanced);
+			this.settingsPanel.Name = "panel_3";
+			componentResourceManager.ApplyResources(this.serverPanel, "panel_1");
+			this.serverPanel.Controls.Add(this.txtIP);
+			this.serverPanel.Controls.Add(this.btnSelectServer);
+			this.serverPanel.Controls.Add(this.txtPort);
+			this.serverPanel.Controls.Add(this.lblPort);
+			this.serverPanel.Controls.Add(this.lblIP);
+			this.serverPanel.Name = "panel_1";
+			componentResourceManager.ApplyResources(this.cmbCorsNode, "comboBox_2");
+			this.cmbCorsNode.FormattingEnabled = true;
+			this.cmbCorsNode.Name = "comboBox_2";
+			this.cmbCorsNode.SelectedIndexChanged += new global::System.EventHandler(this.cmbServerType_SelectedIndexChanged);
+			componentResourceManager.ApplyResources(this.btnRefreshCorsNode, "button_3");
+			this.btnRefreshCorsNode.ForeColor = global::System.Drawing.SystemColors.ControlText;
+			this.btnRefreshCorsNode.Name = "button_3";
+			this.btnRefreshCorsNode.UseVisualStyleBackColor = true;
+			this.btnRefreshCorsNode.Click += new global::System.EventHandler(this.btnRefreshCorsNode_Click);
+			componentResourceManager.ApplyResources(this.btnAdvanced, "button_2");
+			this.btnAdvanced.Image = global::ComDebug.Properties.Resources.RefreshCorsNode6;
+			this.btnAdvanced.Name = "button_2";
+			this.btnAdvanced.UseVisualStyleBackColor = true;
+			this.btnAdvanced.Click += new global::System.EventHandler(this.btnAdvanced_Click);
+			componentResourceManager.ApplyResources(this.vpnPanel, "panel_4");
+			this.vpnPanel.Controls.Add(this.lblVpnUserName);
+			this.vpnPanel.Controls.Add(this.txtVpnUserName);
+			this.vpnPanel.Controls.Add(this.lblVpnPassword);
+			this.vpnPanel.Controls.Add(this.txtVpnPassword);
+			this.vpnPanel.Name = "panel_4";
+			componentResourceManager.ApplyResources(this.lblVpnUserName, "label_5");
+			this.lblVpnUserName.Name = "label_5";
+			componentResourceManager.ApplyResources(this.txtVpnUserName, "textBox_2");
+			this.txtVpnUserName.Name = "textBox_2";
+			componentResourceManager.ApplyResources(this.lblVpnPassword, "label_6");
+			this.lblVpnPassword.Name = "label_6";
+			componentResourceManager.ApplyResources(this.txtVpnPassword, "textBox_3");
+			this.txtVpnPassword.Name = "textBox_3";
+			componentResourceManager.ApplyResources(this.callPanel, "panel_2");
+			this.callPanel.Controls.Add(this.lblCallNumber);
+			this.callPanel.Controls.Add(this.txtCallNumber);
+			this.callPanel.Controls.Add(this.lblCallNumberNote);
+			this.callPanel.Name = "panel_2";
+			componentResourceManager.ApplyResources(this.lblCallNumber, "label_8");
+			this.lblCallNumber.Name = "label_8";
+			componentResourceManager.ApplyResources(this.txtCallNumber, "textBox_7");
+			this.txtCallNumber.Name = "textBox_7";
+			componentResourceManager.ApplyResources(this.lblCallNumberNote, "label_11");
+			this.lblCallNumberNote.Name = "label_11";
+			componentResourceManager.ApplyResources(this.mainPanel, "panel_0");
+			this.mainPanel.Controls.Add(this.callPanel);
+			this.mainPanel.Controls.Add(this.vpnPanel);
+			this.mainPanel.Controls.Add(this.lblWirelessType);
+			this.mainPanel.Controls.Add(this.btnOK);
+			this.mainPanel.Controls.Add(this.cmbWirelessType);
+			this.mainPanel.Controls.Add(this.settingsPanel);
+			this.mainPanel.Name = "panel_0";
+			componentResourceManager.ApplyResources(this, "$this");
+			this.AutoScaleMode = global::System.Windows.Forms.AutoScaleMode.Font;
+			this.BackColor = global::System.Drawing.SystemColors.Control;
+			base.Controls.Add(this.mainPanel);
+			this.ForeColor = global::System.Drawing.SystemColors.ControlText;
+			base.FormBorderStyle = global::System.Windows.Forms.FormBorderStyle.FixedSingle;
+			base.MaximizeBox = false;
+			base.MinimizeBox = false;
+			base.Name = "FrmWirelessSetting";
+			base.ShowIcon = false;
+			base.ShowInTaskbar = false;
+			this.settingsPanel.ResumeLayout(false);
+			this.settingsPanel.PerformLayout();
+			this.serverPanel.ResumeLayout(false);
+			this.serverPanel.PerformLayout();
+			this.vpnPanel.ResumeLayout(false);
+			this.vpnPanel.PerformLayout();
+			this.callPanel.ResumeLayout(false);
+			this.callPanel.PerformLayout();
+			this.mainPanel.ResumeLayout(false);
+			this.mainPanel.PerformLayout();
+			base.ResumeLayout(false);
+		}
+
+		
+	}
+}

@@ -1,0 +1,55 @@
+using System;
+using System.Windows.Forms;
+
+namespace QUADATIA.CoordSetCE
+{ 
+  public partial class CoordSetCE : UserControl
+  {
+    // 覆盖基类中的Dispose函数
+    protected override void Dispose(bool disposing)
+    {
+      // Only the managed w8WSX0IVSd is released on explicit disposal.
+      if (disposing)
+      {
+        if (w8WSX0IVSd != null)
+        {
+          w8WSX0IVSd.Dispose();
+        }
+      }
+      base.Dispose(disposing);
+    }
+
+    #region TextChanged
+    // 设置txtEditBox坐标信息改变事件响应函数
+    private void txtEditBox_TextChanged(object sender, EventArgs e)
+    {
+      int pos = giRSvNkFkX.SelectionStart;
+      while (pos < giRSvNkFkX.Text.Length)
+      {
+        char c = giRSvNkFkX.Text[pos];
+        // Only uppercase 'E' counts as an exponent marker.
+        if ((c >= '0' && c <= '9') || c == 'E')
+        {
+          giRSvNkFkX.SelectionStart = pos;
+          giRSvNkFkX.SelectionLength = 1;
+          break;
+        }
+        pos++;
+      }
+      // Reached when the scan finds no digit or 'E' at or after the caret, or the text is empty,
+      // wrapping the one-character selection back to the start.
+      if (giRSvNkFkX.SelectionStart >= giRSvNkFkX.Text.Length)
+      {
+        giRSvNkFkX.SelectionStart = 0;
+        giRSvNkFkX.SelectionLength = 1;
+      }
+    }
+
+    #endregion
+
+    private void CoordSetCE_Load(object sender, EventArgs e)
+    {
+      LNKSqB8cu(string.Empty);
+    }
+  }
+}

@@ -1,0 +1,176 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using Survey;
+using ControlLib;
+using SurveyLib;
+using Collector;
+using HCollector;
+using HCollector.Controls;
+using HCollector.DataSturct;
+using CoordLib;
+using DXFReader;
+using MapLib;
+using WindowAPI;
+using PlanLine.Controls;
+namespace PlanLine
+{
+    public partial class PlanLineMainForm : BaseForm
+    {
+
+        #region 设置界面外观
+
+        public void ThemeSet()
+        {
+            foreach (Control item in this.Controls)
+            {
+                item.BackColor = HiMaxSys.themestyle.BackColor;
+                item.ForeColor = HiMaxSys.themestyle.ForeColor;
+            }
+
+            // The layer viewer takes its colour mode from the theme mode, and any mode other than
+            // blue or white leaves it unchanged.
+            if (this.chartViewerLayer != null)
+            {
+                if (HiMaxSys.themestyle.themestyleMode == ThemeStyle.ThemeStyleMode.BlueMode)
+                    chartViewerLayer.ColorMode = ColorMode.Black;
+                else if (HiMaxSys.themestyle.themestyleMode == ThemeStyle.ThemeStyleMode.WhiteMode)
+                    chartViewerLayer.ColorMode = ColorMode.White;
+            }
+            else
+            {
+                this.chartLayersViewer.ColorMode = HiMaxSys.themestyle.LayerViewColorMode;
+            }
+
+            this.statusStrip1.ForeColor = HiMaxSys.themestyle.ForeColor;
+            foreach (var item in this.statusStrip1.Items)
+            {
+                if (item is ToolStripStatusLabel)
+                {
+                    ((ToolStripStatusLabel)item).BackColor = HiMaxSys.themestyle.BackColor;
+                    ((ToolStripStatusLabel)item).ForeColor = HiMaxSys.themestyle.ForeColor;
+                }
+            }
+
+
+            foreach (var item in this.toolStrip1.Items)
+            {
+                if (item is ToolStripButton)
+                {
+                    ((ToolStripItem)item).BackColor = HiMaxSys.themestyle.BackColor;
+                    ((ToolStripItem)item).ForeColor = HiMaxSys.themestyle.ForeColor;
+                }
+            }
+
+            foreach (var item in GI5niZsHH5.Items)
+            {
+                if (item is ToolStripMenuItem)
+                {
+                    ((ToolStripItem)item).BackColor = HiMaxSys.themestyle.BackColor;
+                    ((ToolStripItem)item).ForeColor = HiMaxSys.themestyle.ForeColor;
+                }
+            }
+        }
+
+        #endregion
+
+        #region 重建线层面域
+
+        /// <summary>
+        /// 重建线层面域
+        /// </summary>
+        private void AreaReset_Click(object sender, EventArgs e)
+        {
+            AreaRect query = new AreaRect();
+            // With no plan-line layer the extent starts as a new rectangle, so only the map's
+            // rectangle can set the view.
+            if (this.planLineLayer != null)
+                query = this.planLineLayer.Manager.AllView;
+            if (this.TUMnL8BZ9J != null)
+            {
+                AreaRect tempRect = this.TUMnL8BZ9J.Manager.CoordRect;
+                // An empty rectangle that also has zero north and east counts as no extent at all,
+                // so the map's rectangle is taken whole.
+                if (query.IsEmpty && query.ToNorth == 0 && query.ToEast == 0)
+                {
+                    query = tempRect;
+                }
+                else if (!tempRect.IsEmpty || tempRect.ToNorth != 0 || tempRect.ToEast != 0)
+                {
+                    if (tempRect.ToEast > query.ToEast)
+                        query.ToEast = tempRect.ToEast;
+                    if (tempRect.ToWest < query.ToWest)
+                        query.ToWest = tempRect.ToWest;
+                    if (tempRect.ToNorth > query.ToNorth)
+                        query.ToNorth = tempRect.ToNorth;
+                    if (tempRect.ToSouth < query.ToSouth)
+                        query.ToSouth = tempRect.ToSouth;
+                }
+            }
+            // A rectangle with area is fitted into view. A degenerate one that still has a
+            // position is centred at the current scale.
+            if (!query.IsEmpty)
+                this.chartLayersViewer.View(query);
+            else if (query.ToNorth != 0 || query.ToEast != 0)
+                this.chartLayersViewer.View(query.ToNorth, query.ToEast, this.chartLayersViewer.Map.Scale);
+        }
+        #endregion
+
+        #region 删除线图
+        private void DeleteAllBtn_Click(object sender, EventArgs e)
+        {
+            DeleteAllToolForm deleteForm=new DeleteAllToolForm();
+            // The delete dialog opens at the screen position of the toolbar button that was
+            // pressed.
+            deleteForm.View(chartLayersViewer.PointToScreen(
+               new System.Drawing.Point(((ToolStripButton)sender).Bounds.X, ((ToolStripButton)sender).Bounds.Y)));
+            
+            
+            // Anything other than OK leaves the plan lines unchanged.
+            if(deleteForm.ShowDialog( )!=DialogResult.OK)
+                return;
+         
+            if (deleteForm.Result == DeleteAllToolForm.DeleteLineResult.DeleteAll)
+            {
+                this.planLineLayer.Manager.Clear();
+            }
+            else if (deleteForm.Result == DeleteAllToolForm.DeleteLineResult.SelectRegion)
+            {
+                // Closed ring of five points: the four window corners, then the first corner
+                // repeated so the polygon ends where it starts.
+                PointXY[] chooseRegion = new PointXY[5];
+                chooseRegion[0] = this.chartLayersViewer.Map.PointPositionOnMap(new Point(this.Left,
+                this.Top));
+                chooseRegion[1] = this.chartLayersViewer.Map.PointPositionOnMap(new Point(this.Right,
+                this.Top));
+                chooseRegion[2] = this.chartLayersViewer.Map.PointPositionOnMap(new Point(this.Right,
+                this.Bottom));
+                chooseRegion[3] = this.chartLayersViewer.Map.PointPositionOnMap(new Point(this.Left,
+                this.Bottom));
+                chooseRegion[4] = chooseRegion[0];
+                // Count is read again on every pass, so removing an item shortens the loop while
+                // it runs.
+                for (int i=0;i< this.planLineLayer.Manager.Count;i++)
+                {
+                    if (PLChecker.XY_inPlLine(this.planLineLayer.Manager[i].Line,chooseRegion))
+                    { 
+                        this.planLineLayer.Manager.Remove(i);
+                        // Step back one after a removal, because the next line has moved into
+                        // index i; without this every line after a deleted one would be skipped.
+                        i--;
+                        continue;
+                    }          
+                }
+            }
+            // Refresh the manager, the layer and the viewer after either kind of delete, so that
+            // the drawing matches the remaining lines.
+            this.planLineLayer.Manager.Update();
+            this.planLineLayer.Refresh();
+            this.chartLayersViewer.Invalidate();
+        }
+        #endregion
+    }
+
+
+}

@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+using HCollector.DataSturct;
+using SingleSurveyLib.SingleSurveyInterface;
+using WeifenLuo.WinFormsUI.Docking;
+using SingleSurveyLib;
+
+namespace SingleSurvey.Controls
+{
+    public partial class StatusInfo : DockContent
+    {
+    }
+}

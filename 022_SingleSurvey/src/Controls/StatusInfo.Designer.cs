@@ -1,0 +1,8 @@
+namespace SingleSurvey.Controls
+{
+    using WeifenLuo.WinFormsUI.Docking;
+    
+    
+    public partial class StatusInfo : DockContent {
+    }
+}

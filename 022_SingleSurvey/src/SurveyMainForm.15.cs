@@ -1,0 +1,446 @@
+using System;
+using System.Drawing;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using HCollector.DataSturct;
+using Survey;
+
+namespace SingleSurvey
+{
+	public partial class SurveyMainForm : BaseForm
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void UpdateSurveyStatusDisplay(object sender, EventArgs e)
+		{
+			if (HiMaxSys.CurrentDisplayConfig.ShowSurveyStatus)
+			{
+				rIEcKyeCYaXuMCrKTj2(this.shipLayer);
+				drr6ZseQKlMhPItuAuA(this.chartLayersViewer);
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private string GetQualityText(GPSInfo.GPSQuality e)
+		{
+			switch (e)
+			{
+			case GPSInfo.GPSQuality.NeverLocated:
+				return alfnIOYZNmQB3PxU9Jo();
+			case GPSInfo.GPSQuality.SingleLocation:
+				return a9BpDdYigyCHdLsvjl2();
+			case GPSInfo.GPSQuality.Differential:
+				return RIRxPlYKo9Coyr6YG5e();
+			case GPSInfo.GPSQuality.RTKlNT:
+				return Ofw62ZY2kGbS3oiXNkc();
+			case GPSInfo.GPSQuality.RTKFLOAT:
+				return hIcxdfYpd3M3l78YasE();
+			case GPSInfo.GPSQuality.Estimated:
+				return TJTEpLYAVhsFrgH1vjq();
+			case GPSInfo.GPSQuality.Manual:
+				return blMgVQYOj44nPAX29rE();
+			default:
+				return alfnIOYZNmQB3PxU9Jo();
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected void DrawYawStatusBar(IntPtr hdc, Rectangle rectDisplay, double MaxDistance, double MinDistance, double CurrentDistance)
+		{
+			Rectangle rectangle = new Rectangle(rectDisplay.X + 20, rectDisplay.Y + 15, rectDisplay.Width - 40, rectDisplay.Height - 30);
+			Graphics graphics = System.Drawing.Graphics.FromHdc(hdc);
+			double num = 0.0;
+			try
+			{
+				Brush brush = new SolidBrush(oOsMiBY7XHe2YG7pMZV());
+				try
+				{
+					graphics.FillRectangle(brush, new Rectangle(rectangle.X, rectangle.Y, rectangle.Width / 2, rectangle.Height));
+				}
+				finally
+				{
+					if (brush != null)
+					{
+						brush.Dispose();
+					}
+				}
+				Brush brush2 = new SolidBrush(ffyRj3YneKQHYR7IJx8());
+				try
+				{
+					graphics.FillRectangle(brush2, new Rectangle(rectangle.X + rectangle.Width / 2, rectangle.Y, rectangle.Width / 2, rectangle.Height));
+				}
+				finally
+				{
+					if (brush2 != null)
+					{
+						brush2.Dispose();
+					}
+				}
+				graphics.DrawRectangle(yvBurDYVLsq5r0rJsRd(), rectangle);
+				// The bar has 80 minor divisions; every tenth tick is drawn taller (half height
+				// instead of a quarter).
+				double num3 = (double)rectangle.Width / 80.0;
+				Font font = new Font(YsQADVep6TfJ95nwuhs(500), 9f);
+				try
+				{
+					for (int i = 0; i <= 80; i++)
+					{
+						double num4 = 0.75;
+						if (i % 10 == 0)
+						{
+							num4 = 0.5;
+						}
+						PointF pointF = new PointF((float)((double)rectangle.X + num3 * (double)i), (float)((double)rectangle.Y + (double)rectangle.Height));
+						PointF pointF2 = new PointF((float)((double)rectangle.X + num3 * (double)i), (float)((double)rectangle.Y + (double)rectangle.Height * num4));
+						graphics.DrawLine(yvBurDYVLsq5r0rJsRd(), pointF, pointF2);
+						string str = "";
+						if (i == 0)
+						{
+							str = MinDistance.ToString(YsQADVep6TfJ95nwuhs(558));
+						}
+						if (i == 10)
+						{
+							num = MinDistance / 10.0;
+							str = num.ToString(YsQADVep6TfJ95nwuhs(558));
+						}
+						if (i == 20)
+						{
+							num = MinDistance / 100.0;
+							str = num.ToString(YsQADVep6TfJ95nwuhs(558));
+						}
+						if (i == 40)
+						{
+							str = YsQADVep6TfJ95nwuhs(558);
+						}
+						if (i == 60)
+						{
+							num = MaxDistance / 100.0;
+							str = num.ToString(YsQADVep6TfJ95nwuhs(558));
+						}
+						if (i == 70)
+						{
+							num = MaxDistance / 10.0;
+							str = num.ToString(YsQADVep6TfJ95nwuhs(558));
+						}
+						if (i == 80)
+						{
+							str = MaxDistance.ToString(YsQADVep6TfJ95nwuhs(558));
+						}
+						// Labels are shifted left by a fixed 4 pixels per character to roughly
+						// centre them under the tick, without measuring the text.
+						graphics.DrawString(str, font, tdeNRVCXOpv1UwrgCGe(), new PointF(pointF.X - (float)G2m3fjC4Gh4PaggDPP5(str) * 4f, pointF.Y));
+					}
+				}
+				finally
+				{
+					if (font != null)
+					{
+						font.Dispose();
+					}
+				}
+				// The bar is piecewise logarithmic: the centre half covers up to MaxDistance/100,
+				// the next eighth on each side up to MaxDistance/10, and the outer eighths up to
+				// MaxDistance. With MaxDistance 1000 and the rectangle 800 wide, an offset of 5
+				// lands at centre + 200/10*5 = +100, and an offset of 50 lands at 600 + 100/90*40
+				// ≈ 644.
+				double num6 = 0.0;
+				double num7 = Math.Abs(CurrentDistance);
+				// This band assumes MaxDistance is positive; zero makes the divisor zero and the
+				// marker position non-finite.
+				if (num7 >= 0.0 && num7 <= MaxDistance / 100.0)
+				{
+					num6 = (double)rectangle.X + (double)rectangle.Width / 2.0 + (double)(rectangle.Width / 4) / (MaxDistance / 100.0) * CurrentDistance;
+				}
+				else if (num7 > MaxDistance / 100.0 && num7 <= MaxDistance / 10.0)
+				{
+					if (CurrentDistance > 0.0)
+					{
+						num6 = (double)rectangle.X + (double)(rectangle.Width * 3) / 4.0 + (double)(rectangle.Width / 8) / (MaxDistance / 10.0 - MaxDistance / 100.0) * (CurrentDistance - MaxDistance / 100.0);
+					}
+					else
+					{
+						// The negative side measures from MinDistance/100, so it lines up with the
+						// tick labels only when MinDistance equals -MaxDistance.
+						num6 = (double)rectangle.X + (double)rectangle.Width / 4.0 + (double)(rectangle.Width / 8) / (MaxDistance / 10.0 - MaxDistance / 100.0) * (CurrentDistance - MinDistance / 100.0);
+					}
+				}
+				else if (num7 > MaxDistance / 10.0 && num7 <= MaxDistance)
+				{
+					if (CurrentDistance > 0.0)
+					{
+						num6 = (double)rectangle.X + (double)(rectangle.Width * 7) / 8.0 + (double)(rectangle.Width / 8) / (MaxDistance - MaxDistance / 10.0) * (CurrentDistance - MaxDistance / 10.0);
+					}
+					else
+					{
+						num6 = (double)rectangle.X + (double)rectangle.Width / 8.0 + (double)(rectangle.Width / 8) / (MaxDistance - MaxDistance / 10.0) * (CurrentDistance - MinDistance / 10.0);
+					}
+				}
+				else if (CurrentDistance > 0.0)
+				{
+					num6 = (double)(rectangle.X + rectangle.Width);
+				}
+				else
+				{
+					num6 = (double)rectangle.X;
+				}
+				// Pointer pentagon: its tip sits on the bar's bottom edge and a 20-pixel-wide head
+				// rises 10 pixels above the bar.
+				PointF[] points = new PointF[]
+				{
+					new PointF((float)num6, (float)(rectangle.Y + rectangle.Height)),
+					new PointF((float)num6 - 10f, (float)rectangle.Y),
+					new PointF((float)num6 - 10f, (float)(rectangle.Y - 10)),
+					new PointF((float)num6 + 10f, (float)(rectangle.Y - 10)),
+					new PointF((float)num6 + 10f, (float)rectangle.Y)
+				};
+				graphics.FillPolygon(OZDq8RCLcJ5LoKPGepA(), points);
+				graphics.DrawPolygon(yvBurDYVLsq5r0rJsRd(), points);
+				string text = string.Concat(QYPH8GClKh4veHRmZ42(), YsQADVep6TfJ95nwuhs(538));
+				// Offsets above 1000 in magnitude are shown divided by 1000 with a different
+				// format and suffix, so 2500 prints as 2.5 plus that suffix.
+				if (Math.Abs(CurrentDistance) > 1000.0)
+				{
+					string text2 = text;
+					num = CurrentDistance / 1000.0;
+					text = string.Concat(text2, num.ToString(YsQADVep6TfJ95nwuhs(564)), YsQADVep6TfJ95nwuhs(576));
+				}
+				else
+				{
+					text = string.Concat(text, CurrentDistance.ToString(YsQADVep6TfJ95nwuhs(584)), YsQADVep6TfJ95nwuhs(544));
+				}
+				Font font2 = new Font(YsQADVep6TfJ95nwuhs(500), 14f, FontStyle.Bold);
+				try
+				{
+					graphics.DrawString(text, font2, tdeNRVCXOpv1UwrgCGe(), new PointF((float)rectangle.X + (float)rectangle.Width / 2f - (float)G2m3fjC4Gh4PaggDPP5(text) * 5f, (float)(rectDisplay.Y - 10)));
+				}
+				finally
+				{
+					if (font2 != null)
+					{
+						font2.Dispose();
+					}
+				}
+			}
+			finally
+			{
+				if (graphics != null)
+				{
+					graphics.Dispose();
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void SimulationTimerTick(object sender, EventArgs e)
+		{
+			Collector.PointXY pointXY = default(Collector.PointXY);
+			// Simulated track runs at a fixed 45° (π/4 radians), matching the heading of 45 used
+			// below.
+			double num = 0.7853981633974483;
+			if (lastPositionInfo != null)
+			{
+				// Each tick moves the fix 10/216000 along the heading; since 216000 is 60×3600,
+				// this is 10 units at a sixtieth of an arc-second each.
+				pointXY.dNorth = lastPositionInfo.Latitude + Math.Cos(num) * 10.0 / 216000.0;
+				pointXY.dEast = lastPositionInfo.Longitude + Math.Sin(num) * 10.0 / 216000.0;
+			}
+			else
+			{
+				lastPositionInfo = new GPSInfo();
+				// The first simulated fix has no previous position, so it is derived from the
+				// chart viewer's state instead.
+				pointXY = D59RcYCT2anibkCejj9(CDCprLePe6tV1DxThCC(this.chartLayersViewer), Khl6AWTu6NgJrw9gfUf(this.chartLayersViewer));
+			}
+			lastPositionInfo.StatusInfoType = YsQADVep6TfJ95nwuhs(240);
+			lastPositionInfo.Latitude = pointXY.dNorth;
+			lastPositionInfo.Longitude = pointXY.dEast;
+			lastPositionInfo.Speed = 5.1;
+			lastPositionInfo.Flag = u0f19GlBKEM4GkqR8Zs();
+			lastPositionInfo.Heigh = 5.0;
+			lastPositionInfo.PDOP = 1.0;
+			lastPositionInfo.Quality = GPSInfo.GPSQuality.Differential;
+			lastPositionInfo.StarNum = 8;
+			lastPositionInfo.Time = DateTime.Now;
+			HeadingInfo headingInfo = new HeadingInfo();
+			headingInfo.Heading = 45.0;
+			headingInfo.Quality = HeadingInfo.HeadingQuality.Single;
+			headingInfo.Time = DateTime.Now;
+			headingInfo.Flag = u0f19GlBKEM4GkqR8Zs();
+			Shi17Tl1ILhptO7jYit(this.SurveyInfo, headingInfo);
+			RdtaNqCBUQ5eSt0dnk1(this.SurveyInfo);
+			// The fix from the simulated GPS is passed through SurveyInfo, and the displayed
+			// position is replaced by the returned track record's B, L and height.
+			TrackRecord trackRecord = (TrackRecord)awV4mGlHMA8IShy7l4R(this.SurveyInfo, lastPositionInfo);
+			GPSInfo gPSInfo = (GPSInfo)YThQ6KliahePibi3xEK(lastPositionInfo);
+			gPSInfo.Latitude = trackRecord.SampleB;
+			gPSInfo.Longitude = trackRecord.SampleL;
+			gPSInfo.Heigh = trackRecord.Height;
+			KZjYpdTlqGHH0k4Tgo2(this.SurveyInfo, gPSInfo);
+			if (planLineLayer != null && HiMaxSys.CurrentDisplayConfig.AutoCatchLine)
+			{
+				// When no plan line is caught within 1000, the current catch is cleared and the
+				// layer is told about it.
+				if (!planLineLayer.CatchLine(new Collector.PointXY(((GPSInfo)pFAvXLY1dV0Fnad2yhe(this.SurveyInfo)).Latitude, ((GPSInfo)pFAvXLY1dV0Fnad2yhe(this.SurveyInfo)).Longitude), 1000.0, ref CatchPlanLine))
+				{
+					CatchPlanLine = null;
+					u1a7ApTE3aVK4nXyi0O(planLineLayer, this.CatchPlanLine);
+				}
+			}
+			UpdateBoatPos(pointXY, 45.0);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void WatchDongle()
+		{
+			while (fIAmkuqzI34CuQvaObL(this))
+			{
+				try
+				{
+					n state = new n();
+					state.bm = this;
+					// Waits a minute between checks; if the handle is signalled the watcher exits
+					// at once instead of checking again.
+					if (this.O2Sr1s7lK6.WaitOne(60000, false))
+					{
+						break;
+					}
+					while (true)
+					{
+						// The check uses the GPS time of the last fix when there is one, falling
+						// back to the local clock.
+						DateTime time = DateTime.Now;
+						if (this.lastPositionInfo != null)
+						{
+							time = this.lastPositionInfo.Time;
+						}
+						state.message = "";
+						// On success the follow-up is marshalled onto the form through
+						// IcmNTOlXKlI8tPmS73o, and only while the loop condition still holds.
+						if (HiMaxSys.CurrentDog.CheckDog(time, ref state.message))
+						{
+							if (fIAmkuqzI34CuQvaObL(this))
+							{
+								IcmNTOlXKlI8tPmS73o(this, new EventHandler(this.Yol0hBexg0));
+							}
+							break;
+						}
+						if (!fIAmkuqzI34CuQvaObL(this))
+						{
+							break;
+						}
+						// On failure the prompt is raised on the form, and the check repeats until
+						// it passes, the loop condition fails, or the prompt sets result.
+						p prompt = new p();
+						prompt.bn = state;
+						prompt.result = false;
+						IcmNTOlXKlI8tPmS73o(this, new EventHandler(prompt.bo));
+						if (prompt.result)
+						{
+							break;
+						}
+					}
+				}
+				catch
+				{
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void CheckRecordDongle()
+		{
+			string message = null;
+			try
+			{
+				DateTime now = DateTime.Now;
+				if (this.lastPositionInfo != null)
+				{
+					now = this.lastPositionInfo.Time;
+				}
+				message = "";
+				if (HiMaxSys.CurrentDog.CheckDog(now, ref message))
+				{
+					this.Q5orSKSq9j(true);
+					jyMAS8qpniSYbUkHGwO(this.toolStripButtonRecord, true);
+					if (this.shipLayer != null)
+					{
+						l9ova7Cc01yWHrvJ0ay(this.shipLayer, true);
+					}
+				}
+				else
+				{
+					// On a failed check recording stops and the record button is disabled before
+					// the user is asked; answering Yes closes without saving.
+					this.SurveyInfo.Recording = false;
+					jyMAS8qpniSYbUkHGwO(this.toolStripButtonRecord, false);
+					mWdYN8eqMh8EHwi2DVT(this.toolStripButtonRecord, a0i6R1TRO1oxhIcZw55());
+					IrRZIHeTsfQRQ75Dg38(this.toolStripButtonRecord, sqdClnTVOyIvVbTYNwB());
+					if (this.shipLayer != null)
+					{
+						l9ova7Cc01yWHrvJ0ay(this.shipLayer, false);
+					}
+					if (MessageBox.Show(this, string.Concat(message, YsQADVep6TfJ95nwuhs(410), zNFAGVCNmGyjgF0Xn67()), inCwgWTA0609YUuAQiw(), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
+					{
+						IsSave = false;
+						Mk9Uw1CnFdnanE6c1Jy(this);
+					}
+					else
+					{
+						this.Q5orSKSq9j(false);
+					}
+					// This flag is set after either answer to the prompt.
+					wysretaSk4 = true;
+				}
+			}
+			catch
+			{
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void WatchRecordDongle()
+		{
+			while (fIAmkuqzI34CuQvaObL(this))
+			{
+				try
+				{
+					q state = new q();
+					state.bp = this;
+					// This recording watcher polls every second, far more often than the
+					// one-minute general check.
+					if (this.O2Sr1s7lK6.WaitOne(1000, false))
+					{
+						break;
+					}
+					DateTime time = DateTime.Now;
+					if (this.lastPositionInfo != null)
+					{
+						time = this.lastPositionInfo.Time;
+					}
+					state.message = "";
+					if (HiMaxSys.CurrentDog.CheckDog(time, ref state.message))
+					{
+						this.Q5orSKSq9j(true);
+						jyMAS8qpniSYbUkHGwO(this.toolStripButtonRecord, true);
+						if (this.shipLayer != null)
+						{
+							l9ova7Cc01yWHrvJ0ay(this.shipLayer, true);
+						}
+					}
+					else
+					{
+						// Recording is stopped on this worker thread, while the prompt is posted
+						// to the form and only while the loop condition still holds.
+						this.SurveyInfo.Recording = false;
+						if (fIAmkuqzI34CuQvaObL(this))
+						{
+							IcmNTOlXKlI8tPmS73o(this, new EventHandler(state.bq));
+						}
+					}
+				}
+				catch
+				{
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,228 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Crom.Controls.Docking;
+using SingleSurveyLib;
+using WeifenLuo.WinFormsUI.Docking;
+using Crom.Controls;
+
+using Collector;
+using Survey;
+using SurveyLib;
+
+using System.Drawing;
+using System.Runtime.CompilerServices;
+
+namespace SingleSurvey
+{
+    public partial class SurveyMainForm : BaseForm
+    {
+        /// <summary>
+        /// 更新船体位置
+        /// </summary>
+        /// <param name="pos">船位置</param>
+        /// <param name="heading">船艏向</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void UpdateBoatPos(PointXY pos, double heading, SurveyLib.Line catchLine)
+        {
+            planLineLayer.CatchLine = catchLine;
+            shipLayer.BoatPos = pos;
+            shipLayer.Heading = heading;
+            Rectangle viewRange = new Rectangle(new Point(0, 0), chartLayersViewer.Size);
+            // Keeps a 50-pixel margin on each side, so an 800x600 viewer gives a usable area from
+            // (50,50) to (750,550), centred at (400,300).
+            Rectangle availableViewRange = new Rectangle(viewRange.Left + 50, viewRange.Top + 50, viewRange.Width - 100, viewRange.Height - 100);
+            Point screenPos = chartLayersViewer.DataCenter.COORConvert.GetScreenPos(pos, this.chartLayersViewer.DataCenter.DisplayRange);
+            bool splitLine = false;
+            int iSelectPointIndex;
+            double dDistanceFS;
+            double sDistance;
+            Collector.PointXY lL;
+            Collector.PointXY fL;
+            Collector.PointXY sL;
+            // Follow mode is on only while this update runs and is always switched off again at
+            // the end.
+            surveyLineLayer.FollowMode = LockBoat;
+            if (LockBoat)
+            {
+                if (IsNorthUp)
+                {
+                    if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == HCollector.DataSturct.NorthType.North)
+                        T7ar5PGCKc = azimuthOffset;
+                }
+                else if (planLineLayer.PlanLines == null || !IsLineUp)
+                {
+                    T7ar5PGCKc = heading;
+                }
+                else
+                {
+                    iSelectPointIndex = 0;
+                    dDistanceFS = 0.0;
+                    // Finds the plan-line segment nearest the boat. Segment i runs from point i-1
+                    // to point i, so fewer than two points leave the index at 0 and the lookup
+                    // after the loop reads index -1.
+                    for (int i = 1; i < planLineLayer.PlanLines.Count; i++)
+                    {
+                        // The converter is built from the boat's easting, so the boat and both
+                        // segment ends are projected with the same setting before distances are
+                        // compared.
+                        HCollector.FunctionClass.CoordConvert convert = new HCollector.FunctionClass.CoordConvert(pos.dEast);
+                        lL = convert.Convert(pos.dNorth, pos.dEast);
+                        fL = convert.Convert(planLineLayer.PlanLines[i - 1].dNorth, planLineLayer.PlanLines[i - 1].dEast);
+                        sL = convert.Convert(planLineLayer.PlanLines[i].dNorth, planLineLayer.PlanLines[i].dEast);
+                        sDistance = CalculateDistance(lL.dNorth, lL.dEast, fL.dNorth, fL.dEast, sL.dNorth, sL.dEast);
+                        // The first segment always seeds the minimum, because dDistanceFS starts
+                        // at zero and would otherwise never be beaten.
+                        if (i == 1 || dDistanceFS > sDistance)
+                        {
+                            dDistanceFS = sDistance;
+                            iSelectPointIndex = i;
+                        }
+                    }
+                    fL = planLineLayer.PlanLines[iSelectPointIndex - 1];
+                    sL = planLineLayer.PlanLines[iSelectPointIndex];
+                    // The azimuth is taken from the raw plan points, not the converted ones, and a
+                    // negative result is folded to positive by Math.Abs rather than by adding 360.
+                    T7ar5PGCKc = Math.Abs(GetAzimuth(fL.dNorth, fL.dEast, sL.dNorth, sL.dEast));
+                    if (T7ar5PGCKc > 360)
+                        T7ar5PGCKc -= 360;
+                }
+                // Azimuths above are in degrees; the viewer takes radians, so this conversion must
+                // happen once, after every branch has set the angle.
+                T7ar5PGCKc = T7ar5PGCKc / 180 * Math.PI;
+                chartLayersViewer.ResetScreen();
+                chartLayersViewer.BoatPosition(pos.dNorth, pos.dEast, chartLayersViewer.DataCenter.COORConvert.GetBLHv7(chartLayersViewer.DataCenter.BasePos), T7ar5PGCKc);
+                // In lock mode the boat is pinned to the centre of the inner area after the screen
+                // has been reset and rotated.
+                chartLayersViewer.MoveScreen(chartLayersViewer.DataCenter.OffsetPos, new Point((availableViewRange.Left + availableViewRange.Right) / 2, (availableViewRange.Top + availableViewRange.Bottom) / 2));
+                chartLayersViewer.Refresh();
+                splitLine = true;
+            }
+            else
+            {
+                Point targetPos = chartLayersViewer.DataCenter.OffsetPos;
+                if (IsNorthUp)
+                {
+                    if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == HCollector.DataSturct.NorthType.North)
+                        T7ar5PGCKc = azimuthOffset;
+                    // Places the boat toward the edge of the inner area opposite its heading,
+                    // leaving room ahead of it on screen.
+                    Collector.AreaClip.GetRadialPoint(availableViewRange, chartLayersViewer.DataCenter.OffsetPos, heading + 180, ref targetPos);
+                }
+                else if (planLineLayer.PlanLines == null || !IsLineUp)
+                {
+                    T7ar5PGCKc = heading;
+                    targetPos = new Point((availableViewRange.Left + availableViewRange.Right) / 2, availableViewRange.Bottom);
+                }
+                else
+                {
+                    iSelectPointIndex = 0;
+                    dDistanceFS = 0.0;
+                    for (int i = 1; i < planLineLayer.PlanLines.Count; i++)
+                    {
+                        HCollector.FunctionClass.CoordConvert convert = new HCollector.FunctionClass.CoordConvert(pos.dEast);
+                        lL = convert.Convert(pos.dNorth, pos.dEast);
+                        fL = convert.Convert(planLineLayer.PlanLines[i - 1].dNorth, planLineLayer.PlanLines[i - 1].dEast);
+                        sL = convert.Convert(planLineLayer.PlanLines[i].dNorth, planLineLayer.PlanLines[i].dEast);
+                        sDistance = CalculateDistance(lL.dNorth, lL.dEast, fL.dNorth, fL.dEast, sL.dNorth, sL.dEast);
+                        if (i == 1 || dDistanceFS > sDistance)
+                        {
+                            dDistanceFS = sDistance;
+                            iSelectPointIndex = i;
+                        }
+                    }
+                    fL = planLineLayer.PlanLines[iSelectPointIndex - 1];
+                    sL = planLineLayer.PlanLines[iSelectPointIndex];
+                    T7ar5PGCKc = Math.Abs(GetAzimuth(fL.dNorth, fL.dEast, sL.dNorth, sL.dEast));
+                    if (T7ar5PGCKc > 360)
+                        T7ar5PGCKc -= 360;
+                }
+                if (FollowBoat)
+                {
+                    // While the boat is still on screen the view only rotates about the current
+                    // offset; it is re-placed only once the boat leaves the viewer.
+                    if (viewRange.Contains(screenPos))
+                    {
+                        T7ar5PGCKc = T7ar5PGCKc / 180 * Math.PI;
+                        chartLayersViewer.RotateScreen(T7ar5PGCKc, chartLayersViewer.DataCenter.OffsetPos);
+                    }
+                    else
+                    {
+                        Collector.AreaClip.GetRadialPoint(availableViewRange, chartLayersViewer.DataCenter.OffsetPos, heading + 180, ref targetPos);
+                        T7ar5PGCKc = T7ar5PGCKc / 180 * Math.PI;
+                        chartLayersViewer.ResetScreen();
+                        chartLayersViewer.BoatPosition(pos.dNorth, pos.dEast, chartLayersViewer.DataCenter.COORConvert.GetBLHv7(chartLayersViewer.DataCenter.BasePos), T7ar5PGCKc);
+                        chartLayersViewer.MoveScreen(chartLayersViewer.DataCenter.OffsetPos, targetPos);
+                        chartLayersViewer.Refresh();
+                        splitLine = true;
+                    }
+                }
+            }
+            surveyLineLayer.Refresh();
+            // A full viewer refresh has already redrawn the ship, so only a lighter redraw is
+            // needed when none happened.
+            if (!splitLine)
+            {
+                shipLayer.Refresh();
+                chartLayersViewer.Invalidate();
+            }
+            surveyLineLayer.FollowMode = false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void GetHeadingData(HCollector.DataSturct.GPSInfo newData)
+        {
+            bool hasData = false;
+            // An RTK heading whose flag is within 2000 of this fix takes priority, so no heading
+            // is derived from positions.
+            if (SurveyInfo.HeadingInfo.Quality == HCollector.DataSturct.HeadingInfo.HeadingQuality.RTK
+                && Math.Abs(newData.Flag - SurveyInfo.HeadingInfo.Flag) < 2000)
+                hasData = true;
+            if (hasData)
+                return;
+            if (lastHeadingInfo == null)
+                return;
+            if (newData.Quality == HCollector.DataSturct.GPSInfo.GPSQuality.Invalid)
+                return;
+            if (lastHeadingInfo.Quality == HCollector.DataSturct.GPSInfo.GPSQuality.Invalid)
+                return;
+            // A heading is derived only when both fixes fall in the same hour, minute and second.
+            if (lastHeadingInfo.Time.Hour != newData.Time.Hour)
+                return;
+            else if (lastHeadingInfo.Time.Minute != newData.Time.Minute)
+                return;
+            else if (lastHeadingInfo.Time.Second != newData.Time.Second)
+                return;
+
+            HCollector.DataSturct.HeadingInfo mainWorkFlow = new HCollector.DataSturct.HeadingInfo();
+            mainWorkFlow.Quality = HCollector.DataSturct.HeadingInfo.HeadingQuality.INS;
+            // The bearing runs from the new fix to the previous one, so it points opposite to the
+            // direction of travel.
+            mainWorkFlow.Heading = GetAzimuth(newData.Latitude, newData.Longitude, lastHeadingInfo.Latitude, lastHeadingInfo.Longitude);
+            mainWorkFlow.Time = newData.Time;
+            mainWorkFlow.Flag = newData.Flag;
+            SurveyInfo.HeadingInfo = mainWorkFlow;
+            if (SurveyInfo.Recording)
+                surveyLineManager.PlanLineNearby(mainWorkFlow);
+            // The screen is updated on the UI thread, and only once the window handle exists,
+            // since BeginInvoke needs one.
+            if (this.IsHandleCreated)
+                this.BeginInvoke(new EventHandler(HScreenUp));
+        }
+
+        /// <summary>
+        /// 采集软件接收端开放数据数据处理
+        /// </summary>
+        /// <param name="m"></param>
+        /// <param name="commData"></param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected void integratedDevice_OnData(HCollector.DataSturct.IntegratedInfo m, byte[] commData)
+        {
+            if (m == null) return;
+            // The integrated record is passed on as a GPS fix with an empty raw buffer, not with
+            // commData.
+            BGpsAsync(new HCollector.DataSturct.GPSInfo(m), new byte[0]);
+            Position_GetNewData(new QUADATIA.CommunicationLibrary.GpsPoint());
+        }
+    }
+}

@@ -1,0 +1,116 @@
+using System;
+using System.IO.Ports;
+using System.Windows.Forms;
+using WeifenLuo.WinFormsUI.Docking;
+using HCollector.Controls;
+using HCollector.FunctionClass;
+using SingleSurvey.Controls;
+using SingleSurveyLib;
+using HCollector.DataSturct;
+using Collector;
+using QUADATIA.CommunicationLibrary;
+using SurveyLib;
+using Survey;
+using DeviceDriver;
+
+namespace SingleSurvey
+{
+    public partial class SurveyMainForm : BaseForm
+    {
+        /// <summary>
+        /// Holds one record for a deferred send. SendRecord is meant to run on the UI thread, and
+        /// it reads the form's ports and line state when it runs, not when it is queued.
+        /// </summary>
+        private sealed class RecordSender
+        {
+            public SingleRecord record;
+            public SurveyMainForm.d owner;
+
+            internal void SendRecord(object sender, EventArgs e)
+            {
+                SurveyMainForm form = owner.av;
+                if (form.gbMrVI997d != null)
+                    form.OWnOfIApD5(form.gbMrVI997d, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, record);
+                // Every output format with IsUseRMC set causes its own write, so two such formats
+                // send the record twice.
+                foreach (OutPortFormat s in form.mk2rEHs4Rp)
+                {
+                    if (s.IsUseRMC)
+                    {
+                        if (form.gbMrVI997d == null)
+                            continue;
+                        form.OWnOfIApD5(form.qSdrNlO3o7, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, record);
+                    }
+                }
+            }
+        }
+
+        private sealed class WaveUpdater
+        {
+            public SurveyMainForm form;
+            public byte[] commData;
+
+            internal void WaveChanged(object sender, EventArgs e)
+            {
+                // The form keeps this array reference, not a copy. The last callback to run wins,
+                // even if its data is older.
+                form.waveData = commData;
+            }
+        }
+
+        private sealed class UsvUpdater
+        {
+            public SurveyMainForm form;
+            public byte[] commData;
+
+            internal void USVChanged(object sender, EventArgs e)
+            {
+                form.usvData = commData;
+            }
+        }
+
+        private sealed partial class j
+        {
+            public SurveyMainForm form;
+            public TrackRecord trackPos;
+            public GPSInfo newGpsInfo;
+            public string[] alarmInfo;
+            public bool bMarkEvent;
+            public SingleRecord lastRecord;
+
+            internal void SurveyInfoHandlerA(object sender, EventArgs e)
+            {
+                // Reads form.SurveyInfo when the callback runs, so the settings passed on are the
+                // newest ones, not those present when it was queued.
+                OJG4fEUb6uI4UJW7HTp(form.SurveyInfo);
+            }
+
+            internal void SurveyInfoHandlerB(object sender, EventArgs e)
+            {
+                OJG4fEUb6uI4UJW7HTp(form.SurveyInfo);
+            }
+
+            internal void SurveyInfoHandlerC(object sender, EventArgs e)
+            {
+                OJG4fEUb6uI4UJW7HTp(form.SurveyInfo);
+            }
+
+            internal void SendTrack(object sender, EventArgs e)
+            {
+                if (form.gbMrVI997d != null)
+                    form.OWnOfIApD5(form.gbMrVI997d, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, trackPos);
+                // Follows the same port rules and mark-number offset as RecordSender.SendRecord.
+                foreach (OutPortFormat m in form.mk2rEHs4Rp)
+                {
+                    if (m.IsUseRMC)
+                    {
+                        if (form.gbMrVI997d == null)
+                            continue;
+                        form.OWnOfIApD5(form.qSdrNlO3o7, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, trackPos);
+                    }
+                }
+            }
+        }
+    }
+
+}

@@ -1,0 +1,311 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Windows.Forms;
+using HCollector;
+using HCollector.FunctionClass;
+using HCollector.DataSturct;
+using Collector;
+using Crom.Controls.Docking;
+using System.Drawing.Design;
+using System.Drawing.Drawing2D;
+using Crom.Controls;
+
+using Survey;
+
+using WeifenLuo.WinFormsUI.Docking;
+
+
+using MapLib;
+using System.Xml.Serialization;
+using DXFReader;
+using MapImport;
+using ControlLib;
+using QUADATIA.Common;
+
+namespace SingleSurvey
+{
+	public partial class SurveyMainForm : BaseForm
+	{	
+        private void ProcessGPS(GPSInfo gpsInfo)
+		{
+			TrackRecord record;
+			GPSInfo result;
+
+			// The chart position is replaced by the track record's sample coordinates and height;
+			// the incoming object stays as received because a clone is stored.
+			record = (TrackRecord)SurveyInfo.GetTrackRecord(gpsInfo);
+			result = (GPSInfo)gpsInfo.Clone();
+			result.Latitude = record.SampleB;
+			result.Longitude = record.SampleL;
+			result.Heigh = record.Height;
+			SurveyInfo.SetGPSInfo(result);
+		}
+		
+		
+		void ProcessLineCatch(GPSInfo gpsInfo)
+		{
+			if (SurveyInfo.Recording == true)
+			{
+				surveyLineManager.AddGPSInfo(gpsInfo);
+			}
+			SurveyInfo.RefreshCatchLine(gpsInfo);
+			SurveyInfo.SurveyLineName = surveyLineManager.CurrentPlan2DMarks;
+		}
+
+		private void UpdateChartCenter(GPSInfo gpsInfo)
+		{
+			// With the boat locked or the chart north-up, redraws are spaced at least 500 ms
+			// apart; otherwise at least the chart viewer's refresh time. Both are capped at 2000
+			// ms below.
+			if (LockBoat == true || IsNorthUp)
+			{
+				if (DU1rUZ9Ttj < 500)
+				{
+					DU1rUZ9Ttj = 500;
+				}
+			}
+			else if (DU1rUZ9Ttj < chartLayersViewer.RefreshTime)
+			{
+				DU1rUZ9Ttj = chartLayersViewer.RefreshTime;
+			}
+
+			if (DU1rUZ9Ttj > 2000)
+			{
+				DU1rUZ9Ttj = 2000;
+			}
+
+			// Math.Abs keeps the throttle working when Environment.TickCount wraps from positive
+			// to negative after about 24.9 days of uptime.
+			if (Math.Abs(Environment.TickCount - HZvrb3DAq7) <= DU1rUZ9Ttj)
+			{
+				return;
+			}
+
+			int k;
+			k = Environment.TickCount;
+
+			PointXY positionInfo = new PointXY(gpsInfo.Latitude, gpsInfo.Longitude);
+            UpdateBoatPos(positionInfo, SurveyInfo.HeadingInfo.Heading);
+
+			if (this.currentToolForm != null)
+			{
+				UpdateBoatPos(positionInfo, SurveyInfo.HeadingInfo.Heading, CatchPlanLine);
+			}
+
+			// Next throttle interval is four times what this redraw took, so a 100 ms redraw holds
+			// off the next one for 400 ms; the bounds above then keep it within 500 or the viewer
+			// refresh time, and 2000 ms.
+			DU1rUZ9Ttj = Math.Abs(Environment.TickCount - k) * 4;
+			HZvrb3DAq7 = Environment.TickCount;
+		}
+
+
+
+        private void ProcessLineCalc(GPSInfo gpsInfo)
+		{
+			TimeSpan timeSpan;
+
+			double distance;
+
+			//计算速度，不要信任GPS模块自己提供的
+			if (lastPositionInfo == null)
+			{
+				return;
+			}
+			// Speed is distance over the fix time difference; 5 m between fixes 0.5 s apart gives
+			// 10 m/s. Gaps of 0.01 s or less keep the speed the fix already carried, avoiding
+			// division by zero or near-zero.
+			timeSpan = gpsInfo.Time.Subtract(lastPositionInfo.Time);
+
+			if (timeSpan.TotalSeconds > 0.01)
+			{
+				distance = CalculateDistance(lastPositionInfo.Latitude, lastPositionInfo.Longitude, gpsInfo.Latitude, gpsInfo.Longitude);
+				gpsInfo.Speed = distance / timeSpan.TotalSeconds;
+			}
+		}
+
+        private bool ProcessAlarms(GPSInfo gpsInfo)
+		{
+			StringBuilder builder = new StringBuilder();
+			List<string> alarmList = new List<string>();
+			bool gpsOk;
+			TimeSpan timeSpan;
+			double speedRatio;
+
+			// A null lastPositionInfo only returns early when RecordErrorAlarm is set; the quality
+			// checks below dereference lastPositionInfo.
+			if (lastPositionInfo == null && Xa20D3fE6i.RecordErrorAlarm)
+			{
+				return false;
+			}
+
+			gpsOk = false;
+
+			//记录时间
+			timeSpan = gpsInfo.Time.Subtract(new DateTime(2015, 3, 1));
+			// A fix time on or before 2015-03-01 is treated as a clock error, and no quality check
+			// runs, so gpsOk stays false.
+			if (timeSpan.TotalDays > 0)
+			{
+				// Each record limit requires both the current and the previous fix to meet the
+				// quality level; one bad fix therefore fails two consecutive calls.
+				switch (currentTask.RecordParam.Limit)
+				{
+					case RecordLimit.GPSClear:
+						gpsOk = gpsInfo.Quality != GPSInfo.GPSQuality.NoFix
+							&& lastPositionInfo.Quality != GPSInfo.GPSQuality.NoFix;
+						if (!gpsOk)
+						{
+							builder.AppendLine(Resource.AlarmSource.GPSError);
+						}
+						break;
+
+					case RecordLimit.GPSDiff:
+						gpsOk = gpsInfo.Quality == GPSInfo.GPSQuality.Differential
+							&& lastPositionInfo.Quality == GPSInfo.GPSQuality.Differential;
+						if (!gpsOk)
+						{
+							builder.AppendLine(Resource.AlarmSource.GPSDiffNotReceived);
+						}
+						break;
+
+					case RecordLimit.GPSFastRTK:
+						gpsOk = gpsInfo.Quality != GPSInfo.GPSQuality.NoFix
+							&& gpsInfo.Quality != GPSInfo.GPSQuality.SinglePoint
+							&& lastPositionInfo.Quality != GPSInfo.GPSQuality.NoFix
+							&& lastPositionInfo.Quality != GPSInfo.GPSQuality.SinglePoint;
+						if (!gpsOk)
+						{
+							builder.AppendLine(Resource.AlarmSource.FastRTKError);
+						}
+						break;
+
+					case RecordLimit.GPSRTK:
+						gpsOk = gpsInfo.Quality != GPSInfo.GPSQuality.NoFix
+							&& gpsInfo.Quality != GPSInfo.GPSQuality.SinglePoint
+							&& gpsInfo.Quality != GPSInfo.GPSQuality.RTKFloat
+							&& lastPositionInfo.Quality != GPSInfo.GPSQuality.NoFix
+							&& lastPositionInfo.Quality != GPSInfo.GPSQuality.SinglePoint;
+						if (!gpsOk)
+						{
+							builder.AppendLine(Resource.AlarmSource.RTKError);
+						}
+						break;
+
+					default:
+						break;
+				}
+			}
+			else
+			{
+				builder.AppendLine(Resource.AlarmSource.ComputerTimesAbnormal);
+			}
+
+			if (Xa20D3fE6i.DeviceErrorAlarm)
+			{
+				if (builder.Length > 0)
+				{
+					alarmList.Add(builder.ToString());
+				}
+
+				// A sensor whose Flag tick is more than 2000 ms old is reported as not received.
+				if (Math.Abs(Environment.TickCount - SurveyInfo.RPHInfo.Flag) > 2000)
+				{
+					alarmList.Add(Resource.AlarmSource.RPHNotReceived);
+				}
+
+				//如果罗经不可用，则显示报警信息
+				if (SurveyInfo.HeadingInfo.Quality == HeadingInfo.HeadingQuality.Unusable
+					|| Math.Abs(Environment.TickCount - SurveyInfo.HeadingInfo.Flag) > 2000)
+				{
+					alarmList.Add(Resource.AlarmSource.HeadingError);
+				}
+
+				if (SurveyInfo.PPSOpened)
+				{
+					if (!SurveyInfo.PPSInfo.IsValid || Math.Abs(Environment.TickCount - SurveyInfo.PPSInfo.Flag) > 2000)
+					{
+						alarmList.Add(Resource.AlarmSource.HIPPSNotReceived);
+					}
+				}
+			}
+
+			if (Xa20D3fE6i.SpeedAlarm && Math.Abs(Environment.TickCount - plFr0Y4OYO) > 2000
+				&& gpsInfo.Speed > Xa20D3fE6i.SpeedLimit)
+			{
+				speedRatio = gpsInfo.Speed / Xa20D3fE6i.SpeedLimit;
+				// Ratio bands: 1.0 to 1.1 is high, 1.1 to 1.3 is higher, above 1.3 is highest; a
+				// limit of 10 and speed 12 gives 1.2, higher.
+				if (speedRatio > 1.0 && speedRatio < 1.1)
+				{
+					alarmList.Add(Resource.AlarmSource.SpeedHigh);
+				}
+				else if (speedRatio > 1.3)
+				{
+					alarmList.Add(Resource.AlarmSource.SpeedHighest);
+				}
+				else
+				{
+					alarmList.Add(Resource.AlarmSource.SpeedHigher);
+				}
+			}
+
+			if (Xa20D3fE6i.ShallowAlarm && Math.Abs(Environment.TickCount - lQNrOCffTX) > 2000)
+			{
+				lQNrOCffTX = Environment.TickCount;
+			}
+
+			if (Math.Abs(Environment.TickCount - SurveyInfo.RPHInfo.Flag) > 2000)
+			{
+				//如果RPH不可用，则显示报警信息
+				if (SurveyInfo.RPHInfo.Quality == RPHInfo.RPHQuality.Error)
+				{
+					if (Xa20D3fE6i.DeviceErrorAlarm)
+					{
+						alarmList.Add(Resource.AlarmSource.RPHError);
+					}
+				}
+				else
+				{
+					if (Xa20D3fE6i.RollAlarm && Xa20D3fE6i.RollLimit <= Math.Abs(SurveyInfo.RPHInfo.Roll))
+					{
+						alarmList.Add(Resource.AlarmSource.RollError);
+					}
+
+					if (Xa20D3fE6i.PitchAlarm && Xa20D3fE6i.PitchLimit <= Math.Abs(SurveyInfo.RPHInfo.Pitch))
+					{
+						alarmList.Add(Resource.AlarmSource.PitchError);
+					}
+
+					if (Xa20D3fE6i.HeaveAlarm && Xa20D3fE6i.RollLimit <= Math.Abs(SurveyInfo.RPHInfo.Heave * 100))
+					{
+						alarmList.Add(Resource.AlarmSource.RollError);
+					}
+				}
+			}
+
+			if (Xa20D3fE6i.RAMAlarm && Math.Abs(Environment.TickCount - sXn0zoWdhx) > 300000)
+			{
+				string ramText = Resource.AlarmSource.RAMError;
+				ramText = ramText.Substring(0, ramText.IndexOf(':'));
+				sXn0zoWdhx = Environment.TickCount;
+			}
+
+			// Alarms are shown at most once every 2000 ms; alarms built in between are dropped,
+			// not queued.
+			if (Math.Abs(Environment.TickCount - bMh0Xt9UKV) > 2000)
+			{
+				if (alarmList.Count > 0)
+				{
+					SurveyInfo.ShowAlarms(alarmList.ToArray());
+				}
+				bMh0Xt9UKV = Environment.TickCount;
+			}
+
+			// Only true when the configured record limit's fix-quality test passed; a clock error
+			// or an unmatched limit returns false.
+			return gpsOk;
+		}
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+
+namespace QUADATIA.TalsaTec.SounderCollection
+{
+    /// <summary>
+    /// 设备信道模式
+    /// </summary>
+    public enum SounderModle
+    {
+        /// <summary>
+        /// 无
+        /// </summary>
+        None= 6,
+        /// <summary>
+        /// 单通道高频
+        /// </summary>
+        SingleHigh = 1,
+        /// <summary>
+        /// 单通道低频
+        /// </summary>
+        SingleLow = 2,
+        /// <summary>
+        /// 双通道
+        /// </summary>
+        Double = 3,
+        /// <summary>
+        /// 高频测试模式
+        /// </summary>
+        HighTest = 4,
+        /// <summary>
+        /// 低频测试模式
+        /// </summary>
+        LowTest = 5,
+        /// <summary>
+        /// 单通道
+        /// </summary>
+        Single = 0,
+        /// <summary>
+        /// 多通道
+        /// </summary>
+        Multichannel = 7,
+    }
+}

@@ -1,0 +1,46 @@
+using System.Xml;
+using Fwq9v9yB6yFKX15uxQ;
+using System.Runtime.CompilerServices;
+
+
+namespace App.Xml.Whitespace
+{
+    internal sealed partial class WhitespaceNode : XmlWhitespace, XmlNodeLineInfo
+    {
+        /// <summary>
+        /// Source line this whitespace was read from, for error reports.
+        /// </summary>
+        int XmlNodeLineInfo.LineNumber
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return XOtuicRXc;
+            }
+        }
+
+        string XmlNodeLineInfo.Filename
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return KXEL6jJf9;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override XmlNode CloneNode(bool deep)
+        {
+            // A clone of another type is returned as is, while a WhitespaceNode copy keeps the
+            // line and file.
+            XmlNode xmlNode = base.CloneNode(deep);
+            WhitespaceNode whitespaceNode = xmlNode as WhitespaceNode;
+            if (whitespaceNode != null)
+            {
+                whitespaceNode.XOtuicRXc = XOtuicRXc;
+                whitespaceNode.KXEL6jJf9 = KXEL6jJf9;
+            }
+            return xmlNode;
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+
+namespace BriveBex.IO.Ports
+{
+	/// <summary>
+	/// Provides data for the <see cref="SerialPort.ErrorReceived"/> event.
+	/// </summary>
+    public class SerialErrorReceivedEventArgs : System.EventArgs
+    {
+        /// <summary>
+        /// Assigned only in the internal constructor and exposed read-only through EventType, so
+        /// every handler sees the same error type.
+        /// </summary>
+        private SerialError eventType;
+
+		/// <summary>
+		/// Creates a new instance of the <see cref="SerialErrorReceivedEventArgs"/> class.
+		/// </summary>
+		/// <param name="eventCode">A <see cref="SerialError"/> value representing the event.</param>
+        internal SerialErrorReceivedEventArgs(BriveBex.IO.Ports.SerialError eventCode)
+            : base()
+        {
+            this.eventType = eventCode;
+        }
+
+		/// <summary>
+		/// The type of serial error that occured.
+		/// </summary>
+		public BriveBex.IO.Ports.SerialError EventType
+        {
+            get
+            {
+                return eventType;
+            }
+        }
+    }
+}

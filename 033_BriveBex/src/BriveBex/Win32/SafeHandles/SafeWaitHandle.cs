@@ -1,0 +1,16 @@
+namespace BriveBex.Win32.SafeHandles
+{
+    /// <summary>
+    /// Handles whose value is 0 or -1 count as invalid, so ReleaseHandle is only asked to close
+    /// real handle values.
+    /// </summary>
+    public class SafeWaitHandle : SafeHandleZeroOrMinusOneIsInvalid
+    {
+        protected override bool ReleaseHandle()
+        {
+            // The result of CloseHandle becomes the release result, so a failed close is reported
+            // as a failed release.
+            return Core.CloseHandle(base.handle);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace MarkerSerialization
+{
+    /// <summary>
+    /// Uses the tag-plus-children layout of CollectionSerializer and adds nothing to it.
+    /// </summary>
+    internal class MarkerSerializer : CollectionSerialization.CollectionSerializer
+    {
+    }
+}
