@@ -5,7 +5,6 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
-using App.Bootstrap;
 using BugReport;
 using Yg35JDb5SyyXnbAiRv;
 
@@ -47,8 +46,6 @@ namespace ErrorReportLauncher {
                     // InvalidOperationException.
                     Application
                         .SetCompatibleTextRenderingDefault(false);
-
-                    Bootstrapper.Prime();
 
                     ErrorForm form = new ErrorForm(File.ReadAllText(reportPath), context);
 

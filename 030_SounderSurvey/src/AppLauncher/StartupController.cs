@@ -63,7 +63,7 @@ namespace AppLauncher
 					string fileName = Path.GetFileName(Application.ExecutablePath);
 					// Only the bare file name is passed, so the helper must resolve it against the
 					// troubleshooting folder.
-					Process.Start(path, text3 + "," + fileName + "," + Thread.CurrentThread.CurrentUICulture.Name);
+					Process.Start(path, text3 + "|" + fileName + "|" + Thread.CurrentThread.CurrentUICulture.Name);
 				}
             }
             catch

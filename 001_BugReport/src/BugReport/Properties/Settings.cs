@@ -16,7 +16,6 @@ namespace BugReport.Properties {
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Settings() {
             InitializeSettings();
-            InitializeInstance(this);
         }
 
         /// <summary>
@@ -31,7 +30,6 @@ namespace BugReport.Properties {
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void InitializeSettings() {
-            global::App.Bootstrap.Bootstrapper.Prime();
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

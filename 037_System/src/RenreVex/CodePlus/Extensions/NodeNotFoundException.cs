@@ -12,5 +12,11 @@ namespace RenreVex.CodePlus.Extensions
         private readonly string nodeName; //匹配节点
         public XElement Element => element;
         public string NodeName => nodeName;
+
+        public NodeNotFoundException(XElement element, string nodeName)
+        {
+            this.element = element;
+            this.nodeName = nodeName;
+        }
     }
 }
