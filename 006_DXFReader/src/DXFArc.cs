@@ -6,7 +6,7 @@ namespace DXFReader
     /// </summary>
     public class DXFArc : DXFLayer
     {
-        PointD center;
+        PointD center = new PointD();
     
         /// <summary>
         /// Gets or sets the center point of the circle

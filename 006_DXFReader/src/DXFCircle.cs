@@ -8,7 +8,7 @@ namespace DXFReader
         /// <summary>
         /// Circle geometry only; no checks tie the radius to the centre.
         /// </summary>
-        PointD center;
+        PointD center = new PointD();
 
         /// <summary>
         /// Gets or sets the center point of the circle

@@ -3,8 +3,6 @@ using System.Text;
 using DXFReader.DataStruct;
 using Collector;
 using System.Drawing;
-using Collector.geometry;
-using Collector.geometry.curve;
 namespace DXFReader
 {
     public partial class DXFDataReader

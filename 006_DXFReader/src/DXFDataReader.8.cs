@@ -223,10 +223,10 @@ namespace DXFReader
     /// </summary>
     public class DXFEllipse : DXFLayer
     {
-        private PointD m_Center,
+        private PointD m_Center = new PointD(),
             m_StartPoint,
             m_EndPoint,
-            m_Delta; 
+            m_Delta = new PointD();
         private double m_Radio;
         private double m_StartAngle;
         private double m_EndAngle;
@@ -378,8 +378,8 @@ namespace DXFReader
     }
     public class DXFLine : DXFLayer
     {
-        private PointD m_StartPoint;
-        private PointD m_EndPoint;
+        private PointD m_StartPoint = new PointD();
+        private PointD m_EndPoint = new PointD();
         public PointD StartPoint
         {
             get
@@ -512,7 +512,7 @@ namespace DXFReader
     }
     public class DXFPoint : DXFLayer
     {
-        private PointD m_Point;
+        private PointD m_Point = new PointD();
         public PointD Point
         {
             get

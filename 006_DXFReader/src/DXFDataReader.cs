@@ -4,13 +4,8 @@ using System.IO;
 using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
-using DXFReaderCore;
 using System.Runtime.CompilerServices;
-using DXFReader.DataStruct.Ents;
 using DXFReader.DataStruct;
-using DXFReader.DataStruct.ObjsData;
-using DXFReader.Struct.TableData;
-using DXFReader.Readers.Entities;
 
 namespace DXFReader
 {

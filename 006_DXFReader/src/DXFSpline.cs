@@ -53,12 +53,12 @@ namespace DXFReader
         /// <summary>
         /// 曲线起始点的切向量，DXF文件没有赋值，建议不要引用该属性
         /// </summary>
-        public PointD StartVertor { get; set; }
+        public PointD StartVertor { get; set; } = new PointD();
 
         /// <summary>
         /// 曲线结束点的切向量，DXF文件没有赋值，建议不要引用该属性
         /// </summary>
-        public PointD EndVertor { get; set; }
+        public PointD EndVertor { get; set; } = new PointD();
 
         #endregion
     }

@@ -26,7 +26,7 @@ namespace DXFReader
         /// <summary>
         /// 文本位置，DXF 组码10，20，30
         /// </summary>
-        public PointD Position { get; set; }
+        public PointD Position { get; set; } = new PointD();
 
         /// <summary>
         /// 文本高度，DXF 组码40
@@ -42,7 +42,7 @@ namespace DXFReader
         /// 文本对齐方式, DXF 组码 11，21，31, 当 某 组 值 大 于 0 时 ， 文 本 对 齐 方 式 按 Justify 指 定 的 进 行 指 定 ， 否 则 可 忽 略 ， 如
         /// 右 对 齐 时 的 排 序 基 点 (11，21，31) 值 应 为 (0 ， 0)）
         /// </summary>
-        public PointD TextAlignment { get; set; }
+        public PointD TextAlignment { get; set; } = new PointD();
 
         /// <summary>
         /// 文本在排序时的位置排序，DXF 组码72指定

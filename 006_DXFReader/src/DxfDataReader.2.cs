@@ -143,7 +143,7 @@ namespace DXFReader
             if (GetPairCount(singleBlockData) <= 0)
                 return;
 
-            VCm3qNhay.GetBlocks(singleBlockData);
+            blocks.GetBlocks(singleBlockData);
         }
 
         #endregion

@@ -44,14 +44,13 @@ namespace DXFReader.DataStruct
             set { _boundaryCount = value; }
         }
 
-        private List<DXFLWPolyline> _list_blPolyline;
+        private List<DXFLWPolyline> _list_blPolyline = new List<DXFLWPolyline>();
         /// <summary>
         /// 边界路径
         /// </summary>
         public DXFLWPolyline[] BoundaryArray
         {
-            // ToArray returns a new array on every read. Reading this before the backing list has
-            // been assigned throws.
+            // ToArray returns a new array on every read.
             get { return _list_blPolyline.ToArray(); }
         }
 
@@ -204,8 +203,6 @@ namespace DXFReader.DataStruct
                     // appends an outline with no points.
                     if (flag == Flag_BoundaryRouteObjectCount[0]) //0
                     {
-                        // _list_blPolyline is never assigned in the shown code, so this Add needs
-                        // the list to have been set first; otherwise it throws.
                         _list_blPolyline.Add(CreatePolyline_FromData(listBoundaryArr));
                         blPolylineStart = false;
                         // The list is cleared only after its contents were parsed into the

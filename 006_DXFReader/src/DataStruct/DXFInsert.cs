@@ -26,10 +26,7 @@ namespace DXFReader.DataStruct
             set { _blockContent = value; }
         }
 
-        /// <summary>
-        /// This can be null until it is assigned; nothing shown sets a default.
-        /// </summary>
-        private PointD _insertPosition;
+        private PointD _insertPosition = new PointD();
         /// <summary>
         /// 块容器插入点
         /// </summary>
@@ -40,9 +37,9 @@ namespace DXFReader.DataStruct
         }
 
         /// <summary>
-        /// X and Y hold the per-axis scale factors.
+        /// X and Y hold the per-axis scale factors; 1 where the file gives none.
         /// </summary>
-        PointD _scale;
+        PointD _scale = new PointD(1, 1, 1);
         /// <summary>
         /// 缩放比例
         /// </summary>
