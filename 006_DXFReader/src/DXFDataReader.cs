@@ -331,6 +331,8 @@ namespace DXFReader
             //inicializacao dos valores do cabecalho
             DxfHeader = new DXFReader.DataStruct.DXFHeader();
             blocks = new DXFReader.BLOCKS.DXFBlockAssemble();
+            // As in the other constructor, blocks take their colours by layer from this reader's layers.
+            blocks.LayerList = layers;
             // The path is only stored here. Nothing is read until DXFOpen is called.
             filePath = Path;
 

@@ -88,8 +88,10 @@ namespace Parts.Tests.DXFReader
         [Fact]
         public void BlocksGatherTheirBasePointAndEntitiesWithLayerColours()
         {
-            DXFBlockAssemble blocks = new DXFBlockAssemble();
-            blocks.LayerList = new List<DXFLayer> { Layer("Road", Color.Green) };
+            // The blocks section goes to the reader's block assembly, which shares the reader's layers.
+            DXFDataReader reader = new DXFDataReader("missing.dxf");
+            reader.pro_LayerList = new[] { Layer("Road", Color.Green) };
+            DXFBlockAssemble blocks = reader.Blocks;
 
             blocks.GetBlocks(Pairs("2", "BLOCKS",
                 "0", "BLOCK", "8", "0", "2", "Mark", "70", "0", "10", "5", "20", "6", "30", "0", "3", "Mark",
