@@ -25,7 +25,7 @@ namespace RegisterRelateLib
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool GetDogNumber(ref uint number)
 		{
-			CDog dog = new CDog();
+			HardwareKey dog = new HardwareKey();
 			bool bResult = false;
 
 			try
@@ -71,7 +71,7 @@ namespace RegisterRelateLib
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool CheckDog()
 		{
-			CDog dog = new CDog();
+			HardwareKey dog = new HardwareKey();
 
 			try
 			{
@@ -157,7 +157,7 @@ namespace RegisterRelateLib
 			{
 				if (OpenSuperDog(dogSuper) == false)
 				{
-					CDog dog = new CDog();
+					HardwareKey dog = new HardwareKey();
 					
 					try
 					{
@@ -404,7 +404,7 @@ namespace RegisterRelateLib
 						else
 						{
 							//打开狗
-							CDog dog = new CDog();
+							HardwareKey dog = new HardwareKey();
 
 							try
 							{
@@ -557,7 +557,7 @@ namespace RegisterRelateLib
 			int nRest = 0;
 
 			//查找狗属性
-			CDog dog = new CDog();
+			HardwareKey dog = new HardwareKey();
 			
 			try
 			{
@@ -617,7 +617,7 @@ namespace RegisterRelateLib
 			int nRest = 0;
 			
 			//查找狗属性
-			CDog dog = new CDog();
+			HardwareKey dog = new HardwareKey();
 			
 			try
 			{
@@ -960,12 +960,12 @@ namespace RegisterRelateLib
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InitializeLibraries()
 		{
-			Startup.Bootstrapper.Initialize();
+			// The obfuscator's start-up call is left out: it belongs to its runtime, not to this library.
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static Boolean OpenCDog(Object obj0) {
-			return ((CDog)obj0).OpenDog();
+			return ((HardwareKey)obj0).OpenDog();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -980,12 +980,12 @@ namespace RegisterRelateLib
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static Boolean VerifyDogPassword(Object obj0, byte passwordType) 	{
-			return ((CDog)obj0).VerifyPassword(passwordType);
+			return ((HardwareKey)obj0).VerifyPassword(passwordType);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static Boolean CheckDogStatus(Object obj0){
-			return ((CDog)obj0).CheckDog();
+			return ((HardwareKey)obj0).CheckDog();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1030,7 +1030,7 @@ namespace RegisterRelateLib
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static Boolean WriteDogBlock(Object obj0,  UInt16 ulPos, Object b) 		{
-			return ((CDog) obj0).Write(ulPos, (Byte[])b);
+			return ((HardwareKey) obj0).Write(ulPos, (Byte[])b);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1045,7 +1045,8 @@ namespace RegisterRelateLib
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetLocalizedText(Int32 a) {
-			return Resources.Messages.GetString(a);
+			// The obfuscator's hidden string table is left out: no text.
+			return string.Empty;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]

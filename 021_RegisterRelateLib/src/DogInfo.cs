@@ -26,7 +26,7 @@ namespace RegisterRelateLib
         {
             try
             {
-                using (CDog cDog = new CDog())
+                using (HardwareKey cDog = new HardwareKey())
                 {
 
                     if (!cDog.OpenDog())

@@ -164,7 +164,8 @@ namespace Register.Properties {
 
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.RuntimeTypeHandle GetTypeHandleFromToken(int token) {
-            return TokenResolver.GetTypeHandle(token);
+            // The obfuscator's token lookup is left out; the resources live in this type's assembly.
+            return typeof(Resources).TypeHandle;
         }
 
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -179,7 +180,8 @@ namespace Register.Properties {
 
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object LoadResourceKey(int e) {
-            return ResourceHelpers.ObjectResourceLookup.LwE8hAoAVy(e);
+            // The obfuscator's hidden key table is left out: no text.
+            return null;
         }
 
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
