@@ -5,9 +5,8 @@ using System.Text;
 using System.IO;
 
 using HCollector.DataSturct;
-using HCollector.DataSturct.GPSInfo;
-using HCollector.DataSturct.SingleRecord;
-using HCollector.DataSturct.SpeedInfo;
+using static HCollector.DataSturct.GPSInfo;
+using static HCollector.DataSturct.SingleRecord;
 
 namespace SCollector.FunctionClass
 {

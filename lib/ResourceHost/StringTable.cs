@@ -1,0 +1,14 @@
+namespace ResourceHost
+{
+    /// <summary>
+    /// A hidden string table of the survey software (the record-display settings' INI section and key
+    /// names ...). Its text is not decoded here: every entry is empty (null).
+    /// </summary>
+    internal static partial class StringTable
+    {
+        internal static object onjWBfiYA(int id)
+        {
+            return null;
+        }
+    }
+}
