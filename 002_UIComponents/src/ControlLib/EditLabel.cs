@@ -15,8 +15,6 @@ namespace ControlLib
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public EditLabel()
 		{
-			PrepareRuntime();
-			InitializeBase(this);
 			InitializeComponent();
 			// The box is a child of the label, so it is drawn over the label and placed in the
 			// label's coordinates.
@@ -93,12 +91,6 @@ namespace ControlLib
 			AddFontChangedHandler(this, new EventHandler(EditLabel_FontChanged));
 			AddSizeChangedHandler(this, new EventHandler(EditLabel_SizeChanged));
 			ResumeControlLayout(this, false);
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void PrepareRuntime()
-		{
-			AppBootstrap.Renderer.Wji8koDz5eWEQ();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -6,7 +6,6 @@ using System.Drawing.Text;
 using System.Drawing.Imaging;
 using System.Drawing.Design;
 using System.Drawing.Drawing2D;
-using WindowAPI;
 
 namespace UIComponents
 {

@@ -1,0 +1,13 @@
+namespace ResourceAccess
+{
+    /// <summary>
+    /// A hidden string table of the shared controls (002). Its text is not decoded here: every entry is empty.
+    /// </summary>
+    internal static class Localizer
+    {
+        internal static object yZ18rpUnOd(int index)
+        {
+            return string.Empty;
+        }
+    }
+}
