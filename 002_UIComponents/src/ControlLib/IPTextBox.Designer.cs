@@ -156,6 +156,8 @@ namespace ControlLib
             this.Controls.Add(this.Panel1);
             this.Name = "IPTextBox";
             this.Size = new System.Drawing.Size(167, 20);
+            this.FontChanged += new System.EventHandler(this.IPTextBox_FontChanged);
+            this.Enter += new System.EventHandler(this.IPTextBox_Enter);
             this.Panel1.ResumeLayout(false);
             this.Panel1.PerformLayout();
             this.ResumeLayout(false);
