@@ -6,7 +6,7 @@ namespace QUADATIA.CoordSetCE
 {
     public partial class CoordSetCE : UserControl
     {
-        private void LoadFileLists()
+        private void LoadHeightFileLists()
         {
             // BeginUpdate and EndUpdate wrap the refill so the list is redrawn once, not once per
             // added item.

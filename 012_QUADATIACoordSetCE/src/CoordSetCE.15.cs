@@ -151,7 +151,7 @@ namespace QUADATIA.CoordSetCE
 	                string _df = OpenColFileDialog.FileName;
 	                // The file is parsed twice: once here for the datum parameters, then again
 	                // below by a plain reader for the sections this reader does not return.
-	                QUADATIADatumPar _datumPar = DatumReader.ReadDatumPar(_df, ref readOk, GeoPath);
+	                QUADATIADatumPar _datumPar = DatumReader.ReadDatumPar(_df, out readOk, GeoPath);
 
 	                if (!readOk)
 	                {
@@ -252,7 +252,7 @@ namespace QUADATIA.CoordSetCE
 	                        str = Path.GetDirectoryName(s) + Path.DirectorySeparatorChar + str;
 	                        bool readOk = false;
 	                        string filePath = str;
-	                        QUADATIADatumPar _datumPar = DatumReader.ReadDatumPar(filePath, ref readOk, GeoPath);
+	                        QUADATIADatumPar _datumPar = DatumReader.ReadDatumPar(filePath, out readOk, GeoPath);
 	                        if (!readOk)
 	                        {
 	                            throw new Exception();

@@ -327,11 +327,6 @@ namespace QUADATIA.CoordSetCE
             ((CoordSetCE)container).Dispose(disposing);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static RuntimeTypeHandle ResolveTypeHandle(int token)
-        {
-            return Raea8H9BBWyHcfdNFm.HN7w6KbFFofxk5GKSD.Je8Vv8nxAiBMX(token);
-        }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Type GetTypeFromHandle(RuntimeTypeHandle handle)
         {
             return Type.GetTypeFromHandle(handle);

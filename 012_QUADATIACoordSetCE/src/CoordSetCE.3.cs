@@ -319,14 +319,14 @@ namespace QUADATIA.CoordSetCE
 
 					datumPar.WriteDatumPar(outputFileStream, trfIn, true);
 
-                    outputFileStream.WriteLine("Start CommonRoutine ");
-                    // The base-point block follows the datum parameters: a start marker, then dx,
-                    // dy and dh to two decimals, an end marker, and the chart-datum height last. A
-                    // reader of this file has to take the lines in this same order.
+                    outputFileStream.WriteLine("[船准点--1985年国家高程基准下的BM126之下的水尺面板高程值(m)]");
+                    // The base-point block follows the datum parameters under the headers
+                    // LoadDamFile looks for: dx, dy and dh to two decimals, then the chart-datum
+                    // height.
                     outputFileStream.WriteLine(this.TruckPoint.dx.ToString("0.00"));
                     outputFileStream.WriteLine(this.TruckPoint.dy.ToString("0.00"));
                     outputFileStream.WriteLine(this.TruckPoint.dh.ToString("0.00"));
-                    outputFileStream.WriteLine("//END;");
+                    outputFileStream.WriteLine("[由设计薄得到的图板面高程(m)]");
                     outputFileStream.WriteLine(ChartDatumHeight.ToString("0.00"));
 
 					outputFileStream.Close();

@@ -170,7 +170,7 @@ namespace QUADATIA.CoordSetCE
                         // The polynomial fit editor gets datumPar.PolyFit and must refresh with
                         // UpdateView before it is shown, since it does not use the shared list.
                         AEuH58HAFm.PolyFit = datumPar.PolyFit;
-                        AEuH58HAFm.UpdateView();
+                        AEuH58HAFm.Show2UI();
                         AEuH58HAFm.Visible = true;
                         break;
                     }

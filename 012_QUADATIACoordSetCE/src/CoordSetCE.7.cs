@@ -44,7 +44,7 @@ namespace QUADATIA.CoordSetCE
         /// Writes the open editor's value back into datumPar and the list row, then hides that
         /// editor.
         /// </summary>
-        private void CommitEdit()
+        private void CommitProjectionEdit()
         {
             if (!giRSvNkFkX.Visible && !eRDHSjk12c.Visible)
             {

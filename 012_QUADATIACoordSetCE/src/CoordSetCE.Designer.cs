@@ -16,12 +16,12 @@ namespace QUADATIA.CoordSetCE
         case Coord.ConvertEnum.Bursa:
         case Coord.ConvertEnum.Molodensky:
         case Coord.ConvertEnum.FourPara:
-          cJsH1Yetud.SetPara(datumPar.SPs);
-          cJsH1Yetud.ShowPara();
+          cJsH1Yetud.SPara7 = datumPar.SPs;
+          cJsH1Yetud.Show2UI();
           break;
         case Coord.ConvertEnum.PolyRegression:
-          flFHwMfdU9.SetPara(datumPar.PolyRegression);
-          flFHwMfdU9.ShowPara();
+          flFHwMfdU9.PolyRegression = datumPar.PolyRegression;
+          flFHwMfdU9.Show2UI();
           break;
       }
     }
@@ -67,8 +67,8 @@ namespace QUADATIA.CoordSetCE
           this.jp0SBByASw.Visible = true;
           break;
         case Coord.PaneEnum.PolyFit:
-          this.AEuH58HAFm.SetPara(this.datumPar.PolyFit);
-          this.AEuH58HAFm.ShowPara();
+          this.AEuH58HAFm.PolyFit = this.datumPar.PolyFit;
+          this.AEuH58HAFm.Show2UI();
           this.AEuH58HAFm.Visible = true;
           break;
       }

@@ -1,0 +1,104 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using QUADATIA.CoordLib;
+using Xunit;
+using CoordSetControl = QUADATIA.CoordSetCE.CoordSetCE;
+
+namespace Parts.Tests.CoordSetCE
+{
+    public class CoordSetCETests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "coordsetce-" + Guid.NewGuid().ToString("N"));
+        private readonly Form form = new Form();
+
+        public CoordSetCETests()
+        {
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+            Directory.Delete(dir, true);
+        }
+
+        private CoordSetControl Open()
+        {
+            CoordSetControl control = new CoordSetControl();
+            control.GeoPath = dir;
+            control.SysPath = dir;
+            form.Controls.Add(control);
+            form.Show();
+            Application.DoEvents();
+            return control;
+        }
+
+        private static T Get<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
+        private static string Text(QUADATIADatumPar par)
+        {
+            StringWriter w = new StringWriter();
+            par.WriteDatumPar(w, null, true);
+            return w.ToString();
+        }
+
+        [Fact]
+        public void SystemLoadsShowsEditsAndSavedFileLoadsBackEqual()
+        {
+            QUADATIADatumPar par = new QUADATIADatumPar();
+            par.SetLocalEllipsoidPar("Beijing-54");
+            par.ProjModel = (int)Coord.ProjectionEnum.G_K带投影坐标系3度分带;
+            par.PPs.Lo = 114 * Math.PI / 180;
+            par.ConvertModel = (int)Coord.ConvertEnum.Seven;
+            par.SPs.DX = -15.5;
+            par.SPs.sWZ = 2.5;
+            par.HeightModel = 1;
+            par.HFixModel = (int)Coord.HFixEnum.Plane;
+            par.HPs.A = 1.25;
+            string path = Path.Combine(dir, "Port.dam");
+            using (StreamWriter w = new StreamWriter(path))
+            {
+                par.WriteDatumPar(w, null, true);
+                w.WriteLine("[船准点--1985年国家高程基准下的BM126之下的水尺面板高程值(m)]");
+                w.WriteLine("1.5");
+                w.WriteLine("-2.25");
+                w.WriteLine("0.75");
+            }
+
+            CoordSetControl control = Open();
+            Assert.True(control.LoadDamFile(path));
+            Assert.True(control.ShowDatum());
+            Assert.Equal("Port", Get<TextBox>(control, "fvfHHZu2Nb").Text);
+            Assert.Equal("Beijing-54", Get<ComboBox>(control, "hm6SyGgTdZ").Text);
+            Assert.Equal(par.ProjModel, Get<ComboBox>(control, "z9LSGUydxD").SelectedIndex);
+            Assert.Equal("-15.5", Get<Control>(control, "cJsH1Yetud").Controls["txtDX"].Text);
+            Assert.Equal("1.25", Get<ListView>(control, "tS1SOhhuHw").Items[0].SubItems[1].Text);
+            Assert.Equal("-2.25", Get<TextBox>(control, "cLQHGrmM6g").Text);
+
+            // Edits: local ellipsoid, the seven parameters' DX, height fitting by surface, the reference point.
+            Get<ComboBox>(control, "hm6SyGgTdZ").SelectedItem = "Xian-80";
+            Get<Control>(control, "cJsH1Yetud").Controls["txtDX"].Text = "-16";
+            Get<ComboBox>(control, "V46SfZ5EhM").SelectedIndex = (int)Coord.HFixEnum.Surface;
+            Get<TextBox>(control, "AGFHcWKdt3").Text = "3.5";
+            Get<TextBox>(control, "fvfHHZu2Nb").Text = "Edited";
+            Assert.True(control.SaveDatumFromUI());
+            Assert.True(control.IsSaved);
+            Assert.True(control.SaveDatum(Path.Combine(dir, "Copy.dam")));
+
+            CoordSetControl again = Open();
+            Assert.True(again.LoadDamFile(Path.Combine(dir, "Edited.geo")));
+            Assert.Equal(Text(control.DatumPar), Text(again.DatumPar));
+            Assert.Equal("Xian-80", again.DatumPar.LocalEllipsoid);
+            Assert.Equal(-16, again.DatumPar.SPs.DX);
+            Assert.Equal((int)Coord.HFixEnum.Surface, again.DatumPar.HFixModel);
+            Assert.True(again.LoadDamFile(Path.Combine(dir, "Copy.dam")));
+            Assert.Equal(3.5, again.TruckPoint.dx);
+            Assert.Equal(-2.25, again.TruckPoint.dy);
+        }
+    }
+}
