@@ -2,6 +2,7 @@ using HCollector.DataSturct;
 using System;
 using System.Collections.Generic;
 using QUADATIA.CommunicationLibrary;
+using System.Text;
 
 namespace DeviceDriver
 {
@@ -77,6 +78,41 @@ namespace DeviceDriver
         }
         
         #endregion
+
+        /// <summary>
+        /// Frame "%NPAY1200,CC7020*2F": the field CC holds the heading in hundredths of a degree (70.20).
+        /// </summary>
+        public override void Analyze()
+        {
+            base.Analyze();
+            if (adgc == null)
+            {
+                return;
+            }
+            try
+            {
+                string text = Encoding.ASCII.GetString(adgc, 1, adgc.Length - 1);
+                int star = text.IndexOf('*');
+                foreach (string field in (star < 0 ? text : text.Substring(0, star)).Split(','))
+                {
+                    if (field.StartsWith("CC"))
+                    {
+                        Msg.Heading = Trans.ParseDouble(field.Substring(2)) / 100;
+                        Msg.HeadingValid = true;
+                    }
+                }
+                Stamp();
+            }
+            catch
+            {
+                Msg.HeadingValid = false;
+                Msg.Quality = RPHInfo.RPHQuality.Invalid;
+            }
+            finally
+            {
+                adgc = null;
+            }
+        }
     }
 
     /// <summary>
@@ -141,6 +177,42 @@ namespace DeviceDriver
             catch { }
         }
         #endregion
+
+        /// <summary>
+        /// Sentence "$--HDT,heading,T*hh": the true heading in degrees.
+        /// </summary>
+        public override void Analyze()
+        {
+            if (sg == null)
+            {
+                return;
+            }
+            try
+            {
+                string[] fields = Encoding.ASCII.GetString(sg).Split(',', '*');
+                Msg.Heading = Trans.ParseDouble(fields[1]);
+                Msg.HeadingValid = true;
+                Stamp();
+            }
+            catch
+            {
+                Msg.HeadingValid = false;
+                Msg.Quality = RPHInfo.RPHQuality.Invalid;
+            }
+            finally
+            {
+                sg = null;
+            }
+        }
+
+        /// <summary>
+        /// Marks the reading with the time and the tick count it was parsed at.
+        /// </summary>
+        protected void Stamp()
+        {
+            Msg.Time = DateTime.Now;
+            Msg.Flag = Environment.TickCount;
+        }
     }
 
     public class ProtocolHhpr : ProtocolCompass
@@ -197,6 +269,38 @@ namespace DeviceDriver
             catch { }
         }
         #endregion
+
+        /// <summary>
+        /// Sentence "$PTNTHPR,heading,N,pitch,N,roll,N*hh": heading, pitch and roll in degrees, each followed
+        /// by its status (N normal).
+        /// </summary>
+        public override void Analyze()
+        {
+            base.Analyze();
+            if (hhpr == null)
+            {
+                return;
+            }
+            try
+            {
+                string[] fields = Encoding.ASCII.GetString(hhpr).Split(',', '*');
+                Msg.Heading = Trans.ParseDouble(fields[1]);
+                Msg.HeadingValid = fields[2] == "N";
+                Msg.Pitch = Trans.ParseDouble(fields[3]);
+                Msg.Roll = Trans.ParseDouble(fields[5]);
+                Msg.Quality = fields[4] == "N" && fields[6] == "N" ? RPHInfo.RPHQuality.RollValid | RPHInfo.RPHQuality.PitchValid : RPHInfo.RPHQuality.Invalid;
+                Stamp();
+            }
+            catch
+            {
+                Msg.HeadingValid = false;
+                Msg.Quality = RPHInfo.RPHQuality.Invalid;
+            }
+            finally
+            {
+                hhpr = null;
+            }
+        }
     }
 
     public class ProtocolOctans : ProtocolCompass
@@ -266,6 +370,44 @@ namespace DeviceDriver
             catch { }
         }
         #endregion
+
+        /// <summary>
+        /// Sentences "$PHTRO,pitch,M|P,roll,B|T*hh" (degrees; P bow down and B port down are negative) and
+        /// "$PHOCT,heave,*hh" (metres); the heading comes as $--HDT. Other $P?T sentences carry nothing read here.
+        /// </summary>
+        public override void Analyze()
+        {
+            base.Analyze();
+            if (octans == null)
+            {
+                return;
+            }
+            try
+            {
+                string[] fields = Encoding.ASCII.GetString(octans).Split(',', '*');
+                if (fields[0] == "$PHTRO")
+                {
+                    Msg.Pitch = Trans.ParseDouble(fields[1]) * (fields[2] == "P" ? -1 : 1);
+                    Msg.Roll = Trans.ParseDouble(fields[3]) * (fields[4] == "B" ? -1 : 1);
+                    Msg.Quality |= RPHInfo.RPHQuality.RollValid | RPHInfo.RPHQuality.PitchValid;
+                }
+                else if (fields[0] == "$PHOCT")
+                {
+                    Msg.Heave = Trans.ParseDouble(fields[1]);
+                    Msg.Quality |= RPHInfo.RPHQuality.HeaveValid;
+                }
+                Stamp();
+            }
+            catch
+            {
+                Msg.HeadingValid = false;
+                Msg.Quality = RPHInfo.RPHQuality.Invalid;
+            }
+            finally
+            {
+                octans = null;
+            }
+        }
     }
 
     public class ProtocolSgbrown : ProtocolCompass
@@ -330,5 +472,41 @@ namespace DeviceDriver
             catch { }
         }
         #endregion
+
+        /// <summary>
+        /// Line "0004017.678000" (the heading, 017.678 degrees, is the seven characters around the point) or
+        /// "$10940*0D" (the heading in hundredths of a degree, 109.40).
+        /// </summary>
+        public override void Analyze()
+        {
+            base.Analyze();
+            if (sg == null)
+            {
+                return;
+            }
+            try
+            {
+                string text = Encoding.ASCII.GetString(sg).TrimEnd('\r', '\n');
+                if (text.StartsWith("$"))
+                {
+                    Msg.Heading = Trans.ParseDouble(text.Substring(1, text.IndexOf('*') - 1)) / 100;
+                }
+                else
+                {
+                    Msg.Heading = Trans.ParseDouble(text.Substring(text.IndexOf('.') - 3, 7));
+                }
+                Msg.HeadingValid = true;
+                Stamp();
+            }
+            catch
+            {
+                Msg.HeadingValid = false;
+                Msg.Quality = RPHInfo.RPHQuality.Invalid;
+            }
+            finally
+            {
+                sg = null;
+            }
+        }
     }
 }

@@ -1,9 +1,10 @@
 using System;
 using System.Collections.Generic;
 using HCollector.DataSturct;
-using Communication.SocketExpand;
 using System.Net.Sockets;
 using HCollector.FunctionClass;
+using System.Text;
+using QUADATIA.CommunicationLibrary;
 
 namespace DeviceDriver
 {
@@ -74,6 +75,31 @@ namespace DeviceDriver
             }
             catch
             {
+            }
+        }
+
+        /// <summary>
+        /// Frame "D,,7315,M": comma fields, the depth in centimetres in field 2.
+        /// </summary>
+        public override void Analyze()
+        {
+            base.Analyze();
+            if (bytesData == null)
+            {
+                return;
+            }
+            try
+            {
+                string[] fields = Encoding.ASCII.GetString(bytesData).TrimEnd('\r', '\n').Split(',');
+                PublishDepth(SounderInfo.SounderDataType.High, new double[] { Trans.ParseDouble(fields[2]) / 100 }, new byte[] { 1 });
+            }
+            catch
+            {
+                Msg.Reset();
+            }
+            finally
+            {
+                bytesData = null;
             }
         }
     }

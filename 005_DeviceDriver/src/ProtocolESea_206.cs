@@ -1,9 +1,10 @@
 using System;
 using System.Collections.Generic;
 using HCollector.DataSturct;
-using Communication.SocketExpand;
 using System.Net.Sockets;
 using HCollector.FunctionClass;
+using System.Text;
+using QUADATIA.CommunicationLibrary;
 
 namespace DeviceDriver
 {
@@ -72,6 +73,33 @@ namespace DeviceDriver
             }
             catch
             {
+            }
+        }
+
+        /// <summary>
+        /// Frame "E12.34m": the second channel's good depth in metres between the E and the m (the
+        /// channel lines are "SD" + quality letter + depth + "m"; E marks the second channel, good).
+        /// </summary>
+        public override void Analyze()
+        {
+            base.Analyze();
+            if (bytesData == null)
+            {
+                return;
+            }
+            try
+            {
+                string text = Encoding.ASCII.GetString(bytesData, 1, bytesData.Length - 1);
+                int unit = text.IndexOf('m');
+                PublishDepth(SounderInfo.SounderDataType.Low, new double[] { Trans.ParseDouble((unit < 0 ? text : text.Substring(0, unit)).Trim()) }, new byte[] { 1 });
+            }
+            catch
+            {
+                Msg.Reset();
+            }
+            finally
+            {
+                bytesData = null;
             }
         }
     }

@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using HCollector.DataSturct;
-using Communication.SocketExpand;
 using System.Net.Sockets;
 using Collector;
+using System.Text;
+using QUADATIA.CommunicationLibrary;
+using System.Globalization;
 
 namespace DeviceDriver
 {
@@ -77,6 +79,43 @@ namespace DeviceDriver
             }
             catch
             {
+            }
+        }
+
+        /// <summary>
+        /// Sentence "$PKEL..,low,high*hh": the low-frequency then the high-frequency depth in metres as the
+        /// last two fields; a single-channel sounder leaves the low field without a number.
+        /// </summary>
+        public override void Analyze()
+        {
+            base.Analyze();
+            if (bytesData == null)
+            {
+                return;
+            }
+            try
+            {
+                string text = Encoding.ASCII.GetString(bytesData);
+                int star = text.IndexOf('*');
+                string[] fields = (star < 0 ? text.TrimEnd('\r', '\n') : text.Substring(0, star)).Split(',');
+                double high = Trans.ParseDouble(fields[fields.Length - 1]);
+                double low;
+                if (fields.Length > 2 && double.TryParse(fields[fields.Length - 2], NumberStyles.Float, CultureInfo.InvariantCulture, out low))
+                {
+                    PublishDepth(SounderInfo.SounderDataType.DF, new double[] { high, low }, new byte[] { 1, 1 });
+                }
+                else
+                {
+                    PublishDepth(SounderInfo.SounderDataType.High, new double[] { high }, new byte[] { 1 });
+                }
+            }
+            catch
+            {
+                Msg.Reset();
+            }
+            finally
+            {
+                bytesData = null;
             }
         }
     }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using HCollector.DataSturct;
-using Communication.SocketExpand;
 using System.Net.Sockets;
 using HCollector.FunctionClass;
 

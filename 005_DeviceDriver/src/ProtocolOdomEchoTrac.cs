@@ -1,9 +1,10 @@
 using System;
 using System.Collections.Generic;
 using HCollector.DataSturct;
-using Communication.SocketExpand;
 using System.Net.Sockets;
 using HCollector.FunctionClass;
+using System.Text;
+using QUADATIA.CommunicationLibrary;
 
 namespace DeviceDriver
 {
@@ -79,6 +80,33 @@ namespace DeviceDriver
             catch
             {
             }        
+        }
+
+        /// <summary>
+        /// Frame "ET  2  5.64  M" (high frequency) or "et ..." (low): space-separated, the depth in metres
+        /// is the third item.
+        /// </summary>
+        public override void Analyze()
+        {
+            base.Analyze();
+            if (bytesData == null)
+            {
+                return;
+            }
+            try
+            {
+                string[] items = Encoding.ASCII.GetString(bytesData).Split(new char[] { ' ', '\r' }, StringSplitOptions.RemoveEmptyEntries);
+                PublishDepth(bytesData[0] == 'E' ? SounderInfo.SounderDataType.High : SounderInfo.SounderDataType.Low,
+                    new double[] { Trans.ParseDouble(items[2]) }, new byte[] { 1 });
+            }
+            catch
+            {
+                Msg.Reset();
+            }
+            finally
+            {
+                bytesData = null;
+            }
         }
     }
 }

@@ -1,9 +1,10 @@
 using System;
 using System.Collections.Generic;
 using HCollector.DataSturct;
-using Communication.SocketExpand;
 using System.Net.Sockets;
 using HCollector.FunctionClass;
+using System.Text;
+using QUADATIA.CommunicationLibrary;
 
 namespace DeviceDriver
 {
@@ -76,6 +77,37 @@ namespace DeviceDriver
             }
             catch
             {
+            }
+        }
+
+        /// <summary>
+        /// Frame "xDT..,A,A12.3M" (high frequency) or "..,A,12.3M" (low): the last field is the depth in
+        /// metres before M, the high channel marked by a leading A; the field before ends with the quality, A
+        /// good or V bad.
+        /// </summary>
+        public override void Analyze()
+        {
+            base.Analyze();
+            if (bytesData == null)
+            {
+                return;
+            }
+            try
+            {
+                string[] fields = Encoding.ASCII.GetString(bytesData).TrimEnd('\r', '\n').Split(',');
+                string depth = fields[fields.Length - 1].TrimEnd('M');
+                bool high = depth.StartsWith("A");
+                byte quality = (byte)(fields[fields.Length - 2].EndsWith("A") ? 1 : 0);
+                PublishDepth(high ? SounderInfo.SounderDataType.High : SounderInfo.SounderDataType.Low,
+                    new double[] { Trans.ParseDouble(high ? depth.Substring(1) : depth) }, new byte[] { quality });
+            }
+            catch
+            {
+                Msg.Reset();
+            }
+            finally
+            {
+                bytesData = null;
             }
         }
     }

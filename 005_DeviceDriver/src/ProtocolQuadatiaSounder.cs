@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 using HCollector.DataSturct;
 using QUADATIA.CommunicationLibrary;
 using Collector;
+using System.Text;
 
 namespace DeviceDriver
 {
@@ -77,6 +78,41 @@ namespace DeviceDriver
                 }
             }
             catch { }
+        }
+
+        /// <summary>
+        /// Frame "DT" + quality (1 good) + the depth in centimetres as eight digits, and for a dual-channel
+        /// sounder a second quality and depth: "DT100001234\r\n" is 12.34 m.
+        /// </summary>
+        public override void Analyze()
+        {
+            base.Analyze();
+            if (quadatiaFrame == null)
+            {
+                return;
+            }
+            try
+            {
+                string text = Encoding.ASCII.GetString(quadatiaFrame, 2, quadatiaFrame.Length - 2).TrimEnd('\r', '\n');
+                double first = Trans.ParseDouble(text.Substring(1, 8)) / 100;
+                if (text.Length >= 18)
+                {
+                    PublishDepth(SounderInfo.SounderDataType.DF, new double[] { first, Trans.ParseDouble(text.Substring(10, 8)) / 100 },
+                        new byte[] { (byte)(text[0] == '1' ? 1 : 0), (byte)(text[9] == '1' ? 1 : 0) });
+                }
+                else
+                {
+                    PublishDepth(SounderInfo.SounderDataType.High, new double[] { first }, new byte[] { (byte)(text[0] == '1' ? 1 : 0) });
+                }
+            }
+            catch
+            {
+                Msg.Reset();
+            }
+            finally
+            {
+                quadatiaFrame = null;
+            }
         }
     }
 }

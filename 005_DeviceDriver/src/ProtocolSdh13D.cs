@@ -1,9 +1,10 @@
 using System;
 using System.Collections.Generic;
 using HCollector.DataSturct;
-using Communication.SocketExpand;
 using System.Net.Sockets;
 using Collector;
+using System.Text;
+using QUADATIA.CommunicationLibrary;
 
 namespace DeviceDriver
 {
@@ -74,6 +75,31 @@ namespace DeviceDriver
             }
             catch
             {
+            }
+        }
+
+        /// <summary>
+        /// Frame "DT,,16.6,M,2016091424,": comma fields, the depth in metres in field 2.
+        /// </summary>
+        public override void Analyze()
+        {
+            base.Analyze();
+            if (bytesData == null)
+            {
+                return;
+            }
+            try
+            {
+                string[] fields = Encoding.ASCII.GetString(bytesData).TrimEnd('\r').Split(',');
+                PublishDepth(SounderInfo.SounderDataType.High, new double[] { Trans.ParseDouble(fields[2]) }, new byte[] { 1 });
+            }
+            catch
+            {
+                Msg.Reset();
+            }
+            finally
+            {
+                bytesData = null;
             }
         }
     }

@@ -156,6 +156,7 @@ namespace DeviceDriver
                     (Msg as SounderInfo).Depth = new double[] { TransferTools.StrToDouble(arrX[3]) };
                     (Msg as SounderInfo).Quality = new byte[] { 1 };
                     (Msg as SounderInfo).Flag = Environment.TickCount;
+                    (Msg as SounderInfo).Type = SounderInfo.SounderDataType.SDDBS;
                     (Msg as SounderInfo).Time = DateTime.Now;
                     (Msg as DepthInfo).OnGetNewData();
 
@@ -192,6 +193,19 @@ namespace DeviceDriver
                 //发生异常则初始化
                 (Msg as DepthInfo).Reset();
             }
+        }
+
+        /// <summary>
+        /// Publishes a depth read from a vendor frame: depths in metres, one quality per depth (1 good).
+        /// </summary>
+        protected void PublishDepth(SounderInfo.SounderDataType type, double[] depth, byte[] quality)
+        {
+            Msg.Depth = depth;
+            Msg.Quality = quality;
+            Msg.Type = type;
+            Msg.Flag = Environment.TickCount;
+            Msg.Time = DateTime.Now;
+            Msg.OnGetNewData();
         }
     }
 }

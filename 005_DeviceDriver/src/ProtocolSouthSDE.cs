@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 using HCollector.DataSturct;
 using QUADATIA.CommunicationLibrary;
 using Collector;
+using System.Text;
 
 namespace DeviceDriver
 {
@@ -80,6 +81,31 @@ namespace DeviceDriver
         }
 
 
+
+        /// <summary>
+        /// Sentence "$GPS..,depth,velocity,draft,..*hh": comma fields, the depth in metres in field 1.
+        /// </summary>
+        public override void Analyze()
+        {
+            base.Analyze();
+            if (sdeFrame == null)
+            {
+                return;
+            }
+            try
+            {
+                string[] fields = Encoding.ASCII.GetString(sdeFrame).Split(',', '*');
+                PublishDepth(SounderInfo.SounderDataType.High, new double[] { Trans.ParseDouble(fields[1]) }, new byte[] { 1 });
+            }
+            catch
+            {
+                Msg.Reset();
+            }
+            finally
+            {
+                sdeFrame = null;
+            }
+        }
     }
 
 

@@ -7,6 +7,11 @@ namespace DeviceDriver
 {
     public class QuadatiaCompass : ReceiveEx<ProtocolCompass, CompassInfo>
     {
+        public QuadatiaCompass(ProtocolCompass protocol)
+            : base(protocol)
+        {
+        }
+
         #region 公共方法
 
         public bool Open()

@@ -10,6 +10,11 @@ namespace DeviceDriver
     /// </summary>
     public class QuadatiaSounder : ReceiveEx<ProtocolSounder, DepthInfo>
     {
+        public QuadatiaSounder(ProtocolSounder protocol)
+            : base(protocol)
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool Close()
         {

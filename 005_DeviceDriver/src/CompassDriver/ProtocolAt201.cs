@@ -5,6 +5,8 @@ namespace DeviceDriver.CompassDriver
     using HCollector.FunctionClass;
     using HCollector.DataSturct;
     using QUADATIA.CommunicationLibrary;
+    using System.Text;
+    using System.Text.RegularExpressions;
 
     /// <summary>
     /// AT201罗经数据协议
@@ -78,6 +80,50 @@ namespace DeviceDriver.CompassDriver
             }
             catch
             {
+            }
+        }
+
+        /// <summary>
+        /// Frame "P1.50R-2.25H123.40": pitch (P), roll (R) and heading (H) in degrees, each a letter and its
+        /// number.
+        /// </summary>
+        public override void Analyze()
+        {
+            base.Analyze();
+            if (FrameContent == null)
+            {
+                return;
+            }
+            try
+            {
+                foreach (Match item in Regex.Matches(Encoding.ASCII.GetString(FrameContent), @"([PRH])\s*([-+]?\d+(?:\.\d+)?)"))
+                {
+                    double value = Trans.ParseDouble(item.Groups[2].Value);
+                    switch (item.Groups[1].Value)
+                    {
+                        case "P":
+                            Msg.Pitch = value;
+                            break;
+                        case "R":
+                            Msg.Roll = value;
+                            break;
+                        default:
+                            Msg.Heading = value;
+                            Msg.HeadingValid = true;
+                            break;
+                    }
+                }
+                Msg.Quality = RPHInfo.RPHQuality.RollValid | RPHInfo.RPHQuality.PitchValid;
+                Stamp();
+            }
+            catch
+            {
+                Msg.HeadingValid = false;
+                Msg.Quality = RPHInfo.RPHQuality.Invalid;
+            }
+            finally
+            {
+                FrameContent = null;
             }
         }
     }

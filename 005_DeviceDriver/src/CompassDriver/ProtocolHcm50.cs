@@ -79,5 +79,36 @@ namespace DeviceDriver.CompassDriver
 
             return value;
         }
+
+        /// <summary>
+        /// Frame 68 0D address 84, then pitch, roll and heading as three BCD bytes each (sign nibble, then
+        /// hundreds to hundredths), then a checksum.
+        /// </summary>
+        public override void Analyze()
+        {
+            base.Analyze();
+            if (FrameContent == null)
+            {
+                return;
+            }
+            try
+            {
+                Msg.Pitch = GetDoubleValue(FrameContent, 4);
+                Msg.Roll = GetDoubleValue(FrameContent, 7);
+                Msg.Heading = GetDoubleValue(FrameContent, 10);
+                Msg.HeadingValid = true;
+                Msg.Quality = RPHInfo.RPHQuality.RollValid | RPHInfo.RPHQuality.PitchValid;
+                Stamp();
+            }
+            catch
+            {
+                Msg.HeadingValid = false;
+                Msg.Quality = RPHInfo.RPHQuality.Invalid;
+            }
+            finally
+            {
+                FrameContent = null;
+            }
+        }
     }
 }

@@ -82,5 +82,36 @@ namespace DeviceDriver.CompassDriver
             {
             }
         }
+
+        /// <summary>
+        /// Reply 03 06 (read, six data bytes) of the device at address 01: heading, pitch and roll in
+        /// hundredths of a degree, 16 bits big-endian (pitch and roll signed), then the CRC.
+        /// </summary>
+        public override void Analyze()
+        {
+            base.Analyze();
+            if (FrameContent == null)
+            {
+                return;
+            }
+            try
+            {
+                Msg.Heading = ((FrameContent[2] << 8) | FrameContent[3]) / 100.0;
+                Msg.Pitch = (short)((FrameContent[4] << 8) | FrameContent[5]) / 100.0;
+                Msg.Roll = (short)((FrameContent[6] << 8) | FrameContent[7]) / 100.0;
+                Msg.HeadingValid = true;
+                Msg.Quality = RPHInfo.RPHQuality.RollValid | RPHInfo.RPHQuality.PitchValid;
+                Stamp();
+            }
+            catch
+            {
+                Msg.HeadingValid = false;
+                Msg.Quality = RPHInfo.RPHQuality.Invalid;
+            }
+            finally
+            {
+                FrameContent = null;
+            }
+        }
     }
 }

@@ -5,6 +5,7 @@ namespace DeviceDriver.CompassDriver
     using HCollector.FunctionClass;
     using HCollector.DataSturct;
     using QUADATIA.CommunicationLibrary;
+    using System.Text;
 
     /// <summary>
     /// TSS罗经数据协议
@@ -80,6 +81,38 @@ namespace DeviceDriver.CompassDriver
             }
             catch
             {
+            }
+        }
+
+        /// <summary>
+        /// TSS1 frame ":XXAAAA MHHHHQMRRRR MPPPP": accelerations in hex, then heave in centimetres, the
+        /// status letter (lower case while settling), roll and pitch in hundredths of a degree, each number after
+        /// its sign (space or -).
+        /// </summary>
+        public override void Analyze()
+        {
+            base.Analyze();
+            if (FrameContent == null)
+            {
+                return;
+            }
+            try
+            {
+                string text = Encoding.ASCII.GetString(FrameContent);
+                Msg.Heave = int.Parse(text.Substring(9, 4)) / 100.0 * (text[8] == '-' ? -1 : 1);
+                Msg.Roll = int.Parse(text.Substring(15, 4)) / 100.0 * (text[14] == '-' ? -1 : 1);
+                Msg.Pitch = int.Parse(text.Substring(21, 4)) / 100.0 * (text[20] == '-' ? -1 : 1);
+                Msg.Quality = char.IsUpper(text[13]) ? RPHInfo.RPHQuality.Common : RPHInfo.RPHQuality.Invalid;
+                Stamp();
+            }
+            catch
+            {
+                Msg.HeadingValid = false;
+                Msg.Quality = RPHInfo.RPHQuality.Invalid;
+            }
+            finally
+            {
+                FrameContent = null;
             }
         }
     }

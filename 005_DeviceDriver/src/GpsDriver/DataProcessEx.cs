@@ -1,9 +1,6 @@
-using QUADATIA.Rover;
 using QUADATIA.CommunicationLibrary;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
-using QUADATIA.Coordinates;
-using QUADATIA.Common;
 using System.Windows.Forms;
 
 namespace DeviceDriver.GpsDriver
@@ -13,6 +10,11 @@ namespace DeviceDriver.GpsDriver
     /// </summary>
     public class ProtocolGpsEx : ProtocolGpsBase
     {
+        public ProtocolGpsEx(ICommunication comm)
+        {
+            Comm = comm;
+        }
+
         public override void SetRefType(RefType newType)
         {
         }

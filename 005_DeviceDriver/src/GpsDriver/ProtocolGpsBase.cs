@@ -4,7 +4,6 @@ using System.Text;
 
 using QUADATIA;
 using QUADATIA.CommunicationLibrary;
-using QUADATIA.QUADATIAClass;
 using HCollector.DataSturct;
 
 

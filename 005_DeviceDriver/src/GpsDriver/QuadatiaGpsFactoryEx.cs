@@ -1,7 +1,6 @@
 using System.Net.Sockets;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
-using QUADATIA.Rover;
 using QUADATIA.CommunicationLibrary;
 
 namespace DeviceDriver.GpsDriver

@@ -4,7 +4,6 @@ using System.Text;
 using QUADATIA;
 using QUADATIA.CommunicationLibrary;
 using QUADATIA.Data;
-using HCollector.MyStruct;
 using DeviceDriver.NetConnect;
 
 namespace DeviceDriver.GpsDriver

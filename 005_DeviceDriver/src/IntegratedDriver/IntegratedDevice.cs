@@ -7,6 +7,11 @@ namespace DeviceDriver.IntegratedDriver
     /// </summary>
     public class IntegratedDevice : ReceiveEx<IntegratedDriver, IntegratedProtocol>
     {
+        public IntegratedDevice(IntegratedDriver driver)
+            : base(driver)
+        {
+        }
+
         public override bool Close()
         {
             return base.Close();

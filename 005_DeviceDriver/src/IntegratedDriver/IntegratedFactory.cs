@@ -5,13 +5,13 @@ namespace DeviceDriver.IntegratedDriver
     public static class IntegratedFactory
     {
         /// <summary>
-        /// Returns null for any msgType other than 未知, so callers must check the result.
+        /// Returns null for 未知 (no unit chosen); every known unit type gets a device.
         /// </summary>
         public static IntegratedDevice CreateIntegratedDevice(IntegratedDeviceType msgType)
         {
             IntegratedDriver driver = new IntegratedDriver();
 
-            if (msgType != IntegratedDeviceType.未知)
+            if (msgType == IntegratedDeviceType.未知)
             {
                 return null;
             }

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using QUADATIA.CommunicationLibrary;
-using QUADATIA.CommunicationLibrary.GpsCfg;
+using static QUADATIA.CommunicationLibrary.GpsCfg;
 using HCollector.FunctionClass;
 using HCollector.DataSturct;
 

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using QUADATIA.CommunicationLibrary;
-using QUADATIA.DataProcessCenter;
 using HCollector.FunctionClass;
 using HCollector.DataSturct;
 

@@ -1,7 +1,5 @@
 using System;
-using QUADATIA.DataProcessCenter;
 using QUADATIA.CommunicationLibrary;
-using QUADATIA.BaseToolsLibrary;
 using HCollector.DataSturct;
 using System.Runtime.CompilerServices;
 
@@ -17,7 +15,7 @@ namespace DeviceDriver.PPS
     /// 　　yy = local zone minutes 0 to +59
     /// 　　*CC = checksum
     ///</summary>
-    public class PPSZDAProtocol : PPSInfo, IDataType
+    public partial class PPSZDAProtocol : PPSInfo, IDataType
     {
         public delegate void GetNewDataHandle(PPSInfo Info);
 
@@ -34,24 +32,6 @@ namespace DeviceDriver.PPS
             {
                 GetNewData(this);
             }
-        }
-
-        /// <summary>
-        /// Clears the parsed time, validity and flag so stale values are not reported after a
-        /// failed or partial message.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Reset()
-        {
-            Time = default(DateTime);
-            Valid = false;
-            Flag = 0;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public PPSZDAProtocol()
-            : base()
-        {
         }
     }
 }

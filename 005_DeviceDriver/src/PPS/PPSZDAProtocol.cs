@@ -9,7 +9,7 @@ namespace DeviceDriver.PPS
     /// 格式：
     /// ZDA 时间格式
     /// </summary>
-    public class PPSZDAProtocol : PPSInfo, IDataType
+    public partial class PPSZDAProtocol : PPSInfo, IDataType
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Reset()

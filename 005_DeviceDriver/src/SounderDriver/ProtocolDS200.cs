@@ -4,6 +4,8 @@ namespace DeviceDriver.SounderDriver
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using System.Text;
+    using QUADATIA.CommunicationLibrary;
 
     /// <summary>
     /// Reader for DS200 frames: 0xAA 0xA0, a data length byte N, N data bytes, then an XOR
@@ -65,6 +67,39 @@ namespace DeviceDriver.SounderDriver
             }
             catch
             {
+            }
+        }
+
+        /// <summary>
+        /// Frame AA A0 N data xor: the data is one depth per channel in centimetres, 16 bits little-endian;
+        /// two channels are high then low frequency.
+        /// </summary>
+        public override void Analyze()
+        {
+            base.Analyze();
+            if (DsInfo == null)
+            {
+                return;
+            }
+            try
+            {
+                int count = DsInfo[2] / 2;
+                double[] depth = new double[count];
+                byte[] quality = new byte[count];
+                for (int i = 0; i < count; i++)
+                {
+                    depth[i] = BitConverter.ToUInt16(DsInfo, 3 + 2 * i) / 100.0;
+                    quality[i] = 1;
+                }
+                PublishDepth(count > 1 ? SounderInfo.SounderDataType.DF : SounderInfo.SounderDataType.High, depth, quality);
+            }
+            catch
+            {
+                Msg.Reset();
+            }
+            finally
+            {
+                DsInfo = null;
             }
         }
     }

@@ -5,6 +5,8 @@ namespace DeviceDriver.SounderDriver
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using System.Text;
+    using QUADATIA.CommunicationLibrary;
 
     /// <summary>
     /// Reader for EA440 text frames running from "D#" (0x44 0x23) up to and including CR LF.
@@ -63,6 +65,31 @@ namespace DeviceDriver.SounderDriver
             }
             catch
             {
+            }
+        }
+
+        /// <summary>
+        /// Frame "D#,hhmmss.ss,12.34,M,...": comma fields, the time then the depth in metres in field 2.
+        /// </summary>
+        public override void Analyze()
+        {
+            base.Analyze();
+            if (EA440Info == null)
+            {
+                return;
+            }
+            try
+            {
+                string[] fields = Encoding.ASCII.GetString(EA440Info).TrimEnd('\r', '\n').Split(',');
+                PublishDepth(SounderInfo.SounderDataType.High, new double[] { Trans.ParseDouble(fields[2]) }, new byte[] { 1 });
+            }
+            catch
+            {
+                Msg.Reset();
+            }
+            finally
+            {
+                EA440Info = null;
             }
         }
     }

@@ -1,4 +1,3 @@
-using HCollector.SensorDataDAO;
 using HCollector.DataSturct;
 
 namespace DeviceDriver.SounderDriver
