@@ -522,10 +522,9 @@ namespace DeviceDriver.GpsDriver
             {
                 try
                 {
-                    // The split also uses '-', so a negative value loses its sign and shifts the
-                    // fields that follow it by one. The signed-value branches below only apply
-                    // when a field begins with '-'.
-                    b = Encoding.ASCII.GetString(pppInfo, 0, pppInfo.Length).Split("$-,*\r\n".ToCharArray());
+                    // Fields are split at commas only, so the sentence name is field 0 and a
+                    // negative value keeps its sign for the signed-value branches below.
+                    b = Encoding.ASCII.GetString(pppInfo, 0, pppInfo.Length).Split(",*\r\n".ToCharArray());
                     if (b[1] == GetText(626))
                     {
                         isFromPPP = false;
@@ -613,7 +612,7 @@ namespace DeviceDriver.GpsDriver
             {
                 try
                 {
-                    b = Encoding.ASCII.GetString(nmeaGGA, 0, nmeaGGA.Length).Split("$-,*\r\n".ToCharArray());
+                    b = Encoding.ASCII.GetString(nmeaGGA, 0, nmeaGGA.Length).Split(",*\r\n".ToCharArray());
                     if (b[1] != string.Empty)
                     {
                         int gga_year = 1981;
@@ -675,7 +674,7 @@ namespace DeviceDriver.GpsDriver
                             isLegal = true;
                         }
                         Msg.Time.Data = new DateTime(gga_year, gga_month, gga_day, gga_hour, gga_minute, gga_second, gga_mss);
-                        if (isLegal) Msg.Time.Data.AddDays(1);
+                        if (isLegal) Msg.Time.Data = Msg.Time.Data.AddDays(1);
                         // GetNew is raised only when no part had to be clamped.
                         if (dateIsLegal) Msg.Time.GetNew = true;
                     }
@@ -752,7 +751,7 @@ namespace DeviceDriver.GpsDriver
             {
                 // The split sits outside the try, so a bad frame would throw out of Analyze
                 // instead of being logged.
-                b = Encoding.ASCII.GetString(nmeaGSA, 0, nmeaGSA.Length).Split("$-,*\r\n".ToCharArray());
+                b = Encoding.ASCII.GetString(nmeaGSA, 0, nmeaGSA.Length).Split(",*\r\n".ToCharArray());
                 try
                 {
                     // The three DOP values are counted from the end because GSA has a varying
@@ -802,7 +801,7 @@ namespace DeviceDriver.GpsDriver
                     //将卫星信息存储到对应地址并填充数组
                     for (int k = 0; k < ephemeris.Length; k++)
                     {
-                        string[] fields = ephemeris[k].Split("$-,*\r\n".ToCharArray());
+                        string[] fields = ephemeris[k].Split(",*\r\n".ToCharArray());
                         // Each satellite uses four fields after the header, message total, number
                         // and count fields. Five are subtracted for those header fields and the
                         // checksum and tail. Example: 4 satellites give 21 fields and (21 - 5) / 4
@@ -896,7 +895,7 @@ namespace DeviceDriver.GpsDriver
             {
                 try
                 {
-                    b = Encoding.ASCII.GetString(nmeaZDA, 0, nmeaZDA.Length).Split("$-,*\r\n".ToCharArray());
+                    b = Encoding.ASCII.GetString(nmeaZDA, 0, nmeaZDA.Length).Split(",*\r\n".ToCharArray());
                     // When PPP supplies the time, ZDA is still cleared but not used.
                     if (b[1] != string.Empty && !isFromPPP)
                     {
@@ -955,7 +954,7 @@ namespace DeviceDriver.GpsDriver
                             isLegal = true;
                         }
                         Msg.Time.Data = new DateTime(zda_year, zda_month, zda_day, zda_hour, zda_minute, zda_second, zda_mss);
-                        if (isLegal) Msg.Time.Data.AddDays(1);
+                        if (isLegal) Msg.Time.Data = Msg.Time.Data.AddDays(1);
                         if (dateIsLegal) Msg.Time.GetNew = true;
                     }
                 }
@@ -972,7 +971,7 @@ namespace DeviceDriver.GpsDriver
             {
                 try
                 {
-                    b = Encoding.ASCII.GetString(nmeaGST, 0, nmeaGST.Length).Split("$-,*\r\n".ToCharArray());
+                    b = Encoding.ASCII.GetString(nmeaGST, 0, nmeaGST.Length).Split(",*\r\n".ToCharArray());
                     if (!string.IsNullOrEmpty(b[1]))
                     {
                         // The UTC field is also kept as a single number, hhmmss.sss, in Rms.
@@ -1028,7 +1027,7 @@ namespace DeviceDriver.GpsDriver
                             isLegal = true;
                         }
                         Msg.Time.Data = new DateTime(gst_year, gst_month, gst_day, gst_hour, gst_minute, gst_second, gst_mss);
-                        if (isLegal) Msg.Time.Data.AddDays(1);
+                        if (isLegal) Msg.Time.Data = Msg.Time.Data.AddDays(1);
                         if (dateIsLegal) Msg.Time.GetNew = true;
                     }
                     // Fields 6 to 8 are the error estimates stored as xrms, yrms and hrms. They
@@ -1051,7 +1050,7 @@ namespace DeviceDriver.GpsDriver
             {
                 try
                 {
-                    b = Encoding.ASCII.GetString(nmeaVTG, 0, nmeaVTG.Length).Split("$-,*\r\n".ToCharArray());
+                    b = Encoding.ASCII.GetString(nmeaVTG, 0, nmeaVTG.Length).Split(",*\r\n".ToCharArray());
                     Msg.Velocity.Data.dAziTrueNorth = MyParse(b[1]);
                     Msg.Velocity.Data.dAziMagneticNorth = MyParse(b[3]);
                     //注意将Km/h转换为m/s
@@ -1071,7 +1070,7 @@ namespace DeviceDriver.GpsDriver
             {
                 try
                 {
-                    b = Encoding.ASCII.GetString(nmeaRMC, 0, nmeaRMC.Length).Split("$-,*\r\n".ToCharArray());
+                    b = Encoding.ASCII.GetString(nmeaRMC, 0, nmeaRMC.Length).Split(",*\r\n".ToCharArray());
                     if (!string.IsNullOrEmpty(b[1]) && !string.IsNullOrEmpty(b[9]) && !isFromPPP)
                     {
                         //此时间的日在前,所以先解析
@@ -1123,7 +1122,7 @@ namespace DeviceDriver.GpsDriver
                             isLegal = true;
                         }
                         Msg.Time.Data = new DateTime(rmc_year, rmc_month, rmc_day, rmc_hour, rmc_minute, rmc_second, rmc_mss);
-                        if (isLegal) Msg.Time.Data.AddDays(1);
+                        if (isLegal) Msg.Time.Data = Msg.Time.Data.AddDays(1);
                         if (dateIsLegal) Msg.Time.GetNew = true;
                     }
 
@@ -1141,7 +1140,7 @@ namespace DeviceDriver.GpsDriver
             {
                 try
                 {
-                    b = Encoding.ASCII.GetString(ptnlVGK, 0, ptnlVGK.Length).Split("$-,*\r\n".ToCharArray());
+                    b = Encoding.ASCII.GetString(ptnlVGK, 0, ptnlVGK.Length).Split(",*\r\n".ToCharArray());
                     // VGK dates are mmddyy, month first, unlike RMC.
                     if (!string.IsNullOrEmpty(b[2]) && !string.IsNullOrEmpty(b[3]))
                     {
@@ -1192,7 +1191,7 @@ namespace DeviceDriver.GpsDriver
                             isLegal = true;
                         }
                         Msg.Time.Data = new DateTime(year, month, day, hour, minute, second, mss);
-                        if (isLegal) Msg.Time.Data.AddDays(1);
+                        if (isLegal) Msg.Time.Data = Msg.Time.Data.AddDays(1);
                         if (dateIsLegal) Msg.Time.GetNew = true;
                     }
                     // Fields 4 to 6 are stored directly in Blh84 as parsed numbers, with no
@@ -1353,7 +1352,7 @@ namespace DeviceDriver.GpsDriver
             {
                 try
                 {
-                    b = Encoding.ASCII.GetString(nmeaHDT, 0, nmeaHDT.Length).Split("$-,*\r\n".ToCharArray());
+                    b = Encoding.ASCII.GetString(nmeaHDT, 0, nmeaHDT.Length).Split(",*\r\n".ToCharArray());
                     // An empty heading field gives 0 degrees.
                     Msg.AziDegree.Data = (string.IsNullOrEmpty(b[1]) ? 0.0 : Trans.ParseDouble(b[1]));
                     Msg.AziDegree.GetNew = true;

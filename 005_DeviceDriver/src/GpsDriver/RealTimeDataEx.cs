@@ -22,6 +22,16 @@ namespace DeviceDriver.GpsDriver
         private int timeOut;
 
         /// <summary>
+        /// Starts with an empty message and the clearing timer stopped; TimeOut is -1 (no clearing) until set.
+        /// </summary>
+        public RealTimeDataEx()
+        {
+            this.Data = new MSG();
+            this.timeOut = -1;
+            this.timer = new System.Threading.Timer(TimerCallback, null, Timeout.Infinite, Timeout.Infinite);
+        }
+
+        /// <summary>
         /// Runs when the timeout expires. If no fresh data arrived, it stops the timer and replaces
         /// Data with an empty MSG. Setting GetNew to false notifies listeners with that empty Data
         /// and does not restart the timer, so the loop runs at most once.
