@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DataStruct;
+using static UserTools.DataStruct;
 using QUADATIA.CoordLib;
 using HCollector.DataSturct;
 namespace UserTools

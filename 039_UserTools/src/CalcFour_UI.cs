@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using QUADATIA.CoordLib;
 using System.Collections.Generic;
 using HCollector.DataSturct;
-using DataStruct;
+using static UserTools.DataStruct;
 using App.Formatting;
 namespace UserTools
 {

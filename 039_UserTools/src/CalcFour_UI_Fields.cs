@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using QUADATIA.CoordLib;
-using DataStruct;
+using static UserTools.DataStruct;
 namespace UserTools
 {
     public partial class CalcFour

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using HCollector;
-using QUADATIACommLib;
 using QUADATIA.CoordLib;
 using System.Resources;
 using App.Formatting;

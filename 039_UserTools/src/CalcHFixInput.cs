@@ -49,6 +49,19 @@ namespace UserTools
 			this.InitializeComponent();
 		}
 
+		/// <summary>
+		/// Opens the dialog on an existing point to edit it.
+		/// </summary>
+		public CalcHFixInput(string name, QUADATIA.CoordLib.QUADATIACalusH calusHFix)
+			: this()
+		{
+			this.textBox_ID.Text = name;
+			this.numericUpDown_CX.Value = (decimal)calusHFix.X;
+			this.numericUpDown_CY.Value = (decimal)calusHFix.Y;
+			this.numericUpDown_CZ.Value = (decimal)calusHFix.Z;
+			this.numericUpDown_CP.Value = (decimal)calusHFix.H;
+		}
+
 		private void btn_Commit_Click(object sender, EventArgs e)
 		{
 			// Only an exactly empty name is rejected, so a name of spaces is accepted; the dialog
@@ -62,6 +75,7 @@ namespace UserTools
 				this.calcHFix.Name = this.textBox_ID.Text;
 				// The spin boxes limit each value to ±100000000 in 0.001 steps, so the conversion
 				// to double keeps the three decimals.
+				this.calcHFix.Name = this.textBox_ID.Text;
 				this.calcHFix.CalusHFix.X = Convert.ToDouble(this.numericUpDown_CX.Value);
 				this.calcHFix.CalusHFix.Y = Convert.ToDouble(this.numericUpDown_CY.Value);
 				this.calcHFix.CalusHFix.Z = Convert.ToDouble(this.numericUpDown_CZ.Value);

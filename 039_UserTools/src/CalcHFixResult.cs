@@ -37,7 +37,6 @@ namespace UserTools
 		/// </summary>
 		public CalcHFixResult(ZHDHFixPar quadatiaHFixPar, double maxResidual)
 		{
-			t09toQdkL3BfCxilUJ2(this);
 			InitializeComponent();
 			// The six coefficients are shown to 4 decimals and the origin to 6, so with the
 			// formatter's rounding 0.123456 shows as 0.1235 for a coefficient.
@@ -168,7 +167,7 @@ namespace UserTools
 
 		private static string FormatValue(double value, int decimals)
 		{
-			return (string)MathHelpers.NumberFormatter.FormatNumber(value, decimals);
+			return (string)NumberFormatter.FormatNumber(value, decimals);
 		}
 
 		/// <summary>

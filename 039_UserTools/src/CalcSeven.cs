@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using QUADATIA.CoordLib;
-using DataStruct;
+using static UserTools.DataStruct;
 using HCollector.DataSturct;
 using System.Windows.Forms;
 using UserTools.Properties;

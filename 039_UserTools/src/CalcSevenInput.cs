@@ -2,8 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using QUADATIA.CommunicationLibrary;
-using HCollector.MetaDataSturct;
-using DataStruct;
+using static UserTools.DataStruct;
 
 #region A2-CalcSevenInput
 namespace UserTools
@@ -164,7 +163,7 @@ namespace UserTools
             resources.ApplyResources(this.getPositionPictureBox, "ickfTrTSv");
             this.getPositionPictureBox.BackColor = System.Drawing.SystemColors.Window;
             this.getPositionPictureBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.getPositionPictureBox.Image = global::UserTools.Properties.Resources.EPFBd164y9();
+            this.getPositionPictureBox.Image = global::UserTools.Properties.Resources.EPFBd164y9;
             this.getPositionPictureBox.Name = "ickfTrTSv";
             this.getPositionPictureBox.TabStop = false;
             this.getPositionPictureBox.Click += new System.EventHandler(this.GetPositionPictureBox_Click);
@@ -325,6 +324,21 @@ namespace UserTools
             // still refuses to fill the fields.
             isCommOpen = gps.Comm.IsOpen;
         }
+
+        /// <summary>
+        /// Opens the dialog on an existing point to edit it; B and L are in radians.
+        /// </summary>
+        public CalcSevenInput(string name, QUADATIA.CoordLib.QUADATIACalusSeven calusSeven)
+            : this()
+        {
+            nameTextBox.Text = name;
+            latitudeTextBox.Value = calusSeven.B * 180.0 / Math.PI;
+            longitudeTextBox.Value = calusSeven.L * 180.0 / Math.PI;
+            heightNumericUpDown.Value = (decimal)calusSeven.H;
+            xNumericUpDown.Value = (decimal)calusSeven.x;
+            yNumericUpDown.Value = (decimal)calusSeven.y;
+            hNumericUpDown.Value = (decimal)calusSeven.h;
+        }
         #endregion
 
         #region -20 窗体关闭时设备释放
@@ -421,7 +435,7 @@ namespace UserTools
             }
             else
             {
-                MessageBox.Show(UserTools.Properties.Resources.FEUB8LJlmk());
+                MessageBox.Show(UserTools.Properties.Resources.FEUB8LJlmk);
             }
             getPositionPictureBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
         }

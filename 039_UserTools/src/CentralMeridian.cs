@@ -11,7 +11,6 @@ using QUADATIA.CommunicationLibrary;
 using HCollector;
 using HCollector.Controls;
 using HCollector.FunctionClass;
-using QUADATIA.CoordLib.Coord;
 using HCollector.DataSturct;
 using UserTools.Properties;
 

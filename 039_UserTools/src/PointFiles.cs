@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DataStruct;
+using static UserTools.DataStruct;
 using System.IO;
 using System.Windows.Forms;
 namespace UserTools

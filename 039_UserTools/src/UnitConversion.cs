@@ -14,9 +14,9 @@ namespace UserTools
 			this.InitLength();
 			this.InitVelocity();
 			this.InitAngle();
-			// This is set after InitAngle so that it names the Radian key already in dicAngle.
-			// Radian is then the unit entered and shown in the coordinate box.
-			this.CoordUnit = Resources.Radian;
+			// This is set after InitAngle so that it names the DegMinSec key already in dicAngle.
+			// Degrees-minutes-seconds is then the unit entered and shown in the coordinate box.
+			this.CoordUnit = Resources.DegMinSec;
 		}
 
 		private void InitCategories()
@@ -65,8 +65,8 @@ namespace UserTools
 
 		private void InitVelocity()
 		{
-			this.dicVelocity.Add(Resources.KilometersPerHour, 3.6);
-			this.dicVelocity.Add(Resources.MetersPerSecond, 1.0);
+			this.dicVelocity.Add(Resources.MetersPerSecond, 3.6);
+			this.dicVelocity.Add(Resources.KilometersPerHour, 1.0);
 			this.dicVelocity.Add(Resources.Knot, 1.852);
 			this.dicVelocity.Add(Resources.MilesPerHour, 1.609344);
 			this.dicVelocity.Add(Resources.FeetPerSecond, 1.09728);
@@ -79,9 +79,9 @@ namespace UserTools
 
 		private void InitAngle()
 		{
-			this.dicAngle.Add(Resources.Revolution, 1.0);
-			this.dicAngle.Add(Resources.Radian, 1.0);
-			this.dicAngle.Add(Resources.Degree, 57.29577951308232);
+			this.dicAngle.Add(Resources.Degree, 1.0);
+			this.dicAngle.Add(Resources.DegMinSec, 1.0);
+			this.dicAngle.Add(Resources.Radian, 57.29577951308232);
 		}
 
 		private void ConvertAngle(string unitTypeItem, string selectedItem, double from, ref double to)

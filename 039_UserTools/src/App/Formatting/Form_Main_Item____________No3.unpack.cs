@@ -40,8 +40,6 @@ namespace App.Formatting {
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public NumberFormatter() {
             InitializeDependencies();
-            // Runs after InitializeDependencies, which must complete first.
-            QIX7aLAlcS5SMIVm2Px(this);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(
@@ -97,7 +95,6 @@ namespace App.Formatting {
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void InitializeDependencies() {
-            HGQggjW9Tf0xUT2AIs.fpLPPyemAsqF7DFCQL.Warmup();
         }
     }
 }
