@@ -146,9 +146,9 @@ namespace DataProcessLib
         /// Only sampled points produce a result. The result carries the edited depths in place of
         /// the raw ones.
         /// </summary>
-        static bool processToResult(ProcessData pd, out HCollector.FunctionClass.ResPointData rd)
+        static bool processToResult(ProcessData pd, out SCollector.FunctionClass.ResPointData rd)
         {
-            rd = new HCollector.FunctionClass.ResPointData();
+            rd = new SCollector.FunctionClass.ResPointData();
             if (pd.IsSampled)
             {
                 rd.OrgData = pd.OriginalData;
@@ -161,9 +161,9 @@ namespace DataProcessLib
             return false;
         }
 
-        static HCollector.FunctionClass.TempPointData processToTemp(ProcessData pd)
+        static SCollector.FunctionClass.TempPointData processToTemp(ProcessData pd)
         {
-            HCollector.FunctionClass.TempPointData td = new HCollector.FunctionClass.TempPointData();
+            SCollector.FunctionClass.TempPointData td = new SCollector.FunctionClass.TempPointData();
             td.OrgData = pd.OriginalData;
             td.IsSampled = pd.IsSampled;
             // Edited depths are narrowed from double to float for the temp file.
@@ -172,10 +172,10 @@ namespace DataProcessLib
             return td;
         }
 
-        public static HCollector.FunctionClass.TempPointData[] ProsessToTemp(ProcessData[] pdlist)
+        public static SCollector.FunctionClass.TempPointData[] ProsessToTemp(ProcessData[] pdlist)
         {
             int n = pdlist.Length;
-            List<HCollector.FunctionClass.TempPointData> rdlsit = new List<HCollector.FunctionClass.TempPointData>();
+            List<SCollector.FunctionClass.TempPointData> rdlsit = new List<SCollector.FunctionClass.TempPointData>();
             for (int i = 0; i < n; i++)
             {
                 rdlsit.Add(processToTemp(pdlist[i]));
@@ -183,11 +183,11 @@ namespace DataProcessLib
             return rdlsit.ToArray();
         }
 
-        public static HCollector.FunctionClass.ResPointData[] ProcessToResult(ProcessData[] pdlist)
+        public static SCollector.FunctionClass.ResPointData[] ProcessToResult(ProcessData[] pdlist)
         {
             int n = pdlist.Length;
-            HCollector.FunctionClass.ResPointData rd;
-            List<HCollector.FunctionClass.ResPointData> rdlsit = new List<HCollector.FunctionClass.ResPointData> ();
+            SCollector.FunctionClass.ResPointData rd;
+            List<SCollector.FunctionClass.ResPointData> rdlsit = new List<SCollector.FunctionClass.ResPointData> ();
             for (int i = 0; i < n; i++)
             {
                 if (processToResult(pdlist[i], out rd))

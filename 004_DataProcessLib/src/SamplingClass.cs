@@ -136,7 +136,7 @@ namespace DataProcessLib
                     // the temp file lists the same records in the same order.
                     if (File.Exists(currentFile.FileTempPath ))
                     {
-                        var td = ProjectMapFile.ReadTempFile(currentFile.FileTempPath);
+                        var td = SCollector.FunctionClass.ProjectMapFileEx.ReadTempFile(currentFile.FileTempPath);
                         int n = td.Length;
                         // If the temp file has more entries than records, indexing throws, and the
                         // empty catch below ends restoration part way. Earlier entries stay
