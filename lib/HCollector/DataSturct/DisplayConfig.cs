@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using HCollector.FunctionClass;
 using SCollector.FunctionClass;
 
 namespace HCollector.DataSturct
@@ -22,27 +24,64 @@ namespace HCollector.DataSturct
         public RecordDisplay RecordParam = new RecordDisplay();
 
         /// <summary>
-        /// Reads the settings; false when the file does not exist.
+        /// Hours added to the receivers' UTC times to show local time.
+        /// </summary>
+        public double TimeZone = 8;
+        public bool IsShowGrid;
+        public bool IsShowLine;
+        public bool ShowSurveyStatus;
+        public bool ShowYawInfo;
+        public bool ShowFixShip;
+        public bool ShowDistCount;
+        public bool AutoCatchLine;
+        public bool AutoCatchNaviCoordLib;
+
+        /// <summary>
+        /// Reads the settings of this class (section "显示", keys named like the fields); false when the
+        /// file does not exist. A missing or unreadable value keeps its default.
         /// </summary>
         public virtual bool LoadParam()
         {
-            return File.Exists(displayFilePath);
+            if (!File.Exists(displayFilePath))
+            {
+                return false;
+            }
+            INIClass ini = new INIClass(displayFilePath);
+            double timeZone;
+            if (double.TryParse(ini.ReadString(Section, "TimeZone"), NumberStyles.Float, CultureInfo.InvariantCulture, out timeZone))
+            {
+                TimeZone = timeZone;
+            }
+            IsShowGrid = ReadBool(ini, "IsShowGrid", IsShowGrid);
+            IsShowLine = ReadBool(ini, "IsShowLine", IsShowLine);
+            ShowSurveyStatus = ReadBool(ini, "ShowSurveyStatus", ShowSurveyStatus);
+            ShowYawInfo = ReadBool(ini, "ShowYawInfo", ShowYawInfo);
+            ShowFixShip = ReadBool(ini, "ShowFixShip", ShowFixShip);
+            ShowDistCount = ReadBool(ini, "ShowDistCount", ShowDistCount);
+            AutoCatchLine = ReadBool(ini, "AutoCatchLine", AutoCatchLine);
+            AutoCatchNaviCoordLib = ReadBool(ini, "AutoCatchNaviCoordLib", AutoCatchNaviCoordLib);
+            return true;
         }
 
         /// <summary>
-        /// Makes sure the settings file exists, for the entries written after this; false when it can't
-        /// be created.
+        /// Writes the settings of this class (the file and its folder are created when missing); false
+        /// when the file can't be written.
         /// </summary>
         public virtual bool SaveParam()
         {
             try
             {
-                string folder = Path.GetDirectoryName(Path.GetFullPath(displayFilePath));
-                Directory.CreateDirectory(folder);
-                if (!File.Exists(displayFilePath))
-                {
-                    File.WriteAllText(displayFilePath, "");
-                }
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(displayFilePath)));
+                INIClass ini = new INIClass(displayFilePath);
+                ini.WriteValue(Section, "TimeZone", TimeZone.ToString(CultureInfo.InvariantCulture));
+                ini.WriteValue(Section, "IsShowGrid", IsShowGrid.ToString());
+                ini.WriteValue(Section, "IsShowLine", IsShowLine.ToString());
+                ini.WriteValue(Section, "ShowSurveyStatus", ShowSurveyStatus.ToString());
+                ini.WriteValue(Section, "ShowYawInfo", ShowYawInfo.ToString());
+                ini.WriteValue(Section, "ShowFixShip", ShowFixShip.ToString());
+                ini.WriteValue(Section, "ShowDistCount", ShowDistCount.ToString());
+                ini.WriteValue(Section, "AutoCatchLine", AutoCatchLine.ToString());
+                ini.WriteValue(Section, "AutoCatchNaviCoordLib", AutoCatchNaviCoordLib.ToString());
                 return true;
             }
             catch
@@ -54,6 +93,14 @@ namespace HCollector.DataSturct
         public bool Save()
         {
             return SaveParam();
+        }
+
+        private const string Section = "显示";
+
+        private static bool ReadBool(INIClass ini, string key, bool defaultValue)
+        {
+            bool value;
+            return bool.TryParse(ini.ReadString(Section, key), out value) ? value : defaultValue;
         }
     }
 }

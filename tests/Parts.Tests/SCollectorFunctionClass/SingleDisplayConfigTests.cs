@@ -8,8 +8,9 @@ namespace Parts.Tests.SCollectorFunctionClass
     public class SingleDisplayConfigTests
     {
         /// <summary>
-        /// The INI section and key names come from the hidden string table, which gives no text: the save
-        /// and the load run, but no value reaches the file, so a load gives the defaults.
+        /// The record-display section and key names come from the hidden string table, which gives no
+        /// text: the save and the load run, but none of those values reaches the file, so a load gives
+        /// their defaults. The base class's own settings (time zone ...) go through.
         /// </summary>
         [Fact]
         public void SaveAndLoadRunButHiddenKeysLeaveTheDefaults()
@@ -18,6 +19,7 @@ namespace Parts.Tests.SCollectorFunctionClass
             {
                 SingleDisplayConfig saved = new SingleDisplayConfig { displayFilePath = dir.File("display.ini") };
                 Assert.False(saved.LoadParam());
+                saved.TimeZone = 9.5;
                 saved.RecordParam.MaxDepth = 55;
                 saved.RecordParam.ColorMode = RecordColorMode.ColorTable;
                 saved.RecordParam.ColorTable = new[] { new ColorTable { Min = 0, Max = 5, Color = Color.Red } };
@@ -27,6 +29,7 @@ namespace Parts.Tests.SCollectorFunctionClass
 
                 SingleDisplayConfig loaded = new SingleDisplayConfig { displayFilePath = saved.displayFilePath };
                 Assert.True(loaded.LoadParam());
+                Assert.Equal(9.5, loaded.TimeZone);
                 Assert.Equal(100.0, loaded.RecordParam.MaxDepth);
                 Assert.Equal(20.0, loaded.RecordParam.DepthThreshold);
                 Assert.Equal(RecordColorMode.Single, loaded.RecordParam.ColorMode);
