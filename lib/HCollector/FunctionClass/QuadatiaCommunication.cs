@@ -20,6 +20,7 @@ namespace HCollector.FunctionClass
         Null = Serial,
         Close = Serial,
         ByFile = Serial,
+        串口 = Serial,
 
         /// <summary>
         /// TCP: the program connects to the device's remote address.
@@ -32,6 +33,7 @@ namespace HCollector.FunctionClass
         NetWork = TCP,
         Socket = TCP,
         CommunicationTcpClient = TCP,
+        网络 = TCP,
 
         /// <summary>
         /// UDP: the program takes the datagrams sent to its local address (the compass forms listen there as a
@@ -45,5 +47,6 @@ namespace HCollector.FunctionClass
         Socket_Udp = UDP,
         CalibrationPort = UDP,
         CommunicationUdpClient = UDP,
+        通信模块 = UDP,
     }
 }

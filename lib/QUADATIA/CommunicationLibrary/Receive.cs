@@ -30,6 +30,14 @@ namespace QUADATIA.CommunicationLibrary
         public event DataDispatched OnData;
 
         /// <summary>
+        /// A receiver with a new protocol of its kind, on a new serial port.
+        /// </summary>
+        public Receive()
+            : this((P)Activator.CreateInstance(typeof(P)))
+        {
+        }
+
+        /// <summary>
         /// A receiver on the protocol's link, or on a new serial port when the protocol has none (the port's
         /// fields are then set through ((SystemSerialPort)Comm)._innerComm).
         /// </summary>
