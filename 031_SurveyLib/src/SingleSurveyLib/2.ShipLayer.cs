@@ -28,6 +28,12 @@ namespace SingleSurveyLib
 
 		private int invalidateCount;
 
+		public ShipLayer(IntPtr hdc, CoordinateLayer coordinateLayer, int idLayer)
+			: base(hdc, coordinateLayer, idLayer)
+		{
+			this.coordinateLayer = coordinateLayer;
+		}
+
 		public PointXY AntennaPos
 		{
 			get
@@ -77,7 +83,7 @@ namespace SingleSurveyLib
 				base.Invalidate();
 				// The clip rectangle is the whole layer surface, starting at the origin.
 				Rectangle bounds = new Rectangle(default(Point), base.LayerSize);
-				if (!TalsaTecSys.CurrentDisplayConfig.ShowFixShip)
+				if (!HiMaxSys.CurrentDisplayConfig.ShowFixShip)
 				{
 					this.DrawBoatShape(base.LayerDC, bounds);
 				}
@@ -136,8 +142,8 @@ namespace SingleSurveyLib
 				pointXY.dEast += transducer.dEast;
 				list.Add(this.coordinateLayer.CoordToScreen(distanceConvert.xyToBL(pointXY.dNorth, pointXY.dEast)));
 			}
-			int lineColor = TalsaTecSys.CurrentDisplayConfig.ShipParam.LineColor;
-			int lineWidth = (int)TalsaTecSys.CurrentDisplayConfig.ShipParam.LineWidth;
+			int lineColor = HiMaxSys.CurrentDisplayConfig.ShipParam.LineColor;
+			int lineWidth = (int)HiMaxSys.CurrentDisplayConfig.ShipParam.LineWidth;
 			// The stock DC pen is selected first only so its handle can be restored later. The
 			// created pen then replaces it for the outline.
 			int oldDcPen = GDI.SelectObject(dc, GDI.GetStockObject(19));
@@ -150,7 +156,7 @@ namespace SingleSurveyLib
 			Point transducerPoint = this.coordinateLayer.CoordToScreen(distanceConvert.xyToBL(transducer.dNorth, transducer.dEast));
 			// Hollow brush so the transducer circle is only outlined.
 			int oldBrush = GDI.SelectObject(dc, GDI.GetStockObject(5));
-			if (TalsaTecSys.SoftwareType != TalsaTecType.TalsaTec0_Blue)
+			if (HiMaxSys.SoftwareType != HiMaxType.TalsaTec0_Blue)
 			{
 				GDI.Ellipse(dc, transducerPoint.X - 5, transducerPoint.Y - 5, transducerPoint.X + 5, transducerPoint.Y + 5);
 			}
@@ -263,8 +269,8 @@ namespace SingleSurveyLib
 						// Lines use the ship line colour and width from the configuration, not the
 						// object colour.
 						int oldPen = GDI.SelectObject(dc, GDI.GetStockObject(19));
-						int lineColor = TalsaTecSys.CurrentDisplayConfig.ShipParam.LineColor;
-						int lineWidth = (int)TalsaTecSys.CurrentDisplayConfig.ShipParam.LineWidth;
+						int lineColor = HiMaxSys.CurrentDisplayConfig.ShipParam.LineColor;
+						int lineWidth = (int)HiMaxSys.CurrentDisplayConfig.ShipParam.LineWidth;
 						int pen = GDI.CreatePen(0, lineWidth, lineColor);
 						int oldDcPen = GDI.SelectObject(dc, pen);
 						for (int j = 0; j < lines.Length; j++)
@@ -370,7 +376,7 @@ namespace SingleSurveyLib
 				transducerRect.Right = transducerPoint.X + 5;
 				transducerRect.Top = transducerPoint.Y - 5;
 				transducerRect.Bottom = transducerPoint.Y + 5;
-				if (TalsaTecSys.SoftwareType != TalsaTecType.TalsaTec0_Blue)
+				if (HiMaxSys.SoftwareType != HiMaxType.TalsaTec0_Blue)
 				{
 					GDI.FillRect(dc, ref transducerRect, brush);
 				}
@@ -386,7 +392,7 @@ namespace SingleSurveyLib
 				transducerRect.Left = transducerPoint.X + 5;
 				transducerRect.Bottom = transducerPoint.Y - 5;
 				transducerRect.Top = transducerPoint.Y - 5;
-				if (TalsaTecSys.SoftwareType != TalsaTecType.TalsaTec0_Blue)
+				if (HiMaxSys.SoftwareType != HiMaxType.TalsaTec0_Blue)
 				{
 					if (antennaPoint.X <= transducerPoint.X)
 					{
@@ -414,7 +420,7 @@ namespace SingleSurveyLib
 					brushColor = GDI.RGB(225, 225, 225);
 				}
 				GDI.SetDCBrushColor(dc, brushColor);
-				if (TalsaTecSys.SoftwareType != TalsaTecType.TalsaTec0_Blue)
+				if (HiMaxSys.SoftwareType != HiMaxType.TalsaTec0_Blue)
 				{
 					GDI.Ellipse(dc, antennaPoint.X - 5, antennaPoint.Y - 5, antennaPoint.X + 5, antennaPoint.Y + 5);
 				}
@@ -431,7 +437,7 @@ namespace SingleSurveyLib
 				antennaRect.Left = antennaPoint.X + 5;
 				antennaRect.Bottom = antennaPoint.Y + 5;
 				antennaRect.Top = antennaPoint.Y + 5;
-				if (TalsaTecSys.SoftwareType != TalsaTecType.TalsaTec0_Blue)
+				if (HiMaxSys.SoftwareType != HiMaxType.TalsaTec0_Blue)
 				{
 					// The alignment mirrors the transducer label's choice, so the two labels face
 					// away from each other.

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.IO;
-using HCollector.DataSturct.TalsaTecSys;
+using static HCollector.DataSturct.HiMaxSys;
 using System.Reflection;
 using Collector;
 using System.Text;
@@ -892,6 +892,11 @@ namespace SurveyLib
             }
 
             return null;
+        }
+
+        /// <summary>Where a line type sets up its own editing by mouse; the common line has none.</summary>
+        protected virtual void SetMouseMode()
+        {
         }
 
         protected BaseLine()

@@ -208,6 +208,12 @@ namespace SurveyLib
     {
         CommonBaseLine commonLine;
 
+        public CommonBaseLineRender(CommonBaseLine line)
+        {
+            commonLine = line;
+            this.line = line;
+        }
+
 
         public override bool DrawLineObject(IntPtr hdc, Collector.CoordinateLayer coord, int lineWidth, int lineColor)
         {

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using HCollector.DataSturct;
-using HCollector.DBFile;
 using HCollector.FunctionClass;
 using Collector;
-using HCollector.Module;
 
 namespace SurveyLib
 {

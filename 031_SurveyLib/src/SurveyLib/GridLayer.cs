@@ -18,6 +18,26 @@ namespace SurveyLib
         private int m_GridDivision;
         private CoordinateLayer m_CoordLayer;
 
+        public GridLayer(IntPtr hdc, CoordinateLayer coordinateLayer)
+            : this(hdc, coordinateLayer, 0)
+        {
+        }
+
+        public GridLayer(IntPtr hdc, CoordinateLayer coordinateLayer, int idLayer)
+            : base(hdc, coordinateLayer, idLayer)
+        {
+            m_CoordLayer = coordinateLayer;
+            m_bEnableCoordText = true;
+            EnableGridTip = true;
+            DrawType = GridDrawType.Type_Dot;
+        }
+
+        /// <summary>Whether the scale bar is drawn.</summary>
+        public bool EnableGridTip { get; set; }
+
+        /// <summary>Whether the scale bar sits at the right instead of the left.</summary>
+        public bool GridTipAlignRight { get; set; }
+
         public bool EnableCoordText
         {
             get

@@ -7,8 +7,31 @@ using SurveyLib.Properties;
 
 namespace SurveyLib
 {
+    /// <summary>A mark was caught with the mouse.</summary>
+    public delegate void MarkSelectedHandler(Mark mark);
+
+    /// <summary>A point mark that the layer catches before any other mark under the mouse.</summary>
+    public class MarkCenter : MarkPoint
+    {
+    }
+
     public partial class MarkLayer : ChartLayer
     {
+        private CoordinateLayer m_CoordinateLayer;
+        private MarkManager m_MarkManager;
+
+        public MarkLayer(IntPtr hdc, CoordinateLayer coordinateLayer, MarkManager markManager)
+            : this(hdc, coordinateLayer, markManager, 0)
+        {
+        }
+
+        public MarkLayer(IntPtr hdc, CoordinateLayer coordinateLayer, MarkManager markManager, int idLayer)
+            : base(hdc, coordinateLayer, idLayer)
+        {
+            m_CoordinateLayer = coordinateLayer;
+            m_MarkManager = markManager;
+        }
+
         public event MarkSelectedHandler MarkSelected = null;       //マーカ選択イベント
 
         public MarkManager MarkLayerData

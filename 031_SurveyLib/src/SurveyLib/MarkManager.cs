@@ -72,9 +72,9 @@ namespace SurveyLib
             string tmp = string.Empty;
             // The file lives beside the current project file, for example a project at
             // D:\Survey\site.prj gives D:\Survey\MarkPoint.cm.
-            if (HCollector.DataSturct.TalsaTecSys.CurrentProjectPath != string.Empty)
+            if (HCollector.DataSturct.HiMaxSys.CurrentProjectPath != string.Empty)
             {
-                tmp = Path.GetDirectoryName(HCollector.DataSturct.TalsaTecSys.CurrentProjectPath) + "\\MarkPoint.cm";
+                tmp = Path.GetDirectoryName(HCollector.DataSturct.HiMaxSys.CurrentProjectPath) + "\\MarkPoint.cm";
                 markFilePath = tmp;
             }
         }
@@ -185,7 +185,7 @@ namespace SurveyLib
         {
             // The path is rebuilt from the current project each time, so saving writes beside the
             // project that is current now, which can differ from FilePath.
-            string path = Path.GetDirectoryName(HCollector.DataSturct.TalsaTecSys.CurrentProjectPath) + "\\MarkPoint.cm";
+            string path = Path.GetDirectoryName(HCollector.DataSturct.HiMaxSys.CurrentProjectPath) + "\\MarkPoint.cm";
             // Marks is a snapshot, so the file is written outside the lock and concurrent edits do
             // not block or corrupt the write.
             SaveFile(path, this.Marks);
@@ -219,7 +219,7 @@ namespace SurveyLib
                     double y = 0;
                     // BLtoxy yields x as northing and y as easting, so the DXF X coordinate takes
                     // y and DXF Y takes x, giving east as the drawing's horizontal axis.
-                    HCollector.DataSturct.TalsaTecSys.CurrentCoord.BLtoxy(mp.Position.dNorth, mp.Position.dEast, ref x, ref y);
+                    HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(mp.Position.dNorth, mp.Position.dEast, ref x, ref y);
                     tmpPoint.LayerColor = ConvertTools.RgbToColor(mp.MarkColor);
                     tmpPoint.LayerName = "MarkLayer";
                     tmpPoint.Point.X = y;
@@ -261,7 +261,7 @@ namespace SurveyLib
                             DXFVertex dxf = new DXFVertex();
                             // The swapped ref arguments store northing in dxf.Y and easting in
                             // dxf.X, matching the axis order used for points.
-                            HCollector.DataSturct.TalsaTecSys.CurrentCoord.BLtoxy(ml[p].dNorth, ml[p].dEast, ref dxf.Y, ref dxf.X);
+                            HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(ml[p].dNorth, ml[p].dEast, ref dxf.Y, ref dxf.X);
                             listdxfvertex.Add(dxf);
                         }
                         ip.Vertexs = listdxfvertex.ToArray();
@@ -274,7 +274,7 @@ namespace SurveyLib
                         double y = 0;
                         // A circle stores its centre in point 0 and its radius in the dNorth field
                         // of point 1, which is used unconverted as the arc radius.
-                        HCollector.DataSturct.TalsaTecSys.CurrentCoord.BLtoxy(ml[0].dNorth, ml[0].dEast, ref x, ref y);
+                        HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(ml[0].dNorth, ml[0].dEast, ref x, ref y);
                         ip.Center.X = y;
                         ip.Center.Y = x;
                         ip.LayerColor = ConvertTools.RgbToColor(ml.LineColor);
@@ -304,7 +304,7 @@ namespace SurveyLib
                         for (int p = 0; p < ml.PointsCount; p++)
                         {
                             DXFVertex dxf = new DXFVertex();
-                            HCollector.DataSturct.TalsaTecSys.CurrentCoord.BLtoxy(ml[p].dNorth, ml[p].dEast, ref dxf.Y, ref dxf.X);
+                            HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(ml[p].dNorth, ml[p].dEast, ref dxf.Y, ref dxf.X);
                             listdxfvertex.Add(dxf);
                             // After the last vertex the first one is appended again, so the
                             // outline ends where it started; a three-point area gives four
@@ -321,7 +321,7 @@ namespace SurveyLib
                         DXFArc ip = new DXFArc();
                         double x = 0;
                         double y = 0;
-                        HCollector.DataSturct.TalsaTecSys.CurrentCoord.BLtoxy(ml[0].dNorth, ml[0].dEast, ref x, ref y);
+                        HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(ml[0].dNorth, ml[0].dEast, ref x, ref y);
                         ip.Center.X = y;
                         ip.Center.Y = x;
                         ip.LayerColor = ConvertTools.RgbToColor(ml.ColorLine);
@@ -352,7 +352,7 @@ namespace SurveyLib
                         for (int p = 0; p < corners.Count; p++)
                         {
                             DXFVertex dxf = new DXFVertex();
-                            HCollector.DataSturct.TalsaTecSys.CurrentCoord.BLtoxy(corners[p].dNorth, corners[p].dEast, ref dxf.Y, ref dxf.X);
+                            HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(corners[p].dNorth, corners[p].dEast, ref dxf.Y, ref dxf.X);
                             listdxfvertex.Add(dxf);
                         }
                         ip.Vertexs = listdxfvertex.ToArray();
@@ -397,7 +397,7 @@ namespace SurveyLib
                     DXFPoint tmpPoint = new DXFPoint();
                     double x = 0;
                     double y = 0;
-                    HCollector.DataSturct.TalsaTecSys.CurrentCoord.BLtoxy(mp.Position.dNorth, mp.Position.dEast, ref x, ref y);
+                    HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(mp.Position.dNorth, mp.Position.dEast, ref x, ref y);
                     tmpPoint.LayerColor = ConvertTools.RgbToColor(mp.MarkColor);
                     tmpPoint.LayerName = "MarkLayer";
                     tmpPoint.Point.X = y;
@@ -431,7 +431,7 @@ namespace SurveyLib
                         for (int p = 0; p < ml.PointsCount; p++)
                         {
                             DXFVertex dxf = new DXFVertex();
-                            HCollector.DataSturct.TalsaTecSys.CurrentCoord.BLtoxy(ml[p].dNorth, ml[p].dEast, ref dxf.Y, ref dxf.X);
+                            HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(ml[p].dNorth, ml[p].dEast, ref dxf.Y, ref dxf.X);
                             listdxfvertex.Add(dxf);
                         }
                         ip.Vertexs = listdxfvertex.ToArray();
@@ -442,7 +442,7 @@ namespace SurveyLib
                         DXFArc ip = new DXFArc();
                         double x = 0;
                         double y = 0;
-                        HCollector.DataSturct.TalsaTecSys.CurrentCoord.BLtoxy(ml[0].dNorth, ml[0].dEast, ref x, ref y);
+                        HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(ml[0].dNorth, ml[0].dEast, ref x, ref y);
                         ip.Center.X = y;
                         ip.Center.Y = x;
                         ip.LayerColor = ConvertTools.RgbToColor(ml.LineColor);
@@ -470,7 +470,7 @@ namespace SurveyLib
                         for (int p = 0; p < ml.PointsCount; p++)
                         {
                             DXFVertex dxf = new DXFVertex();
-                            HCollector.DataSturct.TalsaTecSys.CurrentCoord.BLtoxy(ml[p].dNorth, ml[p].dEast, ref dxf.Y, ref dxf.X);
+                            HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(ml[p].dNorth, ml[p].dEast, ref dxf.Y, ref dxf.X);
                             listdxfvertex.Add(dxf);
                             if (p == ml.PointsCount - 1)
                                 listdxfvertex.Add(listdxfvertex[0]);
@@ -484,7 +484,7 @@ namespace SurveyLib
                         DXFArc ip = new DXFArc();
                         double x = 0;
                         double y = 0;
-                        HCollector.DataSturct.TalsaTecSys.CurrentCoord.BLtoxy(ml[0].dNorth, ml[0].dEast, ref x, ref y);
+                        HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(ml[0].dNorth, ml[0].dEast, ref x, ref y);
                         ip.Center.X = y;
                         ip.Center.Y = x;
                         ip.LayerColor = ConvertTools.RgbToColor(ml.ColorLine);
@@ -512,7 +512,7 @@ namespace SurveyLib
                         for (int p = 0; p < corners.Count; p++)
                         {
                             DXFVertex dxf = new DXFVertex();
-                            HCollector.DataSturct.TalsaTecSys.CurrentCoord.BLtoxy(corners[p].dNorth, corners[p].dEast, ref dxf.Y, ref dxf.X);
+                            HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(corners[p].dNorth, corners[p].dEast, ref dxf.Y, ref dxf.X);
                             listdxfvertex.Add(dxf);
                         }
                         ip.Vertexs = listdxfvertex.ToArray();

@@ -4,7 +4,6 @@ using System.Linq;
 using System.IO;
 using HCollector.DataSturct;
 using Collector;
-using Collector.DataSturct;
 using System.ComponentModel;
 using DXFReader;
 
@@ -129,14 +128,14 @@ namespace SurveyLib
             this.lockObj = new object();
             this.planLines = new List<Line>();
             this.baseLines = new List<BaseLine>();
-            if (HCollector.DataSturct.TalsaTecSys.CurrentProjectPath != String.Empty)
+            if (HCollector.DataSturct.HiMaxSys.CurrentProjectPath != String.Empty)
             {
-                string path = System.IO.Path.GetDirectoryName(HCollector.DataSturct.TalsaTecSys.CurrentProjectPath) + @"\";
+                string path = System.IO.Path.GetDirectoryName(HCollector.DataSturct.HiMaxSys.CurrentProjectPath) + @"\";
                 if (!System.IO.Directory.Exists(path))
                 {
                     System.IO.Directory.CreateDirectory(path);
                 }
-                path = path + HCollector.DataSturct.TalsaTecSys.ProjectTask.ProjectInfo.ProjectNumber + "redline.sw";
+                path = path + HCollector.DataSturct.HiMaxSys.ProjectTask.ProjectInfo.ProjectNumber + "redline.sw";
                 this.filePath = path;
             }
         }

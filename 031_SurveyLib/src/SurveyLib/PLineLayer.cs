@@ -10,7 +10,6 @@ using Collector;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
 using SCollector;
-using SCollector.Controls;
 using HCollector.Controls;
 
 namespace SurveyLib
@@ -42,6 +41,18 @@ namespace SurveyLib
 		private List<Point> _labelPoints = new List<Point>();
 
 		private CoordinateLayer _coordinateLayer;
+
+		public PLineLayer(IntPtr hdc, CoordinateLayer coordinateLayer, PLManager planManager)
+			: this(hdc, coordinateLayer, planManager, 0)
+		{
+		}
+
+		public PLineLayer(IntPtr hdc, CoordinateLayer coordinateLayer, PLManager planManager, int idLayer)
+			: base(hdc, coordinateLayer, idLayer)
+		{
+			_coordinateLayer = coordinateLayer;
+			_planManager = planManager;
+		}
 
 		public override string LayerName
 		{
@@ -154,7 +165,7 @@ namespace SurveyLib
                 }
                 else
                 {
-                    color = TalsaTecSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Dark ? Color.FromArgb(0, 0, 0) : Color.FromArgb(240, 240, 240);
+                    color = HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Dark ? Color.FromArgb(0, 0, 0) : Color.FromArgb(240, 240, 240);
                 }
                 int linePen = WindowsAPI.GDI.CreatePen(line.Selected ? 1 : 0, penWidth, WindowsAPI.GDI.RGB(color.R, color.G, color.B));
                 int oldPen = WindowsAPI.GDI.SelectObject(hdc, linePen);
@@ -243,7 +254,7 @@ namespace SurveyLib
 			_labelPoints.Add(point);
 
 			int textColor;
-			if (TalsaTecSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Dark)
+			if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Dark)
 			{
 				textColor = selected ? GDI.RGB(252, 127, 68) : GDI.RGB(81, 81, 81);
 			}
@@ -313,7 +324,7 @@ namespace SurveyLib
 			_labelPoints.Add(a);
 
 			int textColor;
-			if (TalsaTecSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Dark)
+			if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Dark)
 			{
 				textColor = selected ? WindowsAPI.GDI.RGB(252, 127, 68) : WindowsAPI.GDI.RGB(81, 81, 81);
 			}

@@ -14,6 +14,32 @@ namespace SurveyLib
 {
   public partial class ProMapLayer : ChartLayer
   {
+    private ProMapManager proMapLayerData;
+    private CoordinateLayer coordinateLayer;
+    /// <summary>The last finished picture and the view it was drawn in.</summary>
+    private CoordinateLayer bufferLayer;
+    /// <summary>The picture the worker thread draws on.</summary>
+    private ChartLayer drawLayer;
+    private volatile bool bufferReady;
+    private volatile bool invalidate;
+    private volatile ProcessStatus currentProcessStatus;
+    private Thread thread;
+
+    public ProMapLayer(IntPtr hdc, CoordinateLayer coordinateLayer, ProMapManager proMapLayerData)
+      : this(hdc, coordinateLayer, proMapLayerData, 0)
+    {
+    }
+
+    public ProMapLayer(IntPtr hdc, CoordinateLayer coordinateLayer, ProMapManager proMapLayerData, int idLayer)
+      : base(hdc, coordinateLayer, idLayer)
+    {
+      this.coordinateLayer = coordinateLayer;
+      this.proMapLayerData = proMapLayerData;
+      bufferLayer = new CoordinateLayer();
+      drawLayer = new ChartLayer();
+      currentProcessStatus = ProcessStatus.Finished;
+    }
+
     public override string LayerName
     {
       get

@@ -245,7 +245,7 @@ namespace SurveyLib
             this.mMapConfig = HiMaxSys.ProjectTask.MapParam;
             if (HiMaxSys.CurrentProjectPath != String.Empty)
             {
-                this.mMapPath = Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + "";
+                this.mMapPath = Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + @"\ShowingInfo";
             }
             this.mBlocks = new DXFBlockAssemble();
         }
@@ -381,7 +381,7 @@ namespace SurveyLib
         /// </summary>
         private void CreateCoordRect()
         {
-            HCollector.FunctionClass.HiMaxCoord hiMaxCoord = HiMaxSys.CurrentCoord;
+            HCollector.FunctionClass.CoordConvert hiMaxCoord = HiMaxSys.CurrentCoord;
             double lat = 0;
             double lon = 0;
             List<PointXY> l = new List<PointXY>();

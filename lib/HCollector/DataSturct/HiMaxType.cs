@@ -53,5 +53,6 @@ namespace HCollector.DataSturct
         SystemManager,
         WAC,
         ZoneGcd,
+        TalsaTec0_Blue,
     }
 }

@@ -31,6 +31,7 @@ namespace HCollector.FunctionClass
             ProjectCoord.TruckX = ReadDouble(ini, "工程坐标", "X", ProjectCoord.TruckX);
             ProjectCoord.TruckY = ReadDouble(ini, "工程坐标", "Y", ProjectCoord.TruckY);
             ProjectCoord.TruckH = ReadDouble(ini, "工程坐标", "H", ProjectCoord.TruckH);
+            LoadSurveyParam(ini);
             return true;
         }
 
@@ -48,6 +49,7 @@ namespace HCollector.FunctionClass
                 ini.WriteValue("工程坐标", "X", ProjectCoord.TruckX.ToString("R", CultureInfo.InvariantCulture));
                 ini.WriteValue("工程坐标", "Y", ProjectCoord.TruckY.ToString("R", CultureInfo.InvariantCulture));
                 ini.WriteValue("工程坐标", "H", ProjectCoord.TruckH.ToString("R", CultureInfo.InvariantCulture));
+                SaveSurveyParam(ini);
                 return true;
             }
             catch

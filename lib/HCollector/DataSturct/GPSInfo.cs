@@ -1,0 +1,26 @@
+using System;
+
+namespace HCollector.DataSturct
+{
+    /// <summary>
+    /// One GNSS position fix: WGS84 latitude/longitude in degrees and ellipsoid height, the fix quality,
+    /// speed, satellites and PDOP, its time and the receive tick (Flag, milliseconds) it came in at.
+    /// </summary>
+    public partial class GPSInfo : ICloneable
+    {
+        public DateTime Time;
+        public int Flag;
+        public double Latitude;
+        public double Longitude;
+        public double Heigh;
+        public GPSQuality Quality;
+        public double Speed;
+        public int StarNum;
+        public double PDOP;
+
+        public object Clone()
+        {
+            return MemberwiseClone();
+        }
+    }
+}
