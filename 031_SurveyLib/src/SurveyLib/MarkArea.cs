@@ -55,6 +55,11 @@ namespace SurveyLib
         /// </summary>
         private MarkAreaShape shapeType;
 
+        public MarkArea()
+        {
+            arrPoint = new List<PointXY>();
+        }
+
         /// <summary>
         /// <para>points 索引器</para>
         /// <para>the indexer of  Points</para>

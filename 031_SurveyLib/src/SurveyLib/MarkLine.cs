@@ -37,6 +37,11 @@ namespace SurveyLib
         /// </summary>
         MarkLineShape m_shapeType;
 
+        public MarkLine()
+        {
+            m_pointList = new List<PointXY>();
+        }
+
         /// <summary>
         /// 根据索引返回直线上的点
         /// </summary>

@@ -213,7 +213,7 @@ namespace SurveyLib
       Rectangle rectangle = new Rectangle(new Point(), LayerSize);
       // With no device context the CAD entities are skipped, but the sounding points are still
       // walked below.
-      if (hDC.ToInt32() != 0)
+      if (hDC != IntPtr.Zero)
       {
         foreach (DXFLine line in proMapLayerData.DxfLines)
         {
