@@ -252,6 +252,8 @@ namespace ControlLib
             {
                 layers.Remove(layer);
             }
+            if (layer != null && layer.owner == this && layer != cursorLayer)
+                layer.owner = null;
             base.Invalidate();
         }
 
@@ -263,6 +265,16 @@ namespace ControlLib
         public void DeleteLayer(ChartLayer layer)
         {
             RemoveLayer(layer);
+        }
+
+        /// <summary>Takes every layer off the viewer, when its window closes.</summary>
+        public void Release()
+        {
+            foreach (ChartLayer layer in Layers)
+            {
+                if (layer != coordinateLayer)
+                    RemoveLayer(layer);
+            }
         }
 
         public void DisposeTempLayer(ChartLayer layer)
@@ -295,6 +307,9 @@ namespace ControlLib
             get { return Operation; }
             set { Operation = value; }
         }
+
+        /// <summary>While set, the owner draws a capture rectangle with the mouse and the viewer leaves the mouse alone.</summary>
+        public bool IsHandSelect { get; set; }
 
         public Operation OperType
         {
@@ -629,7 +644,7 @@ namespace ControlLib
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left)
+            if (e.Button == MouseButtons.Left && !IsHandSelect)
             {
                 mouseDown = true;
                 mouseDownPoint = e.Location;

@@ -22,5 +22,10 @@ namespace HCollector.DataSturct
         {
             return MemberwiseClone();
         }
+
+        public object Copy()
+        {
+            return Clone();
+        }
     }
 }

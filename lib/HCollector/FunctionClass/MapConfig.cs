@@ -4,5 +4,17 @@ namespace HCollector.FunctionClass
     public class MapConfig
     {
         public string[] FilesName = new string[0];
+
+        public string[] MapFiles
+        {
+            get { return FilesName; }
+            set { FilesName = value; }
+        }
+
+        /// <summary>Whether the file of that name is shown.</summary>
+        public bool IsShow(string name)
+        {
+            return System.Array.IndexOf(FilesName, name) >= 0;
+        }
     }
 }
