@@ -17,9 +17,10 @@ namespace HCollector.FunctionClass
     /// writer may set its fields at any time.
     ///
     /// Packet: 0x55 0xAA, the payload length (int32), the payload, and a checksum byte (the payload bytes
-    /// summed modulo 256). A payload starts with its type byte and the packet time (TimeToBytes); the
-    /// known types are decoded by ReadAllPackets, other types (a sounder's wave data ...) are read by
-    /// the classes that write them, through ReadPacket.
+    /// summed modulo 256). A payload starts with its type byte and the packet time (TimeToBytes). Types:
+    /// 0x01 sounding (SingleRecord), 0x05 attitude (RPHInfo); 0xE0 is a sounder's wave data. The known
+    /// types are decoded by ReadAllPackets, others are read by the classes that write them, through
+    /// ReadPacket.
     /// </summary>
     public partial class SurveyFile
     {
@@ -51,6 +52,8 @@ namespace HCollector.FunctionClass
 
         /// <summary>Payload type of a sounding (SingleRecord).</summary>
         protected const byte PacketSingleRecord = 0x01;
+        /// <summary>Payload type of an attitude reading (RPHInfo).</summary>
+        protected const byte PacketRPH = 0x05;
 
         public HiMaxType SrcSoftware;
         public string RunlineName;
@@ -251,6 +254,29 @@ namespace HCollector.FunctionClass
         }
 
         /// <summary>
+        /// Writes one attitude reading (roll, pitch, heave).
+        /// </summary>
+        public bool Write(RPHInfo info)
+        {
+            if (m_File == null || !writing)
+            {
+                return false;
+            }
+            MemoryStream ms = new MemoryStream();
+            BinaryWriter bw = new BinaryWriter(ms);
+            bw.Write(PacketRPH);
+            bw.Write(TimeToBytes(info.Time));
+            bw.Write(info.Roll);
+            bw.Write(info.Pitch);
+            bw.Write(info.Heave);
+            bw.Write((int)info.Quality);
+            bw.Write(info.Flag);
+            bw.Flush();
+            WriteBuffer(MakePacket(ms.ToArray()));
+            return true;
+        }
+
+        /// <summary>
         /// Every packet of the file whose type is known, in recording order.
         /// </summary>
         public object[] ReadAllPackets()
@@ -293,6 +319,11 @@ namespace HCollector.FunctionClass
         public SingleRecord[] ReadSingleRecords()
         {
             return OfType<SingleRecord>(ReadAllPackets());
+        }
+
+        public RPHInfo[] ReadPRHInfo()
+        {
+            return OfType<RPHInfo>(ReadAllPackets());
         }
 
         /// <summary>
@@ -421,6 +452,15 @@ namespace HCollector.FunctionClass
                         record.MarkNumber = br.ReadInt32();
                         record.MarkStr = ReadText(br);
                         return record;
+                    case PacketRPH:
+                        RPHInfo rph = new RPHInfo();
+                        rph.Time = time;
+                        rph.Roll = br.ReadDouble();
+                        rph.Pitch = br.ReadDouble();
+                        rph.Heave = br.ReadDouble();
+                        rph.Quality = (RPHInfo.RPHQuality)br.ReadInt32();
+                        rph.Flag = br.ReadInt32();
+                        return rph;
                     default:
                         return null;
                 }
