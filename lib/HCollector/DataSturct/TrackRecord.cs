@@ -25,5 +25,8 @@ namespace HCollector.DataSturct
         public double SampleEast;
         public double WaterHeight;
         public double Height;
+        public TrackQuality SampleQuality;
+        public int RecordNumber;
+        public int MarkNumber;
     }
 }

@@ -18,7 +18,8 @@ namespace HCollector.FunctionClass
     ///
     /// Packet: 0x55 0xAA, the payload length (int32), the payload, and a checksum byte (the payload bytes
     /// summed modulo 256). A payload starts with its type byte and the packet time (TimeToBytes). Types:
-    /// 0x01 sounding (SingleRecord), 0x05 attitude (RPHInfo); 0xE0 is a sounder's wave data. The known
+    /// 0x01 sounding (SingleRecord), 0x02 track point (TrackRecord), 0x03 position (GPSInfo), 0x04 heading
+    /// (HeadingInfo), 0x05 attitude (RPHInfo); 0xE0 is a sounder's wave data. The known
     /// types are decoded by ReadAllPackets, others are read by the classes that write them, through
     /// ReadPacket.
     /// </summary>
@@ -52,6 +53,12 @@ namespace HCollector.FunctionClass
 
         /// <summary>Payload type of a sounding (SingleRecord).</summary>
         protected const byte PacketSingleRecord = 0x01;
+        /// <summary>Payload type of a track point (TrackRecord).</summary>
+        protected const byte PacketTrackRecord = 0x02;
+        /// <summary>Payload type of a position fix (GPSInfo).</summary>
+        protected const byte PacketGPS = 0x03;
+        /// <summary>Payload type of a heading (HeadingInfo).</summary>
+        protected const byte PacketHeading = 0x04;
         /// <summary>Payload type of an attitude reading (RPHInfo).</summary>
         protected const byte PacketRPH = 0x05;
 
@@ -229,10 +236,7 @@ namespace HCollector.FunctionClass
                 return false;
             }
             SetStartTime(record.Time);
-            MemoryStream ms = new MemoryStream();
-            BinaryWriter bw = new BinaryWriter(ms, Encoding.UTF8);
-            bw.Write(PacketSingleRecord);
-            bw.Write(TimeToBytes(record.Time));
+            BinaryWriter bw = NewPayload(PacketSingleRecord, record.Time);
             bw.Write(record.SampleB);
             bw.Write(record.SampleL);
             bw.Write(record.Height);
@@ -248,9 +252,67 @@ namespace HCollector.FunctionClass
             bw.Write(record.RecordNumber);
             bw.Write(record.MarkNumber);
             WriteText(bw, record.MarkStr);
-            bw.Flush();
-            WriteBuffer(MakePacket(ms.ToArray()));
-            return true;
+            return WritePayload(bw);
+        }
+
+        /// <summary>
+        /// Writes one track point.
+        /// </summary>
+        public bool Write(TrackRecord record)
+        {
+            if (m_File == null || !writing)
+            {
+                return false;
+            }
+            SetStartTime(record.Time);
+            BinaryWriter bw = NewPayload(PacketTrackRecord, record.Time);
+            bw.Write(record.SampleB);
+            bw.Write(record.SampleL);
+            bw.Write(record.SampleNorth);
+            bw.Write(record.SampleEast);
+            bw.Write(record.WaterHeight);
+            bw.Write(record.Height);
+            bw.Write((int)record.SampleQuality);
+            bw.Write(record.RecordNumber);
+            bw.Write(record.MarkNumber);
+            return WritePayload(bw);
+        }
+
+        /// <summary>
+        /// Writes one position fix.
+        /// </summary>
+        public bool Write(GPSInfo info)
+        {
+            if (m_File == null || !writing)
+            {
+                return false;
+            }
+            BinaryWriter bw = NewPayload(PacketGPS, info.Time);
+            bw.Write(info.Flag);
+            bw.Write(info.Latitude);
+            bw.Write(info.Longitude);
+            bw.Write(info.Heigh);
+            bw.Write((byte)info.Quality);
+            bw.Write(info.Speed);
+            bw.Write(info.StarNum);
+            bw.Write(info.PDOP);
+            return WritePayload(bw);
+        }
+
+        /// <summary>
+        /// Writes one heading.
+        /// </summary>
+        public bool Write(HeadingInfo info)
+        {
+            if (m_File == null || !writing)
+            {
+                return false;
+            }
+            BinaryWriter bw = NewPayload(PacketHeading, info.Time);
+            bw.Write(info.Flag);
+            bw.Write(info.Heading);
+            bw.Write((int)info.Quality);
+            return WritePayload(bw);
         }
 
         /// <summary>
@@ -262,18 +324,13 @@ namespace HCollector.FunctionClass
             {
                 return false;
             }
-            MemoryStream ms = new MemoryStream();
-            BinaryWriter bw = new BinaryWriter(ms);
-            bw.Write(PacketRPH);
-            bw.Write(TimeToBytes(info.Time));
+            BinaryWriter bw = NewPayload(PacketRPH, info.Time);
             bw.Write(info.Roll);
             bw.Write(info.Pitch);
             bw.Write(info.Heave);
             bw.Write((int)info.Quality);
             bw.Write(info.Flag);
-            bw.Flush();
-            WriteBuffer(MakePacket(ms.ToArray()));
-            return true;
+            return WritePayload(bw);
         }
 
         /// <summary>
@@ -324,6 +381,16 @@ namespace HCollector.FunctionClass
         public RPHInfo[] ReadPRHInfo()
         {
             return OfType<RPHInfo>(ReadAllPackets());
+        }
+
+        public HeadingInfo[] ReadHeadingInfo()
+        {
+            return OfType<HeadingInfo>(ReadAllPackets());
+        }
+
+        public List<GPSInfo> ReadAllGPSInfos()
+        {
+            return new List<GPSInfo>(OfType<GPSInfo>(ReadAllPackets()));
         }
 
         /// <summary>
@@ -452,6 +519,38 @@ namespace HCollector.FunctionClass
                         record.MarkNumber = br.ReadInt32();
                         record.MarkStr = ReadText(br);
                         return record;
+                    case PacketTrackRecord:
+                        TrackRecord track = new TrackRecord();
+                        track.Time = time;
+                        track.SampleB = br.ReadDouble();
+                        track.SampleL = br.ReadDouble();
+                        track.SampleNorth = br.ReadDouble();
+                        track.SampleEast = br.ReadDouble();
+                        track.WaterHeight = br.ReadDouble();
+                        track.Height = br.ReadDouble();
+                        track.SampleQuality = (TrackRecord.TrackQuality)br.ReadInt32();
+                        track.RecordNumber = br.ReadInt32();
+                        track.MarkNumber = br.ReadInt32();
+                        return track;
+                    case PacketGPS:
+                        GPSInfo gps = new GPSInfo();
+                        gps.Time = time;
+                        gps.Flag = br.ReadInt32();
+                        gps.Latitude = br.ReadDouble();
+                        gps.Longitude = br.ReadDouble();
+                        gps.Heigh = br.ReadDouble();
+                        gps.Quality = (GPSInfo.GPSQuality)br.ReadByte();
+                        gps.Speed = br.ReadDouble();
+                        gps.StarNum = br.ReadInt32();
+                        gps.PDOP = br.ReadDouble();
+                        return gps;
+                    case PacketHeading:
+                        HeadingInfo heading = new HeadingInfo();
+                        heading.Time = time;
+                        heading.Flag = br.ReadInt32();
+                        heading.Heading = br.ReadDouble();
+                        heading.Quality = (HeadingInfo.HeadingQuality)br.ReadInt32();
+                        return heading;
                     case PacketRPH:
                         RPHInfo rph = new RPHInfo();
                         rph.Time = time;
@@ -473,7 +572,22 @@ namespace HCollector.FunctionClass
 
         private static bool IsRecord(object item)
         {
-            return item is SingleRecord;
+            return item is SingleRecord || item is TrackRecord;
+        }
+
+        private BinaryWriter NewPayload(byte type, DateTime time)
+        {
+            BinaryWriter bw = new BinaryWriter(new MemoryStream(), Encoding.UTF8);
+            bw.Write(type);
+            bw.Write(TimeToBytes(time));
+            return bw;
+        }
+
+        private bool WritePayload(BinaryWriter bw)
+        {
+            bw.Flush();
+            WriteBuffer(MakePacket(((MemoryStream)bw.BaseStream).ToArray()));
+            return true;
         }
 
         private static T[] OfType<T>(object[] items)

@@ -20,6 +20,11 @@ namespace Parts.Tests.DataProcessLib
             SurveyFile file = new SurveyFile { SrcSoftware = HiMaxType.DualFrequency };
             Assert.True(file.Open(path, OpenMode.Write));
             file.Write(Record(0, 10.0, 11.0, SingleRecord.DepthQuality.HeavyDepth | SingleRecord.DepthQuality.LightDepth));
+            // Fixes, headings, attitude and track points sit between the soundings; reading soundings skips them.
+            file.Write(new GPSInfo { Time = DateTime.Now, Latitude = 30.5, Quality = GPSInfo.GPSQuality.Fixed });
+            file.Write(new HeadingInfo { Time = DateTime.Now, Heading = 92.5 });
+            file.Write(new RPHInfo { Time = DateTime.Now, Roll = 1.5 });
+            file.Write(new TrackRecord { Time = DateTime.Now, SampleB = 30.5, MarkNumber = 1 });
             file.Write(Record(1, 10.5, 0.0, SingleRecord.DepthQuality.HeavyDepth | SingleRecord.DepthQuality.AlgorithmCommendHF));
             file.Write(Record(2, 11.0, 12.0, SingleRecord.DepthQuality.HeavyDepth | SingleRecord.DepthQuality.LightDepth | SingleRecord.DepthQuality.Mark));
             file.Close();
