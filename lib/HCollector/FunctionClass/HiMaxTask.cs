@@ -7,7 +7,7 @@ namespace HCollector.FunctionClass
     /// <summary>
     /// A survey project: its ship and coordinate settings, kept in the project file (.hmx, an INI file),
     /// and the project's folders. A product's task derives from it and adds its own settings to the same
-    /// file. Device settings sit in other pieces of this partial class.
+    /// file. The survey and device settings sit in other pieces of this partial class.
     /// </summary>
     public partial class HiMaxTask
     {
@@ -32,6 +32,7 @@ namespace HCollector.FunctionClass
             ProjectCoord.TruckY = ReadDouble(ini, "工程坐标", "Y", ProjectCoord.TruckY);
             ProjectCoord.TruckH = ReadDouble(ini, "工程坐标", "H", ProjectCoord.TruckH);
             LoadSurveyParam(ini);
+            LoadDeviceParam(ini);
             return true;
         }
 
@@ -50,6 +51,7 @@ namespace HCollector.FunctionClass
                 ini.WriteValue("工程坐标", "Y", ProjectCoord.TruckY.ToString("R", CultureInfo.InvariantCulture));
                 ini.WriteValue("工程坐标", "H", ProjectCoord.TruckH.ToString("R", CultureInfo.InvariantCulture));
                 SaveSurveyParam(ini);
+                SaveDeviceParam(ini);
                 return true;
             }
             catch

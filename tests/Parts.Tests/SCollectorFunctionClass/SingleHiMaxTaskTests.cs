@@ -1,4 +1,6 @@
 using System.IO;
+using System.IO.Ports;
+using System.Net;
 using HCollector.FunctionClass;
 using SCollector.FunctionClass;
 using Xunit;
@@ -25,11 +27,19 @@ namespace Parts.Tests.SCollectorFunctionClass
 
                 task.SounderVelocity.Velocity = 1480.4;
                 task.BoatShape.AntennaHeight = 2.35;
+                task.DeviceSounder.PortName = "COM3";
+                task.DeviceSounder.Settings.Parity = Parity.Even;
+                task.DevicePPS.remoteIPAddressZDA = IPAddress.Parse("127.0.0.1");
+                task.IsIntegratedDeviece = true;
                 Assert.True(task.SaveParam(projectFile));
 
                 SingleHiMaxTask reopened = (SingleHiMaxTask)new SingleHiMaxTask().CreateFromFile(projectFile);
                 Assert.Equal(1480.0, reopened.SounderVelocity.Velocity);
                 Assert.Equal(2.35, reopened.BoatShape.AntennaHeight);
+                Assert.Equal("COM3", reopened.DeviceSounder.PortName);
+                Assert.Equal(Parity.Even, reopened.DeviceSounder.Settings.Parity);
+                Assert.Equal(IPAddress.Parse("127.0.0.1"), reopened.DevicePPS.remoteIPAddressZDA);
+                Assert.True(reopened.IsIntegratedDeviece);
                 Assert.Null(new SingleHiMaxTask().CreateFromFile(Path.Combine(project, "none.hmx")));
             }
         }
