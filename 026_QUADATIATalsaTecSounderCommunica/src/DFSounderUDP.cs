@@ -3,6 +3,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using QUADATIA.TalsaTec.SounderCollection;
+using DeviceDriver.NetConnect;
 
 namespace QUADATIA.TalsaTec.SounderCommunicate
 {

@@ -4,6 +4,7 @@ namespace QUADATIA.TalsaTec.SounderCommunicate
     using System.Net.Sockets;
     using System.Threading;
     using QUADATIA.TalsaTec.SounderCollection;
+    using DeviceDriver.NetConnect;
 
     public class SounderUDP
     {

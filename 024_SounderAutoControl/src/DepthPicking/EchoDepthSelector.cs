@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using SounderAutoControl;
+using AutoControl = SounderAutoControl.AutoControl;
 using QUADATIA.TalsaTec.SounderCollection;
 
 namespace DepthPicking
@@ -19,7 +19,6 @@ namespace DepthPicking
             this.referenceSoundSpeed = 1500.0;
             this.minEchoWidth = 6L;
             this.waterSpeed = 1480.0;
-            InitializeSelector(this);
         }
 
         public void SetWaterSpeed(double speed)

@@ -1,6 +1,6 @@
 using System;
 using QUADATIA.TalsaTec.SounderCollection;
-using static SounderAutoControl.AutoControl;
+using SounderAutoControl.AutoControl;
 
 namespace App.DepthRanges
 {

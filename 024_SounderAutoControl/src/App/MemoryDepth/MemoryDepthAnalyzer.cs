@@ -1,4 +1,4 @@
-using static SounderAutoControl.AutoControl;
+using SounderAutoControl.AutoControl;
 
 namespace App.MemoryDepth
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using QUADATIA.TalsaTec.SounderCollection;
-using static SounderAutoControl.AutoControl;
+using SounderAutoControl.AutoControl;
 
 namespace App.RangeTables
 {
@@ -28,6 +28,8 @@ namespace App.RangeTables
             // the rows must stay sorted by rising DepthRangeMax.
             DataStruct_Range tempStruct = default(DataStruct_Range);
             int Level, DeltaMax_tempUint_cm;
+            // The depth history SelectRangeAtDepth keeps starts empty.
+            pingControlLibrary.ListDepth = new List<Double>();
 
             #region 【水深到测量范围的映射】
             //0~700米水深

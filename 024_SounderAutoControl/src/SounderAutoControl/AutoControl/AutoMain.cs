@@ -6,7 +6,6 @@ using App.RangeTables;
 using AutoCalibration;
 using DepthPicking;
 using SounderAnalysis;
-using Strings;
 using System.Linq;
 using System.Text;
 
@@ -92,7 +91,7 @@ namespace SounderAutoControl.AutoControl
             _findThreshold = new MemoryDepthAnalyzer();
             _pulseCalculator = new LevelCalculator();
             _autoCalibrator = new AutoCalibrator();
-            // The gate must be set here, before the first GetWaveData call, because TrackBottom
+            // The gate must be set here, before the first GetWaveData call, because GetRange
             // reads _fixedTimeGate.
             UpdateParamFromSounderConfig();
         }
@@ -202,7 +201,7 @@ namespace SounderAutoControl.AutoControl
             // The bottom is tracked from the previous call's depth result, because _model is only
             // replaced later in this method. The gate returned here is carried into the next call
             // as its starting gate.
-            _fixedTimeGate = _sounderBottom.TrackBottom(_model, _fixedTimeGate);
+            _fixedTimeGate = _sounderBottom.GetRange(_model, _fixedTimeGate);
             if (gatherData.GatherDataType == GatherDataType.SingleFrequecny)
             {
                 _echoSelector.SetWaterSpeed(_velocity);
@@ -221,7 +220,7 @@ namespace SounderAutoControl.AutoControl
             //根据自动阈值标志计算出阈值
             if (_isAutoThre && gatherData.GatherDataType == GatherDataType.SingleFrequecny)
             {
-                _findThreshold.StoreMemory(_memoryDepth);
+                _findThreshold.SetEcho(_memoryDepth);
                 // The threshold found is stored in a field that the next call resets from
                 // configuration. The automatic value therefore does not carry over between calls.
                 _tempThre = _findThreshold.FindEchoDepth(_tempThre);
@@ -230,7 +229,7 @@ namespace SounderAutoControl.AutoControl
             {
                 // The pulse is updated only when the pulse width setting is 0. Otherwise the last
                 // value computed is kept, or 0 if none has been computed yet.
-                _pulseOutput = _pulseCalculator.SmoothSample(0, (int)_sounderRulerRange.Max);
+                _pulseOutput = _pulseCalculator.CalculatePulseWidth(0, (int)_sounderRulerRange.Max);
             }
             //计算功率和增益
             _autoCalibrator.ApplyAutoData(_findGain);
@@ -255,10 +254,10 @@ namespace SounderAutoControl.AutoControl
             _findGain.OriginalData = gatherData;
             _sounderBottom.SetTerrainType(_nSounderTerrain);
             _sounderBottom.SetInputRange(_machineDepthTrial);
-            _fixedTimeGate = _sounderBottom.TrackBottom(_model, _fixedTimeGate);
+            _fixedTimeGate = _sounderBottom.GetRange(_model, _fixedTimeGate);
             // The tracked gate computed on the line above is overwritten here by the caller's
             // gate, so the caller's gate is the one used for echo selection and the output gate.
-            // TrackBottom still runs first, so any state it keeps inside _sounderBottom is still
+            // GetRange still runs first, so any state it keeps inside _sounderBottom is still
             // advanced.
             _fixedTimeGate = fixedTimeGate;
             if (gatherData.GatherDataType == GatherDataType.SingleFrequecny)
@@ -274,12 +273,12 @@ namespace SounderAutoControl.AutoControl
             //自动计算阈值
             if (_isAutoThre && gatherData.GatherDataType == GatherDataType.SingleFrequecny)
             {
-                _findThreshold.StoreMemory(_memoryDepth);
+                _findThreshold.SetEcho(_memoryDepth);
                 _tempThre = _findThreshold.FindEchoDepth(_tempThre);
             }
             if (_isNarrowP)
             {
-                _pulseOutput = _pulseCalculator.SmoothSample(0, (int)_sounderRulerRange.Max);
+                _pulseOutput = _pulseCalculator.CalculatePulseWidth(0, (int)_sounderRulerRange.Max);
             }
             //计算功率和增益
             _autoCalibrator.ApplyAutoData(_findGain);

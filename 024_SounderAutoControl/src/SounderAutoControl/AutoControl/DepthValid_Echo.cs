@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics.Contracts;
-using SounderCollection.AutoControl;
 
 namespace SounderAutoControl.AutoControl
 {

@@ -1,6 +1,6 @@
 namespace SounderCollection.DataStructs
 {
-    public class OutputParam
+    public partial class OutputParam
     {
         public delegate void OutputParamChangedHandler();
 

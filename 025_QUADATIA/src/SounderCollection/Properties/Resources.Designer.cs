@@ -83,6 +83,42 @@ namespace SounderCollection.Properties
         /// <summary>
         ///   查找本地化字符串。
         /// </summary>
+        internal static global::System.Drawing.Bitmap ArrowUp
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("ArrowUp", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap ArrowDown
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("ArrowDown", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap ButtonPlus
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("ButtonPlus", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap ButtonMinus
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("ButtonMinus", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
         internal static string GLSL_GammaProcessing_Binary
         {
             get

@@ -3,7 +3,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
     /// <summary>
     /// Holds the gain, power and threshold settings and whether each is set automatically.
     /// </summary>
-    public class AutoControlParam
+    public partial class AutoControlParam
     {
         private int gain;
 

@@ -1,9 +1,5 @@
 using System;
-using QUADATIA.Wave.Controller;
-using QUADATIA.DFSCollect;
-using HSDataCenter;
 using System.Windows.Forms;
-using QUADATIA.TalsaTec.SounderCollection.Properties;
 
 namespace QUADATIA.TalsaTec.SounderCollection
 {

@@ -64,7 +64,11 @@ namespace QUADATIA.TalsaTec.SounderCollection
         {
             Colors = 0,
             GradientColor = 1,
-            Colors2 = 2
+            Colors2 = 2,
+            /// <summary>
+            /// The scheme a new ColorScheme starts with.
+            /// </summary>
+            Default = Colors
         }
         public ColorMode ColorName
         {

@@ -169,10 +169,6 @@ namespace QUADATIA.TalsaTec.SounderCollection
 	        this.IsPercentageGateH = 1;
 	        this.PercentageGateH = 10;
 	        this.ValueGateH = 0.5f;
-	        // Runs after every field above is set, so InitializeExtraParams sees the defaults and
-	        // may overwrite any of them. Moving the line earlier would make these assignments
-	        // override its values instead.
-	        InitializeExtraParams(this);
 	        // Clears the low channel's auto gain, power and threshold flags again after
 	        // InitializeExtraParams. Those three therefore always end up false on creation,
 	        // whatever that call set. The high channel's flags are not reset here.

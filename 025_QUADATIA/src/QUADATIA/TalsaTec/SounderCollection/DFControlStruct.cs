@@ -10,7 +10,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
     /// the value actually changes. FromByte fills the fields from a device packet and ToBytes
     /// serialises them into a command packet.
     /// </summary>
-    public class DFControlStruct
+    public partial class DFControlStruct
     {
         public char[] HeadCMD0;
         public UInt32 NumberOfBytesInCMDatagram;

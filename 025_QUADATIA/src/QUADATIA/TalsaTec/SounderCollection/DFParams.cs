@@ -9,7 +9,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
     /// manual and diffusion gains push a fresh frame through ParamChange when they change. The
     /// other settings only go out with the next frame.
     /// </summary>
-    public class DFParams
+    public partial class DFParams
     {
         /// <summary>
         ///文件名头 

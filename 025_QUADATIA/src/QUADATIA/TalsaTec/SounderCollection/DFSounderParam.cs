@@ -1,23 +1,14 @@
 using System;
-using NetMessage;
-using HWPLGN;
 using System.Windows.Forms;
 
 
-using HydroCollector;
-using DataAccess;
-using QTIS;
-using QUADATIA.Message;
-using HydroPlatform.Utils;
-using QUADATIA.Update;
-using QUADATIA.FlashPlatform;
 //!<设备命名空间
 namespace QUADATIA.TalsaTec.SounderCollection
 {
     /// <summary>
     /// 测深参数类是实现仪器测量参数读取功能的类
     /// </summary>    
-    public class DFSounderParam
+    public partial class DFSounderParam
     {
         /// <summary>
         /// 定义一个Draft访问变量

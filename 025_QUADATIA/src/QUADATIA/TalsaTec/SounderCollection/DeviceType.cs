@@ -21,5 +21,10 @@ namespace QUADATIA.TalsaTec.SounderCollection
         /// 未知
         /// </summary>
         Unknown = 0,
+        IDP = 102,
+        /// <summary>
+        /// 双频测深仪
+        /// </summary>
+        DualFrequency = 103,
     }
 }

@@ -8,7 +8,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
 	/// MarkParamChange only when the new value differs from the stored one, so reassigning the same
 	/// value never triggers a redraw.
 	/// </summary>
-	public class MarkParam
+	public partial class MarkParam
 	{
 		public delegate void EventHandleMarkParam();
 		public enum MarkModle

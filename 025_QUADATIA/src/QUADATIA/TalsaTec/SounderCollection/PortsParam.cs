@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using HSDataCenter;
 using System.Net;
 using System.Net.Sockets;
 
@@ -9,7 +8,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
     /// <summary>
     /// 端口配置参数
     /// </summary>
-    public class PortsParam
+    public partial class PortsParam
     {
         #region 变量
 

@@ -29,5 +29,18 @@ namespace QUADATIA.TalsaTec.SounderCollection
         /// PRSOS声速仪
         /// </summary>
         PRSOS = 5,
+        /// <summary>
+        /// 自容式声速仪: one value a line, after a space
+        /// </summary>
+        Self_Control = 6,
+        /// <summary>
+        /// 实时声速仪(地址): one value a line, after a space
+        /// </summary>
+        Real_ADDR = 7,
+        /// <summary>
+        /// 实时声速仪: "$P..." sentences, value after '*'
+        /// </summary>
+        Real_CHN = 8,
+        Real_FGP = 9,
     }
 }

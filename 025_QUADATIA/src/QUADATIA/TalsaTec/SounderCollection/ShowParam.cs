@@ -7,7 +7,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
   /// ShowParamChange only when it actually differs, so setting the same value twice triggers no
   /// redraw.
   /// </summary>
-  public class ShowParam
+  public partial class ShowParam
   {
     private double waveVel = 1.0;
     private bool isShowWave;

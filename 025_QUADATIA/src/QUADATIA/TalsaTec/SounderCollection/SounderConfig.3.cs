@@ -4,8 +4,6 @@ using System.Globalization;
 using System.IO;
 using System.Runtime.CompilerServices;
 using HCollector.FunctionClass;
-using QUADATIA.TalsaTec.DriveLibrary;
-using QUADATIA.TalsaTec.Win32;
 
 namespace QUADATIA.TalsaTec.SounderCollection
 {
@@ -30,11 +28,11 @@ namespace QUADATIA.TalsaTec.SounderCollection
             ini.WriteString(section, "SubBeamAngle", DFSounderSet.HeaveAngle.ToString());
             ini.WriteString(section, "MainScaleSpace", DFSounderSet.MainScaleSpace.ToString("F2", NumberFormatInfo.InvariantInfo));
             ini.WriteString(section, "SubScaleSpace", DFSounderSet.SubScaleSpace.ToString("F2", NumberFormatInfo.InvariantInfo));
-            ini.WriteString(section, "Max", DFSounderSet.ShowRange.Max.ToString("F2", NumberFormatInfo.InvariantInfo));
-            ini.WriteString(section, "Min", DFSounderSet.ShowRange.Min.ToString("F2", NumberFormatInfo.InvariantInfo));
+            ini.WriteString(section, "Max", DFSounderSet.RulerRange.Max.ToString("F2", NumberFormatInfo.InvariantInfo));
+            ini.WriteString(section, "Min", DFSounderSet.RulerRange.Min.ToString("F2", NumberFormatInfo.InvariantInfo));
             // Enums are stored as their integer values, so reordering the enum members changes the
             // meaning of saved files.
-            ini.WriteString(section, "ScaleUnit", ((int)DFSounderSet.ShowUnit).ToString());
+            ini.WriteString(section, "ScaleUnit", ((int)DFSounderSet.RulerUnit).ToString());
             ini.WriteString(section, "VelocityFrom", ((int)DFSounderSet.VelocityFrom).ToString());
             ini.WriteString(section, "IsUseHeave", DFSounderSet.IsUseHeave.ToString());
             // Always returns true; write failures are not reported here.
@@ -65,14 +63,15 @@ namespace QUADATIA.TalsaTec.SounderCollection
             fbZiJeHaRU = (string)Config.ReadString("SetUp", "Model");
             LoadShowConfig(Config, "ShowSet");
             LoadColorConfig(Config, "ColorSet");
-            LoadPortConfig(Config, "PortSet");
-            LoadGpsConfig(Config, "GpsSet");
-            LoadTideConfig(Config, "TideSet");
-            LoadRecordConfig(Config, "RecordSet");
+            PhaseFConfig(Config, "PortSet");
+            // GpsSet, TideSet and RecordSet have no settings object in the sounder model; their loaders
+            // exist nowhere, so those sections are not read.
             LoadSounderConfig(Config, "SounderSet");
             LoadAlarmConfig(Config, "AlarmSet");
             // The dual-frequency section is loaded last, after the single-frequency one.
             LoadDFSounderConfig(Config, "DFSounderSet");
+            // What SaveParam wrote (InstrumentSetup.INI) is read back over these sections.
+            LoadInstrumentSetup(filePath);
             flag = true;
             return flag;
         }
@@ -94,13 +93,13 @@ namespace QUADATIA.TalsaTec.SounderCollection
                 // Colours are stored as signed ARGB integers, so white is -1 and opaque black is
                 // -16777216.
                 ShowSet.GridColor = Color.FromArgb(Convert.ToInt32(ini.ReadString(section, "GridColor")));
-                ShowSet.ShowGrid = Convert.ToBoolean(ini.ReadString(section, "ShowGrid"));
+                ShowSet.IsShowGrid = Convert.ToBoolean(ini.ReadString(section, "ShowGrid"));
                 ShowSet.ScaleColor = Color.FromArgb(Convert.ToInt32(ini.ReadString(section, "ScaleColor")));
                 ShowSet.ShowScale = Convert.ToBoolean(ini.ReadString(section, "ShowScale"));
                 ShowSet.DepthColor = Color.FromArgb(Convert.ToInt32(ini.ReadString(section, "DepthColor")));
                 ShowSet.ShowDepth = Convert.ToBoolean(ini.ReadString(section, "ShowDepth"));
-                ShowSet.BottomColor = Color.FromArgb(Convert.ToInt32(ini.ReadString(section, "BottomColor")));
-                ShowSet.ShowBottom = Convert.ToBoolean(ini.ReadString(section, "ShowBottom"));
+                ShowSet.BottomLineColor = Color.FromArgb(Convert.ToInt32(ini.ReadString(section, "BottomColor")));
+                ShowSet.IsShowBottomLine = Convert.ToBoolean(ini.ReadString(section, "ShowBottom"));
                 ShowSet.MarkColor = Color.FromArgb(Convert.ToInt32(ini.ReadString(section, "MarkColor")));
                 ShowSet.ShowMark = Convert.ToBoolean(ini.ReadString(section, "ShowMark"));
                 ShowSet.FormHeight = Convert.ToInt32(ini.ReadString(section, "FormHeight"));
@@ -132,7 +131,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
         {
             // ScopeMode is read outside the try, so a missing or non-numeric value throws out of
             // this method and out of LoadParam; only the colour lists below fall back to defaults.
-            ColorSet.Mode = (ColorScheme.ColorMode)Convert.ToInt32(ini.ReadString(section, "ScopeMode"));
+            ColorSet.ColorName = (ColorScheme.ColorMode)Convert.ToInt32(ini.ReadString(section, "ScopeMode"));
             try
             {
                 string s = (string)ini.ReadString(section, "FixedColor");
@@ -141,14 +140,14 @@ namespace QUADATIA.TalsaTec.SounderCollection
                 // throw and triggers the default scheme. Extra entries are ignored.
                 for (int l = 0; l < 12; l++)
                 {
-                    ColorSet.FixedColor[l] = Color.FromArgb(Convert.ToInt32(h[l]));
+                    ColorSet.ColorSingal[l] = Color.FromArgb(Convert.ToInt32(h[l]));
                 }
                 s = (string)ini.ReadString(section, "GeneralColor");
                 h = s.Split(new char[] { ',' });
                 // GeneralColor needs at least 5 entries, with the same fallback as FixedColor.
                 for (int flags = 0; flags < 5; flags++)
                 {
-                    ColorSet.GeneralColor[flags] = Color.FromArgb(Convert.ToInt32(h[flags]));
+                    ColorSet.GradientColorSingal[flags] = Color.FromArgb(Convert.ToInt32(h[flags]));
                 }
             }
             catch
@@ -186,7 +185,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
             SounderSet.Gain = Convert.ToInt32(ini.ReadString(section, "Gain"));
             SounderSet.Power = Convert.ToInt32(ini.ReadString(section, "Power"));
             SounderSet.LowCatch = (SounderParam.LowCatchModle)Convert.ToInt32(ini.ReadString(section, "LowCatchModle"));
-            SounderSet.Model = (SounderModle)Convert.ToInt32(ini.ReadString(section, "Model"));
+            SounderSet.SounderM = (SounderModle)Convert.ToInt32(ini.ReadString(section, "Model"));
             SounderSet.PulseWidth = (SounderParam.PulseModle)Convert.ToInt32(ini.ReadString(section, "PulseWidth"));
             SounderSet.Offset = Convert.ToDouble(ini.ReadString(section, "Offset"));
             SounderSet.MinDepth = Convert.ToDouble(ini.ReadString(section, "MinDepth"));
@@ -196,11 +195,11 @@ namespace QUADATIA.TalsaTec.SounderCollection
             SounderSet.SubScaleSpace = Convert.ToDouble(ini.ReadString(section, "SubScaleSpace"));
             g.Max = Convert.ToDouble(ini.ReadString(section, "Max"));
             g.Min = Convert.ToDouble(ini.ReadString(section, "Min"));
-            SounderSet.ShowRange = g;
-            SounderSet.ShowUnit = (Unit)Convert.ToInt32(ini.ReadString(section, "ScaleUnit"));
+            SounderSet.RulerRange = g;
+            SounderSet.RulerUnit = (Unit)Convert.ToInt32(ini.ReadString(section, "ScaleUnit"));
             g.Max = Convert.ToDouble(ini.ReadString(section, "GateMax"));
             g.Min = Convert.ToDouble(ini.ReadString(section, "GateMin"));
-            SounderSet.GateRange = g;
+            SounderSet.ValidRange = g;
             SounderSet.VelocityFrom = (SounderParam.VelocityChoose)Convert.ToInt32(ini.ReadString(section, "VelocityFrom"));
             SounderSet.IsUseHeave = Convert.ToBoolean(ini.ReadString(section, "IsUseHeave"));
             SounderSet.BeamAngle = Convert.ToDouble(ini.ReadString(section, "BeamAngle"));

@@ -5,16 +5,8 @@ using System.Linq;
 using System.Net;
 using System.Runtime;
 using QUADATIA.TalsaTec.SounderCollection;
-using QUADATIA.Sounder;
-using QUADATIA.SoundSpeedProfileLib;
-using QUADATIA.Plot.GDIPlus;
-using QUADATIA.MeasureLine;
-using QUADATIA.MapViewExtension;
 using HiMAX.Common.FunctionLib;
-using QUADATIA.WinFormDriver;
-using QUADATIA.Coord;
 using System.Drawing.Drawing2D;
-using MACROS;
 
 
 

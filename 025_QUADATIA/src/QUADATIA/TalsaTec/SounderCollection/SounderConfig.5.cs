@@ -1,7 +1,6 @@
 using System.Globalization;
 using System.Windows.Forms; 
 
-using QUADATIA.TalsaTec.ConstParam;
 
 namespace QUADATIA.TalsaTec.SounderCollection
 {
@@ -59,25 +58,25 @@ namespace QUADATIA.TalsaTec.SounderCollection
             bool result = false;
             // The mode is stored as its integer value rather than its name, so renumbering the
             // enum members would change how existing files are read back.
-            int value = (int)ColorSet.Mode;
+            int value = (int)ColorSet.ColorName;
             WriteXmlAttribute(writer, obj, GetString(3832), value.ToString());
 
             // The line colours are joined into one attribute: entry 0 is written first and entries
             // 1 to 11 are each prefixed by the GetString(5688) separator, so exactly 12 values are
             // stored and Line must hold at least 12 entries or the loop throws.
-            string text = ColorSet.Line[0].ToArgb().ToString();
+            string text = ColorSet.ColorSingal[0].ToArgb().ToString();
             for (int i = 1; i < 12; i++)
             {
-                text = text + GetString(5688) + ColorSet.Line[i].ToArgb().ToString();
+                text = text + GetString(5688) + ColorSet.ColorSingal[i].ToArgb().ToString();
             }
             WriteXmlAttribute(writer, obj, GetString(3854), text);
 
             // Same joining rule as the line colours, but only entries 0 to 4 of Dot are written,
             // giving 5 values; a reader must split on the same separator and expect this count.
-            text = ColorSet.Dot[0].ToArgb().ToString();
+            text = ColorSet.GradientColorSingal[0].ToArgb().ToString();
             for (int i = 1; i < 5; i++)
             {
-                text = text + GetString(5688) + ColorSet.Dot[i].ToArgb().ToString();
+                text = text + GetString(5688) + ColorSet.GradientColorSingal[i].ToArgb().ToString();
             }
             WriteXmlAttribute(writer, obj, GetString(3880), text);
 
@@ -102,19 +101,19 @@ namespace QUADATIA.TalsaTec.SounderCollection
             // Enum settings in this method are cast to int before writing, so the file holds their
             // numeric values and depends on the enum numbering staying fixed.
             WriteXmlAttribute(writer, obj, GetString(3922), ((int)SounderSet.BedTerrain).ToString());
-            WriteXmlAttribute(writer, obj, GetString(1056), SounderSet.DraftCorrect.ToString(GetString(3256), CultureInfo.InvariantCulture));
-            WriteXmlAttribute(writer, obj, GetString(3946), SounderSet.HeaveCorrect.ToString(GetString(3256), CultureInfo.InvariantCulture));
+            WriteXmlAttribute(writer, obj, GetString(1056), SounderSet.Draft.ToString(GetString(3256), CultureInfo.InvariantCulture));
+            WriteXmlAttribute(writer, obj, GetString(3946), SounderSet.Heave.ToString(GetString(3256), CultureInfo.InvariantCulture));
             WriteXmlAttribute(writer, obj, GetString(3972), SounderSet.MainTriggerRate.ToString());
             WriteXmlAttribute(writer, obj, GetString(4002), SounderSet.SubTriggerRate.ToString());
             WriteXmlAttribute(writer, obj, GetString(4016), SounderSet.IsMaxPulse.ToString());
-            WriteXmlAttribute(writer, obj, GetString(4040), SounderSet.DepthMax.ToString(GetString(3256), CultureInfo.InvariantCulture));
-            WriteXmlAttribute(writer, obj, GetString(4066), SounderSet.DepthMin.ToString(GetString(3256), CultureInfo.InvariantCulture));
+            WriteXmlAttribute(writer, obj, GetString(4040), SounderSet.MaxDepth.ToString(GetString(3256), CultureInfo.InvariantCulture));
+            WriteXmlAttribute(writer, obj, GetString(4066), SounderSet.MinDepth.ToString(GetString(3256), CultureInfo.InvariantCulture));
             WriteXmlAttribute(writer, obj, GetString(4092), SounderSet.HighCatch.ToString());
             WriteXmlAttribute(writer, obj, GetString(4122), SounderSet.SpeedComplement.ToString());
             WriteXmlAttribute(writer, obj, GetString(4136), ((int)SounderSet.LowCatch).ToString());
             WriteXmlAttribute(writer, obj, GetString(4156), ((int)SounderSet.EmitSound).ToString());
             WriteXmlAttribute(writer, obj, GetString(4176), ((int)SounderSet.PulseWidth).ToString());
-            WriteXmlAttribute(writer, obj, GetString(2106), SounderSet.SoundSpeedCorrect.ToString(GetString(3256), CultureInfo.InvariantCulture));
+            WriteXmlAttribute(writer, obj, GetString(2106), SounderSet.SounderVelocity.ToString(GetString(3256), CultureInfo.InvariantCulture));
             WriteXmlAttribute(writer, obj, GetString(4200), SounderSet.Depth.ToString(GetString(3256), CultureInfo.InvariantCulture));
             // RollCorrect uses a different format string, GetString(5694), from the other decimal
             // values, so its stored precision differs from theirs.

@@ -2,9 +2,7 @@ using System;
 using System.Linq;
 using System.IO;
 using System.Runtime.CompilerServices;
-using QUADATIA.TalsaTec.SounderCollection.DataStructs;
 using HCollector.FunctionClass;
-using QUADATIA.TalsaTec.Function;
 
 
 namespace QUADATIA.TalsaTec.SounderCollection
@@ -73,37 +71,37 @@ namespace QUADATIA.TalsaTec.SounderCollection
             // Each call writes one key/value pair into the given section; keys come from GetString
             // by numeric index, so a changed index writes under a different key and earlier saved
             // values will no longer be found on load.
-            umRelfJW7ieAO4efusV(ini, section, GetString(4760), F83wbe5BZa9nYbDsU9m(DF_AutoControl).ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(2036), brwWAv5XZC53DlVhGdb(DF_AutoControl).ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(4780), MeNpBP5UiBDVtOW0vjG(DF_AutoControl).ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(4802), myciRQ5CdSSqivYry4P(DF_AutoControl).ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(4832), WRBrpK5zTMWiytSwUA7(DF_AutoControl).ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(4862), pPxKnVc7qGk9i4ff5yU(DF_AutoControl).ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(4886), yhLfNpc8gYXSE7Xh8nD(DF_AutoControl).ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(4920), Rcab1ickfOTJqHlCEfd(DF_AutoControl).ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(4950), GPvDWmcQWACFy0OkfQO(DF_AutoControl).ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(4984), XbtiN3cm2njK6IR7qkb(DF_AutoControl).ToString());
+            WriteIniValue(ini, section, GetString(4760), GetDataType(DF_AutoControl).ToString());
+            WriteIniValue(ini, section, GetString(2036), DF_AutoControl.Range.ToString());
+            WriteIniValue(ini, section, GetString(4780), GetFrameRate(DF_AutoControl).ToString());
+            WriteIniValue(ini, section, GetString(4802), GetSamplingRateL(DF_AutoControl).ToString());
+            WriteIniValue(ini, section, GetString(4832), GetSamplingRateH(DF_AutoControl).ToString());
+            WriteIniValue(ini, section, GetString(4862), GetSignalType(DF_AutoControl).ToString());
+            WriteIniValue(ini, section, GetString(4886), GetStartFrequencyL(DF_AutoControl).ToString());
+            WriteIniValue(ini, section, GetString(4920), GetEndFrequencyL(DF_AutoControl).ToString());
+            WriteIniValue(ini, section, GetString(4950), GetStartFrequencyH(DF_AutoControl).ToString());
+            WriteIniValue(ini, section, GetString(4984), GetEndFrequencyH(DF_AutoControl).ToString());
             // These two values are cast to int before ToString, so the file holds the numeric
             // value rather than a name; a loader must parse an integer and cast back.
-            umRelfJW7ieAO4efusV(ini, section, GetString(2804), ((int)xEE33bcJ85E5q7EvkA4(DF_AutoControl)).ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(2840), ((int)cEZG0AcRu5Yuc5v6Sqs(DF_AutoControl)).ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(2570), TCiPuoc5yw2cZlMwaE9(DF_AutoControl).ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(2346), r72RmuccZTXpLmQ05po(DF_AutoControl).ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(2586), H44aqXcANvAJ4cV9Oo3(DF_AutoControl).ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(2644), UXIkm2cW0w4k0tov5nd(DF_AutoControl).ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(2612), SBFNf4c2WoBWWZMn4nd(DF_AutoControl).ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(2362), jrNpQKc10mY9DK7HO10(DF_AutoControl).ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(2420), JB8FwLcvQDMZ6GS8d3A(DF_AutoControl).ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(2388), UJcqlmcDprjlA8q1745(DF_AutoControl).ToString());
+            WriteIniValue(ini, section, GetString(2804), ((int)DF_AutoControl.PulseWidthModleL).ToString());
+            WriteIniValue(ini, section, GetString(2840), ((int)DF_AutoControl.PulseWidthModleH).ToString());
+            WriteIniValue(ini, section, GetString(2570), DF_AutoControl.PowerL.ToString());
+            WriteIniValue(ini, section, GetString(2346), DF_AutoControl.PowerH.ToString());
+            WriteIniValue(ini, section, GetString(2586), DF_AutoControl.GainManualL.ToString());
+            WriteIniValue(ini, section, GetString(2644), GetGainAbsorbL(DF_AutoControl).ToString());
+            WriteIniValue(ini, section, GetString(2612), GetGainDiffusionL(DF_AutoControl).ToString());
+            WriteIniValue(ini, section, GetString(2362), DF_AutoControl.GainManualH.ToString());
+            WriteIniValue(ini, section, GetString(2420), GetGainAbsorbH(DF_AutoControl).ToString());
+            WriteIniValue(ini, section, GetString(2388), GetGainDiffusionH(DF_AutoControl).ToString());
             // The boolean flags are written with bool.ToString, giving "True" or "False"; the
             // loader reads them back through ToBool.
-            umRelfJW7ieAO4efusV(ini, section, GetString(1106), DF_AutoControl.IsAutoRange.ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(1336), DF_AutoControl.IsAutoPowerL.ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(1308), DF_AutoControl.IsAutoPowerH.ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(5014), DF_AutoControl.IsAutoGainManualL.ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(5052), DF_AutoControl.IsAutoGainManualH.ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(5090), DF_AutoControl.IsAutoPulseWidthL.ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(5128), DF_AutoControl.IsAutoPulseWidthH.ToString());
+            WriteIniValue(ini, section, GetString(1106), DF_AutoControl.IsAutoRange.ToString());
+            WriteIniValue(ini, section, GetString(1336), DF_AutoControl.IsAutoPowerL.ToString());
+            WriteIniValue(ini, section, GetString(1308), DF_AutoControl.IsAutoPowerH.ToString());
+            WriteIniValue(ini, section, GetString(5014), DF_AutoControl.IsAutoGainManualL.ToString());
+            WriteIniValue(ini, section, GetString(5052), DF_AutoControl.IsAutoGainManualH.ToString());
+            WriteIniValue(ini, section, GetString(5090), DF_AutoControl.IsAutoPulseWidthL.ToString());
+            WriteIniValue(ini, section, GetString(5128), DF_AutoControl.IsAutoPulseWidthH.ToString());
             // Always returns true; no call here reports a failed write, so a caller cannot use the
             // result to detect one.
             return true;
@@ -115,19 +113,19 @@ namespace QUADATIA.TalsaTec.SounderCollection
         [MethodImpl(MethodImplOptions.NoInlining)]
         static bool SaveMarkSet(object ini, object section)
         {
-            umRelfJW7ieAO4efusV(ini, section, GetString(5166), d7P8xKcO1UEVQbLSfTE(MarkSet).ToString());
+            WriteIniValue(ini, section, GetString(5166), GetIsShowMark(MarkSet).ToString());
             // Colours are stored as their ARGB integer via ToArgb, so alpha is kept and the value
             // can be rebuilt from the same integer.
-            umRelfJW7ieAO4efusV(ini, section, GetString(5190), CPA4itcw9rDu2b1guW3(MarkSet).ToArgb().ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(5212), V5U63Ncs3tpFj8karIn(MarkSet).ToArgb().ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(5242), bDulMocZR08a9HrliAN(MarkSet).ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(5274), FlxxLIcKWsZsga1VPr6(MarkSet).ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(5318), XZr6wGcjEEhp2Xy6BcW(MarkSet).ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(5352), lLHetbcpFq6dxUToGKj(MarkSet).ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(5384), X7K8fGceci4Lknyjlrv(MarkSet).ToString());
+            WriteIniValue(ini, section, GetString(5190), GetMarkColor(MarkSet).ToArgb().ToString());
+            WriteIniValue(ini, section, GetString(5212), GetMarkLineColor(MarkSet).ToArgb().ToString());
+            WriteIniValue(ini, section, GetString(5242), GetIsShowMarkCode(MarkSet).ToString());
+            WriteIniValue(ini, section, GetString(5274), GetIsShowMarkCoordinate(MarkSet).ToString());
+            WriteIniValue(ini, section, GetString(5318), GetIsShowMarkDepth(MarkSet).ToString());
+            WriteIniValue(ini, section, GetString(5352), GetIsShowMarkHead(MarkSet).ToString());
+            WriteIniValue(ini, section, GetString(5384), GetIsShowMarkTime(MarkSet).ToString());
             // This value is passed as it is, without ToString, unlike the other entries in this
             // method.
-            umRelfJW7ieAO4efusV(ini, section, GetString(5416), BD7FrGc06Jl20P9vNwl(MarkSet));
+            WriteIniValue(ini, section, GetString(5416), GetMarkHeadText(MarkSet));
             return true;
         }
 
@@ -137,19 +135,19 @@ namespace QUADATIA.TalsaTec.SounderCollection
         [MethodImpl(MethodImplOptions.NoInlining)]
         static bool SavePorts(object ini, object section)
         {
-            umRelfJW7ieAO4efusV(ini, section, GetString(2956), Y4tSCtJbL0fdclpvYS5(Ports).ToString());
+            WriteIniValue(ini, section, GetString(2956), GetIsUseSounderV(Ports).ToString());
             // SounderVName is written as its integer value, so a loader must parse an int and cast
             // it back rather than match a name.
-            umRelfJW7ieAO4efusV(ini, section, GetString(2986), ((int)Ports.SounderVName).ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(3014), lolobLJFI0xqNiDwyu6(Ports).ToString());
+            WriteIniValue(ini, section, GetString(2986), ((int)Ports.SounderVName).ToString());
+            WriteIniValue(ini, section, GetString(3014), GetSVPBaudrate(Ports).ToString());
             // This value is passed as it is, without ToString, unlike most entries here.
-            umRelfJW7ieAO4efusV(ini, section, GetString(3040), IKju0pJlwqH99B5LSoZ(Ports));
-            umRelfJW7ieAO4efusV(ini, section, GetString(5444), Ports.LocalIPAdress.ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(5474), Ports.LocalPort.ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(5496), Ports.RemoteIPAdress.ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(5528), Ports.RemotePort.ToString());
+            WriteIniValue(ini, section, GetString(3040), GetSVPPort(Ports));
+            WriteIniValue(ini, section, GetString(5444), Ports.LocalIPAdress.ToString());
+            WriteIniValue(ini, section, GetString(5474), Ports.LocalPort.ToString());
+            WriteIniValue(ini, section, GetString(5496), Ports.RemoteIPAdress.ToString());
+            WriteIniValue(ini, section, GetString(5528), Ports.RemotePort.ToString());
             // selectMode is passed as it is, without ToString.
-            umRelfJW7ieAO4efusV(ini, section, GetString(3182), Ports.selectMode);
+            WriteIniValue(ini, section, GetString(3182), Ports.selectMode);
             return true;
         }
 
@@ -161,10 +159,10 @@ namespace QUADATIA.TalsaTec.SounderCollection
         {
             // The first output value is passed as it is, without ToString; the remaining three are
             // converted with ToString.
-            umRelfJW7ieAO4efusV(ini, section, GetString(5566), I7g2GCcPiaddCuuGRF8(Outputprm));
-            umRelfJW7ieAO4efusV(ini, section, GetString(5598), vRQUA7cL5kY1QQdrpDC(Outputprm).ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(5632), SLlQUbcTZy1N69O0Gbu(Outputprm).ToString());
-            umRelfJW7ieAO4efusV(ini, section, GetString(5660), CiEnMTcnc2fL4WPXHg9(Outputprm).ToString());
+            WriteIniValue(ini, section, GetString(5566), GetPortName(Outputprm));
+            WriteIniValue(ini, section, GetString(5598), GetBaundRate(Outputprm).ToString());
+            WriteIniValue(ini, section, GetString(5632), GetOutputFormat(Outputprm).ToString());
+            WriteIniValue(ini, section, GetString(5660), GetEnableOutput(Outputprm).ToString());
             return true;
         }
 
@@ -173,7 +171,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
         /// goes through here.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetString(int b)
+        internal static string GetString(int b)
         {
             return R1XgaUMBQLI3OrHa4Z.vpY0MuPnXuuwWW672r.mbOYhx87Pc(b);
         }
@@ -206,58 +204,6 @@ namespace QUADATIA.TalsaTec.SounderCollection
         internal static object ReadIniString(object b, object e, object g)
         {
             return ((INIClass)b).ReadString((string)e, (string)g);
-        }
-
-        /// <summary>
-        /// The RunParamGroup helpers only forward their two arguments and return the result
-        /// unchanged.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool RunParamGroup1(object b, object e)
-        {
-            return ieDfrCpHti(b, e);
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool RunParamGroup2(object b, object e)
-        {
-            return xECfRccg5H(b, e);
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool RunParamGroup3(object b, object e)
-        {
-            return ypOfjcqMs6(b, e);
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool RunParamGroup4(object b, object e)
-        {
-            return tQrfggRfbb(b, e);
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool RunParamGroup5(object b, object e)
-        {
-            return K40fAS98y6(b, e);
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool RunParamGroup6(object b, object e)
-        {
-            return F4PifgOOvT(b, e);
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool RunParamGroup7(object b, object e)
-        {
-            return X2hfyVnWe4(b, e);
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool RunParamGroup8(object b, object e)
-        {
-            return TDVimqb5R5(b, e);
         }
 
         /// <summary>

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using Microsoft.Win32;
-using QUADATIA.Common;
 namespace QUADATIA.TalsaTec.SounderCollection
 {
     public static partial class SounderConfig
@@ -124,48 +123,6 @@ namespace QUADATIA.TalsaTec.SounderCollection
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void WriteIniValue(object b, object e, object g, object h) => ((HCollector.FunctionClass.INIClass)b).WriteValue((string)e, (string)g, (string)h);
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool EvaluateCondition1(object b, object e)
-        {
-            // The result depends only on the method it forwards to. Both arguments are passed on
-            // unchanged.
-            return xijiNnYIqE(b, e);
-        }
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool EvaluateCondition2(object b, object e)
-        {
-            return ONHiYLUYnk(b, e);
-        }
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool EvaluateCondition3(object b, object e)
-        {
-            return K2HfZmrN2y(b, e);
-        }
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool EvaluateCondition4(object b, object e)
-        {
-            return z0SfLpNqYe(b, e);
-        }
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool EvaluateCondition5(object b, object e)
-        {
-            return DoZf6Re7UD(b, e);
-        }
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool EvaluateCondition6(object b, object e)
-        {
-            return JUdixAsrXQ(b, e);
-        }
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool EvaluateCondition7(object b, object e)
-        {
-            return jhCftbCUhv(b, e);
-        }
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool EvaluateCondition8(object b, object e)
-        {
-            return u7Mi8SnjgN(b, e);
-        }
         #endregion
 
         #region 控制参数读取
@@ -262,31 +219,6 @@ namespace QUADATIA.TalsaTec.SounderCollection
         internal static Range GetRulerRange(object b) => ((DFSounderParam)b).RulerRange;
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Unit GetRulerUnit(object b) => ((DFSounderParam)b).RulerUnit;
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool EvaluateCondition9(object b, object e)
-        {
-            return U1ifzYE4ih(b, e);
-        }
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool EvaluateCondition10(object b, object e)
-        {
-            return xfgiXaO6rm(b, e);
-        }
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool EvaluateCondition11(object b, object e)
-        {
-            return SjTi4Pacec(b, e);
-        }
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool EvaluateCondition12(object b, object e)
-        {
-            return InsiKwiF55(b, e);
-        }
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool EvaluateCondition13(object b, object e)
-        {
-            return VOTiivZwbs(b, e);
-        }
         #endregion
 
         #region 显示参数
@@ -351,12 +283,6 @@ namespace QUADATIA.TalsaTec.SounderCollection
 
         #region 测深仪参数
         /// <summary>
-        /// These setters write SounderParam, while GetSounderDraft reads DFSounderParam. The two
-        /// draft values are kept on different objects.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetDraft(object b, double value) => ((SounderParam)b).Draft = value;
-        /// <summary>
         /// Frequencies here are doubles on SounderParam, while the device struct holds uint
         /// FrequencyL, so any conversion between the two happens outside this class.
         /// </summary>
@@ -388,14 +314,6 @@ namespace QUADATIA.TalsaTec.SounderCollection
         internal static void SetSounderVelocity(object b, double value) => ((SounderParam)b).SounderVelocity = value;
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetIsAutoRuler(object b, bool value) => ((SounderParam)b).IsAutoRuler = value;
-        /// <summary>
-        /// RulerRange and ValidRange share the Range type but are set separately. Setting one does
-        /// not change the other.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetRulerRange(object b, Range value) => ((SounderParam)b).RulerRange = value;
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetRulerUnit(object b, Unit value) => ((SounderParam)b).RulerUnit = value;
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetValidRange(object b, Range value) => ((SounderParam)b).ValidRange = value;
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,10 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using QUADATIA.TalsaTec.SounderCollection.DataStructs;
 using System.Runtime.CompilerServices;
-using QUADATIA.TalsaTec.SounderCollection.my;
-using QCGHatvnOTqt5Nbpuo;
 
 namespace QUADATIA.TalsaTec.SounderCollection
 {
@@ -278,41 +275,6 @@ namespace QUADATIA.TalsaTec.SounderCollection
         }
 
         /// <summary>
-        /// Each equality helper only forwards to its own comparison member and returns that result
-        /// unchanged. Both arguments are passed as object, so the comparison member decides how
-        /// nulls and mismatched types are handled.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool AreEqualSounderParam(object target, object other)
-        {
-            return HFBiP0YQqW(target, other);
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool AreEqualAutoControlParam(object target, object other)
-        {
-            return auAiM5Q4Fo(target, other);
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool AreEqualDFParams(object target, object other)
-        {
-            return jgTiIWAOkO(target, other);
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool AreEqualMarkParam(object target, object other)
-        {
-            return tAeibGMxPf(target, other);
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool AreEqualOutputParam(object target, object other)
-        {
-            return u6RiGlsACV(target, other);
-        }
-
-        /// <summary>
         /// The display getters below only read ShowParam. Each colour is returned as a copy
         /// alongside its matching IsShow flag, and callers decide whether a hidden element's colour
         /// still matters.
@@ -463,12 +425,6 @@ namespace QUADATIA.TalsaTec.SounderCollection
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static double GetShallowWaterAlarm(object target)
-        {
-            return ((SounderParam)target).ShallowWaterAlarm;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static double GetDepthChangeAlarm(object target)
         {
             return ((SounderParam)target).DepthChangeAlarm;
@@ -484,33 +440,6 @@ namespace QUADATIA.TalsaTec.SounderCollection
         internal static bool GetIsAutoRuler(object target)
         {
             return ((SounderParam)target).IsAutoRuler;
-        }
-
-        /// <summary>
-        /// Range is returned as stored. Whether it is a copy or a shared reference depends on how
-        /// Range is declared, so callers should not assume that changing the result leaves the
-        /// settings untouched.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Range GetRulerRange(object target)
-        {
-            return ((SounderParam)target).RulerRange;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Unit GetRulerUnit(object target)
-        {
-            return ((SounderParam)target).RulerUnit;
-        }
-
-        /// <summary>
-        /// ValidRange is read separately from RulerRange. The two ranges are not tied together by
-        /// anything in this class.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Range GetValidRange(object target)
-        {
-            return ((SounderParam)target).ValidRange;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -562,12 +491,6 @@ namespace QUADATIA.TalsaTec.SounderCollection
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int GetRange(object target)
-        {
-            return ((DFParams)target).Range;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int GetFrameRate(object target)
         {
             return ((DFParams)target).FrameRate;
@@ -615,40 +538,6 @@ namespace QUADATIA.TalsaTec.SounderCollection
             return ((DFParams)target).EndFrequencyH;
         }
 
-        /// <summary>
-        /// Returns the pulse mode of the low-frequency channel. The H getter below reads the
-        /// separate high-frequency field.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static SounderParam.PulseModle GetPulseWidthModleL(object target)
-        {
-            return ((DFParams)target).PulseWidthModleL;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static SounderParam.PulseModle GetPulseWidthModleH(object target)
-        {
-            return ((DFParams)target).PulseWidthModleH;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int GetPowerL(object target)
-        {
-            return ((DFParams)target).PowerL;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int GetPowerH(object target)
-        {
-            return ((DFParams)target).PowerH;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int GetGainManualL(object target)
-        {
-            return ((DFParams)target).GainManualL;
-        }
-
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int GetGainAbsorbL(object target)
         {
@@ -659,12 +548,6 @@ namespace QUADATIA.TalsaTec.SounderCollection
         internal static int GetGainDiffusionL(object target)
         {
             return ((DFParams)target).GainDiffusionL;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int GetGainManualH(object target)
-        {
-            return ((DFParams)target).GainManualH;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -766,15 +649,11 @@ namespace QUADATIA.TalsaTec.SounderCollection
         }
 
         /// <summary>
-        /// Runs a one-off start-up call. It has to run before anything relies on what that call
-        /// sets up.
+        /// Its only statement was a call into the obfuscator's runtime, left out here.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void InitializeRuntime()
         {
-            // This is the only statement in the method. Its result is not checked here, so any
-            // failure surfaces as an exception from the call itself.
-            V9d5lmpdw6pSTVrTWY.wdRXeGlzB9f2H();
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using HCollector.FunctionClass;
-using QUADATIA.TalsaTec.SounderCollection.DataStructs;
 
 namespace QUADATIA.TalsaTec.SounderCollection
 {
@@ -66,10 +65,10 @@ namespace QUADATIA.TalsaTec.SounderCollection
             LoadDFAutoControlParam(iNIClass, "DFAutoControl");
             LoadDFControlParam(iNIClass, "DFControl");
             LoadDFPortsParam(iNIClass, "DFPorts");
-            LoadShowParam(iNIClass, "Show");
-            LoadColorScheme(iNIClass, "Color");
-            LoadMarkParam(iNIClass, "Mark");
-            LoadOutputParam(iNIClass, "Output");
+            LoadShowConfig(iNIClass, "Show");
+            LoadColorConfig(iNIClass, "Color");
+            PhaseEConfig(iNIClass, "Mark");
+            PhaseGConfig(iNIClass, "Output");
             return true;
         }
 
@@ -79,7 +78,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
         /// </summary>
         private static bool LoadDFSounderParam(INIClass iniFile, string section)
         {
-            DFSounderSet.Draught = Convert.ToDouble(iniFile.ReadString(section, "Draught"));
+            DFSounderSet.Draft = Convert.ToDouble(iniFile.ReadString(section, "Draught"));
             DFSounderSet.IsDelay = Convert.ToBoolean(iniFile.ReadString(section, "IsDelay"));
             DFSounderSet.IsChangeEchoPhase = Convert.ToBoolean(iniFile.ReadString(section, "IsChangeEchoPhase"));
             DFSounderSet.MainScaleSpace = Convert.ToDouble(iniFile.ReadString(section, "MainScaleSpace"));
@@ -88,10 +87,10 @@ namespace QUADATIA.TalsaTec.SounderCollection
             Range range = default(Range);
             range.Max = Convert.ToDouble(iniFile.ReadString(section, "RangeMax"));
             range.Min = Convert.ToDouble(iniFile.ReadString(section, "RangeMin"));
-            DFSounderSet.DepthRange = range;
+            DFSounderSet.RulerRange = range;
             // Unit and VelocityFrom are cast from integers with no range check, so an undefined
             // number becomes an undefined enum value.
-            DFSounderSet.DepthUnit = (Unit)Convert.ToInt32(iniFile.ReadString(section, "DepthUnit"));
+            DFSounderSet.RulerUnit = (Unit)Convert.ToInt32(iniFile.ReadString(section, "DepthUnit"));
             DFSounderSet.VelocityFrom = (DFSounderParam.VelocityChoose)Convert.ToInt32(iniFile.ReadString(section, "VelocityFrom"));
             DFSounderSet.IsUseHeave = Convert.ToBoolean(iniFile.ReadString(section, "IsUseHeave"));
             return true;
@@ -111,14 +110,13 @@ namespace QUADATIA.TalsaTec.SounderCollection
             DFAutoControl.ThresholdH = Convert.ToInt32(iniFile.ReadString(section, "ThresholdH"));
             DFAutoControl.IsAutoThresholdL = Convert.ToBoolean(iniFile.ReadString(section, "IsAutoThresholdL"));
             DFAutoControl.ThresholdL = Convert.ToInt32(iniFile.ReadString(section, "ThresholdL"));
-            DFAutoControl.GainStep = (float)Convert.ToDouble(iniFile.ReadString(section, "GainStep"));
-            // A stored GainStep of 0 falls back to 0.5, so a missing or zeroed entry still leaves
-            // a usable step for automatic gain control.
-            DFAutoControl.GainStep = DFAutoControl.GainStep == 0f ? 0.5f : DFAutoControl.GainStep;
-            DFAutoControl.PowerStep = (float)Convert.ToDouble(iniFile.ReadString(section, "PowerStep"));
-            // A stored PowerStep of 0 falls back to 1, so automatic power control always moves by
-            // a nonzero step.
-            DFAutoControl.PowerStep = DFAutoControl.PowerStep == 0f ? 1f : DFAutoControl.PowerStep;
+            DFAutoControl.HighBlindZone = (float)Convert.ToDouble(iniFile.ReadString(section, "GainStep"));
+            // The GainStep and PowerStep keys hold the high and low blind zones (the ones
+            // DFAutoControlParam keeps and bottom detection uses). A stored 0 falls back to 0.5.
+            DFAutoControl.HighBlindZone = DFAutoControl.HighBlindZone == 0f ? 0.5f : DFAutoControl.HighBlindZone;
+            DFAutoControl.LowBlindZone = (float)Convert.ToDouble(iniFile.ReadString(section, "PowerStep"));
+            // A stored PowerStep of 0 falls back to 1.
+            DFAutoControl.LowBlindZone = DFAutoControl.LowBlindZone == 0f ? 1f : DFAutoControl.LowBlindZone;
             // The casts to byte keep only the low 8 bits, so a stored 300 becomes 44 with no
             // error.
             DFAutoControl.ErrorValueNumH = (byte)Convert.ToInt32(iniFile.ReadString(section, "ErrorValueNumH"));
@@ -127,11 +125,11 @@ namespace QUADATIA.TalsaTec.SounderCollection
             DFAutoControl.TrackSpeedL = (byte)Convert.ToInt32(iniFile.ReadString(section, "TrackSpeedL"));
             // The gate flags are stored as integers, not as "True"/"False", so they go through
             // ToInt32 first; any nonzero number reads as true.
-            DFAutoControl.IsPercentageGateH = Convert.ToBoolean(Convert.ToInt32(iniFile.ReadString(section, "IsPercentageGateH")));
+            DFAutoControl.IsPercentageGateH = Convert.ToByte(Convert.ToBoolean(Convert.ToInt32(iniFile.ReadString(section, "IsPercentageGateH"))));
             // ToUInt32 throws OverflowException on a negative PercentageGate value.
             DFAutoControl.PercentageGateH = Convert.ToUInt32(iniFile.ReadString(section, "PercentageGateH"));
             DFAutoControl.ValueGateH = (float)Convert.ToDouble(iniFile.ReadString(section, "ValueGateH"));
-            DFAutoControl.IsPercentageGateL = Convert.ToBoolean(Convert.ToInt32(iniFile.ReadString(section, "IsPercentageGateL")));
+            DFAutoControl.IsPercentageGateL = Convert.ToByte(Convert.ToBoolean(Convert.ToInt32(iniFile.ReadString(section, "IsPercentageGateL"))));
             DFAutoControl.PercentageGateL = Convert.ToUInt32(iniFile.ReadString(section, "PercentageGateL"));
             DFAutoControl.ValueGateL = (float)Convert.ToDouble(iniFile.ReadString(section, "ValueGateL"));
             return true;
@@ -183,8 +181,8 @@ namespace QUADATIA.TalsaTec.SounderCollection
             DFControlCMD0.OutputRate = Convert.ToUInt32(iniFile.ReadString(section, "OutputRate"));
             // The pulse modes are cast from Int32 with no check that the value is a defined
             // DFPulseModle member.
-            DFControlCMD0.PulseModleH = (DFSounderParam.DFPulseModle)Convert.ToInt32(iniFile.ReadString(section, "PulseModleH"));
-            DFControlCMD0.PulseModleL = (DFSounderParam.DFPulseModle)Convert.ToInt32(iniFile.ReadString(section, "PulseModleL"));
+            DFControlCMD0.PulseWidthModleH = (DFSounderParam.DFPulseModle)Convert.ToInt32(iniFile.ReadString(section, "PulseModleH"));
+            DFControlCMD0.PulseWidthModleL = (DFSounderParam.DFPulseModle)Convert.ToInt32(iniFile.ReadString(section, "PulseModleL"));
             DFControlCMD0.DataFormat = Convert.ToUInt32(iniFile.ReadString(section, "DataFormat"));
             DFControlCMD0.BaudRate = Convert.ToUInt32(iniFile.ReadString(section, "BaudRate"));
             return true;

@@ -39,5 +39,13 @@ namespace QUADATIA.TalsaTec.SounderCollection
         /// 多通道
         /// </summary>
         Multichannel = 7,
+        /// <summary>
+        /// 测绘模式
+        /// </summary>
+        Hydrography = 8,
+        /// <summary>
+        /// 数据传输模式
+        /// </summary>
+        DataTrans = 9,
     }
 }

@@ -6,7 +6,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
     /// <summary>
     /// 声纳参数控制
     /// </summary>
-    public class SounderParam
+    public partial class SounderParam
     {
         private double draft;
         private double sounderVelocity;

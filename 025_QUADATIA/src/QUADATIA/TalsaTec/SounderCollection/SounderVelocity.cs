@@ -1,4 +1,3 @@
-using QUADATIACore;
 
 namespace QUADATIA.TalsaTec.SounderCollection
 {

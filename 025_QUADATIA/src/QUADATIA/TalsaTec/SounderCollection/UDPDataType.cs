@@ -25,5 +25,19 @@ namespace QUADATIA.TalsaTec.SounderCollection
         /// DF测深控制硬件数据
         /// </summary>
         DFSounderData = 4,
+        /// <summary>
+        /// 采集数据 (GatherData; the same value as SounderData)
+        /// </summary>
+        UDP_Ring_Gather = SounderData,
+        DepthValue = SounderData,
+        /// <summary>
+        /// 电压数据 (VoltageData; the same value as PowerData)
+        /// </summary>
+        UDP_Volt = PowerData,
+        VoltageValue = PowerData,
+        /// <summary>
+        /// 硬件状态信息 (DFUpStateStruct; the same value as DFSounderControlHWST)
+        /// </summary>
+        typeUpState = DFSounderControlHWST,
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using QUADATIACore;
 
 namespace QUADATIA.TalsaTec.SounderCollection
 {
