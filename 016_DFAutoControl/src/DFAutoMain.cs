@@ -2,14 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using QUADATIA.TalsaTec.UIComponent.MonitorControl;
 using QUADATIA.TalsaTec.SounderCollection;
-using DeviceDriver.NMEA0183;
 using DeviceDriver.GpsDriver;
 using System.IO;
 using HCollector.DataSturct;
-using HCollector.UIControl;
-using DeviceDriver.Sounder.WBMS;
 
 
 namespace DFAutoControl
