@@ -68,7 +68,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
             // exist nowhere, so those sections are not read.
             LoadSounderConfig(Config, "SounderSet");
             LoadAlarmConfig(Config, "AlarmSet");
-            // The dual-frequency section is loaded last, after the single-frequency one.
+            // The dual-frequency section is loaded after the single-frequency one.
             LoadDFSounderConfig(Config, "DFSounderSet");
             // What SaveParam wrote (InstrumentSetup.INI) is read back over these sections.
             LoadInstrumentSetup(filePath);
