@@ -4,7 +4,7 @@ namespace HCollector.DataSturct
 {
     /// <summary>
     /// A track point of the survey: the sounding position (WGS84 B/L in degrees, project plane north/east),
-    /// its height, the water level height, time, quality and numbers.
+    /// its height, the water level height, time and quality.
     /// </summary>
     public class TrackRecord
     {
@@ -19,10 +19,6 @@ namespace HCollector.DataSturct
         }
 
         public DateTime Time;
-        public TrackQuality SampleQuality;
-        /// <summary>Number of the record in its survey line, and of the mark the record carries.</summary>
-        public int RecordNumber;
-        public int MarkNumber;
         public double SampleB;
         public double SampleL;
         public double SampleNorth;
