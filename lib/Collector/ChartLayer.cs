@@ -48,17 +48,6 @@ namespace Collector
             Resize(coordinateLayer.LayerSize);
         }
 
-        ~ChartLayer()
-        {
-            try
-            {
-                ReleasePicture();
-            }
-            catch
-            {
-            }
-        }
-
         /// <summary>Raised by Invalidate after the layer is cleared, so its owner can draw on it.</summary>
         public event EventHandler RedrawEvent;
 
@@ -267,7 +256,6 @@ namespace Collector
                 ReleasePicture();
                 disposed = true;
             }
-            GC.SuppressFinalize(this);
         }
 
         /// <summary>
@@ -309,8 +297,8 @@ namespace Collector
         {
             bitmap = new Bitmap(size.Width, size.Height, PixelFormat.Format32bppArgb);
             graphics = Graphics.FromImage(bitmap);
-            // The Graphics may not be finalized while its device context is handed out, so this layer
-            // releases both itself.
+            // A Graphics finalized while its device context is handed out throws on the finalizer thread, so
+            // only Dispose releases it (a layer dropped without Dispose leaves it behind).
             GC.SuppressFinalize(graphics);
             graphics.Clear(TransparentColor);
             layerDC = graphics.GetHdc();
