@@ -21,8 +21,8 @@ namespace Parts.Tests.UIComponents
             {
                 ip.Focus();
                 Application.DoEvents();
-                UiDriver.Type(form, "192.168.1.20");
-                Assert.Equal("192.168.1.20", ip.IPText);
+                UiDriver.Type(form, "172.16.31.20");
+                Assert.Equal("172.16.31.20", ip.IPText);
                 Assert.True(ip.IsValid());
 
                 ip.IPText = "10.0.0.7";
