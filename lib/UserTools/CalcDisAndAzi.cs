@@ -71,7 +71,7 @@ namespace UserTools
                 azimuth += 360.0;
             }
             distanceTextBox.Text = Math.Sqrt(dx * dx + dy * dy).ToString("0.0000");
-            azimuthTextBox.Text = Units.ToFormatCoord(azimuth, CoordUnits.DegreeMinSec, false).TrimEnd('E');
+            azimuthTextBox.Text = Units.ToFormatAngle(azimuth, CoordUnits.DegreeMinSec);
         }
     }
 }
