@@ -80,8 +80,17 @@ namespace Parts.Tests.CoordSetCE
             Assert.Equal("1.25", Get<ListView>(control, "tS1SOhhuHw").Items[0].SubItems[1].Text);
             Assert.Equal("-2.25", Get<TextBox>(control, "cLQHGrmM6g").Text);
 
-            // Edits: local ellipsoid, the seven parameters' DX, height fitting by surface, the reference point.
+            // Edits: local ellipsoid, projection, the seven parameters' DX, the plane four parameters' DX
+            // through the list's inline editor, height fitting by surface, the reference point.
             Get<ComboBox>(control, "hm6SyGgTdZ").SelectedItem = "Xian-80";
+            Get<ComboBox>(control, "z9LSGUydxD").SelectedIndex = (int)Coord.ProjectionEnum.UTM;
+            Get<TabControl>(control, "WHJSMMUV84").SelectedIndex = 3;
+            Application.DoEvents();
+            Get<ComboBox>(control, "bPjSn0pW7P").SelectedIndex = (int)Coord.PaneEnum.FourPara;
+            ListView plane = Get<ListView>(control, "jp0SBByASw");
+            plane.Items[0].Selected = true;
+            Get<TextBox>(control, "UwKSJjt1it").Text = "12.5";
+            plane.Items[0].Selected = false;
             Get<Control>(control, "cJsH1Yetud").Controls["txtDX"].Text = "-16";
             Get<ComboBox>(control, "V46SfZ5EhM").SelectedIndex = (int)Coord.HFixEnum.Surface;
             Get<TextBox>(control, "AGFHcWKdt3").Text = "3.5";
@@ -96,6 +105,9 @@ namespace Parts.Tests.CoordSetCE
             Assert.Equal("Xian-80", again.DatumPar.LocalEllipsoid);
             Assert.Equal(-16, again.DatumPar.SPs.DX);
             Assert.Equal((int)Coord.HFixEnum.Surface, again.DatumPar.HFixModel);
+            Assert.Equal((int)Coord.ProjectionEnum.UTM, again.DatumPar.ProjModel);
+            Assert.Equal((int)Coord.PaneEnum.FourPara, again.DatumPar.PaneModel);
+            Assert.Equal(12.5, again.DatumPar.FPs.DX);
             Assert.True(again.LoadDamFile(Path.Combine(dir, "Copy.dam")));
             Assert.Equal(3.5, again.TruckPoint.dx);
             Assert.Equal(-2.25, again.TruckPoint.dy);
