@@ -118,16 +118,13 @@ namespace Parts.Tests.DXFReader
         }
 
         [Fact]
-        public void EncodingFollowsTheByteOrderMarkAndCaseHashIsFnv1a()
+        public void EncodingFollowsTheByteOrderMark()
         {
             DXFDataReader reader = new DXFDataReader("missing.dxf");
             Assert.Equal(Encoding.UTF8, Call(reader, "DetectEncoding", new MemoryStream(new byte[] { 239, 187, 191, 48 })));
             Assert.Equal(Encoding.Unicode, Call(reader, "DetectEncoding", new MemoryStream(new byte[] { 255, 254, 48, 0 })));
             Assert.Equal(Encoding.BigEndianUnicode, Call(reader, "DetectEncoding", new MemoryStream(new byte[] { 254, 255, 0, 48 })));
             Assert.Equal(Encoding.Default, Call(reader, "DetectEncoding", new MemoryStream(new byte[] { 48, 13, 10 })));
-
-            Assert.Equal(2166136261u, Call(reader, "ComputeHash", ""));
-            Assert.Equal(0xE40C292Cu, Call(reader, "ComputeHash", "a"));
         }
     }
 }

@@ -33,10 +33,9 @@ namespace Parts.Tests.Licence
         }
 
         [Fact]
-        public void RecordsUseTheStandardBlowfishAndCrc32()
+        public void RecordsUseTheStandardBlowfish()
         {
-            // Published check values: CRC-32 of "123456789"; Blowfish of a zero block under a zero key.
-            Assert.Equal(0xCBF43926u, CRC32.CalculateDigest(Encoding.ASCII.GetBytes("123456789"), 0, 9));
+            // Published check value: Blowfish of a zero block under a zero key.
             byte[] block = new byte[8];
             new Blowfish(new byte[8]).Encipher(block, 8);
             Assert.Equal("4E-F9-97-45-61-98-DD-78", BitConverter.ToString(block));

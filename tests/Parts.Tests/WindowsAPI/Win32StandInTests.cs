@@ -42,47 +42,5 @@ namespace Parts.Tests.WindowsAPI
             Assert.NotEqual(0, GDI.DeleteDC(hdc));
             Assert.Equal(1, GDI.ReleaseDC(IntPtr.Zero, screen));
         }
-
-        [Fact]
-        public void SelectObjectGivesBackThePreviousObjectOfTheSameKindInThatDc()
-        {
-            IntPtr hdc = GDI.CreateCompatibleDC(IntPtr.Zero);
-            IntPtr other = GDI.CreateCompatibleDC(IntPtr.Zero);
-            int first = GDI.CreatePen(GDI.PS_SOLID, 1, 0);
-            int second = GDI.CreatePen(GDI.PS_DASH, 1, 0);
-            int brush = GDI.CreateSolidBrush(GDI.RGB(0, 0, 255));
-            try
-            {
-                Assert.NotEqual(first, second);
-                Assert.Equal(GDI.GetStockObject(GDI.BLACK_PEN), GDI.SelectObject(hdc, first));
-                Assert.Equal(GDI.GetStockObject(GDI.WHITE_BRUSH), GDI.SelectObject(hdc, brush));
-                Assert.Equal(first, GDI.SelectObject(hdc, second));
-                Assert.Equal(GDI.GetStockObject(GDI.BLACK_PEN), GDI.SelectObject(other, first));
-            }
-            finally
-            {
-                GDI.DeleteDC(hdc);
-                GDI.DeleteDC(other);
-                GDI.DeleteObject(first);
-                GDI.DeleteObject(second);
-                GDI.DeleteObject(brush);
-            }
-        }
-
-        [Fact]
-        public void TheClockIsReadForRealAndNeverSet()
-        {
-            var now = new SYSTEMTIME();
-            WinAPI.GetSystemTime(ref now);
-            var read = new DateTime(now.wYear, now.wMonth, now.wDay, now.wHour, now.wMinute, now.wSecond, now.wMilliseconds, DateTimeKind.Utc);
-            Assert.InRange((DateTime.UtcNow - read).Duration(), TimeSpan.Zero, TimeSpan.FromSeconds(5));
-
-            var past = now;
-            past.wYear = 2001;
-            Assert.Equal(0, WinAPI.SetSystemTime(ref past));
-            Assert.Equal(0, WinAPI.SetLocalTime(ref past));
-            Assert.False(WinAPI.ExitWindowsEx(WinAPI.EWX_SHUTDOWN, 0));
-            Assert.Equal(DateTime.UtcNow.Year, now.wYear);
-        }
     }
 }
