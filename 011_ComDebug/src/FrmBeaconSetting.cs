@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using HCollector.FunctionClass;
 using QUADATIA.CommunicationLibrary;
 using ComDebug.Properties;
+using DeviceDriver.GpsDriver;
 
 namespace ComDebug
 {
@@ -75,7 +76,34 @@ namespace ComDebug
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            this.LoadStations();
             this.InitPara();   //加载当前参数
+            Gps.OnData += DataGpsOnData;
+        }
+
+        /// <summary>
+        /// Fills the station list and PowerDict from BeaconStations.txt beside the program: one station a
+        /// line, its name and its frequency (kHz) separated by a tab.
+        /// </summary>
+        private void LoadStations()
+        {
+            foreach (string line in System.IO.File.ReadAllLines(System.IO.Path.Combine(Application.StartupPath, "BeaconStations.txt")))
+            {
+                string[] fields = line.Split('\t');
+                if (fields.Length == 2 && !PowerDict.ContainsKey(fields[0]))
+                {
+                    PowerDict.Add(fields[0], float.Parse(fields[1], System.Globalization.CultureInfo.InvariantCulture));
+                    cbxStation.Items.Add(fields[0]);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Stops the output of the board's third port, where the beacon receiver is.
+        /// </summary>
+        private void CloseCom3()
+        {
+            Gps.Comm.WriteLine(Command_CSI.CloseAllOutPut(3));
         }
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
         {
@@ -92,7 +120,7 @@ namespace ComDebug
             Gps.OnData -= DataGpsOnData;
             base.OnClosing(e);
         }
-        void DataGpsOnData(GpsData e, byte[] bBuffer)
+        void DataGpsOnData(GpsDataEx e, byte[] bBuffer)
         {
             string b = Encoding.Default.GetString(bBuffer);
 

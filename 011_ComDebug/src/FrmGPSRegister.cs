@@ -28,7 +28,6 @@ namespace ComDebug
 
 		public FrmGPSRegister(QuadatiaGps gps)
 		{
-			InitializeBase(this);
 			InitializeComponent();
 			this.gps = gps;
 		}

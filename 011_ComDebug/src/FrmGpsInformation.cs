@@ -6,7 +6,8 @@ using System.Drawing;
 using QUADATIA.CommunicationLibrary;
 using HCollector.DataSturct;
 using System.Drawing.Drawing2D;
-using HCollector.DataSturct.HiMaxSys;
+using static HCollector.DataSturct.HiMaxSys;
+using DeviceDriver.GpsDriver;
 
 namespace ComDebug
 {
@@ -83,7 +84,7 @@ namespace ComDebug
 
         void Position_GetNewData(QUADATIA.CommunicationLibrary.GpsPoint e)
         {
-            QUADATIA.CommunicationLibrary.GpsData gpsData = GpsDeveice.DataAnalyzer.Msg;
+            GpsDataEx gpsData = GpsDeveice.DataAnalyzer.Msg;
             // Before the handle exists, BeginInvoke would throw, so such updates are dropped.
             if (gpsData != null && base.IsHandleCreated)
             {
@@ -295,7 +296,7 @@ namespace ComDebug
         #region 更改GPS的定位信息
 
 
-        void SetGpsDataInfo(QUADATIA.CommunicationLibrary.GpsData e)
+        void SetGpsDataInfo(GpsDataEx e)
         {
             #region 时间
             // Fix times with a year outside 201-2999 are taken as no valid time yet, and the label
@@ -555,7 +556,7 @@ namespace ComDebug
         /// <param name="time">输出间隔</param>
         private void LogEphemeris(QUADATIA.CommunicationLibrary.LogType logType, float time)
         {
-            (this.GpsDeveice.DataAnalyzer as ProtocolGps).LogEphemeris(logType,time);
+            (this.GpsDeveice.DataAnalyzer as ProtocolGpsBase).LogEphemeris(logType,time);
         }
 
         #endregion

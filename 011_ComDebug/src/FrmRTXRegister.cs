@@ -6,6 +6,7 @@ namespace ComDebug
     using System.Text;
     using System.Windows.Forms;
     using QUADATIA.CommunicationLibrary;
+    using DeviceDriver.GpsDriver;
 
     public class FrmRTXRegister : Form
     {
@@ -39,7 +40,7 @@ namespace ComDebug
         {
             // Must be matched by the removal in OnClosing. Removing a new delegate for the same
             // method detaches this one.
-            this.gps.OnData += new Receive<ProtocolGps, GpsData>.DataDispatched(this.writeInput);
+            this.gps.OnData += new Receive<ProtocolGpsBase, GpsDataEx>.DataDispatched(this.writeInput);
             this.gps.Comm.WriteLine("$JSKREMAIN");
         }
 
@@ -95,7 +96,7 @@ namespace ComDebug
         /// Called per received chunk. The buffer keeps growing, and every complete line is
         /// re-scanned on each call, until both flags are set.
         /// </summary>
-        private void writeInput(GpsData e, byte[] data)
+        private void writeInput(GpsDataEx e, byte[] data)
         {
             this.revbuf.Append(Encoding.Default.GetString(data));
             // The last piece may be a partial line that later data completes. A line split across
@@ -170,7 +171,7 @@ namespace ComDebug
 
         protected override void OnClosing(CancelEventArgs e)
         {
-            this.gps.OnData -= new Receive<ProtocolGps, GpsData>.DataDispatched(this.writeInput);
+            this.gps.OnData -= new Receive<ProtocolGpsBase, GpsDataEx>.DataDispatched(this.writeInput);
             base.OnClosing(e);
         }
 

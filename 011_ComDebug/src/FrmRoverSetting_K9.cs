@@ -204,7 +204,7 @@ namespace ComDebug
             {
                 foreach (string key in NMEAInterval.Keys)
                 {
-                    command = GPS_Trimble.CreateCommand_RequestData(key, NMEAInterval[key], 1);
+                    command = Command_Trimble.CreateCommand_RequestData(key, NMEAInterval[key], 1);
                     // A command with 0xFF at byte 13 is not written.
                     if (command[13] == 0xFF) continue;
                     ((ICommunication)Gps.Comm).Write(command, 0, command.Length);

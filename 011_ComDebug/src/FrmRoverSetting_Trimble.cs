@@ -313,7 +313,7 @@ namespace ComDebug
                 {
                     foreach (string key in _dicNMEA.Keys)
                     {
-                        byte[] data = GPS_Trimble.CreateCommand_RequestData(key, _dicNMEA[key], 1);
+                        byte[] data = Command_Trimble.CreateCommand_RequestData(key, _dicNMEA[key], 1);
 
                         // A request whose byte at offset 13 is 0xff is skipped rather than written
                         // to the port.

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices.APIs;
 
 using QUADATIA.CommunicationLibrary;
-using QUADATIA.CommunicationLibrary.GpsCfg;
+using static QUADATIA.CommunicationLibrary.GpsCfg;
 
 using HCollector.DataSturct;
 using WindowsAPI;
@@ -712,7 +712,7 @@ namespace ComDebug
             // pictureBox1
             // 
             resources.ApplyResources(this.pictureBox1, "pictureBox1");
-            this.pictureBox1.Image = ComDebug.Properties.Resources.bUDjlQdCTx();
+            this.pictureBox1.Image = ComDebug.Properties.Resources.bUDjlQdCTx;
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.TabStop = false;
             // 
@@ -720,7 +720,7 @@ namespace ComDebug
             // 
             resources.ApplyResources(this.pictureBox_close, "pictureBox_close");
             this.pictureBox_close.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.pictureBox_close.Image = ComDebug.Properties.Resources.Gxcj5vqY1V();
+            this.pictureBox_close.Image = ComDebug.Properties.Resources.Gxcj5vqY1V;
             this.pictureBox_close.Name = "pictureBox_close";
             this.pictureBox_close.TabStop = false;
             this.pictureBox_close.Click += new System.EventHandler(this.pictureBox_close_Click);

@@ -1,8 +1,6 @@
 using System;
-using QUADATIA.CommunicationLibrary.Data;
 using QUADATIA.Data;
 using QUADATIA.CommunicationLibrary;
-using HCollector.Log;
 
 namespace ComDebug
 {

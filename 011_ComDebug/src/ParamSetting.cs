@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using HCollector.FunctionClass;
 //参数设置的类
@@ -96,7 +97,7 @@ namespace ComDebug
             foreach (System.Reflection.FieldInfo field in typeof(GPS_ParamSetting).GetFields())
             {
                 //将GPS_ParamSetting类的成员field赋初值，值来自于ParamSetting.ini文件
-                field.SetValue(this, iniClass.ReadString("\\" + "ParamSetting.ini", field.Name, field.GetValue(this).ToString()));
+                field.SetValue(this, iniClass.ReadString("\\" + "ParamSetting.ini", field.Name, Convert.ToString(field.GetValue(this))));
             }
         }
     }
@@ -139,7 +140,7 @@ namespace ComDebug
         {
             foreach (System.Reflection.FieldInfo field in typeof(GPS_WirelessSetting).GetFields())
             {
-                field.SetValue(this, iniClass.ReadString("\\" + "ParamSetting.ini", field.Name, field.GetValue(this).ToString()));
+                field.SetValue(this, iniClass.ReadString("\\" + "ParamSetting.ini", field.Name, Convert.ToString(field.GetValue(this))));
             }
         }
 
@@ -165,7 +166,7 @@ namespace ComDebug
         {
             foreach (System.Reflection.FieldInfo field in typeof(Beacon_ParamSetting).GetFields())
             {
-                field.SetValue(this, iniClass.ReadString("\\" + "ParamSetting.ini", field.Name, field.GetValue(this).ToString()));
+                field.SetValue(this, iniClass.ReadString("\\" + "ParamSetting.ini", field.Name, Convert.ToString(field.GetValue(this))));
             }
         }
 
@@ -201,7 +202,7 @@ namespace ComDebug
         {
             foreach (System.Reflection.FieldInfo field in typeof(NMEA_ParamSetting).GetFields())
             {
-                field.SetValue(this, iniClass.ReadString("\\" + "ParamSetting.ini", field.Name, field.GetValue(this).ToString()));
+                field.SetValue(this, iniClass.ReadString("\\" + "ParamSetting.ini", field.Name, Convert.ToString(field.GetValue(this))));
             }
         }
     }

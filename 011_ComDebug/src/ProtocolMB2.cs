@@ -5,9 +5,14 @@ using QUADATIA.CommunicationLibrary;
 using System.Runtime.CompilerServices;
 namespace ComDebug
 {
-	public class ProtocolMB2 : QUADATIA.CommunicationLibrary.ProtocolGps
+	public class ProtocolMB2 : DeviceDriver.GpsDriver.ProtocolGpsBase
     {
-		#region QUADATIA.CommunicationLibrary.ProtocolGps 成员
+		public ProtocolMB2(ICommunication comm)
+		{
+			Comm = comm;
+		}
+
+		#region DeviceDriver.GpsDriver.ProtocolGpsBase 成员
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool GetBoardInformation(ref QUADATIA.CommunicationLibrary.GpsInformation GpsInfo)
 		{

@@ -51,6 +51,12 @@ namespace DeviceDriver.GpsDriver
         public event NmeaLikeCompleteHandler NmeaLikeComplete;
         public event GGAArivedHandler GGAArived;
 
+        /// <summary>
+        /// Who uses the link (the receiver's read loop or a command reading its answer); shared with the
+        /// receiver.
+        /// </summary>
+        public CommTransStatus CTS { get; set; } = new CommTransStatus();
+
         public abstract bool TestConnect();
 
         public abstract bool SetBase(BaseProperty baseProperty, ref string LastErrorString); //设置为基准模式

@@ -43,11 +43,19 @@ namespace HCollector.DataSturct
     }
 
     /// <summary>
-    /// The GNSS receiver's port.
+    /// The GNSS receiver's port and model: DeviceType indexes GpsType (the receiver models); one past its
+    /// end is a user-defined receiver.
     /// </summary>
     [Serializable]
     public class GpsDevice : SerialDeviceSetting
     {
+        public static readonly string[] GpsType =
+        {
+            "QUADATIA RTK", "CSI K5", "Unicore RTK", "QUADATIA RTK II", "K5/K7 heading", "K9 heading", "QUADATIA RTK III",
+            "Unicore RTK II", "MB2", "H9K5", "CSI 8000x", "Trimble", "CSI K5 (old)", "K5/K7 heading (old)",
+        };
+
+        public int DeviceType;
     }
 
     /// <summary>

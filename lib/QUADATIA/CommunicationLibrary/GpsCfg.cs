@@ -18,5 +18,26 @@ namespace QUADATIA.CommunicationLibrary
             NetWork = Net,
             Network = Net,
         }
+
+        /// <summary>
+        /// Whose command set a receiver takes: this maker's own (QUADATIA) or only the board maker's
+        /// (Common).
+        /// </summary>
+        public enum QUADATIA_Type
+        {
+            QUADATIA = 0,
+            Common = 1,
+        }
+
+        /// <summary>
+        /// The maker of the receiver's board, which decides the protocol its sentences and commands follow.
+        /// </summary>
+        public enum OEM_Type
+        {
+            QUADATIA = 0,
+            Unicore = 1,
+            Novatel = 2,
+            Csi = 3,
+        }
     }
 }

@@ -41,6 +41,7 @@ namespace QUADATIA.CommunicationLibrary
         public int Elevation;
         public int Azimuth;
         public int SignalToNoiseL1;
+        public int SignalToNoiseL2;
     }
 
     /// <summary>
@@ -147,28 +148,83 @@ namespace QUADATIA.CommunicationLibrary
     }
 
     /// <summary>
-    /// The receiver board's identity.
+    /// The receiver board's identity and what it can track: its firmware, the satellite systems it
+    /// supports and uses, its elevation mask and the correction formats it takes and sends.
     /// </summary>
     public class GpsInformation
     {
-    }
-
-    public class GPSProperty
-    {
+        public string Firmware = string.Empty;
+        public bool Glonass;
+        public bool UseGlonass;
+        public bool Bd2;
+        public bool UseBd2;
+        public bool Sbas;
+        public int Ecutoff;
+        public RefType InType;
+        public RefType OutType;
     }
 
     /// <summary>
-    /// Settings of a base station.
+    /// A receiver's working setup as its own command set reads and writes it: base or rover, the base
+    /// position (radians, metres), antenna and geoid heights, elevation mask, correction format, satellite
+    /// systems and the GGA output interval.
+    /// </summary>
+    public class GPSProperty
+    {
+        public bool IsBase { get; set; }
+        public BaseType RTKType { get; set; }
+        public RefType GpsDataType { get; set; }
+        public int EcutOff { get; set; }
+        public int GGAInterval { get; set; }
+        public BLH BasePosition { get; set; } = new BLH();
+        public double UndulationHeight { get; set; }
+        public double AntH { get; set; }
+        public bool IsUseGPS { get; set; }
+        public bool IsUseGLONASS { get; set; }
+        public bool IsUseBD2 { get; set; }
+        public bool SupportGLONASS { get; set; }
+        public bool SupportBD2 { get; set; }
+        public bool IsUHFMode { get; set; }
+    }
+
+    /// <summary>
+    /// Settings of a base station: its WGS84 position (radians, metres), how it starts, the correction
+    /// format it sends, the satellite systems in the corrections and its elevation mask.
     /// </summary>
     public class BaseProperty
     {
+        public BLH BLH84 = new BLH();
+        public BaseType BaseType;
+        public RefType RefType_Out;
+        public bool IsUsingGlonassRef;
+        public bool IsUsingBD2Ref;
+        public int ecutoff;
     }
 
     /// <summary>
-    /// Settings of a rover.
+    /// Settings of a rover: the correction format it takes, its elevation mask, the satellite systems it
+    /// uses and whether (and how often, in seconds) it sends GGA back to the corrections' source.
     /// </summary>
     public class RoverProperty
     {
+        public RefType RefType_Out;
+        public int ecutoff;
+        public bool IsUsingGps = true;
+        public bool IsUsingGlonass;
+        public bool IsUsingBD2;
+        public bool GgaNeed;
+        public int GgaInterval;
+    }
+
+    /// <summary>
+    /// How a base starts: on the position it is given, on the one it averages, or on its current fix.
+    /// The receiver's command set carries it as one byte.
+    /// </summary>
+    public enum BaseType
+    {
+        KnownPoint = 0,
+        Average = 1,
+        CurrentPoint = 2,
     }
 
     public class LogDataType
@@ -183,13 +239,59 @@ namespace QUADATIA.CommunicationLibrary
         ONCE,
         INTERVAL,
         REFRESH,
+        /// <summary>
+        /// Output at an interval of time (seconds); OnTime is the same.
+        /// </summary>
+        TimerLog,
+        OnTime = TimerLog,
+        /// <summary>
+        /// Output by distance moved; timed output of the log stops.
+        /// </summary>
+        DistanceLog,
+        StopLog,
+        /// <summary>
+        /// Output stopped.
+        /// </summary>
+        Unlog,
+        /// <summary>
+        /// The board's own default output.
+        /// </summary>
+        Default,
+        /// <summary>
+        /// Satellites in view sent as they change (at the given interval).
+        /// </summary>
+        RealSatelliteObj,
+        /// <summary>
+        /// Asked once; the answer replaces what was kept.
+        /// </summary>
+        RecievedOnceAndClean,
     }
 
     /// <summary>
-    /// Differential correction modes.
+    /// Differential correction modes and formats. The receiver's command set carries one as a byte: the
+    /// first seven in this order are the base's correction choices (0 to 6).
     /// </summary>
     public enum RefType
     {
+        UNKNOW = 0,
+        BD = 1,
+        Auto_Base = 2,
+        Auto_Rover = 3,
+        Catch_BD = 4,
+        Catch_GPS = 5,
+        BASE_Rover = 6,
+        CMR,
+        CMRp,
+        CMRPlus = CMRp,
+        CMRx,
+        SCMRX,
+        RTCA,
+        RTCM,
+        RTCM3,
+        RTCM30,
+        RTCM31,
+        RTCM32,
+        RTKLB,
         RTK,
         RTD,
         WAAS,
@@ -211,6 +313,15 @@ namespace QUADATIA.CommunicationLibrary
         RXSTATUSB,
         GGAA_B,
         BESTLLAZIB,
+        /// <summary>
+        /// The receiver's working, radio and GPRS settings.
+        /// </summary>
+        WorkSetting,
+        RadioSetting,
+        GPRSSetting,
+        Position,
+        Satellites,
+        GpsInformation,
     }
 
     /// <summary>

@@ -65,7 +65,7 @@ namespace QUADATIA.CommunicationLibrary
             get { return Comm; }
         }
 
-        public P DataAnalyzer { get; private set; }
+        public P DataAnalyzer { get; protected set; }
 
         /// <summary>
         /// "COM1:9600" for a serial port, "address:port" for a socket.
@@ -145,6 +145,11 @@ namespace QUADATIA.CommunicationLibrary
             List<byte> pending = new List<byte>();
             while (running)
             {
+                if (HoldRead())
+                {
+                    Thread.Sleep(10);
+                    continue;
+                }
                 int count;
                 try
                 {
@@ -174,6 +179,14 @@ namespace QUADATIA.CommunicationLibrary
                     pending.RemoveRange(0, pending.Count - MaxPending);
                 }
             }
+        }
+
+        /// <summary>
+        /// Asked before each read: true leaves the link to a command that reads its answer itself.
+        /// </summary>
+        protected virtual bool HoldRead()
+        {
+            return false;
         }
 
         /// <summary>
