@@ -36,6 +36,14 @@ namespace Parts.Tests.DeviceDriver
             peer.Flush();
         }
 
+        /// <summary>
+        /// Reads what the driver wrote to the device; blocks until bytes come.
+        /// </summary>
+        public int Read(byte[] buffer)
+        {
+            return peer.Read(buffer, 0, buffer.Length);
+        }
+
         public void Dispose()
         {
             peer.Dispose();
