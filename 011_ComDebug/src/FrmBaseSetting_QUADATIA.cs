@@ -135,8 +135,10 @@ namespace ComDebug
 
             this.txtBaseB.Value = ConvertTools.StrToDouble(getSetting.BasePositionLat);
             this.txtBaseL.Value = ConvertTools.StrToDouble(getSetting.BasePositionLong);
-            this.txtBaseH.Text = getSetting.BasePositionH;
-            this.txtH.Text = HCollector.DataSturct.HiMaxSys.ProjectTask.BoatShape.AntennaHeight.ToString();
+            // Numbers go to the boxes through Value: under Mono a NumericUpDown that has shown keeps its
+            // Value when its Text is set in code.
+            this.txtBaseH.Value = (decimal)ConvertTools.StrToDouble(getSetting.BasePositionH);
+            this.txtH.Value = (decimal)HCollector.DataSturct.HiMaxSys.ProjectTask.BoatShape.AntennaHeight;
             HCollector.DataSturct.HiMaxSys.CurrentCoord.BLHtoxyh(postion.B, postion.L, postion.H, ref postion.x, ref postion.y, ref postion.h);
 
             // Only 0, 1 and 2 select a link button. Any other value leaves the designer default,
@@ -256,19 +258,18 @@ namespace ComDebug
 
             getSetting.BasePositionAnH = this.txtH.Value.ToString();
 
-            // The link mode is written as letters A/B/C, while InitGetSetting reads it back as the
-            // numbers 0/1/2.
+            // The link mode is written as the numbers 0/1/2 InitGetSetting reads back.
             if (this.rbExternal.Checked)
             {
-                getSetting.DateLinkMode = "A";
+                getSetting.DateLinkMode = "0";
             }
             if (this.rbHuDong.Checked)
             {
-                getSetting.DateLinkMode = "B";
+                getSetting.DateLinkMode = "1";
             }
             if (this.rbQiMa.Checked)
             {
-                getSetting.DateLinkMode = "C";
+                getSetting.DateLinkMode = "2";
             }
 
             getSetting.DiffStatus = this.cbStatus.SelectedIndex.ToString();
@@ -277,16 +278,16 @@ namespace ComDebug
 
             getSetting.Ecutoff = this.udcEbutOff.Value.ToString();
 
-            // Each satellite-system flag is stored as "B" when checked and "A" when not.
-            getSetting.EnableGlonass = (string)(this.chkUseGLONASS.Checked ? "B" : "A");
+            // Each satellite-system flag is stored as "1" when checked and "0" when not.
+            getSetting.EnableGlonass = (string)(this.chkUseGLONASS.Checked ? "1" : "0");
 
-            getSetting.EnableBD2 = (string)(this.chkUseBD2.Checked ? "B" : "A");
+            getSetting.EnableBD2 = (string)(this.chkUseBD2.Checked ? "1" : "0");
 
-            getSetting.EnableGPS = (string)(this.chkEABLEGPS.Checked ? "B" : "A");
+            getSetting.EnableGPS = (string)(this.chkEABLEGPS.Checked ? "1" : "0");
 
-            getSetting.EnableQZSS = (string)(this.chkQZSS.Checked ? "B" : "A");
+            getSetting.EnableQZSS = (string)(this.chkQZSS.Checked ? "1" : "0");
 
-            getSetting.EnableGalileo = (string)(this.chkGalileo.Checked ? "B" : "A");
+            getSetting.EnableGalileo = (string)(this.chkGalileo.Checked ? "1" : "0");
 
             getSetting.Save();
 
@@ -527,7 +528,7 @@ namespace ComDebug
 
                 this.txtBaseB.Value = postion.B;
                 this.txtBaseL.Value = postion.L;
-                this.txtBaseH.Text = postion.H.ToString();
+                this.txtBaseH.Value = (decimal)postion.H;
             }
             else
             {
@@ -555,9 +556,9 @@ namespace ComDebug
                 }
 
                 // txtBaseH is shared between formats. It now holds h, where in BLH mode it held H.
-                this.txtBaseX.Text = postion.x.ToString();
-                this.txtBaseY.Text = postion.y.ToString();
-                this.txtBaseH.Text = postion.h.ToString();
+                this.txtBaseX.Value = (decimal)postion.x;
+                this.txtBaseY.Value = (decimal)postion.y;
+                this.txtBaseH.Value = (decimal)postion.h;
             }
         }
 
@@ -644,13 +645,13 @@ namespace ComDebug
                 {
                     this.txtBaseB.Value = frmSmooth.Average.B;
                     this.txtBaseL.Value = frmSmooth.Average.L;
-                    this.txtBaseH.Text = (frmSmooth.Average.H - (double)this.txtH.Value).ToString();
+                    this.txtBaseH.Value = (decimal)(frmSmooth.Average.H - (double)this.txtH.Value);
                 }
                 else
                 {
-                    this.txtBaseX.Text = frmSmooth.Average.x.ToString();
-                    this.txtBaseY.Text = frmSmooth.Average.y.ToString();
-                    this.txtBaseH.Text = (frmSmooth.Average.h - (double)this.txtH.Value).ToString();
+                    this.txtBaseX.Value = (decimal)frmSmooth.Average.x;
+                    this.txtBaseY.Value = (decimal)frmSmooth.Average.y;
+                    this.txtBaseH.Value = (decimal)(frmSmooth.Average.h - (double)this.txtH.Value);
                 }
             }
             else
@@ -662,13 +663,13 @@ namespace ComDebug
                 {
                     this.txtBaseB.Value = frmSmooth.Average.B;
                     this.txtBaseL.Value = frmSmooth.Average.L;
-                    this.txtBaseH.Text = frmSmooth.Average.H.ToString();
+                    this.txtBaseH.Value = (decimal)frmSmooth.Average.H;
                 }
                 else
                 {
-                    this.txtBaseX.Text = frmSmooth.Average.x.ToString();
-                    this.txtBaseY.Text = frmSmooth.Average.y.ToString();
-                    this.txtBaseH.Text = frmSmooth.Average.h.ToString();
+                    this.txtBaseX.Value = (decimal)frmSmooth.Average.x;
+                    this.txtBaseY.Value = (decimal)frmSmooth.Average.y;
+                    this.txtBaseH.Value = (decimal)frmSmooth.Average.h;
                 }
             }
         }
@@ -685,13 +686,13 @@ namespace ComDebug
                 {
                     this.txtBaseB.Value = frmSmooth.Average.B;
                     this.txtBaseL.Value = frmSmooth.Average.L;
-                    this.txtBaseH.Text = (frmSmooth.Average.H - (double)this.txtH.Value).ToString();
+                    this.txtBaseH.Value = (decimal)(frmSmooth.Average.H - (double)this.txtH.Value);
                 }
                 else
                 {
-                    this.txtBaseX.Text = frmSmooth.Average.x.ToString();
-                    this.txtBaseY.Text = frmSmooth.Average.y.ToString();
-                    this.txtBaseH.Text = (frmSmooth.Average.h - (double)this.txtH.Value).ToString();
+                    this.txtBaseX.Value = (decimal)frmSmooth.Average.x;
+                    this.txtBaseY.Value = (decimal)frmSmooth.Average.y;
+                    this.txtBaseH.Value = (decimal)(frmSmooth.Average.h - (double)this.txtH.Value);
                 }
             }
             else
@@ -701,13 +702,13 @@ namespace ComDebug
                 {
                     this.txtBaseB.Value = frmSmooth.Average.B;
                     this.txtBaseL.Value = frmSmooth.Average.L;
-                    this.txtBaseH.Text = frmSmooth.Average.H.ToString();
+                    this.txtBaseH.Value = (decimal)frmSmooth.Average.H;
                 }
                 else
                 {
-                    this.txtBaseX.Text = frmSmooth.Average.x.ToString();
-                    this.txtBaseY.Text = frmSmooth.Average.y.ToString();
-                    this.txtBaseH.Text = frmSmooth.Average.h.ToString();
+                    this.txtBaseX.Value = (decimal)frmSmooth.Average.x;
+                    this.txtBaseY.Value = (decimal)frmSmooth.Average.y;
+                    this.txtBaseH.Value = (decimal)frmSmooth.Average.h;
                 }
             }
         }
@@ -728,9 +729,7 @@ namespace ComDebug
             frm.StartPosition = FormStartPosition.CenterParent;
             if (frm.ShowDialog() == DialogResult.OK)
             {
-                // Setting Text updates txtH only when the form's value parsing accepts the
-                // dialog's formatted number.
-                this.txtH.Text = frm.AntennaHeight.ToString();
+                this.txtH.Value = (decimal)frm.AntennaHeight;
             }
         }
 

@@ -28,6 +28,7 @@ namespace ComDebug
             this.gps = gps;
             this.FormBorderStyle = FormBorderStyle.None;
             this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.Manual;
             this.ClientSize = new Size(600, 430);
             this.txtReceived.Multiline = true;
             this.txtReceived.ReadOnly = true;

@@ -1,7 +1,11 @@
 using System;
+using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using ComDebug;
+using HCollector.Controls;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
 using Parts.Tests.DeviceDriver;
@@ -17,13 +21,17 @@ namespace Parts.Tests.ComDebug
         private const byte NovAtelBoard = 1;
 
         /// <summary>
-        /// Opens the debugger as the program does (its main window hosting the debug form) on a project.
+        /// Opens the debugger as the program does (its main window hosting the debug form) on a project;
+        /// alone: started on its own, with the language choice.
         /// </summary>
-        internal static GpsComDebugForm Open()
+        internal static GpsComDebugForm Open(bool alone = false)
         {
+            File.Delete(Path.Combine(Application.StartupPath, "ParamSetting.ini"));
             HiMaxSys.ProjectTask = new HiMaxTask();
             HiMaxSys.CurrentDisplayConfig = new DisplayConfig();
-            GpsComDebugMainForm main = new GpsComDebugMainForm(true);
+            GpsComDebugMainForm main = alone ? new GpsComDebugMainForm(true) : new GpsComDebugMainForm();
+            main.StartPosition = FormStartPosition.Manual;
+            main.Location = new Point(10, 10);
             main.Show();
             Application.DoEvents();
             return Field<GpsComDebugForm>(main, "m_machineForm");
@@ -34,7 +42,7 @@ namespace Parts.Tests.ComDebug
         /// </summary>
         internal static void OnShown<T>(Action<T> act) where T : Form
         {
-            Timer timer = new Timer { Interval = 30 };
+            var timer = new global::System.Windows.Forms.Timer { Interval = 30 };
             timer.Tick += (s, e) =>
             {
                 T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
@@ -71,7 +79,7 @@ namespace Parts.Tests.ComDebug
             using (ReceiverPeer receiver = new ReceiverPeer())
             {
                 receiver.AnswerAsReceiver(NovAtelBoard, 10, 0, "K9");
-                GpsComDebugForm form = Open();
+                GpsComDebugForm form = Open(true);
                 try
                 {
                     QuadatiaGps gps = Connect(form, receiver, 5);
@@ -102,6 +110,78 @@ namespace Parts.Tests.ComDebug
                 {
                     form.Owner.Close();
                 }
+            }
+        }
+
+        [Fact]
+        public void BasePanelAveragesSetsAndKeepsTheBase()
+        {
+            SurveyLib.ProgramFolder.Run(typeof(ComDebugTests).FullName, nameof(BaseScenario));
+        }
+
+        /// <summary>
+        /// Averages three fixes into the base position, adds an antenna height and the radio link, sends the
+        /// base and finds it again in the panel opened anew (ParamSetting.ini beside the program).
+        /// </summary>
+        internal static void BaseScenario()
+        {
+            using (ReceiverPeer receiver = new ReceiverPeer())
+            {
+                receiver.AnswerAsReceiver(NovAtelBoard, 10, 0, "K9");
+                GpsComDebugForm form = Open();
+                Connect(form, receiver, 0);
+                Click(form, "BarButtonItemBaseSeting");
+                FrmBaseSetting_QUADATIA panel = Field<FrmBaseSetting_QUADATIA>(form, "childForm");
+
+                OnShown<FrmSmooth>(smooth =>
+                {
+                    // One fix a second, as a receiver sends them (the protocol keeps the newest of each kind).
+                    for (int i = 0; i < 3; i++)
+                    {
+                        Thread.Sleep(300);
+                        receiver.Send(Frames.Nmea("GPGGA,12345" + i + ".00,3130.0000,N,12115.00" + (3 * i) + "0,E,4,12,0.8,10." + i + ",M,0.0,M,1.5,0001"));
+                    }
+                    Assert.True(UiDriver.WaitFor(() => Field<Label>(smooth, "lblCount").Text == "Fixes: 3"));
+                    Click(smooth, "btnOK");
+                });
+                Click(panel, "btnFilt");
+                Assert.Equal(31.5, Field<CoordTextBox>(panel, "txtBaseB").Value, 9);
+                Assert.Equal(121.25 + 0.003 / 60, Field<CoordTextBox>(panel, "txtBaseL").Value, 9);
+                Assert.Equal(10.1m, Field<NumericUpDown>(panel, "txtBaseH").Value);
+
+                Field<NumericUpDown>(panel, "txtH").Value = 1.8m;
+                Field<NumericUpDown>(panel, "txtBaseH").Value = 12.5m;
+                Field<NumericUpDown>(panel, "udcEbutOff").Value = 15;
+                Field<RadioButton>(panel, "rbQiMa").Checked = true;
+                Field<CheckBox>(panel, "chkUseGLONASS").Checked = true;
+                OnShown<FrmRadioChannel>(radio =>
+                {
+                    Field<NumericUpDown>(radio, "numChannel").Value = 7;
+                    Field<ComboBox>(radio, "cbBaute").SelectedItem = SkyBaute.Baud9600;
+                    Click(radio, "btnOK");
+                });
+                Click(panel, "btnRadioPara");
+                AnswerMessageBox();
+                Click(panel, "btnSet");
+
+                // The board fixes its position (height plus antenna); the receiver becomes a base and
+                // sends its corrections by its radio on channel 7 at 9600.
+                receiver.Line(l => l == "FIX POSITION 31.500000000 121.250050000 14.3000");
+                receiver.Line(l => l == "ECUTOFF 15");
+                Assert.Equal(0, receiver.Frame("IS")[0]);
+                byte[] link = receiver.Frame("DS");
+                Assert.Equal(new byte[] { 1, 7, 1 }, link.Take(3).ToArray());
+                Assert.Equal(1.8, HiMaxSys.ProjectTask.BoatShape.AntennaHeight);
+
+                Click(form, "buttonGpsInformation");
+                Click(form, "BarButtonItemBaseSeting");
+                panel = Field<FrmBaseSetting_QUADATIA>(form, "childForm");
+                Assert.Equal(31.5, Field<CoordTextBox>(panel, "txtBaseB").Value, 9);
+                Assert.Equal(12.5m, Field<NumericUpDown>(panel, "txtBaseH").Value);
+                Assert.Equal(15, Field<NumericUpDown>(panel, "udcEbutOff").Value);
+                Assert.True(Field<RadioButton>(panel, "rbQiMa").Checked);
+                Assert.True(Field<CheckBox>(panel, "chkUseGLONASS").Checked);
+                form.Owner.Close();
             }
         }
     }
