@@ -588,17 +588,16 @@ namespace ComDebug
         {
             if (rbtModeKX.Checked)
             {
-                // The saved mode is written as a text code, while InitPara reads it back through
-                // StrToInt32 and matches only 0, 1 or 2.
-                ps.BeaconMode = "KX";
+                // The saved mode is the number 0, 1 or 2 InitPara reads back.
+                ps.BeaconMode = "0";
             }
             if (rbtModeYY.Checked)
             {
-                ps.BeaconMode = "YY";
+                ps.BeaconMode = "1";
             }
             if (rbtModeCR.Checked)
             {
-                ps.BeaconMode = "CR";
+                ps.BeaconMode = "2";
             }
             // Selections are saved as list indexes, not values, so reordering the combo box items
             // changes what a saved setting restores.

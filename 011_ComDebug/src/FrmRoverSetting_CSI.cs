@@ -96,9 +96,9 @@ namespace ComDebug
             // Setting NumericUpDown.Value outside 0 to 30 throws ArgumentOutOfRangeException, so a
             // stored cutoff beyond that range stops the load.
             nup_CutoffAngle.Value = (decimal)ConvertTools.StrToInt32(GpsParamSetting.Ecutoff);
-            // SaveSettings and the SBAS commands read entries 0 and 1, so the stored text needs at
-            // least one comma.
-            satelliteNumbers = GpsParamSetting.RoverSettingSatelliteNumber.Split(new char[] { ',' });
+            // SaveSettings and the SBAS commands read entries 0 and 1; the comma added keeps two entries
+            // when nothing was stored yet.
+            satelliteNumbers = (GpsParamSetting.RoverSettingSatelliteNumber + ",").Split(new char[] { ',' });
         }
 
         private void SaveSettings()

@@ -288,10 +288,11 @@ namespace DeviceDriver.GpsDriver
                                 break;
                             case 1:
                                 status2 = 0;
-                                // A '$' followed by 'G', 'B' or 'P' opens a text sentence. A
-                                // second '$' right after the first one opens a binary frame
-                                // instead, and any other character drops back to hunting for '$'.
-                                if (buf[count] == 'G' || buf[count] == 'B')
+                                // A '$' followed by 'G', 'B', 'J' (a receiver's answers to its
+                                // $J commands) or 'P' opens a text sentence. A second '$' right
+                                // after the first one opens a binary frame instead, and any other
+                                // character drops back to hunting for '$'.
+                                if (buf[count] == 'G' || buf[count] == 'B' || buf[count] == 'J')
                                 {
                                     status = 1;
                                     break;

@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using ComDebug;
@@ -19,6 +21,8 @@ namespace Parts.Tests.ComDebug
     public class ComDebugTests
     {
         private const byte NovAtelBoard = 1;
+        private const byte Mb2Board = 2;
+        private const byte TrimbleBoard = 5;
 
         /// <summary>
         /// Opens the debugger as the program does (its main window hosting the debug form) on a project;
@@ -35,6 +39,22 @@ namespace Parts.Tests.ComDebug
             main.Show();
             Application.DoEvents();
             return Field<GpsComDebugForm>(main, "m_machineForm");
+        }
+
+        /// <summary>
+        /// A field of the object declared in its class or a base class, private or public.
+        /// </summary>
+        internal static T Member<T>(object target, string name)
+        {
+            for (Type type = target.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (field != null)
+                {
+                    return (T)field.GetValue(target);
+                }
+            }
+            throw new MissingFieldException(target.GetType().Name, name);
         }
 
         /// <summary>
@@ -105,6 +125,15 @@ namespace Parts.Tests.ComDebug
                     Assert.True(UiDriver.WaitFor(() => Field<Label>(panel, "lbl_GetSolution").Text == "Fixed solution"));
                     Assert.True(UiDriver.WaitFor(() => Field<ListView>(panel, "lst_GpsInformation").Items.Count == 2));
                     Assert.Equal("12", Field<Label>(panel, "lbl_GpsSat").Text);
+
+                    // The data panel shows what the receiver sends and sends it a typed command.
+                    Click(form, "BttonDebugSoft");
+                    FrmDataDebug data = Field<FrmDataDebug>(form, "childForm");
+                    receiver.Send(Frames.Nmea("GPZDA,123456.78,15,06,2024,00,00"));
+                    Assert.True(UiDriver.WaitFor(() => Member<TextBox>(data, "txtReceived").Text.Contains("$GPZDA,123456.78,15,06,2024")));
+                    Member<TextBox>(data, "txtCommand").Text = "LOG VERSIONA ONCE";
+                    Member<Button>(data, "btnSend").PerformClick();
+                    receiver.Line(l => l == "LOG VERSIONA ONCE");
                 }
                 finally
                 {
@@ -181,6 +210,332 @@ namespace Parts.Tests.ComDebug
                 Assert.Equal(15, Field<NumericUpDown>(panel, "udcEbutOff").Value);
                 Assert.True(Field<RadioButton>(panel, "rbQiMa").Checked);
                 Assert.True(Field<CheckBox>(panel, "chkUseGLONASS").Checked);
+                form.Owner.Close();
+            }
+        }
+
+        /// <summary>
+        /// Chooses in the NMEA dialog: GGA every second, nothing else.
+        /// </summary>
+        internal static void GgaEverySecond()
+        {
+            OnShown<FrmNMEASetting>(nmea =>
+            {
+                foreach (string other in new[] { "HDT", "GSV", "VTG", "ZDA" })
+                {
+                    Field<CheckBox>(nmea, "cbox" + other + "Enable").Checked = false;
+                }
+                Field<CheckBox>(nmea, "cboxGGAEnable").Checked = true;
+                Field<ComboBox>(nmea, "cboxGGAInterval").SelectedIndex = 1;
+                Click(nmea, "btnSave");
+            });
+        }
+
+        /// <summary>
+        /// The Trimble packet asking for a sentence (its name from byte 5, the interval's code at 13).
+        /// </summary>
+        private static byte[] SentencePacket(ReceiverPeer receiver, string sentence)
+        {
+            byte[] found = null;
+            UiDriver.WaitFor(() => (found = receiver.BinaryFrames.Where(f => f.Key == "STX" && Encoding.ASCII.GetString(f.Value, 5, 8).TrimEnd('\0') == sentence)
+                .Select(f => f.Value).FirstOrDefault()) != null);
+            return found;
+        }
+
+        [Fact]
+        public void K9RoverSendsItsNetworkLinkSentencesAndHeading()
+        {
+            SurveyLib.ProgramFolder.Run(typeof(ComDebugTests).FullName, nameof(K9Scenario));
+        }
+
+        internal static void K9Scenario()
+        {
+            using (ReceiverPeer receiver = new ReceiverPeer())
+            {
+                receiver.AnswerAsReceiver(NovAtelBoard, 10, 0, "K9");
+                GpsComDebugForm form = Open();
+                Connect(form, receiver, 5);
+                Click(form, "BarButtonItemRoverSetting");
+                FrmRoverSetting_K9 panel = Field<FrmRoverSetting_K9>(form, "childForm");
+
+                Field<RadioButton>(panel, "rBtnDiffNetwork").Checked = true;
+                OnShown<FrmWirelessSetting>(wireless =>
+                {
+                    Field<ComboBox>(wireless, "cmbServerType").SelectedIndex = 1;
+                    Field<TextBox>(wireless, "txtApn").Text = "cmnet";
+                    Field<TextBox>(wireless, "txtIP").Text = "10.1.2.3";
+                    Field<TextBox>(wireless, "txtPort").Text = "2101";
+                    Field<ComboBox>(wireless, "cmbCorsNode").Text = "MOUNT1";
+                    Click(wireless, "btnOK");
+                });
+                Click(panel, "btnWireless");
+                GgaEverySecond();
+                Click(panel, "btnNMEASetting");
+                Field<ComboBox>(panel, "cboRef").SelectedIndex = 5;
+                Field<NumericUpDown>(panel, "numSatCutoff").Value = 10;
+                Field<NumericUpDown>(panel, "numHeading").Value = 12.5m;
+                AnswerMessageBox();
+                Click(panel, "btnOk");
+
+                receiver.Line(l => l == "FIX NONE");
+                receiver.Line(l => l == "ECUTOFF 10");
+                receiver.Line(l => l == "LOG GPGGA ONTIME 5");
+                byte[] link = receiver.Frame("DS");
+                Assert.Equal(new byte[] { 3, 0, 0, 0, 0, 1, 10, 1, 2, 3, 0x08, 0x35, 0 }, link.Take(13).ToArray());
+                Assert.Equal("cmnet", Encoding.ASCII.GetString(link, 13, 5));
+                Assert.Equal(3, SentencePacket(receiver, "$GPGGA")[13]);
+                byte[] heading = null;
+                UiDriver.WaitFor(() => (heading = receiver.BinaryFrames.Where(f => f.Key == "STX" && f.Value[2] == 14).Select(f => f.Value).FirstOrDefault()) != null);
+                Assert.Equal(12.5f, BitConverter.ToSingle(heading, 4));
+
+                Click(form, "buttonGpsInformation");
+                Click(form, "BarButtonItemRoverSetting");
+                panel = Field<FrmRoverSetting_K9>(form, "childForm");
+                Assert.True(Field<RadioButton>(panel, "rBtnDiffNetwork").Checked);
+                Assert.Equal(5, Field<ComboBox>(panel, "cboRef").SelectedIndex);
+                Assert.Equal(12.5m, Field<NumericUpDown>(panel, "numHeading").Value);
+                form.Owner.Close();
+            }
+        }
+
+        [Fact]
+        public void CsiRoverSendsItsSentencesSbasSatellitesAndRadio()
+        {
+            SurveyLib.ProgramFolder.Run(typeof(ComDebugTests).FullName, nameof(CsiScenario));
+        }
+
+        internal static void CsiScenario()
+        {
+            using (ReceiverPeer receiver = new ReceiverPeer())
+            {
+                receiver.AnswerAsReceiver(NovAtelBoard, 10, 0, "8000");
+                GpsComDebugForm form = Open();
+                Connect(form, receiver, 10);
+                Click(form, "BarButtonItemRoverSetting");
+                FrmRoverSetting_CSI panel = Field<FrmRoverSetting_CSI>(form, "childForm");
+
+                Field<RadioButton>(panel, "rbSbas").Checked = true;
+                OnShown<FrmSbasSetting>(sbas =>
+                {
+                    ListView satellites = Field<ListView>(sbas, "lvSbasSat");
+                    satellites.Items[0].Checked = true;
+                    satellites.Items[2].Checked = true;
+                    Click(sbas, "btnOK");
+                });
+                Click(panel, "btnSetSbas");
+                GgaEverySecond();
+                Click(panel, "btnNMEA");
+                Field<NumericUpDown>(panel, "nup_CutoffAngle").Value = 10;
+                AnswerMessageBox();
+                Click(panel, "btnOK");
+                receiver.Line(l => l == "$GPGGA,1");
+                receiver.Line(l => l == "120,126");
+                receiver.Line(l => l == "10");
+
+                // An 8000x radio's channel and air rate go out in the radio frame.
+                Field<RadioButton>(panel, "rbRTD").Checked = true;
+                OnShown<FrmRadioChannel>(radio =>
+                {
+                    Field<NumericUpDown>(radio, "numChannel").Value = 5;
+                    Field<ComboBox>(radio, "cbBaute").SelectedItem = SkyBaute.Baud19200;
+                    Click(radio, "btnOK");
+                });
+                Click(panel, "btnChanSkyBaute");
+                AnswerMessageBox();
+                Click(panel, "btnOK");
+                Assert.Equal(new byte[] { 1, 0, 0, 5, 4, 2, 255 }, receiver.Frame("SI"));
+                form.Owner.Close();
+            }
+        }
+
+        [Fact]
+        public void Mb2RoverSendsItsSystemsRadioHeadingAndSentences()
+        {
+            SurveyLib.ProgramFolder.Run(typeof(ComDebugTests).FullName, nameof(Mb2Scenario));
+        }
+
+        internal static void Mb2Scenario()
+        {
+            using (ReceiverPeer receiver = new ReceiverPeer())
+            {
+                receiver.AnswerAsReceiver(Mb2Board, 10, 0, "GPS123");
+                GpsComDebugForm form = Open();
+                QuadatiaGps gps = Connect(form, receiver, 8);
+                Assert.IsType<ProtocolMB2>(gps.DataAnalyzer);
+                Click(form, "BarButtonItemRoverSetting");
+                FrmRoverSetting_MB2 panel = Field<FrmRoverSetting_MB2>(form, "childForm");
+                Assert.Equal(12, Field<NumericUpDown>(panel, "gpsEcutOff").Value);
+
+                Field<RadioButton>(panel, "rbBuilt_in").Checked = true;
+                OnShown<FrmRadioChannel_K18>(radio =>
+                {
+                    Member<NumericUpDown>(radio, "numChannel").Value = 9;
+                    Member<ComboBox>(radio, "cbBaute").SelectedItem = SkyBaute.Baud9600;
+                    Field<ComboBox>(radio, "cbPower").SelectedItem = QUADATIA.CommunicationLibrary.V30Module.RadioPower.High;
+                    Field<ComboBox>(radio, "cbRadioType").SelectedItem = VideoType.SOUTH;
+                    Member<Button>(radio, "btnOK").PerformClick();
+                });
+                Click(panel, "btnSetRadio");
+                Field<CheckBox>(panel, "chk_ContainGlonass").Checked = true;
+                Field<CheckBox>(panel, "chk_ContainBeidou").Checked = false;
+                Field<CheckBox>(panel, "chk_ContainGalileo").Checked = true;
+                Field<NumericUpDown>(panel, "numHeading").Value = 12.5m;
+                GgaEverySecond();
+                Click(panel, "btnSetNMEA");
+                AnswerMessageBox();
+                Click(panel, "btnSet");
+
+                Assert.Equal(new byte[] { 4, 0, 1, 0, 1, 9, 1, 0, 0, 0 }, receiver.Frame("JT"));
+                byte[] setup = receiver.Frame("IS");
+                Assert.Equal(1, setup[0]);
+                Assert.Equal(16 + 4 + 1, setup[4]);
+                Assert.Equal(new byte[] { 1, 9, 1 }, receiver.Frame("DS").Take(3).ToArray());
+                receiver.Line(l => l == "$PDKSET,GLOASAV=OFF");
+                receiver.Line(l => l == "$HEADING,12.50");
+                receiver.Line(l => l == "$NMEA,$GPGGA,1");
+                form.Owner.Close();
+            }
+        }
+
+        [Fact]
+        public void TrimbleRoverSendsItsRadioLinkAndSentencesAndKeepsThem()
+        {
+            SurveyLib.ProgramFolder.Run(typeof(ComDebugTests).FullName, nameof(TrimbleScenario));
+        }
+
+        internal static void TrimbleScenario()
+        {
+            using (ReceiverPeer receiver = new ReceiverPeer())
+            {
+                receiver.AnswerAsReceiver(TrimbleBoard, 10, 0, "R");
+                GpsComDebugForm form = Open();
+                Connect(form, receiver, 0);
+                Click(form, "BarButtonItemRoverSetting");
+                FrmRoverSetting_Trimble panel = Field<FrmRoverSetting_Trimble>(form, "childForm");
+
+                Field<RadioButton>(panel, "radioButton_Elec").Checked = true;
+                OnShown<FrmRadioChannel>(radio =>
+                {
+                    Field<NumericUpDown>(radio, "numChannel").Value = 3;
+                    Click(radio, "btnOK");
+                });
+                Click(panel, "button_radio");
+                Field<ComboBox>(panel, "comboBox_RefType").SelectedIndex = 3;
+                Field<CheckBox>(panel, "checkBoxSendGGA").Checked = true;
+                Field<ComboBox>(panel, "comboBox_SendGGA").SelectedIndex = 1;
+                GgaEverySecond();
+                Click(panel, "button_NMEA");
+                AnswerMessageBox();
+                Click(panel, "btOk");
+
+                Assert.Equal(new byte[] { 1, 3, 0 }, receiver.Frame("DS").Take(3).ToArray());
+                Assert.Equal(3, SentencePacket(receiver, "$GPGGA")[13]);
+
+                Click(form, "buttonGpsInformation");
+                Click(form, "BarButtonItemRoverSetting");
+                panel = Field<FrmRoverSetting_Trimble>(form, "childForm");
+                Assert.True(Field<RadioButton>(panel, "radioButton_Elec").Checked);
+                Assert.Equal(3, Field<ComboBox>(panel, "comboBox_RefType").SelectedIndex);
+                Assert.True(Field<CheckBox>(panel, "checkBoxSendGGA").Checked);
+                Assert.Equal("5", Field<ComboBox>(panel, "comboBox_SendGGA").Text);
+                form.Owner.Close();
+            }
+        }
+
+        [Fact]
+        public void RegistrationDialogsSendTheCodesAndShowTheReceiversKey()
+        {
+            using (ReceiverPeer receiver = new ReceiverPeer())
+            {
+                receiver.AnswerAsReceiver(Mb2Board, 10, 0, "GPS123");
+                receiver.Answers["ES"] = code => Encoding.ASCII.GetString(code) == "ABC123DEF456GHI789JKL000" ? new byte[] { 1, 30, 0 } : new byte[] { 0 };
+                GpsComDebugForm form = Open(true);
+                try
+                {
+                    Connect(form, receiver, 8);
+                    FrmGpsInformation information = Field<FrmGpsInformation>(form, "childForm");
+                    OnShown<FrmGPSRegister>(register =>
+                    {
+                        string code = "ABC123DEF456GHI789JKL000";
+                        for (int i = 0; i < 8; i++)
+                        {
+                            Member<TextBox>(register, "txtCode" + (i + 1)).Text = code.Substring(i * 3, 3);
+                        }
+                        AnswerMessageBox();
+                        Click(register, "btnRegister");
+                    });
+                    Click(information, "btn_Register");
+                    Assert.Equal("ABC123DEF456GHI789JKL000", Encoding.ASCII.GetString(receiver.Frame("ES")));
+                    Assert.Equal(2, receiver.BinaryFrames.Count(f => f.Key == "EQ"));
+
+                    Click(form, "BarButtonItemRoverSetting");
+                    FrmRoverSetting_MB2 panel = Field<FrmRoverSetting_MB2>(form, "childForm");
+                    Field<RadioButton>(panel, "rbRTX").Checked = true;
+                    OnShown<FrmRTXRegister>(rtx =>
+                    {
+                        receiver.Line(l => l == "$JSKREMAIN");
+                        receiver.Send(Frames.Nmea("JSKREMAINRES,1,2,3,4,AABBCCDD"));
+                        Assert.True(UiDriver.WaitFor(() => Field<Label>(rtx, "lbKey").Text == "CCDDBBAA"));
+                        Field<TextBox>(rtx, "t1").Text = "98765432";
+                        Click(rtx, "ok");
+                        rtx.Close();
+                    });
+                    Click(panel, "btnRegisterRTX");
+                    receiver.Line(l => l == "$JSECREGISTER98765432");
+                    Assert.Equal(2, receiver.Lines.Count(l => l == "$JSKREMAIN"));
+                }
+                finally
+                {
+                    form.Owner.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void BeaconDialogTunesTheBeaconShowsItsFixesAndKeepsTheMode()
+        {
+            SurveyLib.ProgramFolder.Run(typeof(ComDebugTests).FullName, nameof(BeaconScenario));
+        }
+
+        internal static void BeaconScenario()
+        {
+            using (ReceiverPeer receiver = new ReceiverPeer())
+            {
+                receiver.AnswerAsReceiver(NovAtelBoard, 10, 0, "K5");
+                GpsComDebugForm form = Open();
+                Connect(form, receiver, 12);
+                Click(form, "BarButtonItemRoverSetting");
+                FrmRoverSetting_CSI panel = Field<FrmRoverSetting_CSI>(form, "childForm");
+                Field<RadioButton>(panel, "rbBeacon").Checked = true;
+                OnShown<FrmBeaconSetting>(beacon =>
+                {
+                    Field<RadioButton>(beacon, "rbtModeYY").Checked = true;
+                    Field<ComboBox>(beacon, "cbxFrequency").Text = "298.5";
+                    Field<ComboBox>(beacon, "cbxRate").SelectedIndex = 1;
+                    Click(beacon, "btnOK");
+                    receiver.Line(l => l == "$GPMSK,298.5,M,200,M,1");
+
+                    // A station's frequency comes from the station table.
+                    Field<RadioButton>(beacon, "rbtModeCR").Checked = true;
+                    Field<ComboBox>(beacon, "cbxStation").SelectedItem = "Beacon 301.0 kHz";
+                    Click(beacon, "btnOK");
+                    receiver.Line(l => l == "$GPMSK,301,M,200,M,1");
+
+                    receiver.Send(Frames.Nmea("GNGGA,ROW0,x,x,3130.0,N,12115.0,E,2,08,1.0,10.0,M,0.0,M"));
+                    Assert.True(UiDriver.WaitFor(() => Field<ListView>(beacon, "lvRTCM").Items[0].SubItems[1].Text == "3130.0"));
+                    beacon.Close();
+                });
+                Click(panel, "btnSetBeacon");
+                receiver.Line(l => l == "$GPMSK,,,,,0");
+                receiver.Line(l => l == "$CXC*");
+
+                OnShown<FrmBeaconSetting>(beacon =>
+                {
+                    Assert.True(Field<RadioButton>(beacon, "rbtModeCR").Checked);
+                    Assert.Equal("Beacon 301.0 kHz", Field<ComboBox>(beacon, "cbxStation").Text);
+                    beacon.Close();
+                });
+                Click(panel, "btnSetBeacon");
                 form.Owner.Close();
             }
         }
