@@ -26,10 +26,10 @@ namespace HCollector.Controls
             this.numHeight.Minimum = -1000;
             this.numHeight.Maximum = 1000;
             this.numHeight.Value = (decimal)Math.Max(-1000, Math.Min(1000, antennaHeight));
-            this.numHeight.SetBounds(128, 12, 150, 21);
+            this.numHeight.SetBounds(158, 12, 120, 21);
             Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Bounds = new Rectangle(122, 46, 75, 25) };
             Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Bounds = new Rectangle(203, 46, 75, 25) };
-            this.Controls.Add(new Label { Text = "Measured height (m):", Location = new Point(12, 15), Size = new Size(112, 20) });
+            this.Controls.Add(new Label { Text = "Measured height (m):", Location = new Point(12, 15), Size = new Size(140, 20) });
             this.Controls.AddRange(new Control[] { this.numHeight, ok, cancel });
             this.AcceptButton = ok;
             this.CancelButton = cancel;
