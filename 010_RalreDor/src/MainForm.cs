@@ -6,6 +6,7 @@ namespace RalreDor
     using System.Threading;
     using System.Windows.Forms;
 
+    using ApeFree.ApeForms.Core;
     using RalreDor.Controls;
     using RalreDor.Controls.Component;
     using RalreDor.DataStruct;

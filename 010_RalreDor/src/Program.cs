@@ -31,10 +31,10 @@ namespace RalreDor
             Application.EnableVisualStyles();
             // Must run before any window is created, or Windows Forms throws.
             Application.SetCompatibleTextRenderingDefault(false);
-            g7p4J63Dr0UQlXno2Y.t4sZxxUt3DRN7Ne47L.z8pcrvdzAKTnX();
-            // The culture name is LangMark[0] or the matched argument, set after initialization
-            // and before MainForm is built.
-            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(s);
+            // The culture is the one the mark (LangMark[0] or the matched argument) stands for, set
+            // after initialization and before MainForm is built.
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(
+                new[] { "zh-CN", "zh-TW", "en-US" }[System.Array.IndexOf(DataStruct.UpdateCommString.LangMark, s)]);
 
             Application.Run(new MainForm());
         }

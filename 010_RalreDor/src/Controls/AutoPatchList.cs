@@ -1,6 +1,7 @@
 namespace RalreDor.Controls
 {
   using DataStruct;
+  using DataStruct.Patch;
   using Function;
   using System.Windows.Forms;
 

@@ -1,4 +1,5 @@
 using RalreDor.DataStruct;
+using RalreDor.Function;
 using System;
 using System.Drawing;
 using System.Runtime.CompilerServices;
@@ -17,33 +18,33 @@ namespace RalreDor.Controls
         private void InitUpdateInfo()
         {
             gZefEgBlWQ();
-            nv3fRgJbwo.Visible = true;
-            if (GlobalVar.Instance.AppUpdateInfoSys.CurwareName != "")
+            BtnDownload.Visible = true;
+            if (UpdateInfoSys.Instance.CurwareName != "")
             {
-                iRNf6guR9U.Text = GlobalVar.Instance.AppUpdateInfoSys.CurwareName;
-                fjKfPg7jRo.Text = "检查是否有新更新程序版本...";
-                SoEftD1P1Z.Image = Properties.Resources.symbol00;
+                LbTitle.Text = UpdateInfoSys.Instance.CurwareName;
+                LbTip.Text = "检查是否有新更新程序版本...";
+                PctLogo.Image = Properties.Resources.symbol00;
                 // The button stays disabled while the check runs so an update cannot start before
                 // a result exists.
-                nv3fRgJbwo.Enabled = false;
+                BtnDownload.Enabled = false;
                 // The timer's Tag carries the step for its tick handler to act on; 1 is cast
                 // straight to that enum.
-                K2TfzujjTF.Tag = (MBSwDufjauN75nfpOo)1;
-                K2TfzujjTF.Start();
-                GlobalVar.Instance.AppUpdateInfoSys.CurStatus.CheckResult = CheckStatus.Checking;	// 设置系统的更新状态
+                CheckTimer.Tag = (CloseTimerAction)1;
+                CheckTimer.Start();
+                UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.Checking;	// 设置系统的更新状态
             }
             else
             {
-                iRNf6guR9U.Text = "升级程序";
-                fjKfPg7jRo.Text = GlobalVar.Instance.AppUpdateInfoSys.NoteUpdate;
-                SoEftD1P1Z.Image = Properties.Resources.button_cancel_ok;
-                nv3fRgJbwo.Visible = false;
-                GlobalVar.Instance.AppUpdateInfoSys.CurStatus.CheckResult = CheckStatus.UnknowErr;
+                LbTitle.Text = "升级程序";
+                LbTip.Text = UpdateInfoSys.Instance.NoteUpdate;
+                PctLogo.Image = Properties.Resources.button_cancel_ok;
+                BtnDownload.Visible = false;
+                UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.UnknowErr;
             }
             // Cleared here so text from an earlier run does not stay on screen.
-            QcDfnCKKp0.Text = "";	// 初始化为空
-            QDLfs8xfdG.Tag = ButtonType.Close;
-            QDLfs8xfdG.Text = AppConfigable.AppConfigManager.Instance.GetValue("ButtonClose");
+            LbUpdateInfo.Text = "";	// 初始化为空
+            BtnOperate.Tag = ButtonType.Close;
+            BtnOperate.Text = Properties.Resources.ResourceManager.GetString("ButtonClose");
         }
 
         /// <summary>
@@ -55,30 +56,30 @@ namespace RalreDor.Controls
         {
             try
             {
-                if (dpNf1Heuvx != null)
+                if (_thread != null)
                 {
                     // Abort is called before the field is replaced, so only one worker is ever
                     // tracked at a time.
-                    dpNf1Heuvx.Abort();
-                    dpNf1Heuvx = null;
+                    _thread.Abort();
+                    _thread = null;
                 }
 
-                dpNf1Heuvx = new Thread(new ThreadStart(zwMfk8QwBZ));
+                _thread = new Thread(new ThreadStart(CheckForUpdate));
                 // Copies the UI thread's culture so text and formatting on the worker match the
                 // form's language.
-                dpNf1Heuvx.CurrentCulture = Thread.CurrentThread.CurrentCulture;
-                dpNf1Heuvx.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
+                _thread.CurrentCulture = Thread.CurrentThread.CurrentCulture;
+                _thread.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
                 // A background thread does not keep the process alive after the form closes.
-                dpNf1Heuvx.IsBackground = true;
-                dpNf1Heuvx.Start();
+                _thread.IsBackground = true;
+                _thread.Start();
             }
             catch (Exception err)
             {
                 // The field is reset so the next start does not try to abort a thread that never
                 // ran.
-                dpNf1Heuvx = null;
+                _thread = null;
                 ErrorLogProvider.WriteLog(err);
-                GlobalVar.Instance.AppUpdateInfoSys.CurStatus.CheckResult = CheckStatus.UnknowErr;
+                UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.UnknowErr;
                 DisplayCurUpdateStatus();
             }
         }
@@ -90,11 +91,11 @@ namespace RalreDor.Controls
             // call is marshalled with Invoke.
             if (InvokeRequired)
             {
-                Invoke(new EventHandler(uhkfWlE7cq));
+                Invoke(new EventHandler(OnCheckCompleted));
             }
             else
             {
-                iCGfCRO6iF();
+                RefreshStatusView();
             }
         }
 
@@ -103,15 +104,15 @@ namespace RalreDor.Controls
         {
             // The status is set before the worker starts, so the worker and the display both see
             // Download.
-            GlobalVar.Instance.AppUpdateInfoSys.CurStatus.CheckResult = CheckStatus.Download;
+            UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.Download;
             gZefEgBlWQ();
-            fjKfPg7jRo.Text = AppConfigable.AppConfigManager.Instance.GetValue("StartingUpdateTiele");
+            LbTip.Text = Properties.Resources.ResourceManager.GetString("StartingUpdateTiele");
             KillProcessAndRun();
-            nv3fRgJbwo.Enabled = false;
-            QDLfs8xfdG.Text = AppConfigable.AppConfigManager.Instance.GetValue("ButtonCancel");
+            BtnDownload.Enabled = false;
+            BtnOperate.Text = Properties.Resources.ResourceManager.GetString("ButtonCancel");
             // From here on the same button cancels instead of closing, which its click handler
             // tells apart by the Tag.
-            QDLfs8xfdG.Tag = ButtonType.Cancel;
+            BtnOperate.Tag = ButtonType.Cancel;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -119,24 +120,24 @@ namespace RalreDor.Controls
         {
             try
             {
-                if (dpNf1Heuvx != null)
+                if (_thread != null)
                 {
-                    dpNf1Heuvx.Abort();
-                    dpNf1Heuvx = null;
+                    _thread.Abort();
+                    _thread = null;
                 }
 
-                dpNf1Heuvx = new Thread(new ThreadStart(N9VfQwg35T));
-                dpNf1Heuvx.CurrentCulture = Thread.CurrentThread.CurrentCulture;
-                dpNf1Heuvx.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
-                dpNf1Heuvx.IsBackground = true;
+                _thread = new Thread(new ThreadStart(DownloadPatches));
+                _thread.CurrentCulture = Thread.CurrentThread.CurrentCulture;
+                _thread.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
+                _thread.IsBackground = true;
 
                 // 开始下载
-                dpNf1Heuvx.Start();
+                _thread.Start();
             }
             catch (Exception)
             {
-                dpNf1Heuvx = null;
-                GlobalVar.Instance.AppUpdateInfoSys.CurStatus.CheckResult = CheckStatus.DownloadErr;
+                _thread = null;
+                UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.DownloadErr;
                 DisplayCurUpdateStatus();
             }
         }
@@ -149,19 +150,19 @@ namespace RalreDor.Controls
         private bool CheckExit()
         {
             bool chkOk = true;
-            if (IsProcessRunning(GlobalVar.Instance.AppUpdateInfoSys.CurStatus.ProcessName))
+            if (ProcessManager.ProcessIsActive(UpdateInfoSys.Instance.CurStatus.ProcessName))
             {
-                if (MessageBox.Show(AppConfigable.AppConfigManager.Instance.GetValue("UpdateStatusCaption"), AppConfigable.AppConfigManager.Instance.GetValue("UpdateStatusTitle"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
+                if (MessageBox.Show(Properties.Resources.ResourceManager.GetString("UpdateStatusCaption"), Properties.Resources.ResourceManager.GetString("UpdateStatusTitle"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
                 {
-                    GlobalVar.Instance.AppUpdateInfoSys.CurStatus.CheckResult = CheckStatus.UpdateCancel;
+                    UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.UpdateCancel;
                     DisplayCurUpdateStatus();
                     chkOk = false;
                     return chkOk;
                 }
 
-                if (!CloseProcess(GlobalVar.Instance.AppUpdateInfoSys.CurStatus.ProcessName))
+                if (!ProcessManager.KillProcessByName(UpdateInfoSys.Instance.CurStatus.ProcessName))
                 {
-                    GlobalVar.Instance.AppUpdateInfoSys.CurStatus.CheckResult = CheckStatus.UpdateContinue;
+                    UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.UpdateContinue;
                     DisplayCurUpdateStatus();
                     chkOk = false;
                     return chkOk;
@@ -169,7 +170,7 @@ namespace RalreDor.Controls
             }
 
             // Updating is set only on the success path, after both checks pass.
-            GlobalVar.Instance.AppUpdateInfoSys.CurStatus.CheckResult = CheckStatus.Updating;
+            UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.Updating;
             return chkOk;
         }
 
@@ -178,22 +179,22 @@ namespace RalreDor.Controls
         {
             try
             {
-                if (dpNf1Heuvx != null)
+                if (_thread != null)
                 {
-                    dpNf1Heuvx.Abort();
-                    dpNf1Heuvx = null;
+                    _thread.Abort();
+                    _thread = null;
                 }
 
-                dpNf1Heuvx = new Thread(new ThreadStart(KTlfdwtyC1));
-                dpNf1Heuvx.CurrentCulture = Thread.CurrentThread.CurrentCulture;
-                dpNf1Heuvx.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
-                dpNf1Heuvx.IsBackground = true;
-                dpNf1Heuvx.Start();
+                _thread = new Thread(new ThreadStart(InstallPatches));
+                _thread.CurrentCulture = Thread.CurrentThread.CurrentCulture;
+                _thread.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
+                _thread.IsBackground = true;
+                _thread.Start();
             }
             catch (Exception)
             {
-                dpNf1Heuvx = null;
-                GlobalVar.Instance.AppUpdateInfoSys.CurStatus.CheckResult = CheckStatus.UpdatingErr;
+                _thread = null;
+                UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.UpdatingErr;
                 DisplayCurUpdateStatus();
             }
         }

@@ -144,7 +144,7 @@ namespace RalreDor.Controls
             if (array == null || array.Length == 0)
             {
                 UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.UpdatingErr;
-                this.PxBfOalTbY();
+                this.DisplayCurUpdateStatus();
                 return;
             }
             int num = array.Length;
@@ -213,13 +213,13 @@ namespace RalreDor.Controls
             l.downloadedBytes = downloadedBytes;
             l.summaryBytes = summaryBytes;
             l.fileName = fileName;
-            l.aw = this;
+            l.owner = this;
             // Nothing is shown when this is called on the UI thread, because only the cross-thread
             // path posts the update. BeginInvoke queues the update without waiting, and the
             // captured values are fixed at call time.
             if (base.InvokeRequired)
             {
-                EventHandler method = new EventHandler(l.ax);
+                EventHandler method = new EventHandler(l.ShowDownloadProgress);
                 base.BeginInvoke(method);
                 return;
             }

@@ -22,10 +22,10 @@ namespace RalreDor.Controls
 			// listed above, including errors, falls through to the message panel.
 			bool showMessage = !showProgress && !showLatest && !showNewVersion;
 
-			dVM70XoQ2ElWnEbtB0j(FvPf2wMGux, showMessage);
-			dVM70XoQ2ElWnEbtB0j(zQnwwhEobh, showLatest);
-			dVM70XoQ2ElWnEbtB0j(kyVwyD4gIP, showProgress);
-			dVM70XoQ2ElWnEbtB0j(cndfvgGxIV, showNewVersion);
+			dVM70XoQ2ElWnEbtB0j(PnlTitle, showMessage);
+			dVM70XoQ2ElWnEbtB0j(PnlHistory, showLatest);
+			dVM70XoQ2ElWnEbtB0j(PnlProgress, showProgress);
+			dVM70XoQ2ElWnEbtB0j(PnlContent, showNewVersion);
 		}
 	}
 }

@@ -6,10 +6,8 @@ using System.Windows.Forms;
 using RalreDor.DataStruct;
 using RalreDor.Function;
 using RalreDor.DataStruct.Patch;
-using RalreDor.TransUI;
 using RalreDor.Properties;
 using ICSharpCode.SharpZipLib.Zip;
-using RalreDor.Ctrl;
 namespace RalreDor.Controls
 {
     public partial class AutoUpdateOL : System.Windows.Forms.Form
@@ -38,36 +36,36 @@ namespace RalreDor.Controls
                 }
                 else
                 {
-                    FolderCopy.IsSameDir(UpdateInfoSys.Instance.CacheDirectory);
+                    Directory.CreateDirectory(UpdateInfoSys.Instance.CacheDirectory);
                 }
 
-                if (!WebGetter.CheckWeb())
+                if (!WebGetter.IsConnected())
                 {
                     UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.NetDisable;
-                    PxBfOalTbY();
+                    DisplayCurUpdateStatus();
                     return;
                 }
 
-                if (!WebGetter.DownloadFile(System.IO.Path.Combine(UpdateInfoSys.Instance.ServerUrl, UpdateCommFile.PATCH_FILE_NAME_DIR, UpdateCommFile.PATCH_FILE_NAME),
+                if (!WebGetter.DownloadFileByWebClient(System.IO.Path.Combine(UpdateInfoSys.Instance.UpgradeRootUrl, UpdateCommFile.PATCH_FILE_NAME_DIR, UpdateCommFile.PATCH_FILE_NAME),
                     patch_list_path))
                 {
                     UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.ServeceErr;
-                    PxBfOalTbY();
+                    DisplayCurUpdateStatus();
                     return;
                 }
 
                 if (!File.Exists(patch_list_path))
                 {
                     UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.UnknowErr;
-                    PxBfOalTbY();
+                    DisplayCurUpdateStatus();
                     return;
                 }
 
                 PatchList patch_list = new PatchList();
-                patch_list.Load(patch_list_path);
-                MasterNode header = patch_list.GetNodeName(patch_list.header.nodePath);
-                MasterNode software = patch_list.GetNodeName(patch_list.sorftware.nodePath);
-                MasterNode verPacket = patch_list.GetNodeParent(patch_list.patchs.nodePath);
+                patch_list.FilePath = patch_list_path;
+                MasterNode header = patch_list.FindBaseNodesInfo(patch_list.header.nodePath);
+                MasterNode software = patch_list.FindBaseNodesInfo(patch_list.sorftware.nodePath);
+                MasterNode verPacket = patch_list.FindPatchNodeInfo(patch_list.patchs.nodePath);
 
                 if (header.subNodes.Count > 0 &&
                     software.subNodes.Count > 0 &&
@@ -75,9 +73,9 @@ namespace RalreDor.Controls
                 {
                     foreach (ParentNode node in verPacket.parentNodes)
                     {
-                        final_version = UpdateInfoSys.Instance.CurStatus.ReleaseTime.ToString("yyyy-MM-dd HH-mm-ss");
+                        final_version = UpdateInfoSys.Instance.CurStatus.ReleaseTime.ToString("yyMMddHHmmss");
 
-                        if (!IsNewerPatch(node, UpdateInfoSys.Instance.CurStatus.MajorVersion, final_version))
+                        if (!IsUsablePatch(node, UpdateInfoSys.Instance.CurStatus.MajorVersion, final_version))
                         {
                             continue;
                         }
@@ -99,7 +97,7 @@ namespace RalreDor.Controls
                             File.Delete(patch_list_path);
                         }
 
-                        PxBfOalTbY();
+                        DisplayCurUpdateStatus();
                         return;
                     }
                     else
@@ -111,7 +109,7 @@ namespace RalreDor.Controls
                             File.Delete(patch_list_path);
                         }
 
-                        PxBfOalTbY();
+                        DisplayCurUpdateStatus();
                         return;
                     }
                 }
@@ -124,7 +122,7 @@ namespace RalreDor.Controls
                         File.Delete(patch_list_path);
                     }
 
-                    PxBfOalTbY();
+                    DisplayCurUpdateStatus();
                     return;
 
                 }
@@ -138,14 +136,14 @@ namespace RalreDor.Controls
                     File.Delete(patch_list_path);
                 }
 
-                PxBfOalTbY();
+                DisplayCurUpdateStatus();
                 return;
             }
         }
 
         private void OnCheckCompleted(object sender, EventArgs e)
         {
-            iCGfCRO6iF();
+            RefreshStatusView();
         }
 
         private void DownloadPatches()
@@ -156,34 +154,34 @@ namespace RalreDor.Controls
 
                 if (!Directory.Exists(UpdateInfoSys.Instance.CacheDirectory))
                 {
-                    FolderCopy.IsSameDir(UpdateInfoSys.Instance.CacheDirectory);
+                    Directory.CreateDirectory(UpdateInfoSys.Instance.CacheDirectory);
                 }
 
-                fDGf9Ugtvf = 1;
-                WebGetter.ReturnCurFileDownloadedBytes -= new Action<long, long, string>(pgkfKglmMC);
-                WebGetter.ReturnCurFileDownloadedBytes += new Action<long, long, string>(pgkfKglmMC);
+                _waitForStopProcess = 1;
+                WebGetter.ReturnCurFileDownloadedBytes -= new Action<long, long, string>(ShowDownloadProgress);
+                WebGetter.ReturnCurFileDownloadedBytes += new Action<long, long, string>(ShowDownloadProgress);
 
                 foreach(var item in UpdateInfoSys.Instance.PatchInfos)
                 {
                     if (!IsInPatchFolder(item.FileName))
                     {
                         UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.DownloadErr;
-                        PxBfOalTbY();
+                        DisplayCurUpdateStatus();
                         return;
                     }
 
-                    if (!WebGetter.DownloadFile(System.IO.Path.Combine(UpdateInfoSys.Instance.ServerUrl, item.Url)
+                    if (!WebGetter.DownloadFileByHttpWeb(System.IO.Path.Combine(UpdateInfoSys.Instance.UpgradeRootUrl, item.Url)
                         , (file_name = System.IO.Path.Combine(UpdateInfoSys.Instance.CacheDirectory, UpdateCommFile.PATCH_FILE_NAME_DIR, item.FileName))))
                     {
                         UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.DownloadErr;
-                        PxBfOalTbY();
+                        DisplayCurUpdateStatus();
                         return;
                     }
                     
                 }
 
-                fDGf9Ugtvf = 0;
-                WebGetter.ReturnCurFileDownloadedBytes -= new Action<long, long, string>(pgkfKglmMC);
+                _waitForStopProcess = 0;
+                WebGetter.ReturnCurFileDownloadedBytes -= new Action<long, long, string>(ShowDownloadProgress);
 
                 for (int n = 0; n < UpdateInfoSys.Instance.PatchInfos.Count;n++ )
                 {
@@ -194,7 +192,7 @@ namespace RalreDor.Controls
                         item.FileName);
 
                     //get file SHA1
-                    string file_current_sha1 = FileSafer.GetFileSha1(local_file_name, true);
+                    string file_current_sha1 = DataValidation.GetSHA1HashFromFile(local_file_name, true);
                     if (item.SHA1.Length == file_current_sha1.Length)
                     {
                         for (int i = 0; i < item.SHA1.Length; i++)
@@ -204,13 +202,13 @@ namespace RalreDor.Controls
 
                             if (c1 == c2)
                             {
-                                UyefhSuGaG(i + 1, file_current_sha1.Length, n,
+                                ShowValidateProgress(i + 1, file_current_sha1.Length, n,
                                     UpdateInfoSys.Instance.PatchInfos.Count);
                             }
                             else
                             {
                                 UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.ValidErr;
-                                PxBfOalTbY();
+                                DisplayCurUpdateStatus();
                                 return;
                             }
                         }
@@ -218,21 +216,21 @@ namespace RalreDor.Controls
                     else
                     {
                         UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.ValidErr;
-                        PxBfOalTbY();
+                        DisplayCurUpdateStatus();
                         return;
                     }
 
                 }
 
-                if (ulTfl64I6U())
+                if (CheckExit())
                 {
                     fBGfMxsFlG();
-                    PxBfOalTbY();
+                    DisplayCurUpdateStatus();
                 }
             }
             catch (System.Exception)
             {
-                if (fDGf9Ugtvf == 2)
+                if (_waitForStopProcess == 2)
                 {
                     UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.DownloadAbort;
                 }
@@ -241,8 +239,8 @@ namespace RalreDor.Controls
                     UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.DownloadErr;
                 }
 
-                PxBfOalTbY();
-                fDGf9Ugtvf = 0;
+                DisplayCurUpdateStatus();
+                _waitForStopProcess = 0;
             }
         }
 
@@ -257,19 +255,19 @@ namespace RalreDor.Controls
             {
                 if (UpdateInfoSys.Instance.CurStatus.CheckResult != CheckStatus.Updating)
                 {
-                    if (!ulTfl64I6U())
+                    if (!CheckExit())
                     {
                         return;
                     }
                 }
 
-                PxBfOalTbY();
+                DisplayCurUpdateStatus();
 
                 rar_list = UpdateInfoSys.Instance.PatchInfos.Select(p => p.FileName).ToArray();
                 if (rar_list == null || rar_list.Length == 0)
                 {
                     UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.UpdatingErr;
-                    PxBfOalTbY();
+                    DisplayCurUpdateStatus();
                     return;
                 }
 
@@ -278,14 +276,14 @@ namespace RalreDor.Controls
 
                 if (!Directory.Exists(temp_folder))
                 {
-                    FolderCopy.IsSameDir(temp_folder);
+                    Directory.CreateDirectory(temp_folder);
                 }
 
                 for (cur_index = 0; cur_index < rar_list.Length; cur_index++)
                 {
                     if (cur_index == 0)
                     {
-                        ePPf0XxhEr(0f, cur_index + 1, rar_list.Length, false, rar_list[cur_index]);
+                        ShowInstallProgress(0f, cur_index + 1, rar_list.Length, false, rar_list[cur_index]);
                     }
 
                     if (!IsInPatchFolder(rar_list[cur_index]) ||
@@ -293,7 +291,7 @@ namespace RalreDor.Controls
                             UpdateCommFile.PATCH_FILE_NAME_SORTT)))
                     {
                         UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.UpdatingErr;
-                        PxBfOalTbY();
+                        DisplayCurUpdateStatus();
                         return;
                     }
 
@@ -311,42 +309,42 @@ namespace RalreDor.Controls
                         File.Delete(zip_file);
                     }
 
-                    ePPf0XxhEr(50f, cur_index + 1, rar_list.Length, false, rar_list[cur_index]);
+                    ShowInstallProgress(50f, cur_index + 1, rar_list.Length, false, rar_list[cur_index]);
                     File.Copy(file_name, System.IO.Path.ChangeExtension(file_name, UpdateCommFile.PATCH_FILE_NAME_SORTT));
 
                     if (!File.Exists(zip_file))
                     {
                         UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.UpdatingErr;
-                        PxBfOalTbY();
+                        DisplayCurUpdateStatus();
                         return;
                     }
 
-                    HiFileManage.DecompressZip(zip_file, temp_folder);
+                    PKGCompressor.UnzipFile(zip_file, temp_folder);
                     File.Delete(zip_file);
 
                     target_folder = zip_file.Replace(UpdateCommFile.PATCH_FILE_NAME_SORTT, "");
-                    if (!FolderCopy.CoverCopy(target_folder, temp_folder))
+                    if (!GenFileProcess.CopyDirectory(target_folder, temp_folder))
                     {
                         if (Directory.Exists(target_folder))
                         {
-                            FolderCopy.DeleteFolder(target_folder);
+                            GenFileProcess.DeleteFolder(target_folder);
                         }
 
                         UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.UpdatingErr;
-                        PxBfOalTbY();
+                        DisplayCurUpdateStatus();
                         return;
                     }
 
                     if (Directory.Exists(target_folder))
                     {
-                        FolderCopy.DeleteFolder(target_folder);
+                        GenFileProcess.DeleteFolder(target_folder);
                     }
 
-                    ePPf0XxhEr(100f, cur_index + 1, rar_list.Length, false, rar_list[cur_index]);
+                    ShowInstallProgress(100f, cur_index + 1, rar_list.Length, false, rar_list[cur_index]);
                 }
 
-                pRDfaKYmp7(temp_folder, System.Windows.Forms.Application.StartupPath);
-                ys0fqoD96n(temp_folder);
+                CopyUpdateFiles(temp_folder, System.Windows.Forms.Application.StartupPath);
+                PackUpdateFiles(temp_folder);
 
                 if (UpdateInfoSys.Instance.IsOutStart)
                 {
@@ -357,20 +355,20 @@ namespace RalreDor.Controls
                     UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.Updated;
                 }
 
-                PxBfOalTbY();
+                DisplayCurUpdateStatus();
             }
             catch (System.Exception ex)
             {
-                HiStatus.LogError(ex);
+                ErrorLogProvider.WriteLog(ex);
                 UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.UpdatingErr;
-                PxBfOalTbY();
+                DisplayCurUpdateStatus();
             }
         }
 
         private void OnStartTimer(object sender, EventArgs e)
         {
-            K2TfzujjTF.Interval = 2;
-            K2TfzujjTF.Start();
+            CheckTimer.Interval = 2;
+            CheckTimer.Start();
         }
 
         private static bool IsInPatchFolder(string file_name)

@@ -397,18 +397,16 @@ namespace RalreDor.Controls
             public InfoUpdater()
             {
                 InitializeRuntime();
-                ogcXrvjf2bPvocguFJ5(this);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal void ShowInfo(object sender, System.EventArgs e)
             {
-                SetControlText(owner.QcDfnCKKp0, info);
+                SetControlText(owner.LbUpdateInfo, info);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void InitializeRuntime() {
-                g7p4J63Dr0UQlXno2Y.t4sZxxUt3DRN7Ne47L.z8pcrvdzAKTnX();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -430,18 +428,16 @@ namespace RalreDor.Controls
             public ProgressUpdater()
             {
                 InitializeRuntime();
-                LiJ82gjlk1tq7sSysV9(this);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal void ShowPercent(object sender, System.EventArgs e)
             {
-                owner.Pk4fjwrx8x(percent);
+                owner.SetProgress(percent);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void InitializeRuntime() {
-                g7p4J63Dr0UQlXno2Y.t4sZxxUt3DRN7Ne47L.z8pcrvdzAKTnX();
             }
         }
 
@@ -460,7 +456,6 @@ namespace RalreDor.Controls
             public l()
             {
                 InitializeRuntime();
-                ifV4I2j78SGGFLlsQyf(this);
             }
 
             /// <summary>
@@ -521,12 +516,12 @@ namespace RalreDor.Controls
                     text = (string)(pOfSw8jPx7lhyKUIL0T(new string[] { text, this.downloadedBytes.ToString((string)(H53PaPjrANbiG22nqcR(6078))), (string)(H53PaPjrANbiG22nqcR(1362)), totalSize.ToString((string)(H53PaPjrANbiG22nqcR(6078))), (string)(H53PaPjrANbiG22nqcR(6294)) }));
                 }
 
-                t3LKfHjYG258DQKFfXp(owner.U5ZwNnUHjq, text);
+                t3LKfHjYG258DQKFfXp(owner.LbDownloadTitle, text);
 
                 float progress = 0f;
-                // Each patch gets an equal share of the value read from owner.suIwHyXM6n, however
+                // Each patch gets an equal share of the value read from owner.PbDownload, however
                 // large the file is. For example, with 100 and 4 patches each file is worth 25.
-                float stepPerPatch = g8gyNnjyaMJXlHRQZSE(owner.suIwHyXM6n) / (patchCount * 1f);
+                float stepPerPatch = g8gyNnjyaMJXlHRQZSE(owner.PbDownload) / (patchCount * 1f);
                 // Multiplying by 1f makes this a float division. Float division never throws, so a
                 // summaryBytes of 0 gives NaN or infinity here instead of an exception.
                 float fileRatio = downloadedBytes / (summaryBytes * 1f);
@@ -534,23 +529,22 @@ namespace RalreDor.Controls
                 // example, with 4 patches of 25 each, file 2 half downloaded gives 25 + 12.5 =
                 // 37.5. When currentIndex is 0 the first term is negative.
                 progress = (currentIndex - 1) * stepPerPatch + fileRatio * stepPerPatch;
-                owner.AiPfTMdMZS(progress);
+                owner.UpdateProgress(progress);
 
                 // The final message and the forced 100 are only set when the last patch is
                 // reported with exactly all its bytes downloaded. Any other call leaves the
                 // computed value in place.
                 if (currentIndex == patchCount && downloadedBytes == summaryBytes)
                 {
-                    t3LKfHjYG258DQKFfXp(owner.U5ZwNnUHjq, FR5iAZj8C7X9de1cXe1());
+                    t3LKfHjYG258DQKFfXp(owner.LbDownloadTitle, FR5iAZj8C7X9de1cXe1());
                     // 100 is written directly because the sum of float shares may not reach the
                     // full value exactly.
-                    owner.AiPfTMdMZS(100f);
+                    owner.UpdateProgress(100f);
                 }
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void InitializeRuntime() {
-                g7p4J63Dr0UQlXno2Y.t4sZxxUt3DRN7Ne47L.z8pcrvdzAKTnX();
             }
         }
     }

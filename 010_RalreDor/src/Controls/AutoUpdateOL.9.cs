@@ -110,34 +110,32 @@ namespace RalreDor.Controls
             public n()
             {
                 InitializeRuntime();
-                MYB2j5qH7pkhRXJ1adJ(this);
             }
 
             internal void az(object a, EventArgs e)
             {
                 // Splits the bar maximum evenly across steps, so Maximum 100 with sumStep 4 gives
                 // 25 per step. A sumStep of 0 yields an infinite step size.
-                float stepSize = ay.suIwHyXM6n.Maximum / (sumStep * 1f);
+                float stepSize = ay.PbDownload.Maximum / (sumStep * 1f);
                 // Fraction of the current step already validated. With summaryValidNum 0 this is
                 // NaN (0/0) or infinity, which then reaches the bar.
                 float validRatio = validedNum / (summaryValidNum * 1f);
                 // curStep counts from zero here: curStep 1 with 50 of 200 validated gives 1 * 25 +
                 // 0.25 * 25 = 31.25.
                 float progress = curStep * stepSize + validRatio * stepSize;
-                ay.AiPfTMdMZS(progress);
+                ay.UpdateProgress(progress);
                 // Completion is shown only on the last zero-based step once every item is
                 // validated, and then the bar is forced to 100 regardless of rounding.
                 if (curStep + 1 == sumStep && validedNum == summaryValidNum)
                 {
-                    ay.U5ZwNnUHjq.Text = global::RalreDor.Properties.Resources.LHmHpxg0hL();
-                    ay.AiPfTMdMZS(100f);
+                    ay.LbDownloadTitle.Text = global::RalreDor.Properties.Resources.LHmHpxg0hL();
+                    ay.UpdateProgress(100f);
                 }
             }
 
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             internal static void InitializeRuntime()
             {
-                g7p4J63Dr0UQlXno2Y.t4sZxxUt3DRN7Ne47L.z8pcrvdzAKTnX();
             }
         }
 
@@ -149,7 +147,6 @@ namespace RalreDor.Controls
             public p()
             {
                 InitializeRuntime();
-                h4TvdaqWbX9IeovAhTZ(this);
             }
 
             internal void bb(object a, EventArgs e)
@@ -157,14 +154,13 @@ namespace RalreDor.Controls
                 // Null or empty text leaves the previous status in place instead of blanking it.
                 if (saveInfo != null && saveInfo != "")
                 {
-                    ba.U5ZwNnUHjq.Text = saveInfo;
+                    ba.LbDownloadTitle.Text = saveInfo;
                 }
             }
 
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             internal static void InitializeRuntime()
             {
-                g7p4J63Dr0UQlXno2Y.t4sZxxUt3DRN7Ne47L.z8pcrvdzAKTnX();
             }
         }
 
@@ -183,7 +179,6 @@ namespace RalreDor.Controls
             public q()
             {
                 InitializeRuntime();
-                eZO2N8q4nM40rMH1wNl(this);
             }
 
             internal void bd(object a, EventArgs e)
@@ -191,11 +186,11 @@ namespace RalreDor.Controls
                 float progress = 0f;
                 // The bar is split 30/70: downloading fills the first 30 percent and installing
                 // the remaining 70.
-                float downloadShare = bc.suIwHyXM6n.Maximum * 0.3f;
-                float installShare = bc.suIwHyXM6n.Maximum * 0.7f;
+                float downloadShare = bc.PbDownload.Maximum * 0.3f;
+                float installShare = bc.PbDownload.Maximum * 0.7f;
                 if (isInstall)
                 {
-                    bc.U5ZwNnUHjq.Text = global::RalreDor.Properties.Resources.CCwezDC4ZR() + fileName;
+                    bc.LbDownloadTitle.Text = global::RalreDor.Properties.Resources.CCwezDC4ZR() + fileName;
                     // Install progress starts after the full download share, so percent 40 on a
                     // maximum of 100 gives 30 + 28 = 58.
                     progress = downloadShare + installShare * (percent / 100f);
@@ -208,22 +203,21 @@ namespace RalreDor.Controls
                     // curStep counts from one in this branch, so step 2 of 3 at 50 percent gives 1
                     // * 10 + 0.5 * 10 = 15 on a maximum of 100.
                     progress = (curStep - 1) * stepShare + percent / 100f * stepShare;
-                    bc.U5ZwNnUHjq.Text = global::RalreDor.Properties.Resources.bqVHTA0FYP() + curStep + global::RalreDor.Properties.Resources.QnFHUYmAXD() + sumStep + global::RalreDor.Properties.Resources.gmqHgj2EIE();
+                    bc.LbDownloadTitle.Text = global::RalreDor.Properties.Resources.bqVHTA0FYP() + curStep + global::RalreDor.Properties.Resources.QnFHUYmAXD() + sumStep + global::RalreDor.Properties.Resources.gmqHgj2EIE();
                 }
 
-                bc.Pk4fjwrx8x(progress);
+                bc.SetProgress(progress);
                 // Compares against the literal 100, not the bar maximum, so the finished text
                 // appears only once the computed value reaches 100.
                 if (progress >= 100f)
                 {
-                    bc.U5ZwNnUHjq.Text = global::RalreDor.Properties.Resources.tVqesEymir();
+                    bc.LbDownloadTitle.Text = global::RalreDor.Properties.Resources.tVqesEymir();
                 }
             }
 
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             internal static void InitializeRuntime()
             {
-                g7p4J63Dr0UQlXno2Y.t4sZxxUt3DRN7Ne47L.z8pcrvdzAKTnX();
             }
         }
     }

@@ -8,8 +8,8 @@ using System.Threading;
 using System.Windows.Forms;
 using RalreDor.Controls.Component;
 using RalreDor.DataStruct;
-using RalreDor.Global;
-using RalreDor.Server;
+using RalreDor.Function;
+using RalreDor.Properties;
 
 namespace RalreDor.Controls
 {
@@ -82,15 +82,15 @@ namespace RalreDor.Controls
 		{
 			// The window icon comes from the current process's icon file. If that file yields no
 			// icons, the designer icon is kept.
-			Icon[] array = ProgressBarLoading.IconArray(Environment.CurrentDirectory + "\\res\\ico\\" +
-				UpdateInfoSys.Instance().CurStatus.ProcessName + ".ico");
+			Icon[] array = InfoDetection.GetExeFileImage(Environment.CurrentDirectory + "\\res\\ico\\" +
+				UpdateInfoSys.Instance.CurStatus.ProcessName + ".ico");
 			if (array != null && array.Length != 0)
 			{
 				Icon = array[0];
 			}
 			// The check starts only after the icon is set, so the window shows the right icon from
 			// the first status message on.
-			CheckUpdate();
+			InitUpdateInfo();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -141,14 +141,14 @@ namespace RalreDor.Controls
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void pctDownRHClose_MouseDown(object a, MouseEventArgs e)
 		{
-			pctDownRHClose.Image = Resource.AutoUpdateClosedPressedRH;
+			pctDownRHClose.Image = Resources.close_1;
 			_pressed = true;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void pctDownRHClose_MouseUp(object a, EventArgs e)
 		{
-			pctDownRHClose.Image = Resource.AutoUpdateClosedUnPressedRH;
+			pctDownRHClose.Image = Resources.close;
 			_pressed = false;
 		}
 
@@ -184,10 +184,10 @@ namespace RalreDor.Controls
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void BtnOperate_Click(object a, EventArgs e)
 		{
-			// The button's action is chosen by its current label, so any code that changes
-			// BtnOperate.Text also changes what a click does. A label matching none of these
+			// The button's action is chosen by its current Tag, so any code that changes
+			// BtnOperate.Tag also changes what a click does. A Tag matching none of these
 			// branches aborts the worker and exits.
-			if (BtnOperate.Text.ToString() == ButtonType.Close.ToString())
+			if (BtnOperate.Tag.ToString() == ButtonType.Close.ToString())
 			{
 				if (_thread != null)
 				{
@@ -197,17 +197,17 @@ namespace RalreDor.Controls
 				Application.Exit();
 				return;
 			}
-			if (BtnOperate.Text.ToString() == ButtonType.ReCheck.ToString())
+			if (BtnOperate.Tag.ToString() == ButtonType.ReCheck.ToString())
 			{
-				CheckUpdate();
+				InitUpdateInfo();
 				return;
 			}
-			if (BtnOperate.Text.ToString() == ButtonType.OK.ToString())
+			if (BtnOperate.Tag.ToString() == ButtonType.OK.ToString())
 			{
 				Application.Exit();
 				return;
 			}
-			if (BtnOperate.Text.ToString() == ButtonType.Cancel.ToString())
+			if (BtnOperate.Tag.ToString() == ButtonType.Cancel.ToString())
 			{
 				if (_thread != null)
 				{
@@ -224,46 +224,46 @@ namespace RalreDor.Controls
 				}
 				return;
 			}
-			if (BtnOperate.Text.ToString() == ButtonType.Redownload.ToString())
+			if (BtnOperate.Tag.ToString() == ButtonType.Redownload.ToString())
 			{
-				Download();
+				StartDownload();
 				return;
 			}
-			if (BtnOperate.Text.ToString() == ButtonType.Continue.ToString())
+			if (BtnOperate.Tag.ToString() == ButtonType.Continue.ToString())
 			{
-				ContinueDownload();
+				DownloadFileAndKillProcessAndRun();
 				return;
 			}
-			if (BtnOperate.Text.ToString() == ButtonType.Restart.ToString())
+			if (BtnOperate.Tag.ToString() == ButtonType.Restart.ToString())
 			{
 				// IsOutStart picks which program to start again. It is cleared before exit so the
 				// next run starts from the default.
-				if (UpdateInfoSys.Instance().IsOutStart)
+				if (UpdateInfoSys.Instance.IsOutStart)
 				{
-					string text = Environment.CurrentDirectory + "\\res\\ico\\" + "bitbug_favicon.ico";
+					string text = Application.StartupPath + "\\HiMAXService" + ".exe";
 					if (File.Exists(text))
 					{
 						Process.Start(text);
 					}
 					else
 					{
-						MessageBox.Show(Resource.MainProgramNotFound);
+						MessageBox.Show(Resources.serviceNotExist);
 					}
 				}
 				else
 				{
-					string text2 = Environment.CurrentDirectory + "\\res\\ico\\" +
-								   UpdateInfoSys.Instance().CurStatus.ProcessName + ".ico";
+					string text2 = Application.StartupPath + "\\" +
+								   UpdateInfoSys.Instance.CurStatus.ProcessName + ".exe";
 					if (File.Exists(text2))
 					{
 						Process.Start(text2);
 					}
 					else
 					{
-						MessageBox.Show(Resource.ProcessNotFound);
+						MessageBox.Show(Resources.appNotExist);
 					}
 				}
-				UpdateInfoSys.Instance().IsOutStart = false;
+				UpdateInfoSys.Instance.IsOutStart = false;
 				Application.Exit();
 				return;
 			}
@@ -278,7 +278,7 @@ namespace RalreDor.Controls
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void BtnDownload_Click(object a, EventArgs e)
 		{
-			Download();
+			StartDownload();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -328,7 +328,7 @@ namespace RalreDor.Controls
 			// and the click does nothing.
 			try
 			{
-				string path = Environment.CurrentDirectory + "\\res\\ico\\" + UpdateCommFile.HIS_UPDATE_FILE_NAME;
+				string path = string.Concat(dWPrOtoUMyqI2Bv8WVO(), CFiF3EojQmhM5WI1Iq4(1356), UpdateCommFile.HIS_UPDATE_FILE_NAME);
 				if (File.Exists(path))
 				{
 					using (StreamReader reader = new StreamReader(path))
@@ -349,7 +349,7 @@ namespace RalreDor.Controls
 		{
 			// Closing is refused while the check result is Updating. This also blocks
 			// Application.Exit from other handlers until the status changes.
-			if (UpdateInfoSys.Instance().CurStatus.CheckResult == CheckStatus.Updating)
+			if (UpdateInfoSys.Instance.CurStatus.CheckResult == CheckStatus.Updating)
 			{
 				e.Cancel = true;
 			}

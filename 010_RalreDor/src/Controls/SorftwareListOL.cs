@@ -13,16 +13,12 @@ namespace RalreDor.Controls
         public SorftwareListOL()
         {
             InitializeRuntime();
-            // Runtime setup runs before InitializeComponent so it is in place before any control
-            // is created.
-            CNvjOicf3Z6ZhaFrmEu(this);
             InitializeComponent();
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void InitializeRuntime()
         {
-            g7p4J63Dr0UQlXno2Y.t4sZxxUt3DRN7Ne47L.z8pcrvdzAKTnX();
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

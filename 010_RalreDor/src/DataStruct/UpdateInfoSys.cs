@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using RalreDor.Function;
 using System.Windows.Forms;
 
@@ -9,6 +10,7 @@ namespace RalreDor.DataStruct
     {
         public string CurwareName;
         public string WareDescription;
+        public string NoteUpdate;
         public int CheckNumber;
         public string NewwareVersion;
         public List<PatchInfo> PatchInfos;
@@ -107,15 +109,17 @@ namespace RalreDor.DataStruct
         }
         private UpdateInfoSys()
         {
-            m_UpgradeUrlRootX64 = "http://update1.example/Upgrade";
-            m_UpgradeUrlRoot = "http://update2.example/Upgrade";
-            m_UpgradeUrlRootSpare = "http://update3.example/Upgrade";
-            m_UpgradeUrlRootDefault = "http://update.example/Upgrade";
+            // The update roots are settings (RalreDor.exe.config's appSettings) that point at the update server.
+            m_UpgradeUrlRootX64 = ConfigurationManager.AppSettings["UpgradeUrlRootX64"] ?? "http://update1.example/Upgrade";
+            m_UpgradeUrlRoot = ConfigurationManager.AppSettings["UpgradeUrlRoot"] ?? "http://update2.example/Upgrade";
+            m_UpgradeUrlRootSpare = ConfigurationManager.AppSettings["UpgradeUrlRootSpare"] ?? "http://update3.example/Upgrade";
+            m_UpgradeUrlRootDefault = ConfigurationManager.AppSettings["UpgradeUrlRootDefault"] ?? "http://update.example/Upgrade";
             m_UpgradeRootUrl = "";
             m_BuildConfiged = "";
             CheckNumber = -1;
             CurwareName = "";
             WareDescription = "";
+            NoteUpdate = "";
             NewwareVersion = "";
             PatchInfos = new List<PatchInfo>();
             InformInfos = new List<InformInfo>();
@@ -218,6 +222,15 @@ namespace RalreDor.DataStruct
             new string[] { UpdateFileType.VersionFileName, UpdateFileType.UpdateFileName,
                            UpdateFileType.DownFileName, UpdateFileType.BackupFileName,
                            UpdateFileType.LANGCFG, UpdateFileType.LANGCFGCN };
+        /// <summary>
+        /// 补丁目录（缓存目录与服务器根目录下；补丁信息文件直接在其中）
+        /// </summary>
+        public static readonly string PATCH_FILE_NAME_DIR = UpdateCommString.EMPTY;
+        /// <summary>
+        /// 补丁包后缀，及其复制为压缩包时的后缀
+        /// </summary>
+        public static readonly string PATCH_FILE_NAME_SEARCH = UpdateFileSuffix.UpgradeFileExtPkg;
+        public static readonly string PATCH_FILE_NAME_SORTT = ".zip";
     }
 
     public struct WareStatus : ICloneable

@@ -1,6 +1,5 @@
 using RalreDor.DataStruct.Patch;
 using RalreDor.Properties;
-using RalreDor.Utils;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -19,6 +18,19 @@ namespace RalreDor.DataStruct.Patch
             this.InitMasterInfo();
             this.InitSorftwareInfo();
         }
+
+        /// <summary>
+        /// Opens the list file at filePath, or creates it when it does not exist.
+        /// </summary>
+        public PatchList(string filePath) : this()
+        {
+            this.FilePath = filePath;
+        }
+
+        /// <summary>
+        /// Where the list file sits below the update root.
+        /// </summary>
+        public static readonly string PatchListFile = UpdateCommString.PathSymbolSlash + UpdateCommFile.PATCH_FILE_NAME;
 
         private void makeBasicInit()
         {

@@ -1,0 +1,15 @@
+namespace GQg9Hai7INT4L5cSuT
+{
+    /// <summary>
+    /// The updater's hidden string table (hash hex format, file-type suffixes, PatchInfo's default version and
+    /// serial, SorftwareListOL's texts, AutoUpdateOL's separators and file names). Its text is not decoded here:
+    /// every entry is empty.
+    /// </summary>
+    internal static class pPtwDdDJplLYf0oXoe
+    {
+        internal static string Hvxw6so6L2(int id)
+        {
+            return string.Empty;
+        }
+    }
+}
