@@ -284,7 +284,7 @@ namespace RalreDor.Controls
                         VF_ShowInfoInvoke(Resources.updatecompleted, false);
                         /*删除补丁包*/
                         File.Delete(localupdate);
-                        tempExtractPath = UpdateInfoSys.Instance.CacheDirectory + @"\" + System.IO.Path.GetFileNameWithoutExtension(localupdate);
+                        tempExtractPath = System.IO.Path.GetFullPath(UpdateInfoSys.Instance.CacheDirectory + @"\" + System.IO.Path.GetFileNameWithoutExtension(localupdate));
                         string[] dirs = InfoDetection.GetFileList(tempExtractPath);
                         if (dirs == null || dirs.Length == 0)
                         {

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Configuration;
 using RalreDor.Function;
@@ -123,7 +123,8 @@ namespace RalreDor.DataStruct
             NewwareVersion = "";
             PatchInfos = new List<PatchInfo>();
             InformInfos = new List<InformInfo>();
-            CacheDirectory = Application.StartupPath + UpdateCommString.PathSymbolSlash + UpdateCommString.CacheFilePath;
+            // A full path, written as the file system lists it, so that paths of files found below it begin with it.
+            CacheDirectory = System.IO.Path.GetFullPath(Application.StartupPath + UpdateCommString.PathSymbolSlash + UpdateCommString.CacheFilePath);
             CurStatus = new WareStatus(true);
         }
         private void SetupBuild()

@@ -37,7 +37,7 @@ namespace RalreDor.Function
                     if (!Directory.Exists(appStartPath)) return false;
 
                     //获取主机运行的文件名
-                    string[] fileArray = InfoDetection.GetFilesBySuffix(appStartPath, ".exe");
+                    string[] fileArray = InfoDetection.GetFilesBySuffix(appStartPath, UpdateFileSuffix.ProgramFileExtEXE);
 
                     string fileName = "";
                     int suffixIndex = 0;
