@@ -8,14 +8,15 @@ namespace Parts.Tests.SurveyLib
     /// <summary>
     /// Runs a static scenario of these tests in a process of its own started from the tests' output folder
     /// (ProgramFolderHost.exe), where Application.StartupPath is the folder of Parts.dll as for the survey
-    /// program; the test host's own start folder is the SDK's.
+    /// program; the test host's own start folder is the SDK's. Another folder that holds ProgramFolderHost.exe
+    /// and the assemblies may be given.
     /// </summary>
     internal static class ProgramFolder
     {
-        public static void Run(string type, string method)
+        public static void Run(string type, string method, string folder = null)
         {
-            string folder = AppDomain.CurrentDomain.BaseDirectory;
-            ProcessStartInfo start = new ProcessStartInfo("mono", "ProgramFolderHost.exe " + type + "." + method);
+            folder = folder ?? AppDomain.CurrentDomain.BaseDirectory;
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "ProgramFolderHost.exe") + "\" " + type + "." + method);
             start.WorkingDirectory = folder;
             start.UseShellExecute = false;
             start.RedirectStandardError = true;
