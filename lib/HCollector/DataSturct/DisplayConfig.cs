@@ -37,6 +37,11 @@ namespace HCollector.DataSturct
         public bool AutoCatchNaviCoordLib;
 
         /// <summary>
+        /// The window layout in use (LayoutPersistor keeps one layout file per name).
+        /// </summary>
+        public string CurrentLayoutName = LayoutPersistor.DefaultFilename;
+
+        /// <summary>
         /// Reads the settings of this class (section "显示", keys named like the fields); false when the
         /// file does not exist. A missing or unreadable value keeps its default.
         /// </summary>
@@ -60,6 +65,11 @@ namespace HCollector.DataSturct
             ShowDistCount = ReadBool(ini, "ShowDistCount", ShowDistCount);
             AutoCatchLine = ReadBool(ini, "AutoCatchLine", AutoCatchLine);
             AutoCatchNaviCoordLib = ReadBool(ini, "AutoCatchNaviCoordLib", AutoCatchNaviCoordLib);
+            string layoutName = ini.ReadString(Section, "CurrentLayoutName");
+            if (!string.IsNullOrEmpty(layoutName))
+            {
+                CurrentLayoutName = layoutName;
+            }
             return true;
         }
 
@@ -82,6 +92,7 @@ namespace HCollector.DataSturct
                 ini.WriteValue(Section, "ShowDistCount", ShowDistCount.ToString());
                 ini.WriteValue(Section, "AutoCatchLine", AutoCatchLine.ToString());
                 ini.WriteValue(Section, "AutoCatchNaviCoordLib", AutoCatchNaviCoordLib.ToString());
+                ini.WriteValue(Section, "CurrentLayoutName", CurrentLayoutName);
                 return true;
             }
             catch
