@@ -15,8 +15,9 @@
  *     1920x1080 screen at 96 dpi;
  *   - time, files, events, file mappings, profile (.ini) files and critical sections are the real ones;
  *   - what would change the machine (SetLocalTime, SetSystemTime, SetTimeZoneInformation, ExitWindowsEx)
- *     changes nothing and fails with ERROR_PRIVILEGE_NOT_HELD; messages reach no window (Mono's windows
- *     are not Win32 windows), sounds play nowhere.
+ *     changes nothing and fails with ERROR_PRIVILEGE_NOT_HELD; sounds play nowhere;
+ *   - SendMessage, PostMessage and SetParent reach the process's own managed windows through the handler
+ *     that stubs/win32/Win32Windows.cs registers; other handles are no windows here.
  * Last errors are Win32 codes, kept for GetLastError and put in errno for imports marked SetLastError.
  * Strings arrive as UTF-8 (Mono's ANSI and Auto marshalling on Linux); LOGFONT and TIME_ZONE_INFORMATION
  * carry UTF-16 as their structs say.
@@ -640,9 +641,27 @@ API BOOL AdjustWindowRectEx(RECT *r, uint32_t style, BOOL menu, uint32_t exstyle
     return 1;
 }
 
-/* Messages reach no window here: a sent one is not handled (0), a posted one is queued nowhere. */
-API intptr_t SendMessage(intptr_t hwnd, uint32_t msg, intptr_t wparam, intptr_t lparam) { return 0; }
-API BOOL PostMessage(intptr_t hwnd, uint32_t msg, intptr_t wparam, intptr_t lparam) { return 1; }
+/* Messages and SetParent for this process's own windows. Mono's windows are not Win32 windows, so the
+ * managed side (stubs/win32/Win32Windows.cs, in Parts) registers a handler when Parts loads; it hands a
+ * message to the window's WndProc (sent: on the window's thread, returning its result; posted: queued on
+ * that thread) and moves a child window into a new parent. Until it is registered, and for a handle that
+ * is no window of this process, a sent message is not handled (0) and a posted one is queued nowhere. */
+enum { TO_SEND, TO_POST, TO_PARENT };
+typedef void (*WINDOWS)(int32_t how, intptr_t hwnd, int32_t msg, intptr_t wparam, intptr_t lparam, intptr_t *result);
+static WINDOWS windows;
+API void Win32StubWindows(WINDOWS handler) { windows = handler; }
+API intptr_t SendMessage(intptr_t hwnd, uint32_t msg, intptr_t wparam, intptr_t lparam)
+{
+    intptr_t result = 0;
+    if (windows) windows(TO_SEND, hwnd, (int32_t)msg, wparam, lparam, &result);
+    return result;
+}
+API BOOL PostMessage(intptr_t hwnd, uint32_t msg, intptr_t wparam, intptr_t lparam)
+{
+    intptr_t result = 0;
+    if (windows) windows(TO_POST, hwnd, (int32_t)msg, wparam, lparam, &result);
+    return 1;
+}
 API HRET FindWindow(const char *cls, const char *title) { return 0; }
 API BOOL SetWindowPos(intptr_t hwnd, intptr_t after, int32_t x, int32_t y, int32_t cx, int32_t cy, uint32_t flags) { return 1; }
 API BOOL ShowWindow(intptr_t hwnd, int32_t cmd) { return 1; }
@@ -668,7 +687,9 @@ static intptr_t swap_long(intptr_t hwnd, int32_t index, int set, intptr_t value)
 #define PARENT_INDEX (-0x7fffffff)
 API intptr_t SetParent(intptr_t child, intptr_t parent)
 {
+    intptr_t result = 0;
     if (!child) return fail(ERROR_INVALID_HANDLE);
+    if (windows) windows(TO_PARENT, child, 0, parent, 0, &result);
     return swap_long(child, PARENT_INDEX, 1, parent);
 }
 API intptr_t SetWindowLong(intptr_t hwnd, int32_t index, intptr_t value) { return swap_long(hwnd, index, 1, value); }
