@@ -10,8 +10,8 @@ namespace RalreDor.Controls
     public partial class AutoUpdateOL : Form
     {
         /// <summary>
-        /// Tells the close timer what its next tick does: nothing, close the dialog, or run the
-        /// pending action.
+        /// Tells the check timer what its next tick does: nothing, start the version check (the
+        /// value InitUpdateInfo sets), or start installing the downloaded patches.
         /// </summary>
         private enum CloseTimerAction
         {
