@@ -99,11 +99,6 @@ namespace RalreDor.Properties
         internal static string hashRight { get { return ResourceManager.GetString("hashRight", Culture); } }
         internal static string WarePackage { get { return ResourceManager.GetString("WarePackage", Culture); } }
         internal static string updateCanceled { get { return ResourceManager.GetString("updateCanceled", Culture); } }
-        internal static string ButtonClose { get { return ResourceManager.GetString("ButtonClose", Culture); } }
-        internal static string ButtonCancel { get { return ResourceManager.GetString("ButtonCancel", Culture); } }
-        internal static string StartingUpdateTiele { get { return ResourceManager.GetString("StartingUpdateTiele", Culture); } }
-        internal static string UpdateStatusCaption { get { return ResourceManager.GetString("UpdateStatusCaption", Culture); } }
-        internal static string UpdateStatusTitle { get { return ResourceManager.GetString("UpdateStatusTitle", Culture); } }
         internal static string wareVersion { get { return ResourceManager.GetString("wareVersion", Culture); } }
         internal static string wareReleaseTime { get { return ResourceManager.GetString("wareReleaseTime", Culture); } }
         internal static string wareUpdateOL { get { return ResourceManager.GetString("wareUpdateOL", Culture); } }
