@@ -70,13 +70,13 @@ namespace MapImport
         {
             InitializeComponent();
             //导出结果路径
-            ShowingInfoPath = Path.GetDirectoryName(TalsaTecSys.CurrentProjectPath) + @"\ShowingInfo";
+            ShowingInfoPath = Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + @"\ShowingInfo";
             if (!Directory.Exists(ShowingInfoPath))
             {
                 Directory.CreateDirectory(ShowingInfoPath);
             }
             // This is the same MapParam object that FormClosed later writes FilesName into.
-            configInfo = TalsaTecSys.ProjectTask.MapParam;
+            configInfo = HiMaxSys.ProjectTask.MapParam;
         }
         public MapImportForm(bool flag)
         {
@@ -85,12 +85,12 @@ namespace MapImport
             InitControl(IsShow);
 
             //导出结果路径
-            ShowingInfoPath = Path.GetDirectoryName(TalsaTecSys.CurrentProjectPath) + @"\ShowingInfo";
+            ShowingInfoPath = Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + @"\ShowingInfo";
             if (!Directory.Exists(ShowingInfoPath))
             {
                 Directory.CreateDirectory(ShowingInfoPath);
             }
-            configInfo = TalsaTecSys.ProjectTask.MapParam;
+            configInfo = HiMaxSys.ProjectTask.MapParam;
         }
         /// <summary>
         /// This shows or hides all three replace buttons together.
@@ -241,10 +241,10 @@ namespace MapImport
             // Only the names of checked rows are stored, never paths. Load matches them back by
             // name through configInfo.IsShow. Unchecked files stay on disk but are dropped from
             // the saved choice.
-            HCollector.DataSturct.TalsaTecSys.ProjectTask.MapParam.FilesName = lst.ToArray();
+            HCollector.DataSturct.HiMaxSys.ProjectTask.MapParam.FilesName = lst.ToArray();
             // This runs on every close, whichever way the form was closed. Ticks made in the list
             // are written to the project settings here.
-            HCollector.DataSturct.TalsaTecSys.ProjectTask.SaveParam(HCollector.DataSturct.TalsaTecSys.CurrentProjectPath);
+            HCollector.DataSturct.HiMaxSys.ProjectTask.SaveParam(HCollector.DataSturct.HiMaxSys.CurrentProjectPath);
         }
 
         /// <summary>

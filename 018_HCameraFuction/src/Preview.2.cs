@@ -105,7 +105,7 @@ namespace HCameraFuction
             // UI and state are reset only after the SDK stop succeeds. If the stop fails,
             // PlayHandle keeps its value and closing can be tried again.
             PlayProgress.Value = 0;
-            UUr3zKalkN.Stop();
+            playbackTimer.Stop();
             IsPaused = false;
             IsPlaying = false;
             PlayButton.Text = "";
@@ -263,7 +263,7 @@ namespace HCameraFuction
                     return;
                 }
                 PlayHandle = -1;
-                UUr3zKalkN.Stop();
+                playbackTimer.Stop();
                 MessageBox.Show("");
             }
 
@@ -271,7 +271,7 @@ namespace HCameraFuction
             if (iPos == 200)
             {
                 MessageBox.Show("");
-                UUr3zKalkN.Stop();
+                playbackTimer.Stop();
             }
 
             // The buffers are freed only when the method reaches this point. Every earlier return

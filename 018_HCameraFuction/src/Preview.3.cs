@@ -57,8 +57,8 @@ namespace HCameraFuction
 			}
 			// The timer only starts once playback has been opened and started, so it never runs
 			// against a -1 handle.
-			this.UUr3zKalkN.Interval = 1000;
-			this.UUr3zKalkN.Enabled = true;
+			this.playbackTimer.Interval = 1000;
+			this.playbackTimer.Enabled = true;
 			this.StopButton.Enabled = true;
 		}
 
@@ -170,7 +170,7 @@ namespace HCameraFuction
 		private void OnCameraSelectionChanged(object o, EventArgs t)
 		{
 			// Nothing changes when no saved setting matches the selection.
-			CamcraConfig camcraConfig = this.cameraConfigs.Find(new Predicate<CamcraConfig>(this.IsSelectedDevice));
+			CamcraConfig camcraConfig = this.cameraConfigs.Find(new Predicate<CamcraConfig>(this.MatchesSelectedCamera));
 			if (camcraConfig == null)
 			{
 				return;

@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Threading;
 using System.Data.SqlClient;
-using HCollector.model;
-using HCollector.dal;
 using HCollector;
 
 
@@ -81,7 +79,7 @@ namespace HCameraFuction
             this.portLabel = new System.Windows.Forms.Label();
             this.passwordLabel = new System.Windows.Forms.Label();
             this.userLabel = new System.Windows.Forms.Label();
-            this.PlaybackTimer = new System.Windows.Forms.Timer(this.components);
+            this.playbackTimer = new System.Windows.Forms.Timer(this.components);
             this.ProgressTimer = new System.Windows.Forms.Timer(this.components);
             this.toolbarPanel = new System.Windows.Forms.Panel();
             this.videoPanel.SuspendLayout();
@@ -174,7 +172,7 @@ namespace HCameraFuction
             resources.ApplyResources(this.PlayButton, "PlayButton");
             this.PlayButton.Name = "PlayButton";
             this.PlayButton.UseVisualStyleBackColor = true;
-            this.PlayButton.Click += new System.EventHandler(this.OnPlayButtonClick);
+            this.PlayButton.Click += new System.EventHandler(this.OnAudioToggled);
             // 
             // irisOpenButton
             // 
@@ -332,7 +330,7 @@ namespace HCameraFuction
             resources.ApplyResources(this.refreshButton, "refreshButton");
             this.refreshButton.Name = "refreshButton";
             this.refreshButton.UseVisualStyleBackColor = true;
-            this.refreshButton.Click += new System.EventHandler(this.OnRefreshClick);
+            this.refreshButton.Click += new System.EventHandler(this.OnConfigureClick);
             // 
             // previewTabPage
             // 
@@ -414,7 +412,7 @@ namespace HCameraFuction
             resources.ApplyResources(this.fastForwardButton, "fastForwardButton");
             this.fastForwardButton.Name = "fastForwardButton";
             this.fastForwardButton.UseVisualStyleBackColor = true;
-            this.fastForwardButton.Click += new System.EventHandler(this.OnFastForwardClick);
+            this.fastForwardButton.Click += new System.EventHandler(this.StartDownload);
             // 
             // endTimeLabel
             // 
@@ -511,7 +509,7 @@ namespace HCameraFuction
             // 
             // PlaybackTimer
             // 
-            this.PlaybackTimer.Tick += new System.EventHandler(this.OnPlaybackTick);
+            this.playbackTimer.Tick += new System.EventHandler(this.OnPlaybackTick);
             // 
             // ProgressTimer
             // 

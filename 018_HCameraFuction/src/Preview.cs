@@ -75,6 +75,7 @@ namespace HCameraFuction
         private System.Windows.Forms.Button stopButton;
         private System.Windows.Forms.GroupBox controlGroupBox;
         private System.Windows.Forms.Button upButton;
+        private System.Windows.Forms.Button controlButton;
         private System.Windows.Forms.Button downButton;
         private System.Windows.Forms.Button zoomInButton;
         private System.Windows.Forms.Button zoomOutButton;
@@ -150,8 +151,9 @@ namespace HCameraFuction
 
             // The start picker gets today's date only, and the stop picker gets the current date
             // and time.
-            StartTimePicker.Text = (DateTime.Now).ToShortDateString();
-            StopTimePicker.Text = (DateTime.Now).ToString();
+            // Set as values: Mono's DateTimePicker parses Text with the custom format only.
+            StartTimePicker.Value = DateTime.Now.Date;
+            StopTimePicker.Value = DateTime.Now;
         }
         /// <summary>
         /// 关闭时保存配置
@@ -181,7 +183,7 @@ namespace HCameraFuction
                 IniCfgSwitch.IniWriteValue("DVRIPADD" + (i + 1), "DVRUserName", cameraConfigs[i].DVRUserName);
                 IniCfgSwitch.IniWriteValue("DVRIPADD" + (i + 1), "DVRPassword", cameraConfigs[i].DVRPassword);
             }
-            HCollector.DataSturct.ZalmeBex.ProjectTask.IsUpdateDetailInfo();
+            HCollector.DataSturct.HiMaxSys.ProjectTask.IsUpdateDetailInfo();
         }
         /// <summary>
         /// 预览实时界面加载

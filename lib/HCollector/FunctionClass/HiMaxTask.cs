@@ -61,6 +61,15 @@ namespace HCollector.FunctionClass
         }
 
         /// <summary>
+        /// Writes the task back to the open project file (HiMaxSys.CurrentProjectPath), as a window does
+        /// when it closes; false when it can't be written.
+        /// </summary>
+        public bool IsUpdateDetailInfo()
+        {
+            return SaveParam(HCollector.DataSturct.HiMaxSys.CurrentProjectPath);
+        }
+
+        /// <summary>
         /// Creates a project "name" in the directory: its folders and its project file "name.hmx".
         /// </summary>
         public virtual bool CreateNewProject(string directory, string name)
