@@ -539,5 +539,67 @@ namespace Parts.Tests.ComDebug
                 form.Owner.Close();
             }
         }
+
+        [Fact]
+        public void ChoosingALanguageRebuildsTheWindowInIt()
+        {
+            global::System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentUICulture;
+            GpsComDebugForm form = Open(true);
+            Form main = form.Owner;
+            try
+            {
+                Assert.True(Field<ComboBox>(form, "comboBoxLanguage").Visible);
+                Field<ComboBox>(form, "comboBoxLanguage").SelectedIndex = 1;
+                GpsComDebugForm rebuilt = null;
+                Assert.True(UiDriver.WaitFor(() => (rebuilt = Field<GpsComDebugForm>(main, "m_machineForm")) != form));
+                Assert.True(form.IsDisposed);
+                Assert.Equal("en-US", Thread.CurrentThread.CurrentUICulture.Name);
+                Assert.True(rebuilt.Visible);
+                Assert.Equal(1, Field<ComboBox>(rebuilt, "comboBoxLanguage").SelectedIndex);
+            }
+            finally
+            {
+                main.Close();
+                Thread.CurrentThread.CurrentUICulture = culture;
+            }
+        }
+
+        [Fact]
+        public void ASilentReceiverIsRefusedUnlessItIsUserDefined()
+        {
+            using (ReceiverPeer receiver = new ReceiverPeer())
+            {
+                GpsComDebugForm form = Open(true);
+                try
+                {
+                    OnShown<FrmConnect>(dialog =>
+                    {
+                        ComboBox port = Field<ComboBox>(dialog, "cmb_Port");
+                        port.Items.Add(receiver.Device);
+                        port.SelectedItem = receiver.Device;
+                        ComboBox device = Field<ComboBox>(dialog, "cmb_Device");
+                        device.SelectedIndex = 0;
+                        AnswerMessageBox();
+                        Click(dialog, "btn_OK");
+                        Assert.True(dialog.Visible);
+                        Assert.Null(Field<QuadatiaGps>(dialog, "m_Gps"));
+
+                        device.SelectedIndex = device.Items.Count - 1;
+                        Click(dialog, "btn_OK");
+                    });
+                    Click(form, "buttonGPSConnect");
+                    QuadatiaGps gps = Field<QuadatiaGps>(form, "gps");
+                    Assert.True(gps.IsConnected);
+                    Assert.False(ProtocolQuadatiaGps.SupportQuadatiaCommand);
+                    Assert.False(Field<Button>(form, "BarButtonItemBaseSeting").Enabled);
+                    Assert.False(Field<Button>(form, "BarButtonItemRoverSetting").Enabled);
+                    Assert.True(Field<Button>(form, "BttonDebugSoft").Enabled);
+                }
+                finally
+                {
+                    form.Owner.Close();
+                }
+            }
+        }
     }
 }
