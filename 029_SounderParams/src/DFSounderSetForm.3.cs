@@ -14,131 +14,131 @@ namespace SounderParams
         {
             // The shallow depth is only recomputed when the selected unit differs from the stored
             // one. Changing the value alone under the same unit stores nothing here.
-            if ((int)SounderConfig.DFSounderSet.Unit == unitCombo.SelectedIndex)
+            if ((int)SounderConfig.DFSounderSet.RulerUnit == unitCombo.SelectedIndex)
             {
                 return;
             }
             // The unit must be stored before the branch below, because the branch reads it back to
             // choose the conversion.
-            SounderConfig.DFSounderSet.Unit = (Unit)unitCombo.SelectedIndex;
-            if (SounderConfig.DFSounderSet.Unit == Unit.Metric)
+            SounderConfig.DFSounderSet.RulerUnit = (Unit)unitCombo.SelectedIndex;
+            if (SounderConfig.DFSounderSet.RulerUnit == Unit.Meter)
             {
-                SounderConfig.DFSounderSet.ShallowSensorDepth = (Convert.ToDouble(depthInput.Value)) * 100;
+                SounderConfig.DFSounderSet.Draft = (Convert.ToDouble(depthInput.Value)) * 100;
             }
-            else if (SounderConfig.DFSounderSet.Unit == Unit.Imperial)
+            else if (SounderConfig.DFSounderSet.RulerUnit == Unit.foot)
             {
                 // The value is kept in metres ×100 whichever unit is shown. For example, 5 ft
                 // gives 5 × 100 × 0.3048 = 152.4.
-                SounderConfig.DFSounderSet.ShallowSensorDepth = (Convert.ToDouble(depthInput.Value)) * 100 * 0.3048;
+                SounderConfig.DFSounderSet.Draft = (Convert.ToDouble(depthInput.Value)) * 100 * 0.3048;
             }
         }
 
         private void OnAutoControlChanged(object sender, EventArgs e)
         {
-            if (SounderConfig.DFSounderSet.Unit == Unit.Metric)
+            if (SounderConfig.DFSounderSet.RulerUnit == Unit.Meter)
             {
-                SounderConfig.DFAutoControl.DFRangeControlValue = (float)((decimal)this.autoControlInput.Value);
+                SounderConfig.DFAutoControl.HighBlindZone = (float)((decimal)this.autoControlInput.Value);
             }
-            else if (SounderConfig.DFSounderSet.Unit == Unit.Imperial)
+            else if (SounderConfig.DFSounderSet.RulerUnit == Unit.foot)
             {
                 // This value is stored in plain metres with no scale factor.
-                SounderConfig.DFAutoControl.DFRangeControlValue = (float)((Convert.ToDouble(this.autoControlInput.Value)) * 0.3048);
+                SounderConfig.DFAutoControl.HighBlindZone = (float)((Convert.ToDouble(this.autoControlInput.Value)) * 0.3048);
             }
         }
 
         private void OnHeaveAlarmChanged(object sender, EventArgs e)
         {
             this.pendingValue = (Double)(this.depthInput2.Value);
-            if (SounderConfig.DFSounderSet.Unit == Unit.Metric)
+            if (SounderConfig.DFSounderSet.RulerUnit == Unit.Meter)
             {
-                SounderConfig.DFSounderSet.HeaveAlarmValue = pendingValue * 100;
+                SounderConfig.DFSounderSet.ManualSpace = pendingValue * 100;
             }
-            else if (SounderConfig.DFSounderSet.Unit == Unit.Imperial)
+            else if (SounderConfig.DFSounderSet.RulerUnit == Unit.foot)
             {
-                SounderConfig.DFSounderSet.HeaveAlarmValue = pendingValue * 100 * 0.3048;
+                SounderConfig.DFSounderSet.ManualSpace = pendingValue * 100 * 0.3048;
             }
         }
 
         private void OnFlagOneChanged(object sender, EventArgs e)
         {
             // The device flag takes 1 for on and 0 for off.
-            SounderConfig.DFControlCMD0.DFEnableSpeedCompensation = (uint)(this.chkTrackEnable.Checked == true ? 1 : 0);
+            SounderConfig.DFControlCMD0.ElectricDetectSwitchL = (uint)(this.chkTrackEnable.Checked == true ? 1 : 0);
         }
 
         private void OnFlagTwoChanged(object sender, EventArgs e)
         {
-            SounderConfig.DFControlCMD0.DFEnableTCGControl = (uint)(this.chkHighEnable.Checked == true ? 1 : 0);
+            SounderConfig.DFControlCMD0.PowerAbsorbSwitchL = (uint)(this.chkHighEnable.Checked == true ? 1 : 0);
         }
 
         private void OnFlagThreeChanged(object sender, EventArgs e)
         {
-            SounderConfig.DFControlCMD0.DFEnableAGCControl = (uint)(this.chkAutoEnable.Checked == true ? 1 : 0);
+            SounderConfig.DFControlCMD0.PowerAbsorbSwitchH = (uint)(this.chkAutoEnable.Checked == true ? 1 : 0);
         }
 
         private void OnFlagFourChanged(object sender, EventArgs e)
         {
-            SounderConfig.DFControlCMD0.DFEnableMultipleCycleHeaveFilter = (uint)(this.chkLowEnable.Checked == true ? 1 : 0);
+            SounderConfig.DFControlCMD0.ElectricDetectSwitchH = (uint)(this.chkLowEnable.Checked == true ? 1 : 0);
         }
 
         private void OnFlagFiveChanged(object sender, EventArgs e)
         {
-            SounderConfig.DFControlCMD0.DFEnableBackWaterSoundControl = (uint)(this.chkGateInvert.Checked == true ? 1 : 0);
+            SounderConfig.DFControlCMD0.ParasResetSwitch = (uint)(this.chkGateInvert.Checked == true ? 1 : 0);
         }
 
         private void OnFlagSixChanged(object sender, EventArgs e)
         {
-            SounderConfig.DFControlCMD0.SET_DFEnableWaterFSequenceControl((uint)(this.chkGateAuto.Checked == true ? 1 : 0));
+            SounderConfig.DFControlCMD0.UPDataControlSwitch = ((uint)(this.chkGateAuto.Checked == true ? 1 : 0));
         }
 
         private void OnCommandModeChanged(object sender, EventArgs e)
         {
-            SounderConfig.DFControlCMD0.SetDFPulseType_SignalSelectIndex((uint)cmbGateUnit.SelectedIndex);
+            SounderConfig.DFControlCMD0.ControlCommand = ((uint)cmbGateUnit.SelectedIndex);
         }
 
         private void OnPulseCodeChanged(object sender, EventArgs e)
         {
             // The parse uses the current culture. It throws if the item is not a number or if
             // nothing is selected.
-            SounderConfig.DFControlCMD0.DFChirpSweepFreqType = (float.Parse(cmbGateSource.SelectedItem.ToString()));
+            SounderConfig.DFControlCMD0.TrackGateRatio = (uint)(float.Parse(cmbGateSource.SelectedItem.ToString()));
         }
 
         private void OnScaleChanged(object sender, EventArgs e)
         {
-            if (SounderConfig.DFSounderSet.Unit == Unit.Metric)
+            if (SounderConfig.DFSounderSet.RulerUnit == Unit.Meter)
             {
                 // The drift is stored in metres ×10, and the uint cast drops fractions. For
                 // example, 3.27 m gives 32.
-                SounderConfig.DFControlCMD0.SET_DFDriftLength((uint)((decimal)this.numGateValue.Value * new decimal(10)));
+                SounderConfig.DFControlCMD0.ShallowWaterAlarm = ((uint)((decimal)this.numGateValue.Value * new decimal(10)));
             }
-            else if (SounderConfig.DFSounderSet.Unit == Unit.Imperial)
+            else if (SounderConfig.DFSounderSet.RulerUnit == Unit.foot)
             {
-                SounderConfig.DFControlCMD0.SET_DFDriftLength((uint)((Convert.ToDouble(this.numGateValue.Value)) * 10 * 0.3048));
+                SounderConfig.DFControlCMD0.ShallowWaterAlarm = ((uint)((Convert.ToDouble(this.numGateValue.Value)) * 10 * 0.3048));
             }
         }
 
         private void OnLimitChanged(object sender, EventArgs e)
         {
-            if (SounderConfig.DFSounderSet.Unit == Unit.Metric)
+            if (SounderConfig.DFSounderSet.RulerUnit == Unit.Meter)
             {
-                SounderConfig.DFControlCMD0.SET_DFBottomAlarmValue((uint)((decimal)this.limitInput.Value * new decimal(100)));
+                SounderConfig.DFControlCMD0.CalibratePlateDepth = ((uint)((decimal)this.limitInput.Value * new decimal(100)));
             }
-            else if (SounderConfig.DFSounderSet.Unit == Unit.Imperial)
+            else if (SounderConfig.DFSounderSet.RulerUnit == Unit.foot)
             {
                 // The alarm is stored in metres ×100 with truncation. For example, 10 ft gives
                 // 304.8 → 304.
-                SounderConfig.DFControlCMD0.SET_DFBottomAlarmValue((uint)((Convert.ToDouble(this.limitInput.Value)) * 100 * 0.3048));
+                SounderConfig.DFControlCMD0.CalibratePlateDepth = ((uint)((Convert.ToDouble(this.limitInput.Value)) * 100 * 0.3048));
             }
         }
 
         private void OnRangeChanged(object sender, EventArgs e)
         {
-            if (SounderConfig.DFSounderSet.Unit == Unit.Metric)
+            if (SounderConfig.DFSounderSet.RulerUnit == Unit.Meter)
             {
-                SounderConfig.DFControlCMD0.SET_DFTopAlarmValue((uint)((decimal)this.numGateLimit.Value * new decimal(100)));
+                SounderConfig.DFControlCMD0.CalibrateWidth = ((uint)((decimal)this.numGateLimit.Value * new decimal(100)));
             }
-            else if (SounderConfig.DFSounderSet.Unit == Unit.Imperial)
+            else if (SounderConfig.DFSounderSet.RulerUnit == Unit.foot)
             {
-                SounderConfig.DFControlCMD0.SET_DFTopAlarmValue((uint)((Convert.ToDouble(this.numGateLimit.Value)) * 100 * 0.3048));
+                SounderConfig.DFControlCMD0.CalibrateWidth = ((uint)((Convert.ToDouble(this.numGateLimit.Value)) * 100 * 0.3048));
             }
         }
         #endregion
@@ -157,17 +157,17 @@ namespace SounderParams
             // keeps its previous tail and main values.
             pulseTail = 0;
             pulseMain = 0;
-            if (SounderConfig.DFSounderSet.Unit == Unit.Metric)
+            if (SounderConfig.DFSounderSet.RulerUnit == Unit.Meter)
             {
-                SounderConfig.DFControlCMD0.SetDFSpeedDelays((uint)((decimal)this.cmdValueInput.Value));
+                SounderConfig.DFControlCMD0.Range = ((uint)((decimal)this.cmdValueInput.Value));
             }
-            else if (SounderConfig.DFSounderSet.Unit == Unit.Imperial)
+            else if (SounderConfig.DFSounderSet.RulerUnit == Unit.foot)
             {
                 //本数据单位为英尺需要变成米
-                SounderConfig.DFControlCMD0.SetDFSpeedDelays((uint)((Convert.ToDouble(this.cmdValueInput.Value)) * 0.3048));
+                SounderConfig.DFControlCMD0.Range = ((uint)((Convert.ToDouble(this.cmdValueInput.Value)) * 0.3048));
             }
             // The uint cast truncates. A rate of 1.57 gives 15.
-            SounderConfig.DFControlCMD0.DFZeroEDelays = (uint)(ComputeRate() * 10);
+            SounderConfig.DFControlCMD0.PingRate = (uint)(ComputeRate() * 10);
             ApplyPulseSettings(range, ref pulseTail, ref pulseMain);
         }
 
@@ -176,7 +176,7 @@ namespace SounderParams
             DFSounderParam.DFPulseModle pulseModle = (DFSounderParam.DFPulseModle)cmbLowGateMode.SelectedIndex;
             switch (pulseModle)
             {
-                case DFSounderParam.DFPulseModle.Single:
+                case DFSounderParam.DFPulseModle.Auto:
                     // The bounds are tested on the integer quotient and rounding is done on the
                     // double. Math.Round rounds halves to even, so range 50 gives 12.5 → 12. Range
                     // 30 gives 7, which is raised to 10, and range 1000 gives 250, which is capped
@@ -188,7 +188,7 @@ namespace SounderParams
                     else
                         pulseTail = (uint)Math.Round(range / 4d);
                     break;
-                case DFSounderParam.DFPulseModle.Double:
+                case DFSounderParam.DFPulseModle.Middle:
                     if (range / 2 < 20)
                         pulseTail = 20;
                     else if (range / 2 > 200)
@@ -196,7 +196,7 @@ namespace SounderParams
                     else
                         pulseTail = (uint)Math.Round(range / 2d);
                     break;
-                case DFSounderParam.DFPulseModle.Multiple:
+                case DFSounderParam.DFPulseModle.Long:
                     if (range < 40)
                         pulseTail = 40;
                     else if (range > 200)
@@ -211,14 +211,14 @@ namespace SounderParams
             // so the two show the same tail.
             if (cmbLowGateMode.SelectedIndex != 3 && pulseTail != 0)
             {
-                m9DI6MsipN.Value = new Decimal(pulseTail);
-                SounderConfig.DFControlCMD0.DFPulseTail = pulseTail;
+                numOffsetInput.Value = new Decimal(pulseTail);
+                SounderConfig.DFControlCMD0.PulseWidthH = pulseTail;
             }
 
             // The main pulse uses a different selector than the tail, so the two modes can differ.
             switch ((DFSounderParam.DFPulseModle)cmbGateType.SelectedIndex)
             {
-                case DFSounderParam.DFPulseModle.Single:
+                case DFSounderParam.DFPulseModle.Auto:
                     // The main pulse stays between 10 and 50.
                     if (range / 40 < 10)
                         pulseMain = 10;
@@ -227,7 +227,7 @@ namespace SounderParams
                     else
                         pulseMain = (uint)Math.Round(range / 40d);
                     break;
-                case DFSounderParam.DFPulseModle.Double:
+                case DFSounderParam.DFPulseModle.Middle:
                     if (range / 20 < 10)
                         pulseMain = 10;
                     else if (range / 20 > 50)
@@ -235,7 +235,7 @@ namespace SounderParams
                     else
                         pulseMain = (uint)Math.Round(range / 20d);
                     break;
-                case DFSounderParam.DFPulseModle.Multiple:
+                case DFSounderParam.DFPulseModle.Long:
                     if (range / 10 < 10)
                         pulseMain = 10;
                     else if (range / 10 > 50)
@@ -249,13 +249,13 @@ namespace SounderParams
             if (cmbGateType.SelectedIndex != 3 && pulseMain != 0)
             {
                 thresholdInput.Value = new Decimal(pulseMain);
-                SounderConfig.DFControlCMD0.DFPulseMain = pulseMain;
+                SounderConfig.DFControlCMD0.PulseWidthL = pulseMain;
             }
         }
 
         private void OnFlagSevenChanged(object sender, EventArgs e)
         {
-            SounderConfig.DFControlCMD0.DFSendPWRParam = Convert.ToUInt32(this.chkGateOffset.Checked == true ? 1 : 0);
+            SounderConfig.DFControlCMD0.RawDataUpload = Convert.ToUInt32(this.chkGateOffset.Checked == true ? 1 : 0);
         }
 
         #endregion

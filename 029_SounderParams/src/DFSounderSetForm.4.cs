@@ -19,7 +19,7 @@ namespace SounderParams
         {
             // The combo box index is cast straight to the enum, so the list order must match the
             // enum order.
-            SounderConfig.DFControlCMD0.DFPulseModle = (DFSounderParam.DFPulseModle)cmbGateType.SelectedIndex;
+            SounderConfig.DFControlCMD0.PulseWidthModleL = (DFSounderParam.DFPulseModle)cmbGateType.SelectedIndex;
             // Only the fourth entry lets the user edit the frequency, and it starts at 10.
             if (cmbGateType.SelectedIndex == 3)
             {
@@ -42,15 +42,15 @@ namespace SounderParams
         /// <param name="o">事件参数</param>
         void OnAltitudeChanged(object e, EventArgs o)
         {
-            if (SounderConfig.DFSounderSet.Unit == Unit.Meter)
+            if (SounderConfig.DFSounderSet.RulerUnit == Unit.Meter)
             {
-                SounderConfig.DFAutoControl.TransducerDraft = (float)Convert.ToDouble(altitudeInput.Value);
+                SounderConfig.DFAutoControl.LowBlindZone = (float)Convert.ToDouble(altitudeInput.Value);
             }
-            else if (SounderConfig.DFSounderSet.Unit == Unit.Feet)
+            else if (SounderConfig.DFSounderSet.RulerUnit == Unit.foot)
             {
                 // The feet value is rounded to a whole number before conversion, e.g. 10 ft gives
                 // 3.048 m and 2.5 ft gives 0.6096 m. The metre path keeps decimals.
-                SounderConfig.DFAutoControl.TransducerDraft = (float)(Convert.ToUInt32(altitudeInput.Value) * 0.3048);
+                SounderConfig.DFAutoControl.LowBlindZone = (float)(Convert.ToUInt32(altitudeInput.Value) * 0.3048);
             }
         }
         /// <summary>
@@ -60,7 +60,7 @@ namespace SounderParams
         /// <param name="o">事件参数</param>
         void OnDelayChanged(object e, EventArgs o)
         {
-            SounderConfig.DFControlCMD0.CommandCycle = Convert.ToUInt32(m9DI6MsipN.Value);
+            SounderConfig.DFControlCMD0.PulseWidthH = Convert.ToUInt32(numOffsetInput.Value);
         }
         /// <summary>
         /// 发射频率信息改变事件
@@ -69,7 +69,7 @@ namespace SounderParams
         /// <param name="o">事件参数</param>
         void OnThresholdChanged(object e, EventArgs o)
         {
-            SounderConfig.DFControlCMD0.TransmitPulseFreq = Convert.ToUInt32(thresholdInput.Value);
+            SounderConfig.DFControlCMD0.PulseWidthL = Convert.ToUInt32(thresholdInput.Value);
         }
         /// <summary>
         /// 密码正确时显示误差参数
@@ -78,20 +78,20 @@ namespace SounderParams
         /// <param name="o">事件参数</param>
         void RefreshDisplay(object e, EventArgs o)
         {
-            if (ouAIPleb7O.Text == string.Empty)
+            if (txtCommand.Text == string.Empty)
             {
                 MessageBox.Show(Properties.Resources.PasswordRequired);
                 return;
             }
             // A wrong password that is not empty does nothing and shows no message. The error and
             // track values are loaded only on a match.
-            if (ouAIPleb7O.Text == "GATE_PASSWORD_PLACEHOLDER")
+            if (txtCommand.Text == "GATE_PASSWORD_PLACEHOLDER")
             {
                 pnlGate.Visible = true;
                 errorHighInput.Value = Convert.ToDecimal(SounderConfig.DFAutoControl.ErrorValueNumH);
                 errorLowInput.Value = Convert.ToDecimal(SounderConfig.DFAutoControl.ErrorValueNumL);
                 numErrorHighPct.Value = Convert.ToDecimal(SounderConfig.DFAutoControl.TrackSpeedH);
-                e50IoEActG.Value = Convert.ToDecimal(SounderConfig.DFAutoControl.TrackSpeedL);
+                numTrackSpeedL.Value = Convert.ToDecimal(SounderConfig.DFAutoControl.TrackSpeedL);
             }
         }
         /// <summary>
@@ -105,7 +105,7 @@ namespace SounderParams
             // The interval is stored as ten times the rate, e.g. a rate of 15 is sent as 150. The
             // flag is raised only around this call so ComputeRate keeps the user's value instead
             // of resetting it to the maximum, and it is cleared so later calls reset again.
-            SounderConfig.DFControlCMD0.TransmitInterval = (uint)(ComputeRate() * 10);
+            SounderConfig.DFControlCMD0.PingRate = (uint)(ComputeRate() * 10);
             autoModeActive = false;
         }
         /// <summary>
@@ -192,7 +192,7 @@ namespace SounderParams
         /// <param name="o">事件参数</param>
         void OnPercentEnableChanged(object e, EventArgs o)
         {
-            SounderConfig.DFControlCMD0.SyncInputMode = (uint)(chkPercentEnable.Checked ? 1 : 0);
+            SounderConfig.DFControlCMD0.TrigIn = (uint)(chkPercentEnable.Checked ? 1 : 0);
             // External sync and trigger exclude each other: while one is checked, the other is
             // disabled.
             autoCheckBox.Enabled = chkPercentEnable.Checked ? false : true;
@@ -204,7 +204,7 @@ namespace SounderParams
         /// <param name="o">事件参数</param>
         void OnManualCheckChanged(object e, EventArgs o)
         {
-            SounderConfig.DFControlCMD0.TriggerMode = (uint)(autoCheckBox.Checked ? 1 : 0);
+            SounderConfig.DFControlCMD0.TrigOut = (uint)(autoCheckBox.Checked ? 1 : 0);
             chkPercentEnable.Enabled = autoCheckBox.Checked ? false : true;
         }
         /// <summary>
@@ -214,7 +214,7 @@ namespace SounderParams
         /// <param name="o">事件参数</param>
         void OnReverseCheckChanged(object e, EventArgs o)
         {
-            SounderConfig.DFControlCMD0.DFControl = chkPercentInvert.Checked;
+            SounderConfig.DFControlCMD0.IsAdmin = chkPercentInvert.Checked;
         }
         /// <summary>
         /// 窗口释放

@@ -10,7 +10,6 @@ namespace SounderParams
     {
         internal static void RunStartup()
         {
-            Helpers.StartupStub.DoNothing();
         }
 
         /// <summary>
@@ -19,7 +18,7 @@ namespace SounderParams
         /// </summary>
         internal static void SetControlStyle(object control, ControlStyles style, bool value)
         {
-            ((Control)control).SetStyle(style, value);
+            ((DFSounderSetForm)control).SetStyle(style, value);
         }
 
         internal static Size GetFormSize(object form)

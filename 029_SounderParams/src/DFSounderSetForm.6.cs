@@ -130,16 +130,6 @@ namespace SounderParams
 			((DFControlStruct)controlStruct).IsAdmin = value;
 		}
 
-		internal static void DisposeFlashForm(object form, bool disposing)
-		{
-			((FlashForm)form).Dispose(disposing);
-		}
-
-		internal static RuntimeTypeHandle GetTypeHandleByToken(int token)
-		{
-			return MetadataHandles.MetadataResolver.ResolveTypeHandle(token);
-		}
-
 		internal static Type ResolveTypeFromHandle(RuntimeTypeHandle handle)
 		{
 			return Type.GetTypeFromHandle(handle);

@@ -171,8 +171,8 @@ namespace SounderParams
             }
 
             // Any nonzero value counts as enabled, not only 1.
-            autoCheckBox.Checked = (0 == QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFControlCMD0.AutoControlEnable ? false : true);
-            chkPercentEnable.Checked = (0 == QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFControlCMD0.AutoControlMode ? false : true);
+            autoCheckBox.Checked = (0 == QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFControlCMD0.TrigOut ? false : true);
+            chkPercentEnable.Checked = (0 == QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFControlCMD0.TrigIn ? false : true);
 
             // Every spin box and drop-down shares the same wheel handler. A new input added to the
             // form needs its own line here to behave the same way.
@@ -218,22 +218,22 @@ namespace SounderParams
         private void StoreErrorStepH(object e, EventArgs o)
         {
             // The decimal input is narrowed to float, which is the type the configuration stores.
-            QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFAutoControl.ErrorValueNumH = (float)errorHighInput.Value;
+            QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFAutoControl.ErrorValueNumH = (byte)errorHighInput.Value;
         }
 
         private void StoreErrorStepL(object e, EventArgs o)
         {
-            QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFAutoControl.ErrorValueNumL = (float)errorLowInput.Value;
+            QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFAutoControl.ErrorValueNumL = (byte)errorLowInput.Value;
         }
 
         private void StoreTrackSpeedH(object e, EventArgs o)
         {
-            QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFAutoControl.TrackSpeedH = (float)numErrorHighPct.Value;
+            QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFAutoControl.TrackSpeedH = (byte)numErrorHighPct.Value;
         }
 
         private void StoreTrackSpeedL(object e, EventArgs o)
         {
-            QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFAutoControl.TrackSpeedL = (float)numTrackSpeedL.Value;
+            QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFAutoControl.TrackSpeedL = (byte)numTrackSpeedL.Value;
         }
 
         /// <summary>

@@ -79,7 +79,6 @@ namespace SounderParams
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public DFVelocitySetForm()
 		{
-			InitializeBaseForm(this);
 			this.InitializeComponent();
 			// Double buffering with all painting done in WM_PAINT keeps repaints from flickering.
 			this.SetStyle(System.Windows.Forms.ControlStyles.UserPaint | System.Windows.Forms.ControlStyles.AllPaintingInWmPaint | System.Windows.Forms.ControlStyles.DoubleBuffer, true);
@@ -126,7 +125,7 @@ namespace SounderParams
 				// or hides the side group boxes. The combo items must stay in the same order as
 				// the VelocityChoose values.
 				this.comboBoxVelocitySource.SelectedIndex = (int)SounderConfig.SounderSet.VelocityFrom;
-				if (SounderConfig.SounderSet.VelocityFrom == SounderParam.VelocityChoose.External)
+				if (SounderConfig.SounderSet.VelocityFrom == SounderParam.VelocityChoose.Auto)
 				{
 					this.numericVelocity.Enabled = false;
 					this.groupBoxSvp.Visible = false;
@@ -190,7 +189,7 @@ namespace SounderParams
 			}
 			else if (this.comboBoxCalculateMode.SelectedIndex == 1)
 			{
-				if (new SounderParams._1.Forms.VelocityCountMainForm().ShowDialog() == System.Windows.Forms.DialogResult.OK)
+				if (new VelocityCount().ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
 					this.numericVelocity.Value = (decimal)SounderConfig.SounderSet.SounderVelocity;
 				}
@@ -205,7 +204,7 @@ namespace SounderParams
 		{
 			// The index is cast straight to the enum, so the item order must match VelocityChoose.
 			SounderConfig.SounderSet.VelocityFrom = (SounderParam.VelocityChoose)this.comboBoxVelocitySource.SelectedIndex;
-			if (SounderConfig.SounderSet.VelocityFrom == SounderParam.VelocityChoose.MannualSet)
+			if (SounderConfig.SounderSet.VelocityFrom == SounderParam.VelocityChoose.Fix)
 			{
 				this.numericVelocity.Enabled = true;
 				this.groupBoxSvp.Visible = false;
@@ -219,14 +218,14 @@ namespace SounderParams
 				// calculate box uses the same spot, since only one of the two is shown at a time.
 				this.groupBoxSvp.Location = new System.Drawing.Point(this.groupBoxVelocity.Right + 3, this.groupBoxVelocity.Location.Y);
 			}
-			else if (SounderConfig.SounderSet.VelocityFrom == SounderParam.VelocityChoose.VelocityCaculateMode)
+			else if (SounderConfig.SounderSet.VelocityFrom == SounderParam.VelocityChoose.Comulate)
 			{
 				this.numericVelocity.Enabled = false;
 				this.groupBoxSvp.Visible = false;
 				this.groupBoxCalculate.Visible = true;
 				this.groupBoxCalculate.Location = new System.Drawing.Point(this.groupBoxVelocity.Right + 3, this.groupBoxVelocity.Location.Y);
 			}
-			else if (SounderConfig.SounderSet.VelocityFrom == SounderParam.VelocityChoose.External)
+			else if (SounderConfig.SounderSet.VelocityFrom == SounderParam.VelocityChoose.Auto)
 			{
 				this.numericVelocity.Enabled = false;
 				this.groupBoxSvp.Visible = false;
@@ -266,7 +265,7 @@ namespace SounderParams
 			{
 				this.numericTemperature.Enabled = false;
 				this.numericCalcFactor.Enabled = false;
-				if (new SounderParams._1.Forms.VelocityCountMainForm().ShowDialog() == System.Windows.Forms.DialogResult.OK)
+				if (new VelocityCount().ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
 					this.numericVelocity.Value = (decimal)SounderConfig.SounderSet.SounderVelocity;
 				}
@@ -279,7 +278,7 @@ namespace SounderParams
 		{
 			// Only the manual source pushes edits straight into the config. The other sources
 			// write it from their own handlers.
-			if (SounderConfig.SounderSet.VelocityFrom == SounderParam.VelocityChoose.MannualSet)
+			if (SounderConfig.SounderSet.VelocityFrom == SounderParam.VelocityChoose.Fix)
 			{
 				// Decimal keeps the tenths exact, so 1523.4 becomes 15234.
 				SounderConfig.DFControlCMD0.SoundSpeed = (uint)(this.numericVelocity.Value * new decimal(10));

@@ -45,14 +45,14 @@ namespace SounderParams
             if (comboFrequency.SelectedIndex == 0)
             {
                 groupBoxRange.Enabled = false;
-                SetSounderModel(SounderConfig.SounderSet, SounderModle.模式A);
+                SetSounderModel(SounderConfig.SounderSet, SounderModle.Single);
                 comboShowMode.SelectedIndex = 0;
                 comboShowMode.Enabled = true;
             }
             else
             {
                 groupBoxRange.Enabled = true;
-                SetSounderModel(SounderConfig.SounderSet, SounderModle.模式D);
+                SetSounderModel(SounderConfig.SounderSet, SounderModle.SingleHigh);
                 comboShowMode.Enabled = false;
             }
         }
@@ -169,7 +169,7 @@ namespace SounderParams
         {
             Color col = ChooseColor(GetTrackGateColor(showParams));
             SetTrackGateColor(SounderConfig.ShowSet, col);
-            p5Oooa2eUy.BackColor = col;
+            trackColorLabel.BackColor = col;
         }
 
         private void OnGridColorPick(object sender, EventArgs e)
@@ -214,7 +214,7 @@ namespace SounderParams
         private void OnColorBarMouseDown(object sender, MouseEventArgs e)
         {
             // Clicks do nothing in Array mode; only other modes let a step be recoloured.
-            if (GetColorMode(SounderConfig.ColorSet) == ColorScheme.ColorMode.Array)
+            if (GetColorMode(SounderConfig.ColorSet) == ColorScheme.ColorMode.GradientColor)
             {
                 return;
             }
@@ -238,7 +238,7 @@ namespace SounderParams
             // A new ColorScheme supplies the default twelve colours, which replace the current
             // ones along with the Single mode.
             ColorScheme cs = new ColorScheme();
-            SetColorName(SounderConfig.ColorSet, ColorScheme.ColorMode.Single);
+            SetColorName(SounderConfig.ColorSet, ColorScheme.ColorMode.Colors);
             SetColorSignal(SounderConfig.ColorSet, GetColorSignal(cs));
             colorModeCombo.SelectedIndex = 0;
             colorBarBox.Invalidate();

@@ -56,7 +56,7 @@ namespace SounderParams
             SetColorName(SounderConfig.ColorSet, (ColorScheme.ColorMode)GetListSelectedIndex(colorModeCombo));
             // Only Custom enables the endpoint buttons and rebuilds the gradient. Modes other than
             // Custom and Default leave the button states as they were.
-            if (GetColorMode(SounderConfig.ColorSet) == ColorScheme.ColorMode.Custom)
+            if (GetColorMode(SounderConfig.ColorSet) == ColorScheme.ColorMode.Colors2)
             {
                 SetControlEnabled(buttonMarkB, true);
                 SetControlEnabled(buttonMarkA, true);
@@ -146,7 +146,7 @@ namespace SounderParams
         private void OnMarkColorPicked(object sender, EventArgs e)
         {
             Color tmpColor;
-            tmpColor = ChooseColor(GetMarkLineColor(markSetting));
+            tmpColor = ChooseColor(GetMarkLineColor(pMarkParam));
             SetMarkLineColor(SounderConfig.MarkSet, tmpColor);
             // The label's background shows the chosen line colour.
             SetBackColor(labelMarkMode, tmpColor);
@@ -160,7 +160,7 @@ namespace SounderParams
         private void OnMarkSetApplied(object sender, EventArgs e)
         {
             Color tmpColor;
-            tmpColor = ChooseColor(GetMarkColor(markSetting));
+            tmpColor = ChooseColor(GetMarkColor(pMarkParam));
             SetMarkColor(SounderConfig.MarkSet, tmpColor);
             // The label's background shows the chosen mark colour.
             SetBackColor(labelPortB, tmpColor);
@@ -176,7 +176,7 @@ namespace SounderParams
             FontDialog fontDialog;
 
             fontDialog = new FontDialog();
-            SetDialogFont(fontDialog, GetMarkTextFont(markSetting));
+            SetDialogFont(fontDialog, GetMarkTextFont(pMarkParam));
             ShowCommonDialog(fontDialog);
             SetMarkTextFont(SounderConfig.MarkSet, GetDialogFont(fontDialog));
         }
@@ -284,14 +284,14 @@ namespace SounderParams
                 SetControlEnabled(groupBoxVelocity, false);
                 SetControlEnabled(groupBoxPortSelect, true);
                 SounderConfig.SounderSet.VelocityFrom =
-                    SounderParam.VelocityChoose.Ligan;
+                    SounderParam.VelocityChoose.SVP;
             }
             else
             {
                 SetControlEnabled(groupBoxVelocity, true);
                 SetControlEnabled(groupBoxPortSelect, false);
                 SounderConfig.SounderSet.VelocityFrom =
-                    SounderParam.VelocityChoose.Brach;
+                    SounderParam.VelocityChoose.Fix;
             }
         }
         /// <summary>
@@ -363,7 +363,7 @@ namespace SounderParams
             // The stored velocity is refreshed from numericVelocityMax only while the source is
             // Ligan. With Brach it is left as it is.
             if(SounderConfig.SounderSet.VelocityFrom==
-                SounderParam.VelocityChoose.Ligan)
+                SounderParam.VelocityChoose.SVP)
                 SetSounderVelocity(SounderConfig.SounderSet,
                     (double)ToDouble(GetNumericValue(numericVelocityMax)));
         }

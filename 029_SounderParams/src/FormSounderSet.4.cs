@@ -11,7 +11,7 @@ namespace SounderParams
     {
         private void OnEnableCheckChanged(object sender, EventArgs e)
         {
-            SounderConfig.SounderSet.AutoRuler = this.checkSounderFlag.Checked;
+            SounderConfig.SounderSet.IsAutoRuler = this.checkSounderFlag.Checked;
             if (this.checkSounderFlag.Checked)
             {
                 this.maxDepthUpDown.Enabled = false;
@@ -37,11 +37,11 @@ namespace SounderParams
             SounderConfig.SounderSet.RulerUnit = (Unit)this.comboUnit.SelectedIndex;
             ApplyDepthRange();
             ApplyLowerUpperRange();
-            if (SounderConfig.SounderSet.RulerUnit == Unit.AbsUnit)
+            if (SounderConfig.SounderSet.RulerUnit == Unit.Meter)
             {
                 SounderConfig.SounderSet.Draft = (double)this.depthUpDown.Value * 100;
             }
-            else if (SounderConfig.SounderSet.RulerUnit == Unit.RelativeUnit)
+            else if (SounderConfig.SounderSet.RulerUnit == Unit.foot)
             {
                 // Stored values are centimetres. A RelativeUnit entry is scaled by 30.48, so 10
                 // becomes 304.8 cm.
@@ -74,7 +74,7 @@ namespace SounderParams
         private void ApplyDepthRange()
         {
             Range TED = new Range();
-            if (SounderConfig.SounderSet.RulerUnit == Unit.AbsUnit)
+            if (SounderConfig.SounderSet.RulerUnit == Unit.Meter)
             {
                 TED.Min = (double)this.minDepthUpDown.Value * 100;
                 TED.Max = (double)this.maxDepthUpDown.Value * 100;
@@ -84,7 +84,7 @@ namespace SounderParams
                     TED.Max = TED.Min + 1000;
                 }
             }
-            else if (SounderConfig.SounderSet.RulerUnit == Unit.RelativeUnit)
+            else if (SounderConfig.SounderSet.RulerUnit == Unit.foot)
             {
                 TED.Min = (double)this.minDepthUpDown.Value * 100 * 0.3048;
                 TED.Max = (double)this.maxDepthUpDown.Value * 100 * 0.3048;
@@ -110,7 +110,7 @@ namespace SounderParams
             {
                 this.lowerLimitUpDown.Value = this.depthUpDown.Value;
             }
-            if (SounderConfig.SounderSet.RulerUnit == Unit.AbsUnit)
+            if (SounderConfig.SounderSet.RulerUnit == Unit.Meter)
             {
                 TED.Min = (double)this.lowerLimitUpDown.Value * 100;
                 TED.Max = (double)this.numericMaxRange.Value * 100;
@@ -120,7 +120,7 @@ namespace SounderParams
                     TED.Max = TED.Min + 1000;
                 }
             }
-            else if (SounderConfig.SounderSet.RulerUnit == Unit.RelativeUnit)
+            else if (SounderConfig.SounderSet.RulerUnit == Unit.foot)
             {
                 TED.Min = (double)this.lowerLimitUpDown.Value * 100 * 0.3048;
                 TED.Max = (double)this.numericMaxRange.Value * 100 * 0.3048;
@@ -137,11 +137,11 @@ namespace SounderParams
         {
             double value;
             value = (double)this.depthUpDown.Value;
-            if (SounderConfig.SounderSet.RulerUnit == Unit.AbsUnit)
+            if (SounderConfig.SounderSet.RulerUnit == Unit.Meter)
             {
                 SounderConfig.SounderSet.Draft = value * 100;
             }
-            else if (SounderConfig.SounderSet.RulerUnit == Unit.RelativeUnit)
+            else if (SounderConfig.SounderSet.RulerUnit == Unit.foot)
             {
                 SounderConfig.SounderSet.Draft = value * 100 * 0.3048;
             }

@@ -64,7 +64,7 @@ namespace SounderParams
             this.checkPulseB = new System.Windows.Forms.CheckBox();
             this.bottomColorLabel = new System.Windows.Forms.Label();
             this.checkPulseA = new System.Windows.Forms.CheckBox();
-            this.backColorLabel = new System.Windows.Forms.Label();
+            this.trackColorLabel = new System.Windows.Forms.Label();
             this.checkMarkA = new System.Windows.Forms.CheckBox();
             this.labelMarkDepth = new System.Windows.Forms.Label();
             this.labelShowDepth = new System.Windows.Forms.Label();
@@ -189,7 +189,7 @@ namespace SounderParams
             resources.ApplyResources(pictureBox, FormatInteger(8440));
             pictureBox.BackColor = System.Drawing.Color.Transparent;
             pictureBox.Cursor = System.Windows.Forms.Cursors.Hand;
-            pictureBox.Image = GetResourceObject();
+            pictureBox.Image = (System.Drawing.Image)GetResourceObject();
             pictureBox.Name = FormatInteger(8440);
             pictureBox.TabStop = false;
             pictureBox.Click += new System.EventHandler(this.OnFormLoad);
@@ -577,7 +577,7 @@ namespace SounderParams
             this.groupBoxShowB.Controls.Add(this.checkPulseB);
             this.groupBoxShowB.Controls.Add(this.bottomColorLabel);
             this.groupBoxShowB.Controls.Add(this.checkPulseA);
-            this.groupBoxShowB.Controls.Add(this.backColorLabel);
+            this.groupBoxShowB.Controls.Add(this.trackColorLabel);
             this.groupBoxShowB.Controls.Add(this.checkMarkA);
             this.groupBoxShowB.Controls.Add(this.labelMarkDepth);
             this.groupBoxShowB.Controls.Add(this.labelShowDepth);
@@ -597,7 +597,7 @@ namespace SounderParams
             // gridColorLabel
             // 
             resources.ApplyResources(this.gridColorLabel, FormatInteger(1100));
-            this.gridColorLabel.BackColor = GetLabelBackColor();
+            this.gridColorLabel.BackColor = GetRedColor();
             this.gridColorLabel.Name = FormatInteger(1100);
             this.gridColorLabel.Click += new System.EventHandler(this.OnGridColorPick);
             // 
@@ -622,12 +622,12 @@ namespace SounderParams
             this.checkPulseA.UseVisualStyleBackColor = true;
             this.checkPulseA.CheckedChanged += new System.EventHandler(this.OnShowOptionChecked);
             // 
-            // backColorLabel
+            // trackColorLabel
             // 
-            resources.ApplyResources(this.backColorLabel, FormatInteger(1218));
-            this.backColorLabel.BackColor = System.Drawing.Color.Gray;
-            this.backColorLabel.Name = FormatInteger(1218);
-            this.backColorLabel.Click += new System.EventHandler(this.OnBackColorPick);
+            resources.ApplyResources(this.trackColorLabel, FormatInteger(1218));
+            this.trackColorLabel.BackColor = System.Drawing.Color.Gray;
+            this.trackColorLabel.Name = FormatInteger(1218);
+            this.trackColorLabel.Click += new System.EventHandler(this.OnBackColorPick);
             // 
             // checkMarkA
             // 
@@ -646,7 +646,7 @@ namespace SounderParams
             // labelShowDepth
             // 
             resources.ApplyResources(this.labelShowDepth, FormatInteger(1288));
-            this.labelShowDepth.BackColor = GetLabelBackColor();
+            this.labelShowDepth.BackColor = GetRedColor();
             this.labelShowDepth.Name = FormatInteger(1288);
             this.labelShowDepth.Click += new System.EventHandler(this.OnShowColorPick);
             // 
@@ -1378,7 +1378,7 @@ namespace SounderParams
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.OnFormClosed);
-            this.Load += new System.EventHandler(this.HandleFormLoad);
+            this.Load += new System.EventHandler(this.OnTempSlider_SizeChanged);
             ((System.ComponentModel.ISupportInitialize)(pictureBox)).EndInit();
             this.tabControl.ResumeLayout(false);
             this.tabSounder.ResumeLayout(false);

@@ -20,7 +20,6 @@ namespace SounderParams
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void EnsureInitialized()
         {
-            Helpers.StartupStub.DoNothing();
         }
         /// <summary>
         /// SetStyle is protected. It can be called here on another instance only because the target
@@ -592,7 +591,7 @@ namespace SounderParams
             return Environment.NewLine;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object FormatInteger(int id)
+        internal static string FormatInteger(int id)
         {
             // Returns the localized string stored under id, not a formatted number.
             return LocalizedText.LocalizedStrings.GetString(id);

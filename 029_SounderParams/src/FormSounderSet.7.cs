@@ -271,11 +271,6 @@ namespace SounderParams
             ((ShowParam)e).IsAcross = o;
         }
 
-        internal static void DisposeFlashForm(object e, bool o)
-        {
-            ((FlashForm)e).Dispose(o);
-        }
-
         internal static Type GetTypeFromRuntimeHandle(RuntimeTypeHandle e)
         {
             return Type.GetTypeFromHandle(e);

@@ -145,6 +145,8 @@ namespace SounderParams
         private System.Windows.Forms.Panel panelColorB;
         private System.Windows.Forms.Label labelColor;
         private System.Windows.Forms.ComboBox comboShowMode;
+        private System.Windows.Forms.Panel panelMain;
+        private System.Windows.Forms.Panel panelPorts;
 
 
         /// <summary>
@@ -200,13 +202,13 @@ namespace SounderParams
             {
                 // Enum values are used directly as item indexes, so each combo's item order must
                 // match its enum order.
-                comboFrequency.SelectedIndex = (int)editedSounder.SounderModel;
+                comboFrequency.SelectedIndex = (int)editedSounder.SounderM;
                 comboLowCatch.SelectedIndex = (int)editedSounder.LowCatch;
-                gainUpDown.Value = Convert.ToDecimal(editedSounder.HighFrequency);
-                numericRangeMin.Value = Convert.ToDecimal(editedSounder.LowFrequency);
+                gainUpDown.Value = Convert.ToDecimal(editedSounder.H_Frequency);
+                numericRangeMin.Value = Convert.ToDecimal(editedSounder.L_Frequency);
                 // Stored values are in hundredths and are shown divided by 100, so a stored 350
                 // appears as 3.5.
-                numericGainMin.Value = Convert.ToDecimal(editedSounder.LowPenetrate * 0.01);
+                numericGainMin.Value = Convert.ToDecimal(editedSounder.L_Penetrate * 0.01);
                 comboPulseWidth.SelectedIndex = (int)editedSounder.PulseWidth;
                 checkMaxPulse.Checked = editedSounder.IsMaxPulse;
                 bedTerrainCombo.SelectedIndex = (int)editedSounder.BedTerrain;
@@ -219,7 +221,7 @@ namespace SounderParams
                 checkShowOptionB.Checked = showParams.IsShowHeave;
                 labelMarkDepth.BackColor = showParams.DraftColor;
                 checkMarkA.Checked = showParams.IsShowDraft;
-                colorModeCombo.SelectedIndex = (int)SounderConfig.ColorSet.ColorMode;
+                colorModeCombo.SelectedIndex = (int)SounderConfig.ColorSet.ColorName;
                 bottomColorLabel.BackColor = showParams.BottomLineColor;
                 checkPulseB.Checked = showParams.IsShowBottomLine;
                 trackColorLabel.BackColor = showParams.TrackGateColor;
@@ -245,8 +247,8 @@ namespace SounderParams
                 numericVelocityMax.Value = Convert.ToDecimal(editedSounder.SounderVelocity);
                 comboVelocityFrom.SelectedIndex = (int)editedSounder.VelocityFrom;
                 comboSounderVName.SelectedIndex = (int)portsSet.SounderVName;
-                comboPortsName.Text = portsSet.SvpPort;
-                comboPortsType.Text = portsSet.SvpBaudrate.ToString();
+                comboPortsName.Text = portsSet.SVPPort;
+                comboPortsType.Text = portsSet.SVPBaudrate.ToString();
 
                 // The unit mode box always starts at its first item, whatever was saved.
                 comboUnitMode.SelectedIndex = 0;
@@ -255,7 +257,7 @@ namespace SounderParams
 
                 // Only Meters and Feet are handled. Any other unit leaves the range, valid-range
                 // and draft boxes as they were.
-                if (SounderConfig.SounderSet.RulerUnit == Unit.Meters)
+                if (SounderConfig.SounderSet.RulerUnit == Unit.Meter)
                 {
                     // Range, valid range and draft are stored in hundredths of a metre. For
                     // example, a stored 1250 is shown as 12.5 m.
@@ -265,7 +267,7 @@ namespace SounderParams
                     lowerLimitUpDown.Value = Convert.ToDecimal(SounderConfig.SounderSet.ValidRange.Min * 0.01);
                     depthUpDown.Value = Convert.ToDecimal(editedSounder.Draft * 0.01);
                 }
-                else if (SounderConfig.SounderSet.RulerUnit == Unit.Feet)
+                else if (SounderConfig.SounderSet.RulerUnit == Unit.foot)
                 {
                     // 3.2808398950131 is feet per metre. A stored 1000 becomes 10 m and then about
                     // 32.81 ft.

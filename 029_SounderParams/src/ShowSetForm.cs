@@ -468,7 +468,7 @@ public class ShowSetForm : SkinForm
         // Cells can be picked by clicking only in the traditional mode. With a 240-pixel strip
         // each cell is 20 pixels, so X = 45 picks cell 2. A click exactly on a boundary matches no
         // cell, because both comparisons are strict.
-        if (SounderConfig.ColorSet.ColorName == ColorScheme.ColorMode.TRADITIONALCOLORRAMP)
+        if (SounderConfig.ColorSet.ColorName == ColorScheme.ColorMode.Colors)
         {
             int num = 0;
             while (true)
@@ -498,7 +498,7 @@ public class ShowSetForm : SkinForm
         // already selected.
         comboBoxColorMode.SelectedIndex = 0;
         ColorScheme colorScheme = new ColorScheme();
-        SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.TRADITIONALCOLORRAMP;
+        SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.Colors;
         SounderConfig.ColorSet.ColorSingal = colorScheme.ColorSingal;
         pictureBox1.Invalidate();
     }
@@ -507,7 +507,7 @@ public class ShowSetForm : SkinForm
     {
         // Every mode other than cool-warm, including the custom mode, is drawn as the 12-cell bar
         // from ColorSingal.
-        if (SounderConfig.ColorSet.ColorName != ColorScheme.ColorMode.COOLWARMCOLORRAMP)
+        if (SounderConfig.ColorSet.ColorName != ColorScheme.ColorMode.GradientColor)
         {
             DrawColorBar(e.Graphics.GetHdc());
         }
@@ -540,26 +540,26 @@ public class ShowSetForm : SkinForm
     private void comboBoxColorMode_SelectedIndexChanged(object sender, EventArgs e)
     {
         SounderConfig.ColorSet.ColorName = (ColorScheme.ColorMode)comboBoxColorMode.SelectedIndex;
-        if (SounderConfig.ColorSet.ColorName == ColorScheme.ColorMode.CUSTOMCOLORRAMP)
+        if (SounderConfig.ColorSet.ColorName == ColorScheme.ColorMode.Colors2)
         {
             button4.Enabled = true;
             button3.Enabled = true;
             SounderConfig.ColorSet.ColorSingal = ColorSetMidNont();
         }
-        else if (SounderConfig.ColorSet.ColorName == ColorScheme.ColorMode.TRADITIONALCOLORRAMP)
+        else if (SounderConfig.ColorSet.ColorName == ColorScheme.ColorMode.Colors)
         {
             // Switching to the traditional mode discards per-cell edits and reloads the
             // ColorScheme defaults.
             ColorScheme colorScheme = new ColorScheme();
-            SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.TRADITIONALCOLORRAMP;
+            SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.Colors;
             SounderConfig.ColorSet.ColorSingal = colorScheme.ColorSingal;
             button4.Enabled = false;
             button3.Enabled = false;
         }
-        else if (SounderConfig.ColorSet.ColorName == ColorScheme.ColorMode.COOLWARMCOLORRAMP)
+        else if (SounderConfig.ColorSet.ColorName == ColorScheme.ColorMode.GradientColor)
         {
             ColorScheme colorScheme2 = new ColorScheme();
-            SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.COOLWARMCOLORRAMP;
+            SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.GradientColor;
             SounderConfig.ColorSet.GradientColorSingal = colorScheme2.GradientColorSingal;
             button4.Enabled = false;
             button3.Enabled = false;

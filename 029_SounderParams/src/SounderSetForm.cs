@@ -67,7 +67,7 @@ namespace SounderParams
                 // The unit is set before the lengths so that their change handlers convert with
                 // the right unit. The handler returns at once because the unit is unchanged.
                 comboBox_Unit.SelectedIndex =(int) SounderConfig.SounderSet.RulerUnit;
-                if (SounderConfig.SounderSet.SounderM == SounderModle.DF_Auto)
+                if (SounderConfig.SounderSet.SounderM == SounderModle.Double)
                 {
                     if (SounderConfig.ShowSet.IsAcross == false)
                         comboBox_Mode.SelectedIndex = 1;
@@ -98,7 +98,7 @@ namespace SounderParams
                     num_MinRange.Value = (decimal)(SounderConfig.SounderSet.ValidRange.Min * 0.01);
                     num_ManualSpace.Value = (decimal)(SounderConfig.SounderSet.ManualSpace * 0.01);
                 }
-                else if (SounderConfig.SounderSet.RulerUnit == Unit.Feet)
+                else if (SounderConfig.SounderSet.RulerUnit == Unit.foot)
                 {
                     num_Draft.Value = (decimal)(SounderConfig.SounderSet.Draft * 0.01 * 3.2808399);
                     num_MinRange.Value = (decimal)(SounderConfig.SounderSet.ValidRange.Min * 0.01 * 3.2808399);
@@ -134,7 +134,7 @@ namespace SounderParams
         {
             TVGForm form = new TVGForm();
             SounderModle sounder = SounderConfig.SounderSet.SounderM;
-            if (sounder == SounderModle.Full)
+            if (sounder == SounderModle.Single)
             {
                 // The track bar minimums are set before the values are loaded. For the Full model
                 // both start at 1.
@@ -148,7 +148,7 @@ namespace SounderParams
                     SounderConfig.SounderSet.H_ShallowGain = form.ShallowGain;
                 }
             }
-            else if (sounder == SounderModle.DF_Auto)
+            else if (sounder == SounderModle.Double)
             {
                 form.trackBarh.Minimum = -40;
                 form.trackBarTVG.Minimum = 0;
@@ -169,7 +169,7 @@ namespace SounderParams
         {
             TVGForm form = new TVGForm();
             SounderModle sounder = SounderConfig.SounderSet.SounderM;
-            if (sounder == SounderModle.Full)
+            if (sounder == SounderModle.Single)
             {
                 form.trackBarh.Minimum = 1;
                 form.trackBarTVG.Minimum = 1;
@@ -181,7 +181,7 @@ namespace SounderParams
                     SounderConfig.SounderSet.L_ShallowGain = form.ShallowGain;
                 }
             }
-            else if (sounder == SounderModle.DF_Auto)
+            else if (sounder == SounderModle.Double)
             {
                 form.trackBarh.Minimum = -40;
                 form.trackBarTVG.Minimum = 0;
@@ -200,18 +200,18 @@ namespace SounderParams
             SounderModle sounder = SounderConfig.SounderSet.SounderM;
             // In DF_Auto the frequency is cast to int, which drops the fraction. For example,
             // 200.7 is stored as 200.
-            if (sounder == SounderModle.Full)
+            if (sounder == SounderModle.Single)
                 SounderConfig.SounderSet.H_Frequency = (double)num_HFrequency.Value;
-            else if (sounder == SounderModle.DF_Auto)
+            else if (sounder == SounderModle.Double)
                 SounderConfig.DF_AutoControl.StartFrequencyH = (int)num_HFrequency.Value;
         }
 
         private void num_LFrequency_ValueChanged(object sender, EventArgs e)
         {
             SounderModle sounder = SounderConfig.SounderSet.SounderM;
-            if (sounder == SounderModle.Full)
+            if (sounder == SounderModle.Single)
                 SounderConfig.SounderSet.L_Frequency = (double)num_LFrequency.Value;
-            else if (sounder == SounderModle.DF_Auto)
+            else if (sounder == SounderModle.Double)
                 SounderConfig.DF_AutoControl.StartFrequencyL = (int)num_LFrequency.Value;
         }
 
@@ -226,11 +226,11 @@ namespace SounderParams
         {
             switch (SounderConfig.SounderSet.SounderM)
             {
-                case SounderModle.Full:
+                case SounderModle.Single:
                     SounderConfig.SounderSet.PulseWidth = (SounderParam.PulseModle)comboBox_PulseWidth.SelectedIndex;
                     break;
                 // In DF_Auto one combo sets both the low and high pulse width.
-                case SounderModle.DF_Auto:
+                case SounderModle.Double:
                     SounderConfig.DF_AutoControl.PulseWidthModleL = (SounderParam.PulseModle)comboBox_PulseWidth.SelectedIndex;
                     SounderConfig.DF_AutoControl.PulseWidthModleH = (SounderParam.PulseModle)comboBox_PulseWidth.SelectedIndex;
                     break;
@@ -265,7 +265,7 @@ namespace SounderParams
                 SounderConfig.SounderSet.Draft = draft * 100;
                 return;
             }
-            else if (SounderConfig.SounderSet.RulerUnit == Unit.Feet)
+            else if (SounderConfig.SounderSet.RulerUnit == Unit.foot)
             {
                 // Feet are turned into centimetres. For example, 1.50 ft × 100 × 0.3048 = 45.72.
                 SounderConfig.SounderSet.Draft = draft * 100 * 0.3048;
@@ -289,7 +289,7 @@ namespace SounderParams
                 case Unit.Meter:
                     SounderConfig.SounderSet.Draft = (double)num_Draft.Value * 100;
                     break;
-                case Unit.Feet:
+                case Unit.foot:
                     SounderConfig.SounderSet.Draft = (double)num_Draft.Value * 100 * 0.3048;
                     break;
                 default:
@@ -304,7 +304,7 @@ namespace SounderParams
             range.Max = 60000;
             if (SounderConfig.SounderSet.RulerUnit == Unit.Meter)
                 range.Min = (double)num_MinRange.Value * 100;
-            else if (SounderConfig.SounderSet.RulerUnit == Unit.Feet)
+            else if (SounderConfig.SounderSet.RulerUnit == Unit.foot)
                 range.Min = (double)num_MinRange.Value * 100 * 0.3048;
             SounderConfig.SounderSet.ValidRange = range;
         }
@@ -315,7 +315,7 @@ namespace SounderParams
             depth = (double)num_ManualSpace.Value;
             if (SounderConfig.SounderSet.RulerUnit == Unit.Meter)
                 SounderConfig.SounderSet.ManualSpace = depth * 100;
-            else if (SounderConfig.SounderSet.RulerUnit == Unit.Feet)
+            else if (SounderConfig.SounderSet.RulerUnit == Unit.foot)
                 SounderConfig.SounderSet.ManualSpace = depth * 100 * 0.3048;
         }
     }

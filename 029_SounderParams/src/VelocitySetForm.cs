@@ -51,7 +51,6 @@ namespace SounderParams
         {
             // The theme is applied after InitializeComponent because the designer sets
             // SystemColors, which would otherwise override it.
-            blH6Xh63LvSqUSYXFAA(this);
             this.InitializeComponent();
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
             // Captured before the form is resized so that Load can scale by the ratio of current
@@ -172,7 +171,7 @@ namespace SounderParams
             }
             else if (this.calculateModeComboBox.SelectedIndex == 1)
             {
-                if (new VelocityCountMainForm().ShowDialog() == DialogResult.OK)
+                if (new VelocityCount().ShowDialog() == DialogResult.OK)
                 {
                     this.velocityUpDown.Value = (decimal) SounderConfig.SounderSet.SounderVelocity;
                 }
@@ -187,7 +186,7 @@ namespace SounderParams
             // The combo item order must match the VelocityChoose enum order.
             SounderConfig.SounderSet.VelocityFrom = (SounderParam.VelocityChoose) this.velocitySourceComboBox.SelectedIndex;
             this.svpGroupBox.Visible = false;
-            if (SounderConfig.SounderSet.VelocityFrom != SounderParam.VelocityChoose.SettingValue)
+            if (SounderConfig.SounderSet.VelocityFrom != SounderParam.VelocityChoose.Fix)
             {
                 this.calculateGroupBox.Visible = true;
                 // The calculate group sits 3 px right of the velocity group, with their tops
@@ -235,7 +234,7 @@ namespace SounderParams
                 this.coefficientUpDown.Enabled = false;
                 // Choosing this mode opens the profile dialog at once. The calculate button opens
                 // it again.
-                if (new VelocityCountMainForm().ShowDialog() == DialogResult.OK)
+                if (new VelocityCount().ShowDialog() == DialogResult.OK)
                 {
                     this.velocityUpDown.Value = (decimal) SounderConfig.SounderSet.SounderVelocity;
                 }
@@ -247,7 +246,7 @@ namespace SounderParams
         {
             // Outside typed-in mode the velocity is stored only by the calculate and default
             // buttons.
-            if (SounderConfig.SounderSet.VelocityFrom == SounderParam.VelocityChoose.SettingValue)
+            if (SounderConfig.SounderSet.VelocityFrom == SounderParam.VelocityChoose.Fix)
             {
                 SounderConfig.SounderSet.SounderVelocity = (double) this.velocityUpDown.Value;
             }
