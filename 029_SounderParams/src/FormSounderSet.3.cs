@@ -276,22 +276,22 @@ namespace SounderParams
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnVelocitySourceChanged(object sender, EventArgs e)
         {
-            // Index 0 selects Ligan: the manual velocity group is disabled and the probe port
-            // group is enabled. Any other index, including -1 when nothing is selected, selects
-            // Brach and reverses both.
+            // Index 0 selects Fix: the profiler port group (groupBoxVelocity) is disabled and the
+            // velocity input group (groupBoxPortSelect) is enabled. Any other index, including -1
+            // when nothing is selected, selects SVP and reverses both.
             if (GetListSelectedIndex(comboVelocityFrom) == 0)
             {
                 SetControlEnabled(groupBoxVelocity, false);
                 SetControlEnabled(groupBoxPortSelect, true);
                 SounderConfig.SounderSet.VelocityFrom =
-                    SounderParam.VelocityChoose.SVP;
+                    SounderParam.VelocityChoose.Fix;
             }
             else
             {
                 SetControlEnabled(groupBoxVelocity, true);
                 SetControlEnabled(groupBoxPortSelect, false);
                 SounderConfig.SounderSet.VelocityFrom =
-                    SounderParam.VelocityChoose.Fix;
+                    SounderParam.VelocityChoose.SVP;
             }
         }
         /// <summary>
@@ -361,9 +361,9 @@ namespace SounderParams
         private void OnSounderVelocityRefreshed(object sender, EventArgs e)
         {
             // The stored velocity is refreshed from numericVelocityMax only while the source is
-            // Ligan. With Brach it is left as it is.
+            // Fix. With SVP it is left as it is.
             if(SounderConfig.SounderSet.VelocityFrom==
-                SounderParam.VelocityChoose.SVP)
+                SounderParam.VelocityChoose.Fix)
                 SetSounderVelocity(SounderConfig.SounderSet,
                     (double)ToDouble(GetNumericValue(numericVelocityMax)));
         }
