@@ -56,7 +56,7 @@ namespace Parts.Tests.SounderParams
             return page.Controls.OfType<T>().Single();
         }
 
-        /// <summary>Does what the user does in the next dialog of type T once it shows (modal dialogs).</summary>
+        /// <summary>Does what the user does in the next dialog of type T once it shows (a modal dialog).</summary>
         public static void WhenShown<T>(Action<T> act) where T : Form
         {
             Timer timer = new Timer { Interval = 30 };
@@ -68,6 +68,9 @@ namespace Parts.Tests.SounderParams
                     timer.Stop();
                     timer.Dispose();
                     act(dialog);
+                    // A dialog the job failed to close is cancelled, so the test fails instead of waiting.
+                    if (dialog.DialogResult == DialogResult.None)
+                        dialog.Close();
                 }
             };
             timer.Start();
