@@ -163,5 +163,46 @@ namespace Parts.Tests.SounderParams
                 Assert.Equal(1.5m, Field<NumericUpDown>(editor, "num_Draft").Value);
             }
         }
+
+        [Fact]
+        public void TheSingleFrequencyDialogEditsTheTransducersTheirTvgAndTheVelocity()
+        {
+            using (new SettingsWindow())
+            {
+                // This dialog offers a fixed velocity or a profiler's only.
+                SounderConfig.SounderSet.VelocityFrom = SounderParam.VelocityChoose.Fix;
+                FormSounderSet form = new FormSounderSet();
+                form.Show();
+                Field<NumericUpDown>(form, "gainUpDown").Value = 300;
+                Field<ComboBox>(form, "comboFrequency").SelectedIndex = 1;
+                Assert.Equal(300, SounderConfig.SounderSet.H_Frequency);
+                Assert.Equal(SounderModle.SingleHigh, SounderConfig.SounderSet.SounderM);
+                Assert.True(Field<GroupBox>(form, "groupBoxRange").Enabled);
+                SettingsWindow.WhenShown<TVGForm>(dialog =>
+                {
+                    dialog.trackBarh.Value = 30;
+                    dialog.trackBarTVG.Value = 6;
+                    dialog.AcceptButton.PerformClick();
+                });
+                ToolHelpers.Click(form, "buttonDepthApply");
+                Assert.Equal(30, SounderConfig.SounderSet.H_ShallowGain);
+                Assert.Equal(6, SounderConfig.SounderSet.H_TVG);
+                // The velocity from water temperature and salinity, on its own page.
+                Field<TabControl>(form, "tabControl").SelectedTab = Field<TabPage>(form, "tabVelocity");
+                Field<ComboBox>(form, "comboUnitMode").SelectedIndex = 0;
+                Field<NumericUpDown>(form, "numericSpeedB").Value = 10;
+                Field<NumericUpDown>(form, "numericSpeedA").Value = 35;
+                ToolHelpers.Click(form, "buttonVelocityA");
+                Assert.Equal(1488.4, SounderConfig.SounderSet.SounderVelocity, 6);
+                form.Close();
+
+                form = new FormSounderSet();
+                form.Show();
+                Assert.Equal(300, Field<NumericUpDown>(form, "gainUpDown").Value);
+                Assert.Equal(1, Field<ComboBox>(form, "comboFrequency").SelectedIndex);
+                Assert.Equal(1488.4m, Field<NumericUpDown>(form, "numericVelocityMax").Value);
+                form.Close();
+            }
+        }
     }
 }
