@@ -55,7 +55,7 @@ namespace SounderParams
 
         private void LoadMetricValues()
         {
-            // DepthStart and DesignDepth are held in hundredths of a metre: 1250 shows as 12.5.
+            // Draft and ManualSpace are held in hundredths of a metre: 1250 shows as 12.5.
             depthInput.Value = Convert.ToDecimal(SounderConfig.DFSounderSet.Draft * 0.01);
             autoControlInput.Value = Convert.ToDecimal(SounderConfig.DFAutoControl.HighBlindZone);
             altitudeInput.Value = Convert.ToDecimal(SounderConfig.DFAutoControl.LowBlindZone);
@@ -65,7 +65,7 @@ namespace SounderParams
 
         private void LoadImperialValues()
         {
-            // Converted to metres first, then to feet: a DepthStart of 1000 gives 10 m, shown as
+            // Converted to metres first, then to feet: a Draft of 1000 gives 10 m, shown as
             // about 32.81 ft.
             depthInput.Value = Convert.ToDecimal(SounderConfig.DFSounderSet.Draft * 0.01 * 3.2808398950131);
             autoControlInput.Value = Convert.ToDecimal(SounderConfig.DFAutoControl.HighBlindZone * 0.1 * 3.2808398950131);
@@ -85,7 +85,7 @@ namespace SounderParams
         {
             try
             {
-                // EchoType 3 is shown at index 0, and OnSounderModelChanged maps index 0 back to
+                // Channel mode 3 is shown at index 0, and OnSounderModelChanged maps index 0 back to
                 // 3, so loading and saving round-trip (3 → 0 → 3); types 1 and 2 keep their own
                 // index.
                 cmbHighGateMode.SelectedIndex = SounderConfig.DFControlCMD0.SounderChannelModle == 3 ? 0 : (int)SounderConfig.DFControlCMD0.SounderChannelModle;
@@ -140,7 +140,7 @@ namespace SounderParams
                 numLowPercent.Value = Convert.ToDecimal(SounderConfig.DFControlCMD0.FrequencyH) / 1000;
                 numTrackSpeedLow.Value = Convert.ToDecimal(SounderConfig.DFControlCMD0.FrequencyL) / 1000;
 
-                // SpeedCorrectionFactor is held in tenths: 15 shows as "1.5".
+                // PingRate is held in tenths: 15 shows as "1.5".
                 intervalTextBox.Text =
                     (SounderConfig.DFControlCMD0.PingRate / 10.0).ToString();
                 numOffsetInput.Value =
@@ -155,7 +155,7 @@ namespace SounderParams
                 {
                     LoadImperialValues();
                 }
-                // AcousticVelocity is stored in tenths and the cast truncates, e.g. a rate of
+                // PingRate is stored in tenths and the cast truncates, e.g. a rate of
                 // 1500.57 is stored as 15005.
                 SounderConfig.DFControlCMD0.PingRate = (uint)(ComputeRate() * 10);
                 return true;
@@ -219,7 +219,7 @@ namespace SounderParams
                                 MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
                 return;
 
-            // EchoType and SounderModle always receive the same code; only index 0 is translated,
+            // SounderChannelModle and SounderM always receive the same code; only index 0 is translated,
             // to 3.
             switch (cmbHighGateMode.SelectedIndex)
             {

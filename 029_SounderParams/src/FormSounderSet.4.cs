@@ -43,7 +43,7 @@ namespace SounderParams
             }
             else if (SounderConfig.SounderSet.RulerUnit == Unit.foot)
             {
-                // Stored values are centimetres. A RelativeUnit entry is scaled by 30.48, so 10
+                // Stored values are centimetres. A foot entry is scaled by 30.48, so 10
                 // becomes 304.8 cm.
                 SounderConfig.SounderSet.Draft = (double)this.depthUpDown.Value * 100 * 0.3048;
             }
