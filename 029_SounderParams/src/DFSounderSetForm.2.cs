@@ -78,7 +78,9 @@ namespace SounderParams
         {
             var args = e as HandledMouseEventArgs;
             // Marking the wheel event handled keeps scrolling from changing the control's value.
-            args.Handled = true;
+            // Mono raises MouseWheel with a plain MouseEventArgs, which has no Handled to set.
+            if (args != null)
+                args.Handled = true;
         }
 
         private bool TryLoadConfig()

@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
+using Parts.Tests.UIComponents;
 using Parts.Tests.UserTools;
 using QUADATIA.TalsaTec.SounderCollection;
 using QUADATIA.TalsaTec.SounderCommunicate;
@@ -112,6 +113,9 @@ namespace Parts.Tests.SounderParams
                 range.Value = 100;
                 Assert.Equal(17u, SounderConfig.DFControlCMD0.PulseWidthL);
                 Assert.Equal(25u, SounderConfig.DFControlCMD0.PulseWidthH);
+
+                // The form's wheel handler takes the wheel as Mono raises it.
+                UiDriver.Send(Field<ComboBox>(editor, "cmbGateType"), 0x020A, 120 << 16);
             }
         }
 
