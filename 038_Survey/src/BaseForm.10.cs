@@ -7,7 +7,7 @@ using WeifenLuo.WinFormsUI.Docking;
 using Collector;
 using ControlLib;
 using WindowsAPI;
-using HCollector.DataSturct.HiMaxSys;
+using static HCollector.DataSturct.HiMaxSys;
 
 namespace Survey
 {
@@ -89,8 +89,8 @@ namespace Survey
 			Point point = this.chartLayersViewer.CurrentChartLayer.StdWorldCoordinate2Screen(list[0][list[0].Count - 1]);
 			string text = ApplicationResource.GetInstance().GetString("LoadingString344") + DisplayConfig.FormatDistance(num, CurrentDisplayConfig.DisplayUnits.DistanceUnit);
 			int hFont = GDI.CreateFont(18, 0, 0, 0, 400, 0, 0, 0, 1, 0, 0, 0, 32, "宋体");
-			int hBrush = GDI.CreateSolidBrush(Win32API.RGB(255, 255, 225));
-			int hPen = GDI.CreatePen(0, 1, Win32API.RGB(255, 0, 0));
+			int hBrush = GDI.CreateSolidBrush(WindowsAPI.GDI.RGB(255, 255, 225));
+			int hPen = GDI.CreatePen(0, 1, WindowsAPI.GDI.RGB(255, 0, 0));
 			int oldPen = GDI.SelectObject(dc, hPen);
 			int oldBrush = GDI.SelectObject(dc, hBrush);
 			int oldFont = GDI.SelectObject(dc, hFont);
@@ -215,7 +215,7 @@ namespace Survey
 		{
 			Point screen = this.chartLayersViewer.CurrentChartLayer.StdWorldCoordinate2Screen(arcPtXY);
 			Point point = this.chartLayersViewer.CorrectLabelPos();
-			int hpen = GDI.CreatePen(0, 2, Win32API.RGB(255, 0, 0));
+			int hpen = GDI.CreatePen(0, 2, WindowsAPI.GDI.RGB(255, 0, 0));
 			int oldPen = GDI.SelectObject(hDC, hpen);
 			// Stock object 0 is a white brush.
 			int oldBrush = GDI.SelectObject(hDC, GDI.GetStockObject(0));
@@ -225,13 +225,13 @@ namespace Survey
 			GDI.DeleteObject(hpen);
 			string text = string.Empty;
 			int hFont = GDI.CreateFont(16, 0, 0, 0, 400, 0, 0, 0, 1, 0, 0, 0, 32, "宋体");
-			int hBrush = GDI.CreateSolidBrush(Win32API.RGB(255, 255, 225));
+			int hBrush = GDI.CreateSolidBrush(WindowsAPI.GDI.RGB(255, 255, 225));
 			// Stock object 7 is the black pen, so the label border needs no pen to delete.
 			oldPen = GDI.SelectObject(hDC, GDI.GetStockObject(7));
 			oldBrush = GDI.SelectObject(hDC, hBrush);
 			int oldFont = GDI.SelectObject(hDC, hFont);
 			int oldBkMode = GDI.SetBkMode(hDC, 1);
-			int oldTextColor = GDI.SetTextColor(hDC, Win32API.RGB(122, 122, 122));
+			int oldTextColor = GDI.SetTextColor(hDC, WindowsAPI.GDI.RGB(122, 122, 122));
 			RECT rect = default(RECT);
 			GDI.DrawText(hDC, text, text.Length, ref rect, 1024);
 			if (screen.X > point.X)

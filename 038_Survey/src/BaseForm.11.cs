@@ -325,16 +325,16 @@ namespace Survey
             planDrawform.FormClosed += new FormClosedEventHandler(lineSetForm_FormClosed);
             planDrawform.LinePointsChanged += new PlanDrawForm.LinePointsChangedHandler(lineSetForm_LinePointsChanged);//d点改变 显示
 
-            A4qkaEOrQx = new DrawPLContainer();
-            A4qkaEOrQx.AddForm(currentToolForm);
+            drawPLContainer = new DrawPLContainer();
+            drawPLContainer.AddForm(currentToolForm);
             // Points picked in the container are passed to the form, and finishing the drawing
             // saves the line.
-            A4qkaEOrQx.DrawPointAddHandler += new DrawPLContainer.LinePointAddHandler(planDrawform.AddPoint);
-            A4qkaEOrQx.onDrawComplete += new DrawPLContainer.LinePointsAddCompleteHandler(planDrawform.Save);
-            A4qkaEOrQx.FormClosing += new FormClosingEventHandler(formContainer_FormClosing);
-            A4qkaEOrQx.Owner = this;
-            A4qkaEOrQx.StartPosition = FormStartPosition.CenterScreen;
-            A4qkaEOrQx.Show();
+            drawPLContainer.DrawPointAddHandler += new DrawPLContainer.LinePointAddHandler(planDrawform.AddPoint);
+            drawPLContainer.onDrawComplete += new DrawPLContainer.LinePointsAddCompleteHandler(planDrawform.Save);
+            drawPLContainer.FormClosing += new FormClosingEventHandler(formContainer_FormClosing);
+            drawPLContainer.Owner = this;
+            drawPLContainer.StartPosition = FormStartPosition.CenterScreen;
+            drawPLContainer.Show();
 
             // The map is switched to drag mode while the tool is open.
             chartLayersViewer.CurrentOperation = Operation.Drag;

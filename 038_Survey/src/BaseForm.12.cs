@@ -129,15 +129,15 @@ namespace Survey
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void NewDynamicLineLayer_OnFinishPoint(object sender, PointXY[] points)
 		{
-			if (ux0keRy4Rd == null)
+			if (lineChartLayer == null)
 			{
 				return;
 			}
 			// The finished points are added to the list stored in the layer's Tag, which
 			// m_panel_OnPaintEvent reads when drawing.
-			List<PointXY> list = (List<PointXY>)ux0keRy4Rd.Tag;
+			List<PointXY> list = (List<PointXY>)lineChartLayer.Tag;
 			list.AddRange(points);
-			ux0keRy4Rd.Refresh();
+			lineChartLayer.Refresh();
 			// Clearing the temporary layer's Tag removes the point under the cursor once the
 			// points are committed.
 			chartLayersViewer.LayerTemp.Tag = null;
@@ -150,34 +150,34 @@ namespace Survey
 		{
 			// Any earlier drawing layer is disposed first so only one drawing layer and point list
 			// exist at a time.
-			if (ux0keRy4Rd != null)
+			if (lineChartLayer != null)
 			{
-				chartLayersViewer.DisposeTempLayer(ux0keRy4Rd);
-				ux0keRy4Rd.FinishAll();
-				ux0keRy4Rd = null;
+				chartLayersViewer.DisposeTempLayer(lineChartLayer);
+				lineChartLayer.FinishAll();
+				lineChartLayer = null;
 			}
-			ux0keRy4Rd = (ChartLayer)chartLayersViewer.AddINewtLayerTemp();
-			ux0keRy4Rd.OnPaintEvent += m_panel_OnPaintEvent;
+			lineChartLayer = (ChartLayer)chartLayersViewer.AddINewtLayerTemp();
+			lineChartLayer.OnPaintEvent += m_panel_OnPaintEvent;
 			List<PointXY> list = new List<PointXY>();
 			// An empty list in Tag is required before painting, because the paint handler casts
 			// Tag to this list.
-			ux0keRy4Rd.Tag = list;
-			chartLayersViewer.ShowTempLayer(ux0keRy4Rd);
+			lineChartLayer.Tag = list;
+			chartLayersViewer.ShowTempLayer(lineChartLayer);
 			chartLayersViewer.LayerTemp.Tag = null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void LineDrawLayer_Dispose()
 		{
-			if (ux0keRy4Rd != null)
+			if (lineChartLayer != null)
 			{
 				if (planDrawform != null)
 				{
 					planDrawform.Stop();
 				}
-				chartLayersViewer.DisposeTempLayer(ux0keRy4Rd);
-				ux0keRy4Rd.FinishAll();
-				ux0keRy4Rd = null;
+				chartLayersViewer.DisposeTempLayer(lineChartLayer);
+				lineChartLayer.FinishAll();
+				lineChartLayer = null;
 				chartLayersViewer.LayerTemp.Clear();
 				chartLayersViewer.LayerTemp.Tag = null;
 				chartLayersViewer.Refresh();
@@ -192,14 +192,14 @@ namespace Survey
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void m_panel_OnPaintEvent(object g, EventArgs e)
 		{
-			List<PointXY> list = (List<PointXY>)ux0keRy4Rd.Tag;
+			List<PointXY> list = (List<PointXY>)lineChartLayer.Tag;
 			List<Point> list2 = new List<Point>();
 			foreach (PointXY item in list)
 			{
 				list2.Add(chartLayersViewer.CurrentView.PixPointTranslate(item));
 			}
-			IntPtr hdc = ux0keRy4Rd.GetHDC();
-			ux0keRy4Rd.AutoRefresh = false;
+			IntPtr hdc = lineChartLayer.GetHDC();
+			lineChartLayer.AutoRefresh = false;
 			int crColor = PInvokeWindowGdi.COLORREF(252, 127, 68);
 			IntPtr intPtr = PInvokeWindowGdi.CreatePen(0, 1, crColor);
 			IntPtr oldPen = PInvokeWindowGdi.SelectObject(hdc, intPtr);
@@ -233,9 +233,9 @@ namespace Survey
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void LineDrawLayer_MouseMove(PointXY pos)
 		{
-			if (A4qkaEOrQx != null)
+			if (drawPLContainer != null)
 			{
-				A4qkaEOrQx.refreshPositionText(pos);
+				drawPLContainer.refreshPositionText(pos);
 			}
 			// The cursor position is stored in the temporary layer's Tag before that layer is
 			// redrawn.

@@ -45,9 +45,9 @@ namespace Survey
                     }
                 }
 
-                // The Tag of ux0keRy4Rd holds the points already chosen for the line being drawn;
+                // The Tag of lineChartLayer holds the points already chosen for the line being drawn;
                 // with none chosen, only the snap marker is drawn.
-                List<PointXY> mouseMovePointArray = (List<PointXY>)ux0keRy4Rd.Tag;
+                List<PointXY> mouseMovePointArray = (List<PointXY>)lineChartLayer.Tag;
                 if (mouseMovePointArray.Count > 0)
                 {
                     #region 绘制连续线下一个节点
@@ -118,7 +118,7 @@ namespace Survey
                 (currentToolForm as LineDrawForm).EndDraw();
             }
 
-            List<PointXY> array = (List<PointXY>)ux0keRy4Rd.Tag;
+            List<PointXY> array = (List<PointXY>)lineChartLayer.Tag;
             // A planned line needs at least two points. A single point is discarded by the reset
             // below.
             if (array.Count > 1)
@@ -144,8 +144,8 @@ namespace Survey
 
             // A new empty list replaces the old one instead of clearing it, so the array just
             // handed to AddPoints is never changed afterwards.
-            ux0keRy4Rd.Tag = new System.Collections.Generic.List<PointXY>();
-            ux0keRy4Rd.Refresh();
+            lineChartLayer.Tag = new System.Collections.Generic.List<PointXY>();
+            lineChartLayer.Refresh();
             chartLayersViewer.CurrentCursor.Refresh();
             chartLayersViewer.Invalidate();
         }
@@ -163,9 +163,9 @@ namespace Survey
             Rectangle visableRectangle;
 
             //判断当前绘制线上的点
-            if (null != this.ux0keRy4Rd)
+            if (null != this.lineChartLayer)
             {
-                List<PointXY> array = (List<PointXY>)ux0keRy4Rd.Tag;
+                List<PointXY> array = (List<PointXY>)lineChartLayer.Tag;
                 // The last stored point is skipped because the rubber band starts there. Snapping
                 // to it would give a zero-length segment.
                 for (int j = 0; j < array.Count - 1; j++)
@@ -190,11 +190,11 @@ namespace Survey
             }
 
             //判断辅助点
-            if (null != this.ugck9CvdKl)
+            if (null != this.editLinePoints)
             {
-                for (int j = 0; j < this.ugck9CvdKl.Count; j++)
+                for (int j = 0; j < this.editLinePoints.Count; j++)
                 {
-                    PointXY point = this.ugck9CvdKl[j];
+                    PointXY point = this.editLinePoints[j];
                     logicPos = chartLayersViewer.CoordinateTransform.DataXYToLogic(point);
                     visableRectangle = chartLayersViewer.ClientRectangle;
                     if (visableRectangle.Contains(logicPos))
@@ -355,7 +355,7 @@ namespace Survey
             // points.
             chartLayersViewer.CurrentOperation = Collector.Operation.Pan;
 
-            eiOkZfKVhs = null;
+            lineToolForm = null;
         }
         #endregion
     }

@@ -10,7 +10,6 @@ using ControlLib;
 using SurveyLib;
 using WeifenLuo.WinFormsUI.Docking;
 using Survey.Controls;
-using ChartDataBase;
 
 namespace Survey {
 	/// <summary>
@@ -19,7 +18,7 @@ namespace Survey {
 	public partial class BaseForm : DockContent {
 		//编辑控件事件
 		private void EditToolClick(object sender, EventArgs e) {
-			switch (eiOkZfKVhs.KeyOperation) {
+			switch (lineToolForm.KeyOperation) {
 				case LineToolForm.Operation.Delete:
 					if (EditLine == null) {
 						return;
@@ -54,10 +53,10 @@ namespace Survey {
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		protected void ReverseEditLine() {
 			// Reversing changes the working copy only; the result is kept when editing ends.
-			if (ugck9CvdKl == null)
+			if (editLinePoints == null)
 				return;
-			ugck9CvdKl.Reverse();
-			U8nkg1sxDx.Refresh();
+			editLinePoints.Reverse();
+			lineEditChartLayer.Refresh();
 			chartLayersViewer.Refresh();
 		}
 		/// <summary>
@@ -68,38 +67,38 @@ namespace Survey {
 		protected void LineEditLayer_Init(Boolean initForm) {
 			// Drop any edit layer left from an earlier session so two layers never paint and
 			// subscribe at once.
-			if (U8nkg1sxDx != null) {
-				chartLayersViewer.RemoveLayer(U8nkg1sxDx);
-				U8nkg1sxDx.Dispose();
-				U8nkg1sxDx = null;
+			if (lineEditChartLayer != null) {
+				chartLayersViewer.RemoveLayer(lineEditChartLayer);
+				lineEditChartLayer.Dispose();
+				lineEditChartLayer = null;
 			}
 			if (EditLine == null)
 				return;
 			//初始化编辑状态
-			ugck9CvdKl = new List<PointXY>();
+			editLinePoints = new List<PointXY>();
 			// Copy the points so edits stay off the real line until LineEditLayer_Dispose writes
 			// them back.
-			ugck9CvdKl.AddRange(EditLine.Points);
+			editLinePoints.AddRange(EditLine.Points);
 			// The working copy is edited while the original line is hidden; only the edit layer
 			// draws it until editing ends.
 			EditLine.Draw = false;
 			EditLineOperation = LineToolForm.Operation.MovePoint;
-			U8nkg1sxDx = (ChartLayer)chartLayersViewer.CreateLayer();
-			U8nkg1sxDx.OptPaint += new EventHandler(LineEditLayer_Paint);
-			U8nkg1sxDx.Tag = null;
-			chartLayersViewer.AddLayer(U8nkg1sxDx);
+			lineEditChartLayer = (ChartLayer)chartLayersViewer.CreateLayer();
+			lineEditChartLayer.OptPaint += new EventHandler(LineEditLayer_Paint);
+			lineEditChartLayer.Tag = null;
+			chartLayersViewer.AddLayer(lineEditChartLayer);
 			((ChartLayer)chartLayersViewer.OperateLayer).Tag = null;
-			U8nkg1sxDx.Refresh();
+			lineEditChartLayer.Refresh();
 			planLineLayer.Refresh();
 			chartLayersViewer.Refresh();
 			if (initForm) {
 				//初始化编辑控件事件
-				eiOkZfKVhs = new LineToolForm();
-				eiOkZfKVhs.Tag = this;
-				eiOkZfKVhs.Location = PointToScreen(new Point(workArea.Left + workArea.Width / 2 - eiOkZfKVhs.Width / 2, workArea.Top + 5));
-				eiOkZfKVhs.ToolClick += new EventHandler(EditToolClick);
-				eiOkZfKVhs.FormClosed += new FormClosedEventHandler(LineEditTool_FormClosed);
-				eiOkZfKVhs.Show();
+				lineToolForm = new LineToolForm();
+				lineToolForm.Tag = this;
+				lineToolForm.Location = PointToScreen(new Point(workArea.Left + workArea.Width / 2 - lineToolForm.Width / 2, workArea.Top + 5));
+				lineToolForm.ToolClick += new EventHandler(EditToolClick);
+				lineToolForm.FormClosed += new FormClosedEventHandler(LineEditTool_FormClosed);
+				lineToolForm.Show();
 			}
 			// Return focus to the chart so mouse and key input go to the editor rather than the
 			// tool window.
@@ -111,14 +110,14 @@ namespace Survey {
 		/// </summary>
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		protected void LineEditLayer_Dispose() {
-			if (U8nkg1sxDx != null) {
-				if (ugck9CvdKl != null) {
+			if (lineEditChartLayer != null) {
+				if (editLinePoints != null) {
 					// Fewer than two points cannot form a line, so the plan line is removed
 					// instead of saved.
-					if (ugck9CvdKl.Count >= 2) {
+					if (editLinePoints.Count >= 2) {
 						//编辑状态：保存所有对线的更改
 						EditLine.ClearPoints();
-						EditLine.AddPoints(ugck9CvdKl.ToArray());
+						EditLine.AddPoints(editLinePoints.ToArray());
 						EditLine.Draw = true;
 					}
 					else {
@@ -131,10 +130,10 @@ namespace Survey {
 					planLineLayer.Lines.Save();
 				}
 				//清空状态
-				chartLayersViewer.RemoveLayer(U8nkg1sxDx);
-				U8nkg1sxDx.Dispose();
-				U8nkg1sxDx = null;
-				ugck9CvdKl = null;
+				chartLayersViewer.RemoveLayer(lineEditChartLayer);
+				lineEditChartLayer.Dispose();
+				lineEditChartLayer = null;
+				editLinePoints = null;
 				EditLine = null;
 				chartLayersViewer.OperateLayer.Clear();
 				((ChartLayer)chartLayersViewer.OperateLayer).Tag = null;
@@ -144,8 +143,8 @@ namespace Survey {
 				ViewerCursorChanged -= new EventHandler(LineEditLayer_ShowOperateActiveInfo);
 			}
 			//关闭编辑控件
-			if (eiOkZfKVhs != null)
-				eiOkZfKVhs.Close();
+			if (lineToolForm != null)
+				lineToolForm.Close();
 		}
 		//设置提示
 		void LineEditLayer_ShowOperateActiveInfo(object sender, EventArgs e) {
@@ -170,17 +169,17 @@ namespace Survey {
 		}
 		//绘制编辑层
 		void LineEditLayer_Paint(object sender, EventArgs e) {
-			if (ugck9CvdKl == null)
+			if (editLinePoints == null)
 				return;
 			// Clear before redrawing, otherwise each paint would stack on the previous image.
-			U8nkg1sxDx.Clear(false);
+			lineEditChartLayer.Clear(false);
 			List<Point> ps = new List<Point>();
-			foreach (PointXY p in ugck9CvdKl) {
+			foreach (PointXY p in editLinePoints) {
 				ps.Add(chartLayersViewer.Transform.DbLToLayerPoint(p));
 			}
 			// Split the path by the visible work area so only the on-screen parts get drawn.
 			Point[][] parts = GetLinePartPoints(ps.ToArray(), chartLayersViewer.GetWorkArea());
-			using (Graphics g = Graphics.FromImage(U8nkg1sxDx.Image)) {
+			using (Graphics g = Graphics.FromImage(lineEditChartLayer.Image)) {
 				using (Pen pen = new Pen(Color.FromArgb(252, 127, 68), 2)) {
 					pen.StartCap = LineCap.RoundAnchor;//线段开头是圆的
 					//最后一点是箭头
@@ -199,7 +198,7 @@ namespace Survey {
 			foreach (Point p in ps) {
 				// Off-screen vertices are skipped; the path itself was already clipped.
 				if (!chartLayersViewer.GetWorkArea().Contains(p)) continue;
-				DrawFocusedPoint(U8nkg1sxDx.Image, p);
+				DrawFocusedPoint(lineEditChartLayer.Image, p);
 			}
 		}
 

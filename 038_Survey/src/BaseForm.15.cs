@@ -10,7 +10,6 @@ using WeifenLuo.WinFormsUI.Docking;
 using Survey.Controls;
 using ControlLib;
 using HCollector.DataSturct;
-using WindowAPI;
 
 namespace Survey
 {
@@ -102,7 +101,7 @@ namespace Survey
 
             // The edit layer's Tag holds the index of the vertex being dragged, and is null when
             // no drag is in progress.
-            if (this.U8nkg1sxDx.Tag == null)
+            if (this.lineEditChartLayer.Tag == null)
             {
                 return;
             }
@@ -113,11 +112,11 @@ namespace Survey
                 DrawCatchPoint(hdc, chartLayersViewer.CalWndPoint(pxy));
             }
 
-            editIndex = (int)this.U8nkg1sxDx.Tag;
+            editIndex = (int)this.lineEditChartLayer.Tag;
 
             // The index can go stale if vertices were removed after the drag began, so it is
             // checked against the current list.
-            if (editIndex < 0 || editIndex >= this.ugck9CvdKl.Count)
+            if (editIndex < 0 || editIndex >= this.editLinePoints.Count)
             {
                 return;
             }
@@ -127,15 +126,15 @@ namespace Survey
             // 前一个点
             if (editIndex - 1 >= 0)
             {
-                points.Add(chartLayersViewer.CalWndPoint(this.ugck9CvdKl[editIndex - 1]));
+                points.Add(chartLayersViewer.CalWndPoint(this.editLinePoints[editIndex - 1]));
             }
 
             points.Add(chartLayersViewer.CalWndPoint(pxy));
 
             // 后一个点
-            if (editIndex + 1 < this.ugck9CvdKl.Count)
+            if (editIndex + 1 < this.editLinePoints.Count)
             {
-                points.Add(chartLayersViewer.CalWndPoint(this.ugck9CvdKl[editIndex + 1]));
+                points.Add(chartLayersViewer.CalWndPoint(this.editLinePoints[editIndex + 1]));
             }
 
             // A single-vertex list gives only the mouse point, which is not a segment to draw.
@@ -144,13 +143,13 @@ namespace Survey
                 return;
             }
 
-            pen = Win32.CreatePen(1, 1, Win32.RGB(252, 127, 68));
+            pen = WindowsAPI.GDI.CreatePen(1, 1, WindowsAPI.GDI.RGB(252, 127, 68));
 
-            oldPen = Win32.SelectObject(hdc, pen);
+            oldPen = WindowsAPI.GDI.SelectObject(hdc, pen);
 
             // Background mode 1 is transparent, so the gaps of a patterned pen do not overwrite
             // the chart beneath.
-            oldBkMode = Win32.SetBkMode(hdc, 1);
+            oldBkMode = WindowsAPI.GDI.SetBkMode(hdc, 1);
 
             // Lines are clipped to the visible rectangle first, which may split them into several
             // pieces, each drawn on its own.
@@ -160,16 +159,16 @@ namespace Survey
             {
                 p = ps[selectedIndex];
 
-                Win32.Polyline(hdc, p, p.Length);
+                WindowsAPI.GDI.Polyline(hdc, p, p.Length);
             }
 
             // The DC state is restored before the pen is deleted, because a GDI object cannot be
             // deleted while it is still selected.
-            Win32.SetBkMode(hdc, oldBkMode);
+            WindowsAPI.GDI.SetBkMode(hdc, oldBkMode);
 
-            Win32.SelectObject(hdc, oldPen);
+            WindowsAPI.GDI.SelectObject(hdc, oldPen);
 
-            Win32.DeleteObject(pen);
+            WindowsAPI.GDI.DeleteObject(pen);
         }
 
         /// <summary>
@@ -201,15 +200,15 @@ namespace Survey
             // level.
             dpos = chartLayersViewer.CalWndPoint(pos);
 
-            if (this.ugck9CvdKl == null)
+            if (this.editLinePoints == null)
             {
                 return;
             }
 
             // 遍历所有点，比较屏幕上的点位置
-            for (i = 0; i < this.ugck9CvdKl.Count; i++)
+            for (i = 0; i < this.editLinePoints.Count; i++)
             {
-                po = this.ugck9CvdKl[i];
+                po = this.editLinePoints[i];
 
                 dp = chartLayersViewer.CalWndPoint(po);
 
@@ -229,9 +228,9 @@ namespace Survey
                     {
                         // MovePoint only records the index here; the vertex itself is moved in
                         // LineEditLayer_MouseUp.
-                        this.U8nkg1sxDx.Tag = i;
+                        this.lineEditChartLayer.Tag = i;
 
-                        this.U8nkg1sxDx.UpdateLayerContent();
+                        this.lineEditChartLayer.UpdateLayerContent();
 
                         this.chartLayersViewer.Refresh();
 
@@ -240,9 +239,9 @@ namespace Survey
 
                     if (this.EditLineOperation == LineToolForm.Operation.DeletePoint)
                     {
-                        this.ugck9CvdKl.RemoveAt(i);
+                        this.editLinePoints.RemoveAt(i);
 
-                        this.U8nkg1sxDx.UpdateLayerContent();
+                        this.lineEditChartLayer.UpdateLayerContent();
 
                         this.chartLayersViewer.Refresh();
 
@@ -274,9 +273,9 @@ namespace Survey
 
                     HiMaxSys.CurrentCoord.xytoBL(coord.InputCoord.dNorth, coord.InputCoord.dEast, ref result.dNorth, ref result.dEast);
 
-                    this.ugck9CvdKl[i] = result;
+                    this.editLinePoints[i] = result;
 
-                    this.U8nkg1sxDx.UpdateLayerContent();
+                    this.lineEditChartLayer.UpdateLayerContent();
 
                     this.chartLayersViewer.Refresh();
 
@@ -303,26 +302,26 @@ namespace Survey
                 QuickCatchPoint(temp, ref pos);
             }
 
-            if (this.ugck9CvdKl == null || this.U8nkg1sxDx.Tag == null)
+            if (this.editLinePoints == null || this.lineEditChartLayer.Tag == null)
             {
                 return;
             }
 
-            index = (int)this.U8nkg1sxDx.Tag;
+            index = (int)this.lineEditChartLayer.Tag;
 
-            if (index < 0 || index >= this.ugck9CvdKl.Count)
+            if (index < 0 || index >= this.editLinePoints.Count)
             {
                 return;
             }
 
             // 更新点位置
-            this.ugck9CvdKl[index] = pos;
+            this.editLinePoints[index] = pos;
 
             // Clearing the Tag ends the drag, so both the redraw and this handler stop acting
             // until a vertex is picked again.
-            this.U8nkg1sxDx.Tag = null;
+            this.lineEditChartLayer.Tag = null;
 
-            this.U8nkg1sxDx.UpdateLayerContent();
+            this.lineEditChartLayer.UpdateLayerContent();
 
             this.chartLayersViewer.Refresh();
         }
@@ -430,7 +429,7 @@ namespace Survey
                 {
                     // The icon comes from GetHicon, which Bitmap does not free, so it is destroyed
                     // explicitly as well as disposing the Cursor.
-                    Win32.DestroyIcon(chartViewerCursor[i].Handle);
+                    WindowsAPI.GDI.DestroyIcon(chartViewerCursor[i].Handle);
 
                     chartViewerCursor[i].Dispose();
                 }

@@ -6,12 +6,10 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using WindowEx;
 using Collector;
-using ChartDataBase;
-using DocumentEx;
 using SurveyLib;
 using HCollector.DataSturct;
+using HCollector.QUADATIATools;
 
 namespace Survey
 {
@@ -104,14 +102,14 @@ namespace Survey
         /// </summary>
         protected void UpdateCursorCoord(PointXY pos)
         {
-            LpqkFJsLh0.Text = Resources.GetString(114) + HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit.ChangeLatlonCo(pos.dNorth, true);
-            lCBkUxtZpt.Text = Resources.GetString(122) + HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit.ChangeLatlonCo(pos.dEast, false);
+            toolStripStatusLabel1.Text = Resources.GetString(114) + HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit.ChangeLatlonCo(pos.dNorth, true);
+            toolStripStatusLabel2.Text = Resources.GetString(122) + HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit.ChangeLatlonCo(pos.dEast, false);
             double x = 0, y = 0;
             // BLtoxy writes its results through the ref arguments, so x and y start at 0 only as a
             // placeholder.
             HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(pos.dNorth, pos.dEast, ref x, ref y);
-            rXrkYDGb2j.Text = Resources.GetString(130) + x.ToString(Resources.GetString(138));
-            QKSk62c5is.Text = Resources.GetString(152) + y.ToString(Resources.GetString(138));
+            toolStripStatusLabel3.Text = Resources.GetString(130) + x.ToString(Resources.GetString(138));
+            toolStripStatusLabel4.Text = Resources.GetString(152) + y.ToString(Resources.GetString(138));
         }
 
         public BaseForm()
@@ -120,7 +118,7 @@ namespace Survey
             // These fields are set before the DesignMode check so that they are never null, even
             // in the designer.
             SurveyInfo = new BaseSurveyInfo();
-            UswkMxyAfX = new MapInfo[0];
+            mapInfos = new MapInfo[0];
             CanCatchPort = true;
             chartViewerCursor = new Cursor[14];
             if (DesignMode)
@@ -260,18 +258,18 @@ namespace Survey
             System.Drawing.Rectangle rect = new System.Drawing.Rectangle(p1, new System.Drawing.Size(p2.X - p1.X, p2.Y - p1.Y));
             // A 1-pixel blue pen and stock object 5 as the brush give an outline only. A
             // transparent background mode keeps the gaps in the line unfilled.
-            int curpen = WinGdi.CreatePen(1, 1, WinGdi.RGB(0, 0, 255));
-            int oldpen = WinGdi.SelectObject(hdc, curpen);
-            int oldbrush = WinGdi.SelectObject(hdc, WinGdi.GetStockObject(5));
-            int oldBkMode = WinGdi.SetBkMode(hdc, 1);
-            WinGdi.Rectangle(hdc, rect.Left, rect.Top, rect.Right, rect.Bottom);
+            int curpen = WindowsAPI.GDI.CreatePen(1, 1, WindowsAPI.GDI.RGB(0, 0, 255));
+            int oldpen = WindowsAPI.GDI.SelectObject(hdc, curpen);
+            int oldbrush = WindowsAPI.GDI.SelectObject(hdc, WindowsAPI.GDI.GetStockObject(5));
+            int oldBkMode = WindowsAPI.GDI.SetBkMode(hdc, 1);
+            WindowsAPI.GDI.Rectangle(hdc, rect.Left, rect.Top, rect.Right, rect.Bottom);
             // The old GDI objects are restored in reverse order before the created pen is deleted,
             // because a pen still selected into a DC must not be deleted. The stock brush is never
             // deleted.
-            WinGdi.SetBkMode(hdc, oldBkMode);
-            WinGdi.SelectObject(hdc, oldbrush);
-            WinGdi.SelectObject(hdc, oldpen);
-            WinGdi.DeleteObject(curpen);
+            WindowsAPI.GDI.SetBkMode(hdc, oldBkMode);
+            WindowsAPI.GDI.SelectObject(hdc, oldbrush);
+            WindowsAPI.GDI.SelectObject(hdc, oldpen);
+            WindowsAPI.GDI.DeleteObject(curpen);
             // The HDC must be released on every path after GetHdc, so no early return may be
             // placed between these two calls.
             chartLayersViewer.ToolLayer.ReleaseHdc(false);

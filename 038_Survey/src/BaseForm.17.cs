@@ -6,12 +6,9 @@ using ControlLib;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
 using Collector;
-using HCollector.Enums;
 using SurveyLib;
 using HCollector;
 using Survey.Controls;
-using HCollector.Announcement;
-using HCollector.Global;
 
 namespace Survey
 {
@@ -55,10 +52,10 @@ namespace Survey
 
             // Each floating window is centred horizontally on the work area, 5 pixels below its
             // top: for a 1000 wide area at left 0 and a 200 wide window, x is 400.
-            if (eiOkZfKVhs != null)
-                eiOkZfKVhs.Location = this.WorkAreaToScreen(new Point(workArea.Left + workArea.Width / 2 - eiOkZfKVhs.Width / 2, workArea.Top + 5));
-            if (vRrk2IIItm != null)
-                vRrk2IIItm.Location = this.WorkAreaToScreen(new Point(workArea.Left + workArea.Width / 2 - vRrk2IIItm.Width / 2, workArea.Top + 5));
+            if (lineToolForm != null)
+                lineToolForm.Location = this.WorkAreaToScreen(new Point(workArea.Left + workArea.Width / 2 - lineToolForm.Width / 2, workArea.Top + 5));
+            if (markToolForm != null)
+                markToolForm.Location = this.WorkAreaToScreen(new Point(workArea.Left + workArea.Width / 2 - markToolForm.Width / 2, workArea.Top + 5));
         }
 
         /// <summary>
@@ -73,10 +70,10 @@ namespace Survey
             if (!this.IsActivated)
                 return;
 
-            if (eiOkZfKVhs != null)
-                eiOkZfKVhs.Location = this.WorkAreaToScreen(new Point(workArea.Left + workArea.Width / 2 - eiOkZfKVhs.Width / 2, workArea.Top + 5));
-            if (vRrk2IIItm != null)
-                vRrk2IIItm.Location = this.WorkAreaToScreen(new Point(workArea.Left + workArea.Width / 2 - vRrk2IIItm.Width / 2, workArea.Top + 5));
+            if (lineToolForm != null)
+                lineToolForm.Location = this.WorkAreaToScreen(new Point(workArea.Left + workArea.Width / 2 - lineToolForm.Width / 2, workArea.Top + 5));
+            if (markToolForm != null)
+                markToolForm.Location = this.WorkAreaToScreen(new Point(workArea.Left + workArea.Width / 2 - markToolForm.Width / 2, workArea.Top + 5));
         }
 
         /// <summary>
@@ -321,7 +318,7 @@ namespace Survey
             else if (iconSize.Equals("大图标"))
                 this.cmstsmiBigIcon.PerformClick();
             else
-                Llhkb8HE51(new Size(20, 20), this.cmstsmiSmallIcon.Checked);
+                setToolStrip(new Size(20, 20), this.cmstsmiSmallIcon.Checked);
         }
 
         /// <summary>
@@ -355,7 +352,7 @@ namespace Survey
             cmstsmiSmallIcon.Checked = false;
             cmstsmiMidIcon.Checked = false;
             // If applying the 32 by 32 size reports failure, the big icon item is checked again.
-            if (!Llhkb8HE51(new Size(32, 32), this.cmstsmiBigIcon.Checked))
+            if (!setToolStrip(new Size(32, 32), this.cmstsmiBigIcon.Checked))
                 this.cmstsmiBigIcon.Checked = true;
         }
         #endregion

@@ -14,15 +14,5 @@ namespace Survey
 			if (item is System.Windows.Forms.ToolStripSeparator)
 				item.AutoSize = true;
 		}
-
-		protected override void Dispose(bool disposing)
-		{
-			// atSkiq4wiT is released only on an explicit dispose.
-			if (disposing && (atSkiq4wiT != null))
-			{
-				atSkiq4wiT.Dispose();
-			}
-			base.Dispose(disposing);
-		}
 	}
 }

@@ -35,7 +35,7 @@ namespace Survey
         {
             // Pressing the button while the chart list window is open closes it, so the button
             // works as a toggle.
-            if (currentToolForm != null && uamECGQjrhC5sqWemo(currentToolForm.GetType(), OPvSghe5ju5Cuvuhac(Fp5N2Q2GQT02RGJD1I(33554442))))
+            if (currentToolForm != null && currentToolForm.GetType() == typeof(Survey.Controls.ChartMapsForm))
             {
                 CloseCurrentToolForm();
                 return;
@@ -62,10 +62,10 @@ namespace Survey
             KJjvujZFr8Sim5e9JA(chartViewerLayer, maps);
             // The chart set is stored only after the null check above, so while no chart layer
             // exists the stored set is not updated.
-            UswkMxyAfX = maps;
+            mapInfos = maps;
             // The chart layer stays visible while at least one chart is loaded or the world map is
             // on. It is hidden only when both are absent.
-            if (UswkMxyAfX.Length != 0 || nEfhENSnHmRc3OYTHa(chartMapParams).ShowWorldMap)
+            if (mapInfos.Length != 0 || nEfhENSnHmRc3OYTHa(chartMapParams).ShowWorldMap)
             {
                 M1njUcYZGVYFhHVtZ3(chartViewerLayer, true);
             }
@@ -81,7 +81,7 @@ namespace Survey
             // This is the same visibility rule as when the chart set changes, so changing the
             // settings never shows an empty layer. It reads the last stored chart set, so that set
             // must be assigned before settings are applied.
-            if (UswkMxyAfX.Length != 0 || nEfhENSnHmRc3OYTHa(chartMapParams).ShowWorldMap)
+            if (mapInfos.Length != 0 || nEfhENSnHmRc3OYTHa(chartMapParams).ShowWorldMap)
             {
                 M1njUcYZGVYFhHVtZ3(chartViewerLayer, true);
             }
@@ -180,7 +180,7 @@ namespace Survey
                             linePoints.Add(screenPoint);
                     }
                 }
-                mKM7ZmQoR(CyiPJAtBXX7Hve2jEcT(JLikd9Q67P), (Point[][])A3rGFatvyEV14uDg8OW(p4uHoktdUoPFFGPobly(linePoints), jMsqcEt0M8HOhLgRG8Y(chartLayersViewer)));
+                DrawPolylines(CyiPJAtBXX7Hve2jEcT(JLikd9Q67P), (Point[][])A3rGFatvyEV14uDg8OW(p4uHoktdUoPFFGPobly(linePoints), jMsqcEt0M8HOhLgRG8Y(chartLayersViewer)));
                 dgEgBXtK5pCCUPBv7Kb(linePoints);
             }
             else if (feature.Type == Collector.FeatureType.fAREA)
@@ -233,8 +233,8 @@ namespace Survey
                     returnPoints.Insert(0, screenRings[i][0]);
                 }
                 fillPoints.AddRange(returnPoints);
-                fd0SCY3Ip(CyiPJAtBXX7Hve2jEcT(JLikd9Q67P), (Point[])p4uHoktdUoPFFGPobly(fillPoints));
-                mKM7ZmQoR(CyiPJAtBXX7Hve2jEcT(JLikd9Q67P), (Point[][])RDo2FBtbQwqx6RxNNYE(HWrOVItVgdYesKvEpfx(screenRings), jMsqcEt0M8HOhLgRG8Y(chartLayersViewer)));
+                FillHatchPolygon(CyiPJAtBXX7Hve2jEcT(JLikd9Q67P), (Point[])p4uHoktdUoPFFGPobly(fillPoints));
+                DrawPolylines(CyiPJAtBXX7Hve2jEcT(JLikd9Q67P), (Point[][])RDo2FBtbQwqx6RxNNYE(HWrOVItVgdYesKvEpfx(screenRings), jMsqcEt0M8HOhLgRG8Y(chartLayersViewer)));
             }
         }
 

@@ -5,7 +5,6 @@ using WeifenLuo.WinFormsUI.Docking;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
 using ControlLib;
-using ChartDataBase;
 using SurveyLib;
 using Collector;
 using Mariner;

@@ -216,24 +216,24 @@ namespace Survey
         protected void MarkDrawLayer_Init()
         {
             //释放原有的标绘显示图层
-            if (gQYkx6tydb != null)
+            if (markChartLayer != null)
             {
-                chartLayersViewer.DeleteLayer(gQYkx6tydb);
-                gQYkx6tydb.Dispose();
-                gQYkx6tydb = null;
+                chartLayersViewer.DeleteLayer(markChartLayer);
+                markChartLayer.Dispose();
+                markChartLayer = null;
             }
 
             //创建标绘的图层
-            gQYkx6tydb = (ChartLayer)chartLayersViewer.NewLayer();
-            gQYkx6tydb.Drawing += new EventHandler(markDrawLayer_Drawing);
+            markChartLayer = (ChartLayer)chartLayersViewer.NewLayer();
+            markChartLayer.Drawing += new EventHandler(markDrawLayer_Drawing);
             List<Mark> marks = new List<Mark>();
             // The layer's Tag holds the list of marks drawn on this layer. The Dispose and Drawing
             // handlers cast Tag back to List<Mark>.
-            gQYkx6tydb.Tag = marks;
+            markChartLayer.Tag = marks;
             // Resetting before InsertLayer means the first repaint already has a mark object of
             // the current type ready.
             MarkLayer_Reset();
-            this.chartLayersViewer.InsertLayer(gQYkx6tydb);
+            this.chartLayersViewer.InsertLayer(markChartLayer);
 
             //清除鼠标位置
             ((ChartLayer)chartLayersViewer.TopLayer).Tag = null;
@@ -246,9 +246,9 @@ namespace Survey
         protected void MarkDrawLayer_Dispose()
         {
             //释放标绘显示图层
-            if (gQYkx6tydb != null)
+            if (markChartLayer != null)
             {
-                List<Mark> marks = (List<Mark>)gQYkx6tydb.Tag;
+                List<Mark> marks = (List<Mark>)markChartLayer.Tag;
 
                 //将已有标绘加入标绘编辑图层
                 if (marks.Count > 0)
@@ -271,9 +271,9 @@ namespace Survey
                     markLayer.Manager.Update();
                 }
 
-                chartLayersViewer.DeleteLayer(gQYkx6tydb);
-                gQYkx6tydb.Dispose();
-                gQYkx6tydb = null;
+                chartLayersViewer.DeleteLayer(markChartLayer);
+                markChartLayer.Dispose();
+                markChartLayer = null;
 
                 //标绘编辑状态清除
                 editMark = null;
@@ -291,10 +291,10 @@ namespace Survey
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void markDrawLayer_Drawing(object sender, EventArgs e)
         {
-            List<Mark> needDraws = (List<Mark>)gQYkx6tydb.Tag;
+            List<Mark> needDraws = (List<Mark>)markChartLayer.Tag;
             // The hdc is fetched before the empty check. When there are no marks, the method
             // returns without drawing or invalidating.
-            IntPtr hdc = gQYkx6tydb.GetHdc();
+            IntPtr hdc = markChartLayer.GetHdc();
             if (needDraws.Count <= 0)
                 return;
             //重绘已有标绘
@@ -302,7 +302,7 @@ namespace Survey
             {
                 item.Draw(hdc, (CoordinateLayer)chartLayersViewer.FirstLayer);
             }
-            gQYkx6tydb.Invalidate(false);
+            markChartLayer.Invalidate(false);
         }
 
         #region 窗口事件
@@ -313,7 +313,7 @@ namespace Survey
         protected void markDrawLayer_MouseDown(PointXY pos)
         {
             // Clicks are ignored until MarkDrawLayer_Init has created the display layer.
-            if (gQYkx6tydb == null)
+            if (markChartLayer == null)
                 return;
 
             MarkType ty = markTp;
@@ -337,7 +337,7 @@ namespace Survey
             }
 
             //重新绘制一次显示层
-            gQYkx6tydb.Refresh();
+            markChartLayer.Refresh();
             chartLayersViewer.RefreshScreen();
         }
 
@@ -361,7 +361,7 @@ namespace Survey
         protected void markDrawLayer_MouseDown_Point(PointXY pos, MarkPoint markPt)
         {
             //划点标识
-            List<Mark> needDraws = (List<Mark>)gQYkx6tydb.Tag;
+            List<Mark> needDraws = (List<Mark>)markChartLayer.Tag;
             markPt.Pos = pos;
             // The same instance that was added is then cloned for the next click, so later edits
             // never change the stored point.

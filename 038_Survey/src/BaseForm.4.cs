@@ -12,7 +12,6 @@ using Collector;
 
 using WeifenLuo.WinFormsUI.Docking;
 
-using ChartDataBase;
 
 
 
@@ -74,7 +73,7 @@ namespace Survey
         }
 
         void MarkLineNodeMovePrepare(PointXY e, MarkLine h) {
-            List<Mark> marks = (List<Mark>)gQYkx6tydb.Tag;
+            List<Mark> marks = (List<Mark>)markChartLayer.Tag;
             if (cJSklgbfN0) AdjustPoint(ref e);
             h.Nodes.Add(e);
             // A polyline joins the mark list once, when its second node makes it drawable. Later
@@ -85,7 +84,7 @@ namespace Survey
 
 
         void CurveNodeMovePrepare(PointXY e, MarkLine h) {
-            List<Mark> marks = (List<Mark>)gQYkx6tydb.Tag;
+            List<Mark> marks = (List<Mark>)markChartLayer.Tag;
             if (cJSklgbfN0) {//自动对齐
                 AdjustPoint(ref e);
             }
@@ -104,7 +103,7 @@ namespace Survey
                 return;
             }
 
-            List<Mark> marks = (List<Mark>)gQYkx6tydb.Tag;
+            List<Mark> marks = (List<Mark>)markChartLayer.Tag;
             PointXY p = h.Nodes[0];
             // A Pole stores its second node as (radius, 0) rather than as a position. The radius
             // is the distance from the centre to the click, and the mark is complete after this
@@ -121,7 +120,7 @@ namespace Survey
                 h.Nodes.Add(e);
                 return;
             }
-            List<Mark> marks = (List<Mark>)gQYkx6tydb.Tag;
+            List<Mark> marks = (List<Mark>)markChartLayer.Tag;
             h.Nodes.Add(e);
             marks.Add(h);
             addMark = (MarkArea)h.Clone();
@@ -132,7 +131,7 @@ namespace Survey
                 h.Nodes.Add(e);
                 return;
             }
-            List<Mark> marks = (List<Mark>)gQYkx6tydb.Tag;
+            List<Mark> marks = (List<Mark>)markChartLayer.Tag;
             PointXY p_2 = h.Nodes[0];
             // Same encoding as a Pole: the second node holds (radius, 0) and the circle is
             // complete on the second click.
@@ -144,7 +143,7 @@ namespace Survey
 
         void PolygonMovePrepare(PointXY e, MarkArea h) //多边形
         {
-            List<Mark> marks = (List<Mark>)gQYkx6tydb.Tag;
+            List<Mark> marks = (List<Mark>)markChartLayer.Tag;
             h.Nodes.Add(e);
             // A polygon is listed once it has three nodes, the fewest that enclose an area, and it
             // keeps growing until a double-click.

@@ -19,23 +19,23 @@ namespace Survey
         {
             // A leftover edit layer is deleted from the viewer before it is disposed, so the
             // viewer never holds a disposed layer.
-            if (xiHkNCPh0D != null)
+            if (markEditChartLayer != null)
             {
-                chartLayersViewer.DeleteLayer(xiHkNCPh0D);
-                xiHkNCPh0D.Dispose();
-                xiHkNCPh0D = null;
+                chartLayersViewer.DeleteLayer(markEditChartLayer);
+                markEditChartLayer.Dispose();
+                markEditChartLayer = null;
             }
 
-            xiHkNCPh0D = (ChartLayer)chartLayersViewer.NewLayer();
+            markEditChartLayer = (ChartLayer)chartLayersViewer.NewLayer();
             // Edits made on this layer are copied back to editMark through
             // EditLayer_ObjectChanged.
-            xiHkNCPh0D.ObjectChanged += new EventHandler(EditLayer_ObjectChanged);
+            markEditChartLayer.ObjectChanged += new EventHandler(EditLayer_ObjectChanged);
             MarkLayer_Reset();
             // The new edit layer becomes the active layer, so selection and editing act on it
             // rather than on the mark layer.
-            chartLayersViewer.ActiveLayer = xiHkNCPh0D;
+            chartLayersViewer.ActiveLayer = markEditChartLayer;
             ((ChartLayer)chartLayersViewer.ActiveLayer).Tag = null;
-            xiHkNCPh0D.Refresh();
+            markEditChartLayer.Refresh();
             chartLayersViewer.Invalidate();
 
             // With no mark to edit, the layer stays empty and no tool window or cursor handler is
@@ -53,7 +53,7 @@ namespace Survey
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void MarkEditLayer_Dispose()
         {
-            if (xiHkNCPh0D != null)
+            if (markEditChartLayer != null)
             {
                 if (editMark != null)
                 {
@@ -78,9 +78,9 @@ namespace Survey
 
                 // The layer is deleted from the viewer before it is disposed, then the field is
                 // cleared so a repeated call skips this block.
-                chartLayersViewer.DeleteLayer(xiHkNCPh0D);
-                xiHkNCPh0D.Dispose();
-                xiHkNCPh0D = null;
+                chartLayersViewer.DeleteLayer(markEditChartLayer);
+                markEditChartLayer.Dispose();
+                markEditChartLayer = null;
                 editMark = null;
                 // After deleting the edit layer, the viewer's active layer is a different layer;
                 // its selection and Tag are cleared.
@@ -90,11 +90,11 @@ namespace Survey
                 this.ViewerCursorChanged -= new EventHandler(ChartViewerCursorChanged);
             }
 
-            if (vRrk2IIItm != null)
+            if (markToolForm != null)
             {
                 // Closing the tool window raises FormClosed, which switches the viewer back to
                 // SelectLayerObject and clears the field.
-                vRrk2IIItm.Close();
+                markToolForm.Close();
             }
 
             if (currentToolForm != null && currentToolForm.GetType() == typeof(MarkForm))
@@ -136,12 +136,12 @@ namespace Survey
                 return;
             }
 
-            if (vRrk2IIItm == null)
+            if (markToolForm == null)
             {
                 return;
             }
 
-            MarkToolForm.Operation operation = vRrk2IIItm.CurrentOperation;
+            MarkToolForm.Operation operation = markToolForm.CurrentOperation;
             if (operation == MarkToolForm.Operation.Select)
             {
                 // Indexes 11 to 13 of chartViewerCursor match the Select, DeletePoint and SetPoint
@@ -179,9 +179,9 @@ namespace Survey
             editMark.NoDraw = true;
             // Copies the edit layer's geographic location into the mark, relative to the viewer's
             // geographic location.
-            editMark.UpdateLocation(xiHkNCPh0D.GeoLocation, chartLayersViewer.GeographicLocation);
+            editMark.UpdateLocation(markEditChartLayer.GeoLocation, chartLayersViewer.GeographicLocation);
             editMark.NoDraw = false;
-            xiHkNCPh0D.ReadOnly = false;
+            markEditChartLayer.ReadOnly = false;
         }
 
         /// <summary>
@@ -192,7 +192,7 @@ namespace Survey
         private void markToolForm_FormClosed(object sender, FormClosedEventArgs e)
         {
             this.chartLayersViewer.Operation = Operation.SelectLayerObject;
-            vRrk2IIItm = null;
+            markToolForm = null;
         }
 
         /// <summary>
@@ -202,18 +202,18 @@ namespace Survey
         private void DisposeOperation()
         {
             // Only SetPoint and DeletePoint need finishing; other operations leave nothing to end.
-            if (editMark == null || vRrk2IIItm == null)
+            if (editMark == null || markToolForm == null)
             {
                 return;
             }
 
-            switch (vRrk2IIItm.CurrentOperation)
+            switch (markToolForm.CurrentOperation)
             {
                 case MarkToolForm.Operation.SetPoint:
-                    bgAVFi96h();
+                    EditMarkVertex();
                     break;
                 case MarkToolForm.Operation.DeletePoint:
-                    nqCujTeo3();
+                    DeleteMarkVertex();
                     break;
             }
         }
@@ -226,17 +226,17 @@ namespace Survey
         {
             if (editMark is MarkPoint)
             {
-                vRrk2IIItm = new MarkPointToolForm();
+                markToolForm = new MarkPointToolForm();
             }
             else if (editMark is MarkLine)
             {
                 if (((MarkLine)editMark).Shape == MarkLineShape.Circle)
                 {
-                    vRrk2IIItm = new CircleToolForm();
+                    markToolForm = new CircleToolForm();
                 }
                 else
                 {
-                    vRrk2IIItm = new MarkLineToolForm();
+                    markToolForm = new MarkLineToolForm();
                 }
             }
             else
@@ -246,24 +246,24 @@ namespace Survey
                 switch (((MarkArea)editMark).Shape)
                 {
                     case MarkAreaShape.Polygon:
-                        vRrk2IIItm = new MarkLineToolForm();
+                        markToolForm = new MarkLineToolForm();
                         break;
                     case MarkAreaShape.Rectangle:
-                        vRrk2IIItm = new RectToolForm();
+                        markToolForm = new RectToolForm();
                         break;
                     case MarkAreaShape.Circle:
-                        vRrk2IIItm = new CircleToolForm();
+                        markToolForm = new CircleToolForm();
                         break;
                 }
             }
 
-            vRrk2IIItm.Owner = this;
+            markToolForm.Owner = this;
             // Centres the window horizontally over workArea, 5 pixels below its top, converted to
             // screen coordinates.
-            vRrk2IIItm.Location = this.PointToScreen(new Point(workArea.Left + workArea.Width / 2 - vRrk2IIItm.Width / 2, workArea.Top + 5));
-            vRrk2IIItm.FormClosed += new FormClosedEventHandler(markToolForm_FormClosed);
-            vRrk2IIItm.OperationChanged += new EventHandler(markToolForm_OperationChanged);
-            vRrk2IIItm.Show();
+            markToolForm.Location = this.PointToScreen(new Point(workArea.Left + workArea.Width / 2 - markToolForm.Width / 2, workArea.Top + 5));
+            markToolForm.FormClosed += new FormClosedEventHandler(markToolForm_FormClosed);
+            markToolForm.OperationChanged += new EventHandler(markToolForm_OperationChanged);
+            markToolForm.Show();
         }
 
         /// <summary>
@@ -273,12 +273,12 @@ namespace Survey
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void markToolForm_OperationChanged(object sender, EventArgs e)
         {
-            if (vRrk2IIItm == null)
+            if (markToolForm == null)
             {
                 return;
             }
 
-            MarkToolForm.Operation operation = vRrk2IIItm.CurrentOperation;
+            MarkToolForm.Operation operation = markToolForm.CurrentOperation;
             if (operation == MarkToolForm.Operation.Delete)
             {
                 if (editMark == null)
@@ -307,14 +307,14 @@ namespace Survey
                 chartLayersViewer.Cursor = chartViewerCursor[13];
                 toolStripStatusLabelTip.Text = Properties.Resources.MarkLineSetPointHint;
 
-                if (vRrk2IIItm is CircleToolForm)
+                if (markToolForm is CircleToolForm)
                 {
-                    FvaTAwwv4();
+                    EditRangeMark();
                 }
 
-                if (vRrk2IIItm is MarkPointToolForm)
+                if (markToolForm is MarkPointToolForm)
                 {
-                    XIEc0FfHb();
+                    EditPointMark();
                 }
             }
         }

@@ -46,7 +46,7 @@ namespace Survey
                 if (dlg.ShowDialog() != DialogResult.OK)
                 {
                     //关闭工具栏窗口
-                    ((CircleToolForm)vRrk2IIItm).Close();
+                    ((CircleToolForm)markToolForm).Close();
                     return;
                 }
 
@@ -58,7 +58,7 @@ namespace Survey
                 lineMark.SetPoint(1, new PointXY(dlg.Radius, 0d));
                 // The edit layer must be marked dirty before Invalidate, or the repaint can show
                 // the old centre and radius.
-                xiHkNCPh0D.NeedRedraw();
+                markEditChartLayer.NeedRedraw();
                 chartLayersViewer.Invalidate();
                 return;
             }
@@ -81,7 +81,7 @@ namespace Survey
                 if (dlg.ShowDialog() != DialogResult.OK)
                 {
                     //关闭工具栏窗口
-                    ((CircleToolForm)vRrk2IIItm).Close();
+                    ((CircleToolForm)markToolForm).Close();
                     return;
                 }
 
@@ -89,7 +89,7 @@ namespace Survey
                 HiMaxSys.CurrentCoord.xytoBL(dlg.Psd.dNorth, dlg.Psd.dEast, ref pos2.dNorth, ref pos2.dEast);
                 areaMark.SetPoint(0, pos2);
                 areaMark.SetPoint(1, new PointXY(dlg.Radius, 0d));
-                xiHkNCPh0D.NeedRedraw();
+                markEditChartLayer.NeedRedraw();
                 chartLayersViewer.Invalidate();
             }
         }
@@ -118,14 +118,14 @@ namespace Survey
             if (coordInputForm.ShowDialog() != DialogResult.OK)
             {
                 //关闭工具栏窗口
-                ((MarkPointToolForm)vRrk2IIItm).Close();
+                ((MarkPointToolForm)markToolForm).Close();
                 return;
             }
 
             PointXY modelPos = new PointXY();
             HiMaxSys.CurrentCoord.xytoBL(coordInputForm.Psd.dNorth, coordInputForm.Psd.dEast, ref modelPos.dNorth, ref modelPos.dEast);
             pointMark.Position = modelPos;
-            xiHkNCPh0D.NeedRedraw();
+            markEditChartLayer.NeedRedraw();
             chartLayersViewer.Invalidate();
         }
 
@@ -171,7 +171,7 @@ namespace Survey
                 PointXY modelPos = new PointXY();
                 HiMaxSys.CurrentCoord.xytoBL(coordInputForm.Psd.dNorth, coordInputForm.Psd.dEast, ref modelPos.dNorth, ref modelPos.dEast);
                 lineMark.SetPoint(index, modelPos);
-                xiHkNCPh0D.NeedRedraw();
+                markEditChartLayer.NeedRedraw();
                 chartLayersViewer.Invalidate();
                 return;
             }
@@ -194,7 +194,7 @@ namespace Survey
             PointXY areaModelPos = new PointXY();
             HiMaxSys.CurrentCoord.xytoBL(areaInputForm.Psd.dNorth, areaInputForm.Psd.dEast, ref areaModelPos.dNorth, ref areaModelPos.dEast);
             areaMark.SetPoint(areaIndex, areaModelPos);
-            xiHkNCPh0D.NeedRedraw();
+            markEditChartLayer.NeedRedraw();
             chartLayersViewer.Invalidate();
         }
 
@@ -285,7 +285,7 @@ namespace Survey
                 // selection change shows at once.
                 editMark.InEdit = false;
                 markLayer.NeedRedraw();
-                xiHkNCPh0D.NeedRedraw();
+                markEditChartLayer.NeedRedraw();
                 chartLayersViewer.Invalidate();
                 // The tool window is opened only when the click found a mark.
                 ShowMarkToolForm();
@@ -347,7 +347,7 @@ namespace Survey
             // Tag is cleared first so the redraw no longer draws the drag preview at the last
             // pointer position.
             chartLayersViewer.RedrawEditChartLayers();
-            xiHkNCPh0D.NeedRedraw();
+            markEditChartLayer.NeedRedraw();
             chartLayersViewer.Invalidate();
         }
 

@@ -87,11 +87,11 @@ namespace Survey
         {
             switch (rFqkvHZreG)
             {
-                case EditMode.Move: editMarkLn.SetCoor(0, pos); break;
+                case DragMode.Move: editMarkLn.SetCoor(0, pos); break;
                 // For round lines, coordinate 1 holds the radius in its first component, measured
                 // from the centre (coordinate 0) to the release position; the second component is
                 // always zero.
-                case EditMode.Resize: editMarkLn.SetCoor(1, new PointXY(Distance(editMarkLn.GetPosToCalc(0).dNorth, editMarkLn.GetPosToCalc(0).dEast, pos.dNorth, pos.dEast), 0d)); break;
+                case DragMode.Resize: editMarkLn.SetCoor(1, new PointXY(Distance(editMarkLn.GetPosToCalc(0).dNorth, editMarkLn.GetPosToCalc(0).dEast, pos.dNorth, pos.dEast), 0d)); break;
                 default: return;
             }
         }
@@ -123,7 +123,7 @@ namespace Survey
             Point startPos, endPos;
             switch (oAGkCu52yU)
             {
-                case EditMode.Move:
+                case DragMode.Move:
                     {//整体移动
                         startPos = chartLayersViewer.ActiveLayer.GetPhysicalPos(editMarkAr.GetPosToCalc(0));
                         endPos = chartLayersViewer.ActiveLayer.GetPhysicalPos(editMarkAr.GetPosToCalc(1));
@@ -138,7 +138,7 @@ namespace Survey
                         editMarkAr.SetCoor(1, chartLayersViewer.ActiveLayer.GetChartPos(new Point(endPos.X - xyDiff[0], endPos.Y - xyDiff[1])));
                         break;
                     }
-                case EditMode.Resize:
+                case DragMode.Resize:
                     {
                         startPos = chartLayersViewer.ActiveLayer.GetPhysicalPos(editMarkAr.GetPosToCalc(0));
                         endPos = chartLayersViewer.ActiveLayer.GetPhysicalPos(editMarkAr.GetPosToCalc(1));
@@ -195,7 +195,7 @@ namespace Survey
         {
             switch (KmJkIPZJ8d)
             {
-                case EditMode.Resize:
+                case DragMode.Resize:
                     // Same radius layout as round lines: the distance from the centre to the
                     // release position goes into the first component of coordinate 1.
                     editMarkAr.SetCoor(1,
@@ -203,7 +203,7 @@ namespace Survey
                         Distance(editMarkAr.GetPosToCalc(0).dNorth, editMarkAr.GetPosToCalc(0).dEast, pos.dNorth, pos.dEast),
                         0d));
                     break;
-                case EditMode.Move:
+                case DragMode.Move:
                     editMarkAr.SetCoor(0, pos); break;
             }
         }

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using Collector;
-using ChartDataBase;
-using MapLib;
 using ControlLib;
 using SurveyLib;
 using ChartENC;

@@ -126,12 +126,12 @@ namespace Survey
             // The snap box is 20×20 screen pixels, centred on the cursor, so the snap tolerance is
             // ±10 px.
             Rectangle ef = new Rectangle(pGraph.X - 10, pGraph.Y - 10, 20, 20);
-            if (gQYkx6tydb != null)
+            if (markChartLayer != null)
             {
-                // Line marks in gQYkx6tydb's Tag list are tried first, and the first end point
+                // Line marks in markChartLayer's Tag list are tried first, and the first end point
                 // found wins. The markLayer search runs only when none of them matches. This
-                // assumes Tag holds a List<Mark> whenever gQYkx6tydb is not null.
-                foreach (Mark element in (List<Mark>)gQYkx6tydb.Tag)
+                // assumes Tag holds a List<Mark> whenever markChartLayer is not null.
+                foreach (Mark element in (List<Mark>)markChartLayer.Tag)
                 {
                     // IsSubclassOf excludes a mark whose type is exactly MarkLine, so only derived
                     // line types are snapped.
@@ -176,13 +176,13 @@ namespace Survey
                 m_el.ty = e.ty;
                 m_el.angle = e.angle;
                 m_el.DisName = e.DisName;
-                if (gQYkx6tydb != null)
+                if (markChartLayer != null)
                 {
-                    gQYkx6tydb.Rectangle_Reset();
+                    markChartLayer.Rectangle_Reset();
                 }
-                if (xiHkNCPh0D != null)
+                if (markEditChartLayer != null)
                 {
-                    xiHkNCPh0D.Rectangle_Reset();
+                    markEditChartLayer.Rectangle_Reset();
                 }
                 chartLayersViewer.RefreshLayers();
             }
@@ -217,13 +217,13 @@ namespace Survey
             }
             // This runs even when neither mark was changed, so each call resets both rectangles
             // and refreshes.
-            if (gQYkx6tydb != null)
+            if (markChartLayer != null)
             {
-                gQYkx6tydb.Rectangle_Reset();
+                markChartLayer.Rectangle_Reset();
             }
-            if (xiHkNCPh0D != null)
+            if (markEditChartLayer != null)
             {
-                xiHkNCPh0D.Rectangle_Reset();
+                markEditChartLayer.Rectangle_Reset();
             }
             chartLayersViewer.RefreshLayers();
         }
@@ -258,13 +258,13 @@ namespace Survey
                 ea.BorderType = e.BorderType;
                 ea.Width = e.Width;
             }
-            if (gQYkx6tydb != null)
+            if (markChartLayer != null)
             {
-                gQYkx6tydb.Rectangle_Reset();
+                markChartLayer.Rectangle_Reset();
             }
-            if (xiHkNCPh0D != null)
+            if (markEditChartLayer != null)
             {
-                xiHkNCPh0D.Rectangle_Reset();
+                markEditChartLayer.Rectangle_Reset();
             }
             chartLayersViewer.RefreshLayers();
         }

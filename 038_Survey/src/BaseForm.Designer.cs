@@ -2,8 +2,6 @@ namespace Survey
 {
     partial class BaseForm
     {
-        private System.ComponentModel.IContainer components = null;
-
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)
@@ -325,36 +323,6 @@ namespace Survey
         }
 
         #endregion
-
-        private ControlLib.LayerViewer chartLayersViewer;
-        private System.Windows.Forms.ToolStripButton toolStripButtonSelect;
-        private System.Windows.Forms.ToolStripButton toolStripButtonZoomIn;
-        private System.Windows.Forms.ToolStripButton toolStripButtonZoomOut;
-        private System.Windows.Forms.ToolStripButton toolStripButtonPan;
-        private System.Windows.Forms.ToolStripButton toolStripButtonZoomAll;
-        private System.Windows.Forms.ToolStripButton toolStripButtonRuler;
-        private System.Windows.Forms.ToolStripButton toolStripButtonDrawLine;
-        private System.Windows.Forms.ToolStripButton toolStripButtonNode;
-        private System.Windows.Forms.ToolStripButton toolStripButtonMaps;
-        private System.Windows.Forms.ToolStripButton toolStripButtonSearch;
-        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel1;
-        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel2;
-        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel3;
-        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel4;
-        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel5;
-        private System.Windows.Forms.ToolStripStatusLabel tsslRecordStatus;
-        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel6;
-        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelTip;
-        private System.Windows.Forms.ToolStripMenuItem cmstsmiBigIcon;
-        private System.Windows.Forms.ToolStripMenuItem cmstsmiMidIcon;
-        private System.Windows.Forms.ToolStripMenuItem cmstsmiSmallIcon;
-        private System.Windows.Forms.ToolStripMenuItem cmstsmiDisplayText;
-        private System.Windows.Forms.ToolStripMenuItem cmstsmiDisplayBackground;
-        private System.Windows.Forms.StatusStrip statusStrip1;
-        private System.Windows.Forms.Panel panelStatus;
-        private System.Windows.Forms.Panel panelWorkArea;
-        private System.Windows.Forms.ToolStrip toolStrip1;
-        private System.Windows.Forms.ContextMenuStrip cmsIconSize;
 
     }
 }

@@ -3,9 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Collector;
-using Library;
 using EncViewer;
-using ChartData;
 using System.Threading;
 
 using System.Resources;

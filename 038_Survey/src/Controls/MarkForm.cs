@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using HCollector.Controls;
-using MapLib;
 using SurveyLib;
 using System;
 

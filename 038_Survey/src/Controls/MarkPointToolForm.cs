@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using HCollector.Controls;
-using Survey.Forms;
 using Survey.Controls;
 
 namespace Survey.Controls

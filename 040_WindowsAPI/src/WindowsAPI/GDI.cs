@@ -1409,5 +1409,8 @@ namespace WindowsAPI
             return -1;
         }
         #endregion
+
+        [DllImport("user32.dll")]
+        public static extern bool DestroyIcon(IntPtr hIcon);
     }
 }
