@@ -41,7 +41,7 @@ namespace Survey
 			// and one handler exist; Tag starts as one empty point list, which the drawing code
 			// indexes as list[0].
 			this.TpkkRvNYZL = (ChartLayer)this.chartLayersViewer.CreateChartLayer();
-			this.TpkkRvNYZL.OperationChanged += this.MeasureLayer_OperationChanged;
+			this.TpkkRvNYZL.RedrawEvent += this.MeasureLayer_OperationChanged;
 			List<List<PointXY>> list = new List<List<PointXY>>();
 			list.Add(new List<PointXY>());
 			this.TpkkRvNYZL.Tag = list;

@@ -283,7 +283,7 @@ namespace Survey
             // The plan-line layer gets the order value taken from the first element of the
             // viewer's Tag, plus 5.
             planLineLayer = new PLineLayer(chartLayersViewer.MemoryGraph, chartLayersViewer.CoordinateLayer, planLineLayerData,
-                Convert.ToInt32(((object[])chartLayersViewer.Tag)[0]) + 5);
+                chartLayersViewer.Layers.Length + 5);
             planLineLayer.Memory = true;
             chartLayersViewer.AddLayer(planLineLayer);
         }

@@ -157,7 +157,7 @@ namespace Survey
 				lineChartLayer = null;
 			}
 			lineChartLayer = (ChartLayer)chartLayersViewer.AddINewtLayerTemp();
-			lineChartLayer.OnPaintEvent += m_panel_OnPaintEvent;
+			lineChartLayer.RedrawEvent += m_panel_OnPaintEvent;
 			List<PointXY> list = new List<PointXY>();
 			// An empty list in Tag is required before painting, because the paint handler casts
 			// Tag to this list.

@@ -84,7 +84,7 @@ namespace Survey {
 			EditLine.Draw = false;
 			EditLineOperation = LineToolForm.Operation.MovePoint;
 			lineEditChartLayer = (ChartLayer)chartLayersViewer.CreateLayer();
-			lineEditChartLayer.OptPaint += new EventHandler(LineEditLayer_Paint);
+			lineEditChartLayer.RedrawEvent += new EventHandler(LineEditLayer_Paint);
 			lineEditChartLayer.Tag = null;
 			chartLayersViewer.AddLayer(lineEditChartLayer);
 			((ChartLayer)chartLayersViewer.OperateLayer).Tag = null;
@@ -179,7 +179,7 @@ namespace Survey {
 			}
 			// Split the path by the visible work area so only the on-screen parts get drawn.
 			Point[][] parts = GetLinePartPoints(ps.ToArray(), chartLayersViewer.GetWorkArea());
-			using (Graphics g = Graphics.FromImage(lineEditChartLayer.Image)) {
+			using (Graphics g = Graphics.FromHdc(lineEditChartLayer.GetHdc())) {
 				using (Pen pen = new Pen(Color.FromArgb(252, 127, 68), 2)) {
 					pen.StartCap = LineCap.RoundAnchor;//线段开头是圆的
 					//最后一点是箭头
@@ -198,7 +198,7 @@ namespace Survey {
 			foreach (Point p in ps) {
 				// Off-screen vertices are skipped; the path itself was already clipped.
 				if (!chartLayersViewer.GetWorkArea().Contains(p)) continue;
-				DrawFocusedPoint(lineEditChartLayer.Image, p);
+				DrawFocusedPoint(lineEditChartLayer.GetHdc(), p);
 			}
 		}
 

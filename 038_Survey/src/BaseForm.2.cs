@@ -99,7 +99,7 @@ namespace Survey
             GTWt5QtMOdLWpKPLDbj(chartViewerLayer, nEfhENSnHmRc3OYTHa(chartMapParams).SymbolStyle);
             Aw7FOltR9TCbb4RVxeu(chartViewerLayer, nEfhENSnHmRc3OYTHa(chartMapParams).ShowMode);
             WbfpjrtUisQuCIw3m94(chartViewerLayer, nEfhENSnHmRc3OYTHa(chartMapParams).MapColorMode);
-            rr9MZitkoborpvLKV3x(chartViewerLayer, nEfhENSnHmRc3OYTHa(chartMapParams).textDisplay);
+            chartViewerLayer.TextDisplayParam = nEfhENSnHmRc3OYTHa(chartMapParams).textDisplay;
             chartViewerLayer.showDeepWaterWay = nEfhENSnHmRc3OYTHa(chartMapParams).ShowDeepWaterWay;
             chartViewerLayer.ShowWorldMap = nEfhENSnHmRc3OYTHa(chartMapParams).ShowWorldMap;
             // Every display setting is copied onto the layer before it is refreshed, so one

@@ -81,7 +81,7 @@ namespace Survey
             // A fresh layer is created on every click and its Tag is left null. The layer's
             // Drawing handler and the search window's close handler work with this field.
             JLikd9Q67P = (ChartLayer)chartLayersViewer.NewLayer();
-            JLikd9Q67P.Drawing += new EventHandler(chartPosAttributeSearch_Drawing);
+            JLikd9Q67P.RedrawEvent += new EventHandler(chartPosAttributeSearch_Drawing);
             JLikd9Q67P.Tag = null;
             chartLayersViewer.InsertLayer(JLikd9Q67P);
             MapSearchForm formQue = new MapSearchForm((MapQue[])chartViewerLayer.GetChartByPoint(pos));
@@ -140,7 +140,7 @@ namespace Survey
                 chartLayersViewer,
                 (CoordinateLayer)chartLayersViewer.FirstLayer,
                 markLayerData,
-                ((ChartLayerCollection)((object[])chartLayersViewer.Tag)[0]).Count + 4); //指定专题图图层顺序
+                chartLayersViewer.Layers.Length + 4); //指定专题图图层顺序
             //显示标绘编辑图层
             chartLayersViewer.InsertLayer(markLayer);
         }
@@ -225,7 +225,7 @@ namespace Survey
 
             //创建标绘的图层
             markChartLayer = (ChartLayer)chartLayersViewer.NewLayer();
-            markChartLayer.Drawing += new EventHandler(markDrawLayer_Drawing);
+            markChartLayer.RedrawEvent += new EventHandler(markDrawLayer_Drawing);
             List<Mark> marks = new List<Mark>();
             // The layer's Tag holds the list of marks drawn on this layer. The Dispose and Drawing
             // handlers cast Tag back to List<Mark>.
@@ -260,15 +260,15 @@ namespace Survey
                             MarkLine ml = (MarkLine)item;
                             // Bezier lines are updated before the list is handed to the manager,
                             // so the stored marks match what is shown.
-                            if (ml.LineShape == MarkLineShape.Bezier)
+                            if (ml.LineShape == MarkLineShape.Curve)
                                 UpdateBezierLine(ref ml);
                         }
                     }
                     // Marks move to the edit layer's manager before the display layer is deleted.
                     // After deletion the list is no longer reachable.
-                    markLayer.Manager.AddMarks(marks.ToArray());
+                    markLayer.MarkLayerData.AddNewMarks(marks.ToArray());
                     markLayer.Refresh();
-                    markLayer.Manager.Update();
+                    markLayer.MarkLayerData.Save();
                 }
 
                 chartLayersViewer.DeleteLayer(markChartLayer);

@@ -23,10 +23,10 @@ namespace Survey
 
         protected void markDrawLayer_MouseDown_Line(PointXY pos, MarkLine markLn) { // 画线
             switch (markLn.Shape) {
-                case MarkLineShape.Pole:
+                case MarkLineShape.Circle:
                     PoleMovePrepare(pos, markLn);
                     break;
-                case MarkLineShape.Line:
+                case MarkLineShape.PolyLine:
                     MarkLineNodeMovePrepare(pos, markLn);
                     break;
                 default:
@@ -59,7 +59,7 @@ namespace Survey
         protected void markDrawLayer_MouseDoubleClick_Line(PointXY pos, MarkLine markLn) { //画线
             // A Pole is finished by its second click in PoleMovePrepare, so a double-click does
             // not end it.
-            if (markLn.Shape == MarkLineShape.Pole)
+            if (markLn.Shape == MarkLineShape.Circle)
                 return;
             MarkLayer_Reset();
         }
@@ -178,7 +178,7 @@ namespace Survey
                     g.DrawLine(p, p0_pt, p1_pt);
                     DrawNodeSignal(g, p0_pt, (CoordinateLayer)chartLayersViewer.CoordinateLayer, p);
 
-                    if (h.Shape == MarkLineShape.Pole) {
+                    if (h.Shape == MarkLineShape.Circle) {
                         float radius = (float)Math.Sqrt((p0_pt.X - p1_pt.X) * (p0_pt.X - p1_pt.X) + (p0_pt.Y - p1_pt.Y) * (p0_pt.Y - p1_pt.Y));
                         g.DrawEllipse(p, p0_pt.X - radius, p0_pt.Y - radius, 2f * radius, 2f * radius);
                     }

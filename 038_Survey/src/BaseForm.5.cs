@@ -73,7 +73,7 @@ namespace Survey
                     }
 
                     markLayer.Refresh();
-                    markLayer.Marks.Update();
+                    markLayer.MarkLayerData.Save();
                 }
 
                 // The layer is deleted from the viewer before it is disposed, then the field is
@@ -288,7 +288,7 @@ namespace Survey
 
                 // Removes the mark from the mark layer; editMark and the edit layer are left in
                 // place.
-                markLayer.Marks.Remove(editMark);
+                markLayer.MarkLayerData.DeleteMark(editMark);
                 markLayer.Refresh();
                 chartLayersViewer.Invalidate();
             }

@@ -30,7 +30,7 @@ namespace Survey
             if (editMark is MarkLine)
             {
                 MarkLine lineMark = (MarkLine)editMark;
-                if (lineMark.MarkLineShape != MarkLineShape.Range) return;
+                if (lineMark.MarkLineShape != MarkLineShape.Circle) return;
 
                 Point screenPos = chartLayersViewer.MapView.Convert2Screen(lineMark.GetPoint(0));
                 PointXY center = new PointXY();
@@ -58,7 +58,7 @@ namespace Survey
                 lineMark.SetPoint(1, new PointXY(dlg.Radius, 0d));
                 // The edit layer must be marked dirty before Invalidate, or the repaint can show
                 // the old centre and radius.
-                markEditChartLayer.NeedRedraw();
+                markEditChartLayer.NeedRedraw = true;
                 chartLayersViewer.Invalidate();
                 return;
             }
@@ -89,7 +89,7 @@ namespace Survey
                 HiMaxSys.CurrentCoord.xytoBL(dlg.Psd.dNorth, dlg.Psd.dEast, ref pos2.dNorth, ref pos2.dEast);
                 areaMark.SetPoint(0, pos2);
                 areaMark.SetPoint(1, new PointXY(dlg.Radius, 0d));
-                markEditChartLayer.NeedRedraw();
+                markEditChartLayer.NeedRedraw = true;
                 chartLayersViewer.Invalidate();
             }
         }
@@ -125,7 +125,7 @@ namespace Survey
             PointXY modelPos = new PointXY();
             HiMaxSys.CurrentCoord.xytoBL(coordInputForm.Psd.dNorth, coordInputForm.Psd.dEast, ref modelPos.dNorth, ref modelPos.dEast);
             pointMark.Position = modelPos;
-            markEditChartLayer.NeedRedraw();
+            markEditChartLayer.NeedRedraw = true;
             chartLayersViewer.Invalidate();
         }
 
@@ -153,7 +153,7 @@ namespace Survey
                 MarkLine lineMark = (MarkLine)editMark;
                 // Range lines store a centre and radius rather than vertices, so vertex editing
                 // would corrupt the radius slot.
-                if (lineMark.MarkLineShape == MarkLineShape.Range) return;
+                if (lineMark.MarkLineShape == MarkLineShape.Circle) return;
 
                 int index = lineMark.FindPointIndex(hitRect, chartLayersViewer.MapView);
                 // -1 means no vertex lies inside the hit box; nothing is edited.
@@ -171,7 +171,7 @@ namespace Survey
                 PointXY modelPos = new PointXY();
                 HiMaxSys.CurrentCoord.xytoBL(coordInputForm.Psd.dNorth, coordInputForm.Psd.dEast, ref modelPos.dNorth, ref modelPos.dEast);
                 lineMark.SetPoint(index, modelPos);
-                markEditChartLayer.NeedRedraw();
+                markEditChartLayer.NeedRedraw = true;
                 chartLayersViewer.Invalidate();
                 return;
             }
@@ -194,7 +194,7 @@ namespace Survey
             PointXY areaModelPos = new PointXY();
             HiMaxSys.CurrentCoord.xytoBL(areaInputForm.Psd.dNorth, areaInputForm.Psd.dEast, ref areaModelPos.dNorth, ref areaModelPos.dEast);
             areaMark.SetPoint(areaIndex, areaModelPos);
-            markEditChartLayer.NeedRedraw();
+            markEditChartLayer.NeedRedraw = true;
             chartLayersViewer.Invalidate();
         }
 
@@ -216,7 +216,7 @@ namespace Survey
                 MarkLine lineMark = (MarkLine)editMark;
                 // Deleting a point of a range line would break its centre and radius pair, so
                 // ranges are skipped.
-                if (lineMark.MarkLineShape == MarkLineShape.Range) return;
+                if (lineMark.MarkLineShape == MarkLineShape.Circle) return;
 
                 int index = lineMark.FindPointIndex(hitRect, chartLayersViewer.MapView);
                 if (index == -1) return;
@@ -229,7 +229,7 @@ namespace Survey
                 {
                     // A line needs at least 2 vertices; with fewer the mark is removed from the
                     // layer entirely.
-                    markLayer.Marks.Remove(editMark);
+                    markLayer.MarkLayerData.DeleteMark(editMark);
                 }
                 return;
             }
@@ -248,7 +248,7 @@ namespace Survey
                 //多边形节点少于3个则删除该标志
                 if (areaMark.MarkAreaPointsCount < 3)
                 {
-                    markLayer.Marks.Remove(editMark);
+                    markLayer.MarkLayerData.DeleteMark(editMark);
                 }
             }
         }
@@ -276,7 +276,7 @@ namespace Survey
             }
 
             //选择是否有图形被选中
-            editMark = (Mark)markLayer.FindMark(pos);
+            editMark = (Mark)markLayer.SelectMark(pos);
 
             //如果有被选中，进行编辑
             if (editMark != null)
@@ -284,8 +284,8 @@ namespace Survey
                 // InEdit is set to false here on selection; the layers are redrawn so the
                 // selection change shows at once.
                 editMark.InEdit = false;
-                markLayer.NeedRedraw();
-                markEditChartLayer.NeedRedraw();
+                markLayer.NeedRedraw = true;
+                markEditChartLayer.NeedRedraw = true;
                 chartLayersViewer.Invalidate();
                 // The tool window is opened only when the click found a mark.
                 ShowMarkToolForm();
@@ -347,7 +347,7 @@ namespace Survey
             // Tag is cleared first so the redraw no longer draws the drag preview at the last
             // pointer position.
             chartLayersViewer.RedrawEditChartLayers();
-            markEditChartLayer.NeedRedraw();
+            markEditChartLayer.NeedRedraw = true;
             chartLayersViewer.Invalidate();
         }
 

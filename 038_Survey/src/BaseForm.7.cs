@@ -54,7 +54,7 @@ namespace Survey
             // Press and release closer than 20 pixels are treated as a click, so a plain selection
             // click never changes the mark.
             if (Math.Sqrt((p1.X - p.X) * (p1.X - p.X) + (p1.Y - p.Y) * (p1.Y - p.Y)) < 20d) return;//考虑单击的情况
-            if (editMarkLn.LineShape == MarkLineShape.Round)
+            if (editMarkLn.LineShape == MarkLineShape.Circle)
             {
                 AdjustRExceptCornersLine(pos, editMarkLn);
             }
@@ -77,7 +77,7 @@ namespace Survey
                     AdjustRCornersRecArea(pos, p, p2, editMarkAr); break;
                 case MarkAreaShape.Polygon:
                     AdjustRExceptCornersRecArea(pos, p, p2, editMarkAr); break;
-                case MarkAreaShape.Round:
+                case MarkAreaShape.Circle:
                     AdjustRExceptCornersSctArea(pos, p, p2, editMarkAr); break;
                 default: return;
             }

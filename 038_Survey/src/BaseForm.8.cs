@@ -29,7 +29,7 @@ namespace Survey
                 Point p = chartLayersViewer.CurrentLayer.CalcuScreenPoint(e);
                 Point pc = chartLayersViewer.CurrentLayer.CalcuScreenPoint(clickPos);
 
-                if (MarkLineShape.Line == h.MarkLineShape)
+                if (MarkLineShape.PolyLine == h.MarkLineShape)
                 {
                     // The hit box is 20 by 20 pixels centred on the clicked point, 10 pixels to
                     // each side.
@@ -251,7 +251,7 @@ namespace Survey
                         }
 
                     //圆形
-                    case MarkAreaShape.Ellipse:
+                    case MarkAreaShape.Circle:
                         {
                             Point center = chartLayersViewer.CurrentLayer.CalcuScreenPoint(h[0]);
 

@@ -51,7 +51,7 @@ namespace Survey
 
         private void drawAdsorbtionPoint(PointXY p)
         {
-            using (Graphics g = chartLayersViewer.getLayerByType<CursorLayer>().GetGraphics())
+            using (Graphics g = chartLayersViewer.CursorLayer.GetGraphics())
             using (Pen pen = new Pen(Color.YellowGreen, 2f))
             {
                 pen.DashStyle = DashStyle.Dash;
@@ -88,7 +88,7 @@ namespace Survey
             {
                 // A click deletes only the mark under the release point. Nothing happens if no
                 // mark is hit there.
-                el = markLayer.getElementAt(pos);
+                el = markLayer.CatchMark(pos);
                 if (el != null)
                 {
                     // DeleteSelected removes only what is highlighted, so the hit mark is made the
@@ -100,7 +100,7 @@ namespace Survey
             else
             {
                 // The drag corners go in as world positions. An empty result deletes nothing.
-                temp = markLayer.Rectangle_Removed(clickPos, pos);
+                temp = markLayer.CatchMarks(clickPos, pos);
                 if (temp.Length > 0)
                 {
                     markLayer.SetHighLight(temp);

@@ -11,7 +11,7 @@ namespace Collector
     /// are left out when the layer is copied over the layers below it. LayerDCLock guards every use of
     /// the picture, so a layer may be drawn on a worker thread while the viewer copies it.
     /// </summary>
-    public class ChartLayer : IDisposable
+    public partial class ChartLayer : IDisposable
     {
         private readonly object layerDCLock = new object();
         private Bitmap bitmap;

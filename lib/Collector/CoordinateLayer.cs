@@ -10,7 +10,7 @@ namespace Collector
     /// shows the grid point CurrentOrgPt at the centre of the layer, at the map scale 1:CurrentScale,
     /// turned anticlockwise by CurrentAngle (radians).
     /// </summary>
-    public class CoordinateLayer : ChartLayer
+    public partial class CoordinateLayer : ChartLayer
     {
         private const double EarthRadius = 6378137.0;
         private const double MaxLatitude = 85.0;

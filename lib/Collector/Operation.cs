@@ -67,6 +67,7 @@ namespace Collector
         PropertyWaterLogNode,
         SystemInterPolyGon,
         SystemIslandWater,
-        Custom
+        Custom,
+        goToUserPosition
     }
 }

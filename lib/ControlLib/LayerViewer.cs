@@ -13,7 +13,7 @@ namespace ControlLib
     /// as usual for the other operations. The callers name several members in more than one way; each of
     /// those names is here.
     /// </summary>
-    public class LayerViewer : UserControl
+    public partial class LayerViewer : UserControl
     {
         /// <summary>A drag shorter than this many pixels is a click.</summary>
         private const int ClickTolerance = 4;

@@ -15,7 +15,7 @@ namespace SurveyLib
     /// other list members. Drawing projects the points to screen space, clips them to the layer
     /// rectangle and updates IsOnScreen.
     /// </summary>
-    public class Line:ICloneable
+    public partial class Line:ICloneable
     {
         public long LineNumber;                     // Link No
         public bool Selected = false;               // The link whether choosed

@@ -5,7 +5,7 @@ namespace SurveyLib
     /// <summary>
     /// 实地标记抽象类
     /// </summary>
-    public abstract class Mark
+    public abstract partial class Mark
     {
         /// <summary>
         /// Only stored here; subclasses read it when drawing to decide whether to add selection

@@ -12,7 +12,7 @@ namespace SurveyLib
     /// <para>面标记类，凡是在图形上画区域的都可以使用该类来进行标记</para>
     /// <para>Mark type for drawing area on graphics </para>
     /// </summary>
-    public class MarkArea : Mark
+    public partial class MarkArea : Mark
     {
         /// <summary> 标记所有的点
         /// <para>the points' array of this mark</para>

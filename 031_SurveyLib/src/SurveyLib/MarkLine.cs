@@ -10,7 +10,7 @@ using System.Drawing.Drawing2D;
 namespace SurveyLib
 {
     //线
-    public class MarkLine : Mark
+    public partial class MarkLine : Mark
     {
         /// <summary>
         /// 线的点集

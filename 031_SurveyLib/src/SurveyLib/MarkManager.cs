@@ -14,7 +14,7 @@ namespace SurveyLib
     /// <summary>
     /// 图标管理类
     /// </summary>
-    public class MarkManager
+    public partial class MarkManager
     {
         #region 内部属性
 

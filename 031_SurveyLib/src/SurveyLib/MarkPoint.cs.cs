@@ -11,7 +11,7 @@ namespace SurveyLib
     /// <summary>
     /// 实地标记点（“十”字的中间增加一个圆和斜十字）
     /// </summary>
-    public class MarkPoint : Mark
+    public partial class MarkPoint : Mark
     {
         private PointXY _position;
         private UInt32 _markType;

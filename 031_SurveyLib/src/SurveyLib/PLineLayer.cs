@@ -14,7 +14,7 @@ using HCollector.Controls;
 
 namespace SurveyLib
 {
-	public class PLineLayer : ChartLayer
+	public partial class PLineLayer : ChartLayer
 	{
 		private const int NULL_BRUSH = 5;
 
