@@ -133,9 +133,7 @@ namespace Survey
                 // assumes Tag holds a List<Mark> whenever markChartLayer is not null.
                 foreach (Mark element in (List<Mark>)markChartLayer.Tag)
                 {
-                    // IsSubclassOf excludes a mark whose type is exactly MarkLine, so only derived
-                    // line types are snapped.
-                    if (element.GetType().IsSubclassOf(typeof(MarkLine)))
+                    if (element is MarkLine)
                     {
                         if (((MarkLine)element).CatchEndPoint(ref e, ef, chartLayersViewer.getLayerByType<CoordinateLayer>()))
                         {
@@ -163,19 +161,19 @@ namespace Survey
         /// <param name="e"></param>
         private void setPointMarkPropers(MarkPoint e)
         {
-            if (addMark != null && addMark.GetType().IsSubclassOf(typeof(MarkPoint)))
+            if (addMark is MarkPoint)
             {
                 // This replaces the pending point mark with the given object rather than copying
                 // its fields, which the line and area setters do.
                 addMark = e;
             }
-            if (editMark != null && editMark.GetType().IsSubclassOf(typeof(MarkPoint)))
+            if (editMark is MarkPoint)
             {
                 MarkPoint m_el = (MarkPoint)editMark;
-                m_el.tx = e.tx;
-                m_el.ty = e.ty;
-                m_el.angle = e.angle;
-                m_el.DisName = e.DisName;
+                m_el.MarkType = e.MarkType;
+                m_el.MarkColor = e.MarkColor;
+                m_el.Scale = e.Scale;
+                m_el.Message = e.Message;
                 if (markChartLayer != null)
                 {
                     markChartLayer.Rectangle_Reset();
@@ -194,26 +192,26 @@ namespace Survey
         /// <param name="e"></param>
         private void setLineMarkPropers(MarkLine e)
         {
-            if (addMark != null && addMark.GetType().IsSubclassOf(typeof(MarkLine)))//如果目前标注类型没变，则修改标绘信息
+            if (addMark is MarkLine)//如果目前标注类型没变，则修改标绘信息
             {
                 MarkLine m_el = (MarkLine)addMark;
                 // The setter runs only when the value differs. This keeps any side effect of
                 // assigning LineTypeEnum from happening when the value is unchanged.
-                if (m_el.LineTypeEnum != e.LineTypeEnum)
+                if (m_el.ShapeType != e.ShapeType)
                 {
-                    m_el.LineTypeEnum = e.LineTypeEnum;
+                    m_el.ShapeType = e.ShapeType;
                 }
-                m_el.LineType = e.LineType;
-                m_el.Width = e.Width;
-                m_el.DisName = e.DisName;
+                m_el.LineStyle = e.LineStyle;
+                m_el.LineWidth = e.LineWidth;
+                m_el.LineColor = e.LineColor;
             }
-            // The edited mark gets the style fields but not LineTypeEnum.
-            if (editMark != null && editMark.GetType().IsSubclassOf(typeof(MarkLine)))//如果修改地址不为空，并且修改地址是线对象，就保持通路修改标绘信息
+            // The edited mark gets the style fields but not the shape.
+            if (editMark is MarkLine)//如果修改地址不为空，并且修改地址是线对象，就保持通路修改标绘信息
             {
                 MarkLine m_el = (MarkLine)editMark;
-                m_el.LineType = e.LineType;
-                m_el.Width = e.Width;
-                m_el.DisName = e.DisName;
+                m_el.LineStyle = e.LineStyle;
+                m_el.LineWidth = e.LineWidth;
+                m_el.LineColor = e.LineColor;
             }
             // This runs even when neither mark was changed, so each call resets both rectangles
             // and refreshes.
@@ -234,29 +232,29 @@ namespace Survey
         /// <param name="e"></param>
         private void setAreaMarkPropers(MarkArea e)
         {
-            if (addMark != null && addMark.GetType().IsSubclassOf(typeof(MarkArea)))//如果目前标注类型没变，则修改标绘信息
+            if (addMark is MarkArea)//如果目前标注类型没变，则修改标绘信息
             {
                 MarkArea ea = (MarkArea)addMark;
                 // This works like the line case. FillTypeEnum is assigned only on change, and only
                 // for the mark being added.
-                if (ea.FillTypeEnum != e.FillTypeEnum)
+                if (ea.ShapeType != e.ShapeType)
                 {
-                    ea.FillTypeEnum = e.FillTypeEnum;
+                    ea.ShapeType = e.ShapeType;
                 }
-                ea.LineType = e.LineType;
-                ea.FillColor = e.FillColor;
-                ea.BorderBrushType = e.BorderBrushType;
-                ea.BorderType = e.BorderType;
-                ea.Width = e.Width;
+                ea.LineStyle = e.LineStyle;
+                ea.ColorArea = e.ColorArea;
+                ea.AreaStyle = e.AreaStyle;
+                ea.ColorLine = e.ColorLine;
+                ea.LineWidth = e.LineWidth;
             }
-            if (editMark != null && editMark.GetType().IsSubclassOf(typeof(MarkArea)))
+            if (editMark is MarkArea)
             {
                 MarkArea ea = (MarkArea)editMark;
-                ea.LineType = e.LineType;
-                ea.FillColor = e.FillColor;
-                ea.BorderBrushType = e.BorderBrushType;
-                ea.BorderType = e.BorderType;
-                ea.Width = e.Width;
+                ea.LineStyle = e.LineStyle;
+                ea.ColorArea = e.ColorArea;
+                ea.AreaStyle = e.AreaStyle;
+                ea.ColorLine = e.ColorLine;
+                ea.LineWidth = e.LineWidth;
             }
             if (markChartLayer != null)
             {

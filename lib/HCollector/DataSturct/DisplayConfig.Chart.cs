@@ -8,7 +8,7 @@ namespace HCollector.DataSturct
     }
 
     /// <summary>Units values are shown in.</summary>
-    public class DisplayUnits
+    public partial class DisplayUnits
     {
         /// <summary>How latitudes and longitudes are written.</summary>
         public CoordUnits CoordUnit = CoordUnits.Degree;

@@ -60,6 +60,7 @@ namespace HCollector.DataSturct
             ShowDistCount = ReadBool(ini, "ShowDistCount", ShowDistCount);
             AutoCatchLine = ReadBool(ini, "AutoCatchLine", AutoCatchLine);
             AutoCatchNaviCoordLib = ReadBool(ini, "AutoCatchNaviCoordLib", AutoCatchNaviCoordLib);
+            LoadSurveyParams(ini);
             return true;
         }
 
@@ -82,6 +83,7 @@ namespace HCollector.DataSturct
                 ini.WriteValue(Section, "ShowDistCount", ShowDistCount.ToString());
                 ini.WriteValue(Section, "AutoCatchLine", AutoCatchLine.ToString());
                 ini.WriteValue(Section, "AutoCatchNaviCoordLib", AutoCatchNaviCoordLib.ToString());
+                SaveSurveyParams(ini);
                 return true;
             }
             catch
