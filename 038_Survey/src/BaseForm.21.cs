@@ -208,7 +208,7 @@ namespace Survey
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Color ConvertRgbToColor(int rgb) {
-            return FunctionClass.ConvertTools.RgbToColor(rgb);
+            return HCollector.FunctionClass.ConvertTools.RgbToColor(rgb);
         }
         /// <summary>
         /// The dash style is set on the pen itself, so it stays on that pen for every later draw

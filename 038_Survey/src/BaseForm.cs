@@ -324,7 +324,7 @@ namespace Survey
         {
             mapManager = new Mariner.MapManager();
             String empty = "";
-            if (!HiMaxSys.CurrentDog.CheckFunction(FunctionClass.FunctionItem.Chart, ref empty))
+            if (!HiMaxSys.CurrentDog.CheckFunction(HCollector.FunctionClass.FunctionItem.Chart, ref empty))
                 return false;
 
             int dogNumber = GetDogNumber(HiMaxSys.CurrentDog);

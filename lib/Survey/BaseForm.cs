@@ -157,9 +157,9 @@ namespace Survey
             layer.Visible = show;
         }
 
-        private static void l2mfJvWr3vJZUj4QPv(EncViewer.ChartViewer viewer, double value) { viewer.Deep_Contour = value; }
-        private static void aojl9fz1k1NEEpZpvv(EncViewer.ChartViewer viewer, double value) { viewer.Two_shades = value; }
-        private static void i6l0GAtwP7CFMSZc4ZF(EncViewer.ChartViewer viewer, double value) { viewer.SafeDepth = value; }
+        private static void l2mfJvWr3vJZUj4QPv(EncViewer.ChartViewer viewer, float value) { viewer.Deep_Contour = value; }
+        private static void aojl9fz1k1NEEpZpvv(EncViewer.ChartViewer viewer, bool value) { viewer.Two_shades = value; }
+        private static void i6l0GAtwP7CFMSZc4ZF(EncViewer.ChartViewer viewer, float value) { viewer.SafeDepth = value; }
         private static void AD3VlQttRGxlDKhxdvX(EncViewer.ChartViewer viewer, bool value) { viewer.Lights_viewer = value; }
         private static void IjFBjjthkr27T8ZVIdx(EncViewer.ChartViewer viewer, bool value) { viewer.Shallow_pattern = value; }
         private static void GTWt5QtMOdLWpKPLDbj(EncViewer.ChartViewer viewer, SymbolShowStyle value) { viewer.ChartShowSyle = value; }
