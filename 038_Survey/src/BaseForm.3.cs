@@ -108,12 +108,12 @@ namespace Survey
             cJSklgbfN0 = true;
 
             //增加标绘面板消息调用
-            fm.MarkTypeChanged += new MarkForm.MarkTypeChangedHandler(MarkForm_MarkTypeChanged);
-            fm.MarkPointStatusChanged += new MarkForm.MarkPointStatusChangedHandler(MarkForm_MarkPointStatusChanged);
-            fm.MarkLineStatusChanged += new MarkForm.MarkLineStatusChangedHandler(MarkForm_MarkLineStatusChanged);
-            fm.MarkAreaStatusChanged += new MarkForm.MarkAreaStatusChangedHandler(MarkForm_MarkAreaStatusChanged);
-            fm.MarkOperation += new MarkForm.MarkOperationHandler(MarkForm_MarkOperation);
-            fm.MarkLinePointCatchStatusChanged += new MarkForm.MarkLinePointCatchStatusChangedHandler(MarkForm_MarkLinePointCatchStatusChanged);
+            fm.MarkTypeChanged += new MarkForm.MarkTypeChangedHandler(SetMarkType);
+            fm.MarkPointStatusChanged += new MarkForm.MarkPointStatusChangedHandler(setPointMarkPropers);
+            fm.MarkLineStatusChanged += new MarkForm.MarkLineStatusChangedHandler(setLineMarkPropers);
+            fm.MarkAreaStatusChanged += new MarkForm.MarkAreaStatusChangedHandler(setAreaMarkPropers);
+            fm.MarkOperationChanged += new MarkForm.MarkOperationHandler(markLayerOperation);
+            fm.MarkLinePointCatchStatusChanged += new MarkForm.MarkLinePointCatchStatusChangedHandler(setReformFlag);
         }
 
         /// <summary>

@@ -102,7 +102,7 @@ namespace Survey.Controls
             this.tabControl.Name = "GRTHGMAvou";
             this.tabControl.SelectedIndex = 0;
             this.m_Tip.SetToolTip(this.tabControl, resources.GetString("GRTHGMAvou.ToolTip"));
-            this.tabControl.SelectedIndexChanged += new System.EventHandler(this.TabControl_SelectedIndexChanged);
+            this.tabControl.SelectedIndexChanged += new System.EventHandler(this.tabMarkType_SelectedIndexChanged);
             // 
             // pointTabPage
             // 
@@ -121,7 +121,7 @@ namespace Survey.Controls
             this.markPicker.SelectedIndex = 0;
             this.markPicker.TabStop = false;
             this.m_Tip.SetToolTip(this.markPicker, resources.GetString("LXvHAyglqw.ToolTip"));
-            this.markPicker.SelectedIndexChanged += new HCollector.Controls.MarkPicker.SelectIndexChangedHandler(this.MarkPicker_SelectedIndexChanged);
+            this.markPicker.SelectedIndexChanged += new HCollector.Controls.MarkPicker.SelectIndexChangedHandler(this.MarkStatusChangedHandler);
             // 
             // pointPanel
             // 
@@ -140,7 +140,7 @@ namespace Survey.Controls
             resources.ApplyResources(this.pointTextBox, "sNGHH9Gnpv");
             this.pointTextBox.Name = "sNGHH9Gnpv";
             this.m_Tip.SetToolTip(this.pointTextBox, resources.GetString("sNGHH9Gnpv.ToolTip"));
-            this.pointTextBox.TextChanged += new System.EventHandler(this.PointStyle_Changed);
+            this.pointTextBox.TextChanged += new System.EventHandler(this.btnMarkPoint_Click);
             // 
             // pointColorPicker
             // 
@@ -152,7 +152,7 @@ namespace Survey.Controls
             this.pointColorPicker.FormattingEnabled = true;
             this.pointColorPicker.Name = "S9xH7Xh66N";
             this.m_Tip.SetToolTip(this.pointColorPicker, resources.GetString("S9xH7Xh66N.ToolTip"));
-            this.pointColorPicker.SelectedIndexChanged += new System.EventHandler(this.PointStyle_Changed);
+            this.pointColorPicker.SelectedIndexChanged += new System.EventHandler(this.btnMarkPoint_Click);
             // 
             // pointSizeUpDown
             // 
@@ -180,7 +180,7 @@ namespace Survey.Controls
             0,
             0,
             65536});
-            this.pointSizeUpDown.ValueChanged += new System.EventHandler(this.PointStyle_Changed);
+            this.pointSizeUpDown.ValueChanged += new System.EventHandler(this.btnMarkPoint_Click);
             // 
             // pointLabel1
             // 
@@ -218,7 +218,7 @@ namespace Survey.Controls
             this.lineCheckBox.Name = "nCAHP5AGMM";
             this.m_Tip.SetToolTip(this.lineCheckBox, resources.GetString("nCAHP5AGMM.ToolTip"));
             this.lineCheckBox.UseVisualStyleBackColor = true;
-            this.lineCheckBox.CheckedChanged += new System.EventHandler(this.LineCheckBox_CheckedChanged);
+            this.lineCheckBox.CheckedChanged += new System.EventHandler(this.btnMarkLinePointCatch_Click);
             // 
             // lineGroupBox
             // 
@@ -270,7 +270,7 @@ namespace Survey.Controls
             0,
             0,
             65536});
-            this.lineWidthUpDown.ValueChanged += new System.EventHandler(this.LineStyle_Changed);
+            this.lineWidthUpDown.ValueChanged += new System.EventHandler(this.BtnMarkLine_Click);
             // 
             // lineColorPicker
             // 
@@ -282,7 +282,7 @@ namespace Survey.Controls
             this.lineColorPicker.FormattingEnabled = true;
             this.lineColorPicker.Name = "pY4Hl8x3gC";
             this.m_Tip.SetToolTip(this.lineColorPicker, resources.GetString("pY4Hl8x3gC.ToolTip"));
-            this.lineColorPicker.SelectedIndexChanged += new System.EventHandler(this.LineStyle_Changed);
+            this.lineColorPicker.SelectedIndexChanged += new System.EventHandler(this.BtnMarkLine_Click);
             // 
             // lineStylePicker
             // 
@@ -293,7 +293,7 @@ namespace Survey.Controls
             this.lineStylePicker.SelectedIndex = 0;
             this.lineStylePicker.TabStop = false;
             this.m_Tip.SetToolTip(this.lineStylePicker, resources.GetString("SWPHEC840K.ToolTip"));
-            this.lineStylePicker.SelectedIndexChanged += new HCollector.Controls.LineStylePicker.SelectIndexChangedHandler(this.LineStyle_Changed);
+            this.lineStylePicker.SelectedIndexChanged += new HCollector.Controls.LineStylePicker.SelectIndexChangedHandler(this.BtnMarkLine_Click);
             // 
             // lineTypeGroupBox
             // 
@@ -311,7 +311,7 @@ namespace Survey.Controls
             this.lineTypeRadioButton1.Name = "hT2HYWDNRN";
             this.m_Tip.SetToolTip(this.lineTypeRadioButton1, resources.GetString("hT2HYWDNRN.ToolTip"));
             this.lineTypeRadioButton1.UseVisualStyleBackColor = true;
-            this.lineTypeRadioButton1.CheckedChanged += new System.EventHandler(this.LineStyle_Changed);
+            this.lineTypeRadioButton1.CheckedChanged += new System.EventHandler(this.BtnMarkLine_Click);
             // 
             // lineTypeRadioButton2
             // 
@@ -319,7 +319,7 @@ namespace Survey.Controls
             this.lineTypeRadioButton2.Name = "AXlHDQGaUQ";
             this.m_Tip.SetToolTip(this.lineTypeRadioButton2, resources.GetString("AXlHDQGaUQ.ToolTip"));
             this.lineTypeRadioButton2.UseVisualStyleBackColor = true;
-            this.lineTypeRadioButton2.CheckedChanged += new System.EventHandler(this.LineStyle_Changed);
+            this.lineTypeRadioButton2.CheckedChanged += new System.EventHandler(this.BtnMarkLine_Click);
             // 
             // lineTypeRadioButton3
             // 
@@ -329,7 +329,7 @@ namespace Survey.Controls
             this.lineTypeRadioButton3.TabStop = true;
             this.m_Tip.SetToolTip(this.lineTypeRadioButton3, resources.GetString("DhVHn9ypM5.ToolTip"));
             this.lineTypeRadioButton3.UseVisualStyleBackColor = true;
-            this.lineTypeRadioButton3.CheckedChanged += new System.EventHandler(this.LineStyle_Changed);
+            this.lineTypeRadioButton3.CheckedChanged += new System.EventHandler(this.BtnMarkLine_Click);
             // 
             // areaTabPage
             // 
@@ -359,7 +359,7 @@ namespace Survey.Controls
             this.fillRadioButton1.Name = "l0aHB66S85";
             this.m_Tip.SetToolTip(this.fillRadioButton1, resources.GetString("l0aHB66S85.ToolTip"));
             this.fillRadioButton1.UseVisualStyleBackColor = true;
-            this.fillRadioButton1.CheckedChanged += new System.EventHandler(this.AreaStyle_Changed);
+            this.fillRadioButton1.CheckedChanged += new System.EventHandler(this.BtnMarkArea_Click);
             // 
             // fillRadioButton2
             // 
@@ -367,7 +367,7 @@ namespace Survey.Controls
             this.fillRadioButton2.Name = "eWTHVKn3i0";
             this.m_Tip.SetToolTip(this.fillRadioButton2, resources.GetString("eWTHVKn3i0.ToolTip"));
             this.fillRadioButton2.UseVisualStyleBackColor = true;
-            this.fillRadioButton2.CheckedChanged += new System.EventHandler(this.AreaStyle_Changed);
+            this.fillRadioButton2.CheckedChanged += new System.EventHandler(this.BtnMarkArea_Click);
             // 
             // fillColorPicker
             // 
@@ -379,7 +379,7 @@ namespace Survey.Controls
             this.fillColorPicker.FormattingEnabled = true;
             this.fillColorPicker.Name = "hEWHc192Hs";
             this.m_Tip.SetToolTip(this.fillColorPicker, resources.GetString("hEWHc192Hs.ToolTip"));
-            this.fillColorPicker.SelectedIndexChanged += new System.EventHandler(this.AreaStyle_Changed);
+            this.fillColorPicker.SelectedIndexChanged += new System.EventHandler(this.BtnMarkArea_Click);
             // 
             // fillRadioButton3
             // 
@@ -389,7 +389,7 @@ namespace Survey.Controls
             this.fillRadioButton3.TabStop = true;
             this.m_Tip.SetToolTip(this.fillRadioButton3, resources.GetString("tQIHuPNZUv.ToolTip"));
             this.fillRadioButton3.UseVisualStyleBackColor = true;
-            this.fillRadioButton3.CheckedChanged += new System.EventHandler(this.AreaStyle_Changed);
+            this.fillRadioButton3.CheckedChanged += new System.EventHandler(this.BtnMarkArea_Click);
             // 
             // fillColorLabel
             // 
@@ -435,7 +435,7 @@ namespace Survey.Controls
             0,
             0,
             65536});
-            this.borderWidthUpDown.ValueChanged += new System.EventHandler(this.AreaStyle_Changed);
+            this.borderWidthUpDown.ValueChanged += new System.EventHandler(this.BtnMarkArea_Click);
             // 
             // borderLabel1
             // 
@@ -459,7 +459,7 @@ namespace Survey.Controls
             this.borderColorPicker.FormattingEnabled = true;
             this.borderColorPicker.Name = "vDjHTMUgdf";
             this.m_Tip.SetToolTip(this.borderColorPicker, resources.GetString("vDjHTMUgdf.ToolTip"));
-            this.borderColorPicker.SelectedIndexChanged += new System.EventHandler(this.AreaStyle_Changed);
+            this.borderColorPicker.SelectedIndexChanged += new System.EventHandler(this.BtnMarkArea_Click);
             // 
             // borderStylePicker
             // 
@@ -470,7 +470,7 @@ namespace Survey.Controls
             this.borderStylePicker.SelectedIndex = 0;
             this.borderStylePicker.TabStop = false;
             this.m_Tip.SetToolTip(this.borderStylePicker, resources.GetString("PNtHW7G2ww.ToolTip"));
-            this.borderStylePicker.SelectedIndexChanged += new HCollector.Controls.LineStylePicker.SelectIndexChangedHandler(this.AreaStyle_Changed);
+            this.borderStylePicker.SelectedIndexChanged += new HCollector.Controls.LineStylePicker.SelectIndexChangedHandler(this.BtnMarkArea_Click);
             // 
             // areaTypeGroupBox
             // 
@@ -490,7 +490,7 @@ namespace Survey.Controls
             this.areaTypeRadioButton1.TabStop = true;
             this.m_Tip.SetToolTip(this.areaTypeRadioButton1, resources.GetString("r9SHbaiWtW.ToolTip"));
             this.areaTypeRadioButton1.UseVisualStyleBackColor = true;
-            this.areaTypeRadioButton1.CheckedChanged += new System.EventHandler(this.AreaStyle_Changed);
+            this.areaTypeRadioButton1.CheckedChanged += new System.EventHandler(this.BtnMarkArea_Click);
             // 
             // areaTypeRadioButton2
             // 
@@ -498,7 +498,7 @@ namespace Survey.Controls
             this.areaTypeRadioButton2.Name = "b4LHwGG2H3";
             this.m_Tip.SetToolTip(this.areaTypeRadioButton2, resources.GetString("b4LHwGG2H3.ToolTip"));
             this.areaTypeRadioButton2.UseVisualStyleBackColor = true;
-            this.areaTypeRadioButton2.CheckedChanged += new System.EventHandler(this.AreaStyle_Changed);
+            this.areaTypeRadioButton2.CheckedChanged += new System.EventHandler(this.BtnMarkArea_Click);
             // 
             // areaTypeRadioButton3
             // 
@@ -506,7 +506,7 @@ namespace Survey.Controls
             this.areaTypeRadioButton3.Name = "YPTHX6DVhC";
             this.m_Tip.SetToolTip(this.areaTypeRadioButton3, resources.GetString("YPTHX6DVhC.ToolTip"));
             this.areaTypeRadioButton3.UseVisualStyleBackColor = true;
-            this.areaTypeRadioButton3.CheckedChanged += new System.EventHandler(this.AreaStyle_Changed);
+            this.areaTypeRadioButton3.CheckedChanged += new System.EventHandler(this.BtnMarkArea_Click);
             // 
             // buttonPanel
             // 
@@ -526,7 +526,7 @@ namespace Survey.Controls
             this.button1.Name = "DwOHie1NJb";
             this.m_Tip.SetToolTip(this.button1, resources.GetString("DwOHie1NJb.ToolTip"));
             this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.Button1_Click);
+            this.button1.Click += new System.EventHandler(this.btnAdd_Click);
             // 
             // button2
             // 
@@ -534,7 +534,7 @@ namespace Survey.Controls
             this.button2.Name = "LVBHxuFrM9";
             this.m_Tip.SetToolTip(this.button2, resources.GetString("LVBHxuFrM9.ToolTip"));
             this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.Button2_Click);
+            this.button2.Click += new System.EventHandler(this.btnEdit_Click);
             // 
             // button3
             // 
@@ -542,7 +542,7 @@ namespace Survey.Controls
             this.button3.Name = "KSjHaiD9OW";
             this.m_Tip.SetToolTip(this.button3, resources.GetString("KSjHaiD9OW.ToolTip"));
             this.button3.UseVisualStyleBackColor = true;
-            this.button3.Click += new System.EventHandler(this.Button3_Click);
+            this.button3.Click += new System.EventHandler(this.编辑Button_Click);
             // 
             // button4
             // 
@@ -550,7 +550,7 @@ namespace Survey.Controls
             this.button4.Name = "JIcHN6q4ls";
             this.m_Tip.SetToolTip(this.button4, resources.GetString("JIcHN6q4ls.ToolTip"));
             this.button4.UseVisualStyleBackColor = true;
-            this.button4.Click += new System.EventHandler(this.Button4_Click);
+            this.button4.Click += new System.EventHandler(this.btn_delete_OnClick);
             // 
             // button5
             // 
@@ -558,7 +558,7 @@ namespace Survey.Controls
             this.button5.Name = "iwhHRMSHEA";
             this.m_Tip.SetToolTip(this.button5, resources.GetString("iwhHRMSHEA.ToolTip"));
             this.button5.UseVisualStyleBackColor = true;
-            this.button5.Click += new System.EventHandler(this.Button5_Click);
+            this.button5.Click += new System.EventHandler(this.btn_deleteAll_OnClick);
             // 
             // button6
             // 
@@ -566,7 +566,7 @@ namespace Survey.Controls
             this.button6.Name = "yXYH2UnU01";
             this.m_Tip.SetToolTip(this.button6, resources.GetString("yXYH2UnU01.ToolTip"));
             this.button6.UseVisualStyleBackColor = true;
-            this.button6.Click += new System.EventHandler(this.Button6_Click);
+            this.button6.Click += new System.EventHandler(this.储存Button_Click);
             // 
             // m_Tip
             // 

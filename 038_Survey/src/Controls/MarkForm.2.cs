@@ -22,37 +22,37 @@ namespace Survey.Controls
         /// <summary>
         /// Anchors the coordinate dialog beside this button in screen coordinates. The button's
         /// offset is added to the panel's screen position, which assumes the button sits inside
-        /// panel1.
+        /// buttonPanel.
         /// </summary>
         private void 编辑Button_Click(object sender, EventArgs e)
         {
-            Point pf = this.PointToScreen(this.panel1.Location);
-            pf = new Point(pf.X + 编辑Button.Location.X, pf.Y + 编辑Button.Location.Y);
+            Point pf = this.PointToScreen(this.buttonPanel.Location);
+            pf = new Point(pf.X + button3.Location.X, pf.Y + button3.Location.Y);
             CoordInputForm cif = new CoordInputForm(new Collector.PointXY());
-            cif.Location = new Point(pf.X + (int)(编辑Button.Width / 2),pf.Y);
+            cif.Location = new Point(pf.X + (int)(button3.Width / 2),pf.Y);
             if (cif.ShowDialog() == DialogResult.OK)
             {
-                if (mph != null)
+                if (MarkOperationChanged != null)
                 {
                     double B = 0.0, L = 0.0;
                     // Typed values are grid coordinates. Note the argument order: Y is passed
                     // before X. Only the converted B and L reach the mark handler.
                     HiMaxSys.CurrentCoord.xytoBL(cif.Y, cif.X, ref B, ref L);
-                    mph(MarkOperation.InputAdd, new PointXY(B, L));
+                    MarkOperationChanged(MarkOperation.InputAdd, new PointXY(B, L));
                 }
             }
         }
 
         private void btn_delete_OnClick(object sender, EventArgs e)
         {
-            if (mph != null)
-                mph(MarkOperation.Delete, new PointXY());
+            if (MarkOperationChanged != null)
+                MarkOperationChanged(MarkOperation.Delete, new PointXY());
         }
 
         private void btn_deleteAll_OnClick(object sender, EventArgs e)
         {
-            if (mph != null)
-                mph(MarkOperation.DeleteAll, new PointXY(0,0));
+            if (MarkOperationChanged != null)
+                MarkOperationChanged(MarkOperation.DeleteAll, new PointXY(0,0));
         }
 
         private void MarkForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -60,8 +60,8 @@ namespace Survey.Controls
             // Marks are cleared before End is sent, so the handler never sees the old marks when
             // the form closes.
             markLayer.Clear();
-            if (mph != null)
-                mph(MarkOperation.End, new PointXY(0, 0));
+            if (MarkOperationChanged != null)
+                MarkOperationChanged(MarkOperation.End, new PointXY(0, 0));
         }
 
         private void 储存Button_Click(object sender, EventArgs e)
@@ -74,8 +74,8 @@ namespace Survey.Controls
             {
                 // End is sent before saving, so any mark operation still in progress finishes
                 // before the layer is written.
-                if (mph != null)
-                    mph(MarkOperation.End, new PointXY(0, 0));
+                if (MarkOperationChanged != null)
+                    MarkOperationChanged(MarkOperation.End, new PointXY(0, 0));
                 if(markLayer!=null)
                     savefilepath( dlg.FileName);
             }

@@ -1,5 +1,7 @@
+using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using Collector;
 using HCollector.DataSturct;
 
 namespace Survey.Controls
@@ -13,81 +15,53 @@ namespace Survey.Controls
 		{
 			InitializeComponent();
 			markLayer = layer;
-			markLayer.MarkSelected += new SurveyLib.MarkLayer.MarkSelectedHandler(OnMarkSelected);
+			markLayer.MarkSelected += new SurveyLib.MarkSelectedHandler(OnMarkSelected);
 			if (editMark != null)
 			{
 				OnMarkSelected(editMark);
 			}
 
-			panelCaption.BackColor = ThemeManager.GetBackColor(HiMaxSys.themestyle);
-			panelCaption.ForeColor = ThemeManager.GetForeColor(HiMaxSys.themestyle);
-			panelPointStyle.BackColor = ThemeManager.GetBackColor(HiMaxSys.themestyle);
-			panelPointStyle.ForeColor = ThemeManager.GetForeColor(HiMaxSys.themestyle);
-			panelFooter.BackColor = ThemeManager.GetBackColor(HiMaxSys.themestyle);
-			panelFooter.ForeColor = ThemeManager.GetForeColor(HiMaxSys.themestyle);
-			foreach (Control control in panelPointStyle.Controls)
+			mainPanel.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+			mainPanel.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+			buttonPanel.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+			buttonPanel.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+			foreach (Control control in buttonPanel.Controls)
 			{
-				control.BackColor = ThemeManager.GetBackColor(HiMaxSys.themestyle);
-				control.ForeColor = ThemeManager.GetForeColor(HiMaxSys.themestyle);
+				control.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+				control.ForeColor = HiMaxSys.themestyle.Text_forecolor;
 			}
+			foreach (TabPage page in tabControl.TabPages)
+			{
+				page.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+				page.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+				foreach (Control control in page.Controls)
+				{
+					control.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+					control.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+				}
+			}
+		}
 
-			panelLineStyle.BackColor = ThemeManager.GetBackColor(HiMaxSys.themestyle);
-			panelLineStyle.ForeColor = ThemeManager.GetForeColor(HiMaxSys.themestyle);
-			panelMarkType.BackColor = ThemeManager.GetBackColor(HiMaxSys.themestyle);
-			panelMarkType.ForeColor = ThemeManager.GetForeColor(HiMaxSys.themestyle);
-			foreach (Control control in panelLineStyle.Controls)
-			{
-				control.BackColor = ThemeManager.GetBackColor(HiMaxSys.themestyle);
-				control.ForeColor = ThemeManager.GetForeColor(HiMaxSys.themestyle);
-			}
-			foreach (Control control in panelMarkType.Controls)
-			{
-				control.BackColor = ThemeManager.GetBackColor(HiMaxSys.themestyle);
-				control.ForeColor = ThemeManager.GetForeColor(HiMaxSys.themestyle);
-			}
+		/// <summary>The map window the marks are drawn on.</summary>
+		public Form PdaWindow { get; set; }
 
-			panelAreaStyle.BackColor = ThemeManager.GetBackColor(HiMaxSys.themestyle);
-			panelAreaStyle.ForeColor = ThemeManager.GetForeColor(HiMaxSys.themestyle);
-			panelAreaShape.BackColor = ThemeManager.GetBackColor(HiMaxSys.themestyle);
-			panelAreaShape.ForeColor = ThemeManager.GetForeColor(HiMaxSys.themestyle);
-			panelButtons.BackColor = ThemeManager.GetBackColor(HiMaxSys.themestyle);
-			panelButtons.ForeColor = ThemeManager.GetForeColor(HiMaxSys.themestyle);
-			foreach (Control control in panelAreaStyle.Controls)
-			{
-				control.BackColor = ThemeManager.GetBackColor(HiMaxSys.themestyle);
-				control.ForeColor = ThemeManager.GetForeColor(HiMaxSys.themestyle);
-			}
-			foreach (Control control in panelAreaShape.Controls)
-			{
-				control.BackColor = ThemeManager.GetBackColor(HiMaxSys.themestyle);
-				control.ForeColor = ThemeManager.GetForeColor(HiMaxSys.themestyle);
-			}
-			foreach (Control control in panelButtons.Controls)
-			{
-				control.BackColor = ThemeManager.GetBackColor(HiMaxSys.themestyle);
-				control.ForeColor = ThemeManager.GetForeColor(HiMaxSys.themestyle);
-			}
-
-			tabPageArea.BackColor = ThemeManager.GetBackColor(HiMaxSys.themestyle);
-			tabPageArea.ForeColor = ThemeManager.GetForeColor(HiMaxSys.themestyle);
-			tabPageLine.BackColor = ThemeManager.GetBackColor(HiMaxSys.themestyle);
-			tabPageLine.ForeColor = ThemeManager.GetForeColor(HiMaxSys.themestyle);
-			tabPagePoint.BackColor = ThemeManager.GetBackColor(HiMaxSys.themestyle);
-			tabPagePoint.ForeColor = ThemeManager.GetForeColor(HiMaxSys.themestyle);
+		/// <summary>The map window ends its mark editing: the panel stops following the mark layer.</summary>
+		public void PrepareDispose()
+		{
+			markLayer.MarkSelected -= new SurveyLib.MarkSelectedHandler(OnMarkSelected);
+			EndEdit();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void BeginEdit()
 		{
-			panelMarkType.Enabled = false;
-			panelButtons.Enabled = false;
+			buttonPanel.Enabled = false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void EndEdit()
 		{
-			panelMarkType.Enabled = true;
-			panelButtons.Enabled = true;
+			buttonPanel.Enabled = true;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -111,73 +85,73 @@ namespace Survey.Controls
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ShowPoint(SurveyLib.MarkPoint e)
 		{
-			tabMarkType.SelectedTab = tabPagePoint;
-			numPointSize.Value = (decimal)e.Size;
-			if (e.Rotation < 90u)
+			tabControl.SelectedTab = pointTabPage;
+			pointSizeUpDown.Value = (decimal)e.Scale;
+			if (e.MarkType < 90u)
 			{
-				cboPointRotation.SelectedIndex = (int)e.Rotation + 3;
+				markPicker.SelectedIndex = (int)e.MarkType + 3;
 			}
 			else
 			{
-				cboPointRotation.SelectedIndex = (int)e.Rotation - 90;
+				markPicker.SelectedIndex = (int)e.MarkType - 90;
 			}
-			cboPointColor.SelectedColor = System.Drawing.Color.FromArgb(e.Color);
-			pointStyleBox.SelectedStyle = e.Style;
+			pointColorPicker.Color = ColorTranslator.FromWin32(e.MarkColor);
+			pointTextBox.Text = e.Message;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ShowLine(SurveyLib.MarkLine e)
 		{
-			tabMarkType.SelectedTab = tabPageLine;
-			switch (e.Shape)
+			tabControl.SelectedTab = lineTabPage;
+			switch (e.ShapeType)
 			{
-				case SurveyLib.MarkLineShape.Straight:
-					rdoLineStraight.Checked = true;
+				case SurveyLib.MarkLineShape.PolyLine:
+					lineTypeRadioButton1.Checked = true;
 					break;
-				case SurveyLib.MarkLineShape.Polyline:
-					rdoLinePolyline.Checked = true;
+				case SurveyLib.MarkLineShape.Circle:
+					lineTypeRadioButton2.Checked = true;
 					break;
 				case SurveyLib.MarkLineShape.Curve:
-					rdoLineCurve.Checked = true;
+					lineTypeRadioButton3.Checked = true;
 					break;
 			}
-			numLineWidth.Value = (decimal)e.Width;
-			cboLineType.SelectedIndex = (int)e.LineType;
-			cboLineColor.SelectedColor = System.Drawing.Color.FromArgb(e.Color);
+			lineWidthUpDown.Value = (decimal)e.LineWidth;
+			lineStylePicker.SelectedIndex = (int)e.LineStyle;
+			lineColorPicker.Color = ColorTranslator.FromWin32(e.LineColor);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ShowArea(SurveyLib.MarkArea e)
 		{
-			tabMarkType.SelectedTab = tabPageArea;
-			switch (e.Style)
+			tabControl.SelectedTab = areaTabPage;
+			switch (e.AreaStyle)
 			{
-				case SurveyLib.MarkAreaStyle.Hatch:
-					rdoAreaHatch.Checked = true;
+				case SurveyLib.MarkAreaStyle.UnFill:
+					fillRadioButton1.Checked = true;
 					break;
-				case SurveyLib.MarkAreaStyle.Hollow:
-					rdoAreaHollow.Checked = true;
+				case SurveyLib.MarkAreaStyle.Solid:
+					fillRadioButton2.Checked = true;
 					break;
 				default:
-					rdoAreaSolid.Checked = true;
+					fillRadioButton3.Checked = true;
 					break;
 			}
-			switch (e.Shape)
+			switch (e.ShapeType)
 			{
 				case SurveyLib.MarkAreaShape.Rectangle:
-					rdoAreaRectangle.Checked = true;
+					areaTypeRadioButton2.Checked = true;
 					break;
 				case SurveyLib.MarkAreaShape.Circle:
-					rdoAreaCircle.Checked = true;
+					areaTypeRadioButton3.Checked = true;
 					break;
 				default:
-					rdoAreaPolygon.Checked = true;
+					areaTypeRadioButton1.Checked = true;
 					break;
 			}
-			numAreaBorderWidth.Value = (decimal)e.BorderWidth;
-			numAreaInterval.Value = (decimal)e.Interval;
-			cboAreaColor.SelectedColor = System.Drawing.Color.FromArgb(e.Color);
-			cboAreaBorderType.SelectedIndex = (int)e.BorderType;
+			borderWidthUpDown.Value = (decimal)e.LineWidth;
+			fillColorPicker.Color = ColorTranslator.FromWin32(e.ColorArea);
+			borderColorPicker.Color = ColorTranslator.FromWin32(e.ColorLine);
+			borderStylePicker.SelectedIndex = (int)e.LineStyle;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -185,27 +159,27 @@ namespace Survey.Controls
 		{
 			if (MarkTypeChanged != null)
 			{
-				MarkTypeChanged((MarkType)tabMarkType.SelectedIndex);
+				MarkTypeChanged((MarkType)tabControl.SelectedIndex);
 			}
-			if (tabMarkType.SelectedIndex == 0)
+			if (tabControl.SelectedIndex == 0)
 			{
-				if (PointStyleChanged != null)
+				if (MarkPointStatusChanged != null)
 				{
-					PointStyleChanged(GetPointStyle());
+					MarkPointStatusChanged(GetMarkPoint());
 				}
 			}
-			else if (tabMarkType.SelectedIndex == 1)
+			else if (tabControl.SelectedIndex == 1)
 			{
-				if (LineStyleChanged != null)
+				if (MarkLineStatusChanged != null)
 				{
-					LineStyleChanged(GetLineStyle());
+					MarkLineStatusChanged(GetMarkLine());
 				}
 			}
 			else
 			{
-				if (AreaStyleChanged != null)
+				if (MarkAreaStatusChanged != null)
 				{
-					AreaStyleChanged(GetAreaStyle());
+					MarkAreaStatusChanged(GetMarkArea());
 				}
 			}
 		}

@@ -36,61 +36,59 @@ namespace Survey.Controls
 
         #region 菜单项
         private System.ComponentModel.IContainer components;
-        private System.Windows.Forms.Panel panel1;
-        private System.Windows.Forms.TabControl tabControl1;
-        private System.Windows.Forms.TabPage tabPage1;
-        private System.Windows.Forms.TabPage tabPage2;
-        private System.Windows.Forms.TabPage tabPage3;
-        private System.Windows.Forms.GroupBox groupBox2;
-        private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.Label label1;
-        private ColorPicker colorPickerPoint;
-        private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.TextBox textBoxPointText;
-        private System.Windows.Forms.NumericUpDown numericUpDownPointSize;
-        private MarkPicker markPointPicker;
-        private System.Windows.Forms.RadioButton radioButtonCatchPoint;
-        private System.Windows.Forms.RadioButton radioButtonMarkPoint;
-        private System.Windows.Forms.Label label6;
-        private LineStylePicker lineStylePickerLine;
-        private System.Windows.Forms.GroupBox groupBoxLAreaShape;
-        private System.Windows.Forms.GroupBox groupBoxLAreaStyle;
-        private System.Windows.Forms.RadioButton radioButtonRectangle;
-        private System.Windows.Forms.RadioButton radioButtonEllipse;
-        private System.Windows.Forms.RadioButton radioButtonPolygon;
-        private System.Windows.Forms.GroupBox groupBoxLDir;
-        private LineStylePicker lineStylePickerDir;
-        private System.Windows.Forms.Label label7;
-        private System.Windows.Forms.Label label8;
-        private System.Windows.Forms.NumericUpDown numericUpDownLArea;
-        private ColorPicker colorPickerLColor;
-        private ColorPicker colorPickerAColor;
-        private System.Windows.Forms.RadioButton radioButtonPureColor;
-        private System.Windows.Forms.RadioButton radioButtonPicture;
-        private System.Windows.Forms.RadioButton radioButtonTransparent;
-        private System.Windows.Forms.Panel pageAreaPanel;
-
-        private System.Windows.Forms.ToolTip toolTip1;
-        private System.Windows.Forms.Label label9;
-        private System.Windows.Forms.Label label4;
-        private System.Windows.Forms.NumericUpDown numericUpDownLine;
-        private ColorPicker colorPickerLineColor;
-        private System.Windows.Forms.Button btnImport;
-        private System.Windows.Forms.Button btnRemoveAllMarks;
-        private System.Windows.Forms.Button btnOutputAreaMarks;
-        private System.Windows.Forms.Button btnImportAreaMarks;
-        private System.Windows.Forms.Button btnOutputAllMarks;
-        private System.Windows.Forms.Button btnImportAllMarks;
-        private System.Windows.Forms.Button btnOutputLineMarks;
-        private System.Windows.Forms.Button btnImportLineMarks;
-        private System.Windows.Forms.Button btnOutputPointMarks;
-        private System.Windows.Forms.Button btnImportPointMarks;
-        private System.Windows.Forms.RadioButton radioButtonLine;
-        private System.Windows.Forms.Button btnOutput;
-
-        private System.Windows.Forms.CheckBox checkBoxSelected;
-        private System.Windows.Forms.Panel panel2;
+        private System.Windows.Forms.Panel mainPanel;
+        private System.Windows.Forms.TabControl tabControl;
+        private System.Windows.Forms.TabPage pointTabPage;
+        private MarkPicker markPicker;
+        private System.Windows.Forms.Panel pointPanel;
+        private System.Windows.Forms.TextBox pointTextBox;
+        private ColorPicker pointColorPicker;
+        private System.Windows.Forms.NumericUpDown pointSizeUpDown;
+        private System.Windows.Forms.Label pointLabel1;
+        private System.Windows.Forms.Label pointLabel2;
+        private System.Windows.Forms.Label pointLabel3;
+        private System.Windows.Forms.TabPage lineTabPage;
+        private System.Windows.Forms.CheckBox lineCheckBox;
+        private System.Windows.Forms.GroupBox lineGroupBox;
+        private System.Windows.Forms.Label lineLabel1;
+        private System.Windows.Forms.Label lineLabel2;
+        private System.Windows.Forms.NumericUpDown lineWidthUpDown;
+        private ColorPicker lineColorPicker;
+        private LineStylePicker lineStylePicker;
+        private System.Windows.Forms.GroupBox lineTypeGroupBox;
+        private System.Windows.Forms.RadioButton lineTypeRadioButton1;
+        private System.Windows.Forms.RadioButton lineTypeRadioButton2;
+        private System.Windows.Forms.RadioButton lineTypeRadioButton3;
+        private System.Windows.Forms.TabPage areaTabPage;
+        private System.Windows.Forms.GroupBox fillGroupBox;
+        private System.Windows.Forms.RadioButton fillRadioButton1;
+        private System.Windows.Forms.RadioButton fillRadioButton2;
+        private ColorPicker fillColorPicker;
+        private System.Windows.Forms.RadioButton fillRadioButton3;
+        private System.Windows.Forms.Label fillColorLabel;
+        private System.Windows.Forms.GroupBox borderGroupBox;
+        private System.Windows.Forms.NumericUpDown borderWidthUpDown;
+        private System.Windows.Forms.Label borderLabel1;
+        private System.Windows.Forms.Label borderLabel2;
+        private ColorPicker borderColorPicker;
+        private LineStylePicker borderStylePicker;
+        private System.Windows.Forms.GroupBox areaTypeGroupBox;
+        private System.Windows.Forms.RadioButton areaTypeRadioButton1;
+        private System.Windows.Forms.RadioButton areaTypeRadioButton2;
+        private System.Windows.Forms.RadioButton areaTypeRadioButton3;
+        private System.Windows.Forms.Panel buttonPanel;
+        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Button button3;
+        private System.Windows.Forms.Button button4;
+        private System.Windows.Forms.Button button5;
+        private System.Windows.Forms.Button button6;
+        private System.Windows.Forms.ToolTip m_Tip;
+        private System.Windows.Forms.Button button7;
+        private System.Windows.Forms.Button button8;
+        private System.Windows.Forms.Button button9;
+        private System.Windows.Forms.Button button10;
+        private System.Windows.Forms.Button button11;
         #endregion
 
         #region 标注
@@ -110,33 +108,32 @@ namespace Survey.Controls
 
         /// <summary>
         /// Builds a new MarkArea from the current control states on every call. If no radio button
-        /// in a group is checked, the background falls to picture and the shape falls to ellipse.
+        /// in a group is checked, the fill falls to pattern and the shape falls to circle.
         /// </summary>
         private MarkArea GetMarkArea()
         {
             MarkArea m = new MarkArea();
             //标记区背景
-            if (radioButtonPureColor.Checked)
-                m.markAreaStyle = MarkAreaStyle.MarkAreaStyleWithColor;
-            else if (radioButtonTransparent.Checked)
-                m.markAreaStyle = MarkAreaStyle.MarkAreaStyleTransparent;
+            if (fillRadioButton1.Checked)
+                m.AreaStyle = MarkAreaStyle.UnFill;
+            else if (fillRadioButton2.Checked)
+                m.AreaStyle = MarkAreaStyle.Solid;
             else
-                m.markAreaStyle = MarkAreaStyle.MarkAreaStyleWithPicture;
+                m.AreaStyle = MarkAreaStyle.Patten;
             //标记样式
-            if (radioButtonRectangle.Checked)
-                m.markAreaShape = MarkAreaShape.MarkAreaShapeRectangle;
-            else if (radioButtonPolygon.Checked)
-                m.markAreaShape = MarkAreaShape.MarkAreaShapePolygon;
+            if (areaTypeRadioButton1.Checked)
+                m.ShapeType = MarkAreaShape.Polygon;
+            else if (areaTypeRadioButton2.Checked)
+                m.ShapeType = MarkAreaShape.Rectangle;
             else
-                m.markAreaShape = MarkAreaShape.MarkAreaShapeEllipse;
+                m.ShapeType = MarkAreaShape.Circle;
             // Only the RGB parts are copied, so the outline and fill are always opaque.
-            m.lineColor = Color.FromArgb(colorPickerLColor.Color.R, colorPickerLColor.Color.G, colorPickerLColor.Color.B);
-            m.areaColor = Color.FromArgb(colorPickerAColor.Color.R, colorPickerAColor.Color.G, colorPickerAColor.Color.B);
-            // The decimal-to-int cast drops any fraction, so 2.7 becomes a pen width of 2.
-            m.penWidth = (int)numericUpDownLArea.Value;
+            m.ColorLine = ColorTranslator.ToWin32(borderColorPicker.Color);
+            m.ColorArea = ColorTranslator.ToWin32(fillColorPicker.Color);
+            m.LineWidth = (double)borderWidthUpDown.Value;
             // The picker value is cast straight to DashStyle, so it must be a defined DashStyle
             // member.
-            m.dashStyle = (DashStyle)lineStylePickerDir.Value;
+            m.LineStyle = (DashStyle)borderStylePicker.Value;
             return m;
         }
 
@@ -155,30 +152,29 @@ namespace Survey.Controls
             if (MarkLinePointCatchStatusChanged != null)
             {
                 // Sends only the checkbox state, not any of the style settings.
-                MarkLinePointCatchStatusChanged(checkBoxSelected.Checked);
+                MarkLinePointCatchStatusChanged(lineCheckBox.Checked);
             }
         }
 
         private MarkLine GetMarkLine()
         {
-            // Shape comes from the radio buttons: radioButtonMarkPoint gives an arrow,
-            // radioButtonCatchPoint a line, and anything else a dotted line.
+            // Shape comes from the radio buttons: the first gives a polyline, the second a circle,
+            // and anything else a curve.
             MarkLine m = new MarkLine();
             //航迹线样式
-            if (radioButtonMarkPoint.Checked)
-                m.markLineShape = MarkLineShape.MarkLineShapeArrow;
-            else if (radioButtonCatchPoint.Checked)
-                m.markLineShape = MarkLineShape.MarkLineShapeLine;
+            if (lineTypeRadioButton1.Checked)
+                m.ShapeType = MarkLineShape.PolyLine;
+            else if (lineTypeRadioButton2.Checked)
+                m.ShapeType = MarkLineShape.Circle;
             else
-                m.markLineShape = MarkLineShape.MarkLineShapeDotted;
+                m.ShapeType = MarkLineShape.Curve;
 
             // Alpha is dropped, so the line colour is always opaque.
-            m.lineColor = Color.FromArgb(colorPickerLineColor.Color.R, colorPickerLineColor.Color.G, colorPickerLineColor.Color.B);
+            m.LineColor = ColorTranslator.ToWin32(lineColorPicker.Color);
             // The picker value is cast straight to DashStyle, so it must be a defined DashStyle
             // member.
-            m.dashStyle = (DashStyle)lineStylePickerLine.Value;
-            // The decimal-to-int cast drops any fraction, so a width of 1.5 becomes 1.
-            m.penWidth = (int)numericUpDownLine.Value;
+            m.LineStyle = (DashStyle)lineStylePicker.Value;
+            m.LineWidth = (double)lineWidthUpDown.Value;
             return m;
         }
 
@@ -209,15 +205,15 @@ namespace Survey.Controls
         private MarkPoint GetMarkPoint()
         {
             MarkPoint mp = new MarkPoint();
-            // FromArgb with only R, G and B makes the mark fully opaque, whatever alpha the picker
+            // A COLORREF of R, G and B makes the mark fully opaque, whatever alpha the picker
             // holds.
-            mp.markColor = Color.FromArgb(colorPickerPoint.Color.R, colorPickerPoint.Color.G, colorPickerPoint.Color.B);
+            mp.MarkColor = ColorTranslator.ToWin32(pointColorPicker.Color);
             // Picker indices below 3 map to shape codes 90 to 92, and the rest shift down by 3.
             // For example, 0 gives 90, 2 gives 92, 3 gives 0 and 7 gives 4.
-            mp.markShape = ((uint)(markPointPicker.Value < 3 ? 90 + markPointPicker.Value : markPointPicker.Value - 3));
-            mp.size = (int)numericUpDownPointSize.Value;
+            mp.MarkType = ((uint)(markPicker.Value < 3 ? 90 + markPicker.Value : markPicker.Value - 3));
+            mp.Scale = (double)pointSizeUpDown.Value;
             // The text is taken as typed, so an empty box gives an empty label.
-            mp.text = textBoxPointText.Text;
+            mp.Message = pointTextBox.Text;
             return mp;
         }
 

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace HCollector.Controls
 {
     /// <summary>Base of the suite's windows; EndResize runs once a resize by the user is over.</summary>
-    public class SkinForm : Form
+    public class SkinForm : FlashForm
     {
         protected override void OnResizeEnd(EventArgs e)
         {
