@@ -77,7 +77,7 @@ namespace Survey
 			while (num2 < list[0].Count)
 			{
 				num += this.Distance(list[0][num2 - 1].dNorth, list[0][num2 - 1].dEast, list[0][num2].dNorth, list[0][num2].dEast);
-				this.hBsUaFN6u(dc, list[0][num2 - 1], list[0][num2]);
+				this.DrawMeasureLine(dc, list[0][num2 - 1], list[0][num2]);
 				num2++;
 			}
 			// The total label is drawn only when the Tag holds more than one point list.
@@ -87,7 +87,7 @@ namespace Survey
 			}
 			Point labelPos = this.chartLayersViewer.CorrectLabelPos();
 			Point point = this.chartLayersViewer.CurrentChartLayer.StdWorldCoordinate2Screen(list[0][list[0].Count - 1]);
-			string text = ApplicationResource.GetInstance().GetString("LoadingString344") + DisplayConfig.FormatDistance(num, CurrentDisplayConfig.DisplayUnits.DistanceUnit);
+			string text = Properties.Resources.Distance + ":" + HCollector.DataSturct.Units.ToFormatDistance(num, CurrentDisplayConfig.DisplayUnits.DistanceUnit);
 			int hFont = GDI.CreateFont(18, 0, 0, 0, 400, 0, 0, 0, 1, 0, 0, 0, 32, "宋体");
 			int hBrush = GDI.CreateSolidBrush(WindowsAPI.GDI.RGB(255, 255, 225));
 			int hPen = GDI.CreatePen(0, 1, WindowsAPI.GDI.RGB(255, 0, 0));

@@ -121,8 +121,8 @@ namespace Survey
             double area = Area();
 
             string azimuthMsg = Properties.Resources.Azimuth + ":" + azimuth.ToString("f4") + " ";
-            string distanceMsg = Properties.Resources.Distance + ":" + UnitConverter.DistanceToString(distance, HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
-            string areaMsg = Properties.Resources.Area + ":" + UnitConverter.AreaToString(area, HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.DisplayUnits.AreaUnit);
+            string distanceMsg = Properties.Resources.Distance + ":" + HCollector.DataSturct.Units.ToFormatDistance(distance, HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
+            string areaMsg = Properties.Resources.Area + ":" + HCollector.DataSturct.Units.ToFormatArea(area, HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.DisplayUnits.AreaUnit);
 
             // This is the horizontal gap in pixels between the cursor and the label box when the
             // box is placed to the cursor's left.
@@ -233,7 +233,7 @@ namespace Survey
             }
             else
             {
-                DrawMeasurePoint(TpkkRvNYZL.MemoryGraph, pos);
+                DrawPointLabel(TpkkRvNYZL.MemoryGraph, pos);
             }
             linePoints.Add(pos);
             TpkkRvNYZL.Redraw(false);
@@ -284,7 +284,6 @@ namespace Survey
             // viewer's Tag, plus 5.
             planLineLayer = new PLineLayer(chartLayersViewer.MemoryGraph, chartLayersViewer.CoordinateLayer, planLineLayerData,
                 chartLayersViewer.Layers.Length + 5);
-            planLineLayer.Memory = true;
             chartLayersViewer.AddLayer(planLineLayer);
         }
 
@@ -297,7 +296,7 @@ namespace Survey
         {
             // Clicking the button while the line-design tool is open closes it, so the button
             // works as a toggle.
-            if (currentToolForm != null && currentToolForm is DrawLineForm)
+            if (currentToolForm != null && currentToolForm is PlanDrawForm)
             {
                 CloseCurrentToolForm();
                 return;
@@ -316,21 +315,21 @@ namespace Survey
             editBaseLine.lineType = 1;
             // The new line's default name gets the current plan-line count as a suffix, so
             // successive lines get different names.
-            editBaseLine.lineName = editBaseLine.lineName + planLineLayer.DataBas.Count.ToString();
+            editBaseLine.lineName = editBaseLine.lineName + planLineLayer.PlanManager.BaseLinesCount.ToString();
 
             planDrawform = new CommonLineSetForm(editBaseLine);
             planDrawform.CreateNewLine = true;
             planDrawform.DataChangeEventHander += new EventHandler<BaseLineArgs>(lineSetForm_DataChangeEventHander);
             currentToolForm = planDrawform;
-            planDrawform.FormClosed += new FormClosedEventHandler(lineSetForm_FormClosed);
+            planDrawform.FormClosed += new FormClosedEventHandler(currentToolForm_FormClosed);
             planDrawform.LinePointsChanged += new PlanDrawForm.LinePointsChangedHandler(lineSetForm_LinePointsChanged);//d点改变 显示
 
             drawPLContainer = new DrawPLContainer();
-            drawPLContainer.AddForm(currentToolForm);
+            drawPLContainer.ChildForm = currentToolForm;
             // Points picked in the container are passed to the form, and finishing the drawing
             // saves the line.
-            drawPLContainer.DrawPointAddHandler += new DrawPLContainer.LinePointAddHandler(planDrawform.AddPoint);
-            drawPLContainer.onDrawComplete += new DrawPLContainer.LinePointsAddCompleteHandler(planDrawform.Save);
+            drawPLContainer.LinePointAdd += new DrawPLContainer.LinePointAddHandler(planDrawform.AddPoint);
+            drawPLContainer.LinePointsAddComplete += new DrawPLContainer.LinePointsAddCompleteHandler(planDrawform.Save);
             drawPLContainer.FormClosing += new FormClosingEventHandler(formContainer_FormClosing);
             drawPLContainer.Owner = this;
             drawPLContainer.StartPosition = FormStartPosition.CenterScreen;

@@ -25,20 +25,20 @@ namespace Survey
 					// existing lines are deleted from it.
 					if (!e.IsNewLine)
 					{
-						planLineLayer.Manager.DeleteBaseLineFromLayer(editBaseLine);
+						planLineLayer.PlanManager.Remove(editBaseLine);
 					}
-					((PLManager)planLineLayer.Manager).CurrentBaseLine = null;
+					planLineLayer.PlanManager.CurrentBaseLine = null;
 					editBaseLine = null;
 				}
 				else
 				{
 					// The edited line is updated first; a new line is then added and the data
 					// refreshed so the layer holds the updated values.
-					planLineLayer.Manager.UpdateBaseLine((BaseLine)sender);
+					planLineLayer.PlanManager.ReComputeLines((BaseLine)sender);
 					if (e.IsNewLine)
 					{
-						planLineLayer.Manager.AddBaseLineToLayer(editBaseLine);
-						planLineLayer.Manager.RefreshData();
+						planLineLayer.PlanManager.Add(editBaseLine);
+						planLineLayer.PlanManager.Save();
 					}
 				}
 				// The layer is redrawn before the viewer so the viewer composes the updated layer
@@ -235,7 +235,7 @@ namespace Survey
 		{
 			if (drawPLContainer != null)
 			{
-				drawPLContainer.refreshPositionText(pos);
+				drawPLContainer.CurPosition = pos;
 			}
 			// The cursor position is stored in the temporary layer's Tag before that layer is
 			// redrawn.

@@ -62,7 +62,7 @@ namespace Survey
                     // The segment is clipped to the viewer's client area before drawing, so a
                     // far-off start point does not pass huge coordinates to GDI. Clipping can
                     // return zero or more pieces.
-                    Point[][] segments = CalcMath.ClipPolyline(new Point[] { point_down, point_cursor }, chartLayersViewer.ClientRectangle);
+                    Point[][] segments = ChartLayer.PixPartPointsTranslate(new Point[] { point_down, point_cursor }, chartLayersViewer.ClientRectangle);
                     for (int j = 0; j < segments.Length; j++)
                     {
                         Point[] segment = segments[j];
@@ -113,9 +113,9 @@ namespace Survey
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected void LineDrawLayer_MouseDoubleClick()
         {
-            if (currentToolForm != null && currentToolForm.GetType() == typeof(LineDrawForm))
+            if (currentToolForm != null && currentToolForm is Controls.PlanDrawForm)
             {
-                (currentToolForm as LineDrawForm).EndDraw();
+                (currentToolForm as Controls.PlanDrawForm).Stop();
             }
 
             List<PointXY> array = (List<PointXY>)lineChartLayer.Tag;
@@ -126,19 +126,19 @@ namespace Survey
                 CommonBaseLine line = new CommonBaseLine();//记录计划线
                 // The suffix is the number of lines already in the layer, so with 3 existing lines
                 // the new name ends in "3". Deleting lines can give two lines the same suffix.
-                line.lineName = line.lineName + this.planLineLayer.Lines.Count.ToString();
+                line.lineName = line.lineName + this.planLineLayer.PlanManager.BaseLinesCount.ToString();
                 // The same points go both to the outer line and to its single main Line numbered
                 // 1.
-                line.AddPoints(array.ToArray());
+                line.AddBasePoints(array.ToArray());
 
                 //点位置已经转换到数据坐标系
                 Line lineMain = new Line();
                 lineMain.LineNumber = 1;
-                lineMain.AddPoints(array.ToArray());
+                lineMain.AddRange(array.ToArray());
                 line.AddLine(lineMain);
 
-                this.planLineLayer.Lines.Add(line);
-                this.planLineLayer.Lines.Save();
+                this.planLineLayer.PlanManager.Add(line);
+                this.planLineLayer.PlanManager.Save();
                 this.planLineLayer.Refresh();
             }
 
@@ -157,7 +157,7 @@ namespace Survey
         /// <param name="targetPoint_Restored">捕获到的点（原始数据）</param>
         /// <returns>找到返回True</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private bool CatchPoint(Point tempPoint, ref PointXY targetPoint_Restored)
+        protected bool CatchPoint(Point tempPoint, ref PointXY targetPoint_Restored)
         {
             Point logicPos;
             Rectangle visableRectangle;
@@ -271,12 +271,12 @@ namespace Survey
             double distance = Distance(start.dNorth, start.dEast, end.dNorth, end.dEast);
 
             string hintLine = string.Empty, hintLine1 = string.Empty;
-            hintLine1 = Language.LangMgr.GetStr(79) + Language.LangMgr.GetStr(78) + azimuth.ToString("f3") + Language.LangMgr.GetStr(108);
-            hintLine = Language.LangMgr.DistanceCaption + Language.LangMgr.GetStr(78) + Convert.ToString(distance, HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
+            hintLine1 = LangMgr.GetStr(79) + LangMgr.GetStr(78) + azimuth.ToString("f3") + LangMgr.GetStr(108);
+            hintLine = Properties.Resources.Distance + LangMgr.GetStr(78) + HCollector.DataSturct.Units.ToFormatDistance(distance, HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
 
             #region 绘制提示框
             int charSet = 134;
-            int hFont = GDI.CreateFont(15, 0, 0, 0, 400, 0, 0, 0, charSet, 0, 0, 0, 32, Language.LangMgr.GetStr(84));
+            int hFont = GDI.CreateFont(15, 0, 0, 0, 400, 0, 0, 0, charSet, 0, 0, 0, 32, LangMgr.GetStr(84));
             int hBrush = GDI.CreateSolidBrush(GDI.RGB((byte)255, (byte)255, (byte)225));
             int hPenBoxOld = GDI.SelectObject(hdc, GDI.GetStockObject(BLACK_PEN));
             hBrushOld = GDI.SelectObject(hdc, hBrush);

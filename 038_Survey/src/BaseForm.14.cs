@@ -18,14 +18,14 @@ namespace Survey {
 	public partial class BaseForm : DockContent {
 		//编辑控件事件
 		private void EditToolClick(object sender, EventArgs e) {
-			switch (lineToolForm.KeyOperation) {
+			switch (lineToolForm.CurrentOperation) {
 				case LineToolForm.Operation.Delete:
 					if (EditLine == null) {
 						return;
 					}
 					// Deleting the whole line changes only the layer's list here; saving happens
 					// in LineEditLayer_Dispose.
-					planLineLayer.Lines.Remove(EditLine);
+					planLineLayer.PlanManager.Remove(EditLine);
 					break;
 				case LineToolForm.Operation.MovePoint:
 					EditLineOperation = LineToolForm.Operation.MovePoint;
@@ -78,10 +78,10 @@ namespace Survey {
 			editLinePoints = new List<PointXY>();
 			// Copy the points so edits stay off the real line until LineEditLayer_Dispose writes
 			// them back.
-			editLinePoints.AddRange(EditLine.Points);
+			editLinePoints.AddRange(EditLine.LinePoints);
 			// The working copy is edited while the original line is hidden; only the edit layer
 			// draws it until editing ends.
-			EditLine.Draw = false;
+			EditLine.IsDisplay = false;
 			EditLineOperation = LineToolForm.Operation.MovePoint;
 			lineEditChartLayer = (ChartLayer)chartLayersViewer.CreateLayer();
 			lineEditChartLayer.RedrawEvent += new EventHandler(LineEditLayer_Paint);
@@ -96,8 +96,8 @@ namespace Survey {
 				lineToolForm = new LineToolForm();
 				lineToolForm.Tag = this;
 				lineToolForm.Location = PointToScreen(new Point(workArea.Left + workArea.Width / 2 - lineToolForm.Width / 2, workArea.Top + 5));
-				lineToolForm.ToolClick += new EventHandler(EditToolClick);
-				lineToolForm.FormClosed += new FormClosedEventHandler(LineEditTool_FormClosed);
+				lineToolForm.OperationChanged += new EventHandler(EditToolClick);
+				lineToolForm.FormClosed += new FormClosedEventHandler(LineToolForm_FormClosed);
 				lineToolForm.Show();
 			}
 			// Return focus to the chart so mouse and key input go to the editor rather than the
@@ -116,18 +116,18 @@ namespace Survey {
 					// instead of saved.
 					if (editLinePoints.Count >= 2) {
 						//编辑状态：保存所有对线的更改
-						EditLine.ClearPoints();
-						EditLine.AddPoints(editLinePoints.ToArray());
-						EditLine.Draw = true;
+						EditLine.Clear();
+						EditLine.AddRange(editLinePoints.ToArray());
+						EditLine.IsDisplay = true;
 					}
 					else {
 						//点数不足：删除计划线
-						planLineLayer.Lines.Remove(EditLine);
+						planLineLayer.PlanManager.Remove(EditLine);
 					}
 					planLineLayer.Refresh();
 					// Saving happens in both branches, so a line deleted for lacking points is
 					// persisted as deleted.
-					planLineLayer.Lines.Save();
+					planLineLayer.PlanManager.Save();
 				}
 				//清空状态
 				chartLayersViewer.RemoveLayer(lineEditChartLayer);
@@ -178,7 +178,7 @@ namespace Survey {
 				ps.Add(chartLayersViewer.Transform.DbLToLayerPoint(p));
 			}
 			// Split the path by the visible work area so only the on-screen parts get drawn.
-			Point[][] parts = GetLinePartPoints(ps.ToArray(), chartLayersViewer.GetWorkArea());
+			Point[][] parts = ChartLayer.PixPartPointsTranslate(ps.ToArray(), chartLayersViewer.GetWorkArea());
 			using (Graphics g = Graphics.FromHdc(lineEditChartLayer.GetHdc())) {
 				using (Pen pen = new Pen(Color.FromArgb(252, 127, 68), 2)) {
 					pen.StartCap = LineCap.RoundAnchor;//线段开头是圆的

@@ -107,7 +107,7 @@ namespace Survey
             }
 
             // 捕捉点
-            if (this.CanCatchPort && QuickCatchPoint(chartLayersViewer.CalWndPoint(pxy), ref pxy))
+            if (this.CanCatchPort && CatchPoint(chartLayersViewer.CalWndPoint(pxy), ref pxy))
             {
                 DrawCatchPoint(hdc, chartLayersViewer.CalWndPoint(pxy));
             }
@@ -153,7 +153,7 @@ namespace Survey
 
             // Lines are clipped to the visible rectangle first, which may split them into several
             // pieces, each drawn on its own.
-            ps = (Point[][])PolygonTool.PolyLines(points.ToArray(), chartLayersViewer.ViewRect());
+            ps = ChartLayer.PixPartPointsTranslate(points.ToArray(), chartLayersViewer.ViewRect());
 
             for (selectedIndex = 0; selectedIndex < ps.Length; selectedIndex++)
             {
@@ -299,7 +299,7 @@ namespace Survey
             // 捕捉点
             if (CanCatchPort)
             {
-                QuickCatchPoint(temp, ref pos);
+                CatchPoint(temp, ref pos);
             }
 
             if (this.editLinePoints == null || this.lineEditChartLayer.Tag == null)

@@ -265,15 +265,15 @@ namespace Survey
                         }
                         if ("小图标" == itemIconSize)
                         {
-                            this.setItemIconSize(new Size(20, 20), item);
+                            this.SetToolStripItemStyle(new Size(20, 20), item);
                         }
                         else if ("大图标" == itemIconSize)
                         {
-                            this.setItemIconSize(new Size(0x18, 0x18), item);
+                            this.SetToolStripItemStyle(new Size(0x18, 0x18), item);
                         }
                         else if ("中图标" == itemIconSize)
                         {
-                            this.setItemIconSize(new Size(0x20, 0x20), item);
+                            this.SetToolStripItemStyle(new Size(0x20, 0x20), item);
                         }
                     }
                 }

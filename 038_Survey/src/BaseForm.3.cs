@@ -81,16 +81,15 @@ namespace Survey
             // A fresh layer is created on every click and its Tag is left null. The layer's
             // Drawing handler and the search window's close handler work with this field.
             JLikd9Q67P = (ChartLayer)chartLayersViewer.NewLayer();
-            JLikd9Q67P.RedrawEvent += new EventHandler(chartPosAttributeSearch_Drawing);
+            JLikd9Q67P.RedrawEvent += new EventHandler(HighlightLayer_Paint);
             JLikd9Q67P.Tag = null;
             chartLayersViewer.InsertLayer(JLikd9Q67P);
             MapSearchForm formQue = new MapSearchForm((MapQue[])chartViewerLayer.GetChartByPoint(pos));
-            formQue.QueResultSelected += QueResultSelect;
+            formQue.QueResultSelectedEvent += FeatureSelected;
             formQue.Owner = chartLayersViewer.GetEncIndexFormByPos(pos);
-            formQue.FormClosed += new FormClosedEventHandler(QueResultForm_Closed);
-            // The window is shown over the chart-index form found at the click position, which is
-            // the same form set as Owner just above.
-            formQue.Show(chartLayersViewer.GetEncIndexFormByPos(pos), true);
+            formQue.FormClosed += new FormClosedEventHandler(ClearHighlight);
+            // The window is shown by the click position.
+            formQue.ShowBalloon(chartLayersViewer.PointToScreen(pos), false);
         }
 
         /// <summary>
@@ -137,7 +136,7 @@ namespace Survey
         {
             //初始化标绘编辑图层
             markLayer = new MarkLayer(
-                chartLayersViewer,
+                chartLayersViewer.Handle,
                 (CoordinateLayer)chartLayersViewer.FirstLayer,
                 markLayerData,
                 chartLayersViewer.Layers.Length + 4); //指定专题图图层顺序
@@ -261,7 +260,7 @@ namespace Survey
                             // Bezier lines are updated before the list is handed to the manager,
                             // so the stored marks match what is shown.
                             if (ml.LineShape == MarkLineShape.Curve)
-                                UpdateBezierLine(ref ml);
+                                BreakLine(ref ml);
                         }
                     }
                     // Marks move to the edit layer's manager before the display layer is deleted.
@@ -394,11 +393,11 @@ namespace Survey
                     break;
                 case MarkType.Area:
                     MarkArea markArea = (MarkArea)addMark;
-                    markDrawLayer_CursorRedraw_Area(pos, markArea);
+                    markDrawLayer_MouseMove_Area(pos, markArea);
                     break;
                 case MarkType.Line:
                     MarkLine markLine = (MarkLine)addMark;
-                    markDrawLayer_CursorRedraw_Line(pos, markLine);
+                    markDrawLayer_MouseMove_Line(pos, markLine);
                     break;
             }
         }

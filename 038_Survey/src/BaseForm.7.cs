@@ -25,11 +25,11 @@ namespace Survey
             }
             else if (editMark.GetType() == typeof(MarkLine))
             {
-                markEditLayer_MouseMove_Line(pos, (MarkLine)editMark);
+                PaintMarkLine(pos, (MarkLine)editMark);
             }
             else
             {
-                markEditLayer_MouseMove_Area(pos, (MarkArea)editMark);
+                PaintMarkArea(pos, (MarkArea)editMark);
             }
         }
 
@@ -102,7 +102,7 @@ namespace Survey
             int index;
             // 20x20 hit box centred on the press point; only a vertex inside it is moved.
             rect = new Rectangle(hPos.X - 10, hPos.Y - 10, 20, 20);
-            index = editMarkLn.GetCoorIndex(rect, chartLayersViewer.ActiveLayer);
+            index = editMarkLn.GetCoorIndex(rect, chartLayersViewer.CoordinateLayer);
             if (index != -1) editMarkLn.SetCoor(index, pos);
         }
 
@@ -114,7 +114,7 @@ namespace Survey
             // Vertex-drag for polygons: the vertex whose screen position falls inside the 20x20
             // box around the press point is replaced with the release position; if none is there,
             // nothing changes.
-            index = editMarkAr.GetCoorIndex(rect, chartLayersViewer.ActiveLayer);
+            index = editMarkAr.GetCoorIndex(rect, chartLayersViewer.CoordinateLayer);
             if (index != -1) editMarkAr.SetCoor(index, pos);
         }
 
@@ -168,22 +168,22 @@ namespace Survey
                             // opposite corner, which stays fixed; the old coordinates are cleared
                             // first so the new ones are not appended after them.
                             editMarkAr.ClearCoors();
-                            editMarkAr.AddCoors(GetRectangleCoors(beginPos, ptsOrd[2]));
+                            editMarkAr.AddCoors(getRegionOfInterest(beginPos, ptsOrd[2]));
                         }
                         else if (rectangles[1].Contains(hPos))
                         {//正在移动右上角点
                             editMarkAr.ClearCoors();
-                            editMarkAr.AddCoors(GetRectangleCoors(beginPos, ptsOrd[3]));
+                            editMarkAr.AddCoors(getRegionOfInterest(beginPos, ptsOrd[3]));
                         }
                         else if (rectangles[2].Contains(hPos))
                         {//正在移动右下角点
                             editMarkAr.ClearCoors();
-                            editMarkAr.AddCoors(GetRectangleCoors(beginPos, ptsOrd[0]));
+                            editMarkAr.AddCoors(getRegionOfInterest(beginPos, ptsOrd[0]));
                         }
                         else if (rectangles[3].Contains(hPos))
                         {//正在移动左下角点
                             editMarkAr.ClearCoors();
-                            editMarkAr.AddCoors(GetRectangleCoors(beginPos, ptsOrd[1]));
+                            editMarkAr.AddCoors(getRegionOfInterest(beginPos, ptsOrd[1]));
                         }
                         break;
                     }

@@ -5,7 +5,6 @@ using WeifenLuo.WinFormsUI.Docking;
 using Collector;
 using ControlLib;
 using SurveyLib;
-using ChartENC;
 
 namespace Survey
 {
@@ -37,7 +36,7 @@ namespace Survey
 
                     // A result of -1 means no vertex lies within the 20-pixel box around the
                     // click, so nothing is drawn.
-                    int num = h.NearestLinePoint(rec, chartLayersViewer.CurrentLayer);
+                    int num = h.NearestLinePoint(rec, chartLayersViewer.CoordinateLayer);
 
                     if (-1 == num)
                         return;
@@ -69,7 +68,7 @@ namespace Survey
                     // whose corners lie on a circle of that radius. For a radius of 100, dodis is
                     // 70, so the corners sit at (±70, ±70), about 99 pixels from the centre; these
                     // corners are the resize handles.
-                    int dodis = (int)(ComputeDistFromPixelToMeter(h[0], h[1].dNorth, (CoordinateLayer)chartLayersViewer.CurrentLayer) / Math.Sqrt(2d));
+                    int dodis = (int)(GetScreenLength(h[0], h[1].dNorth, chartLayersViewer.CoordinateLayer) / Math.Sqrt(2d));
 
                     Point[] ps = new Point[4];
 
@@ -147,7 +146,7 @@ namespace Survey
                         {
                             Rectangle rec = new Rectangle(pc.X - 10, pc.Y - 10, 20, 20);
 
-                            int temp = h.NearestRect(rec, chartLayersViewer.CurrentLayer);
+                            int temp = h.NearestRect(rec, chartLayersViewer.CoordinateLayer);
 
                             if (-1 == temp)
                                 return;
@@ -258,7 +257,7 @@ namespace Survey
                             // Same corner-handle layout as the circular line marker: a radius of
                             // 100 gives dodis 70, and the handles land roughly on the circle at
                             // the four diagonals.
-                            int dodis = (int)(ComputeDistFromPixelToMeter(h[0], h[1].dNorth, (CoordinateLayer)chartLayersViewer.CurrentLayer) / Math.Sqrt(2d));
+                            int dodis = (int)(GetScreenLength(h[0], h[1].dNorth, chartLayersViewer.CoordinateLayer) / Math.Sqrt(2d));
 
                             Point[] ps = new Point[4];
 

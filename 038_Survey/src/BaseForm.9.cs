@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using ControlLib;
 using Collector;
 using SurveyLib;
+using Survey.Controls;
 
 namespace Survey
 {

@@ -145,7 +145,7 @@ namespace Survey
             this.cmstsmiBigIcon.CheckOnClick = true;
             this.cmstsmiBigIcon.Name = "cmstsmiBigIcon";
             resources.ApplyResources(this.cmstsmiBigIcon, "cmstsmiBigIcon");
-            this.cmstsmiBigIcon.Click += new System.EventHandler(this.cmstsmiBigIcon_Click);
+            this.cmstsmiBigIcon.Click += new System.EventHandler(this.OnBigIconClick);
             // 
             // cmstsmiMidIcon
             // 
@@ -173,7 +173,7 @@ namespace Survey
             this.cmstsmiDisplayBackground.CheckOnClick = true;
             this.cmstsmiDisplayBackground.Name = "cmstsmiDisplayBackground";
             resources.ApplyResources(this.cmstsmiDisplayBackground, "cmstsmiDisplayBackground");
-            this.cmstsmiDisplayBackground.Click += new System.EventHandler(this.cmstsmiDisplayBackground_Click);
+            this.cmstsmiDisplayBackground.Click += new System.EventHandler(this.cmstsmiDisplay3DBackground_Click);
             // 
             // toolStripButtonSearch
             // 
@@ -193,7 +193,7 @@ namespace Survey
             resources.ApplyResources(this.toolStripButtonMaps, "toolStripButtonMaps");
             this.toolStripButtonMaps.Name = "toolStripButtonMaps";
             this.toolStripButtonMaps.Text = global::Survey.Properties.Resources.TextMaps;
-            this.toolStripButtonMaps.Click += new System.EventHandler(this.toolStripButtonMaps_Click);
+            this.toolStripButtonMaps.Click += new System.EventHandler(this.ChartMapsButton_Click);
             // 
             // toolStripButtonNode
             // 
@@ -203,7 +203,7 @@ namespace Survey
             resources.ApplyResources(this.toolStripButtonNode, "toolStripButtonNode");
             this.toolStripButtonNode.Name = "toolStripButtonNode";
             this.toolStripButtonNode.Text = global::Survey.Properties.Resources.TextNode;
-            this.toolStripButtonNode.Click += new System.EventHandler(this.toolStripButtonNode_Click);
+            this.toolStripButtonNode.Click += new System.EventHandler(this.MarkForm_Load);
             // 
             // toolStripButtonRuler
             // 
@@ -213,7 +213,7 @@ namespace Survey
             resources.ApplyResources(this.toolStripButtonRuler, "toolStripButtonRuler");
             this.toolStripButtonRuler.Name = "toolStripButtonRuler";
             this.toolStripButtonRuler.Text = global::Survey.Properties.Resources.TextRuler;
-            this.toolStripButtonRuler.Click += new System.EventHandler(this.toolStripButtonRuler_Click);
+            this.toolStripButtonRuler.Click += new System.EventHandler(this.MeasureDistance_Click);
             // 
             // toolStripButtonDrawLine
             // 
@@ -250,7 +250,7 @@ namespace Survey
             this.toolStripButtonSelect.ForeColor = System.Drawing.SystemColors.ControlText;
             this.toolStripButtonSelect.Image = global::Survey.Properties.Resources.IconSelect;
             this.toolStripButtonSelect.Name = "toolStripButtonSelect";
-            this.toolStripButtonSelect.Click += new System.EventHandler(this.toolStripButtonOperation_Click);
+            this.toolStripButtonSelect.Click += new System.EventHandler(this.toolStripButton_Click);
             // 
             // toolStripButtonZoomIn
             // 
@@ -259,7 +259,7 @@ namespace Survey
             this.toolStripButtonZoomIn.ForeColor = System.Drawing.SystemColors.ControlText;
             this.toolStripButtonZoomIn.Image = global::Survey.Properties.Resources.IconZoomIn;
             this.toolStripButtonZoomIn.Name = "toolStripButtonZoomIn";
-            this.toolStripButtonZoomIn.Click += new System.EventHandler(this.toolStripButtonOperation_Click);
+            this.toolStripButtonZoomIn.Click += new System.EventHandler(this.toolStripButton_Click);
             // 
             // toolStripButtonZoomOut
             // 
@@ -268,7 +268,7 @@ namespace Survey
             this.toolStripButtonZoomOut.ForeColor = System.Drawing.SystemColors.ControlText;
             this.toolStripButtonZoomOut.Image = global::Survey.Properties.Resources.IconZoomOut;
             this.toolStripButtonZoomOut.Name = "toolStripButtonZoomOut";
-            this.toolStripButtonZoomOut.Click += new System.EventHandler(this.toolStripButtonOperation_Click);
+            this.toolStripButtonZoomOut.Click += new System.EventHandler(this.toolStripButton_Click);
             // 
             // toolStripButtonPan
             // 
@@ -277,7 +277,7 @@ namespace Survey
             this.toolStripButtonPan.ForeColor = System.Drawing.SystemColors.ControlText;
             this.toolStripButtonPan.Image = global::Survey.Properties.Resources.IconPan;
             this.toolStripButtonPan.Name = "toolStripButtonPan";
-            this.toolStripButtonPan.Click += new System.EventHandler(this.toolStripButtonOperation_Click);
+            this.toolStripButtonPan.Click += new System.EventHandler(this.toolStripButton_Click);
             // 
             // toolStripButtonZoomAll
             // 
@@ -309,7 +309,7 @@ namespace Survey
             this.ShowInTaskbar = false;
             this.Activated += new System.EventHandler(this.BaseForm_Activated);
             this.Deactivate += new System.EventHandler(this.BaseForm_Deactivate);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.BaseForm_KeyDown);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnMainFormKeyDown);
             this.panelStatus.ResumeLayout(false);
             this.panelStatus.PerformLayout();
             this.statusStrip1.ResumeLayout(false);

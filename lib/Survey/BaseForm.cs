@@ -342,5 +342,107 @@ namespace Survey
         }
 
         #endregion
+
+        #region Designer handlers and the window's own helpers
+
+        /// <summary>The search button: a double click on the chart then shows what lies there.</summary>
+        private void toolStripButtonSearch_Click(object sender, EventArgs e)
+        {
+            chartLayersViewer.Operation = Operation.PropertyWaterLogNode;
+            UpdateViewerCursor();
+        }
+
+        /// <summary>The chart takes the keyboard (zoom keys, arrows) once the mouse is over it.</summary>
+        private void chartLayersViewer_MouseEnter(object sender, EventArgs e)
+        {
+            chartLayersViewer.Focus();
+        }
+
+        private void chartLayersViewer_Resize(object sender, EventArgs e)
+        {
+            OnWorkAreaChnaged(sender, e);
+        }
+
+        /// <summary>The tool bar takes the focus on hover, so the first click on a button acts.</summary>
+        private void toolStrip1_MouseEnter(object sender, EventArgs e)
+        {
+            toolStrip1.Focus();
+        }
+
+        private void BaseForm_Activated(object sender, EventArgs e)
+        {
+            OnWindowStateChanged(sender, e);
+        }
+
+        private void BaseForm_Deactivate(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>A point of the work area (client coordinates) on the screen.</summary>
+        protected Point WorkAreaToScreen(Point point)
+        {
+            return PointToScreen(point);
+        }
+
+        /// <summary>The chart's scale in the status bar.</summary>
+        private void chartViewerShowScale()
+        {
+            toolStripStatusLabel5.Text = "1:" + ((long)chartLayersViewer.CoordinateLayer.CurrentScale).ToString();
+        }
+
+        /// <summary>
+        /// The window's start behind the licence: the chart library (ChartDataInit). The plan-line window calls
+        /// it before it builds its own controls.
+        /// </summary>
+        protected void InitBaseForm()
+        {
+            ChartDataInit();
+        }
+
+        /// <summary>Snaps a new mark's node to the end of a line mark within 10 pixels; true when it snapped.</summary>
+        private bool AdjustPoint(ref PointXY pos)
+        {
+            if (markLayer == null)
+                return false;
+            Point pt = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);
+            Rectangle rect = new Rectangle(pt.X - 10, pt.Y - 10, 20, 20);
+            foreach (Mark mark in markLayer.MarkLayerData.Marks)
+            {
+                MarkLine line = mark as MarkLine;
+                if (line != null && line.CatchEndPoint(ref pos, rect, chartLayersViewer.CoordinateLayer))
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>Ends the edit of the selected mark: it is saved and let go, its tool window closes.</summary>
+        private void CancelEdit()
+        {
+            editMark.IsSeleted = false;
+            editMark.InEdit = false;
+            editMark = null;
+            if (markToolForm != null)
+            {
+                // The viewer stays in edit mode: the next click selects another mark.
+                markToolForm.FormClosed -= new FormClosedEventHandler(markToolForm_FormClosed);
+                markToolForm.Close();
+                markToolForm = null;
+            }
+            markLayer.MarkLayerData.Save();
+            markLayer.Refresh();
+            chartLayersViewer.Invalidate();
+        }
+
+        /// <summary>The plan-line window's points changed: the drawing layer shows them.</summary>
+        private void lineSetForm_LinePointsChanged(object sender, PointXY[] points)
+        {
+            if (lineChartLayer == null)
+                return;
+            lineChartLayer.Tag = new List<PointXY>(points);
+            lineChartLayer.Refresh();
+            chartLayersViewer.Refresh();
+        }
+
+        #endregion
     }
 }

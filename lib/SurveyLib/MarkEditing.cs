@@ -18,6 +18,24 @@ namespace SurveyLib
 
         /// <summary>Being edited.</summary>
         public bool InEdit { get; set; }
+
+        /// <summary>The mark is moved by the way the edit layer moved: from origin to location.</summary>
+        public void UpdateLocation(PointXY location, PointXY origin)
+        {
+            double dn = location.dNorth - origin.dNorth;
+            double de = location.dEast - origin.dEast;
+            if (this is MarkPoint)
+            {
+                MarkPoint point = (MarkPoint)this;
+                point.Position = new PointXY(point.Position.dNorth + dn, point.Position.dEast + de);
+                return;
+            }
+            List<PointXY> nodes = this is MarkLine ? ((MarkLine)this).Nodes : ((MarkArea)this).Nodes;
+            // A circle line keeps its radius in the second point: only its centre moves.
+            int count = this is MarkLine && ((MarkLine)this).ShapeType == MarkLineShape.Circle ? 1 : nodes.Count;
+            for (int i = 0; i < count; i++)
+                nodes[i] = new PointXY(nodes[i].dNorth + dn, nodes[i].dEast + de);
+        }
     }
 
     public partial class MarkPoint

@@ -16,6 +16,9 @@ namespace Survey.Controls
         public Collector.PointXY Pos {
             get { return position; }
         }
+        public Collector.PointXY Psd {
+            get { return position; }
+        }
         public double Radius
         {
             // Read straight from the box, so it holds the edited radius even after Cancel.

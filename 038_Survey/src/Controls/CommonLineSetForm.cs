@@ -19,6 +19,13 @@ namespace Survey.Controls {
         private System.Windows.Forms.NumericUpDown nudLineWidth;
         private System.Windows.Forms.Label lblColor;
         private HCollector.Controls.ColorPicker colorPicker;
+        public CommonLineSetForm(SurveyLib.BaseLine line) {
+            InitializeComponent();
+            blCoords = new System.Collections.Generic.List<CoordDataBL>();
+            xyCoords = new System.Collections.Generic.List<CoordDataXY>();
+            baseline = line;
+            UpdateUI(line);
+        }
         public override void AddPoint(Collector.PointXY point) {
             baseline.AddBasePoint(point);
             AddCoordRow(point);

@@ -48,6 +48,14 @@ namespace Survey.Controls
         /// 得到用户输入的点位
         /// </summary>
         public Collector.PointXY Pos { get { return m_pos; } }
+        public Collector.PointXY Psd { get { return m_pos; } }
+        public Collector.PointXY InputCoord { get { return m_pos; } }
+
+        /// <summary>The easting typed (the horizontal axis).</summary>
+        public double X { get { return m_pos.dEast; } }
+
+        /// <summary>The northing typed (the vertical axis).</summary>
+        public double Y { get { return m_pos.dNorth; } }
 
 
         private void CoordInputForm_OnLoad(object sender, EventArgs e)

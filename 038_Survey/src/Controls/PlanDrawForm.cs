@@ -169,6 +169,40 @@ namespace Survey.Controls
         public virtual void AddPoint(PointXY point)
         { }
 
+        /// <summary>Whether a click on the map picks a base line to draw from (rather than a point).</summary>
+        public bool IsSelectLine
+        {
+            get { return IsDrawFromLine; }
+        }
+
+        /// <summary>A point picked on the map joins the line.</summary>
+        public void PointSelect(PointXY point)
+        {
+            AddPoint(point);
+        }
+
+        public void Controller_HandlePointSelect(PointXY point)
+        {
+            AddPoint(point);
+        }
+
+        /// <summary>A base line picked on the map gives the line its points.</summary>
+        public void Controller_HandleLineSelect(BaseLine line)
+        {
+            AddBaseLine(line);
+        }
+
+        /// <summary>The drawing ends: the tool window closes.</summary>
+        public void Stop()
+        {
+            Close();
+        }
+
+        public void CloseTool()
+        {
+            Close();
+        }
+
         public virtual void Save()
         { }
 

@@ -29,6 +29,14 @@ namespace HCollector.Controls
         }
 
         /// <summary>
+        /// Opens the window by this screen point.
+        /// </summary>
+        public void SetPosition(Point point)
+        {
+            AnchorPoint = point;
+        }
+
+        /// <summary>
         /// A window without frame or caption.
         /// </summary>
         public bool Sleek

@@ -9,7 +9,10 @@ namespace HCollector.DataSturct
     {
         True = 0,
         TrueNorth = 0,
+        /// <summary>The north the measuring tools turn their azimuths to (the grid's rotation taken off).</summary>
+        MagneticNorthType = 0,
         Grid = 1,
+        GridNorth = 1,
         /// <summary>The chart turns with the ship's heading.</summary>
         HeadUp = 2
     }

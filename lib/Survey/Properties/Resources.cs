@@ -32,6 +32,7 @@ namespace Survey.Properties
         internal static string AreaUnitNM { get { return ResourceManager.GetString("AreaUnitNM", Culture); } }
         internal static string AreaUnitSM { get { return ResourceManager.GetString("AreaUnitSM", Culture); } }
         internal static string Azimuth { get { return ResourceManager.GetString("Azimuth", Culture); } }
+        internal static string BweatherInformation { get { return ResourceManager.GetString("BweatherInformation", Culture); } }
         internal static string Bottomproperties { get { return ResourceManager.GetString("Bottomproperties", Culture); } }
         internal static string Compassrose { get { return ResourceManager.GetString("Compassrose", Culture); } }
         internal static string CoordOutOfRange { get { return ResourceManager.GetString("CoordOutOfRange", Culture); } }
