@@ -37,6 +37,11 @@ namespace HCollector.DataSturct
         public bool AutoCatchNaviCoordLib;
 
         /// <summary>
+        /// The window layout in use (LayoutPersistor keeps one layout file per name).
+        /// </summary>
+        public string CurrentLayoutName = LayoutPersistor.DefaultFilename;
+
+        /// <summary>
         /// Reads the settings of this class (section "显示", keys named like the fields); false when the
         /// file does not exist. A missing or unreadable value keeps its default.
         /// </summary>
@@ -61,6 +66,11 @@ namespace HCollector.DataSturct
             AutoCatchLine = ReadBool(ini, "AutoCatchLine", AutoCatchLine);
             AutoCatchNaviCoordLib = ReadBool(ini, "AutoCatchNaviCoordLib", AutoCatchNaviCoordLib);
             LoadSurveyParams(ini);
+            string layoutName = ini.ReadString(Section, "CurrentLayoutName");
+            if (!string.IsNullOrEmpty(layoutName))
+            {
+                CurrentLayoutName = layoutName;
+            }
             return true;
         }
 
@@ -84,6 +94,7 @@ namespace HCollector.DataSturct
                 ini.WriteValue(Section, "AutoCatchLine", AutoCatchLine.ToString());
                 ini.WriteValue(Section, "AutoCatchNaviCoordLib", AutoCatchNaviCoordLib.ToString());
                 SaveSurveyParams(ini);
+                ini.WriteValue(Section, "CurrentLayoutName", CurrentLayoutName);
                 return true;
             }
             catch
