@@ -9,6 +9,7 @@ namespace HCollector.FunctionClass
         public ProjectInfo ProjectInfo = new ProjectInfo();
         public DevicePosition DevicePositionParam = new DevicePosition();
         public MapConfig MapParam = new MapConfig();
+        public SurveyLineName SurveyLineNameConfig = new SurveyLineName();
 
         private static readonly string[] DevicePositionKeys =
         {
@@ -24,6 +25,13 @@ namespace HCollector.FunctionClass
             float[] values = DevicePositionValues();
             for (int i = 0; i < values.Length; i++)
                 values[i] = (float)ReadDouble(ini, "设备位置", DevicePositionKeys[i], values[i]);
+            SurveyLineName name = SurveyLineNameConfig;
+            name.Head = ini.ReadString("测线命名", "Head", name.Head);
+            name.UseHead = ini.ReadString("测线命名", "UseHead", name.UseHead.ToString()) == bool.TrueString;
+            name.Code = (int)ReadDouble(ini, "测线命名", "Code", name.Code);
+            name.UseCode = ini.ReadString("测线命名", "UseCode", name.UseCode.ToString()) == bool.TrueString;
+            name.Increase = (int)ReadDouble(ini, "测线命名", "Increase", name.Increase);
+            name.UseTime = ini.ReadString("测线命名", "UseTime", name.UseTime.ToString()) == bool.TrueString;
             DevicePosition p = DevicePositionParam;
             p.GpsPosX = values[0]; p.GpsPosY = values[1];
             p.TransducerPosX = values[2]; p.TransducerPosY = values[3];
@@ -38,6 +46,13 @@ namespace HCollector.FunctionClass
             float[] values = DevicePositionValues();
             for (int i = 0; i < values.Length; i++)
                 ini.WriteValue("设备位置", DevicePositionKeys[i], values[i].ToString("R", CultureInfo.InvariantCulture));
+            SurveyLineName name = SurveyLineNameConfig;
+            ini.WriteValue("测线命名", "Head", name.Head);
+            ini.WriteValue("测线命名", "UseHead", name.UseHead.ToString());
+            ini.WriteValue("测线命名", "Code", name.Code.ToString(CultureInfo.InvariantCulture));
+            ini.WriteValue("测线命名", "UseCode", name.UseCode.ToString());
+            ini.WriteValue("测线命名", "Increase", name.Increase.ToString(CultureInfo.InvariantCulture));
+            ini.WriteValue("测线命名", "UseTime", name.UseTime.ToString());
         }
 
         private float[] DevicePositionValues()
