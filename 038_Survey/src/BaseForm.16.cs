@@ -124,6 +124,7 @@ namespace Survey
             if (DesignMode)
                 return;
             InitializeComponent();
+            InitViewerTools();
             currentToolFormWidth = this.ClientRectangle.Width;
             azimuthOffset = HCollector.DataSturct.HiMaxSys.CurrentCoord.ChangeUnEvenCoord();
             surveyLineManager = new SurveyLineManager();

@@ -7,6 +7,9 @@ namespace ControlLib
     // The names the map window (038 BaseForm) reaches the viewer by; each stands for the viewer's own member.
     public partial class LayerViewer
     {
+        /// <summary>Raised when the operation changes to another one.</summary>
+        public event System.EventHandler OperationChanged;
+
         private ChartLayer activeLayer;
         private ChartLayer chartViewerLayer;
 

@@ -297,8 +297,11 @@ namespace ControlLib
             get { return operation; }
             set
             {
+                bool changed = operation != value;
                 operation = value;
                 mouseDown = false;
+                if (changed && OperationChanged != null)
+                    OperationChanged(this, EventArgs.Empty);
             }
         }
 

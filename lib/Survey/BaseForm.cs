@@ -399,22 +399,6 @@ namespace Survey
             ChartDataInit();
         }
 
-        /// <summary>Snaps a new mark's node to the end of a line mark within 10 pixels; true when it snapped.</summary>
-        private bool AdjustPoint(ref PointXY pos)
-        {
-            if (markLayer == null)
-                return false;
-            Point pt = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);
-            Rectangle rect = new Rectangle(pt.X - 10, pt.Y - 10, 20, 20);
-            foreach (Mark mark in markLayer.MarkLayerData.Marks)
-            {
-                MarkLine line = mark as MarkLine;
-                if (line != null && line.CatchEndPoint(ref pos, rect, chartLayersViewer.CoordinateLayer))
-                    return true;
-            }
-            return false;
-        }
-
         /// <summary>Ends the edit of the selected mark: it is saved and let go, its tool window closes.</summary>
         private void CancelEdit()
         {

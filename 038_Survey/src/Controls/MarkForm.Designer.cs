@@ -52,6 +52,13 @@ namespace Survey.Controls
 			EndEdit();
 		}
 
+		/// <summary>Once shown and hooked up by the map window (which hooks it after Show), the panel hands it its mark type and style.</summary>
+		protected override void OnShown(System.EventArgs e)
+		{
+			base.OnShown(e);
+			BeginInvoke(new System.EventHandler(tabMarkType_SelectedIndexChanged), this, e);
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void BeginEdit()
 		{
