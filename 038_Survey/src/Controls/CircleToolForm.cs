@@ -11,6 +11,11 @@ namespace Survey.Controls
 		private LinkLabel deleteBreak;
 		private LinkLabel resetBreak;
 
+		public CircleToolForm()
+		{
+			InitializeComponent();
+		}
+
 		//重置
 		public override void Reset()
 		{

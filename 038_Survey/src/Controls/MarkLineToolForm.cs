@@ -8,6 +8,11 @@ namespace Survey.Controls
     /// </summary>
     public partial class MarkLineToolForm : MarkToolForm
     {
+        public MarkLineToolForm()
+        {
+            InitializeComponent();
+        }
+
         #region UI事件
 
         /// <summary>

@@ -15,6 +15,11 @@ namespace Survey.Controls
         private LinkLabel linkLabelClear;
         private LinkLabel linkLabelClose;
 
+        public RectToolForm()
+        {
+            InitializeComponent();
+        }
+
         private void linkLabelSetPoint_LinkClicked(object e, LinkLabelLinkClickedEventArgs h)
         {
             base.currentOperation = MarkToolForm.Operation.MovePoint;
