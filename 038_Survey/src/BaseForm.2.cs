@@ -33,6 +33,7 @@ namespace Survey
 
         private void ChartMapsButton_Click(object sender, EventArgs e)
         {
+#if !NO_CHART_LIST
             // Pressing the button while the chart list window is open closes it, so the button
             // works as a toggle.
             if (currentToolForm != null && currentToolForm.GetType() == typeof(Survey.Controls.ChartMapsForm))
@@ -53,6 +54,7 @@ namespace Survey
             C6bikno5k4LH1AZPCF(currentToolForm, currentToolFormWidth);
             YwH5RfyIRV3glewjb0(currentToolForm, new FormClosedEventHandler(currentToolForm_FormClosed));
             m85HM74bTVCLppjBMm(currentToolForm);
+#endif
         }
 
         protected void mapManager_MapLibChangedEvent(Collector.MapInfo[] maps)

@@ -36,7 +36,7 @@ namespace Survey.Properties
         internal static string Bottomproperties { get { return ResourceManager.GetString("Bottomproperties", Culture); } }
         internal static string Compassrose { get { return ResourceManager.GetString("Compassrose", Culture); } }
         internal static string CoordOutOfRange { get { return ResourceManager.GetString("CoordOutOfRange", Culture); } }
-        internal static string CoordOutofRange { get { return ResourceManager.GetString("CoordOutofRange", Culture); } }
+        internal static string CoordOutofRange { get { return CoordOutOfRange; } }
         internal static string CoordUnitDEG { get { return ResourceManager.GetString("CoordUnitDEG", Culture); } }
         internal static string CoordUnitDMM { get { return ResourceManager.GetString("CoordUnitDMM", Culture); } }
         internal static string CoordUnitDMS { get { return ResourceManager.GetString("CoordUnitDMS", Culture); } }
