@@ -81,16 +81,15 @@ namespace Survey
             // A fresh layer is created on every click and its Tag is left null. The layer's
             // Drawing handler and the search window's close handler work with this field.
             JLikd9Q67P = (ChartLayer)chartLayersViewer.NewLayer();
-            JLikd9Q67P.Drawing += new EventHandler(chartPosAttributeSearch_Drawing);
+            JLikd9Q67P.RedrawEvent += new EventHandler(HighlightLayer_Paint);
             JLikd9Q67P.Tag = null;
             chartLayersViewer.InsertLayer(JLikd9Q67P);
             MapSearchForm formQue = new MapSearchForm((MapQue[])chartViewerLayer.GetChartByPoint(pos));
-            formQue.QueResultSelected += QueResultSelect;
+            formQue.QueResultSelectedEvent += FeatureSelected;
             formQue.Owner = chartLayersViewer.GetEncIndexFormByPos(pos);
-            formQue.FormClosed += new FormClosedEventHandler(QueResultForm_Closed);
-            // The window is shown over the chart-index form found at the click position, which is
-            // the same form set as Owner just above.
-            formQue.Show(chartLayersViewer.GetEncIndexFormByPos(pos), true);
+            formQue.FormClosed += new FormClosedEventHandler(ClearHighlight);
+            // The window is shown by the click position.
+            formQue.ShowBalloon(chartLayersViewer.PointToScreen(pos), false);
         }
 
         /// <summary>
@@ -108,12 +107,12 @@ namespace Survey
             cJSklgbfN0 = true;
 
             //增加标绘面板消息调用
-            fm.MarkTypeChanged += new MarkForm.MarkTypeChangedHandler(MarkForm_MarkTypeChanged);
-            fm.MarkPointStatusChanged += new MarkForm.MarkPointStatusChangedHandler(MarkForm_MarkPointStatusChanged);
-            fm.MarkLineStatusChanged += new MarkForm.MarkLineStatusChangedHandler(MarkForm_MarkLineStatusChanged);
-            fm.MarkAreaStatusChanged += new MarkForm.MarkAreaStatusChangedHandler(MarkForm_MarkAreaStatusChanged);
-            fm.MarkOperation += new MarkForm.MarkOperationHandler(MarkForm_MarkOperation);
-            fm.MarkLinePointCatchStatusChanged += new MarkForm.MarkLinePointCatchStatusChangedHandler(MarkForm_MarkLinePointCatchStatusChanged);
+            fm.MarkTypeChanged += new MarkForm.MarkTypeChangedHandler(SetMarkType);
+            fm.MarkPointStatusChanged += new MarkForm.MarkPointStatusChangedHandler(setPointMarkPropers);
+            fm.MarkLineStatusChanged += new MarkForm.MarkLineStatusChangedHandler(setLineMarkPropers);
+            fm.MarkAreaStatusChanged += new MarkForm.MarkAreaStatusChangedHandler(setAreaMarkPropers);
+            fm.MarkOperationChanged += new MarkForm.MarkOperationHandler(markLayerOperation);
+            fm.MarkLinePointCatchStatusChanged += new MarkForm.MarkLinePointCatchStatusChangedHandler(setReformFlag);
         }
 
         /// <summary>
@@ -137,10 +136,10 @@ namespace Survey
         {
             //初始化标绘编辑图层
             markLayer = new MarkLayer(
-                chartLayersViewer,
+                chartLayersViewer.Handle,
                 (CoordinateLayer)chartLayersViewer.FirstLayer,
                 markLayerData,
-                ((ChartLayerCollection)((object[])chartLayersViewer.Tag)[0]).Count + 4); //指定专题图图层顺序
+                chartLayersViewer.Layers.Length + 4); //指定专题图图层顺序
             //显示标绘编辑图层
             chartLayersViewer.InsertLayer(markLayer);
         }
@@ -216,24 +215,24 @@ namespace Survey
         protected void MarkDrawLayer_Init()
         {
             //释放原有的标绘显示图层
-            if (gQYkx6tydb != null)
+            if (markChartLayer != null)
             {
-                chartLayersViewer.DeleteLayer(gQYkx6tydb);
-                gQYkx6tydb.Dispose();
-                gQYkx6tydb = null;
+                chartLayersViewer.DeleteLayer(markChartLayer);
+                markChartLayer.Dispose();
+                markChartLayer = null;
             }
 
             //创建标绘的图层
-            gQYkx6tydb = (ChartLayer)chartLayersViewer.NewLayer();
-            gQYkx6tydb.Drawing += new EventHandler(markDrawLayer_Drawing);
+            markChartLayer = (ChartLayer)chartLayersViewer.NewLayer();
+            markChartLayer.RedrawEvent += new EventHandler(markDrawLayer_Drawing);
             List<Mark> marks = new List<Mark>();
             // The layer's Tag holds the list of marks drawn on this layer. The Dispose and Drawing
             // handlers cast Tag back to List<Mark>.
-            gQYkx6tydb.Tag = marks;
+            markChartLayer.Tag = marks;
             // Resetting before InsertLayer means the first repaint already has a mark object of
             // the current type ready.
             MarkLayer_Reset();
-            this.chartLayersViewer.InsertLayer(gQYkx6tydb);
+            this.chartLayersViewer.InsertLayer(markChartLayer);
 
             //清除鼠标位置
             ((ChartLayer)chartLayersViewer.TopLayer).Tag = null;
@@ -246,9 +245,9 @@ namespace Survey
         protected void MarkDrawLayer_Dispose()
         {
             //释放标绘显示图层
-            if (gQYkx6tydb != null)
+            if (markChartLayer != null)
             {
-                List<Mark> marks = (List<Mark>)gQYkx6tydb.Tag;
+                List<Mark> marks = (List<Mark>)markChartLayer.Tag;
 
                 //将已有标绘加入标绘编辑图层
                 if (marks.Count > 0)
@@ -260,20 +259,20 @@ namespace Survey
                             MarkLine ml = (MarkLine)item;
                             // Bezier lines are updated before the list is handed to the manager,
                             // so the stored marks match what is shown.
-                            if (ml.LineShape == MarkLineShape.Bezier)
-                                UpdateBezierLine(ref ml);
+                            if (ml.LineShape == MarkLineShape.Curve)
+                                BreakLine(ref ml);
                         }
                     }
                     // Marks move to the edit layer's manager before the display layer is deleted.
                     // After deletion the list is no longer reachable.
-                    markLayer.Manager.AddMarks(marks.ToArray());
+                    markLayer.MarkLayerData.AddNewMarks(marks.ToArray());
                     markLayer.Refresh();
-                    markLayer.Manager.Update();
+                    markLayer.MarkLayerData.Save();
                 }
 
-                chartLayersViewer.DeleteLayer(gQYkx6tydb);
-                gQYkx6tydb.Dispose();
-                gQYkx6tydb = null;
+                chartLayersViewer.DeleteLayer(markChartLayer);
+                markChartLayer.Dispose();
+                markChartLayer = null;
 
                 //标绘编辑状态清除
                 editMark = null;
@@ -291,10 +290,10 @@ namespace Survey
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void markDrawLayer_Drawing(object sender, EventArgs e)
         {
-            List<Mark> needDraws = (List<Mark>)gQYkx6tydb.Tag;
+            List<Mark> needDraws = (List<Mark>)markChartLayer.Tag;
             // The hdc is fetched before the empty check. When there are no marks, the method
             // returns without drawing or invalidating.
-            IntPtr hdc = gQYkx6tydb.GetHdc();
+            IntPtr hdc = markChartLayer.GetHdc();
             if (needDraws.Count <= 0)
                 return;
             //重绘已有标绘
@@ -302,7 +301,7 @@ namespace Survey
             {
                 item.Draw(hdc, (CoordinateLayer)chartLayersViewer.FirstLayer);
             }
-            gQYkx6tydb.Invalidate(false);
+            markChartLayer.Invalidate(false);
         }
 
         #region 窗口事件
@@ -313,7 +312,7 @@ namespace Survey
         protected void markDrawLayer_MouseDown(PointXY pos)
         {
             // Clicks are ignored until MarkDrawLayer_Init has created the display layer.
-            if (gQYkx6tydb == null)
+            if (markChartLayer == null)
                 return;
 
             MarkType ty = markTp;
@@ -337,7 +336,7 @@ namespace Survey
             }
 
             //重新绘制一次显示层
-            gQYkx6tydb.Refresh();
+            markChartLayer.Refresh();
             chartLayersViewer.RefreshScreen();
         }
 
@@ -361,7 +360,7 @@ namespace Survey
         protected void markDrawLayer_MouseDown_Point(PointXY pos, MarkPoint markPt)
         {
             //划点标识
-            List<Mark> needDraws = (List<Mark>)gQYkx6tydb.Tag;
+            List<Mark> needDraws = (List<Mark>)markChartLayer.Tag;
             markPt.Pos = pos;
             // The same instance that was added is then cloned for the next click, so later edits
             // never change the stored point.
@@ -394,11 +393,11 @@ namespace Survey
                     break;
                 case MarkType.Area:
                     MarkArea markArea = (MarkArea)addMark;
-                    markDrawLayer_CursorRedraw_Area(pos, markArea);
+                    markDrawLayer_MouseMove_Area(pos, markArea);
                     break;
                 case MarkType.Line:
                     MarkLine markLine = (MarkLine)addMark;
-                    markDrawLayer_CursorRedraw_Line(pos, markLine);
+                    markDrawLayer_MouseMove_Line(pos, markLine);
                     break;
             }
         }

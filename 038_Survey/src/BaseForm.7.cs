@@ -25,11 +25,11 @@ namespace Survey
             }
             else if (editMark.GetType() == typeof(MarkLine))
             {
-                markEditLayer_MouseMove_Line(pos, (MarkLine)editMark);
+                PaintMarkLine(pos, (MarkLine)editMark);
             }
             else
             {
-                markEditLayer_MouseMove_Area(pos, (MarkArea)editMark);
+                PaintMarkArea(pos, (MarkArea)editMark);
             }
         }
 
@@ -54,7 +54,7 @@ namespace Survey
             // Press and release closer than 20 pixels are treated as a click, so a plain selection
             // click never changes the mark.
             if (Math.Sqrt((p1.X - p.X) * (p1.X - p.X) + (p1.Y - p.Y) * (p1.Y - p.Y)) < 20d) return;//考虑单击的情况
-            if (editMarkLn.LineShape == MarkLineShape.Round)
+            if (editMarkLn.LineShape == MarkLineShape.Circle)
             {
                 AdjustRExceptCornersLine(pos, editMarkLn);
             }
@@ -77,7 +77,7 @@ namespace Survey
                     AdjustRCornersRecArea(pos, p, p2, editMarkAr); break;
                 case MarkAreaShape.Polygon:
                     AdjustRExceptCornersRecArea(pos, p, p2, editMarkAr); break;
-                case MarkAreaShape.Round:
+                case MarkAreaShape.Circle:
                     AdjustRExceptCornersSctArea(pos, p, p2, editMarkAr); break;
                 default: return;
             }
@@ -87,11 +87,11 @@ namespace Survey
         {
             switch (rFqkvHZreG)
             {
-                case EditMode.Move: editMarkLn.SetCoor(0, pos); break;
+                case DragMode.Move: editMarkLn.SetCoor(0, pos); break;
                 // For round lines, coordinate 1 holds the radius in its first component, measured
                 // from the centre (coordinate 0) to the release position; the second component is
                 // always zero.
-                case EditMode.Resize: editMarkLn.SetCoor(1, new PointXY(Distance(editMarkLn.GetPosToCalc(0).dNorth, editMarkLn.GetPosToCalc(0).dEast, pos.dNorth, pos.dEast), 0d)); break;
+                case DragMode.Resize: editMarkLn.SetCoor(1, new PointXY(Distance(editMarkLn.GetPosToCalc(0).dNorth, editMarkLn.GetPosToCalc(0).dEast, pos.dNorth, pos.dEast), 0d)); break;
                 default: return;
             }
         }
@@ -102,7 +102,7 @@ namespace Survey
             int index;
             // 20x20 hit box centred on the press point; only a vertex inside it is moved.
             rect = new Rectangle(hPos.X - 10, hPos.Y - 10, 20, 20);
-            index = editMarkLn.GetCoorIndex(rect, chartLayersViewer.ActiveLayer);
+            index = editMarkLn.GetCoorIndex(rect, chartLayersViewer.CoordinateLayer);
             if (index != -1) editMarkLn.SetCoor(index, pos);
         }
 
@@ -114,7 +114,7 @@ namespace Survey
             // Vertex-drag for polygons: the vertex whose screen position falls inside the 20x20
             // box around the press point is replaced with the release position; if none is there,
             // nothing changes.
-            index = editMarkAr.GetCoorIndex(rect, chartLayersViewer.ActiveLayer);
+            index = editMarkAr.GetCoorIndex(rect, chartLayersViewer.CoordinateLayer);
             if (index != -1) editMarkAr.SetCoor(index, pos);
         }
 
@@ -123,7 +123,7 @@ namespace Survey
             Point startPos, endPos;
             switch (oAGkCu52yU)
             {
-                case EditMode.Move:
+                case DragMode.Move:
                     {//整体移动
                         startPos = chartLayersViewer.ActiveLayer.GetPhysicalPos(editMarkAr.GetPosToCalc(0));
                         endPos = chartLayersViewer.ActiveLayer.GetPhysicalPos(editMarkAr.GetPosToCalc(1));
@@ -138,7 +138,7 @@ namespace Survey
                         editMarkAr.SetCoor(1, chartLayersViewer.ActiveLayer.GetChartPos(new Point(endPos.X - xyDiff[0], endPos.Y - xyDiff[1])));
                         break;
                     }
-                case EditMode.Resize:
+                case DragMode.Resize:
                     {
                         startPos = chartLayersViewer.ActiveLayer.GetPhysicalPos(editMarkAr.GetPosToCalc(0));
                         endPos = chartLayersViewer.ActiveLayer.GetPhysicalPos(editMarkAr.GetPosToCalc(1));
@@ -168,22 +168,22 @@ namespace Survey
                             // opposite corner, which stays fixed; the old coordinates are cleared
                             // first so the new ones are not appended after them.
                             editMarkAr.ClearCoors();
-                            editMarkAr.AddCoors(GetRectangleCoors(beginPos, ptsOrd[2]));
+                            editMarkAr.AddCoors(getRegionOfInterest(beginPos, ptsOrd[2]));
                         }
                         else if (rectangles[1].Contains(hPos))
                         {//正在移动右上角点
                             editMarkAr.ClearCoors();
-                            editMarkAr.AddCoors(GetRectangleCoors(beginPos, ptsOrd[3]));
+                            editMarkAr.AddCoors(getRegionOfInterest(beginPos, ptsOrd[3]));
                         }
                         else if (rectangles[2].Contains(hPos))
                         {//正在移动右下角点
                             editMarkAr.ClearCoors();
-                            editMarkAr.AddCoors(GetRectangleCoors(beginPos, ptsOrd[0]));
+                            editMarkAr.AddCoors(getRegionOfInterest(beginPos, ptsOrd[0]));
                         }
                         else if (rectangles[3].Contains(hPos))
                         {//正在移动左下角点
                             editMarkAr.ClearCoors();
-                            editMarkAr.AddCoors(GetRectangleCoors(beginPos, ptsOrd[1]));
+                            editMarkAr.AddCoors(getRegionOfInterest(beginPos, ptsOrd[1]));
                         }
                         break;
                     }
@@ -195,7 +195,7 @@ namespace Survey
         {
             switch (KmJkIPZJ8d)
             {
-                case EditMode.Resize:
+                case DragMode.Resize:
                     // Same radius layout as round lines: the distance from the centre to the
                     // release position goes into the first component of coordinate 1.
                     editMarkAr.SetCoor(1,
@@ -203,7 +203,7 @@ namespace Survey
                         Distance(editMarkAr.GetPosToCalc(0).dNorth, editMarkAr.GetPosToCalc(0).dEast, pos.dNorth, pos.dEast),
                         0d));
                     break;
-                case EditMode.Move:
+                case DragMode.Move:
                     editMarkAr.SetCoor(0, pos); break;
             }
         }

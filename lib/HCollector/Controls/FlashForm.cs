@@ -1,7 +1,9 @@
+using System.Windows.Forms;
+
 namespace HCollector.Controls
 {
-    /// <summary>Base of the suite's settings windows (038's MapSettingForm); a SkinForm with nothing added that its callers use.</summary>
-    public class FlashForm : SkinForm
+    /// <summary>The plain base of the suite's settings windows (SkinForm, MapSettingForm).</summary>
+    public class FlashForm : Form
     {
     }
 }
