@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using ControlLib;
 using Collector;
 using SurveyLib;
+using Survey.Controls;
 
 namespace Survey
 {
@@ -51,7 +52,7 @@ namespace Survey
 
         private void drawAdsorbtionPoint(PointXY p)
         {
-            using (Graphics g = chartLayersViewer.getLayerByType<CursorLayer>().GetGraphics())
+            using (Graphics g = chartLayersViewer.CursorLayer.GetGraphics())
             using (Pen pen = new Pen(Color.YellowGreen, 2f))
             {
                 pen.DashStyle = DashStyle.Dash;
@@ -88,7 +89,7 @@ namespace Survey
             {
                 // A click deletes only the mark under the release point. Nothing happens if no
                 // mark is hit there.
-                el = markLayer.getElementAt(pos);
+                el = markLayer.CatchMark(pos);
                 if (el != null)
                 {
                     // DeleteSelected removes only what is highlighted, so the hit mark is made the
@@ -100,7 +101,7 @@ namespace Survey
             else
             {
                 // The drag corners go in as world positions. An empty result deletes nothing.
-                temp = markLayer.Rectangle_Removed(clickPos, pos);
+                temp = markLayer.CatchMarks(clickPos, pos);
                 if (temp.Length > 0)
                 {
                     markLayer.SetHighLight(temp);
@@ -126,16 +127,14 @@ namespace Survey
             // The snap box is 20×20 screen pixels, centred on the cursor, so the snap tolerance is
             // ±10 px.
             Rectangle ef = new Rectangle(pGraph.X - 10, pGraph.Y - 10, 20, 20);
-            if (gQYkx6tydb != null)
+            if (markChartLayer != null)
             {
-                // Line marks in gQYkx6tydb's Tag list are tried first, and the first end point
+                // Line marks in markChartLayer's Tag list are tried first, and the first end point
                 // found wins. The markLayer search runs only when none of them matches. This
-                // assumes Tag holds a List<Mark> whenever gQYkx6tydb is not null.
-                foreach (Mark element in (List<Mark>)gQYkx6tydb.Tag)
+                // assumes Tag holds a List<Mark> whenever markChartLayer is not null.
+                foreach (Mark element in (List<Mark>)markChartLayer.Tag)
                 {
-                    // IsSubclassOf excludes a mark whose type is exactly MarkLine, so only derived
-                    // line types are snapped.
-                    if (element.GetType().IsSubclassOf(typeof(MarkLine)))
+                    if (element is MarkLine)
                     {
                         if (((MarkLine)element).CatchEndPoint(ref e, ef, chartLayersViewer.getLayerByType<CoordinateLayer>()))
                         {
@@ -163,26 +162,26 @@ namespace Survey
         /// <param name="e"></param>
         private void setPointMarkPropers(MarkPoint e)
         {
-            if (addMark != null && addMark.GetType().IsSubclassOf(typeof(MarkPoint)))
+            if (addMark is MarkPoint)
             {
                 // This replaces the pending point mark with the given object rather than copying
                 // its fields, which the line and area setters do.
                 addMark = e;
             }
-            if (editMark != null && editMark.GetType().IsSubclassOf(typeof(MarkPoint)))
+            if (editMark is MarkPoint)
             {
                 MarkPoint m_el = (MarkPoint)editMark;
-                m_el.tx = e.tx;
-                m_el.ty = e.ty;
-                m_el.angle = e.angle;
-                m_el.DisName = e.DisName;
-                if (gQYkx6tydb != null)
+                m_el.MarkType = e.MarkType;
+                m_el.MarkColor = e.MarkColor;
+                m_el.Scale = e.Scale;
+                m_el.Message = e.Message;
+                if (markChartLayer != null)
                 {
-                    gQYkx6tydb.Rectangle_Reset();
+                    markChartLayer.Rectangle_Reset();
                 }
-                if (xiHkNCPh0D != null)
+                if (markEditChartLayer != null)
                 {
-                    xiHkNCPh0D.Rectangle_Reset();
+                    markEditChartLayer.Rectangle_Reset();
                 }
                 chartLayersViewer.RefreshLayers();
             }
@@ -194,36 +193,36 @@ namespace Survey
         /// <param name="e"></param>
         private void setLineMarkPropers(MarkLine e)
         {
-            if (addMark != null && addMark.GetType().IsSubclassOf(typeof(MarkLine)))//如果目前标注类型没变，则修改标绘信息
+            if (addMark is MarkLine)//如果目前标注类型没变，则修改标绘信息
             {
                 MarkLine m_el = (MarkLine)addMark;
                 // The setter runs only when the value differs. This keeps any side effect of
                 // assigning LineTypeEnum from happening when the value is unchanged.
-                if (m_el.LineTypeEnum != e.LineTypeEnum)
+                if (m_el.ShapeType != e.ShapeType)
                 {
-                    m_el.LineTypeEnum = e.LineTypeEnum;
+                    m_el.ShapeType = e.ShapeType;
                 }
-                m_el.LineType = e.LineType;
-                m_el.Width = e.Width;
-                m_el.DisName = e.DisName;
+                m_el.LineStyle = e.LineStyle;
+                m_el.LineWidth = e.LineWidth;
+                m_el.LineColor = e.LineColor;
             }
-            // The edited mark gets the style fields but not LineTypeEnum.
-            if (editMark != null && editMark.GetType().IsSubclassOf(typeof(MarkLine)))//如果修改地址不为空，并且修改地址是线对象，就保持通路修改标绘信息
+            // The edited mark gets the style fields but not the shape.
+            if (editMark is MarkLine)//如果修改地址不为空，并且修改地址是线对象，就保持通路修改标绘信息
             {
                 MarkLine m_el = (MarkLine)editMark;
-                m_el.LineType = e.LineType;
-                m_el.Width = e.Width;
-                m_el.DisName = e.DisName;
+                m_el.LineStyle = e.LineStyle;
+                m_el.LineWidth = e.LineWidth;
+                m_el.LineColor = e.LineColor;
             }
             // This runs even when neither mark was changed, so each call resets both rectangles
             // and refreshes.
-            if (gQYkx6tydb != null)
+            if (markChartLayer != null)
             {
-                gQYkx6tydb.Rectangle_Reset();
+                markChartLayer.Rectangle_Reset();
             }
-            if (xiHkNCPh0D != null)
+            if (markEditChartLayer != null)
             {
-                xiHkNCPh0D.Rectangle_Reset();
+                markEditChartLayer.Rectangle_Reset();
             }
             chartLayersViewer.RefreshLayers();
         }
@@ -234,37 +233,37 @@ namespace Survey
         /// <param name="e"></param>
         private void setAreaMarkPropers(MarkArea e)
         {
-            if (addMark != null && addMark.GetType().IsSubclassOf(typeof(MarkArea)))//如果目前标注类型没变，则修改标绘信息
+            if (addMark is MarkArea)//如果目前标注类型没变，则修改标绘信息
             {
                 MarkArea ea = (MarkArea)addMark;
                 // This works like the line case. FillTypeEnum is assigned only on change, and only
                 // for the mark being added.
-                if (ea.FillTypeEnum != e.FillTypeEnum)
+                if (ea.ShapeType != e.ShapeType)
                 {
-                    ea.FillTypeEnum = e.FillTypeEnum;
+                    ea.ShapeType = e.ShapeType;
                 }
-                ea.LineType = e.LineType;
-                ea.FillColor = e.FillColor;
-                ea.BorderBrushType = e.BorderBrushType;
-                ea.BorderType = e.BorderType;
-                ea.Width = e.Width;
+                ea.LineStyle = e.LineStyle;
+                ea.ColorArea = e.ColorArea;
+                ea.AreaStyle = e.AreaStyle;
+                ea.ColorLine = e.ColorLine;
+                ea.LineWidth = e.LineWidth;
             }
-            if (editMark != null && editMark.GetType().IsSubclassOf(typeof(MarkArea)))
+            if (editMark is MarkArea)
             {
                 MarkArea ea = (MarkArea)editMark;
-                ea.LineType = e.LineType;
-                ea.FillColor = e.FillColor;
-                ea.BorderBrushType = e.BorderBrushType;
-                ea.BorderType = e.BorderType;
-                ea.Width = e.Width;
+                ea.LineStyle = e.LineStyle;
+                ea.ColorArea = e.ColorArea;
+                ea.AreaStyle = e.AreaStyle;
+                ea.ColorLine = e.ColorLine;
+                ea.LineWidth = e.LineWidth;
             }
-            if (gQYkx6tydb != null)
+            if (markChartLayer != null)
             {
-                gQYkx6tydb.Rectangle_Reset();
+                markChartLayer.Rectangle_Reset();
             }
-            if (xiHkNCPh0D != null)
+            if (markEditChartLayer != null)
             {
-                xiHkNCPh0D.Rectangle_Reset();
+                markEditChartLayer.Rectangle_Reset();
             }
             chartLayersViewer.RefreshLayers();
         }

@@ -65,6 +65,7 @@ namespace HCollector.DataSturct
             ShowDistCount = ReadBool(ini, "ShowDistCount", ShowDistCount);
             AutoCatchLine = ReadBool(ini, "AutoCatchLine", AutoCatchLine);
             AutoCatchNaviCoordLib = ReadBool(ini, "AutoCatchNaviCoordLib", AutoCatchNaviCoordLib);
+            LoadSurveyParams(ini);
             string layoutName = ini.ReadString(Section, "CurrentLayoutName");
             if (!string.IsNullOrEmpty(layoutName))
             {
@@ -92,6 +93,7 @@ namespace HCollector.DataSturct
                 ini.WriteValue(Section, "ShowDistCount", ShowDistCount.ToString());
                 ini.WriteValue(Section, "AutoCatchLine", AutoCatchLine.ToString());
                 ini.WriteValue(Section, "AutoCatchNaviCoordLib", AutoCatchNaviCoordLib.ToString());
+                SaveSurveyParams(ini);
                 ini.WriteValue(Section, "CurrentLayoutName", CurrentLayoutName);
                 return true;
             }
