@@ -4,6 +4,7 @@ using System.Linq;
 using Collector;
 using HCollector;
 using HCollector.DataSturct;
+using SurveyLib;
 using WindowsAPI;
 
 namespace SingleSurveyLib
@@ -13,7 +14,7 @@ namespace SingleSurveyLib
     /// map distance, follows the view rotation and labels lines where they meet the left or bottom
     /// edge.
     /// </summary>
-    public class GridLayerEx: ChartLayer
+    public partial class GridLayerEx: ChartLayer
     {
         private GridDrawType mType;
         private int mCrossSpace;

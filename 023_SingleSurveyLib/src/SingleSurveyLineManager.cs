@@ -58,7 +58,7 @@ namespace SingleSurveyLib
         /// <summary>
         /// 当前测线的编号
         /// </summary>
-        public int MarkNumber
+        public override int MarkNumber
         {
             //获取当前测线点的编号
             get{ return markNumber; }

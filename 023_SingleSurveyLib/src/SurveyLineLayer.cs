@@ -318,12 +318,12 @@ namespace SingleSurveyLib
                 aStudium.SmoothingMode = SmoothingMode.AntiAlias;
                 aStudium.SmoothingMode = SmoothingMode.HighQuality;
                 aStudium.CompositingQuality = CompositingQuality.HighQuality;
-                using (Pen aPen = new Pen(TalsaTecSys.themestyle.Text_forecolor, 2))
+                using (Pen aPen = new Pen(HiMaxSys.themestyle.Text_forecolor, 2))
                 using (Font aFont = new Font(Resources.CommonButton_OK, 10))
                 {
                     StringFormat aSFMT = new StringFormat();
                     aSFMT.LineAlignment = StringAlignment.Center;
-                    using (Brush aBrush = new SolidBrush(TalsaTecSys.themestyle.Text_forecolor))
+                    using (Brush aBrush = new SolidBrush(HiMaxSys.themestyle.Text_forecolor))
                     {
                         for (int i = 0; i < 4; i++)
                         {
@@ -608,14 +608,14 @@ namespace SingleSurveyLib
                             {
                                 if (Records[i].MarkNumber == 1 || Records[i].MarkNumber == ((SingleSurveyLineManager)this.lineManager).MarkNumber)
                                 {
-                                    this.DrawLineName(hHDC, pt, ColorTranslator.ToWin32(TalsaTecSys.themestyle.Text_forecolor), LineName);
+                                    this.DrawLineName(hHDC, pt, ColorTranslator.ToWin32(HiMaxSys.themestyle.Text_forecolor), LineName);
                                 }
                             }
                             else
                             {
                                 if (Records[i].MarkNumber == 1)
                                 {
-                                    this.DrawLineName(hHDC, pt, ColorTranslator.ToWin32(TalsaTecSys.themestyle.Text_forecolor), LineName);
+                                    this.DrawLineName(hHDC, pt, ColorTranslator.ToWin32(HiMaxSys.themestyle.Text_forecolor), LineName);
                                 }
                             }
                         }
@@ -626,7 +626,7 @@ namespace SingleSurveyLib
                             // from last to first, so that cell holds the line's last records.
                             if (Records[i].MarkNumber == 1 || (this.cellIndex == 1 && i == Records.Length - 1))
                             {
-                                this.DrawLineName(hHDC, pt, ColorTranslator.ToWin32(TalsaTecSys.themestyle.Text_forecolor), LineName);
+                                this.DrawLineName(hHDC, pt, ColorTranslator.ToWin32(HiMaxSys.themestyle.Text_forecolor), LineName);
                             }
                         }
 
@@ -991,7 +991,7 @@ namespace SingleSurveyLib
         {
             // Track segments are drawn only when showing lines is turned on, and they use the pen
             // already selected into the DC.
-            if (TalsaTecSys.CurrentDisplayConfig.IsShowLine)
+            if (HiMaxSys.CurrentDisplayConfig.IsShowLine)
             {
                 GDI.MoveTo(hDC, Position.X, Position.Y);
                 GDI.LineTo(hDC, pt.X, pt.Y);
@@ -1119,19 +1119,5 @@ namespace SingleSurveyLib
             return null;
         }
         #endregion
-    }
-
-    /// <summary>
-    /// 可被选中的测线记录
-    /// </summary>
-    public class SelectRecordValue
-    {
-        public string SurveyLineName { get; set; }
-        public SingleRecord Record { get; set; }
-        public SelectRecordValue(string Name, SingleRecord record)
-        {
-            this.SurveyLineName = Name;
-            this.Record = record;
-        }
     }
 }

@@ -57,5 +57,47 @@ namespace SingleSurveyLib.Properties {
                 return ResourceManager.GetString("Description2_DesSingleData", resourceCulture);
             }
         }
+        
+        internal static string Title_DisplayRecords {
+            get {
+                return ResourceManager.GetString("Title_DisplayRecords", resourceCulture);
+            }
+        }
+        
+        internal static string CommonButton_OK {
+            get {
+                return ResourceManager.GetString("CommonButton_OK", resourceCulture);
+            }
+        }
+        
+        internal static string EndNum {
+            get {
+                return ResourceManager.GetString("EndNum", resourceCulture);
+            }
+        }
+        
+        internal static string TextDepth {
+            get {
+                return ResourceManager.GetString("TextDepth", resourceCulture);
+            }
+        }
+        
+        internal static string TextDepthRange {
+            get {
+                return ResourceManager.GetString("TextDepthRange", resourceCulture);
+            }
+        }
+        
+        internal static string MarkDepthFormat {
+            get {
+                return ResourceManager.GetString("MarkDepthFormat", resourceCulture);
+            }
+        }
+        
+        internal static string MarkPoint {
+            get {
+                return ResourceManager.GetString("MarkPoint", resourceCulture);
+            }
+        }
     }
 }

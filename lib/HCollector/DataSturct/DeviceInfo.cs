@@ -57,6 +57,8 @@ namespace HCollector.DataSturct
         public int Flag;
         public SounderDataType Type;
         public DateTime Time;
+        /// <summary>The record number the sounding is given (SingleRecord.RecordNumber).</summary>
+        public int Number;
 
         public virtual object Clone()
         {

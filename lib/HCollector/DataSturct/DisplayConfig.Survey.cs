@@ -66,6 +66,7 @@ namespace HCollector.DataSturct
         public ToolStripParam ToolStripSurvey = new ToolStripParam();
         public ToolStripParam ToolStripPlanline = new ToolStripParam();
         public ToolStripParam ToolStripResult = new ToolStripParam();
+        public FileLimit FileLimitParam = new FileLimit();
 
         private void LoadSurveyParams(INIClass ini)
         {
@@ -80,6 +81,11 @@ namespace HCollector.DataSturct
             AlarmsParam.ShallowLimit = ReadDouble(ini, "ShallowLimit", AlarmsParam.ShallowLimit);
             AlarmsParam.SpeedLimit = ReadDouble(ini, "SpeedLimit", AlarmsParam.SpeedLimit);
             AlarmsParam.SoundSize = (int)ReadDouble(ini, "SoundSize", AlarmsParam.SoundSize);
+            FileLimitParam.IsMarkNum = ReadBool(ini, "FileLimitIsMarkNum", FileLimitParam.IsMarkNum);
+            FileLimitParam.LimitValue = (int)ReadDouble(ini, "FileLimitValue", FileLimitParam.LimitValue);
+            FileLimitParam.IsFileSize = ReadBool(ini, "FileLimitIsFileSize", FileLimitParam.IsFileSize);
+            FileLimitParam.IsTimeLength = ReadBool(ini, "FileLimitIsTimeLength", FileLimitParam.IsTimeLength);
+            FileLimitParam.LimitTimeLength = ReadDouble(ini, "FileLimitTimeLength", FileLimitParam.LimitTimeLength);
             LoadToolStrip(ini, "ToolStripSurvey", ToolStripSurvey);
             LoadToolStrip(ini, "ToolStripPlanline", ToolStripPlanline);
             LoadToolStrip(ini, "ToolStripResult", ToolStripResult);
@@ -98,6 +104,11 @@ namespace HCollector.DataSturct
             ini.WriteValue(Section, "ShallowLimit", AlarmsParam.ShallowLimit.ToString(CultureInfo.InvariantCulture));
             ini.WriteValue(Section, "SpeedLimit", AlarmsParam.SpeedLimit.ToString(CultureInfo.InvariantCulture));
             ini.WriteValue(Section, "SoundSize", AlarmsParam.SoundSize.ToString(CultureInfo.InvariantCulture));
+            ini.WriteValue(Section, "FileLimitIsMarkNum", FileLimitParam.IsMarkNum.ToString());
+            ini.WriteValue(Section, "FileLimitValue", FileLimitParam.LimitValue.ToString(CultureInfo.InvariantCulture));
+            ini.WriteValue(Section, "FileLimitIsFileSize", FileLimitParam.IsFileSize.ToString());
+            ini.WriteValue(Section, "FileLimitIsTimeLength", FileLimitParam.IsTimeLength.ToString());
+            ini.WriteValue(Section, "FileLimitTimeLength", FileLimitParam.LimitTimeLength.ToString(CultureInfo.InvariantCulture));
             SaveToolStrip(ini, "ToolStripSurvey", ToolStripSurvey);
             SaveToolStrip(ini, "ToolStripPlanline", ToolStripPlanline);
             SaveToolStrip(ini, "ToolStripResult", ToolStripResult);

@@ -3,13 +3,14 @@ using HCollector.DataSturct;
 
 namespace HCollector.FunctionClass
 {
-    /// <summary>The survey settings of a project: its number, the device positions on the ship and the background map files.</summary>
+    /// <summary>The survey settings of a project: its number, the device positions on the ship, the background map files, how lines are named and recorded.</summary>
     public partial class HiMaxTask
     {
         public ProjectInfo ProjectInfo = new ProjectInfo();
         public DevicePosition DevicePositionParam = new DevicePosition();
         public MapConfig MapParam = new MapConfig();
         public SurveyLineName SurveyLineNameConfig = new SurveyLineName();
+        public RecordConditions RecordParam = new RecordConditions();
 
         private static readonly string[] DevicePositionKeys =
         {
@@ -32,6 +33,15 @@ namespace HCollector.FunctionClass
             name.UseCode = ini.ReadString("测线命名", "UseCode", name.UseCode.ToString()) == bool.TrueString;
             name.Increase = (int)ReadDouble(ini, "测线命名", "Increase", name.Increase);
             name.UseTime = ini.ReadString("测线命名", "UseTime", name.UseTime.ToString()) == bool.TrueString;
+            RecordConditions r = RecordParam;
+            r.Limit = (RecordLimit)(int)ReadDouble(ini, "录取参数", "Limit", (int)r.Limit);
+            r.Interval = (MarkInterval)(int)ReadDouble(ini, "录取参数", "Interval", (int)r.Interval);
+            r.TimeInterval = ReadDouble(ini, "录取参数", "TimeInterval", r.TimeInterval);
+            r.DistanceInterval = ReadDouble(ini, "录取参数", "DistanceInterval", r.DistanceInterval);
+            r.PositionDelay = (int)ReadDouble(ini, "录取参数", "PositionDelay", r.PositionDelay);
+            r.PPSDelay = (int)ReadDouble(ini, "录取参数", "PPSDelay", r.PPSDelay);
+            r.IsReturnMarkData = ini.ReadString("录取参数", "IsReturnMarkData", r.IsReturnMarkData.ToString()) == bool.TrueString;
+            r.FileMaxSize = (int)ReadDouble(ini, "录取参数", "FileMaxSize", r.FileMaxSize);
             DevicePosition p = DevicePositionParam;
             p.GpsPosX = values[0]; p.GpsPosY = values[1];
             p.TransducerPosX = values[2]; p.TransducerPosY = values[3];
@@ -53,6 +63,15 @@ namespace HCollector.FunctionClass
             ini.WriteValue("测线命名", "UseCode", name.UseCode.ToString());
             ini.WriteValue("测线命名", "Increase", name.Increase.ToString(CultureInfo.InvariantCulture));
             ini.WriteValue("测线命名", "UseTime", name.UseTime.ToString());
+            RecordConditions r = RecordParam;
+            ini.WriteValue("录取参数", "Limit", ((int)r.Limit).ToString(CultureInfo.InvariantCulture));
+            ini.WriteValue("录取参数", "Interval", ((int)r.Interval).ToString(CultureInfo.InvariantCulture));
+            ini.WriteValue("录取参数", "TimeInterval", r.TimeInterval.ToString("R", CultureInfo.InvariantCulture));
+            ini.WriteValue("录取参数", "DistanceInterval", r.DistanceInterval.ToString("R", CultureInfo.InvariantCulture));
+            ini.WriteValue("录取参数", "PositionDelay", r.PositionDelay.ToString(CultureInfo.InvariantCulture));
+            ini.WriteValue("录取参数", "PPSDelay", r.PPSDelay.ToString(CultureInfo.InvariantCulture));
+            ini.WriteValue("录取参数", "IsReturnMarkData", r.IsReturnMarkData.ToString());
+            ini.WriteValue("录取参数", "FileMaxSize", r.FileMaxSize.ToString(CultureInfo.InvariantCulture));
         }
 
         private float[] DevicePositionValues()
