@@ -6,20 +6,9 @@ using HCollector.Controls;
 using HCollector.FunctionClass;
 using HCollector.DataSturct;
 using Collector;
-using Collector.FunctionClass;
-using Collector.DataStruct;
-using HCollector.Controls.Charts;
-using ControlLib.SurveyStatus.Forms;
 using SingleSurveyLib;
 using SurveyLib;
-using ControlLib.SurveyStatus;
-using SingleSurveyLib.Classes;
-using Survey.Classes;
-using SurveyLib.Classes;
 using HCameraFuction;
-using WindowAPI;
-using ControlLib.SurveyStatus.Forms.PS;
-using Crom.Survey;
 
 namespace SingleSurvey
 {

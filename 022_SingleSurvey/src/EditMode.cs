@@ -1,4 +1,3 @@
-using AceaxSurvey.LineObj;
 
 namespace SingleSurvey
 {

@@ -1,7 +1,6 @@
 using HCollector.DataSturct;
 using SingleSurvey.Properties;
 using HCollector.Controls;
-using HCollector.Global;
 using System.Windows.Forms;
 using HCollector.FunctionClass;
 

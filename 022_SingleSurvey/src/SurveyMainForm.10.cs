@@ -3,16 +3,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Media;
 using Survey;
-using QUADATIACommLib;
 using SurveyLib;
-using ChartLib;
-using Common.Data;
-using Common;
 using HCollector.DataSturct;
 using Collector;
 using HCollector.FunctionClass;
 using ControlLib;
-using QUADATIA.ParamActivation;
 using SingleSurveyLib;
 namespace SingleSurvey
 {

@@ -6,29 +6,17 @@ using PlanLine;
 using SurveyLib;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Drawing;
-using HCollector.Track;
 using HCollector.DataSturct;
 using SounderCollection;
-using HCollector.Render;
 using HCollector;
-using MapLib;
 using SCollector;
 using HCollector.Controls;
-using HCollector.Track.Keelauvs;
 using Crom.Controls.Docking;
 using ControlLib;
-using HCollector.Forms;
 using DeviceDriver;
-using HCollector.Layers;
 using Crom.Controls;
-using Crom.Controls.Docking.AutoHide;
-using Crom.Controls.CustomUI;
-using HCollector.Markers;
-using HCollector.DataSturct.XMLParser;
-using HCollector.Services;
 using SingleSurveyLib;
 using HCameraFuction;
-using CoordLib;
 using Survey;
 namespace SingleSurvey
 {
@@ -194,7 +182,7 @@ namespace SingleSurvey
               // Recording is cleared before FinishSurveyLine so no more data is written to the
               // line while it is being closed.
               this.SurveyInfo.Recording = false;
-              fasrRQe6TM = true;
+              ppsFlag = true;
               FinishSurveyLine((SingleSurveyLineManager)surveyLineManager);
               SetItemImage(sts, GetRecordImage());
               SetItemText(sts, GetRecordText());
@@ -208,7 +196,7 @@ namespace SingleSurvey
               ((Collector.ChartLayer)this.surveyLineLayer).Tag = true;
               SetItemFont(sts, new Font(DecryptString(500), 9f, FontStyle.Regular));
               DisposeFont(currentFont);
-              CDTrTlyGjg = 0;
+              lastValue1 = 0;
               this.isCancelRecord = false;
               SetItemEnabled(this.toolStripButtonSwitchLine, false);
               // With no line open, pause and switch-line are turned off, and the stop button goes
@@ -316,7 +304,7 @@ namespace SingleSurvey
         {
           // This flag is also set when a line is finished. Here it is set before the name dialog,
           // so it stays set even if the user cancels.
-          fasrRQe6TM = true;
+          ppsFlag = true;
 
           int catchLine;
           catchLine = -1;
@@ -365,7 +353,7 @@ namespace SingleSurvey
           }
 
           // This counter is reset to 0 for the new line, the same as when a line is finished.
-          CDTrTlyGjg = 0;
+          lastValue1 = 0;
         }
     }
 }

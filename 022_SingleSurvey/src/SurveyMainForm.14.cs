@@ -14,24 +14,15 @@ using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 
 using HCollector.Controls;
-using SCollector.Controls;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
 using System.Resources;
-using WindowAPI;
-using Survey.FunctionClass;
 using Collector;
-using CoordLib;
 using ControlLib;
 using SurveyLib;
 using PlanLine;
-using HCameraFuction.FunctionClass;
 using SCollector;
-using SounderCollector.FunctionClass;
-using HCollector.FunctionHelper;
 using System.Timers;
-using MapImport.FunctionClass;
-using SounderCollector;
 
 namespace SingleSurvey
 {

@@ -299,7 +299,7 @@ namespace SingleSurvey
 					state.bm = this;
 					// Waits a minute between checks; if the handle is signalled the watcher exits
 					// at once instead of checking again.
-					if (this.O2Sr1s7lK6.WaitOne(60000, false))
+					if (this.waitHandle.WaitOne(60000, false))
 					{
 						break;
 					}
@@ -359,7 +359,7 @@ namespace SingleSurvey
 				message = "";
 				if (HiMaxSys.CurrentDog.CheckDog(now, ref message))
 				{
-					this.Q5orSKSq9j(true);
+					this.dogHandler(true);
 					jyMAS8qpniSYbUkHGwO(this.toolStripButtonRecord, true);
 					if (this.shipLayer != null)
 					{
@@ -385,10 +385,10 @@ namespace SingleSurvey
 					}
 					else
 					{
-						this.Q5orSKSq9j(false);
+						this.dogHandler(false);
 					}
 					// This flag is set after either answer to the prompt.
-					wysretaSk4 = true;
+					runtimeFlag1 = true;
 				}
 			}
 			catch
@@ -407,7 +407,7 @@ namespace SingleSurvey
 					state.bp = this;
 					// This recording watcher polls every second, far more often than the
 					// one-minute general check.
-					if (this.O2Sr1s7lK6.WaitOne(1000, false))
+					if (this.waitHandle.WaitOne(1000, false))
 					{
 						break;
 					}
@@ -419,7 +419,7 @@ namespace SingleSurvey
 					state.message = "";
 					if (HiMaxSys.CurrentDog.CheckDog(time, ref state.message))
 					{
-						this.Q5orSKSq9j(true);
+						this.dogHandler(true);
 						jyMAS8qpniSYbUkHGwO(this.toolStripButtonRecord, true);
 						if (this.shipLayer != null)
 						{

@@ -10,23 +10,11 @@ using WeifenLuo.WinFormsUI.Docking;
 #region 自定义程序集
 using Survey.Controls;
 using Survey;
-using HCamera;
 using HCameraFuction;
 using HCollector;
-using HCollector.DataHelper;
-using HCollector.DataPersistence;
 using HCollector.DataSturct;
-using HCollector.Delegates;
-using HCollector.Controls.NavigationControl;
-using HCollector.Controls.MapControl;
-using HCollector.Controls.ControlView;
-using HCollector.Controls.TaskBoxControl;
 using HCollector.Controls;
-using HCollector.DataHandle;
 using Crom.Controls.Docking;
-using Crom.Controls.Docking.Docking;
-using HCollector.Controls.MapControl.PlanControl;
-using HCollector.Controls.MapControl.EPlanControl;
 using HCollector.FunctionClass;
 using Collector;
 using SingleSurvey.Controls;
@@ -138,7 +126,7 @@ namespace SingleSurvey
                 return;
             }
 
-            currentToolForm = new Survey.Controls.NavigationForm(CwqrAopnkR);
+            currentToolForm = new Survey.Controls.NavigationForm(userEventArgs);
             currentToolForm.MdiParent = this;
             currentToolForm.FormClosed += new FormClosedEventHandler(this.currentToolForm_FormClosed);
             ((Survey.Controls.NavigationForm)currentToolForm).NavigationStateChange += new EventHandler<Survey.Controls.UserEventArgs>(NavigationStateChange);
@@ -202,9 +190,9 @@ namespace SingleSurvey
             // after the import is finished or cancelled.
             currentToolForm.ShowDialog();
 
-            if (ssn0qrDT3F != null)
+            if (MapImortReset != null)
             {
-                ssn0qrDT3F();
+                MapImortReset();
             }
         }
         #endregion
@@ -263,10 +251,10 @@ namespace SingleSurvey
 
             // Refreshes the display config before reading the current layout name, so the check
             // mark reflects the latest selection.
-            BV70tf7R0X.CurDisplay = HiMaxSys.CurrentDisplayConfig;
+            layoutPersistor.CurDisplay = HiMaxSys.CurrentDisplayConfig;
 
             ToolStripMenuItem menuItem;
-            string currentLayout = BV70tf7R0X.CurDisplay.CurrentLayoutName;//当前布局名
+            string currentLayout = layoutPersistor.CurDisplay.CurrentLayoutName;//当前布局名
 
             //动态添加布局菜单项
             foreach (String name in dirNames)
@@ -335,13 +323,13 @@ namespace SingleSurvey
             // removed in between cannot cause a null call.
             ResetActionType();//先置为无效果默认状态，以免在主菜单工具栏重置布局休整到编辑状态
 
-            Action reset = jEI0gtnhug;
+            Action reset = LayoutReset;
             if (reset != null) reset();
         }
 
         public void ResetDefaultLayout()
         {
-            Action reset = jEI0gtnhug;
+            Action reset = LayoutReset;
             if (reset != null) reset();
         }
 
@@ -353,22 +341,22 @@ namespace SingleSurvey
             string name = ((ToolStripMenuItem)sender).Name;
             // Picking the layout that is already current does nothing: no reload and no
             // notification to listeners.
-            if (name == BV70tf7R0X.CurDisplay.CurrentLayoutName)
+            if (name == layoutPersistor.CurDisplay.CurrentLayoutName)
             {
                 return;
             }
 
-            BV70tf7R0X.CurDisplay.CurrentLayoutName = name;
+            layoutPersistor.CurDisplay.CurrentLayoutName = name;
             // The stored name is updated before the load is attempted, so after a failed load it
             // still holds the new name; the reset below is what restores a usable layout.
-            string layoutFile = Path.Combine(FileOperationService.GetLayoutBaseDir(), Survey.Constants.LayoutFolderName, BV70tf7R0X.CurDisplay.CurrentLayoutName + Survey.Constants.LayoutFileExtension);
+            string layoutFile = Path.Combine(FileOperationService.GetLayoutBaseDir(), Survey.Constants.LayoutFolderName, layoutPersistor.CurDisplay.CurrentLayoutName + Survey.Constants.LayoutFileExtension);
             // The action type is cleared before loading, so the new layout does not open in an
             // editing state.
             ResetActionType();
 
-            if (BV70tf7R0X.LoadLayout(layoutFile))
+            if (layoutPersistor.LoadLayout(layoutFile))
             {
-                Action<string> action = GeY08QEQSW;
+                Action<string> action = LayoutChange;
                 if (action != null)
                 {
                     action(name);
@@ -388,18 +376,18 @@ namespace SingleSurvey
         {
             // Same flow as the menu click: selecting the layout that is already current is
             // ignored.
-            if (e == BV70tf7R0X.CurDisplay.CurrentLayoutName)
+            if (e == layoutPersistor.CurDisplay.CurrentLayoutName)
             {
                 return;
             }
 
-            BV70tf7R0X.CurDisplay.CurrentLayoutName = e;
-            string layoutFile = Path.Combine(FileOperationService.GetLayoutBaseDir(), Survey.Constants.LayoutFolderName, BV70tf7R0X.CurDisplay.CurrentLayoutName + Survey.Constants.LayoutFileExtension);
+            layoutPersistor.CurDisplay.CurrentLayoutName = e;
+            string layoutFile = Path.Combine(FileOperationService.GetLayoutBaseDir(), Survey.Constants.LayoutFolderName, layoutPersistor.CurDisplay.CurrentLayoutName + Survey.Constants.LayoutFileExtension);
             ResetActionType();
 
-            if (BV70tf7R0X.LoadLayout(layoutFile))
+            if (layoutPersistor.LoadLayout(layoutFile))
             {
-                Action<string> action = GeY08QEQSW;
+                Action<string> action = LayoutChange;
                 if (action != null)
                 {
                     action(e);

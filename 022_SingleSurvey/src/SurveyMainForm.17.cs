@@ -5,21 +5,16 @@ using System.Threading;
 
 using Crom.Controls.Docking;
 using HCollector;
-using HCollector.ControlClass;
 using HCollector.DataSturct;
 using Survey;
 using Survey.Controls;
 using SCollector.FunctionClass;
-using SCollector.Plug;
 using SurveyLib;
 using PlanLine;
 using SingleSurveyLib;
 using SingleSurvey;
 using SingleSurvey.DataStruct;
-using Survey.DataStruct;
 using SingleSurvey.Controls;
-using QUADATIACore.Function.SysFile;
-using WindowAPI;
 using HCameraFuction;
 
 namespace SingleSurvey
@@ -208,18 +203,18 @@ namespace SingleSurvey
                 // Offsets are refreshed only on the portable system; elsewhere OffsetX and OffsetY
                 // keep their earlier values.
                 string datumPoint = SCollector.Plug.EventWatch.Singlton.get("RECEIVEALONGERROR") as string;
-                zX1r4NX5kq.getRecvDatumDatas(datumPoint);
+                deviceConfig.getRecvDatumDatas(datumPoint);
                 // Selection 1 or 2 picks which configured device position supplies the antenna
                 // offset; anything else clears it.
                 switch (getFWClickValue())
                 {
                     case 1:
-                        OffsetY = zX1r4NX5kq.cfgWork1.DevicePosy;
-                        OffsetX = zX1r4NX5kq.cfgWork1.DevicePosx;
+                        OffsetY = deviceConfig.cfgWork1.DevicePosy;
+                        OffsetX = deviceConfig.cfgWork1.DevicePosx;
                         break;
                     case 2:
-                        OffsetY = zX1r4NX5kq.cfgWork2.DevicePosy;
-                        OffsetX = zX1r4NX5kq.cfgWork2.DevicePosx;
+                        OffsetY = deviceConfig.cfgWork2.DevicePosy;
+                        OffsetX = deviceConfig.cfgWork2.DevicePosx;
                         break;
                     default:
                         OffsetY = 0;
@@ -229,11 +224,11 @@ namespace SingleSurvey
             }
             // The latest navigation args are kept for the draw handler, which reads the target
             // point and radius from them.
-            CwqrAopnkR = e;
+            userEventArgs = e;
             // Always unsubscribe first so repeated state changes never attach the drawing handler
             // twice; it is re-added only while navigation is open.
             shipLayer.UserDraw -= new EventHandler(shipLayer_OnDrawShip);
-            if (CwqrAopnkR.IsOpen)
+            if (userEventArgs.IsOpen)
             {
                 shipLayer.UserDraw += new EventHandler(shipLayer_OnDrawShip);
             }
@@ -248,8 +243,8 @@ namespace SingleSurvey
             try
             {
                 g = Graphics.FromImage(shipLayer.Image);
-                dxjr65Q7v2 = SurveyInfo.Heading.Heading;
-                tLqrw9cn7B = (dxjr65Q7v2 / 180.0) * Math.PI;
+                offsetValue2 = SurveyInfo.Heading.Heading;
+                offsetValue3 = (offsetValue2 / 180.0) * Math.PI;
                 // Values 1 and 2 apply the offset picked in NavigationStateChange; 0 zeroes it,
                 // and any other value keeps the previous correction.
                 switch (getFWClickValue())
@@ -259,12 +254,12 @@ namespace SingleSurvey
                         // Rotates the antenna offset (OffsetX across, OffsetY along the bow) into
                         // map east/north by the heading; at heading 90°, OffsetX=2, OffsetY=0
                         // gives east +0 and north -2.
-                        bcwrxoaete = OffsetX * Math.Cos(tLqrw9cn7B) + OffsetY * Math.Sin(tLqrw9cn7B);
-                        r6IrPIbypf = OffsetY * Math.Cos(tLqrw9cn7B) - OffsetX * Math.Sin(tLqrw9cn7B);
+                        offsetValue4 = OffsetX * Math.Cos(offsetValue3) + OffsetY * Math.Sin(offsetValue3);
+                        offsetValue5 = OffsetY * Math.Cos(offsetValue3) - OffsetX * Math.Sin(offsetValue3);
                         break;
                     case 0:
-                        bcwrxoaete = 0;
-                        r6IrPIbypf = 0;
+                        offsetValue4 = 0;
+                        offsetValue5 = 0;
                         break;
                 }
                 Collector.PointXY point = new Collector.PointXY();
@@ -272,8 +267,8 @@ namespace SingleSurvey
                 // added, then projected back to latitude and longitude for the screen transform.
                 HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(SurveyInfo.GPS.Latitude, SurveyInfo.GPS.Longitude,
                     ref point.dNorth, ref point.dEast);
-                double y = point.dEast + bcwrxoaete;
-                double x = point.dNorth + r6IrPIbypf;
+                double y = point.dEast + offsetValue4;
+                double x = point.dNorth + offsetValue5;
                 Collector.PointXY shipBL = new Collector.PointXY();
                 HCollector.DataSturct.HiMaxSys.CurrentCoord.xytoBL(x, y, ref shipBL.dNorth, ref shipBL.dEast);
                 g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -291,12 +286,12 @@ namespace SingleSurvey
                 {
                     return;
                 }
-                navinfo.naviPostion = chartLayersViewer.Transform.MapToScreen(new Collector.PointXY(CwqrAopnkR.TargetPoint.B, CwqrAopnkR.TargetPoint.L));
-                navinfo.screenR = chartLayersViewer.Transform.MapToScreenLength(new Collector.PointXY(CwqrAopnkR.TargetPoint.B, CwqrAopnkR.TargetPoint.L), CwqrAopnkR.Radius);
-                navinfo.distance = GetDistance(CwqrAopnkR.TargetPoint.B, CwqrAopnkR.TargetPoint.L, shipBL.dNorth, shipBL.dEast);
-                navinfo.angle = GetAzimuth(shipBL.dNorth, shipBL.dEast, CwqrAopnkR.TargetPoint.B, CwqrAopnkR.TargetPoint.L);
+                navinfo.naviPostion = chartLayersViewer.Transform.MapToScreen(new Collector.PointXY(userEventArgs.TargetPoint.B, userEventArgs.TargetPoint.L));
+                navinfo.screenR = chartLayersViewer.Transform.MapToScreenLength(new Collector.PointXY(userEventArgs.TargetPoint.B, userEventArgs.TargetPoint.L), userEventArgs.Radius);
+                navinfo.distance = GetDistance(userEventArgs.TargetPoint.B, userEventArgs.TargetPoint.L, shipBL.dNorth, shipBL.dEast);
+                navinfo.angle = GetAzimuth(shipBL.dNorth, shipBL.dEast, userEventArgs.TargetPoint.B, userEventArgs.TargetPoint.L);
                 navinfo.time = GetSecond(navinfo.distance);
-                l4LrMKjcVT.Render(g, navinfo, chartLayersViewer.ClientRectangle);
+                naviRender.Render(g, navinfo, chartLayersViewer.ClientRectangle);
             }
             finally
             {

@@ -14,7 +14,7 @@ namespace SingleSurvey
         {
             // Every configured output gets the same fix, but each one chooses its own record
             // format. Outputs without a UdpClient are left to the serial pass below.
-            foreach (SingleSurvey.Controls.OutPortFormat surveyOutFormat in mk2rEHs4Rp)
+            foreach (SingleSurvey.Controls.OutPortFormat surveyOutFormat in outPortFormats)
             {
                 string data = null;
                 if (surveyOutFormat.UdpClient == null)
@@ -42,7 +42,7 @@ namespace SingleSurvey
                         break;
                     case SingleSurvey.Controls.OutPutFormat.xyhzv:
                         // The built text is sent exactly as returned, with no line ending added.
-                        data = BuildXyhzvString(o, surveyOutFormat.SelectMode, yoor3ATadL);
+                        data = BuildXyhzvString(o, surveyOutFormat.SelectMode, lastValue2);
                         byte[] xyhzv = Encoding.Default.GetBytes(data);
                         surveyOutFormat.UdpClient.Send(xyhzv, xyhzv.Length, surveyOutFormat.SendPoint);
                         break;
@@ -160,7 +160,7 @@ namespace SingleSurvey
             }
             // Second pass over the same outputs for serial lines. An output holding both a
             // UdpClient and a CurSerialPort is sent to twice, UDP first, then serial.
-            foreach (SingleSurvey.Controls.OutPortFormat surveyOutFormat in mk2rEHs4Rp)
+            foreach (SingleSurvey.Controls.OutPortFormat surveyOutFormat in outPortFormats)
             {
                 byte[] sent;
                 List<byte> arrayBytes;
@@ -257,7 +257,7 @@ namespace SingleSurvey
                         surveyOutFormat.CurSerialPort.Write(BuildXyhzString(o, surveyOutFormat.SelectMode));
                         break;
                     case SingleSurvey.Controls.OutPutFormat.xyhzv:
-                        surveyOutFormat.CurSerialPort.Write(BuildXyhzvString(o, CurIndex, yoor3ATadL));
+                        surveyOutFormat.CurSerialPort.Write(BuildXyhzvString(o, CurIndex, lastValue2));
                         break;
                     case SingleSurvey.Controls.OutPutFormat.custom:
                         continue;

@@ -48,11 +48,11 @@ namespace SingleSurvey
                 if (IsNorthUp)
                 {
                     if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == HCollector.DataSturct.NorthType.North)
-                        T7ar5PGCKc = azimuthOffset;
+                        offsetValue1 = azimuthOffset;
                 }
                 else if (planLineLayer.PlanLines == null || !IsLineUp)
                 {
-                    T7ar5PGCKc = heading;
+                    offsetValue1 = heading;
                 }
                 else
                 {
@@ -83,15 +83,15 @@ namespace SingleSurvey
                     sL = planLineLayer.PlanLines[iSelectPointIndex];
                     // The azimuth is taken from the raw plan points, not the converted ones, and a
                     // negative result is folded to positive by Math.Abs rather than by adding 360.
-                    T7ar5PGCKc = Math.Abs(GetAzimuth(fL.dNorth, fL.dEast, sL.dNorth, sL.dEast));
-                    if (T7ar5PGCKc > 360)
-                        T7ar5PGCKc -= 360;
+                    offsetValue1 = Math.Abs(GetAzimuth(fL.dNorth, fL.dEast, sL.dNorth, sL.dEast));
+                    if (offsetValue1 > 360)
+                        offsetValue1 -= 360;
                 }
                 // Azimuths above are in degrees; the viewer takes radians, so this conversion must
                 // happen once, after every branch has set the angle.
-                T7ar5PGCKc = T7ar5PGCKc / 180 * Math.PI;
+                offsetValue1 = offsetValue1 / 180 * Math.PI;
                 chartLayersViewer.ResetScreen();
-                chartLayersViewer.BoatPosition(pos.dNorth, pos.dEast, chartLayersViewer.DataCenter.COORConvert.GetBLHv7(chartLayersViewer.DataCenter.BasePos), T7ar5PGCKc);
+                chartLayersViewer.BoatPosition(pos.dNorth, pos.dEast, chartLayersViewer.DataCenter.COORConvert.GetBLHv7(chartLayersViewer.DataCenter.BasePos), offsetValue1);
                 // In lock mode the boat is pinned to the centre of the inner area after the screen
                 // has been reset and rotated.
                 chartLayersViewer.MoveScreen(chartLayersViewer.DataCenter.OffsetPos, new Point((availableViewRange.Left + availableViewRange.Right) / 2, (availableViewRange.Top + availableViewRange.Bottom) / 2));
@@ -104,14 +104,14 @@ namespace SingleSurvey
                 if (IsNorthUp)
                 {
                     if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == HCollector.DataSturct.NorthType.North)
-                        T7ar5PGCKc = azimuthOffset;
+                        offsetValue1 = azimuthOffset;
                     // Places the boat toward the edge of the inner area opposite its heading,
                     // leaving room ahead of it on screen.
                     Collector.AreaClip.GetRadialPoint(availableViewRange, chartLayersViewer.DataCenter.OffsetPos, heading + 180, ref targetPos);
                 }
                 else if (planLineLayer.PlanLines == null || !IsLineUp)
                 {
-                    T7ar5PGCKc = heading;
+                    offsetValue1 = heading;
                     targetPos = new Point((availableViewRange.Left + availableViewRange.Right) / 2, availableViewRange.Bottom);
                 }
                 else
@@ -133,9 +133,9 @@ namespace SingleSurvey
                     }
                     fL = planLineLayer.PlanLines[iSelectPointIndex - 1];
                     sL = planLineLayer.PlanLines[iSelectPointIndex];
-                    T7ar5PGCKc = Math.Abs(GetAzimuth(fL.dNorth, fL.dEast, sL.dNorth, sL.dEast));
-                    if (T7ar5PGCKc > 360)
-                        T7ar5PGCKc -= 360;
+                    offsetValue1 = Math.Abs(GetAzimuth(fL.dNorth, fL.dEast, sL.dNorth, sL.dEast));
+                    if (offsetValue1 > 360)
+                        offsetValue1 -= 360;
                 }
                 if (FollowBoat)
                 {
@@ -143,15 +143,15 @@ namespace SingleSurvey
                     // offset; it is re-placed only once the boat leaves the viewer.
                     if (viewRange.Contains(screenPos))
                     {
-                        T7ar5PGCKc = T7ar5PGCKc / 180 * Math.PI;
-                        chartLayersViewer.RotateScreen(T7ar5PGCKc, chartLayersViewer.DataCenter.OffsetPos);
+                        offsetValue1 = offsetValue1 / 180 * Math.PI;
+                        chartLayersViewer.RotateScreen(offsetValue1, chartLayersViewer.DataCenter.OffsetPos);
                     }
                     else
                     {
                         Collector.AreaClip.GetRadialPoint(availableViewRange, chartLayersViewer.DataCenter.OffsetPos, heading + 180, ref targetPos);
-                        T7ar5PGCKc = T7ar5PGCKc / 180 * Math.PI;
+                        offsetValue1 = offsetValue1 / 180 * Math.PI;
                         chartLayersViewer.ResetScreen();
-                        chartLayersViewer.BoatPosition(pos.dNorth, pos.dEast, chartLayersViewer.DataCenter.COORConvert.GetBLHv7(chartLayersViewer.DataCenter.BasePos), T7ar5PGCKc);
+                        chartLayersViewer.BoatPosition(pos.dNorth, pos.dEast, chartLayersViewer.DataCenter.COORConvert.GetBLHv7(chartLayersViewer.DataCenter.BasePos), offsetValue1);
                         chartLayersViewer.MoveScreen(chartLayersViewer.DataCenter.OffsetPos, targetPos);
                         chartLayersViewer.Refresh();
                         splitLine = true;

@@ -16,7 +16,6 @@ using DeviceDriver;
 using Survey.Controls;
 using ControlLib;
 using PlanLine;
-using MapLib;
 
 
 

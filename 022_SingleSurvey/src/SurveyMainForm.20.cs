@@ -253,21 +253,21 @@ namespace SingleSurvey
             // Only the Ring pin change marks a pulse; other pin changes are ignored.
             if (e.EventType == SerialPinChange.Ring)
             {
-                this.HeNrorrYxJ.Flag = Environment.TickCount;
-                this.HeNrorrYxJ.Valid = true;
+                this.ppsInfo.Flag = Environment.TickCount;
+                this.ppsInfo.Valid = true;
             }
         }
 
         private void OnPpsTimeReceived(PPSInfo info)
         {
-            if (!this.HeNrorrYxJ.Valid || !info.Valid)
+            if (!this.ppsInfo.Valid || !info.Valid)
             {
                 return;
             }
             // Both flags are Environment.TickCount values in milliseconds, so the ZDA time is only
             // paired with a pulse seen 0 to 999 ms before it; a negative gap or one of a second or
             // more belongs to a different pulse and is dropped.
-            int elapsed = info.Flag - this.HeNrorrYxJ.Flag;
+            int elapsed = info.Flag - this.ppsInfo.Flag;
             if (elapsed < 0 || elapsed >= 1000)
             {
                 return;
@@ -277,13 +277,13 @@ namespace SingleSurvey
             // The time message is shifted by the configured time zone hours before it is compared
             // with DateTime.Now, which is local time.
             pulseInfo.Time = info.Time.AddHours(HiMaxSys.CurrentDisplayConfig.TimeZone);
-            pulseInfo.Flag = this.HeNrorrYxJ.Flag;
+            pulseInfo.Flag = this.ppsInfo.Flag;
             SurveyInfo.PPSInfo = pulseInfo;
             DateTime now = DateTime.Now;
             TimeSpan offset = now.Subtract(pulseInfo.Time);
             // Positive means the local clock is ahead of the pulse time, in seconds.
             HiMaxSys.PpsAdjustTime = offset.TotalSeconds;
-            if (!this.fasrRQe6TM)
+            if (!this.ppsFlag)
             {
                 return;
             }
@@ -294,7 +294,7 @@ namespace SingleSurvey
                 SetLocalTime(SurveyInfo.PPSInfo.Time.AddMilliseconds((double)elapsed));
                 // The flag is cleared only after SetLocalTime returns, so a failed attempt is
                 // tried again on the next pulse and time pair.
-                this.fasrRQe6TM = false;
+                this.ppsFlag = false;
             }
             catch (Exception)
             {

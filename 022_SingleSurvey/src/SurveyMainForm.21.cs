@@ -8,24 +8,17 @@ using System.IO.Ports;
 using System.Threading;
 using Collector;
 using WeifenLuo.WinFormsUI.Docking;
-using WindowAPI;
 using HCollector;
 using HCollector.DataSturct;
-using HCollector.CollectorProgram;
-using HCollector.DeviceConfig;
 using Survey;
 using Crom.Controls;
 using HCollector.Controls;
-using Melratia.ControlPanel;
 using ControlLib;
 using SingleSurveyLib;
-using MapLib;
 using SurveyLib;
 using HCollector.FunctionClass;
 using Survey.Controls;
 using System.Globalization;
-using MapControl;
-using MapTool.Measuare;
 using PlanLine;
 using HCameraFuction;
 using Microsoft.Win32.SafeHandles;
@@ -39,26 +32,26 @@ namespace SingleSurvey
         //用事件来实现用户界面的切换
         public event SurveyEventHandler SurveyEvent
         {
-            add { r5JrHsq7NO += value; }
-            remove { r5JrHsq7NO -= value; }
+            add { surveyHandler += value; }
+            remove { surveyHandler -= value; }
         }
 
         public event YawEventHandler YawEvent
         {
-            add { aS5ru64gLK += value; }
-            remove { aS5ru64gLK -= value; }
+            add { yawHandler += value; }
+            remove { yawHandler -= value; }
         }
 
         public event DogEventHandler DogEvent
         {
-            add { Q5orSKSq9j += value; }
-            remove { Q5orSKSq9j -= value; }
+            add { dogHandler += value; }
+            remove { dogHandler -= value; }
         }
 
         public event MyOwn ThemeChange
         {
-            add { TLcr9b0t13 += value; }
-            remove { TLcr9b0t13 -= value; }
+            add { myOwn += value; }
+            remove { myOwn -= value; }
         }
 
         #endregion
@@ -69,39 +62,39 @@ namespace SingleSurvey
         /// </summary>
         public SurveyMainForm()
         {
-            BV70tf7R0X = new LayoutPersistor();
-            Xa20D3fE6i = HiMaxSys.CurrentDisplayConfig.AlarmsParam;
-            zX1r4NX5kq = new OperateDeceiveConfigXML();
+            layoutPersistor = new LayoutPersistor();
+            alarms = HiMaxSys.CurrentDisplayConfig.AlarmsParam;
+            deviceConfig = new OperateDeceiveConfigXML();
             IsNorthUp = true;
             IsLineUp = true;
             FollowBoat = true;
             headingType = HeadingType.headingOther;
             currentTask = HiMaxSys.ProjectTask;
             //pps最后更新，用于测试有无PPS
-            HeNrorrYxJ = new PPSInfo();
+            ppsInfo = new PPSInfo();
             //是否第一次开始
-            fasrRQe6TM = true;
-            mk2rEHs4Rp = new List<SingleSurvey.Controls.OutPortFormat>();
-            CwqrAopnkR = new Survey.Controls.UserEventArgs();
-            cRur7ycUHv = new Survey.Controls.UserEventArgs[0];
+            ppsFlag = true;
+            outPortFormats = new List<SingleSurvey.Controls.OutPortFormat>();
+            userEventArgs = new Survey.Controls.UserEventArgs();
+            userEventArgsList = new Survey.Controls.UserEventArgs[0];
             //字体颜色设置
-            l4LrMKjcVT = new SingleSurvey.DataStruct.NaviRender();
-            yUErjBN7AN = new System.Windows.Forms.Timer();
-            iEXrlLnIte = new System.Windows.Forms.Timer();
+            naviRender = new SingleSurvey.DataStruct.NaviRender();
+            timer1 = new System.Windows.Forms.Timer();
+            timer2 = new System.Windows.Forms.Timer();
             // Manual reset: once signalled, the handle stays signalled until it is reset
             // explicitly.
-            O2Sr1s7lK6 = new EventWaitHandle(false, EventResetMode.ManualReset);
-            b5PrnoeGe3 = CultureInfo.GetCultureInfo(TypeDevice.CultureEnUS);
-            JATrIYkSsO = CultureInfo.GetCultureInfo(TypeDevice.CultureZhCN);
-            DU1rUZ9Ttj = 200;
-            OBnrieSBdA = new StringBuilder();
+            waitHandle = new EventWaitHandle(false, EventResetMode.ManualReset);
+            culture1 = CultureInfo.GetCultureInfo(TypeDevice.CultureEnUS);
+            culture2 = CultureInfo.GetCultureInfo(TypeDevice.CultureZhCN);
+            runtimeValue1 = 200;
+            textBuilder = new StringBuilder();
             chartLayerList = new List<ChartLayer>();
             chartLayerListDefult = new List<ChartLayer>();
-            aecrh3lmxH = new SingleSurvey.DataStruct.YawData();
+            yawData = new SingleSurvey.DataStruct.YawData();
             proMapLayerData = new SurveyLib.ProMapManager();
             IsSingleSurvey = true;
             // int.MaxValue is the starting value until a real one is assigned.
-            hoCrB8g54V = int.MaxValue;
+            ownValue = int.MaxValue;
 
             ChildType = 1;
             this.FormBorderStyle = FormBorderStyle.Sizable;
@@ -138,13 +131,13 @@ namespace SingleSurvey
 
         public DisplayMode IsSimpleMode
         {
-            get { return inRrscLa7m; }
+            get { return displayMode; }
             set
             {
                 // The mode is stored before the toolbar is rebuilt; any value not handled below
                 // falls back to the default layout.
-                inRrscLa7m = value;
-                switch (inRrscLa7m)
+                displayMode = value;
+                switch (displayMode)
                 {
                     case DisplayMode.Defualt:
                         ReDockMenus();

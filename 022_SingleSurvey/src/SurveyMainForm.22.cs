@@ -15,8 +15,6 @@ using Collector;
 
 using WeifenLuo.WinFormsUI.Docking;
 
-using MapLib;
-using CoordLib;
 using SurveyLib;
 using Survey.Controls;
 using SingleSurvey.Controls;
@@ -31,11 +29,11 @@ namespace SingleSurvey
         /// </summary>
         public SurveyMainForm(bool showAsCode)
         {
-            this.BV70tf7R0X = new LayoutPersistor();
-            this.Xa20D3fE6i = HiMaxSys.CurrentDisplayConfig.AlarmsParam;
+            this.layoutPersistor = new LayoutPersistor();
+            this.alarms = HiMaxSys.CurrentDisplayConfig.AlarmsParam;
 
             #region INI
-            this.zX1r4NX5kq = new OperateDeceiveConfigXML();
+            this.deviceConfig = new OperateDeceiveConfigXML();
             #endregion
 
             this.IsNorthUp = true;
@@ -45,40 +43,40 @@ namespace SingleSurvey
 
             // 当前的工程参数设置
             this.currentTask = HiMaxSys.ProjectTask;
-            this.HeNrorrYxJ = new PPSInfo();
-            this.fasrRQe6TM = true;
+            this.ppsInfo = new PPSInfo();
+            this.ppsFlag = true;
 
             #region 输出端口
-            this.mk2rEHs4Rp = new List<OutPortFormat>();
+            this.outPortFormats = new List<OutPortFormat>();
             #endregion
 
-            this.CwqrAopnkR = new Survey.Controls.UserEventArgs();
-            this.cRur7ycUHv = new Survey.Controls.UserEventArgs[0];
-            this.l4LrMKjcVT = new NaviRender();
+            this.userEventArgs = new Survey.Controls.UserEventArgs();
+            this.userEventArgsList = new Survey.Controls.UserEventArgs[0];
+            this.naviRender = new NaviRender();
 
-            this.yUErjBN7AN = new System.Windows.Forms.Timer();
-            this.iEXrlLnIte = new System.Windows.Forms.Timer();
+            this.timer1 = new System.Windows.Forms.Timer();
+            this.timer2 = new System.Windows.Forms.Timer();
 
             // The handle is created unsignalled and in manual-reset mode, so once Set it stays
             // signalled for every waiter until Reset is called.
-            this.O2Sr1s7lK6 =
+            this.waitHandle =
                 new EventWaitHandle(false, EventResetMode.ManualReset);
 
             // The current culture and UI culture are captured while still on the constructing
             // thread.
-            this.b5PrnoeGe3 = Thread.CurrentThread.CurrentCulture;
-            this.JATrIYkSsO = Thread.CurrentThread.CurrentUICulture;
+            this.culture1 = Thread.CurrentThread.CurrentCulture;
+            this.culture2 = Thread.CurrentThread.CurrentUICulture;
 
             #region 绘图
-            this.DU1rUZ9Ttj = 200;
-            this.OBnrieSBdA = new StringBuilder();
+            this.runtimeValue1 = 200;
+            this.textBuilder = new StringBuilder();
 
             this.chartLayerList = new List<ChartLayer>();
             this.chartLayerListDefult = new List<ChartLayer>();
             #endregion
 
             #region 数据存储
-            this.aecrh3lmxH = new YawData();
+            this.yawData = new YawData();
             #endregion
 
             #region APL
@@ -89,7 +87,7 @@ namespace SingleSurvey
             this.IsSingleSurvey = true;
 
             // 报警窗口的 彈出前的位置紀錄
-            this.hoCrB8g54V = int.MaxValue;
+            this.ownValue = int.MaxValue;
 
             this.ChildType = 1;
             this.FormBorderStyle = FormBorderStyle.Sizable;
@@ -131,28 +129,28 @@ namespace SingleSurvey
             // PerformClickPersist is a dictionary keyed by the menu item type name, and Add throws
             // on a duplicate key, so any earlier entry is removed before the current menu item is
             // registered.
-            if (this.BV70tf7R0X.PerformClickPersist.ContainsKey(
+            if (this.layoutPersistor.PerformClickPersist.ContainsKey(
                 typeof(AlarmParamMenuItem).ToString()))
             {
-                this.BV70tf7R0X.PerformClickPersist.Remove(
+                this.layoutPersistor.PerformClickPersist.Remove(
                     typeof(AlarmParamMenuItem).ToString());
             }
 
             // Registering the alarm menu item lets the layout persistor click it again so its
             // window can be reopened.
-            this.BV70tf7R0X.PerformClickPersist.Add(
+            this.layoutPersistor.PerformClickPersist.Add(
                 typeof(AlarmParamMenuItem).ToString(), toolStripMenuItemAlarm);
 
-            if (this.BV70tf7R0X.PerformClickPersist.ContainsKey(
+            if (this.layoutPersistor.PerformClickPersist.ContainsKey(
                 typeof(CPSMenuItem).ToString()))
             {
-                this.BV70tf7R0X.PerformClickPersist.Remove(
+                this.layoutPersistor.PerformClickPersist.Remove(
                     typeof(CPSMenuItem).ToString());
             }
 
             // The camera menu item is registered under the CPSMenuItem type name in the same
             // remove-then-add way.
-            this.BV70tf7R0X.PerformClickPersist.Add(
+            this.layoutPersistor.PerformClickPersist.Add(
                 typeof(CPSMenuItem).ToString(), toolStripMenuItemCamera);
         }
 
@@ -188,14 +186,14 @@ namespace SingleSurvey
             if (this.TopLevel)
             {
                 ((SingleSurveyInfo)this.SurveyInfo).Tagging += new EventHandler(BoWOGFK43c);
-                r5JrHsq7NO((SingleSurveyInfo)this.SurveyInfo);
+                surveyHandler((SingleSurveyInfo)this.SurveyInfo);
             }
             #endregion
 
             #region 声纳定位
             if (this.TopLevel)
             {
-                Q5orSKSq9j(false);
+                dogHandler(false);
             }
             #endregion
 
@@ -205,11 +203,11 @@ namespace SingleSurvey
             // The capture thread is given this thread's culture so it formats and parses numbers
             // the same way as the UI. It is a background thread, so it doesn't keep the process
             // alive once the form closes.
-            osFrFiiWwx = new Thread(new ThreadStart(Tvh0f8fNVB));
-            osFrFiiWwx.CurrentCulture = Thread.CurrentThread.CurrentCulture;
-            osFrFiiWwx.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
-            osFrFiiWwx.IsBackground = true;
-            osFrFiiWwx.Start();
+            secondThread = new Thread(new ThreadStart(Tvh0f8fNVB));
+            secondThread.CurrentCulture = Thread.CurrentThread.CurrentCulture;
+            secondThread.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
+            secondThread.IsBackground = true;
+            secondThread.Start();
             #endregion
 
             // The hotkey image names are added to the tooltips only in the Light software type.

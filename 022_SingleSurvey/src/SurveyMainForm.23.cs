@@ -4,26 +4,13 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Survey;
 using Collector;
-using Collector.Database;
-using Collector.Interface;
 using SurveyLib;
-using Survey.Comm;
-using MapLib;
-using SurveyLib.Controls;
-using SurveyLib.Server;
-using Collector.Key;
-using MapLib.Layer;
-using Survey.Files;
 using SingleSurveyLib;
 
-using Collector.Render;
 using SingleSurvey;
 using System.Drawing.Drawing2D;
-using QUADATIACommLib;
 using ControlLib;
 using HCollector.DataSturct;
-using SurveyLib.Operation;
-using SurveyLib.Collector.Sounder;
 using SingleSurvey.Controls;
 
 namespace SingleSurvey
@@ -127,11 +114,11 @@ namespace SingleSurvey
 
             // Any exception from aborting the thread is swallowed so that the form still finishes
             // closing.
-            if (osFrFiiWwx != null)
+            if (secondThread != null)
             {
                 try
                 {
-                    osFrFiiWwx.Abort();
+                    secondThread.Abort();
                 }
                 catch
                 {
@@ -287,10 +274,10 @@ namespace SingleSurvey
             // Moves smaller than 3 pixels on both axes from the last handled point are ignored.
             // The reference point and time are only updated at the end of a handled move, so a
             // slow drift still adds up to a handled move.
-            if (Math.Abs(jE6raXjftH.X - e.X) < 3 && Math.Abs(jE6raXjftH.Y - e.Y) < 3)
+            if (Math.Abs(savedPoint.X - e.X) < 3 && Math.Abs(savedPoint.Y - e.Y) < 3)
                 return;
             // Moves that arrive within 25 ms of the last handled move are dropped.
-            if (Math.Abs(Environment.TickCount - rscrycriK6) < 25)
+            if (Math.Abs(Environment.TickCount - runtimeValue4) < 25)
                 return;
 
             PointXY mapPoint = chartLayersViewer.ChartLayer.ScreenToCoord(e.Location);
@@ -354,8 +341,8 @@ namespace SingleSurvey
 
             // The time and position are stored only after a handled move, and they are the
             // reference for both thresholds above.
-            rscrycriK6 = Environment.TickCount;
-            jE6raXjftH = e.Location;
+            runtimeValue4 = Environment.TickCount;
+            savedPoint = e.Location;
         }
 
         /// <summary>

@@ -11,10 +11,8 @@ using Survey.Controls;
 
 using Collector;
 using PlanLine;
-using HCollector.Files;
 
 using SingleSurvey.Properties;
-using MapLib;
 
 namespace SingleSurvey
 {
@@ -94,12 +92,12 @@ namespace SingleSurvey
             chartLayersViewer.Editor = Operation.None;
             // The tool form reference is cleared when processing starts; later handlers that read
             // it must run only while it is set.
-            v0DrfPLP1s = null;
+            lineToolForm = null;
         }
 
         private void LineTool2Form_OnOperationChanged(object sender, EventArgs e)
         {
-            if (v0DrfPLP1s.Operation == Survey.Controls.LineTool2Form.Operation.Complete)
+            if (lineToolForm.Operation == Survey.Controls.LineTool2Form.Operation.Complete)
             {
                 EditLineOperation = Survey.Controls.LineToolForm.Operation.Complete;
                 if (EditLine != null)
@@ -107,35 +105,35 @@ namespace SingleSurvey
                     saUK9KctIuJtqKAoLWJ(fjEQ3wLiyvedY4GoTc0(planLineLayer), EditLine);
                 }
             }
-            else if (v0DrfPLP1s.Operation == Survey.Controls.LineTool2Form.Operation.Add)
+            else if (lineToolForm.Operation == Survey.Controls.LineTool2Form.Operation.Add)
             {
                 EditLineOperation = Survey.Controls.LineToolForm.Operation.Add;
                 chartLayersViewer.Cursor = chartViewerCursor[11];
                 IrRZIHeTsfQRQ75Dg38(toolStripStatusLabelTip, uQNhfncxgANd37vGZJW());
             }
-            else if (v0DrfPLP1s.Operation == Survey.Controls.LineTool2Form.Operation.Emend)
+            else if (lineToolForm.Operation == Survey.Controls.LineTool2Form.Operation.Emend)
             {
                 EditLineOperation = Survey.Controls.LineToolForm.Operation.Emend;
                 chartLayersViewer.Cursor = chartViewerCursor[12];
                 IrRZIHeTsfQRQ75Dg38(toolStripStatusLabelTip, Rt76bCcJBOCbh5i8Q69());
             }
-            else if (v0DrfPLP1s.Operation == Survey.Controls.LineTool2Form.Operation.Optimize)
+            else if (lineToolForm.Operation == Survey.Controls.LineTool2Form.Operation.Optimize)
             {
                 EditLineOperation = Survey.Controls.LineToolForm.Operation.Optimize;
                 chartLayersViewer.Cursor = chartViewerCursor[13];
                 IrRZIHeTsfQRQ75Dg38(toolStripStatusLabelTip, yrHo67cjHP6fNC9mFCD());
             }
-            else if (v0DrfPLP1s.Operation == Survey.Controls.LineTool2Form.Operation.Operating)
+            else if (lineToolForm.Operation == Survey.Controls.LineTool2Form.Operation.Operating)
             {
                 // While operating, the edit line becomes the caught line only when the tool
                 // reports so; otherwise the catch is cleared and the layer is updated either way.
-                if (riJU3Ac6onIHEGJ5pMl(v0DrfPLP1s))
+                if (riJU3Ac6onIHEGJ5pMl(lineToolForm))
                     CatchPlanLine = EditLine;
                 else
                     CatchPlanLine = null;
                 planLineLayer.CatchPlanLine = CatchPlanLine;
             }
-            else if (v0DrfPLP1s.Operation == Survey.Controls.LineTool2Form.Operation.Cancel)
+            else if (lineToolForm.Operation == Survey.Controls.LineTool2Form.Operation.Cancel)
             {
                 xERAL2c93rkgFWSZ6wt(this);
             }
@@ -151,9 +149,9 @@ namespace SingleSurvey
 
                 // The line tool window is centred horizontally over the work area, shifted 40
                 // pixels left and 5 pixels down from the top.
-                if (v0DrfPLP1s != null)
-                    UpXC64cQ26Nx6bbfFJu(v0DrfPLP1s, CO5Asbcbe2cRiJeoeBP(this, new Point(workArea.Left + workArea.Width / 2 - ihBcLePN2LxMMfJgLYA(v0DrfPLP1s) / 2 - 40, workArea.Top + 5)));
-                H3LrCUZsw4 = Khl6AWTu6NgJrw9gfUf(chartLayersViewer);
+                if (lineToolForm != null)
+                    UpXC64cQ26Nx6bbfFJu(lineToolForm, CO5Asbcbe2cRiJeoeBP(this, new Point(workArea.Left + workArea.Width / 2 - ihBcLePN2LxMMfJgLYA(lineToolForm) / 2 - 40, workArea.Top + 5)));
+                mousePoint = Khl6AWTu6NgJrw9gfUf(chartLayersViewer);
             }
         }
 
@@ -161,9 +159,9 @@ namespace SingleSurvey
         {
             if (POZQH8PP8Q909iiUDw5(this))
             {
-                if (v0DrfPLP1s != null)
+                if (lineToolForm != null)
                 {
-                    UpXC64cQ26Nx6bbfFJu(v0DrfPLP1s, CO5Asbcbe2cRiJeoeBP(this, new Point(workArea.Left + workArea.Width / 2 - ihBcLePN2LxMMfJgLYA(v0DrfPLP1s) / 2 - 40, workArea.Top + 5)));
+                    UpXC64cQ26Nx6bbfFJu(lineToolForm, CO5Asbcbe2cRiJeoeBP(this, new Point(workArea.Left + workArea.Width / 2 - ihBcLePN2LxMMfJgLYA(lineToolForm) / 2 - 40, workArea.Top + 5)));
                 }
                 if (statusForm != null)
                 {
@@ -175,9 +173,9 @@ namespace SingleSurvey
             }
             // int.MaxValue marks that no previous size value has been recorded yet, so the first
             // call seeds it from the current size and the ratio comes out as 1.
-            if (hoCrB8g54V == int.MaxValue)
+            if (ownValue == int.MaxValue)
             {
-                this.hoCrB8g54V = myUmb6PK28iQwmt1G9Z(vMug3ycsQhFqoRDH08k(this).Height, vMug3ycsQhFqoRDH08k(this).Width);
+                this.ownValue = myUmb6PK28iQwmt1G9Z(vMug3ycsQhFqoRDH08k(this).Height, vMug3ycsQhFqoRDH08k(this).Width);
             }
             Size s = vMug3ycsQhFqoRDH08k(this);
             int dely = myUmb6PK28iQwmt1G9Z(s.Height, s.Width);
@@ -188,24 +186,24 @@ namespace SingleSurvey
             // scale * previous value / new value. Example: scale 8, previous 600, new 300 gives
             // 16. The previous value is stored at the end so the next zoom compares against this
             // one.
-            int zoomy = KyMS4LTyUugbg38teiv(CDCprLePe6tV1DxThCC(chartLayersViewer)) * hoCrB8g54V / dely;
+            int zoomy = KyMS4LTyUugbg38teiv(CDCprLePe6tV1DxThCC(chartLayersViewer)) * ownValue / dely;
             Ga62a2THSPKRhKcageR(chartLayersViewer);
-            JUFwR8ckt0oSXSp6cXQ(chartLayersViewer, VlJrckRmDN.dNorth, VlJrckRmDN.dEast, zoomy);
+            JUFwR8ckt0oSXSp6cXQ(chartLayersViewer, editPoint.dNorth, editPoint.dEast, zoomy);
             jv4sOaTtVcSiw5Tx9aO(chartLayersViewer);
             lCxfDWCmg123agFqMnK(chartLayersViewer);
-            hoCrB8g54V = dely;
+            ownValue = dely;
         }
 
         private void chartLayersViewer_MouseMove(IntPtr handle)
         {
-            ((CoordinateLayer)chartLayersViewer.CoordinateLayer).ScreenToCoord(Khl6AWTu6NgJrw9gfUf(chartLayersViewer), ref VlJrckRmDN);
+            ((CoordinateLayer)chartLayersViewer.CoordinateLayer).ScreenToCoord(Khl6AWTu6NgJrw9gfUf(chartLayersViewer), ref editPoint);
             // The chart is refreshed at most once per 12000 units of the elapsed-time difference,
             // so continuous pointer movement does not redraw on every event; the coordinate update
             // above still runs on each move.
-            if (zdBhX5e8suNSlGxVBYw(u0f19GlBKEM4GkqR8Zs() - YYarJvkTxa) > 12000)
+            if (zdBhX5e8suNSlGxVBYw(u0f19GlBKEM4GkqR8Zs() - runtimeValue5) > 12000)
             {
                 lCxfDWCmg123agFqMnK(chartLayersViewer);
-                YYarJvkTxa = u0f19GlBKEM4GkqR8Zs();
+                runtimeValue5 = u0f19GlBKEM4GkqR8Zs();
             }
         }
 

@@ -2,31 +2,16 @@ using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using Crom.Controls.Docking;
 using Crom.Controls;
-using Valsavel.MapEditor;
-using Valsavel.MEStreamLibN;
 using System.Drawing.Drawing2D;
-using HydroPlatform;
 using DeviceDriver;
 using HCollector.DataSturct;
 using SurveyLib;
 using ControlLib;
 
-using PropertyTabLib;
-using PropTabPageLibN;
-using QUADATIACommLib;
-using Valsavel.MapObject;
 
 
-using WindowAPI;
-using __Application;
-using SurveyBlackBox.BLL;
-using HydroPlatformNew;
-using HCollectorImp;
 using System.Xml.Serialization;
-using DeviceCollection;
-using HCGuideLib;
 using HCollector;
-using HiMaxSys;
 using Survey;
 
 

@@ -9,11 +9,8 @@ using SingleSurveyLib;
 using Survey;
 using SurveyLib;
 using WeifenLuo.WinFormsUI.Docking;
-using QUADATIACore;
 using Crom.Controls.Docking;
 using HCollector.FunctionClass;
-using SurveyLib.LayoutPoveridor;
-using SurveyLib.HMarkData;
 using Survey.Controls;
 using QUADATIA.CoordLib;
 
@@ -23,13 +20,13 @@ namespace SingleSurvey
     {
         private void RefreshTheme_Click(object sender, EventArgs e)
         {
-            TLcr9b0t13();
+            myOwn();
             chartLayersViewer.Invalidate();
         }
 
         private void RefreshTheme_Changed(object sender, EventArgs e)
         {
-            TLcr9b0t13();
+            myOwn();
             chartLayersViewer.Invalidate();
         }
 
@@ -52,12 +49,12 @@ namespace SingleSurvey
         {
             // The flag is set only while the record info is applied and the ship shift index is
             // captured, and it is cleared afterwards.
-            p0ArkB1Sct = true;
+            runtimeFlag2 = true;
 
             GYTMJuQTRwndaxCLKqm((SingleSurveyInfo)SurveyInfo);
-            mL2rLR6WBF = ShipData.ShiftIndex;
+            runtimeValue3 = ShipData.ShiftIndex;
 
-            p0ArkB1Sct = false;
+            runtimeFlag2 = false;
         }
 
         private void UpdateSurveyInfo_Closed(object sender, EventArgs e)
@@ -128,12 +125,12 @@ namespace SingleSurvey
                 return;
             }
 
-            fOA9TRQBRUSyIl8lErm(BV70tf7R0X, HiMaxSys.CurrentDisplayConfig);
+            fOA9TRQBRUSyIl8lErm(layoutPersistor, HiMaxSys.CurrentDisplayConfig);
 
             // Builds the layout file path from three parts; if loading it fails, the default
             // layout is restored instead and the XML layout callback is skipped.
-            string layoutFileName = (string)CGeUj9CoaiSxLHkEnNB(qN5LwVTPJUGaRMCtyum(), YsQADVep6TfJ95nwuhs(642), (string)kiAnYNCa6KOMrRrvKJc(q1ARqMCDYdsoEIxfxOs(BV70tf7R0X)) + YsQADVep6TfJ95nwuhs(668));
-            if (!x3wDo9C543qiR2DKkXZ(BV70tf7R0X, layoutFileName))
+            string layoutFileName = (string)CGeUj9CoaiSxLHkEnNB(qN5LwVTPJUGaRMCtyum(), YsQADVep6TfJ95nwuhs(642), (string)kiAnYNCa6KOMrRrvKJc(q1ARqMCDYdsoEIxfxOs(layoutPersistor)) + YsQADVep6TfJ95nwuhs(668));
+            if (!x3wDo9C543qiR2DKkXZ(layoutPersistor, layoutFileName))
             {
                 ResetDefaultLayout();
                 return;

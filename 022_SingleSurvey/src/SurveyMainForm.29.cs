@@ -7,15 +7,12 @@ using Crom.Controls.Docking;
 
 using HCollector;
 using HCollector.DataSturct;
-using HCollector.Function;
 
-using HCamFunc;
 using ControlLib;
 using Collector;
 using WindowsAPI;
 
 using SingleSurvey.Controls;
-using SingleSurvey.TalsaTecCtrl;
 using Survey;
 using SurveyLib;
 using Survey.Controls;

@@ -22,15 +22,15 @@ namespace SingleSurvey
 			// Each call to this method adds another forwarding handler to the shared static
 			// delegate, so calling it twice delivers every update twice.
 			SurveyMainForm.GetNewData = (Action<List<GpsDataEx>, CompassInfo, HeadingInfo>)Delegate.Combine(SurveyMainForm.GetNewData, new Action<List<GpsDataEx>, CompassInfo, HeadingInfo>(this.ForwardNewData));
-			this.wysretaSk4 = false;
-			gVBkx2eSW5iLy0nsEk3(this.O2Sr1s7lK6);
+			this.runtimeFlag1 = false;
+			gVBkx2eSW5iLy0nsEk3(this.waitHandle);
 			// When the receiver's serial port matches the value returned by this call, no devices
 			// are opened here. Only a one-second timer is started.
 			if (this.currentTask.DeviceParasGNSS.PortName == Rw8IKce0q6S0LplnDLY() && this.currentTask.DeviceParasGNSS.CommType == QuadatiaCommunication.CommSerialPort)
 			{
-				this.yUErjBN7AN.Interval = 1000;
-				this.yUErjBN7AN.Tick += new EventHandler(this.MBROPoIaID);
-				this.yUErjBN7AN.Enabled = true;
+				this.timer1.Interval = 1000;
+				this.timer1.Tick += new EventHandler(this.MBROPoIaID);
+				this.timer1.Enabled = true;
 			}
 			else
 			{
@@ -94,16 +94,16 @@ namespace SingleSurvey
 				if (this.IsSingleSurvey)
 				{
 					KJQOomGcNJ();
-					this.OQqrZEoNrL = new Thread(this.Qn0ORHc6i7);
+					this.workerThread = new Thread(this.Qn0ORHc6i7);
 					// The worker copies the interface's culture, so numbers and text it formats
 					// match those shown on the form.
-					this.OQqrZEoNrL.CurrentCulture = Thread.CurrentThread.CurrentCulture;
-					this.OQqrZEoNrL.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
+					this.workerThread.CurrentCulture = Thread.CurrentThread.CurrentCulture;
+					this.workerThread.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
 					// As a background thread, it does not keep the process alive when the form
 					// closes.
-					this.OQqrZEoNrL.IsBackground = true;
-					this.OQqrZEoNrL.Priority = ThreadPriority.BelowNormal;
-					this.OQqrZEoNrL.Start();
+					this.workerThread.IsBackground = true;
+					this.workerThread.Priority = ThreadPriority.BelowNormal;
+					this.workerThread.Start();
 				}
 			}
 			// Any exception while opening the time-pulse inputs is caught here, and it leaves the

@@ -9,13 +9,10 @@ using Crom.Controls.Docking;
 using Collector;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
-using HCollector.HardWare;
-using HCollector.Forms;
 using SingleSurvey.Controls;
 
 using SurveyLib;
 using SingleSurveyLib;
-using SingleSurveyLib.PlanLine;
 using Survey;
 using System.Text;
 namespace SingleSurvey

@@ -29,17 +29,17 @@ namespace SingleSurvey
             internal void SendRecord(object sender, EventArgs e)
             {
                 SurveyMainForm form = owner.av;
-                if (form.gbMrVI997d != null)
-                    form.OWnOfIApD5(form.gbMrVI997d, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, record);
+                if (form.textValue1 != null)
+                    form.OWnOfIApD5(form.textValue1, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, record);
                 // Every output format with IsUseRMC set causes its own write, so two such formats
                 // send the record twice.
-                foreach (OutPortFormat s in form.mk2rEHs4Rp)
+                foreach (OutPortFormat s in form.outPortFormats)
                 {
                     if (s.IsUseRMC)
                     {
-                        if (form.gbMrVI997d == null)
+                        if (form.textValue1 == null)
                             continue;
-                        form.OWnOfIApD5(form.qSdrNlO3o7, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, record);
+                        form.OWnOfIApD5(form.textValue2, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, record);
                     }
                 }
             }
@@ -97,16 +97,16 @@ namespace SingleSurvey
 
             internal void SendTrack(object sender, EventArgs e)
             {
-                if (form.gbMrVI997d != null)
-                    form.OWnOfIApD5(form.gbMrVI997d, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, trackPos);
+                if (form.textValue1 != null)
+                    form.OWnOfIApD5(form.textValue1, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, trackPos);
                 // Follows the same port rules and mark-number offset as RecordSender.SendRecord.
-                foreach (OutPortFormat m in form.mk2rEHs4Rp)
+                foreach (OutPortFormat m in form.outPortFormats)
                 {
                     if (m.IsUseRMC)
                     {
-                        if (form.gbMrVI997d == null)
+                        if (form.textValue1 == null)
                             continue;
-                        form.OWnOfIApD5(form.qSdrNlO3o7, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, trackPos);
+                        form.OWnOfIApD5(form.textValue2, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, trackPos);
                     }
                 }
             }

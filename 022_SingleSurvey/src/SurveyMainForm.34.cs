@@ -9,9 +9,6 @@ using Collector;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
 using HCollector.Controls;
-using HCollector.UserSetting.Bulider;
-using HCollector.UserSetting.Data;
-using HCollector.Software;
 using Survey;
 
 using DeviceDriver;

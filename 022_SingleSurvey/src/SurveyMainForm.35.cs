@@ -4,18 +4,13 @@ using System.Windows.Forms;
 using System.Drawing;
 using WeifenLuo.WinFormsUI.Docking;
 using Survey;
-using Survey.CtrlAdapter;
 using Survey.Controls;
-using SurveyLib.DataCtrl;
 using SingleSurvey.Controls;
 using HCollector;
 using ControlLib;
-using QUADATIA.Common;
 using SurveyLib;
 using Collector;
 using Crom.Controls.Docking;
-using SurveyLib.Model;
-using SurveyLib.ConfigCtrl;
 using HCollector.DataSturct;
 
 

@@ -1,13 +1,8 @@
 using System.Collections.Concurrent;
 using System.Net.Sockets;
 using System.Windows.Forms;
-using SingleSurvey.Hook;
-using HCollector.Collector;
 using WeifenLuo.WinFormsUI.Docking;
 using HCollector.DataSturct;
-using HCollector.Interface;
-using SingleSurvey.API;
-using QUADATIA.Collector;
 
 namespace SingleSurvey
 {

@@ -10,7 +10,6 @@ using HCollector;
 using HCollector.Controls;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
-using HCollector.Properties;
 using SingleSurveyLib;
 using Survey;
 using WeifenLuo.WinFormsUI.Docking;
@@ -35,17 +34,17 @@ namespace SingleSurvey
             // The processing timer and worker are stopped and the wait handle is signalled before
             // the thread is aborted, so a worker blocked on the handle wakes up rather than
             // staying parked during shutdown.
-            yUErjBN7AN.Enabled = false;
-            iEXrlLnIte.Stop();
-            O2Sr1s7lK6.Set();
+            timer1.Enabled = false;
+            timer2.Stop();
+            waitHandle.Set();
 
-            if (OQqrZEoNrL != null)
+            if (workerThread != null)
             {
                 // Abort can throw if the thread is already finished or in a state that rejects it;
                 // the exception is swallowed so device release below still runs.
                 try
                 {
-                    OQqrZEoNrL.Abort();
+                    workerThread.Abort();
                 }
                 catch
                 {
@@ -171,7 +170,7 @@ namespace SingleSurvey
                 toolStripButtonThemeChange.Text = Resources.ThemeLightText;
                 HiMaxSys.themestyle = ThemeStyle.dark;
                 toolStripButtonThemeChange.Image = Resources.light;
-                TLcr9b0t13.Refresh();
+                myOwn.Refresh();
 
                 // Invoke needs a window handle; without one the theme is recorded but the repaint
                 // is skipped.

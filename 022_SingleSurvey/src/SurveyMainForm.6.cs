@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Survey.FunctionClass;
 using Survey;
 using WeifenLuo.WinFormsUI.Docking;
 using HCollector.FunctionClass;
@@ -74,12 +73,12 @@ namespace SingleSurvey
                 // The clock is set only once and only from a fix whose year is after 2000. The
                 // flag is cleared only when the set succeeds, so a failure is swallowed and
                 // retried on the next fix.
-                if (fasrRQe6TM && theTime.Year > 2000)
+                if (ppsFlag && theTime.Year > 2000)
                 {
                     try
                     {
                         WelbeNor.Collector.TimeSet.TimeSetHelper(theTime);
-                        fasrRQe6TM = false;
+                        ppsFlag = false;
                     }
                     catch (Exception)
                     {
@@ -88,8 +87,8 @@ namespace SingleSurvey
 
 
                 // The thread cultures are set before any values are formatted or compared.
-                Thread.CurrentThread.CurrentCulture = b5PrnoeGe3;
-                Thread.CurrentThread.CurrentUICulture = JATrIYkSsO;
+                Thread.CurrentThread.CurrentCulture = culture1;
+                Thread.CurrentThread.CurrentUICulture = culture2;
                 // Blh84 holds radians, and this converts to degrees. For example, 0.5236 rad gives
                 // about 30 degrees.
                 newGpsInfo.Latitude = gpsData.Position.Data.Blh84.B * 180 / Math.PI;
@@ -119,9 +118,9 @@ namespace SingleSurvey
                     if (span.TotalSeconds > 0.01)
                         newGpsInfo.Speed = dist / span.TotalSeconds;
                     if (SurveyInfo.Recording)
-                        CDTrTlyGjg += dist;
+                        lastValue1 += dist;
                 }
-                yoor3ATadL = newGpsInfo.Speed;
+                lastValue2 = newGpsInfo.Speed;
 
 
                 #region
@@ -363,7 +362,7 @@ namespace SingleSurvey
                                                 {
                                                     case MarkInterval.Time:
                                                         // With no previous mark, the first record is marked.
-                                                        if (IoprYaeIHG == null)
+                                                        if (singleRecord == null)
                                                         {
                                                             shouldMark = true;
                                                         }
@@ -372,18 +371,18 @@ namespace SingleSurvey
                                                             // TimeInterval is in seconds. For example, 5 means a
                                                             // record is marked once 5000 ms have passed since
                                                             // the last mark.
-                                                            shouldMark = temp.Time.Subtract(IoprYaeIHG.Time).TotalMilliseconds >= currentTask.RecordParam.TimeInterval * 1000;
+                                                            shouldMark = temp.Time.Subtract(singleRecord.Time).TotalMilliseconds >= currentTask.RecordParam.TimeInterval * 1000;
                                                         }
 
                                                         break;
                                                     case MarkInterval.Distance:
-                                                        if (IoprYaeIHG == null)
+                                                        if (singleRecord == null)
                                                         {
                                                             shouldMark = true;
                                                         }
                                                         else
                                                         {
-                                                            shouldMark = Distance(temp.SampleB, temp.SampleL, IoprYaeIHG.SampleB, IoprYaeIHG.SampleL) >= currentTask.RecordParam.DistanceInterval;
+                                                            shouldMark = Distance(temp.SampleB, temp.SampleL, singleRecord.SampleB, singleRecord.SampleL) >= currentTask.RecordParam.DistanceInterval;
                                                         }
 
                                                         break;
@@ -393,7 +392,7 @@ namespace SingleSurvey
                                             if (shouldMark)
                                             {
                                                 temp.SampleQuality |= SingleRecord.DepthQuality.HardwarePrepared;
-                                                IoprYaeIHG = temp;
+                                                singleRecord = temp;
                                                 bMarkEvent = true;
                                                 // Invoke blocks until the UI thread has handled the
                                                 // mark event.
@@ -436,7 +435,7 @@ namespace SingleSurvey
                                         switch (currentTask.RecordParam.Interval)
                                         {
                                             case MarkInterval.Time:
-                                                if (xjvrdQ0DR7 == null)
+                                                if (trackRecord == null)
                                                 {
                                                     shouldMark = true;
                                                 }
@@ -445,18 +444,18 @@ namespace SingleSurvey
                                                     // This uses the same interval rules as sounding
                                                     // mode, measured against the last marked track
                                                     // point.
-                                                    shouldMark = trackPos.Time.Subtract(xjvrdQ0DR7.Time).TotalMilliseconds >= currentTask.RecordParam.TimeInterval * 1000;
+                                                    shouldMark = trackPos.Time.Subtract(trackRecord.Time).TotalMilliseconds >= currentTask.RecordParam.TimeInterval * 1000;
                                                 }
 
                                                 break;
                                             case MarkInterval.Distance:
-                                                if (xjvrdQ0DR7 == null)
+                                                if (trackRecord == null)
                                                 {
                                                     shouldMark = true;
                                                 }
                                                 else
                                                 {
-                                                    shouldMark = Distance(trackPos.SampleB, trackPos.SampleL, xjvrdQ0DR7.SampleB, xjvrdQ0DR7.SampleL) >= currentTask.RecordParam.DistanceInterval;
+                                                    shouldMark = Distance(trackPos.SampleB, trackPos.SampleL, trackRecord.SampleB, trackRecord.SampleL) >= currentTask.RecordParam.DistanceInterval;
                                                 }
 
                                                 break;
@@ -466,7 +465,7 @@ namespace SingleSurvey
                                     if (shouldMark)
                                     {
                                         trackPos.SampleQuality |= TrackRecord.TrackQuality.Marked;
-                                        xjvrdQ0DR7 = trackPos;
+                                        trackRecord = trackPos;
                                         bMarkEvent = true;
                                         if (base.IsHandleCreated)
                                             base.Invoke(new EventHandler(delegate { base.DataMarkEvent(trackPos); }));
@@ -504,7 +503,7 @@ namespace SingleSurvey
                     alarms.Add(qualityWarn);
                 }
 
-                if (Xa20D3fE6i.RecordErrorAlarm && warn != string.Empty)
+                if (alarms.RecordErrorAlarm && warn != string.Empty)
                 {
                     alarms.Add(warn);
                 }
@@ -512,9 +511,9 @@ namespace SingleSurvey
                 // The speed ratio picks the alarm level. With a limit of 10, a speed of 10.5
                 // (ratio 1.05) gives Mini, 12 (ratio 1.2) gives Yellow, and 14 (ratio 1.4) gives
                 // Red. A ratio of exactly 1.1 or 1.3 also falls to Yellow.
-                if (Xa20D3fE6i.SpeedAlarm && newGpsInfo.Speed > Xa20D3fE6i.SpeedLimit)
+                if (alarms.SpeedAlarm && newGpsInfo.Speed > alarms.SpeedLimit)
                 {
-                    double ratio = newGpsInfo.Speed / Xa20D3fE6i.SpeedLimit;
+                    double ratio = newGpsInfo.Speed / alarms.SpeedLimit;
                     if (ratio > 1 && ratio < 1.1)
                     {
                         alarms.Add(Resources.SpeedWarnningMini);
@@ -532,20 +531,20 @@ namespace SingleSurvey
 
                 // Only a sounding less than 1000 ticks old is checked, so a stale depth raises no
                 // shallow alarm.
-                if (Xa20D3fE6i.ShallowAlarm && Math.Abs(Environment.TickCount - ((SingleSurveyInfo)SurveyInfo).SingleSounder.Flag) < 1000)
+                if (alarms.ShallowAlarm && Math.Abs(Environment.TickCount - ((SingleSurveyInfo)SurveyInfo).SingleSounder.Flag) < 1000)
                 {
                     if (((SingleSurveyInfo)SurveyInfo).SingleSounder.Depth.Length > 0)
                     {
                         // A depth at or below the limit is shallow now. Above it, with a limit of
                         // 5, a depth of 5.3 (ratio 1.06) gives Mini and 5.8 (ratio 1.16) gives
                         // Near. A ratio of 1.2 or more raises nothing.
-                        if (Xa20D3fE6i.ShallowLimit >= ((SingleSurveyInfo)SurveyInfo).SingleSounder.Depth[0])
+                        if (alarms.ShallowLimit >= ((SingleSurveyInfo)SurveyInfo).SingleSounder.Depth[0])
                         {
                             alarms.Add(Resources.ShallowNow); //浅
                         }
                         else
                         {
-                            double ratio = ((SingleSurveyInfo)SurveyInfo).SingleSounder.Depth[0] / Xa20D3fE6i.ShallowLimit;
+                            double ratio = ((SingleSurveyInfo)SurveyInfo).SingleSounder.Depth[0] / alarms.ShallowLimit;
                             if (ratio > 1 && ratio < 1.1)
                             {
                                 alarms.Add(Resources.ShallowMini);
@@ -567,25 +566,25 @@ namespace SingleSurvey
                     trackPos.SampleQuality |= TrackRecord.TrackQuality.Marked;
                     if (HiMaxSys.SoftwareType == HiMaxType.Hidraft || HiMaxSys.SoftwareType == HiMaxType.MiniHiMax)
                     {
-                        trackPos.SampleB = IoprYaeIHG.SampleB;
-                        trackPos.SampleL = IoprYaeIHG.SampleL;
-                        trackPos.Time = IoprYaeIHG.Time;
-                        trackPos.MarkNumber = IoprYaeIHG.MarkNumber;
-                        trackPos.RecordNumber = IoprYaeIHG.RecordNumber;
-                        trackPos.Height = IoprYaeIHG.Height;
+                        trackPos.SampleB = singleRecord.SampleB;
+                        trackPos.SampleL = singleRecord.SampleL;
+                        trackPos.Time = singleRecord.Time;
+                        trackPos.MarkNumber = singleRecord.MarkNumber;
+                        trackPos.RecordNumber = singleRecord.RecordNumber;
+                        trackPos.Height = singleRecord.Height;
                     }
                 }
 
-                if (this.IFR02gAoFG != null)
+                if (this.TrackRecordChanged != null)
                 {
-                    this.IFR02gAoFG(this, trackPos);
+                    this.TrackRecordChanged(this, trackPos);
                 }
 
                 // The display is updated at most about once per 100 ticks, and the update is
                 // posted asynchronously to the UI thread.
-                if (Math.Abs(Environment.TickCount - gZTrvuSoU8) > 100 && !DAtrQZLMfF)
+                if (Math.Abs(Environment.TickCount - runtimeValue2) > 100 && !runtimeFlag3)
                 {
-                    gZTrvuSoU8 = Environment.TickCount;
+                    runtimeValue2 = Environment.TickCount;
                     if (base.IsHandleCreated)
                         base.BeginInvoke(new EventHandler(delegate { base.NewGPSInfo(newGpsInfo, qualityWarn, warn, alarmInfo); }));
                 }

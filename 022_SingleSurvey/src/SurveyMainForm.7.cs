@@ -13,7 +13,6 @@ using PlanLine;
 using SingleSurveyLib;
 using Survey;
 using SurveyLib;
-using WindowAPI;
 
 using WeifenLuo.WinFormsUI.Docking;
 using QUADATIA.CommunicationLibrary;
@@ -184,15 +183,15 @@ namespace SingleSurvey
 
             // Throttles the display to one refresh per 100 ms; Math.Abs keeps it working when
             // TickCount wraps negative.
-            if (Math.Abs(Environment.TickCount - mL2rLR6WBF) <= 100)
+            if (Math.Abs(Environment.TickCount - runtimeValue3) <= 100)
             {
                 return;
             }
-            if (p0ArkB1Sct)
+            if (runtimeFlag2)
             {
                 return;
             }
-            mL2rLR6WBF = Environment.TickCount;
+            runtimeValue3 = Environment.TickCount;
 
             if (!IsHandleCreated)
             {

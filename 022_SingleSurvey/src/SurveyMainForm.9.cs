@@ -16,12 +16,10 @@ using Survey;
 using WeifenLuo.WinFormsUI.Docking;
 
 
-using MapLib;
 using System.Xml.Serialization;
 using DXFReader;
 using MapImport;
 using ControlLib;
-using QUADATIA.Common;
 
 namespace SingleSurvey
 {
@@ -60,24 +58,24 @@ namespace SingleSurvey
 			// ms below.
 			if (LockBoat == true || IsNorthUp)
 			{
-				if (DU1rUZ9Ttj < 500)
+				if (runtimeValue1 < 500)
 				{
-					DU1rUZ9Ttj = 500;
+					runtimeValue1 = 500;
 				}
 			}
-			else if (DU1rUZ9Ttj < chartLayersViewer.RefreshTime)
+			else if (runtimeValue1 < chartLayersViewer.RefreshTime)
 			{
-				DU1rUZ9Ttj = chartLayersViewer.RefreshTime;
+				runtimeValue1 = chartLayersViewer.RefreshTime;
 			}
 
-			if (DU1rUZ9Ttj > 2000)
+			if (runtimeValue1 > 2000)
 			{
-				DU1rUZ9Ttj = 2000;
+				runtimeValue1 = 2000;
 			}
 
 			// Math.Abs keeps the throttle working when Environment.TickCount wraps from positive
 			// to negative after about 24.9 days of uptime.
-			if (Math.Abs(Environment.TickCount - HZvrb3DAq7) <= DU1rUZ9Ttj)
+			if (Math.Abs(Environment.TickCount - stateValue5) <= runtimeValue1)
 			{
 				return;
 			}
@@ -96,8 +94,8 @@ namespace SingleSurvey
 			// Next throttle interval is four times what this redraw took, so a 100 ms redraw holds
 			// off the next one for 400 ms; the bounds above then keep it within 500 or the viewer
 			// refresh time, and 2000 ms.
-			DU1rUZ9Ttj = Math.Abs(Environment.TickCount - k) * 4;
-			HZvrb3DAq7 = Environment.TickCount;
+			runtimeValue1 = Math.Abs(Environment.TickCount - k) * 4;
+			stateValue5 = Environment.TickCount;
 		}
 
 
@@ -135,7 +133,7 @@ namespace SingleSurvey
 
 			// A null lastPositionInfo only returns early when RecordErrorAlarm is set; the quality
 			// checks below dereference lastPositionInfo.
-			if (lastPositionInfo == null && Xa20D3fE6i.RecordErrorAlarm)
+			if (lastPositionInfo == null && alarms.RecordErrorAlarm)
 			{
 				return false;
 			}
@@ -202,7 +200,7 @@ namespace SingleSurvey
 				builder.AppendLine(Resource.AlarmSource.ComputerTimesAbnormal);
 			}
 
-			if (Xa20D3fE6i.DeviceErrorAlarm)
+			if (alarms.DeviceErrorAlarm)
 			{
 				if (builder.Length > 0)
 				{
@@ -231,10 +229,10 @@ namespace SingleSurvey
 				}
 			}
 
-			if (Xa20D3fE6i.SpeedAlarm && Math.Abs(Environment.TickCount - plFr0Y4OYO) > 2000
-				&& gpsInfo.Speed > Xa20D3fE6i.SpeedLimit)
+			if (alarms.SpeedAlarm && Math.Abs(Environment.TickCount - stateValue1) > 2000
+				&& gpsInfo.Speed > alarms.SpeedLimit)
 			{
-				speedRatio = gpsInfo.Speed / Xa20D3fE6i.SpeedLimit;
+				speedRatio = gpsInfo.Speed / alarms.SpeedLimit;
 				// Ratio bands: 1.0 to 1.1 is high, 1.1 to 1.3 is higher, above 1.3 is highest; a
 				// limit of 10 and speed 12 gives 1.2, higher.
 				if (speedRatio > 1.0 && speedRatio < 1.1)
@@ -251,9 +249,9 @@ namespace SingleSurvey
 				}
 			}
 
-			if (Xa20D3fE6i.ShallowAlarm && Math.Abs(Environment.TickCount - lQNrOCffTX) > 2000)
+			if (alarms.ShallowAlarm && Math.Abs(Environment.TickCount - stateValue2) > 2000)
 			{
-				lQNrOCffTX = Environment.TickCount;
+				stateValue2 = Environment.TickCount;
 			}
 
 			if (Math.Abs(Environment.TickCount - SurveyInfo.RPHInfo.Flag) > 2000)
@@ -261,46 +259,46 @@ namespace SingleSurvey
 				//如果RPH不可用，则显示报警信息
 				if (SurveyInfo.RPHInfo.Quality == RPHInfo.RPHQuality.Error)
 				{
-					if (Xa20D3fE6i.DeviceErrorAlarm)
+					if (alarms.DeviceErrorAlarm)
 					{
 						alarmList.Add(Resource.AlarmSource.RPHError);
 					}
 				}
 				else
 				{
-					if (Xa20D3fE6i.RollAlarm && Xa20D3fE6i.RollLimit <= Math.Abs(SurveyInfo.RPHInfo.Roll))
+					if (alarms.RollAlarm && alarms.RollLimit <= Math.Abs(SurveyInfo.RPHInfo.Roll))
 					{
 						alarmList.Add(Resource.AlarmSource.RollError);
 					}
 
-					if (Xa20D3fE6i.PitchAlarm && Xa20D3fE6i.PitchLimit <= Math.Abs(SurveyInfo.RPHInfo.Pitch))
+					if (alarms.PitchAlarm && alarms.PitchLimit <= Math.Abs(SurveyInfo.RPHInfo.Pitch))
 					{
 						alarmList.Add(Resource.AlarmSource.PitchError);
 					}
 
-					if (Xa20D3fE6i.HeaveAlarm && Xa20D3fE6i.RollLimit <= Math.Abs(SurveyInfo.RPHInfo.Heave * 100))
+					if (alarms.HeaveAlarm && alarms.RollLimit <= Math.Abs(SurveyInfo.RPHInfo.Heave * 100))
 					{
 						alarmList.Add(Resource.AlarmSource.RollError);
 					}
 				}
 			}
 
-			if (Xa20D3fE6i.RAMAlarm && Math.Abs(Environment.TickCount - sXn0zoWdhx) > 300000)
+			if (alarms.RAMAlarm && Math.Abs(Environment.TickCount - stateValue3) > 300000)
 			{
 				string ramText = Resource.AlarmSource.RAMError;
 				ramText = ramText.Substring(0, ramText.IndexOf(':'));
-				sXn0zoWdhx = Environment.TickCount;
+				stateValue3 = Environment.TickCount;
 			}
 
 			// Alarms are shown at most once every 2000 ms; alarms built in between are dropped,
 			// not queued.
-			if (Math.Abs(Environment.TickCount - bMh0Xt9UKV) > 2000)
+			if (Math.Abs(Environment.TickCount - stateValue4) > 2000)
 			{
 				if (alarmList.Count > 0)
 				{
 					SurveyInfo.ShowAlarms(alarmList.ToArray());
 				}
-				bMh0Xt9UKV = Environment.TickCount;
+				stateValue4 = Environment.TickCount;
 			}
 
 			// Only true when the configured record limit's fix-quality test passed; a clock error

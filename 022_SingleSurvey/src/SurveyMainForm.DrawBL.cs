@@ -6,7 +6,6 @@ using Survey;
 using Survey.Controls;
 using System.Drawing;
 using PlanLine.FunctionClass;
-using WindowAPI;
 
 namespace SingleSurvey
 {
@@ -51,30 +50,30 @@ namespace SingleSurvey
 
 		protected void LineLayoutLayer_Init()
 		{
-			if (N640WJsmtu != null)
+			if (chartLayer != null)
 			{
 				// An older layer is removed and disposed first so that repeated starts never leave
 				// two layout layers in the viewer.
-				chartLayersViewer.RemoveChartLayer(N640WJsmtu);
-				N640WJsmtu.Dispose();
-				N640WJsmtu = null;
+				chartLayersViewer.RemoveChartLayer(chartLayer);
+				chartLayer.Dispose();
+				chartLayer = null;
 			}
 			// The list in Tag is shared by the point events, the snap test and the redraw handler,
 			// which all cast it back to List<PointXY>.
-			N640WJsmtu = chartLayersViewer.CreateChartLayer();
-			N640WJsmtu.Redraw += LineLayoutLayer_CanPointBreated;
-			N640WJsmtu.Tag = new List<PointXY>();
-			chartLayersViewer.AddChartLayer(N640WJsmtu);
+			chartLayer = chartLayersViewer.CreateChartLayer();
+			chartLayer.Redraw += LineLayoutLayer_CanPointBreated;
+			chartLayer.Tag = new List<PointXY>();
+			chartLayersViewer.AddChartLayer(chartLayer);
 			chartLayersViewer.TopLayer.Tag = null;
 		}
 
 		protected void LineLayoutLayer_Dispose()
 		{
-			if (N640WJsmtu != null)
+			if (chartLayer != null)
 			{
-				chartLayersViewer.RemoveChartLayer(N640WJsmtu);
-				N640WJsmtu.Dispose();
-				N640WJsmtu = null;
+				chartLayersViewer.RemoveChartLayer(chartLayer);
+				chartLayer.Dispose();
+				chartLayer = null;
 				chartLayersViewer.TopLayer.Clear();
 				chartLayersViewer.TopLayer.Tag = null;
 				chartLayersViewer.Refresh();
@@ -100,12 +99,12 @@ namespace SingleSurvey
 
 		void drawPLContainer_PointsChanged(object sender, PointXY[] points)
 		{
-			if (N640WJsmtu == null)
+			if (chartLayer == null)
 				return;
-			List<PointXY> l = (List<PointXY>)N640WJsmtu.Tag;
+			List<PointXY> l = (List<PointXY>)chartLayer.Tag;
 			l.Clear();
 			l.AddRange(points);
-			N640WJsmtu.Invalidate();
+			chartLayer.Invalidate();
 			// Clearing the top layer's position drops the tracking mark left from the last mouse
 			// move.
 			chartLayersViewer.TopLayer.Tag = null;
@@ -115,12 +114,12 @@ namespace SingleSurvey
 
 		void drawPLContainer_PointChanged(object sender, PointXY point)
 		{
-			if (N640WJsmtu == null)
+			if (chartLayer == null)
 				return;
-			List<PointXY> l = (List<PointXY>)N640WJsmtu.Tag;
+			List<PointXY> l = (List<PointXY>)chartLayer.Tag;
 			l.Clear();
 			l.Add(point);
-			N640WJsmtu.Invalidate();
+			chartLayer.Invalidate();
 			chartLayersViewer.TopLayer.Tag = null;
 			chartLayersViewer.TopLayer.Invalidate();
 			chartLayersViewer.Refresh();
@@ -134,9 +133,9 @@ namespace SingleSurvey
 		/// <returns>如果捕获到点信息，则返回true，否则返回false</returns>
 		private bool CatchLayout(Point pos, ref PointXY cpXY)
 		{
-			if (N640WJsmtu != null)
+			if (chartLayer != null)
 			{
-				List<PointXY> l = (List<PointXY>)N640WJsmtu.Tag;
+				List<PointXY> l = (List<PointXY>)chartLayer.Tag;
 				// The last point is never tested: the loop stops at Count - 1, so a list of one
 				// point tests nothing and falls through to planLineLayer.
 				for (int k = 0; k < l.Count - 1; k++)
@@ -181,8 +180,8 @@ namespace SingleSurvey
 		/// <param name="e"></param>
 		void LineLayoutLayer_CanPointBreated(object sender, EventArgs e)
 		{
-			List<PointXY> l = (List<PointXY>)N640WJsmtu.Tag;
-			IntPtr G = N640WJsmtu.GetHdc();
+			List<PointXY> l = (List<PointXY>)chartLayer.Tag;
+			IntPtr G = chartLayer.GetHdc();
 			// One point draws only its mark; with more, each mark after the first is joined to the
 			// one before it, so an empty list draws nothing.
 			if (l.Count == 1)
@@ -199,7 +198,7 @@ namespace SingleSurvey
 				}
 			}
 			// Cleared after drawing so the layer is not repainted again until it is invalidated.
-			N640WJsmtu.NeedRedraw = false;
+			chartLayer.NeedRedraw = false;
 		}
 
 		#region 函数功能集

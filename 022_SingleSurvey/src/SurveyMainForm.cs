@@ -29,11 +29,6 @@ namespace SingleSurvey
 		private PlanLine.PlanLineMainForm planLineMainForm;
 		private Collector.ChartLayer chartLayer;
 		private SurveyMainForm.TrackRecordHandler trackRecordHandler;
-		/// <summary>
-		/// Static field, so one callback is shared by every instance of this form and is called
-		/// with the GPS list, compass and heading data.
-		/// </summary>
-		public static Action<List<GpsDataEx>, CompassInfo, HeadingInfo> GetNewData;
 		private SurveyMainForm.ResetMapImportEventHandler resetMapImportHandler;
 		public Action<string> LayoutSave;
 		private Action layoutAction;
@@ -59,21 +54,11 @@ namespace SingleSurvey
 		private double offsetValue3;
 		private double offsetValue4;
 		private double offsetValue5;
-		protected SingleSurveyLib.ShipLayer shipLayer;
-		protected SingleSurveyLib.SurveyLineLayer surveyLineLayer;
 		protected bool trackRecordMode;
 		protected SingleSurvey.Controls.AlertInfo alertInfo;
 		protected HCameraFuction.Preview cameraPreview;
-		protected bool IsNorthUp;
-		protected bool IsLineUp;
-		protected bool LockBoat;
-		protected bool FollowBoat;
 		protected bool isCancelRecord;
-		protected bool bPressManualMark;
 		protected bool isNormalOnlineRecord;
-		protected double HeadingCorrect;
-		protected double HeadingInput;
-		protected HeadingType headingType;
 		protected HCollector.FunctionClass.HiMaxTask currentTask;
 		protected Collector.PointXY lastShipPosition;
 		protected byte[] waveData;
@@ -81,7 +66,6 @@ namespace SingleSurvey
 		protected byte[] allData;
 		private EventHandler changedHandler;
 		protected DeviceDriver.GpsDriver.QuadatiaGpsEx gps;
-		protected DeviceDriver.PPS.PPSZDADevice PPSZDADevice;
 		protected System.IO.Ports.SerialPort PPSPulseDevcie;
 		private HCollector.DataSturct.PPSInfo ppsInfo;
 		private bool ppsFlag;
@@ -105,7 +89,6 @@ namespace SingleSurvey
 		private System.Windows.Forms.Timer timer1;
 		private System.Windows.Forms.Timer timer2;
 		private System.Threading.EventWaitHandle waitHandle;
-		public SurveyLib.Line CatchPlanLine;
 		private System.Globalization.CultureInfo culture1;
 		private System.Globalization.CultureInfo culture2;
 		private int runtimeValue1;
@@ -147,9 +130,6 @@ namespace SingleSurvey
 		protected ToolStripSeparator toolStripSeparator1;
 		protected ToolStripSeparator toolStripSeparator2;
 		protected ToolStripSeparator toolStripSeparator3;
-		protected ToolStripButton toolStripButtonRecord;
-		protected ToolStripButton toolStripButtonSwitchLine;
-		public ToolStripButton toolStripButtonStop;
 		protected ToolStripButton toolStripButtonLayoutMenu;
 		protected ToolStripButton toolStripButtonLayout;
 		protected ContextMenuStrip layoutMenu;

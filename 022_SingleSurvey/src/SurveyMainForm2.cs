@@ -4,38 +4,17 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using Survey;
-using Survey.GPS;
 using Collector;
 using WeifenLuo.WinFormsUI.Docking;
 using Crom.Controls.Docking;
-using SingleSurvey.Controls.CameraFuction;
 using Crom.Controls;
 using System.Runtime.CompilerServices;
-using Common.Util;
-using Survey.SEPrint;
 using PlanLine;
-using SingleSurveyLib.FrameForm;
-using Collector.ScreenLib;
-using SingleSurvey.Controls.Config;
-using MapLib;
-using QUADATIACommLib;
-using SurveyLib.Config;
-using QUADATIACommLib.Instruments;
-using QUADATIACore.Instruments;
-using CoordLib;
 using SCollector;
-using Common.TextFileTool;
-using Common.TextFileCollector;
-using Common.GPSMathAlgorithm;
 using SingleSurvey.Controls;
-using ControlLib.ControlForms;
-using SJGC;
 using SurveyLib;
-using MapLib.Layers;
-using SurveyLib.Maths;
 using DeviceDriver.GpsDriver;
 using HCollector.DataSturct;
-using DeviceDriver.Type;
 
 namespace SingleSurvey
 {
@@ -89,7 +68,7 @@ namespace SingleSurvey
 
         private void DisconnectSerialPort()
         {
-            foreach (OutPortFormat item in this.mk2rEHs4Rp)
+            foreach (OutPortFormat item in this.outPortFormats)
             {
                 // Each port is closed in its own try so one failing close does not stop the rest;
                 // the UDP close is skipped if the serial close throws.
@@ -107,7 +86,7 @@ namespace SingleSurvey
         {
             // The output list is replaced with the sender's list, so later disconnects close the
             // ports it now holds.
-            mk2rEHs4Rp = ((OutPutSerialPort)sender).outPutFormatList;
+            outPortFormats = ((OutPutSerialPort)sender).outPutFormatList;
         }
 
         private void MOnReceivedGpsDataBytes(DeviceDriver.GpsDriver.GpsDataEx gps, byte[] ReceivedGpsDataBytes)
@@ -123,10 +102,10 @@ namespace SingleSurvey
                 string bluetoothData = GetBluetoothData(ReceivedGpsDataBytes);
                 SendBluetoothData(bluetoothData, HCollector.DataSturct.HiMaxSys.BlutoothAdress);
             }
-            this.OBnrieSBdA.Append(System.Text.Encoding.Default.GetString(ReceivedGpsDataBytes));
+            this.textBuilder.Append(System.Text.Encoding.Default.GetString(ReceivedGpsDataBytes));
             // The buffer is split on '\n', so a finished sentence keeps its trailing '\r'; a piece
             // without one is still arriving and stays buffered for the next packet.
-            arrdebug = this.OBnrieSBdA.ToString().Split(new char[] { '\n' });
+            arrdebug = this.textBuilder.ToString().Split(new char[] { '\n' });
             for (int l = 0; l < arrdebug.Length; l++)
             {
                 strdebug = arrdebug[l];
@@ -135,17 +114,17 @@ namespace SingleSurvey
                 if ((strdebug.Contains("$GPGGA") && strdebug.EndsWith("\r"))
                     || (strdebug.Contains("$GNGGA") && strdebug.EndsWith("\r")))
                 {
-                    this.gbMrVI997d = strdebug;
+                    this.textValue1 = strdebug;
                     // Clearing the whole buffer also drops any partial sentence after this one,
                     // and later pieces in the same split are still checked because arrdebug was
                     // taken before the clear.
-                    this.OBnrieSBdA.Remove(0, this.OBnrieSBdA.Length);
+                    this.textBuilder.Remove(0, this.textBuilder.Length);
                 }
                 if ((strdebug.Contains("$GPRMC") && strdebug.EndsWith("\r"))
                     || (strdebug.Contains("$PHGS3") && strdebug.EndsWith("\r")))
                 {
-                    this.qSdrNlO3o7 = strdebug;
-                    this.OBnrieSBdA.Remove(0, this.OBnrieSBdA.Length);
+                    this.textValue2 = strdebug;
+                    this.textBuilder.Remove(0, this.textBuilder.Length);
                 }
             }
             #endregion

@@ -2,13 +2,7 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 using SurveyLib;
 using Crom.Controls.Docking;
-using AceaxSurvey.LineObj;
 using Crom.Controls;
-using SurveyLib.XmlConfig;
-using Coordinate.Transf;
-using AceaxSurvey.Marking;
-using SurveyLib.EvnetHandle;
-using AceaxSurvey;
 
 namespace SingleSurvey.Controls
 {

@@ -1,13 +1,7 @@
 using System.Windows.Forms;
-using HSurveySys;
 using HCollector;
 using HCollector.Controls;
-using HCollector.Function;
-using QUADATIA.Controls;
-using QUADATIA.Common;
-using QUADATIA.Controls.Dialog;
 using HCameraFuction;
-using WeifenLuo.WinFormsUI.Forms;
 
 namespace SingleSurvey.Controls
 {

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using HCollector.Controls;
 using HCollector.DataSturct;
 using SingleSurveyLib;
-using Survey.SounderSurvey;
-using QUADATIA.Hydrographic.Model;
 
 using WeifenLuo.WinFormsUI.Docking;
 

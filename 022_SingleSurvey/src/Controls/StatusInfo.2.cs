@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using HCollector.DataSturct;
-using SingleSurveyLib.SingleSurveyInterface;
 using WeifenLuo.WinFormsUI.Docking;
 using SingleSurveyLib;
 

@@ -8,7 +8,6 @@ using System.Drawing;
 using SurveyLib;
 using DeviceDriver;
 using Survey;
-using HCollector.CollectorSys;
 using HCollector.DataSturct;
 
 using SingleSurveyLib;

@@ -5,17 +5,12 @@ using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using HCollector.DataSturct;
 using System.Runtime.InteropServices;
-using MapLib;
 using SurveyLib;
-using Survey.Enums;
 using HCollector.DataSturct.HiMaxSys;
 using HCollector.DataSturct.GPSInfo;
 using System.Reflection;
 using SingleSurveyLib;
 using Crom.Controls.Docking;
-using HCollector.Configure;
-using QUADATIACore.Controls;
-using QUADATIACore.Core;
 
 namespace SingleSurvey.Controls
 {

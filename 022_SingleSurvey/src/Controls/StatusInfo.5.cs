@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Reflection;
 using HCollector.Controls;
-using HCollector.CCTV;
-using HCollector.DataCenter;
 using HCollector;
 using Crom.Controls.Docking;
 using System.IO;

@@ -7,10 +7,8 @@ using HCollector.FunctionClass;
 using System.Drawing;
 using HCollector.DataSturct;
 using SurveyLib;
-using HControl;
 using SingleSurveyLib;
 using HCameraFuction;
-using HCameraFuction.CommonTypes;
 
 namespace SingleSurvey.Controls
 {

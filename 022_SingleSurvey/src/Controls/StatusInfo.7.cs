@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using CoordLib;
 
 namespace SingleSurvey.Controls
 {

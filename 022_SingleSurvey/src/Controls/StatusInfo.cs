@@ -3,18 +3,13 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Data;
-using HCollector.CoreFP;
 using HCollector.DataSturct;
 using System.Windows.Forms;
 using SurveyLib;
 using SingleSurveyLib;
 using ControlLib;
 using HCollector.Controls;
-using HCollector.ExternalDataSource;
-using HCollector.Function;
 using WeifenLuo.WinFormsUI.Docking;
-using HCollector.Controls.ConfigPage;
-using HCollector.Controls.Widget;
 
 namespace SingleSurvey.Controls
 {

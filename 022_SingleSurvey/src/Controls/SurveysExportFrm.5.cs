@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using SurveyLib;
-using CoordLib;
 
 namespace SingleSurvey.Controls
 {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 using HCollector.DataSturct;
-using SingleSurveyLib.SettingStyle;
 using HCollector.Controls;
 
 namespace SingleSurvey.Controls

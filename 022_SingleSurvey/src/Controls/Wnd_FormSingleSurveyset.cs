@@ -1,20 +1,12 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using HControl;
 using HCollector.Controls;
 using HCollector.FunctionClass;
 using HCollector.DataSturct;
 using SurveyLib;
 using System.IO.Ports;
-using SurveyEquipments.Sounder;
-using SurveyEquipments.Collector;
-using SceCollect;
-using PlanSet.SubForm;
-using MapLib.LayerSupport;
-using HPlanControl;
 using SingleSurveyLib;
-using HCameraFuction.CommonTypes;
 
 namespace SingleSurvey.Controls
 {

@@ -2,15 +2,10 @@ using HCollector.DataSturct;
 using System;
 using System.Linq;
 using System.Drawing;
-using SurveyLib.Ser;
 using SurveyLib;
 using HCollector.Controls;
-using Collector.DataSturct;
-using Collector.GeoOperation;
 using HCollector;
-using MapLib.Glt;
 using SingleSurvey.Properties;
-using MapLib;
 using Collector;
 using System.Runtime.CompilerServices;
 

@@ -1,13 +1,8 @@
 using HCollector.DataSturct;
-using Collector.DataSturct;
-using Collector.GeoOperation;
 using HCollector;
 using HCollector.Controls;
-using MapLib.Glt;
 using SingleSurvey.Properties;
 using SurveyLib;
-using SurveyLib.Ser;
-using MapLib;
 using Collector;
 using System.Runtime.CompilerServices;
 
