@@ -53,7 +53,7 @@ namespace SingleSurvey
     /// OperateDeceiveConfigXML holds the offsets of the positioning receiver (cfgGNSS) and the two
     /// magnetometers (cfgWork1, cfgWork2).
     /// </summary>
-    public class OperateDeceiveConfigXML
+    public partial class OperateDeceiveConfigXML
     {
         public DeviceConfig cfgGNSS;
         public DeviceConfig cfgWork1;

@@ -24,7 +24,7 @@ namespace SingleSurvey
         protected bool FollowBoat = true;//是否跟随定位状态而动
         protected double HeadingCorrect = 0;//方位修正值
         protected double HeadingInput = 0;//输入航向值
-        protected HeadingType headingType = HeadingType.headingSensor;//新增的航向类型
+        protected HeadingType headingType = HeadingType.headingOther;//新增的航向类型
         /// <summary>
         /// 当前捕获的测量计划线
         /// </summary>
@@ -53,7 +53,7 @@ namespace SingleSurvey
             //将位置绘制到地图上
             SetShipPosition(shipLayer, pos);
             //根据航向类型设置测船图形的方向
-            if (headingType == HeadingType.headingSensor)
+            if (headingType == HeadingType.headingOther)
             {
                 // Sensor heading takes the stored correction; manual mode ignores the passed
                 // heading entirely; any other type uses it raw.
@@ -82,7 +82,7 @@ namespace SingleSurvey
                 navAngle = 0;
                 if (IsNorthUp == true)
                 {
-                    if (HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.North)
+                    if (HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.TrueNorth)
                     {//以正北为方向的话
                         navAngle = azimuthOffset;
                     }
@@ -95,14 +95,14 @@ namespace SingleSurvey
                     // Segments are scanned as point pairs (i-1, i); a line with fewer than two
                     // points skips the loop, leaving nearestLineInd at 0, so GetPoint(-1) is then
                     // requested below.
-                    for (int i = 1; i < CatchPlanLine.Count(); i++)
+                    for (int i = 1; i < CatchPlanLine.Count; i++)
                     {
                         // Boat and both segment ends are projected with a converter built from the
                         // boat's own easting, so distances are compared in one plane frame.
                         CoordConvert convert = new CoordConvert(pos.dEast);
                         PointXY boatXY = ConvertToPlane(convert, pos.dNorth, pos.dEast);
-                        PointXY startXY = ConvertToPlane(convert, CatchPlanLine.GetPoint(i - 1).dNorth, CatchPlanLine.GetPoint(i - 1).dEast);
-                        PointXY endXY = ConvertToPlane(convert, CatchPlanLine.GetPoint(i).dNorth, CatchPlanLine.GetPoint(i).dEast);
+                        PointXY startXY = ConvertToPlane(convert, CatchPlanLine[i - 1].dNorth, CatchPlanLine[i - 1].dEast);
+                        PointXY endXY = ConvertToPlane(convert, CatchPlanLine[i].dNorth, CatchPlanLine[i].dEast);
                         offDist = PointToLineDistance(boatXY.dNorth, boatXY.dEast, startXY.dNorth, startXY.dEast, endXY.dNorth, endXY.dEast);
                         // The first segment always seeds minDist, so the starting value of 0 never
                         // wins; on equal distances the earlier segment is kept.
@@ -112,8 +112,8 @@ namespace SingleSurvey
                             nearestLineInd = i;
                         }
                     }
-                    planPtStart = CatchPlanLine.GetPoint(nearestLineInd - 1);
-                    planPtEnd = CatchPlanLine.GetPoint(nearestLineInd);
+                    planPtStart = CatchPlanLine[nearestLineInd - 1];
+                    planPtEnd = CatchPlanLine[nearestLineInd];
                     // The plan-line azimuth becomes the up direction, so the nearest segment
                     // points straight up on screen.
                     navAngle = RadianToDegree(GetAzimuth(planPtStart.dNorth, planPtStart.dEast, planPtEnd.dNorth, planPtEnd.dEast));
@@ -146,7 +146,7 @@ namespace SingleSurvey
                 centerPt = GetViewCenter(chartLayersViewer);
                 if (IsNorthUp == true)
                 {
-                    if (HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.North)
+                    if (HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.TrueNorth)
                     {//以正北为方向的话
                         drawAngle = azimuthOffset;
                     }
@@ -159,12 +159,12 @@ namespace SingleSurvey
                     //以计划线方向为上的模式，查找离测船最近的测线段
                     nearestLineInd = 0;
                     minDist = 0;
-                    for (int i = 1; i < CatchPlanLine.Count(); i++)
+                    for (int i = 1; i < CatchPlanLine.Count; i++)
                     {
                         CoordConvert convert = new CoordConvert(pos.dEast);
                         PointXY boatXY = ConvertToPlane(convert, pos.dNorth, pos.dEast);
-                        PointXY startXY = ConvertToPlane(convert, CatchPlanLine.GetPoint(i - 1).dNorth, CatchPlanLine.GetPoint(i - 1).dEast);
-                        PointXY endXY = ConvertToPlane(convert, CatchPlanLine.GetPoint(i).dNorth, CatchPlanLine.GetPoint(i).dEast);
+                        PointXY startXY = ConvertToPlane(convert, CatchPlanLine[i - 1].dNorth, CatchPlanLine[i - 1].dEast);
+                        PointXY endXY = ConvertToPlane(convert, CatchPlanLine[i].dNorth, CatchPlanLine[i].dEast);
                         offDist = PointToLineDistance(boatXY.dNorth, boatXY.dEast, startXY.dNorth, startXY.dEast, endXY.dNorth, endXY.dEast);
                         if (i == 1 || minDist > offDist)
                         {
@@ -172,8 +172,8 @@ namespace SingleSurvey
                             nearestLineInd = i;
                         }
                     }
-                    planPtStart = CatchPlanLine.GetPoint(nearestLineInd - 1);
-                    planPtEnd = CatchPlanLine.GetPoint(nearestLineInd);
+                    planPtStart = CatchPlanLine[nearestLineInd - 1];
+                    planPtEnd = CatchPlanLine[nearestLineInd];
                     drawAngle = RadianToDegree(GetAzimuth(planPtStart.dNorth, planPtStart.dEast, planPtEnd.dNorth, planPtEnd.dEast));
                     if (drawAngle > 360)
                     {

@@ -53,29 +53,29 @@ namespace SingleSurvey
 			Point targetPoint;
 			bool needUpdate = false;
 			double currAngle = 0;  //从正北顺时针转到的角度
-			shipLayer.Position = pos;
-			if (headingType == HeadingType.CogOrGps)
+			shipLayer.AntennaPos = pos;
+			if (headingType == HeadingType.headingOther)
 			{
 				//船首向和罗经修正
-				shipLayer.HeadingAngle = heading + this.HeadingCorrect;
+				shipLayer.Heading = heading + this.HeadingCorrect;
 			}
 			else if (headingType == HeadingType.headingInput)
 			{
-				shipLayer.HeadingAngle = this.HeadingInput;
+				shipLayer.Heading = this.HeadingInput;
 			}
 			else
 			{
-				shipLayer.HeadingAngle = heading;
+				shipLayer.Heading = heading;
 			}
 			showRegion = new Rectangle(new Point(0, 0), chartLayersViewer.MapSize);
 			// The inner region is the map inset by 50 px on each side. On an 800x600 map it runs
 			// from (50,50) to (750,550), and the boat is placed inside this margin.
 			showShrinkRegion = new Rectangle(showRegion.Left + 50, showRegion.Top + 50, showRegion.Width - 100, showRegion.Height - 100);
-			showRegionAreaCenter = MapConvert.WorldToDeviceByRegion(chartLayersViewer.CurrentRegion, centerPSO);
+			showRegionAreaCenter = chartLayersViewer.CoordinateLayer.CoordToScreen(centerPSO);
 			targetPoint = chartLayersViewer.CenterDevicePoint;
 			if (IsNorthUp)
 			{
-				if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.North_Up)
+				if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.TrueNorth)
 					currAngle = azimuthOffset;
 				// When the boat is not locked, the target is pushed to the edge of the shrunken
 				// region, on the side opposite the heading (heading + 180). This leaves most of
@@ -100,7 +100,7 @@ namespace SingleSurvey
 					PointXY proPointTemp1 = converter.XYToPSO(pos.dNorth, pos.dEast);
 					PointXY proPointTemp2 = converter.XYToPSO(CatchPlanLine[index - 1].dNorth, CatchPlanLine[index - 1].dEast);
 					PointXY proPointTemp3 = converter.XYToPSO(CatchPlanLine[index].dNorth, CatchPlanLine[index].dEast);
-					double distance = ShareMethod.GetPointToSegmentDistance(proPointTemp1.dNorth, proPointTemp1.dEast, proPointTemp2.dNorth, proPointTemp2.dEast, proPointTemp3.dNorth, proPointTemp3.dEast);
+					double distance = FunctionOfLine.msDistancePointToSegment(proPointTemp1.dNorth, proPointTemp1.dEast, proPointTemp2.dNorth, proPointTemp2.dEast, proPointTemp3.dNorth, proPointTemp3.dEast);
 					// index == 1 seeds minDistance from the first segment, since its starting
 					// value of 0 would beat every real distance. On a tie the earlier segment is
 					// kept.
@@ -112,7 +112,7 @@ namespace SingleSurvey
 				}
 				PointXY point1 = CatchPlanLine[currentLineIndex - 1];
 				PointXY point2 = CatchPlanLine[currentLineIndex];
-				currAngle = ShareMethod.RadianToDegree(GetLineAzimuth(point1.dNorth, point1.dEast, point2.dNorth, point2.dEast));
+				currAngle = RadianToDegree(GetLineAzimuth(point1.dNorth, point1.dEast, point2.dNorth, point2.dEast));
 				// Only one wrap is applied. A value such as 365 becomes 5. The result is not
 				// clamped further.
 				if (currAngle > 360.0)
@@ -163,7 +163,7 @@ namespace SingleSurvey
 			// invalidated here to show the new position.
 			if (!needUpdate)
 			{
-				surveyLineLayer.UpdateTrack();
+				surveyLineLayer.DrawBufferRecords();
 				shipLayer.Invalidate();
 				surveyLineLayer.Invalidate();
 				this.chartLayersViewer.InvalidateMap();
@@ -292,7 +292,7 @@ namespace SingleSurvey
 			DataStruct.NaviRender.IsHeadUp = false;
 			// An azimuth offset applies only when the display config is North_Up. Otherwise the
 			// map turns to 0.
-			if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.North_Up)
+			if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.TrueNorth)
 			{
 				angle = azimuthOffset / 180.0 * Math.PI;
 			}

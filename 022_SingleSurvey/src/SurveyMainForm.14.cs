@@ -35,20 +35,20 @@ namespace SingleSurvey
         /// </summary>
         public void shipLayer_RedrawEvent(object sender, EventArgs e)
 		{
-			PointXY shipPostion = new PointXY(SurveyInfo.GPSData.Latitude, SurveyInfo.GPSData.Longitude);
+			PointXY shipPostion = new PointXY(SurveyInfo.Position.Latitude, SurveyInfo.Position.Longitude);
 			// The default-position check skips the first redraw, when there is no previous fix to
 			// draw a segment from.
 			if (HiMaxSys.CurrentDisplayConfig.IsShowLine && SurveyInfo.Recording && !lastShipPosition.Equals(default(PointXY)))
 			{
 				RecordDisplay recordParam = ((SingleDisplayConfig)HiMaxSys.CurrentDisplayConfig).RecordParam;
 				Color borderColor = Color.Black;
-				if (recordParam.BorderColor != null && recordParam.BorderColor.Length != 0)
+				if (recordParam.ColorsTemplate != null && recordParam.ColorsTemplate.Length != 0)
 				{
-					borderColor = recordParam.BorderColor[0];
+					borderColor = recordParam.ColorsTemplate[0];
 				}
 				chartLayersViewer.LatLon2Screen(lastShipPosition);
 				chartLayersViewer.LatLon2Screen(shipPostion);
-				Graphics graphics = (Graphics)shipLayer.Graphics;
+				Graphics graphics = Graphics.FromHdc(shipLayer.LayerDC);
 				try
 				{
 					graphics.SmoothingMode = SmoothingMode.AntiAlias;
@@ -87,15 +87,15 @@ namespace SingleSurvey
 					double angleOffset = 0.0;
 					// The fields below are written to shared memory only when GetOffsetInfo
 					// returns true. Otherwise readers keep the last values written.
-					if (base.GetOffsetInfo(CatchPlanLine, shipPostion, shipLayer.BoatHeading, ref num, ref currentDist, ref angleOffset))
+					if (base.GetOffsetInfo(CatchPlanLine, shipPostion, shipLayer.Heading, ref num, ref currentDist, ref angleOffset))
 					{
 						// The sign of the cross-track distance follows the sign of the angle
 						// offset. An angle offset of -3.2 with a distance of 12.5 is published as
 						// -12.5.
 						bool dir = angleOffset >= 0.0;
-						planLineLib.PLineHeading = num.ToDigital(0x10);
-						planLineLib.CurrentDistance = dir ? currentDist : -currentDist;
-						planLineLib.AngleOffset = angleOffset.ToDigital(0x10);
+						yawData.PLineHeading = num.ToDigital(0x10);
+						yawData.CurrentDistance = dir ? currentDist : -currentDist;
+						yawData.AngleOffset = angleOffset.ToDigital(0x10);
 						// The projection is set up from the boat's dEast. The boat and both line
 						// ends then share one plane, so the distances below are straight-line
 						// metres in that plane.
@@ -110,12 +110,12 @@ namespace SingleSurvey
 						// 50.
 						double num5 = Math.Sqrt(((y3.dEast - y.dEast) * (y3.dEast - y.dEast)) + ((y3.dNorth - y.dNorth) * (y3.dNorth - y.dNorth)));
 						double num6 = Math.Sqrt(((y2.dEast - y.dEast) * (y2.dEast - y.dEast)) + ((y2.dNorth - y.dNorth) * (y2.dNorth - y.dNorth)));
-						planLineLib.StartDistance = num6;
-						planLineLib.EndDistance = num5;
-						planLineLib.BoatHeading = shipLayer.BoatHeading.ToDigital(0x10);
+						yawData.StartDistance = num6;
+						yawData.EndDistance = num5;
+						yawData.BoatHeading = shipLayer.Heading.ToDigital(0x10);
 						// Any exception here is swallowed, so a failed calculation or
 						// shared-memory write never stops the rest of the redraw.
-						sharedMemoryPool.WriteData(planLineLib);
+						if (yawHandler != null) yawHandler(yawData);
 					}
 				}
 				catch
@@ -126,7 +126,7 @@ namespace SingleSurvey
 			// margin (80 vs 60) and in the number of text rows.
 			if (HiMaxSys.CurrentDisplayConfig.ShowSurveyStatus && HiMaxSys.SoftwareType != HiMaxType.SCT_IR)
 			{
-				Graphics graphics = (Graphics)shipLayer.Graphics;
+				Graphics graphics = Graphics.FromHdc(shipLayer.LayerDC);
 				try
 				{
 					graphics.SmoothingMode = SmoothingMode.AntiAlias;
@@ -135,7 +135,7 @@ namespace SingleSurvey
 					Brush brush;
 					// The text colour is chosen to contrast with the theme. The black theme gets
 					// white text, and every other theme gets black.
-					switch (HiMaxSys.themestyle)
+					switch (HiMaxSys.themestyle.Type)
 					{
 						case ThemeStyle.ThemeStyleMode.Black:
 							brush = new SolidBrush(Color.White);
@@ -156,17 +156,17 @@ namespace SingleSurvey
 					string text = "";
 					string str4 = "";
 					string str5 = "";
-					switch (data.SounderData.Type)
+					switch (data.SingleSounder.Type)
 					{
 						case SounderInfo.SounderDataType.HighFreq:
 							// A depth of zero or less counts as no reading.
-							if (data.SounderData.Depth[0] <= 0)
+							if (data.SingleSounder.Depth[0] <= 0)
 							{
 								str5 = DCLanguage.OutputWords("船舷无效");
 							}
 							else
 							{
-								str5 = DCLanguage.OutputWords("船舷：") + data.SounderData.Depth[0].ToString() + "m";
+								str5 = DCLanguage.OutputWords("船舷：") + data.SingleSounder.Depth[0].ToString() + "m";
 							}
 							break;
 
@@ -174,34 +174,34 @@ namespace SingleSurvey
 							// For dual frequency, the threshold is 1 rather than 0, so a depth of
 							// exactly 1 also counts as invalid. Only Depth[0] is checked, even
 							// though Depth[1] is shown as well.
-							if (data.SounderData.Depth[0] <= 1)
+							if (data.SingleSounder.Depth[0] <= 1)
 							{
 								str5 = DCLanguage.OutputWords("无效");
 							}
 							else
 							{
-								str5 = DCLanguage.OutputWords("深度：") + data.SounderData.Depth[0].ToString() + "/" + data.SounderData.Depth[1].ToString() + "m";
+								str5 = DCLanguage.OutputWords("深度：") + data.SingleSounder.Depth[0].ToString() + "/" + data.SingleSounder.Depth[1].ToString() + "m";
 							}
 							break;
 
 						case SounderInfo.SounderDataType.LowFreq:
-							if (data.SounderData.Depth[0] <= 0)
+							if (data.SingleSounder.Depth[0] <= 0)
 							{
 								str5 = DCLanguage.OutputWords("船尾无效");
 							}
 							else
 							{
-								str5 = DCLanguage.OutputWords("船尾：") + data.SounderData.Depth[0].ToString() + "m";
+								str5 = DCLanguage.OutputWords("船尾：") + data.SingleSounder.Depth[0].ToString() + "m";
 							}
 							break;
 					}
 					// The fix quality is read as a character. The codes '4' and '1' map to labels
 					// with the prefixes "1_" and "2_". Any other code falls back to the
 					// unknown-quality text.
-					text = ((((char)data.GPSData.Quality) == '4') ? ("1_" + DCLanguage.OutputWords("自制RTK")) : ((((char)data.GPSData.Quality) == '1') ? ("2_" + DCLanguage.OutputWords("自制RTK")) : DCLanguage.OutputWords("差分质量未知")));
+					text = ((((char)data.Position.Quality) == '4') ? ("1_" + DCLanguage.OutputWords("自制RTK")) : ((((char)data.Position.Quality) == '1') ? ("2_" + DCLanguage.OutputWords("自制RTK")) : DCLanguage.OutputWords("差分质量未知")));
 					// The same SpeedUnit string is used both as the format argument and as the
 					// suffix.
-					str4 = DCLanguage.OutputWords("航速：") + data.GPSData.Speed.ToString(HiMaxSys.CurrentDisplayConfig.DisplayUnits.SpeedUnit) + HiMaxSys.CurrentDisplayConfig.DisplayUnits.SpeedUnit;
+					str4 = DCLanguage.OutputWords("航速：") + data.Position.Speed.ToString(HiMaxSys.CurrentDisplayConfig.DisplayUnits.SpeedUnit) + HiMaxSys.CurrentDisplayConfig.DisplayUnits.SpeedUnit;
 					// Rows are 30 px apart, starting at y = 10.
 					Point point = new Point(x, 40);
 					Point point2 = new Point(x, 70);
@@ -221,14 +221,14 @@ namespace SingleSurvey
 			}
 			if (HiMaxSys.CurrentDisplayConfig.ShowSurveyStatus && HiMaxSys.SoftwareType == HiMaxType.SCT_IR)
 			{
-				Graphics graphics = (Graphics)shipLayer.Graphics;
+				Graphics graphics = Graphics.FromHdc(shipLayer.LayerDC);
 				try
 				{
 					graphics.SmoothingMode = SmoothingMode.AntiAlias;
 					graphics.SmoothingMode = SmoothingMode.HighQuality;
 					graphics.CompositingQuality = CompositingQuality.HighQuality;
 					Brush brush;
-					switch (HiMaxSys.themestyle)
+					switch (HiMaxSys.themestyle.Type)
 					{
 						case ThemeStyle.ThemeStyleMode.Black:
 							brush = new SolidBrush(Color.White);
@@ -252,45 +252,45 @@ namespace SingleSurvey
 					string str6 = "";
 					// On this build, the dual-frequency type splits its two depths onto separate
 					// rows. If the type matches no case, both rows are drawn as empty strings.
-					switch (data.SounderData.Type)
+					switch (data.SingleSounder.Type)
 					{
 						case SounderInfo.SounderDataType.DualFreq:
-							if (data.SounderData.Depth[0] <= 1)
+							if (data.SingleSounder.Depth[0] <= 1)
 							{
 								str5 = DCLanguage.OutputWords("船舷无效");
 								str6 = DCLanguage.OutputWords("船尾无效");
 							}
 							else
 							{
-								str5 = DCLanguage.OutputWords("船舷：") + data.SounderData.Depth[0].ToString() + "m";
-								str6 = DCLanguage.OutputWords("船尾：") + data.SounderData.Depth[1].ToString() + "m";
+								str5 = DCLanguage.OutputWords("船舷：") + data.SingleSounder.Depth[0].ToString() + "m";
+								str6 = DCLanguage.OutputWords("船尾：") + data.SingleSounder.Depth[1].ToString() + "m";
 							}
 							break;
 
 						case SounderInfo.SounderDataType.LowFreq:
-							if (data.SounderData.Depth[0] <= 0)
+							if (data.SingleSounder.Depth[0] <= 0)
 							{
 								str6 = DCLanguage.OutputWords("船尾无效");
 							}
 							else
 							{
-								str6 = DCLanguage.OutputWords("船尾：") + data.SounderData.Depth[0].ToString() + "m";
+								str6 = DCLanguage.OutputWords("船尾：") + data.SingleSounder.Depth[0].ToString() + "m";
 							}
 							break;
 
 						case SounderInfo.SounderDataType.HighFreq:
-							if (data.SounderData.Depth[0] <= 0)
+							if (data.SingleSounder.Depth[0] <= 0)
 							{
 								str5 = DCLanguage.OutputWords("船舷无效");
 							}
 							else
 							{
-								str5 = DCLanguage.OutputWords("船舷：") + data.SounderData.Depth[0].ToString() + "m";
+								str5 = DCLanguage.OutputWords("船舷：") + data.SingleSounder.Depth[0].ToString() + "m";
 							}
 							break;
 					}
-					text = ((((char)data.GPSData.Quality) == '4') ? ("1_" + DCLanguage.OutputWords("自制RTK")) : ((((char)data.GPSData.Quality) == '1') ? ("2_" + DCLanguage.OutputWords("自制RTK")) : DCLanguage.OutputWords("差分质量未知")));
-					str4 = DCLanguage.OutputWords("航速：") + data.GPSData.Speed.ToString(HiMaxSys.CurrentDisplayConfig.DisplayUnits.SpeedUnit) + HiMaxSys.CurrentDisplayConfig.DisplayUnits.SpeedUnit;
+					text = ((((char)data.Position.Quality) == '4') ? ("1_" + DCLanguage.OutputWords("自制RTK")) : ((((char)data.Position.Quality) == '1') ? ("2_" + DCLanguage.OutputWords("自制RTK")) : DCLanguage.OutputWords("差分质量未知")));
+					str4 = DCLanguage.OutputWords("航速：") + data.Position.Speed.ToString(HiMaxSys.CurrentDisplayConfig.DisplayUnits.SpeedUnit) + HiMaxSys.CurrentDisplayConfig.DisplayUnits.SpeedUnit;
 					Point point = new Point(x, 40);
 					Point point2 = new Point(x, 70);
 					Point point3 = new Point(x, 100);
@@ -311,10 +311,10 @@ namespace SingleSurvey
 			}
 			if (HiMaxSys.CurrentDisplayConfig.AutoCatchNaviCoordLib)
 			{
-				Graphics graphics = (Graphics)shipLayer.Graphics;
+				Graphics graphics = Graphics.FromHdc(shipLayer.LayerDC);
 				try
 				{
-					Survey.Controls.UserEventArgs[] LabelLists = labelLists;
+					Survey.Controls.UserEventArgs[] LabelLists = userEventArgsList;
 					for (int i = 0; i < LabelLists.Length; i++)
 					{
 						Survey.Controls.UserEventArgs userEventArgs = LabelLists[i];
@@ -322,22 +322,22 @@ namespace SingleSurvey
 						// The ship's screen position does not change inside the loop, but it is
 						// recomputed for every target.
 						naviInfo.shipPostion = this.chartLayersViewer.LatLon2Screen(shipPostion);
-						PointXY quankuoZB = new PointXY(userEventArgs.PointArg.B, userEventArgs.PointArg.L);
+						PointXY quankuoZB = new PointXY(userEventArgs.NavigationCoord.B, userEventArgs.NavigationCoord.L);
 						naviInfo.naviPostion = this.chartLayersViewer.LatLon2Screen(quankuoZB);
 						// Targets that fail isRedNavi are skipped before the distance, bearing and
 						// time are computed.
-						if (!this.isRedNavi(naviInfo.naviPostion))
+						if (!this.isInChartLayerRenderView(naviInfo.naviPostion))
 						{
 							continue;
 						}
-						naviInfo.distance = this.dist(userEventArgs.PointArg.B, userEventArgs.PointArg.L, shipPostion.dNorth, shipPostion.dEast);
-						naviInfo.angle = this.angle(shipPostion.dNorth, shipPostion.dEast, userEventArgs.PointArg.B, userEventArgs.PointArg.L);
-						naviInfo.time = this.formatTime(naviInfo.distance);
+						naviInfo.distance = this.GetDistance(userEventArgs.NavigationCoord.B, userEventArgs.NavigationCoord.L, shipPostion.dNorth, shipPostion.dEast);
+						naviInfo.angle = this.GetAzimuth(shipPostion.dNorth, shipPostion.dEast, userEventArgs.NavigationCoord.B, userEventArgs.NavigationCoord.L);
+						naviInfo.time = this.GetSecond(naviInfo.distance);
 						// Range_Meter is converted to a screen radius at the current chart scale,
 						// so the ring is redrawn at the new size after a zoom change.
-						naviInfo.screenR = this.chartLayersViewer.ScreenR(new Collector.PointXY(userEventArgs.PointArg.B, userEventArgs.PointArg.L), userEventArgs.PointArg.Range_Meter);
-						naviInfo.naviName = userEventArgs.PointArg.Name;
-						naviDrawer.CommonDrawNavi(graphics, naviInfo, this.chartLayersViewer.Zoom);
+						naviInfo.screenR = this.chartLayersViewer.ScreenR(new Collector.PointXY(userEventArgs.NavigationCoord.B, userEventArgs.NavigationCoord.L), userEventArgs.Radius);
+						naviInfo.naviName = userEventArgs.NavigationCoord.Name;
+						naviRender.DrawNavigationLibArea(graphics, naviInfo, this.chartLayersViewer.ClientRectangle);
 					}
 				}
 				finally

@@ -319,7 +319,7 @@ namespace SingleSurvey
 						{
 							if (fIAmkuqzI34CuQvaObL(this))
 							{
-								IcmNTOlXKlI8tPmS73o(this, new EventHandler(this.Yol0hBexg0));
+								IcmNTOlXKlI8tPmS73o(this, new EventHandler(this.EnableRecord));
 							}
 							break;
 						}

@@ -49,7 +49,7 @@ namespace SingleSurvey
                 return;
             }
 
-            sls = surveyLineManager.GetAll();//加上测线，否则导航的测线去掉画布中的
+            sls = ((SingleSurveyLineManager)surveyLineManager).SurveyLines;//加上测线，否则导航的测线去掉画布中的
             currentToolForm = new SurveyFilesFrm(sls);
             currentToolForm.MdiParent = this;
 

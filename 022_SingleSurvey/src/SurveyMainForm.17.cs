@@ -87,7 +87,7 @@ namespace SingleSurvey
                 if (CatchPlanLine.Container == line)
                 {
                     CatchPlanLine = null;
-                    planLineLayer.SetCatchLine(CatchPlanLine);
+                    planLineLayer.CatchPlanLine = CatchPlanLine;
                 }
                 chartLayersViewer.Refresh();
             }
@@ -99,8 +99,8 @@ namespace SingleSurvey
         private void NextLine_Click(object sender, EventArgs e)
         {
             // The result is cast to Line, so a non-Line entry in the list throws here.
-            CatchPlanLine = (SurveyLib.Line)planLineLayer.Lines.GetNext(CatchPlanLine);
-            planLineLayer.SetCatchLine(CatchPlanLine);
+            CatchPlanLine = (SurveyLib.Line)planLineLayer.PlanManager.GetNextLine(CatchPlanLine);
+            planLineLayer.CatchPlanLine = CatchPlanLine;
             chartLayersViewer.Refresh();
         }
 
@@ -112,7 +112,7 @@ namespace SingleSurvey
             if (CatchPlanLine != null)
             {
                 CatchPlanLine.Reverse();
-                planLineLayer.SetCatchLine(CatchPlanLine);
+                planLineLayer.CatchPlanLine = CatchPlanLine;
                 chartLayersViewer.Refresh();
             }
         }
@@ -122,8 +122,8 @@ namespace SingleSurvey
         /// </summary>
         private void PreviousLine_Click(object sender, EventArgs e)
         {
-            CatchPlanLine = (SurveyLib.Line)planLineLayer.Lines.GetPrevious(CatchPlanLine);
-            planLineLayer.SetCatchLine(CatchPlanLine);
+            CatchPlanLine = (SurveyLib.Line)planLineLayer.PlanManager.GetPreLine(CatchPlanLine);
+            planLineLayer.CatchPlanLine = CatchPlanLine;
             chartLayersViewer.Refresh();
         }
 
@@ -140,9 +140,9 @@ namespace SingleSurvey
             // Visibility and grid style come from the display config rather than the button state,
             // so the config is expected to be updated before this event.
             gridLayer.Visible = HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.IsShowGrid;
-            gridLayer.GridCoordType = ((SingleDisplayConfig)HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig).RecordParam.ShowBLHGrid ? GridCoordType.Latlon : GridCoordType.XY;
-            gridLayer.GridDrawType = ((SingleDisplayConfig)HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig).RecordParam.ShowCrossGrid ? GridDrawType.Cross : GridDrawType.Lines;
-            gridLayer.UserUpdate();
+            gridLayer.CoordType = ((SingleDisplayConfig)HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig).RecordParam.ShowBLHGrid ? GridCoordType.Type_BLH : GridCoordType.Type_XYZ;
+            gridLayer.DrawType = ((SingleDisplayConfig)HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig).RecordParam.ShowCrossGrid ? GridDrawType.Type_Cross : GridDrawType.Type_Dot;
+            gridLayer.Invalidate();
             chartLayersViewer.UpdateLayers();
         }
 
@@ -155,7 +155,7 @@ namespace SingleSurvey
             if (alertInfo == null)
             {
                 // The window is created only when alert data is present.
-                if (SurveyInfo != null && SurveyInfo.Alert != null && SurveyInfo.Alert.Length > 0)
+                if (SurveyInfo != null && SurveyInfo.AlarmTexts != null && SurveyInfo.AlarmTexts.Length > 0)
                 {
                     alertInfo = new AlertInfo(SurveyInfo);
                     alertInfo.FormBorderStyle = FormBorderStyle.SizableToolWindow;
@@ -189,7 +189,7 @@ namespace SingleSurvey
         {
             if (surveyLineLayer != null)
             {
-                surveyLineLayer.UserUpdate();
+                surveyLineLayer.Invalidate();
                 chartLayersViewer.UpdateLayers();
             }
         }
@@ -227,10 +227,10 @@ namespace SingleSurvey
             userEventArgs = e;
             // Always unsubscribe first so repeated state changes never attach the drawing handler
             // twice; it is re-added only while navigation is open.
-            shipLayer.UserDraw -= new EventHandler(shipLayer_OnDrawShip);
+            shipLayer.RedrawEvent -= new EventHandler(shipLayer_OnDrawShip);
             if (userEventArgs.IsOpen)
             {
-                shipLayer.UserDraw += new EventHandler(shipLayer_OnDrawShip);
+                shipLayer.RedrawEvent += new EventHandler(shipLayer_OnDrawShip);
             }
         }
 
@@ -242,7 +242,7 @@ namespace SingleSurvey
             Graphics g = null;
             try
             {
-                g = Graphics.FromImage(shipLayer.Image);
+                g = Graphics.FromHdc(shipLayer.LayerDC);
                 offsetValue2 = SurveyInfo.Heading.Heading;
                 offsetValue3 = (offsetValue2 / 180.0) * Math.PI;
                 // Values 1 and 2 apply the offset picked in NavigationStateChange; 0 zeroes it,
@@ -265,7 +265,7 @@ namespace SingleSurvey
                 Collector.PointXY point = new Collector.PointXY();
                 // The GPS position is projected to plane coordinates so the metric offset can be
                 // added, then projected back to latitude and longitude for the screen transform.
-                HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(SurveyInfo.GPS.Latitude, SurveyInfo.GPS.Longitude,
+                HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(SurveyInfo.Position.Latitude, SurveyInfo.Position.Longitude,
                     ref point.dNorth, ref point.dEast);
                 double y = point.dEast + offsetValue4;
                 double x = point.dNorth + offsetValue5;
@@ -279,19 +279,19 @@ namespace SingleSurvey
 
                 NaviInfo navinfo = new NaviInfo();
                 SingleSurvey.DataStruct.NaviRender.BoatHeading = SurveyInfo.Heading.Heading;
-                navinfo.shipPostion = chartLayersViewer.Transform.MapToScreen(new Collector.PointXY(shipBL.dNorth, shipBL.dEast));
+                navinfo.shipPostion = chartLayersViewer.CoordinateLayer.CoordToScreen(new Collector.PointXY(shipBL.dNorth, shipBL.dEast));
                 // When the corrected ship position falls outside the viewer, nothing is drawn; the
                 // finally block still disposes the graphics.
                 if (!isInChartLayerRenderView(navinfo.shipPostion))
                 {
                     return;
                 }
-                navinfo.naviPostion = chartLayersViewer.Transform.MapToScreen(new Collector.PointXY(userEventArgs.TargetPoint.B, userEventArgs.TargetPoint.L));
-                navinfo.screenR = chartLayersViewer.Transform.MapToScreenLength(new Collector.PointXY(userEventArgs.TargetPoint.B, userEventArgs.TargetPoint.L), userEventArgs.Radius);
-                navinfo.distance = GetDistance(userEventArgs.TargetPoint.B, userEventArgs.TargetPoint.L, shipBL.dNorth, shipBL.dEast);
-                navinfo.angle = GetAzimuth(shipBL.dNorth, shipBL.dEast, userEventArgs.TargetPoint.B, userEventArgs.TargetPoint.L);
+                navinfo.naviPostion = chartLayersViewer.CoordinateLayer.CoordToScreen(new Collector.PointXY(userEventArgs.NavigationCoord.B, userEventArgs.NavigationCoord.L));
+                navinfo.screenR = chartLayersViewer.ScreenR(new Collector.PointXY(userEventArgs.NavigationCoord.B, userEventArgs.NavigationCoord.L), userEventArgs.Radius);
+                navinfo.distance = GetDistance(userEventArgs.NavigationCoord.B, userEventArgs.NavigationCoord.L, shipBL.dNorth, shipBL.dEast);
+                navinfo.angle = GetAzimuth(shipBL.dNorth, shipBL.dEast, userEventArgs.NavigationCoord.B, userEventArgs.NavigationCoord.L);
                 navinfo.time = GetSecond(navinfo.distance);
-                naviRender.Render(g, navinfo, chartLayersViewer.ClientRectangle);
+                naviRender.DrawSingleNavigationArea(g, navinfo, chartLayersViewer.ClientRectangle);
             }
             finally
             {
@@ -306,11 +306,11 @@ namespace SingleSurvey
         {
             int sec = 0;
             // A zero or negative speed yields 0 instead of dividing by zero.
-            if (SurveyInfo.GPS.Speed > 0)
+            if (SurveyInfo.Position.Speed > 0)
             {
                 // Whole seconds to the target at the current speed, truncated; 25 m at 2 m/s gives
                 // 12 s.
-                sec = (int)(number / SurveyInfo.GPS.Speed);
+                sec = (int)(number / SurveyInfo.Position.Speed);
             }
             else
             {
@@ -358,7 +358,7 @@ namespace SingleSurvey
         private void NorthType_Changed(object sender, EventArgs e)
         {
             double angle = 0;
-            if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == HCollector.DataSturct.NorthType.Azimuth)
+            if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == HCollector.DataSturct.NorthType.TrueNorth)
             {
                 // Degrees to radians; in azimuth north mode the chart rotates by the azimuth
                 // offset, otherwise it is reset to 0.

@@ -36,18 +36,18 @@ namespace SingleSurvey
                         surveyOutFormat.UdpClient.Send(rmcData, rmcData.Length, surveyOutFormat.SendPoint);
                         break;
                     case SingleSurvey.Controls.OutPutFormat.GXY:
-                        data = BuildGxyString(o);
+                        data = BuildPositionSentence(o);
                         byte[] gxy = Encoding.Default.GetBytes(data);
                         surveyOutFormat.UdpClient.Send(gxy, gxy.Length, surveyOutFormat.SendPoint);
                         break;
                     case SingleSurvey.Controls.OutPutFormat.xyhzv:
                         // The built text is sent exactly as returned, with no line ending added.
-                        data = BuildXyhzvString(o, surveyOutFormat.SelectMode, lastValue2);
+                        data = FormatHeadingLine(o, surveyOutFormat.SelectMode, lastValue2);
                         byte[] xyhzv = Encoding.Default.GetBytes(data);
                         surveyOutFormat.UdpClient.Send(xyhzv, xyhzv.Length, surveyOutFormat.SendPoint);
                         break;
                     case SingleSurvey.Controls.OutPutFormat.GGU:
-                        data = BuildGguString(o);
+                        data = BuildAltPositionSentence(o);
                         byte[] gguData = Encoding.Default.GetBytes(data);
                         surveyOutFormat.UdpClient.Send(gguData, gguData.Length, surveyOutFormat.SendPoint);
                         break;
@@ -83,17 +83,17 @@ namespace SingleSurvey
                         surveyOutFormat.UdpClient.Send(hdsfix, hdsfix.Length, surveyOutFormat.SendPoint);
                         break;
                     case SingleSurvey.Controls.OutPutFormat.xyhzdss:
-                        data = BuildXyhzdssString(o, surveyOutFormat.SelectMode);
+                        data = FormatDistanceLine(o, surveyOutFormat.SelectMode);
                         byte[] ser = Encoding.Default.GetBytes(data);
                         surveyOutFormat.UdpClient.Send(ser, ser.Length, surveyOutFormat.SendPoint);
                         break;
                     case SingleSurvey.Controls.OutPutFormat.xyhz:
-                        data = BuildXyhzString(o, surveyOutFormat.SelectMode);
+                        data = FormatPositionLine(o, surveyOutFormat.SelectMode);
                         byte[] xyhz = Encoding.Default.GetBytes(data);
                         surveyOutFormat.UdpClient.Send(xyhz, xyhz.Length, surveyOutFormat.SendPoint);
                         break;
                     case SingleSurvey.Controls.OutPutFormat.txyzh:
-                        data = BuildTxyzhString(o, surveyOutFormat.SelectMode);
+                        data = FormatTimedPositionLine(o, surveyOutFormat.SelectMode);
                         byte[] txyzh = Encoding.Default.GetBytes(data);
                         surveyOutFormat.UdpClient.Send(txyzh, txyzh.Length, surveyOutFormat.SendPoint);
                         break;
@@ -110,7 +110,7 @@ namespace SingleSurvey
                         {
                             continue;
                         }
-                        data = BuildGgaOffsetString(str);
+                        data = ShiftPositionToTransducer(str);
                         byte[] ggaOffsetData = Encoding.Default.GetBytes(data);
                         surveyOutFormat.UdpClient.Send(ggaOffsetData, ggaOffsetData.Length, surveyOutFormat.SendPoint);
                         break;
@@ -125,7 +125,7 @@ namespace SingleSurvey
                         surveyOutFormat.UdpClient.Send(vData, vData.Length, surveyOutFormat.SendPoint);
                         break;
                     case SingleSurvey.Controls.OutPutFormat.EA440:
-                        data = BuildEa440String(o, CurIndex);
+                        data = FormatGeodeticLine(o, CurIndex);
                         byte[] ea440 = Encoding.Default.GetBytes(data);
                         surveyOutFormat.UdpClient.Send(ea440, ea440.Length, surveyOutFormat.SendPoint);
                         break;
@@ -179,7 +179,7 @@ namespace SingleSurvey
                         // SerialPort.Write(string) encodes with the port's own Encoding property,
                         // not Encoding.Default, so text records may differ in bytes from their UDP
                         // copies when non-ASCII characters appear.
-                        surveyOutFormat.CurSerialPort.Write(BuildGgaOffsetString(str));
+                        surveyOutFormat.CurSerialPort.Write(ShiftPositionToTransducer(str));
                         break;
                     // Same layout and order as the UDP combined record, so both transports carry
                     // identical bytes.
@@ -210,7 +210,7 @@ namespace SingleSurvey
                         surveyOutFormat.CurSerialPort.Write(sent, 0, sent.Length);
                         break;
                     case SingleSurvey.Controls.OutPutFormat.EA440:
-                        surveyOutFormat.CurSerialPort.Write(BuildEa440String(o, CurIndex));
+                        surveyOutFormat.CurSerialPort.Write(FormatGeodeticLine(o, CurIndex));
                         break;
                     case SingleSurvey.Controls.OutPutFormat.GGAOri:
                         if (str == null)
@@ -231,13 +231,13 @@ namespace SingleSurvey
                         surveyOutFormat.CurSerialPort.Write("Connect" + "\r\n");
                         break;
                     case SingleSurvey.Controls.OutPutFormat.txyzh:
-                        surveyOutFormat.CurSerialPort.Write(BuildTxyzhString(o, surveyOutFormat.SelectMode));
+                        surveyOutFormat.CurSerialPort.Write(FormatTimedPositionLine(o, surveyOutFormat.SelectMode));
                         break;
                     case SingleSurvey.Controls.OutPutFormat.HDSFIX:
                         surveyOutFormat.CurSerialPort.Write("" + CurIndex + "" + "\r\n" + "");
                         break;
                     case SingleSurvey.Controls.OutPutFormat.GXY:
-                        surveyOutFormat.CurSerialPort.Write(BuildGxyString(o));
+                        surveyOutFormat.CurSerialPort.Write(BuildPositionSentence(o));
                         break;
                     // This serial branch checks only for a null sentence, not IsUseRMC.
                     case SingleSurvey.Controls.OutPutFormat.RMC:
@@ -248,16 +248,16 @@ namespace SingleSurvey
                         surveyOutFormat.CurSerialPort.Write(str + '\r' + '\n');
                         break;
                     case SingleSurvey.Controls.OutPutFormat.xyhzdss:
-                        surveyOutFormat.CurSerialPort.Write(BuildXyhzdssString(o, surveyOutFormat.SelectMode));
+                        surveyOutFormat.CurSerialPort.Write(FormatDistanceLine(o, surveyOutFormat.SelectMode));
                         break;
                     case SingleSurvey.Controls.OutPutFormat.GGU:
-                        surveyOutFormat.CurSerialPort.Write(BuildGguString(o));
+                        surveyOutFormat.CurSerialPort.Write(BuildAltPositionSentence(o));
                         break;
                     case SingleSurvey.Controls.OutPutFormat.xyhz:
-                        surveyOutFormat.CurSerialPort.Write(BuildXyhzString(o, surveyOutFormat.SelectMode));
+                        surveyOutFormat.CurSerialPort.Write(FormatPositionLine(o, surveyOutFormat.SelectMode));
                         break;
                     case SingleSurvey.Controls.OutPutFormat.xyhzv:
-                        surveyOutFormat.CurSerialPort.Write(BuildXyhzvString(o, CurIndex, lastValue2));
+                        surveyOutFormat.CurSerialPort.Write(FormatHeadingLine(o, CurIndex, lastValue2));
                         break;
                     case SingleSurvey.Controls.OutPutFormat.custom:
                         continue;

@@ -44,13 +44,13 @@ namespace SingleSurvey
                 // The heading is read from SurveyInfo, cast to HeadingInfo, and not taken from the
                 // record. If SurveyInfo is not a HeadingInfo, this cast throws
                 // InvalidCastException.
-                return YsQADVep6TfJ95nwuhs(876) + HiMaxSys.CurrentDog + YsQADVep6TfJ95nwuhs(410) + track.SampleNorth.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + track.SampleEast.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + value.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + ((HeadingInfo)SurveyInfo).Heading.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + track.Height.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(776);
+                return YsQADVep6TfJ95nwuhs(876) + HiMaxSys.CurrentDog + YsQADVep6TfJ95nwuhs(410) + track.SampleNorth.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + track.SampleEast.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + value.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + SurveyInfo.Heading.Heading.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + track.Height.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(776);
             }
 
             // As above, a record that is not a TrackRecord is assumed to be a SingleRecord, and a
             // null result throws on the first field access.
             SingleRecord single = record as SingleRecord;
-            return YsQADVep6TfJ95nwuhs(876) + HiMaxSys.CurrentDog + YsQADVep6TfJ95nwuhs(410) + single.SampleNorth.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + single.SampleEast.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + value.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + ((HeadingInfo)SurveyInfo).Heading.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + single.Height.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(776);
+            return YsQADVep6TfJ95nwuhs(876) + HiMaxSys.CurrentDog + YsQADVep6TfJ95nwuhs(410) + single.SampleNorth.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + single.SampleEast.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + value.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + SurveyInfo.Heading.Heading.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + single.Height.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(776);
         }
 
         /// <summary>
@@ -169,7 +169,7 @@ namespace SingleSurvey
             // becomes a replacement byte here, so the checksum is computed on that byte, not on
             // the original character.
             byte[] bytes = Encoding.ASCII.GetBytes(sentence);
-            byte checksum = TFEOtur2Sm(bytes, 0, bytes.Length);
+            byte checksum = XorChecksum(bytes, 0, bytes.Length);
             // The checksum byte is formatted and placed after the body, then the line ending is
             // appended. Changing the order of these pieces changes what a receiver sees, but not
             // the checksum value.
@@ -182,7 +182,7 @@ namespace SingleSurvey
         /// are skipped. A null marker string throws before any later strings are written.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        void SendMarkStrings(OutPortFormat port)
+        void OnSerialOutput(OutPortFormat port)
         {
             if (HiMaxSys.CurrentDisplayConfig.transmitParas.markStr1.Length != 0)
             {

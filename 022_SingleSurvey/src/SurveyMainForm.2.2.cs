@@ -25,14 +25,14 @@ namespace SingleSurvey
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void UpdateBoatPos(PointXY pos, double heading, SurveyLib.Line catchLine)
         {
-            planLineLayer.CatchLine = catchLine;
-            shipLayer.BoatPos = pos;
+            planLineLayer.CatchPlanLine = catchLine;
+            shipLayer.AntennaPos = pos;
             shipLayer.Heading = heading;
             Rectangle viewRange = new Rectangle(new Point(0, 0), chartLayersViewer.Size);
             // Keeps a 50-pixel margin on each side, so an 800x600 viewer gives a usable area from
             // (50,50) to (750,550), centred at (400,300).
             Rectangle availableViewRange = new Rectangle(viewRange.Left + 50, viewRange.Top + 50, viewRange.Width - 100, viewRange.Height - 100);
-            Point screenPos = chartLayersViewer.DataCenter.COORConvert.GetScreenPos(pos, this.chartLayersViewer.DataCenter.DisplayRange);
+            Point screenPos = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);
             bool splitLine = false;
             int iSelectPointIndex;
             double dDistanceFS;
@@ -47,10 +47,10 @@ namespace SingleSurvey
             {
                 if (IsNorthUp)
                 {
-                    if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == HCollector.DataSturct.NorthType.North)
+                    if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == HCollector.DataSturct.NorthType.TrueNorth)
                         offsetValue1 = azimuthOffset;
                 }
-                else if (planLineLayer.PlanLines == null || !IsLineUp)
+                else if (planLineLayer.CatchPlanLine == null || !IsLineUp)
                 {
                     offsetValue1 = heading;
                 }
@@ -61,15 +61,15 @@ namespace SingleSurvey
                     // Finds the plan-line segment nearest the boat. Segment i runs from point i-1
                     // to point i, so fewer than two points leave the index at 0 and the lookup
                     // after the loop reads index -1.
-                    for (int i = 1; i < planLineLayer.PlanLines.Count; i++)
+                    for (int i = 1; i < planLineLayer.CatchPlanLine.Count; i++)
                     {
                         // The converter is built from the boat's easting, so the boat and both
                         // segment ends are projected with the same setting before distances are
                         // compared.
                         HCollector.FunctionClass.CoordConvert convert = new HCollector.FunctionClass.CoordConvert(pos.dEast);
                         lL = convert.Convert(pos.dNorth, pos.dEast);
-                        fL = convert.Convert(planLineLayer.PlanLines[i - 1].dNorth, planLineLayer.PlanLines[i - 1].dEast);
-                        sL = convert.Convert(planLineLayer.PlanLines[i].dNorth, planLineLayer.PlanLines[i].dEast);
+                        fL = convert.Convert(planLineLayer.CatchPlanLine[i - 1].dNorth, planLineLayer.CatchPlanLine[i - 1].dEast);
+                        sL = convert.Convert(planLineLayer.CatchPlanLine[i].dNorth, planLineLayer.CatchPlanLine[i].dEast);
                         sDistance = CalculateDistance(lL.dNorth, lL.dEast, fL.dNorth, fL.dEast, sL.dNorth, sL.dEast);
                         // The first segment always seeds the minimum, because dDistanceFS starts
                         // at zero and would otherwise never be beaten.
@@ -79,8 +79,8 @@ namespace SingleSurvey
                             iSelectPointIndex = i;
                         }
                     }
-                    fL = planLineLayer.PlanLines[iSelectPointIndex - 1];
-                    sL = planLineLayer.PlanLines[iSelectPointIndex];
+                    fL = planLineLayer.CatchPlanLine[iSelectPointIndex - 1];
+                    sL = planLineLayer.CatchPlanLine[iSelectPointIndex];
                     // The azimuth is taken from the raw plan points, not the converted ones, and a
                     // negative result is folded to positive by Math.Abs rather than by adding 360.
                     offsetValue1 = Math.Abs(GetAzimuth(fL.dNorth, fL.dEast, sL.dNorth, sL.dEast));
@@ -90,26 +90,26 @@ namespace SingleSurvey
                 // Azimuths above are in degrees; the viewer takes radians, so this conversion must
                 // happen once, after every branch has set the angle.
                 offsetValue1 = offsetValue1 / 180 * Math.PI;
-                chartLayersViewer.ResetScreen();
-                chartLayersViewer.BoatPosition(pos.dNorth, pos.dEast, chartLayersViewer.DataCenter.COORConvert.GetBLHv7(chartLayersViewer.DataCenter.BasePos), offsetValue1);
+                chartLayersViewer.RefreshScreen();
+                chartLayersViewer.SetView(pos.dNorth, pos.dEast, chartLayersViewer.CoordinateLayer.CurrentScale, offsetValue1);
                 // In lock mode the boat is pinned to the centre of the inner area after the screen
                 // has been reset and rotated.
-                chartLayersViewer.MoveScreen(chartLayersViewer.DataCenter.OffsetPos, new Point((availableViewRange.Left + availableViewRange.Right) / 2, (availableViewRange.Top + availableViewRange.Bottom) / 2));
+                chartLayersViewer.MoveScreen(chartLayersViewer.CenterDevicePoint, new Point((availableViewRange.Left + availableViewRange.Right) / 2, (availableViewRange.Top + availableViewRange.Bottom) / 2));
                 chartLayersViewer.Refresh();
                 splitLine = true;
             }
             else
             {
-                Point targetPos = chartLayersViewer.DataCenter.OffsetPos;
+                Point targetPos = chartLayersViewer.CenterDevicePoint;
                 if (IsNorthUp)
                 {
-                    if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == HCollector.DataSturct.NorthType.North)
+                    if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == HCollector.DataSturct.NorthType.TrueNorth)
                         offsetValue1 = azimuthOffset;
                     // Places the boat toward the edge of the inner area opposite its heading,
                     // leaving room ahead of it on screen.
-                    Collector.AreaClip.GetRadialPoint(availableViewRange, chartLayersViewer.DataCenter.OffsetPos, heading + 180, ref targetPos);
+                    Collector.AreaClip.GetRadialPoint(availableViewRange, chartLayersViewer.CenterDevicePoint, heading + 180, ref targetPos);
                 }
-                else if (planLineLayer.PlanLines == null || !IsLineUp)
+                else if (planLineLayer.CatchPlanLine == null || !IsLineUp)
                 {
                     offsetValue1 = heading;
                     targetPos = new Point((availableViewRange.Left + availableViewRange.Right) / 2, availableViewRange.Bottom);
@@ -118,12 +118,12 @@ namespace SingleSurvey
                 {
                     iSelectPointIndex = 0;
                     dDistanceFS = 0.0;
-                    for (int i = 1; i < planLineLayer.PlanLines.Count; i++)
+                    for (int i = 1; i < planLineLayer.CatchPlanLine.Count; i++)
                     {
                         HCollector.FunctionClass.CoordConvert convert = new HCollector.FunctionClass.CoordConvert(pos.dEast);
                         lL = convert.Convert(pos.dNorth, pos.dEast);
-                        fL = convert.Convert(planLineLayer.PlanLines[i - 1].dNorth, planLineLayer.PlanLines[i - 1].dEast);
-                        sL = convert.Convert(planLineLayer.PlanLines[i].dNorth, planLineLayer.PlanLines[i].dEast);
+                        fL = convert.Convert(planLineLayer.CatchPlanLine[i - 1].dNorth, planLineLayer.CatchPlanLine[i - 1].dEast);
+                        sL = convert.Convert(planLineLayer.CatchPlanLine[i].dNorth, planLineLayer.CatchPlanLine[i].dEast);
                         sDistance = CalculateDistance(lL.dNorth, lL.dEast, fL.dNorth, fL.dEast, sL.dNorth, sL.dEast);
                         if (i == 1 || dDistanceFS > sDistance)
                         {
@@ -131,8 +131,8 @@ namespace SingleSurvey
                             iSelectPointIndex = i;
                         }
                     }
-                    fL = planLineLayer.PlanLines[iSelectPointIndex - 1];
-                    sL = planLineLayer.PlanLines[iSelectPointIndex];
+                    fL = planLineLayer.CatchPlanLine[iSelectPointIndex - 1];
+                    sL = planLineLayer.CatchPlanLine[iSelectPointIndex];
                     offsetValue1 = Math.Abs(GetAzimuth(fL.dNorth, fL.dEast, sL.dNorth, sL.dEast));
                     if (offsetValue1 > 360)
                         offsetValue1 -= 360;
@@ -144,15 +144,15 @@ namespace SingleSurvey
                     if (viewRange.Contains(screenPos))
                     {
                         offsetValue1 = offsetValue1 / 180 * Math.PI;
-                        chartLayersViewer.RotateScreen(offsetValue1, chartLayersViewer.DataCenter.OffsetPos);
+                        chartLayersViewer.RotateScreen(offsetValue1, chartLayersViewer.CenterDevicePoint);
                     }
                     else
                     {
-                        Collector.AreaClip.GetRadialPoint(availableViewRange, chartLayersViewer.DataCenter.OffsetPos, heading + 180, ref targetPos);
+                        Collector.AreaClip.GetRadialPoint(availableViewRange, chartLayersViewer.CenterDevicePoint, heading + 180, ref targetPos);
                         offsetValue1 = offsetValue1 / 180 * Math.PI;
-                        chartLayersViewer.ResetScreen();
-                        chartLayersViewer.BoatPosition(pos.dNorth, pos.dEast, chartLayersViewer.DataCenter.COORConvert.GetBLHv7(chartLayersViewer.DataCenter.BasePos), offsetValue1);
-                        chartLayersViewer.MoveScreen(chartLayersViewer.DataCenter.OffsetPos, targetPos);
+                        chartLayersViewer.RefreshScreen();
+                        chartLayersViewer.SetView(pos.dNorth, pos.dEast, chartLayersViewer.CoordinateLayer.CurrentScale, offsetValue1);
+                        chartLayersViewer.MoveScreen(chartLayersViewer.CenterDevicePoint, targetPos);
                         chartLayersViewer.Refresh();
                         splitLine = true;
                     }
@@ -175,8 +175,8 @@ namespace SingleSurvey
             bool hasData = false;
             // An RTK heading whose flag is within 2000 of this fix takes priority, so no heading
             // is derived from positions.
-            if (SurveyInfo.HeadingInfo.Quality == HCollector.DataSturct.HeadingInfo.HeadingQuality.RTK
-                && Math.Abs(newData.Flag - SurveyInfo.HeadingInfo.Flag) < 2000)
+            if (SurveyInfo.Heading.Quality == HCollector.DataSturct.HeadingInfo.HeadingQuality.RTK
+                && Math.Abs(newData.Flag - SurveyInfo.Heading.Flag) < 2000)
                 hasData = true;
             if (hasData)
                 return;
@@ -201,7 +201,7 @@ namespace SingleSurvey
             mainWorkFlow.Heading = GetAzimuth(newData.Latitude, newData.Longitude, lastHeadingInfo.Latitude, lastHeadingInfo.Longitude);
             mainWorkFlow.Time = newData.Time;
             mainWorkFlow.Flag = newData.Flag;
-            SurveyInfo.HeadingInfo = mainWorkFlow;
+            SurveyInfo.AddBuffer(mainWorkFlow;
             if (SurveyInfo.Recording)
                 surveyLineManager.PlanLineNearby(mainWorkFlow);
             // The screen is updated on the UI thread, and only once the window handle exists,

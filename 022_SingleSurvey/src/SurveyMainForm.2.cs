@@ -61,9 +61,9 @@ namespace SingleSurvey
 
             if (CanCatchPort)
             {
-                if (CatchPoint(chartLayersViewer.Viewer.ptDev2GraphForGPS(sxy), ref sxy))
+                if (CatchPoint(chartLayersViewer.CoordinateLayer.CoordToScreen(sxy), ref sxy))
                 {
-                    DrawCatchMark(hdc, chartLayersViewer.Viewer.ptDev2GraphForGPS(sxy));
+                    DrawCatchMark(hdc, chartLayersViewer.CoordinateLayer.CoordToScreen(sxy));
                 }
             }
 
@@ -84,8 +84,8 @@ namespace SingleSurvey
 
             // The guide line runs from the last plan point to the (possibly snapped) current
             // position.
-            Point pos = chartLayersViewer.Viewer.ptDev2GraphForGPS(points[points.Count - 1]);
-            Point p = chartLayersViewer.Viewer.ptDev2GraphForGPS(sxy);
+            Point pos = chartLayersViewer.CoordinateLayer.CoordToScreen(points[points.Count - 1]);
+            Point p = chartLayersViewer.CoordinateLayer.CoordToScreen(sxy);
 
             int pen = WinAPI.CreatePen(1, 1, WinAPI.RGB(252, 127, 68));
             int oldPen = WinAPI.SelectObject(hdc, pen);
@@ -101,7 +101,7 @@ namespace SingleSurvey
             {
                 if (points.Count > 1)
                 {
-                    Point first_pos = chartLayersViewer.Viewer.ptDev2GraphForGPS(points[0]);
+                    Point first_pos = chartLayersViewer.CoordinateLayer.CoordToScreen(points[0]);
                     WinAPI.MoveTo(hdc, first_pos.X, first_pos.Y);
                     WinAPI.LineTo(hdc, p.X, p.Y);
                 }
@@ -156,7 +156,7 @@ namespace SingleSurvey
                         //线路模式，检查是否被捕捉到了基线
                         BaseLine bbase = null;
 
-                        Point ppp = chartLayersViewer.Viewer.ptDev2GraphForGPS(pos);
+                        Point ppp = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);
                         if (this.planLineLayer.CatchCommmonBaseLine(ppp, ref bbase))
                         {
                             planDrawform.SetSelectBaseLine(bbase);

@@ -15,7 +15,7 @@ namespace SingleSurvey
 
     public partial class SurveyMainForm : BaseForm
     {
-        private void SendMarkStrings(OutPortFormat port)
+        private void OnUdpOutput(OutPortFormat port)
         {
             byte[] mark1 = Encoding.Default.GetBytes(HiMaxSys.CurrentDisplayConfig.transmitParas.markStr1 + "");
             byte[] mark2 = Encoding.Default.GetBytes(HiMaxSys.CurrentDisplayConfig.transmitParas.markStr2 + "");
@@ -278,7 +278,7 @@ namespace SingleSurvey
             // with DateTime.Now, which is local time.
             pulseInfo.Time = info.Time.AddHours(HiMaxSys.CurrentDisplayConfig.TimeZone);
             pulseInfo.Flag = this.ppsInfo.Flag;
-            SurveyInfo.PPSInfo = pulseInfo;
+            SurveyInfo.PPS = pulseInfo;
             DateTime now = DateTime.Now;
             TimeSpan offset = now.Subtract(pulseInfo.Time);
             // Positive means the local clock is ahead of the pulse time, in seconds.
@@ -291,7 +291,7 @@ namespace SingleSurvey
             {
                 // The clock is set to the pulse's time plus the delay until the time message
                 // arrived, so at 350 ms elapsed the local clock gets the message time plus 350 ms.
-                SetLocalTime(SurveyInfo.PPSInfo.Time.AddMilliseconds((double)elapsed));
+                SetLocalTime(SurveyInfo.PPS.Time.AddMilliseconds((double)elapsed));
                 // The flag is cleared only after SetLocalTime returns, so a failed attempt is
                 // tried again on the next pulse and time pair.
                 this.ppsFlag = false;

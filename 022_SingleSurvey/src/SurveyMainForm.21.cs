@@ -103,7 +103,7 @@ namespace SingleSurvey
             // flickers less while redrawing.
             this.DoubleBuffered = true;//开启双缓存  
             toolStripButtonStop.Visible = false;
-            chartLayersViewer.Redraw = ChartLayersViewerRedraw;
+            chartLayersViewer.OnRedraw += new LayerViewer.Redraw(FirstView);
             toolStripButtonZoomAll.Click += new System.EventHandler(toolStripButtonZoomAll_Click);
             SurveyInfo = new SingleSurveyInfo();
             surveyLineManager = new SingleSurveyLib.SingleSurveyLineManager();
@@ -116,7 +116,7 @@ namespace SingleSurvey
             chartLayerListTree.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(chartLayerListTree_AfterCheck);
 
             // The theme button shows the icon of the other theme, the one it will switch to.
-            if (HiMaxSys.themestyle == ThemeStyle.ThemeStyleMode.Wisdom)
+            if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Wisdom)
             {
                 toolStripButtonThemeChange.Image = Resources.light;
             }
@@ -143,11 +143,11 @@ namespace SingleSurvey
                         ReDockMenus();
                         break;
                     case DisplayMode.OnlyText:
-                        SetText(true);
+                        ApplyToolStripDisplayMode(true);
                         break;
                     case DisplayMode.OnlyIcon:
                         // Icon-only mode uses 23 x 22 images.
-                        SetImgSize(new Size(23, 22), false);
+                        ApplyToolStripIconSize(new Size(23, 22), false);
                         break;
                     default:
                         ReDockMenus();

@@ -98,7 +98,7 @@ namespace SingleSurvey
 
             this.toolStripButtonStop.Enabled = false;
             this.chartLayersViewer.OnRedraw +=
-                new ControlLib.LayerViewer.Redraw(bOI0jra6Xj);
+                new ControlLib.LayerViewer.Redraw(FirstView);
             this.toolStripButtonZoomAll.Click +=
                 new EventHandler(toolStripButtonZoomAll_Click);
 
@@ -109,7 +109,7 @@ namespace SingleSurvey
 
             // The theme button shows the theme it switches to, not the current one: in High mode
             // it offers Normal, otherwise High.
-            if (ThemeStyle.GetThemeStyleMode(HiMaxSys.themestyle) == ThemeStyle.ThemeStyleMode.High)
+            if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.High)
             {
                 this.toolStripButtonThemeChange.ToolTipText =
                     Properties.Resources.ThemeNormalTip;
@@ -203,7 +203,7 @@ namespace SingleSurvey
             // The capture thread is given this thread's culture so it formats and parses numbers
             // the same way as the UI. It is a background thread, so it doesn't keep the process
             // alive once the form closes.
-            secondThread = new Thread(new ThreadStart(Tvh0f8fNVB));
+            secondThread = new Thread(new ThreadStart(WatchRecordDongle));
             secondThread.CurrentCulture = Thread.CurrentThread.CurrentCulture;
             secondThread.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
             secondThread.IsBackground = true;
@@ -244,11 +244,11 @@ namespace SingleSurvey
                     this.chartLayersViewer.BaseLayer.TransparentColor;
 
                 // 切换主窗体影像层的配色方案
-                if (ThemeStyle.GetThemeStyleMode(HiMaxSys.themestyle) == ThemeStyle.ThemeStyleMode.Normal)
+                if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Normal)
                 {
                     this.chartViewerLayer.SetColorMode(ColorMode.Night);
                 }
-                else if (ThemeStyle.GetThemeStyleMode(HiMaxSys.themestyle) == ThemeStyle.ThemeStyleMode.High)
+                else if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.High)
                 {
                     this.chartViewerLayer.SetColorMode(ColorMode.Default);
                 }
@@ -265,21 +265,21 @@ namespace SingleSurvey
             // The back colour goes on the toolstrip's grandparent container, so the area around
             // the toolbar matches the theme too.
             this.toolStrip1.Parent.Parent.BackColor =
-                ThemeStyle.BackColor(HiMaxSys.themestyle);
+                HiMaxSys.GetThemeBackColor(HiMaxSys.themestyle);
             foreach (ToolStripItem item in
                 this.toolStrip1.Items)
             {
                 if (item is ToolStripButton)
                 {
-                    item.ForeColor = ThemeStyle.ForeColor(HiMaxSys.themestyle);
-                    item.BackColor = ThemeStyle.BackColor(HiMaxSys.themestyle);
+                    item.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+                    item.BackColor = HiMaxSys.GetThemeBackColor(HiMaxSys.themestyle);
                 }
                 else if (item is ToolStripSplitButton)
                 {
                     item.ForeColor =
-                        ThemeStyle.ForeColor(HiMaxSys.themestyle);
+                        HiMaxSys.themestyle.Text_forecolor;
                     item.BackColor =
-                        ThemeStyle.BackColor(HiMaxSys.themestyle);
+                        HiMaxSys.GetThemeBackColor(HiMaxSys.themestyle);
 
                     // 测线工具栏
                     if (item.Name == Properties.Resources.CircleButtonName)
@@ -297,9 +297,9 @@ namespace SingleSurvey
                         ((ToolStripSplitButton)item).DropDownItems)
                     {
                         itemChild.ForeColor =
-                            ThemeStyle.ForeColor(HiMaxSys.themestyle);
+                            HiMaxSys.themestyle.Text_forecolor;
                         itemChild.BackColor =
-                            ThemeStyle.BackColor(HiMaxSys.themestyle);
+                            HiMaxSys.GetThemeBackColor(HiMaxSys.themestyle);
                     }
                 }
             }
@@ -312,16 +312,16 @@ namespace SingleSurvey
             }
 
             this.statusStrip1.BackColor =
-                ThemeStyle.BackColor(HiMaxSys.themestyle);
+                HiMaxSys.GetThemeBackColor(HiMaxSys.themestyle);
             foreach (ToolStripItem item in
                 this.statusStrip1.Items)
             {
                 if (item is ToolStripStatusLabel)
                 {
                     item.ForeColor =
-                        ThemeStyle.ForeColor(HiMaxSys.themestyle);
+                        HiMaxSys.themestyle.Text_forecolor;
                     item.BackColor =
-                        ThemeStyle.BackColor(HiMaxSys.themestyle);
+                        HiMaxSys.GetThemeBackColor(HiMaxSys.themestyle);
                 }
             }
             #endregion
@@ -330,9 +330,9 @@ namespace SingleSurvey
                 this.Controls)
             {
                 item.ForeColor =
-                    ThemeStyle.ForeColor(HiMaxSys.themestyle);
+                    HiMaxSys.themestyle.Text_forecolor;
                 item.BackColor =
-                    ThemeStyle.BackColor(HiMaxSys.themestyle);
+                    HiMaxSys.GetThemeBackColor(HiMaxSys.themestyle);
             }
 
             // 右键菜单栏
@@ -342,9 +342,9 @@ namespace SingleSurvey
                 if (item is ToolStripMenuItem)
                 {
                     item.ForeColor =
-                        ThemeStyle.ForeColor(HiMaxSys.themestyle);
+                        HiMaxSys.themestyle.Text_forecolor;
                     item.BackColor =
-                        ThemeStyle.BackColor(HiMaxSys.themestyle);
+                        HiMaxSys.GetThemeBackColor(HiMaxSys.themestyle);
                 }
             }
         }
@@ -358,7 +358,7 @@ namespace SingleSurvey
         {
             if (this.TopLevel)
             {
-                this.Shown += new EventHandler(dgm0ywnQk4);
+                this.Shown += new EventHandler(UpdateSurveyInfo_Applied);
             }
 
             #region 数据加载
@@ -368,7 +368,7 @@ namespace SingleSurvey
 
             if (this.TopLevel)
             {
-                this.Shown += new EventHandler(tQI0aTLrDD);
+                this.Shown += new EventHandler(ResetLayers);
             }
 
             #region APL Format
@@ -389,7 +389,7 @@ namespace SingleSurvey
 
             if (this.TopLevel)
             {
-                this.Shown += new EventHandler(E7c0BhdI9K);
+                this.Shown += new EventHandler(InitIconTheme);
             }
         }
     }

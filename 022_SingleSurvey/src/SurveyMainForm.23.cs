@@ -58,7 +58,7 @@ namespace SingleSurvey
                 // RecordingChanged handler is still attached at this point.
                 SurveyInfo.Recording = false;
 
-                (surveyLineManager as SingleSurveyLineManager).ReleaseALL();
+                (surveyLineManager as SingleSurveyLineManager).EndLine();
 
                 ReleaseResources();
 
@@ -70,7 +70,7 @@ namespace SingleSurvey
 
                 OnThemeChanged();
 
-                // The manager is disposed last, after ReleaseALL and after every other step that
+                // The manager is disposed last, after EndLine and after every other step that
                 // goes through it.
                 surveyLineManager.Dispose();
             }
@@ -109,7 +109,7 @@ namespace SingleSurvey
 
             if (chartLayersViewer != null)
             {
-                (chartLayersViewer as LayerViewer).Redraw -= new ControlLib.LayerViewer.Redraw(FirstView);
+                (chartLayersViewer as LayerViewer).OnRedraw -= new ControlLib.LayerViewer.Redraw(FirstView);
             }
 
             // Any exception from aborting the thread is swallowed so that the form still finishes
@@ -202,7 +202,7 @@ namespace SingleSurvey
             }
             if (surveyLineLayer != null && surveyLineLayer.IsHaveData)
             {
-                AreaRect _area = (surveyLineManager as SingleSurveyLineManager).CoordRect;
+                AreaRect _area = (surveyLineManager as SingleSurveyLineManager).TotalRect;
                 if (!_area.IsEmpty)
                     area = RectEnlarge(area, _area);
             }
@@ -223,7 +223,7 @@ namespace SingleSurvey
         {
             // The scale display is only updated once the status form exists.
             if (statusForm != null)
-                statusForm.SetScale(chartLayersViewer.ChartLayer.CoordScale);
+                statusForm.SetScale((int)chartLayersViewer.CoordinateLayer.CurrentScale);
         }
 
         /// <summary>
@@ -280,7 +280,7 @@ namespace SingleSurvey
             if (Math.Abs(Environment.TickCount - runtimeValue4) < 25)
                 return;
 
-            PointXY mapPoint = chartLayersViewer.ChartLayer.ScreenToCoord(e.Location);
+            PointXY mapPoint = chartLayersViewer.CoordinateLayer.ScreenToCoord(e.Location);
             if (chartLayersViewer.Operation == Operation.InputLines)
             {
                 if ((chartLayersViewer.CursorLayer as ChartLayer).Tag != null)
@@ -364,7 +364,7 @@ namespace SingleSurvey
                 }
                 else if (chartLayersViewer.Operation == Operation.Selecting)
                 {
-                    PointXY mapPoint = chartLayersViewer.ChartLayer.ScreenToCoord(e.Location);
+                    PointXY mapPoint = chartLayersViewer.CoordinateLayer.ScreenToCoord(e.Location);
                     SelectingDoubleClick(mapPoint);
                 }
             }

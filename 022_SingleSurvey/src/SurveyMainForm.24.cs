@@ -32,7 +32,7 @@ namespace SingleSurvey
         {
             // Map coordinates are taken before the button check and are used by the move, answer
             // and edit cases.
-            PointXY xy = chartLayersViewer.DrawingLayer.TranslateFromScreenPoint(e.Location);
+            PointXY xy = chartLayersViewer.CoordinateLayer.ScreenToCoord(e.Location);
             List<PointXY> MapSize;
             Point Point;
 
@@ -61,7 +61,7 @@ namespace SingleSurvey
                         MapSize = (List<PointXY>)chartLayersViewer.CurrentLayer.Tag;
                         if (MapSize.Count > 0)
                         {
-                            Point = chartLayersViewer.DrawingLayer.TranslateToScreenPoint(MapSize[0]);
+                            Point = chartLayersViewer.CoordinateLayer.CoordToScreen(MapSize[0]);
                             // A release within 5 pixels of the press on both axes counts as a
                             // click, not a box. For example, a press at (100,100) and a release at
                             // (103,104) is a click; a release at (105,100) starts a box select.
@@ -76,7 +76,7 @@ namespace SingleSurvey
                                     {
                                         CatchEditLine(e.Location, pPlanLineList);
                                     }
-                                    else if (editMode == EditMode.NoEdit)
+                                    else if (editMode == EditMode.None)
                                     {
                                         CatchBaseLine(e.Location, pPlanLineList);
                                     }
@@ -287,7 +287,7 @@ namespace SingleSurvey
             for (int j = 0; j < pTempLine.Length; j++)
             {
                 BaseLine p = pTempLine[j];
-                p.coordLayer = (CoordinateLayer)chartLayersViewer.DrawingLayer;
+                p.coordLayer = chartLayersViewer.CoordinateLayer;
                 pPlanLine = (Line)p.GetFirstPoint(e);
                 if (pPlanLine != null)
                 {

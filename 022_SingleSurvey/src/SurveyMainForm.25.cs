@@ -196,7 +196,7 @@ namespace SingleSurvey
 
         private void chartLayersViewer_MouseMove(IntPtr handle)
         {
-            ((CoordinateLayer)chartLayersViewer.CoordinateLayer).ScreenToCoord(Khl6AWTu6NgJrw9gfUf(chartLayersViewer), ref editPoint);
+            editPoint = ((CoordinateLayer)chartLayersViewer.CoordinateLayer).ScreenToCoord(Khl6AWTu6NgJrw9gfUf(chartLayersViewer));
             // The chart is refreshed at most once per 12000 units of the elapsed-time difference,
             // so continuous pointer movement does not redraw on every event; the coordinate update
             // above still runs on each move.
@@ -276,7 +276,7 @@ namespace SingleSurvey
         {
             // SetScale is called only when the index differs from the current scale, which avoids
             // re-entering this handler when the scale is already correct.
-            if (KyMS4LTyUugbg38teiv(CDCprLePe6tV1DxThCC(chartLayersViewer)) != scaleIndex) chartLayersViewer.SetScale(scaleIndex, Khl6AWTu6NgJrw9gfUf(chartLayersViewer));
+            if (KyMS4LTyUugbg38teiv(CDCprLePe6tV1DxThCC(chartLayersViewer)) != scaleIndex) chartLayersViewer.ZoomTo(scaleIndex, Khl6AWTu6NgJrw9gfUf(chartLayersViewer));
         }
 
     }

@@ -99,7 +99,7 @@ namespace SingleSurvey
 
         private void InitLayoutEvent()
         {
-            yj5IkoQYFFg9dao9Sg3(this);
+            CallSurveyInit(this);
 
             // The layout loader is hooked up only when the check on this form succeeds.
             if (fIAmkuqzI34CuQvaObL(this))
@@ -112,7 +112,7 @@ namespace SingleSurvey
             // layout from being loaded.
             try
             {
-                xjpS3ZQC1Vi4RfD4dJg(this);
+                CallInitDevices(this);
             }
             catch
             {
@@ -125,7 +125,7 @@ namespace SingleSurvey
                 return;
             }
 
-            fOA9TRQBRUSyIl8lErm(layoutPersistor, HiMaxSys.CurrentDisplayConfig);
+            SetCurrentDisplay(layoutPersistor, HiMaxSys.CurrentDisplayConfig);
 
             // Builds the layout file path from three parts; if loading it fails, the default
             // layout is restored instead and the XML layout callback is skipped.
@@ -156,7 +156,7 @@ namespace SingleSurvey
 
             //标点功能
             markLayerData.Save();
-            Txk5WIQE3GE4TuyUTLs(this);
+            CallMarkToolInit(this);
 
             //加入测线图层
             planLineLayerData.Load();  //加载测线数据
@@ -168,9 +168,9 @@ namespace SingleSurvey
             gridLayer.Visible = HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.IsShowGrid;
 
             //设置网格类型
-            gridLayer.SetGridCoordType(((SingleDisplayConfig)HiMaxSys.CurrentDisplayConfig).RecordParam.ShowBLHGrid ? GridCoordType.BL : GridCoordType.XY);
+            gridLayer.CoordType = ((SingleDisplayConfig)HiMaxSys.CurrentDisplayConfig).RecordParam.ShowBLHGrid ? GridCoordType.Type_BLH : GridCoordType.Type_XYZ;
             //设置十字架类型
-            gridLayer.SetGridDrawType(((SingleDisplayConfig)HiMaxSys.CurrentDisplayConfig).RecordParam.ShowCrossGrid ? GridDrawType.Cross : GridDrawType.Line);
+            gridLayer.DrawType = ((SingleDisplayConfig)HiMaxSys.CurrentDisplayConfig).RecordParam.ShowCrossGrid ? GridDrawType.Type_Cross : GridDrawType.Type_Dot;
             //设置网格图层
             chartLayersViewer.AddLayer(gridLayer);
 
@@ -190,7 +190,7 @@ namespace SingleSurvey
 
             //计算电子海图北方向偏移量
             double rotation = 0;
-            if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.PilotNorth)
+            if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.TrueNorth)
                 rotation = azimuthOffset / 180d * Math.PI;
 
             // PointXY is copied before centring so only the east coordinate can be replaced while

@@ -29,7 +29,7 @@ namespace SingleSurvey
 			if (this.currentTask.DeviceParasGNSS.PortName == Rw8IKce0q6S0LplnDLY() && this.currentTask.DeviceParasGNSS.CommType == QuadatiaCommunication.CommSerialPort)
 			{
 				this.timer1.Interval = 1000;
-				this.timer1.Tick += new EventHandler(this.MBROPoIaID);
+				this.timer1.Tick += new EventHandler(this.SimulationTimerTick);
 				this.timer1.Enabled = true;
 			}
 			else
@@ -46,7 +46,7 @@ namespace SingleSurvey
 				{
 					gpsDevice = this.currentTask.DeviceParasGNSS;
 					this.gps = (QuadatiaGpsEx)WcGOvyeO7oD3t4m9bMM(gpsDevice, HiMaxSys.ProjectTask.DeviceParasGNSS.CommType);
-					this.gps.OnData += new ReceiveEx<ProtocolGpsEx, GpsDataEx>.DataDispatched(this.AUEOSjvlR3);
+					this.gps.OnData += new ReceiveEx<ProtocolGpsEx, GpsDataEx>.DataDispatched(this.MOnReceivedGpsDataBytes);
 					this.gps.DataAnalyzer.Msg.Position.GetNewData += new RealTimeDataEx<GpsPoint>.GetNewDataHandler(this.Position_GetNewData);
 					this.gps.DataAnalyzer.Msg.AziDegree.GetNewData += new RealTimeDataEx<double>.GetNewDataHandler(base.AziDegree_GetNewData);
 					this.SurveyInfo.GpsOpened = this.gps.CommDriver.IsOpen;
@@ -93,8 +93,8 @@ namespace SingleSurvey
 				}
 				if (this.IsSingleSurvey)
 				{
-					KJQOomGcNJ();
-					this.workerThread = new Thread(this.Qn0ORHc6i7);
+					CheckRecordDongle();
+					this.workerThread = new Thread(this.WatchDongle);
 					// The worker copies the interface's culture, so numbers and text it formats
 					// match those shown on the form.
 					this.workerThread.CurrentCulture = Thread.CurrentThread.CurrentCulture;
@@ -116,11 +116,11 @@ namespace SingleSurvey
 				// below.
 				if (KDeM8reAujBGMhtnFfK(this.currentTask.DevicePPS.ZDAPort, YsQADVep6TfJ95nwuhs(400)) && this.currentTask.DevicePPS.ZDAPort == this.currentTask.DeviceParasGNSS.PortName)
 				{
-					this.gps.DataAnalyzer.Msg.PPS.GetNewData += new RealTimeDataEx<PPSInfo>.GetNewDataHandler(this.LDU0OHtIib);
+					this.gps.DataAnalyzer.Msg.PPS.GetNewData += new RealTimeDataEx<PPSInfo>.GetNewDataHandler(this.OnPpsTimeReceived);
 					if (this.currentTask.DevicePPS.PPSPort != "")
 					{
 						this.PPSPulseDevcie = new SerialPort();
-						this.PPSPulseDevcie.PinChanged += new SerialPinChangedEventHandler(this.RuL0J25EtR);
+						this.PPSPulseDevcie.PinChanged += new SerialPinChangedEventHandler(this.OnPpsPinChanged);
 						this.PPSPulseDevcie.PortName = this.currentTask.DevicePPS.PPSPort;
 						this.PPSPulseDevcie.BaudRate = this.currentTask.DevicePPS.PPSBaudRate;
 						this.PPSPulseDevcie.Open();
@@ -150,7 +150,7 @@ namespace SingleSurvey
 					}
 					else
 					{
-						((SystemSerialPort)this.gps.CommDriver)._innerComm.PinChanged += new SerialPinChangedEventHandler(this.RuL0J25EtR);
+						((SystemSerialPort)this.gps.CommDriver)._innerComm.PinChanged += new SerialPinChangedEventHandler(this.OnPpsPinChanged);
 						// The pulse is read from the pin lines of the receiver's own port, so no
 						// second port is opened, and the pulse input counts as open without a
 						// separate check.
@@ -167,13 +167,13 @@ namespace SingleSurvey
 					OtPX8fq3ZfXSIWQ2Q5H(this.PPSZDADevice, false);
 					if (LngccWqgS1tj1CdRoQU(this.PPSZDADevice))
 					{
-						this.PPSZDADevice.DataAnalyzer.Msg.GetNewDataEvent += new PPSZDAProtocol.GetNewDataHandle(this.LDU0OHtIib);
+						this.PPSZDADevice.DataAnalyzer.Msg.GetNewData += new PPSZDAProtocol.GetNewDataHandle(this.OnPpsTimeReceived);
 						// An empty pulse port means the pulse is taken from the time device's own
 						// port instead of from a dedicated serial port.
 						if (this.currentTask.DevicePPS.PPSPort != "")
 						{
 							this.PPSPulseDevcie = new SerialPort();
-							this.PPSPulseDevcie.PinChanged += new SerialPinChangedEventHandler(this.RuL0J25EtR);
+							this.PPSPulseDevcie.PinChanged += new SerialPinChangedEventHandler(this.OnPpsPinChanged);
 							this.PPSPulseDevcie.PortName = this.currentTask.DevicePPS.PPSPort;
 							this.PPSPulseDevcie.BaudRate = this.currentTask.DevicePPS.PPSBaudRate;
 							this.PPSPulseDevcie.Open();
@@ -198,7 +198,7 @@ namespace SingleSurvey
 						}
 						else
 						{
-							((SystemSerialPort)this.PPSZDADevice.CommDriver)._innerComm.PinChanged += new SerialPinChangedEventHandler(this.RuL0J25EtR);
+							((SystemSerialPort)this.PPSZDADevice.CommDriver)._innerComm.PinChanged += new SerialPinChangedEventHandler(this.OnPpsPinChanged);
 							if (!SurveyInfo.IsHD680)
 							{
 								SurveyInfo.PPSOpened = true;

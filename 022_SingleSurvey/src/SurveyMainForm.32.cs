@@ -257,7 +257,7 @@ namespace SingleSurvey
                         else
                         {
                             CatchPlanLine = null;
-                            planLineLayer.SetCatchLine(CatchPlanLine);
+                            planLineLayer.CatchPlanLine = CatchPlanLine;
                         }
                     }
                     else if (!isNormalOnlineRecord)

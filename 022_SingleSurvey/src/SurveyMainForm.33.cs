@@ -30,7 +30,7 @@ namespace SingleSurvey
             {
                 SurveyMainForm form = owner.av;
                 if (form.textValue1 != null)
-                    form.OWnOfIApD5(form.textValue1, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, record);
+                    form.SendOutputData(form.textValue1, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, record);
                 // Every output format with IsUseRMC set causes its own write, so two such formats
                 // send the record twice.
                 foreach (OutPortFormat s in form.outPortFormats)
@@ -39,7 +39,7 @@ namespace SingleSurvey
                     {
                         if (form.textValue1 == null)
                             continue;
-                        form.OWnOfIApD5(form.textValue2, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, record);
+                        form.SendOutputData(form.textValue2, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, record);
                     }
                 }
             }
@@ -98,7 +98,7 @@ namespace SingleSurvey
             internal void SendTrack(object sender, EventArgs e)
             {
                 if (form.textValue1 != null)
-                    form.OWnOfIApD5(form.textValue1, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, trackPos);
+                    form.SendOutputData(form.textValue1, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, trackPos);
                 // Follows the same port rules and mark-number offset as RecordSender.SendRecord.
                 foreach (OutPortFormat m in form.outPortFormats)
                 {
@@ -106,7 +106,7 @@ namespace SingleSurvey
                     {
                         if (form.textValue1 == null)
                             continue;
-                        form.OWnOfIApD5(form.textValue2, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, trackPos);
+                        form.SendOutputData(form.textValue2, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, trackPos);
                     }
                 }
             }

@@ -23,11 +23,11 @@ namespace SingleSurvey {
             SingleRecord singleRecord = new SingleRecord();
 
             this.Invoke(new EventHandler(delegate {
-                if (gsSingle != null)
-                    OnRecord(gsSingle, surveyLineManager.MarkNumber + 1, singleRecord);
+                if (textValue1 != null)
+                    SendOutputData(textValue1, surveyLineManager.MarkNumber + 1, singleRecord);
                 foreach (var series in outPortFormats) {
-                    if (series.IsUseRMC && gsSingle != null)
-                        OnRecord(gsRmc, surveyLineManager.MarkNumber + 1, singleRecord);
+                    if (series.IsUseRMC && textValue1 != null)
+                        SendOutputData(textValue2, surveyLineManager.MarkNumber + 1, singleRecord);
                 }
             }));
         }
@@ -63,7 +63,7 @@ namespace SingleSurvey {
                 toolStripButtonRecord.Text = Properties.Resources.RecordStartText;
                 if (shipLayer != null)
                     shipLayer.CanShow = false;
-                dogChanged(false);
+                dogHandler(false);
                 // No prompt once one has been shown, or before any position has been received.
                 if (isClosePrompted || lastPositionInfo == null)
                     return;

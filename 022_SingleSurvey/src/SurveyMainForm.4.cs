@@ -60,7 +60,7 @@ namespace SingleSurvey
                 // Handlers are detached before each Close so no callback reaches this form while
                 // its port is being shut down.
                 gps.DataAnalyzer.Msg.Position.GetNewData -= Position_GetNewData;
-                gps.OnData -= AUEOSjvlR3;
+                gps.OnData -= MOnReceivedGpsDataBytes;
                 gps.Close();
             }
 
@@ -72,13 +72,13 @@ namespace SingleSurvey
             // separately because either may be absent.
             if (PPSPulseDevcie != null)
             {
-                PPSPulseDevcie.PinChanged -= RuL0J25EtR;
+                PPSPulseDevcie.PinChanged -= OnPpsPinChanged;
                 PPSPulseDevcie.Close();
             }
 
             if (PPSZDADevice != null)
             {
-                PPSZDADevice.DataAnalyzer.Msg.GetNewData -= LDU0OHtIib;
+                PPSZDADevice.DataAnalyzer.Msg.GetNewData -= OnPpsTimeReceived;
                 PPSZDADevice.Close();
             }
 
@@ -132,7 +132,7 @@ namespace SingleSurvey
         {
             string shipContourPath;
 
-            chartLayersViewer.KeyDown += DATOwc0G5I;
+            chartLayersViewer.KeyDown += OnKeyDown;
             // Layer IDs are offset from the first chart layer, the survey line layer at +2 and the
             // ship layer at +3, so both layers get IDs placed relative to the base chart.
             surveyLineLayer = new SurveyLineLayer(chartLayersViewer.DataProcessHandle, chartLayersViewer.CoordinateLayer, (SingleSurveyLineManager)this.surveyLineManager, chartLayersViewer.ChartLayers[0].ChartLayerID + 2);
@@ -144,7 +144,7 @@ namespace SingleSurvey
             shipContourPath = HiMaxSys.Config.Path + @"Image\" + HiMaxSys.ProjectTask.BoatShape.ContourName;
             // A missing ship contour only raises a message; the ship layer is still added and
             // recording setup continues.
-            if (!shipLayer.LoadContour(shipContourPath))
+            if (!shipLayer.LoadBoatShape(shipContourPath))
             {
                 MessageBox.Show(Resources.ShipContourLoadFailed);
             }
@@ -176,7 +176,7 @@ namespace SingleSurvey
                 // is skipped.
                 if (this.IsHandleCreated)
                 {
-                    this.Invoke(new EventHandler(M7L05fM5rU));
+                    this.Invoke(new EventHandler(RefreshTheme_Click));
                 }
             }
             else if (string.Equals(toolStripButtonThemeChange.Text, Resources.ThemeLightText))
@@ -187,7 +187,7 @@ namespace SingleSurvey
 
                 if (this.IsHandleCreated)
                 {
-                    this.Invoke(new EventHandler(kJ80eJxqu9));
+                    this.Invoke(new EventHandler(RefreshTheme_Changed));
                 }
             }
         }
@@ -244,15 +244,15 @@ namespace SingleSurvey
             }
 
             RecordNameFrm recordNameFrm = new RecordNameFrm();
-            recordNameFrm.Init(selectLineNum, bSwitch);
+            recordNameFrm.SetLineNum(selectLineNum, bSwitch);
             if (recordNameFrm.ShowDialog() != DialogResult.OK)
             {
                 // A cancelled dialog yields an empty name and leaves selectLineNum unchanged.
                 return string.Empty;
             }
 
-            selectLineNum = recordNameFrm.SelectLineNum;
-            return recordNameFrm.RecordName;
+            selectLineNum = recordNameFrm.SelectedLine;
+            return recordNameFrm.LineName;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -311,8 +311,8 @@ namespace SingleSurvey
 
             // Both parts are flagged new so consumers that only act on fresh data pick up this
             // converted reading.
-            o.Position.IsNew = true;
-            o.Time.IsNew = true;
+            o.Position.GetNew = true;
+            o.Time.GetNew = true;
             (o.Pdop).EmptyPdop(false);
             return o;
         }

@@ -26,13 +26,13 @@ namespace SingleSurvey
             if (!HiMaxSys.ProjectTask.IsIntegratedDeviece)
                 gpsData = gps.DataAnalyzer.Msg;
             else
-                gpsData = ConvertIntegratedData(integratedDevice.DataAnalyzer.Msg);      //集成系统
+                gpsData = IntegratedToGpsData(integratedDevice.DataAnalyzer.Msg);      //集成系统
 
             if (gpsData == null)
                 return;
             if (gpsData.Position.Data.PositionType == GpsPositionType.Manual)
                 return;
-            if (!gpsData.Position.Valid || !gpsData.Time.Valid)
+            if (!gpsData.Position.GetNew || !gpsData.Time.GetNew)
                 return;
 
             //记录显示的时间。
@@ -58,19 +58,19 @@ namespace SingleSurvey
                 // configured delay serves as the time reference.
                 PPSInfo tempFirstPPS = new PPSInfo();
                 tempFirstPPS.Time = time;
-                tempFirstPPS.Flag = Math.Abs(HiPerfTimer.GetFlag() - currentTask.RecordParam.PpsDelay);
+                tempFirstPPS.Flag = Math.Abs(Environment.TickCount - currentTask.RecordParam.PPSDelay);
                 tempFirstPPS.Valid = true;
-                SurveyInfo.PPSInfo = tempFirstPPS;
+                SurveyInfo.PPS = tempFirstPPS;
             }
 
-            // If RecordFirstPoint throws, the exception is swallowed and firstPointPending stays
+            // If RecordFirstPoint throws, the exception is swallowed and ppsFlag stays
             // true, so the next fix tries again.
-            if (firstPointPending && !SurveyInfo.PPSOpened)
+            if (ppsFlag && !SurveyInfo.PPSOpened)
             {
                 try
                 {
-                    RecordFirstPoint(time); //直接采集第一点.
-                    firstPointPending = false;
+                    SetLocalTime(time); //直接采集第一点.
+                    ppsFlag = false;
                 }
                 catch (Exception)
                 {
@@ -87,14 +87,14 @@ namespace SingleSurvey
             newGpsInfo.Heigh = gpsData.Position.Data.Blh84.H;
             newGpsInfo.Time = time;
             newGpsInfo.LOG = gpsData.Position.Data.log;
-            if (gpsData.Pdop.Valid)
+            if (gpsData.Pdop.GetNew)
                 newGpsInfo.PDOP = gpsData.Pdop.Data;
             else
-                newGpsInfo.PDOP = gpsData.Position.Data.Pdop;
-            newGpsInfo.Quality = GPSQuality2GPSQuality(gpsData.Position.Data.PositionType);
+                newGpsInfo.PDOP = gpsData.Position.Data.HRms;
+            newGpsInfo.Quality = ConvertQuality(gpsData.Position.Data.PositionType);
             newGpsInfo.Speed = gpsData.Velocity.Data.dVel;
             newGpsInfo.StarNum = gpsData.Position.Data.TrackNum[0];
-            newGpsInfo.Flag = HiPerfTimer.GetFlag();
+            newGpsInfo.Flag = Environment.TickCount;
 
             if (lastPositionInfo != null)      //有过上一条记录，用两点距离计算速度。
             {
@@ -105,16 +105,16 @@ namespace SingleSurvey
                 if (interval.TotalSeconds > 0.01)
                     newGpsInfo.Speed = distance / interval.TotalSeconds;
                 if (SurveyInfo.Recording)
-                    lineDistance += distance;
+                    lastValue1 += distance;
             }
-            currentSpeed = newGpsInfo.Speed;
+            lastValue2 = newGpsInfo.Speed;
 
             bool headingUpdated = false;
 
             // A compass heading with a flag within 2000 of this fix takes priority, and no heading
             // is derived here. The existing comment reads the flag units as milliseconds.
-            if (SurveyInfo.HeadingInfo.Quality == HeadingInfo.HeadingQuality.Compass &&
-                Math.Abs(newGpsInfo.Flag - SurveyInfo.HeadingInfo.Flag) < 2000) //2s
+            if (SurveyInfo.Heading.Quality == HeadingInfo.HeadingQuality.Compass &&
+                Math.Abs(newGpsInfo.Flag - SurveyInfo.Heading.Flag) < 2000) //2s
             {
                 headingUpdated = true;
             }
@@ -132,9 +132,9 @@ namespace SingleSurvey
                 h.Heading = GetAzimuth(newGpsInfo.Latitude, newGpsInfo.Longitude, lastHeadingInfo.Latitude, lastHeadingInfo.Longitude);
                 h.Time = newGpsInfo.Time;
                 h.Flag = newGpsInfo.Flag;
-                SurveyInfo.HeadingInfo = h;
+                SurveyInfo.AddBuffer(h);
                 if (SurveyInfo.Recording)
-                    surveyLineManager.AddHeading(h);
+                    surveyLineManager.AddRecord(h);
                 if (IsHandleCreated)
                     BeginInvoke(new EventHandler(delegate { ShowAntennaHeading(newGpsInfo); }));
                 headingUpdated = true;
@@ -143,17 +143,17 @@ namespace SingleSurvey
             // An existing dual-antenna heading is kept while it is fresh. Only after that does the
             // course-over-ground branch below get a chance, so the order of these blocks sets the
             // priority: compass, then dual antenna, then course.
-            if (!headingUpdated && SurveyInfo.HeadingInfo.Quality == HeadingInfo.HeadingQuality.DualAntenna &&
-                Math.Abs(newGpsInfo.Flag - SurveyInfo.HeadingInfo.Flag) < 2000) //2s
+            if (!headingUpdated && SurveyInfo.Heading.Quality == HeadingInfo.HeadingQuality.DualAntenna &&
+                Math.Abs(newGpsInfo.Flag - SurveyInfo.Heading.Flag) < 2000) //2s
             {
                 headingUpdated = true;
             }
 
             //没有有效航向时，用航迹计算航向。
             if (!headingUpdated && lastPositionInfo != null &&
-                (SurveyInfo.HeadingInfo.Quality == HeadingInfo.HeadingQuality.Course ||
-                 SurveyInfo.HeadingInfo.Quality == HeadingInfo.HeadingQuality.None ||
-                 Math.Abs(newGpsInfo.Flag - SurveyInfo.HeadingInfo.Flag) > 2000))
+                (SurveyInfo.Heading.Quality == HeadingInfo.HeadingQuality.Course ||
+                 SurveyInfo.Heading.Quality == HeadingInfo.HeadingQuality.None ||
+                 Math.Abs(newGpsInfo.Flag - SurveyInfo.Heading.Flag) > 2000))
             {
                 // The course heading needs a previous fix. It replaces a heading that is Course,
                 // None, or older than 2000 flag units.
@@ -162,18 +162,18 @@ namespace SingleSurvey
                 th2.Flag = newGpsInfo.Flag;
                 th2.Quality = HeadingInfo.HeadingQuality.Course;
                 th2.Heading = GetAzimuth(lastPositionInfo.Latitude, lastPositionInfo.Longitude, newGpsInfo.Latitude, newGpsInfo.Longitude);
-                SurveyInfo.HeadingInfo = th2;
+                SurveyInfo.AddBuffer(th2);
                 if (SurveyInfo.Recording)
-                    surveyLineManager.AddHeading(th2);
+                    surveyLineManager.AddRecord(th2);
                 if (IsHandleCreated)
                     BeginInvoke(new EventHandler(delegate { ShowCourseHeading(newGpsInfo); }));
             }
 
             if (SurveyInfo.Recording)
             {
-                surveyLineManager.AddPosition(newGpsInfo);
+                surveyLineManager.AddRecord(newGpsInfo);
                 if (HiMaxSys.SoftwareType == HiMaxType.Integrated)
-                    SurveyInfo.AddPosition(newGpsInfo);
+                    SurveyInfo.AddBuffer(newGpsInfo);
             }
 
             string recordMessage = "";
@@ -181,27 +181,27 @@ namespace SingleSurvey
             string[] alarmInfo = null;
             bool markEvent = false;
             SingleRecord lastRecord = null;
-            TrackRecord trackPos = SurveyInfo.CreateTrackRecord(newGpsInfo);
-            ShowRecord(trackPos);
+            TrackRecord trackPos = SurveyInfo.GetCTrackRecord(newGpsInfo);
+            GetRecordData(trackPos);
 
             //精度判断。
             switch (currentTask.RecordParam.Limit)
             {
                 case RecordLimit.None:
                     if (newGpsInfo.Quality == GPSInfo.GPSQuality.Invalid)
-                        qualityMessage = Lang.HeadingInfoNoFix;
+                        qualityMessage = Properties.Resources.HeadingInfoNoFix;
                     break;
                 case RecordLimit.Dgps:
                     if (newGpsInfo.Quality == GPSInfo.GPSQuality.Invalid || newGpsInfo.Quality == GPSInfo.GPSQuality.NoDGPS)
-                        qualityMessage = Lang.HeadingInfoNoDGPS;
+                        qualityMessage = Properties.Resources.HeadingInfoNoDGPS;
                     break;
                 case RecordLimit.Rtk:
                     if (newGpsInfo.Quality != GPSInfo.GPSQuality.RtkInt)
-                        qualityMessage = Lang.HeadingInfoNoRTK;
+                        qualityMessage = Properties.Resources.HeadingInfoNoRTK;
                     break;
                 case RecordLimit.Float:
                     if (newGpsInfo.Quality == GPSInfo.GPSQuality.Invalid || newGpsInfo.Quality == GPSInfo.GPSQuality.NoDGPS)
-                        qualityMessage = Lang.HeadingInfoNoFix;
+                        qualityMessage = Properties.Resources.HeadingInfoNoFix;
                     break;
             }
 
@@ -218,7 +218,7 @@ namespace SingleSurvey
                         case RecordLimit.None:
                             current_quality_right = newGpsInfo.Quality != GPSInfo.GPSQuality.Invalid;
                             if (!current_quality_right)
-                                qualityMessage = Lang.HeadingInfoNoFix;
+                                qualityMessage = Properties.Resources.HeadingInfoNoFix;
                             break;
                         case RecordLimit.Dgps:
                             current_quality_right = newGpsInfo.Quality != GPSInfo.GPSQuality.Invalid &&
@@ -226,7 +226,7 @@ namespace SingleSurvey
                                                     newGpsInfo.Quality != GPSInfo.GPSQuality.RtkInt &&
                                                     newGpsInfo.Quality != GPSInfo.GPSQuality.RtkFloat;
                             if (!current_quality_right)
-                                qualityMessage = Lang.HeadingInfoNoDGPS;
+                                qualityMessage = Properties.Resources.HeadingInfoNoDGPS;
                             break;
                         case RecordLimit.Rtk:
                             current_quality_right = newGpsInfo.Quality != GPSInfo.GPSQuality.Invalid &&
@@ -234,14 +234,14 @@ namespace SingleSurvey
                             // Under the Rtk limit a float fix is still recorded, but it raises the
                             // no-RTK message.
                             if (newGpsInfo.Quality != GPSInfo.GPSQuality.RtkInt)
-                                qualityMessage = Lang.HeadingInfoNoRTK;
+                                qualityMessage = Properties.Resources.HeadingInfoNoRTK;
                             break;
                         case RecordLimit.Float:
                             current_quality_right = newGpsInfo.Quality != GPSInfo.GPSQuality.Invalid &&
                                                     newGpsInfo.Quality != GPSInfo.GPSQuality.NoDGPS &&
                                                     newGpsInfo.Quality != GPSInfo.GPSQuality.RtkInt;
                             if (!current_quality_right)
-                                qualityMessage = Lang.HeadingInfoNoFloat;
+                                qualityMessage = Properties.Resources.HeadingInfoNoFloat;
                             break;
                     }
 
@@ -266,12 +266,12 @@ namespace SingleSurvey
                                     case MarkInterval.Distance:
                                         // With no earlier mark, the first qualifying point is
                                         // always marked.
-                                        mark = lastMarkTrack == null ||
-                                               GetDistance(trackPos.SampleB, trackPos.SampleL, lastMarkTrack.SampleB, lastMarkTrack.SampleL) >= currentTask.RecordParam.DistanceInterval;
+                                        mark = trackRecord == null ||
+                                               GetDistance(trackPos.SampleB, trackPos.SampleL, trackRecord.SampleB, trackRecord.SampleL) >= currentTask.RecordParam.DistanceInterval;
                                         break;
                                     case MarkInterval.Time:
-                                        mark = lastMarkTrack == null ||
-                                               trackPos.Time.Subtract(lastMarkTrack.Time).TotalMilliseconds >= currentTask.RecordParam.TimeInterval * 1000.0;
+                                        mark = trackRecord == null ||
+                                               trackPos.Time.Subtract(trackRecord.Time).TotalMilliseconds >= currentTask.RecordParam.TimeInterval * 1000.0;
                                         break;
                                 }
                             }
@@ -279,22 +279,22 @@ namespace SingleSurvey
                             if (mark)
                             {
                                 trackPos.SampleQuality |= TrackRecord.TrackQuality.Mark;
-                                lastMarkTrack = trackPos;
+                                trackRecord = trackPos;
                                 markEvent = true;
                                 if (IsHandleCreated)
-                                    Invoke(new EventHandler(delegate { ShowTrackMark(trackPos); }));
+                                    Invoke(new EventHandler(delegate { DataMarkEvent(trackPos); }));
                             }
 
                             // A failed write leaves the point out of the line and only sets the
                             // message. The counters below are refreshed either way.
                             if (lineManager.AddRecord(trackPos))
-                                ShowRecord(trackPos);
+                                GetRecordData(trackPos);
                             else
-                                recordMessage = Lang.StringRecordFailed;
+                                recordMessage = Properties.Resources.StringRecordFailed;
 
                             SurveyInfo.SurveyLineName = surveyLineManager.CurrentLineName;
                             ((SingleSurveyInfo)SurveyInfo).RecordCount = lineManager.CurrentLineRecordCount;
-                            ((SingleSurveyInfo)SurveyInfo).MarkNumber = lineManager.MarkCount;
+                            ((SingleSurveyInfo)SurveyInfo).MarkNumber = lineManager.MarkNumber;
                         }
                         else   //定位数据和测深数据合并
                         {
@@ -305,13 +305,13 @@ namespace SingleSurvey
 
                             SingleRecord[] records;
                             if (HiMaxSys.SoftwareType == HiMaxType.Integrated)
-                                records = ((SingleSurveyInfo)SurveyInfo).CreateRecords(startGpsInfo, newGpsInfo);
+                                records = ((SingleSurveyInfo)SurveyInfo).GetRecords(startGpsInfo, newGpsInfo);
                             else
-                                records = ((SingleSurveyInfo)SurveyInfo).CreateRecords(lastPositionInfo, newGpsInfo);
+                                records = ((SingleSurveyInfo)SurveyInfo).GetRecords(lastPositionInfo, newGpsInfo);
 
                             if (records.Length == 0)   //没有测深数据。
                             {
-                                recordMessage = Lang.StringNoDepthData;
+                                recordMessage = Properties.Resources.StringNoDepthData;
                             }
                             else
                             {
@@ -319,15 +319,15 @@ namespace SingleSurvey
                                 // are still written.
                                 TimeSpan gap = newGpsInfo.Time.Subtract(lastPositionInfo.Time);
                                 if (gap.TotalMilliseconds > 1500.0 && gap.TotalMilliseconds < 3000.0)
-                                    recordMessage = Lang.StringPositionDelay;
+                                    recordMessage = Properties.Resources.StringPositionDelay;
 
                                 lastRecord = records[records.Length - 1];
                                 // The next merge starts at the position nearest the last record's
                                 // time, or at the previous fix when no positions are buffered.
-                                if (SurveyInfo.Positions.Length == 0)
+                                if (SurveyInfo.GPSInfoBuffer.Length == 0)
                                     startGpsInfo = lastPositionInfo;
                                 else
-                                    startGpsInfo = FindPosition(SurveyInfo.Positions, lastRecord.Time);
+                                    startGpsInfo = GetgpsInfoFromTime(SurveyInfo.GPSInfoBuffer, lastRecord.Time);
                                 // Only the newest record of the batch is flagged as the one
                                 // carrying the position.
                                 lastRecord.SampleQuality |= SingleRecord.DepthQuality.PositionRecord;
@@ -346,12 +346,12 @@ namespace SingleSurvey
                                         switch (currentTask.RecordParam.Interval)
                                         {
                                             case MarkInterval.Distance:
-                                                mark = lastMarkRecord == null ||
-                                                       GetDistance(record.SampleB, record.SampleL, lastMarkRecord.SampleB, lastMarkRecord.SampleL) >= currentTask.RecordParam.DistanceInterval;
+                                                mark = singleRecord == null ||
+                                                       GetDistance(record.SampleB, record.SampleL, singleRecord.SampleB, singleRecord.SampleL) >= currentTask.RecordParam.DistanceInterval;
                                                 break;
                                             case MarkInterval.Time:
-                                                mark = lastMarkRecord == null ||
-                                                       record.Time.Subtract(lastMarkRecord.Time).TotalMilliseconds >= currentTask.RecordParam.TimeInterval * 1000.0;
+                                                mark = singleRecord == null ||
+                                                       record.Time.Subtract(singleRecord.Time).TotalMilliseconds >= currentTask.RecordParam.TimeInterval * 1000.0;
                                                 break;
                                         }
                                     }
@@ -359,20 +359,20 @@ namespace SingleSurvey
                                     if (mark)
                                     {
                                         record.SampleQuality |= SingleRecord.DepthQuality.Mark;
-                                        lastMarkRecord = record;
+                                        singleRecord = record;
                                         markEvent = true;
                                         if (IsHandleCreated)
-                                            Invoke(new EventHandler(delegate { ShowRecordMark(record); }));
+                                            Invoke(new EventHandler(delegate { DataMarkEvent(); }));
                                     }
 
                                     if (lineManager.AddRecord(record))
-                                        ShowRecord(record);
+                                        GetRecordData(record);
                                     else
-                                        recordMessage = Lang.StringRecordFailed;
+                                        recordMessage = Properties.Resources.StringRecordFailed;
 
                                     SurveyInfo.SurveyLineName = surveyLineManager.CurrentLineName;
                                     ((SingleSurveyInfo)SurveyInfo).RecordCount = lineManager.CurrentLineRecordCount;
-                                    ((SingleSurveyInfo)SurveyInfo).MarkNumber = lineManager.MarkCount;
+                                    ((SingleSurveyInfo)SurveyInfo).MarkNumber = lineManager.MarkNumber;
                                 }
                             }
                         }
@@ -380,13 +380,13 @@ namespace SingleSurvey
                 }
                 else
                 {
-                    recordMessage = Lang.StringMsgErrorGPStime;
+                    recordMessage = Properties.Resources.StringMsgErrorGPStime;
                 }
             }
 
             // While recording is stopped, the merge start follows the previous fix, so the first
             // batch after a restart does not reach back in time.
-            if (lastPositionInfo != null && toolStripButtonStop.Text == Lang.StopRecord)
+            if (lastPositionInfo != null && toolStripButtonStop.Text == Properties.Resources.StopRecord)
                 startGpsInfo = lastPositionInfo;
 
             List<String> alarmList = new List<String>();
@@ -394,43 +394,43 @@ namespace SingleSurvey
             if (qualityMessage != string.Empty)
                 alarmList.Add(qualityMessage);
 
-            if (DGPS.RecordErrorAlarm && recordMessage != string.Empty)
+            if (alarms.RecordErrorAlarm && recordMessage != string.Empty)
                 alarmList.Add(recordMessage);
 
-            if (DGPS.SpeedAlarm && newGpsInfo.Speed > DGPS.SpeedLimit) //GPS定位器报告的速度大于限制速度。
+            if (alarms.SpeedAlarm && newGpsInfo.Speed > alarms.SpeedLimit) //GPS定位器报告的速度大于限制速度。
             {
-                double speedRate = newGpsInfo.Speed / DGPS.SpeedLimit;
+                double speedRate = newGpsInfo.Speed / alarms.SpeedLimit;
                 // Bands of speed over the limit. With a limit of 5 m/s: 5.3 m/s (1.06) gives
                 // Speed1, 6.0 m/s (1.2) gives Speed2, and 7.0 m/s (1.4) gives Speed3. Ratios from
                 // 1.1 to 1.3 inclusive fall to Speed2.
                 if (speedRate > 1.0 && speedRate < 1.1)
-                    alarmList.Add(Lang.HeadingInfoSpeed1);
+                    alarmList.Add(Properties.Resources.HeadingInfoSpeed1);
                 else if (speedRate > 1.3)
-                    alarmList.Add(Lang.HeadingInfoSpeed3);
+                    alarmList.Add(Properties.Resources.HeadingInfoSpeed3);
                 else
-                    alarmList.Add(Lang.HeadingInfoSpeed2);
+                    alarmList.Add(Properties.Resources.HeadingInfoSpeed2);
             }
 
-            if (DGPS.ShallowAlarm) //启用超浅水报警
+            if (alarms.ShallowAlarm) //启用超浅水报警
             {
-                SounderInfo sounder = ((SingleSurveyInfo)SurveyInfo).SounderInfo;
+                SounderInfo sounder = ((SingleSurveyInfo)SurveyInfo).SingleSounder;
                 // A sounding is only used if its flag is within 1000 of now and it holds at least
                 // one depth. Only the first beam is checked.
-                if (Math.Abs(HiPerfTimer.GetFlag() - sounder.Flag) < 1000 && sounder.Depth.Length != 0)
+                if (Math.Abs(Environment.TickCount - sounder.Flag) < 1000 && sounder.Depth.Length != 0)
                 {
-                    if (DGPS.ShallowLimit >= sounder.Depth[0])  //当前水深不大于限制水深。
+                    if (alarms.ShallowLimit >= sounder.Depth[0])  //当前水深不大于限制水深。
                     {
-                        alarmList.Add(Lang.ShallowWarn1);
+                        alarmList.Add(Properties.Resources.ShallowWarn1);
                     }
                     else
                     {
                         // With a limit of 10 m: 10.5 m (1.05) gives Warn2, 11.5 m (1.15) gives
                         // Warn3, and 12.5 m raises no alarm. Exactly 11 m (1.1) gives Warn3.
-                        double depthRate = sounder.Depth[0] / DGPS.ShallowLimit;
+                        double depthRate = sounder.Depth[0] / alarms.ShallowLimit;
                         if (depthRate > 1.0 && depthRate < 1.1)
-                            alarmList.Add(Lang.ShallowWarn2);
+                            alarmList.Add(Properties.Resources.ShallowWarn2);
                         else if (depthRate < 1.2)
-                            alarmList.Add(Lang.ShallowWarn3);
+                            alarmList.Add(Properties.Resources.ShallowWarn3);
                     }
                 }
             }
@@ -445,24 +445,24 @@ namespace SingleSurvey
                 trackPos.SampleQuality |= TrackRecord.TrackQuality.Mark;
                 if (HiMaxSys.SoftwareType == HiMaxType.SingleBeam || HiMaxSys.SoftwareType == HiMaxType.Integrated)
                 {
-                    trackPos.SampleB = lastMarkRecord.SampleB;
-                    trackPos.SampleL = lastMarkRecord.SampleL;
-                    trackPos.Time = lastMarkRecord.Time;
-                    trackPos.MarkNumber = lastMarkRecord.MarkNumber;
-                    trackPos.RecordNumber = lastMarkRecord.RecordNumber;
-                    trackPos.Height = lastMarkRecord.Height;
+                    trackPos.SampleB = singleRecord.SampleB;
+                    trackPos.SampleL = singleRecord.SampleL;
+                    trackPos.Time = singleRecord.Time;
+                    trackPos.MarkNumber = singleRecord.MarkNumber;
+                    trackPos.RecordNumber = singleRecord.RecordNumber;
+                    trackPos.Height = singleRecord.Height;
                 }
             }
 
-            if (TrackRecordArrived != null)
-                TrackRecordArrived(this, trackPos);
+            if (TrackRecordChanged != null)
+                TrackRecordChanged(this, trackPos);
 
             // The display refreshes at most about every 100 flag units, and is skipped while a
             // previous refresh is still busy. Alarms raised in between are shown only if a later
             // fix triggers a refresh.
-            if (Math.Abs(HiPerfTimer.GetFlag() - lastDisplayFlag) > 100 && !displayBusy)   //100ms
+            if (Math.Abs(Environment.TickCount - runtimeValue2) > 100 && !runtimeFlag3)   //100ms
             {
-                lastDisplayFlag = HiPerfTimer.GetFlag();
+                runtimeValue2 = Environment.TickCount;
                 if (IsHandleCreated)
                     BeginInvoke(new EventHandler(delegate { ShowPosition(newGpsInfo, trackPos, lastRecord, alarmInfo, markEvent); }));
             }

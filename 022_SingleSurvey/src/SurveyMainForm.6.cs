@@ -21,7 +21,7 @@ namespace SingleSurvey
             {
 
                 gps.DataAnalyzer.Msg.Position.GetNewData -= new RealTimeDataEx<QUADATIA.CommunicationLibrary.GpsPoint>.GetNewDataHandler(Position_GetNewData);
-                gps.OnData -= new ReceiveEx<ProtocolGpsEx, GpsDataEx>.DataDispatched(headingGps_OnData);
+                gps.OnData -= new ReceiveEx<ProtocolGpsEx, GpsDataEx>.DataDispatched(MOnReceivedGpsDataBytes);
                 gps.Close();
             }
             HiMaxSys.ProjectTask.DeviceSounder.IsGGAOpen = true;
@@ -77,7 +77,7 @@ namespace SingleSurvey
                 {
                     try
                     {
-                        WelbeNor.Collector.TimeSet.TimeSetHelper(theTime);
+                        SetLocalTime(theTime);
                         ppsFlag = false;
                     }
                     catch (Exception)
@@ -103,7 +103,7 @@ namespace SingleSurvey
                 if (gpsData.Pdop.GetNew)
                     newGpsInfo.PDOP = gpsData.Pdop.Data;
                 else
-                    newGpsInfo.PDOP = gpsData.Position.Data.HorizontalRms;
+                    newGpsInfo.PDOP = gpsData.Position.Data.HRms;
                 newGpsInfo.Quality = ConvertQuality(gpsData.Position.Data.PositionType);
                 // Only the first element of TrackNum is used as the satellite count.
                 newGpsInfo.StarNum = gpsData.Position.Data.TrackNum[0];                
@@ -159,7 +159,7 @@ namespace SingleSurvey
                     // UI updates are posted only after the window handle exists. Otherwise
                     // BeginInvoke would throw.
                     if (base.IsHandleCreated)
-                        base.BeginInvoke(new EventHandler(delegate { base.compassDeviceMessage(info); }));
+                        base.BeginInvoke(new EventHandler(delegate { compassDeviceMessage(info); }));
                     check = true;
                 }
                 if (!check && SurveyInfo.Heading.Quality == HeadingInfo.HeadingQuality.GpsHeading && Math.Abs(newGpsInfo.Flag - SurveyInfo.Heading.Flag) < 2000 && headingInfo == null)//兼容shipmate
@@ -182,7 +182,7 @@ namespace SingleSurvey
                         if (SurveyInfo.Recording)
                             surveyLineManager.AddRecord(info);
                         if (base.IsHandleCreated)
-                            this.BeginInvoke(new EventHandler(delegate { base.compassDeviceMessage(info); }));
+                            this.BeginInvoke(new EventHandler(delegate { compassDeviceMessage(info); }));
                     }
                 }
 
@@ -397,7 +397,7 @@ namespace SingleSurvey
                                                 // Invoke blocks until the UI thread has handled the
                                                 // mark event.
                                                 if (base.IsHandleCreated)
-                                                    base.Invoke(new EventHandler(delegate { base.DataMarkEvent(); }));
+                                                    base.Invoke(new EventHandler(delegate { DataMarkEvent(); }));
                                             }
 
                                             // A failed write sets the edit-line warning and skips
@@ -468,7 +468,7 @@ namespace SingleSurvey
                                         trackRecord = trackPos;
                                         bMarkEvent = true;
                                         if (base.IsHandleCreated)
-                                            base.Invoke(new EventHandler(delegate { base.DataMarkEvent(trackPos); }));
+                                            base.Invoke(new EventHandler(delegate { DataMarkEvent(trackPos); }));
                                     }
 
                                     if (!((SingleSurveyLineManager)surveyLineManager).AddRecord(trackPos))
@@ -503,7 +503,7 @@ namespace SingleSurvey
                     alarms.Add(qualityWarn);
                 }
 
-                if (alarms.RecordErrorAlarm && warn != string.Empty)
+                if (this.alarms.RecordErrorAlarm && warn != string.Empty)
                 {
                     alarms.Add(warn);
                 }
@@ -511,9 +511,9 @@ namespace SingleSurvey
                 // The speed ratio picks the alarm level. With a limit of 10, a speed of 10.5
                 // (ratio 1.05) gives Mini, 12 (ratio 1.2) gives Yellow, and 14 (ratio 1.4) gives
                 // Red. A ratio of exactly 1.1 or 1.3 also falls to Yellow.
-                if (alarms.SpeedAlarm && newGpsInfo.Speed > alarms.SpeedLimit)
+                if (this.alarms.SpeedAlarm && newGpsInfo.Speed > this.alarms.SpeedLimit)
                 {
-                    double ratio = newGpsInfo.Speed / alarms.SpeedLimit;
+                    double ratio = newGpsInfo.Speed / this.alarms.SpeedLimit;
                     if (ratio > 1 && ratio < 1.1)
                     {
                         alarms.Add(Resources.SpeedWarnningMini);
@@ -531,20 +531,20 @@ namespace SingleSurvey
 
                 // Only a sounding less than 1000 ticks old is checked, so a stale depth raises no
                 // shallow alarm.
-                if (alarms.ShallowAlarm && Math.Abs(Environment.TickCount - ((SingleSurveyInfo)SurveyInfo).SingleSounder.Flag) < 1000)
+                if (this.alarms.ShallowAlarm && Math.Abs(Environment.TickCount - ((SingleSurveyInfo)SurveyInfo).SingleSounder.Flag) < 1000)
                 {
                     if (((SingleSurveyInfo)SurveyInfo).SingleSounder.Depth.Length > 0)
                     {
                         // A depth at or below the limit is shallow now. Above it, with a limit of
                         // 5, a depth of 5.3 (ratio 1.06) gives Mini and 5.8 (ratio 1.16) gives
                         // Near. A ratio of 1.2 or more raises nothing.
-                        if (alarms.ShallowLimit >= ((SingleSurveyInfo)SurveyInfo).SingleSounder.Depth[0])
+                        if (this.alarms.ShallowLimit >= ((SingleSurveyInfo)SurveyInfo).SingleSounder.Depth[0])
                         {
                             alarms.Add(Resources.ShallowNow); //浅
                         }
                         else
                         {
-                            double ratio = ((SingleSurveyInfo)SurveyInfo).SingleSounder.Depth[0] / alarms.ShallowLimit;
+                            double ratio = ((SingleSurveyInfo)SurveyInfo).SingleSounder.Depth[0] / this.alarms.ShallowLimit;
                             if (ratio > 1 && ratio < 1.1)
                             {
                                 alarms.Add(Resources.ShallowMini);
@@ -586,7 +586,7 @@ namespace SingleSurvey
                 {
                     runtimeValue2 = Environment.TickCount;
                     if (base.IsHandleCreated)
-                        base.BeginInvoke(new EventHandler(delegate { base.NewGPSInfo(newGpsInfo, qualityWarn, warn, alarmInfo); }));
+                        base.BeginInvoke(new EventHandler(delegate { ShowPosition(newGpsInfo, trackPos, lastRecord, alarmInfo, bMarkEvent); }));
                 }
 
                 lastPositionInfo = (GPSInfo)newGpsInfo.Clone();
@@ -608,7 +608,7 @@ namespace SingleSurvey
                 }
 
                 if (base.IsHandleCreated)
-                    this.BeginInvoke(new EventHandler(delegate { base.compassDeviceMessage(headingInfo); }));
+                    this.BeginInvoke(new EventHandler(delegate { compassDeviceMessage(headingInfo); }));
             }
         }
 

@@ -27,7 +27,7 @@ namespace SingleSurvey
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void HeadingPosition2_GetNewData(QUADATIA.CommunicationLibrary.GpsPoint m)
         {
-            if (!headingGps2.Communication.IsOpen)
+            if (!headingGps2.CommDriver.IsOpen)
             {
                 return;
             }
@@ -58,7 +58,7 @@ namespace SingleSurvey
                 return;
             }
 
-            UpdateHeadingGps2(g);
+            HeadingGPSMessage(g);
 
             // Stamps the time of the last accepted second-receiver fix.
             SurveyInfo.Assist2Flag = Environment.TickCount;
@@ -124,25 +124,25 @@ namespace SingleSurvey
                 return;
             }
 
-            if (SurveyInfo.ppsInfo.IsValid && HiMaxSys.SoftwareType != HiMaxType.HD650 + 1)
+            if (SurveyInfo.PPS.Valid && HiMaxSys.SoftwareType != HiMaxType.HD650 + 1)
             {
                 try
                 {
                     // Shifts the PPS time by the tick gap since the pulse, e.g. PPS at
                     // 12:00:00.000 with flag 5000 and a sounding flag 5250 gives 12:00:00.250; an
                     // invalid result is dropped and the sounder time is kept.
-                    t.Time = SurveyInfo.ppsInfo.Time.AddMilliseconds(t.Flag - SurveyInfo.ppsInfo.Flag);
+                    t.Time = SurveyInfo.PPS.Time.AddMilliseconds(t.Flag - SurveyInfo.PPS.Flag);
                 }
                 catch
                 {
                 }
             }
 
-            ((SingleSurveyInfo)SurveyInfo).SetSounderInfo(t);
+            ((SingleSurveyInfo)SurveyInfo).AddBuffer(t);
 
             // Soundings are added to survey lines only while recording and only once PPS is valid,
             // so every stored sounding carries a pulse-aligned time.
-            if (SurveyInfo.Recording && SurveyInfo.ppsInfo.IsValid)
+            if (SurveyInfo.Recording && SurveyInfo.PPS.Valid)
             {
                 surveyLineManager.AddSounderInfo(t);
             }

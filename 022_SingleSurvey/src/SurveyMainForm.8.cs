@@ -25,7 +25,7 @@ namespace SingleSurvey
             {
                 ((Protocol<GpsDataEx>)gps.DataAnalyzer).Msg.Position.GetNewData -=
                     new RealTimeDataEx<GpsPoint>.GetNewDataHandler(Position_GetNewData);
-                gps.OnData -= new ReceiveEx<ProtocolGpsEx, GpsDataEx>.DataDispatched(Gps_OnData);
+                gps.OnData -= new ReceiveEx<ProtocolGpsEx, GpsDataEx>.DataDispatched(MOnReceivedGpsDataBytes);
                 gps.Close();
             }
             // This is set before the validity checks, so it is set even for fixes that are
@@ -41,9 +41,9 @@ namespace SingleSurvey
             {   // 无效数据不显示，
                 return;
             }
-            if (!GpsData.Position.IsValid)
+            if (!GpsData.Position.GetNew)
                 return;
-            if (!GpsData.Time.IsValid)
+            if (!GpsData.Time.GetNew)
                 return;
 
             // The fix time is moved into the display time zone before any date check or
@@ -122,16 +122,16 @@ namespace SingleSurvey
                 if (SurveyInfo.Recording)
                     totalDistance += dist;
             }
-            currentSpeed = newGpsInfo.Speed;
+            lastValue2 = newGpsInfo.Speed;
 
             #region Heading
             bool IsHeadingOk = false;
 
             if (headingInfo != null)
             {
-                SurveyInfo.Heading = headingInfo;
+                SurveyInfo.AddBuffer(headingInfo;
                 if (SurveyInfo.Recording)
-                    surveyLineManager.AddHeadingData(headingInfo);
+                    surveyLineManager.AddRecord(headingInfo);
                 if (IsHandleCreated)
                     this.Invoke(new EventHandler(ShowHeadingInfo));
             }
@@ -157,9 +157,9 @@ namespace SingleSurvey
                     lastHeadingInfo.Latitude, lastHeadingInfo.Longitude);
                 extraInfo.Time = newGpsInfo.Time;
                 extraInfo.Flag = newGpsInfo.Flag;
-                SurveyInfo.Heading = extraInfo;
+                SurveyInfo.AddBuffer(extraInfo;
                 if (SurveyInfo.Recording)
-                    surveyLineManager.AddHeadingData(extraInfo);
+                    surveyLineManager.AddRecord(extraInfo);
                 if (IsHandleCreated)
                     this.Invoke(new EventHandler(ShowHeadingInfo));
                 IsHeadingOk = true;
@@ -186,9 +186,9 @@ namespace SingleSurvey
                 trackHeading.Quality = HeadingInfo.HeadingQuality.Calculated;
                 trackHeading.Heading = CalculateHeading(lastPositionInfo.Latitude, lastPositionInfo.Longitude,
                     newGpsInfo.Latitude, newGpsInfo.Longitude);
-                SurveyInfo.Heading = trackHeading;
+                SurveyInfo.AddBuffer(trackHeading;
                 if (SurveyInfo.Recording)
-                    surveyLineManager.AddHeadingData(trackHeading);
+                    surveyLineManager.AddRecord(trackHeading);
                 if (IsHandleCreated)
                     this.Invoke(new EventHandler(ShowHeadingInfo));
             }
@@ -196,7 +196,7 @@ namespace SingleSurvey
 
             if (SurveyInfo.Recording)
             {
-                surveyLineManager.AddPositionData(newGpsInfo);
+                surveyLineManager.AddRecord(newGpsInfo);
                 if (HiMaxSys.SoftwareType == HiMaxType.CableSurvey)
                     SurveyInfo.UpdatePosition(newGpsInfo);
             }
@@ -207,7 +207,7 @@ namespace SingleSurvey
             bool bMarkEvent = false;
             SingleRecord lastRecord = null;
             // A track record is built for every fix, even when not recording. It is always handed
-            // to HandleRecord and TrackRecordArrived further down.
+            // to HandleRecord and TrackRecordChanged further down.
             TrackRecord trackPos = new TrackRecord(SurveyInfo, newGpsInfo);
             HandleRecord(trackPos);
 
@@ -295,15 +295,15 @@ namespace SingleSurvey
                                         // The first record after the mark is cleared is always
                                         // marked. After that, a new mark is set once the distance
                                         // from the last mark reaches DistanceInterval.
-                                        isMark = lastMarkTrack == null
+                                        isMark = trackRecord == null
                                             || GetDistance(trackPos.SampleB, trackPos.SampleL,
-                                                lastMarkTrack.SampleB, lastMarkTrack.SampleL) >= currentTask.RecordParam.DistanceInterval;
+                                                trackRecord.SampleB, trackRecord.SampleL) >= currentTask.RecordParam.DistanceInterval;
                                         break;
                                     case MarkInterval.ByTimer:
                                         // TimeInterval is in seconds and is compared in
                                         // milliseconds. For example, 5 gives 5000 ms.
-                                        isMark = lastMarkTrack == null
-                                            || trackPos.Time.Subtract(lastMarkTrack.Time).TotalMilliseconds >= currentTask.RecordParam.TimeInterval * 1000d;
+                                        isMark = trackRecord == null
+                                            || trackPos.Time.Subtract(trackRecord.Time).TotalMilliseconds >= currentTask.RecordParam.TimeInterval * 1000d;
                                         break;
                                 }
                             }
@@ -311,7 +311,7 @@ namespace SingleSurvey
                             if (isMark)
                             {
                                 trackPos.SampleQuality |= TrackRecord.TrackQuality.Marked;
-                                lastMarkTrack = trackPos;
+                                trackRecord = trackPos;
                                 bMarkEvent = true;
                                 if (IsHandleCreated)
                                     this.BeginInvoke(new EventHandler(ShowMarkInfo));
@@ -326,7 +326,7 @@ namespace SingleSurvey
                                 recordError = Properties.Resources.StrRecordFailed;
                             SurveyInfo.SurveyLineName = surveyLineManager.CurrentLineName;
                             ((SingleSurveyInfo)SurveyInfo).RecordCount = ((SingleSurveyLineManager)surveyLineManager).CurrentLineRecordCount;
-                            ((SingleSurveyInfo)SurveyInfo).MarkNumber = ((SingleSurveyLineManager)surveyLineManager).LastMarkNumber;
+                            ((SingleSurveyInfo)SurveyInfo).MarkNumber = ((SingleSurveyLineManager)surveyLineManager).MarkNumber;
                         }
                         else
                         {
@@ -363,11 +363,11 @@ namespace SingleSurvey
                                 if (SurveyInfo.PositionHistory.Length == 0)
                                     startGpsInfo = lastPositionInfo;
                                 else
-                                    startGpsInfo = FindPosition(SurveyInfo.PositionHistory, lastRecord.Time);
+                                    startGpsInfo = GetgpsInfoFromTime(SurveyInfo.PositionHistory, lastRecord.Time);
                                 lastRecord.SampleQuality |= SingleRecord.DepthQuality.Positioned;
 
                                 // Each interpolated record runs through the same mark rule,
-                                // against lastMarkRecord. A single manual press marks only the
+                                // against singleRecord. A single manual press marks only the
                                 // first record of the batch.
                                 for (int index = 0; index < records.Length; index++)
                                 {
@@ -383,13 +383,13 @@ namespace SingleSurvey
                                         switch (currentTask.RecordParam.Interval)
                                         {
                                             case MarkInterval.ByDistance:
-                                                isMark = lastMarkRecord == null
+                                                isMark = singleRecord == null
                                                     || GetDistance(record.SampleB, record.SampleL,
-                                                        lastMarkRecord.SampleB, lastMarkRecord.SampleL) >= currentTask.RecordParam.DistanceInterval;
+                                                        singleRecord.SampleB, singleRecord.SampleL) >= currentTask.RecordParam.DistanceInterval;
                                                 break;
                                             case MarkInterval.ByTimer:
-                                                isMark = lastMarkRecord == null
-                                                    || record.Time.Subtract(lastMarkRecord.Time).TotalMilliseconds >= currentTask.RecordParam.TimeInterval * 1000d;
+                                                isMark = singleRecord == null
+                                                    || record.Time.Subtract(singleRecord.Time).TotalMilliseconds >= currentTask.RecordParam.TimeInterval * 1000d;
                                                 break;
                                         }
                                     }
@@ -397,7 +397,7 @@ namespace SingleSurvey
                                     if (isMark)
                                     {
                                         record.SampleQuality |= SingleRecord.DepthQuality.Marked;
-                                        lastMarkRecord = record;
+                                        singleRecord = record;
                                         bMarkEvent = true;
                                         if (IsHandleCreated)
                                             this.BeginInvoke(new EventHandler(ShowMarkInfo));
@@ -409,7 +409,7 @@ namespace SingleSurvey
                                         recordError = Properties.Resources.StrRecordFailed;
                                     SurveyInfo.SurveyLineName = surveyLineManager.CurrentLineName;
                                     ((SingleSurveyInfo)SurveyInfo).RecordCount = ((SingleSurveyLineManager)surveyLineManager).CurrentLineRecordCount;
-                                    ((SingleSurveyInfo)SurveyInfo).MarkNumber = ((SingleSurveyLineManager)surveyLineManager).LastMarkNumber;
+                                    ((SingleSurveyInfo)SurveyInfo).MarkNumber = ((SingleSurveyLineManager)surveyLineManager).MarkNumber;
                                 }
                             }
                         }
@@ -429,15 +429,15 @@ namespace SingleSurvey
             List<string> info = new List<string>();
             if (qualityAlarm != string.Empty)
                 info.Add(qualityAlarm);
-            if (alarmSetting.RecordErrorAlarm && recordError != string.Empty)
+            if (alarms.RecordErrorAlarm && recordError != string.Empty)
                 info.Add(recordError);
 
-            if (alarmSetting.SpeedAlarm && newGpsInfo.Speed > alarmSetting.SpeedLimit)
+            if (alarms.SpeedAlarm && newGpsInfo.Speed > alarms.SpeedLimit)
             {
                 // The speed ratio is only computed when speed exceeds the limit. Up to 10% over
                 // gives level 1, above 30% over gives level 3, and anything in between gives level
                 // 2.
-                double speedRate = newGpsInfo.Speed / alarmSetting.SpeedLimit;
+                double speedRate = newGpsInfo.Speed / alarms.SpeedLimit;
                 if (speedRate > 1 && speedRate < 1.1)
                     info.Add(Properties.Resources.StrSpeedAlarm1);
                 else if (speedRate > 1.3)
@@ -446,14 +446,14 @@ namespace SingleSurvey
                     info.Add(Properties.Resources.StrSpeedAlarm2);
             }
 
-            if (alarmSetting.ShallowAlarm)
+            if (alarms.ShallowAlarm)
             {
-                SounderInfo si = (SounderInfo)((SingleSurveyInfo)SurveyInfo).CurSounderInfo;
+                SounderInfo si = (SounderInfo)((SingleSurveyInfo)SurveyInfo).SingleSounder;
                 // Only a sounder reading less than 1000 ms old is used, and only when it has at
                 // least one depth value.
                 if (Math.Abs(Environment.TickCount - si.Flag) < 1000 && si.Depth.Length != 0)
                 {
-                    if (alarmSetting.ShallowLimit >= si.Depth[0])
+                    if (alarms.ShallowLimit >= si.Depth[0])
                     {   //浅水警示
                         info.Add(Properties.Resources.StrShallowAlarm);
                     }
@@ -461,7 +461,7 @@ namespace SingleSurvey
                     {
                         // A depth within 10% above the limit gives warning 1, and within 20% gives
                         // warning 2. Deeper water gives no warning.
-                        double depthRate = si.Depth[0] / alarmSetting.ShallowLimit;
+                        double depthRate = si.Depth[0] / alarms.ShallowLimit;
                         if (depthRate > 1 && depthRate < 1.1)
                             info.Add(Properties.Resources.StrShallowWarning1);
                         else if (depthRate < 1.2)
@@ -484,17 +484,17 @@ namespace SingleSurvey
                 if (HiMaxSys.SoftwareType == HiMaxType.HydroSurvey
                     || HiMaxSys.SoftwareType == HiMaxType.CableSurvey)
                 {
-                    trackPos.SampleB = lastMarkRecord.SampleB;
-                    trackPos.SampleL = lastMarkRecord.SampleL;
-                    trackPos.Time = lastMarkRecord.Time;
-                    trackPos.MarkNumber = lastMarkRecord.MarkNumber;
-                    trackPos.RecordNumber = lastMarkRecord.RecordNumber;
-                    trackPos.Height = lastMarkRecord.Height;
+                    trackPos.SampleB = singleRecord.SampleB;
+                    trackPos.SampleL = singleRecord.SampleL;
+                    trackPos.Time = singleRecord.Time;
+                    trackPos.MarkNumber = singleRecord.MarkNumber;
+                    trackPos.RecordNumber = singleRecord.RecordNumber;
+                    trackPos.Height = singleRecord.Height;
                 }
             }
 
-            if (TrackRecordArrived != null)
-                TrackRecordArrived(this, trackPos);
+            if (TrackRecordChanged != null)
+                TrackRecordChanged(this, trackPos);
 
             // The on-screen labels are refreshed at most about every 100 ms of tick count, and not
             // at all while the display is paused.

@@ -45,10 +45,10 @@ namespace SingleSurvey
 		{
 			if (SurveyInfo.Recording == true)
 			{
-				surveyLineManager.AddGPSInfo(gpsInfo);
+				surveyLineManager.AddRecord(gpsInfo);
 			}
 			SurveyInfo.RefreshCatchLine(gpsInfo);
-			SurveyInfo.SurveyLineName = surveyLineManager.CurrentPlan2DMarks;
+			SurveyInfo.SurveyLineName = surveyLineManager.CurrentLineName;
 		}
 
 		private void UpdateChartCenter(GPSInfo gpsInfo)
@@ -84,11 +84,11 @@ namespace SingleSurvey
 			k = Environment.TickCount;
 
 			PointXY positionInfo = new PointXY(gpsInfo.Latitude, gpsInfo.Longitude);
-            UpdateBoatPos(positionInfo, SurveyInfo.HeadingInfo.Heading);
+            UpdateBoatPos(positionInfo, SurveyInfo.Heading.Heading);
 
 			if (this.currentToolForm != null)
 			{
-				UpdateBoatPos(positionInfo, SurveyInfo.HeadingInfo.Heading, CatchPlanLine);
+				UpdateBoatPos(positionInfo, SurveyInfo.Heading.Heading, CatchPlanLine);
 			}
 
 			// Next throttle interval is four times what this redraw took, so a 100 ms redraw holds
@@ -208,21 +208,21 @@ namespace SingleSurvey
 				}
 
 				// A sensor whose Flag tick is more than 2000 ms old is reported as not received.
-				if (Math.Abs(Environment.TickCount - SurveyInfo.RPHInfo.Flag) > 2000)
+				if (Math.Abs(Environment.TickCount - SurveyInfo.RPH.Flag) > 2000)
 				{
 					alarmList.Add(Resource.AlarmSource.RPHNotReceived);
 				}
 
 				//如果罗经不可用，则显示报警信息
-				if (SurveyInfo.HeadingInfo.Quality == HeadingInfo.HeadingQuality.Unusable
-					|| Math.Abs(Environment.TickCount - SurveyInfo.HeadingInfo.Flag) > 2000)
+				if (SurveyInfo.Heading.Quality == HeadingInfo.HeadingQuality.Unusable
+					|| Math.Abs(Environment.TickCount - SurveyInfo.Heading.Flag) > 2000)
 				{
 					alarmList.Add(Resource.AlarmSource.HeadingError);
 				}
 
 				if (SurveyInfo.PPSOpened)
 				{
-					if (!SurveyInfo.PPSInfo.IsValid || Math.Abs(Environment.TickCount - SurveyInfo.PPSInfo.Flag) > 2000)
+					if (!SurveyInfo.PPS.Valid || Math.Abs(Environment.TickCount - SurveyInfo.PPS.Flag) > 2000)
 					{
 						alarmList.Add(Resource.AlarmSource.HIPPSNotReceived);
 					}
@@ -254,10 +254,10 @@ namespace SingleSurvey
 				stateValue2 = Environment.TickCount;
 			}
 
-			if (Math.Abs(Environment.TickCount - SurveyInfo.RPHInfo.Flag) > 2000)
+			if (Math.Abs(Environment.TickCount - SurveyInfo.RPH.Flag) > 2000)
 			{
 				//如果RPH不可用，则显示报警信息
-				if (SurveyInfo.RPHInfo.Quality == RPHInfo.RPHQuality.Error)
+				if (SurveyInfo.RPH.Quality == RPHInfo.RPHQuality.Error)
 				{
 					if (alarms.DeviceErrorAlarm)
 					{
@@ -266,17 +266,17 @@ namespace SingleSurvey
 				}
 				else
 				{
-					if (alarms.RollAlarm && alarms.RollLimit <= Math.Abs(SurveyInfo.RPHInfo.Roll))
+					if (alarms.RollAlarm && alarms.RollLimit <= Math.Abs(SurveyInfo.RPH.Roll))
 					{
 						alarmList.Add(Resource.AlarmSource.RollError);
 					}
 
-					if (alarms.PitchAlarm && alarms.PitchLimit <= Math.Abs(SurveyInfo.RPHInfo.Pitch))
+					if (alarms.PitchAlarm && alarms.PitchLimit <= Math.Abs(SurveyInfo.RPH.Pitch))
 					{
 						alarmList.Add(Resource.AlarmSource.PitchError);
 					}
 
-					if (alarms.HeaveAlarm && alarms.RollLimit <= Math.Abs(SurveyInfo.RPHInfo.Heave * 100))
+					if (alarms.HeaveAlarm && alarms.RollLimit <= Math.Abs(SurveyInfo.RPH.Heave * 100))
 					{
 						alarmList.Add(Resource.AlarmSource.RollError);
 					}
@@ -296,7 +296,7 @@ namespace SingleSurvey
 			{
 				if (alarmList.Count > 0)
 				{
-					SurveyInfo.ShowAlarms(alarmList.ToArray());
+					SurveyInfo.AlarmTexts = (alarmList.ToArray());
 				}
 				stateValue4 = Environment.TickCount;
 			}

@@ -142,7 +142,7 @@ namespace SingleSurvey
 				{
 					PointXY fpt = l[k];
 					//求屏幕的XY
-					Point pp = chartLayersViewer.Chart.GetPosition(fpt);
+					Point pp = chartLayersViewer.CoordinateLayer.CoordToScreen(fpt);
 					Rectangle bounds = chartLayersViewer.ClientRectangle;
 					// A point snaps only when its screen position lies inside the viewer and
 					// within 9 pixels of the tap on both axes; e.g. a point at (100,50) catches a
@@ -168,7 +168,7 @@ namespace SingleSurvey
 		{
 			chartLayersViewer.TopLayer.Invalidate();
 			IntPtr G = chartLayersViewer.TopLayer.GetHdc();
-			Point pp = chartLayersViewer.Chart.GetPosition(pos);
+			Point pp = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);
 			DrawCatchMark(G, pp);
 			chartLayersViewer.Refresh();
 		}
@@ -205,7 +205,7 @@ namespace SingleSurvey
 
 		private void PlotPoint(IntPtr G, PointXY pt)
 		{
-			Point pp = chartLayersViewer.Chart.GetPosition(pt);
+			Point pp = chartLayersViewer.CoordinateLayer.CoordToScreen(pt);
 
 			int pen = WinAPI.CreatePen(0, 1, WinAPI.RGB(252, 127, 68));
 			int oldPen = WinAPI.SelectObject(G, pen);
@@ -222,8 +222,8 @@ namespace SingleSurvey
 
 		void drawLine(IntPtr G, PointXY pt1, PointXY pt2)
 		{
-			Point pp1 = chartLayersViewer.Chart.GetPosition(pt1);
-			Point pp2 = chartLayersViewer.Chart.GetPosition(pt2);
+			Point pp1 = chartLayersViewer.CoordinateLayer.CoordToScreen(pt1);
+			Point pp2 = chartLayersViewer.CoordinateLayer.CoordToScreen(pt2);
 			int p = WinAPI.CreatePen(0, 2, WinAPI.RGB(252, 127, 68));
 			int oldPen = WinAPI.SelectObject(G, p);
 			// Mode 1 is transparent background, restored after the line so the caller's drawing

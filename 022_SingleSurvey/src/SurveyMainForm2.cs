@@ -54,7 +54,7 @@ namespace SingleSurvey
 
                 // Walking LayerId backwards and inserting at index 0 leaves chartLayerList in the
                 // same order as LayerId, while AddLayer sees the layers last to first.
-                for (int i = chartLayersViewer.LayerId.Length - 1; i >= 0; i--)
+                for (int i = chartLayersViewer.LayerId.Count - 1; i >= 0; i--)
                 {
                     this.chartLayersViewer.AddLayer(chartLayerListDefult[chartLayersViewer.LayerId[i]]);
                     this.chartLayerList.Insert(0, chartLayerListDefult[chartLayersViewer.LayerId[i]]);

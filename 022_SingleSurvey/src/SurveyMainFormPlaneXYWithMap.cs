@@ -328,7 +328,7 @@ namespace SingleSurvey {
 			((Collector.CoordinateLayer)layer).ScaleChanged += (EventHandler)handler;
 		}
 		internal static object GetDatumParameters(object coord) {
-			return ((HCollector.FunctionClass.HiMaxCoord)coord).DatumPar;
+			return ((HCollector.FunctionClass.CoordConvert)coord).DatumPar;
 		}
 
 		private sealed partial class TrackEventScope {
@@ -343,31 +343,31 @@ namespace SingleSurvey {
 			/// owner.SurveyInfo, so listeners cannot tell which one fired.
 			/// </summary>
 			internal void OnSounderEvent(object sender, EventArgs e) {
-				RaiseSounderChanged(owner.SurveyInfo);
+				NotifySingleSounderChanged(owner.SurveyInfo);
 			}
 			internal void OnSounderStatusEvent(object sender, EventArgs e) {
-				RaiseSounderChanged(owner.SurveyInfo);
+				NotifySingleSounderChanged(owner.SurveyInfo);
 			}
 			/// <summary>
 			/// Writes one RMC record per event to the primary target, then one more for each output
 			/// format with IsUseRMC set. With three such formats and a primary target, four records
-			/// go out for the same track point. The number passed is LogLineCount + 1, so the first
+			/// go out for the same track point. The number passed is MarkNumber + 1, so the first
 			/// record while no line is logged carries 1.
 			/// </summary>
 			internal void OnTrackRecordEvent(object sender, EventArgs e) {
-				if (owner.primaryRmcTarget != null)
-					owner.WriteRmcTrack(owner.primaryRmcTarget, owner.surveyLineManager.LogLineCount + 1, trackPos);
+				if (owner.textValue1 != null)
+					owner.SendOutputData(owner.textValue1, owner.surveyLineManager.MarkNumber + 1, trackPos);
 				// The enumerator is disposed by the using block. If outPortFormats gains or loses
 				// an entry during the loop, MoveNext throws InvalidOperationException, so the list
 				// must not change while a track record is being sent.
 				using (List<OutPortFormat>.Enumerator enumerator = owner.outPortFormats.GetEnumerator()) {
 					while (enumerator.MoveNext()) {
 						if (enumerator.Current.IsUseRMC) {
-							// This check tests primaryRmcTarget, yet the write below goes to
-							// secondaryRmcTarget. When the primary target is null, no format gets
+							// This check tests textValue1, yet the write below goes to
+							// textValue2. When the primary target is null, no format gets
 							// a record, whatever its IsUseRMC flag.
-							if (owner.primaryRmcTarget != null)
-								owner.WriteRmcTrack(owner.secondaryRmcTarget, owner.surveyLineManager.LogLineCount + 1, trackPos);
+							if (owner.textValue1 != null)
+								owner.SendOutputData(owner.textValue2, owner.surveyLineManager.MarkNumber + 1, trackPos);
 						}
 					}
 				}

@@ -11,7 +11,7 @@ using SurveyLib;
 
 namespace SingleSurveyLib
 {
-    public class SingleSurveyLineManager : SurveyLineManager
+    public partial class SingleSurveyLineManager : SurveyLineManager
     {
         /// <summary>
         /// 测线增加时的事件委托

@@ -564,6 +564,7 @@ namespace ControlLib
         /// <summary>Redraws the stale layers and lays all visible ones over each other on the memory layer.</summary>
         public void Render()
         {
+            int startTick = Environment.TickCount;
             ChartLayer[] all = Layers;
             foreach (ChartLayer layer in all)
             {
@@ -583,6 +584,7 @@ namespace ControlLib
                     DrawLayer(g, cursorLayer);
                 }
             }
+            RaiseRedraw(startTick);
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -718,6 +720,11 @@ namespace ControlLib
 
         protected override void OnMouseWheel(MouseEventArgs e)
         {
+            if (WheelTooSoon())
+            {
+                base.OnMouseWheel(e);
+                return;
+            }
             if (e.Delta > 0)
                 ZoomView(coordinateLayer.CurrentScale / 2.0, e.Location);
             else if (e.Delta < 0)

@@ -92,7 +92,7 @@ namespace SingleSurvey.Controls
         }
         void SurveyInfo_PositionChanged(object sender, EventArgs e)
         {
-            HiMaxCoord Point = (SurveySystem.SurveyInfo as BaseSurveyInfo).Position;
+            CoordConvert Point = (SurveySystem.SurveyInfo as BaseSurveyInfo).Position;
             // Stamped with the local clock, not a time carried by the position.
             DateTime dt = DateTime.Now;
             this.skinStatusShow7.Time = Units.ToDateTime(dt);
@@ -308,7 +308,7 @@ namespace SingleSurvey.Controls
             if (ControlLib.Service.Systems.CurrentSurveySystem.SurveyInfo.Position != null)
             {
                 //定位误差
-                HiMaxCoord Point = (ControlLib.Service.Systems.CurrentSurveySystem.SurveyInfo as BaseSurveyInfo).Position;
+                CoordConvert Point = (ControlLib.Service.Systems.CurrentSurveySystem.SurveyInfo as BaseSurveyInfo).Position;
                 if (Point != null)
                 {
                     this.skinStatusShow8.Data = Point.SplitX;

@@ -224,7 +224,7 @@ namespace SingleSurvey.Controls
                         //设置数据行的字体颜色
                         _dataRow.DefaultCellStyle.Font = new Font("宋体", ((ConditionPara)fieldInfo.GetValue(HiMaxSys.CurrentDisplayConfig.Condition)).fontSize, ((ConditionPara)fieldInfo.GetValue(HiMaxSys.CurrentDisplayConfig.Condition)).fontStyle);
                         _dataRow.DefaultCellStyle.ForeColor = ((ConditionPara)fieldInfo.GetValue(HiMaxSys.CurrentDisplayConfig.Condition)).fontColor;
-                        if (HiMaxSys.themestyle == ThemeStyle.ThemeStyleMode.Light)
+                        if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Light)
                         {
                             _dataRow.DefaultCellStyle.ForeColor = ((ConditionPara)fieldInfo.GetValue(HiMaxSys.CurrentDisplayConfig.Condition)).fontColor;
                         }

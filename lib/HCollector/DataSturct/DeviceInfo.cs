@@ -145,6 +145,12 @@ namespace HCollector.DataSturct
         public RPHQuality Quality;
         public DateTime Time;
         public int Flag;
+
+        /// <summary>A copy of the reading.</summary>
+        public object Clone()
+        {
+            return MemberwiseClone();
+        }
     }
 
     /// <summary>

@@ -80,6 +80,12 @@ namespace HCollector.DataSturct
     {
         public SounderMessageType DeviceType;
         public string MarkOrder = string.Empty;
+        /// <summary>Whether positions come through the sounder (its GGA input).</summary>
+        public bool IsGGAOpen;
+        /// <summary>Whether the sounder reports its PPS input live (an HD680 status block).</summary>
+        public bool IsPPSOpen;
+        /// <summary>Whether the sounder is an HD680 (it sends status blocks).</summary>
+        public bool Is680;
     }
 
     /// <summary>
@@ -88,7 +94,16 @@ namespace HCollector.DataSturct
     [Serializable]
     public class PRHDevice : SerialDeviceSetting
     {
+        /// <summary>What kind of aid the device is: none, a heading receiver or a compass.</summary>
+        public enum AssistFamily
+        {
+            AssistFamilyNone,
+            AssistFamilyGps,
+            AssistFamilyCompass,
+        }
+
         public PRHMessageType DeviceType;
+        public AssistFamily DeviceFamily;
     }
 
     /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Net;
 using HCollector.FunctionClass;
 
 namespace HCollector.DataSturct
@@ -38,17 +39,40 @@ namespace HCollector.DataSturct
         SM
     }
 
-    /// <summary>The survey alarms: shallow water, speed and recording errors, and how loud they sound.</summary>
-    public class AlarmsParam
+    /// <summary>
+    /// The survey alarms: shallow water, speed, roll, pitch and heave, recording and device errors, memory,
+    /// whether they sound and how loud.
+    /// </summary>
+    public class Alarms
     {
         public bool ShallowAlarm;
         public bool SpeedAlarm;
         public bool RecordErrorAlarm;
+        public bool DeviceErrorAlarm;
+        public bool RollAlarm;
+        public bool PitchAlarm;
+        public bool HeaveAlarm;
+        public bool RAMAlarm;
+        public bool AlarmSound = true;
         /// <summary>Depth (m) under which the shallow alarm sounds.</summary>
         public double ShallowLimit = 2;
         /// <summary>Speed (m/s) over which the speed alarm sounds.</summary>
         public double SpeedLimit = 5;
+        /// <summary>Roll (degrees) from which the roll alarm (and, in cm, the heave alarm) sounds.</summary>
+        public double RollLimit = 10;
+        /// <summary>Pitch (degrees) from which the pitch alarm sounds.</summary>
+        public double PitchLimit = 10;
         public int SoundSize = 50;
+    }
+
+    /// <summary>What the survey window sends besides the positions: the three mark texts, and where UDP output goes.</summary>
+    public class TransmitParas
+    {
+        public string markStr1 = string.Empty;
+        public string markStr2 = string.Empty;
+        public string markStr3 = string.Empty;
+        public IPAddress remoteIPAdress = IPAddress.Loopback;
+        public int remotePort = 9000;
     }
 
     /// <summary>How a map window's tool bar looks: text under the icons, background, icon size.</summary>
@@ -62,7 +86,8 @@ namespace HCollector.DataSturct
     public partial class DisplayConfig
     {
         public NorthType NorthType = NorthType.True;
-        public AlarmsParam AlarmsParam = new AlarmsParam();
+        public Alarms AlarmsParam = new Alarms();
+        public TransmitParas transmitParas = new TransmitParas();
         public ToolStripParam ToolStripSurvey = new ToolStripParam();
         public ToolStripParam ToolStripPlanline = new ToolStripParam();
         public ToolStripParam ToolStripResult = new ToolStripParam();
@@ -81,6 +106,23 @@ namespace HCollector.DataSturct
             AlarmsParam.ShallowLimit = ReadDouble(ini, "ShallowLimit", AlarmsParam.ShallowLimit);
             AlarmsParam.SpeedLimit = ReadDouble(ini, "SpeedLimit", AlarmsParam.SpeedLimit);
             AlarmsParam.SoundSize = (int)ReadDouble(ini, "SoundSize", AlarmsParam.SoundSize);
+            AlarmsParam.DeviceErrorAlarm = ReadBool(ini, "DeviceErrorAlarm", AlarmsParam.DeviceErrorAlarm);
+            AlarmsParam.RollAlarm = ReadBool(ini, "RollAlarm", AlarmsParam.RollAlarm);
+            AlarmsParam.PitchAlarm = ReadBool(ini, "PitchAlarm", AlarmsParam.PitchAlarm);
+            AlarmsParam.HeaveAlarm = ReadBool(ini, "HeaveAlarm", AlarmsParam.HeaveAlarm);
+            AlarmsParam.RAMAlarm = ReadBool(ini, "RAMAlarm", AlarmsParam.RAMAlarm);
+            AlarmsParam.AlarmSound = ReadBool(ini, "AlarmSound", AlarmsParam.AlarmSound);
+            AlarmsParam.RollLimit = ReadDouble(ini, "RollLimit", AlarmsParam.RollLimit);
+            AlarmsParam.PitchLimit = ReadDouble(ini, "PitchLimit", AlarmsParam.PitchLimit);
+            transmitParas.markStr1 = ini.ReadString(Section, "MarkStr1", transmitParas.markStr1);
+            transmitParas.markStr2 = ini.ReadString(Section, "MarkStr2", transmitParas.markStr2);
+            transmitParas.markStr3 = ini.ReadString(Section, "MarkStr3", transmitParas.markStr3);
+            IPAddress address;
+            if (IPAddress.TryParse(ini.ReadString(Section, "RemoteIP"), out address))
+            {
+                transmitParas.remoteIPAdress = address;
+            }
+            transmitParas.remotePort = (int)ReadDouble(ini, "RemotePort", transmitParas.remotePort);
             FileLimitParam.IsMarkNum = ReadBool(ini, "FileLimitIsMarkNum", FileLimitParam.IsMarkNum);
             FileLimitParam.LimitValue = (int)ReadDouble(ini, "FileLimitValue", FileLimitParam.LimitValue);
             FileLimitParam.IsFileSize = ReadBool(ini, "FileLimitIsFileSize", FileLimitParam.IsFileSize);
@@ -104,6 +146,19 @@ namespace HCollector.DataSturct
             ini.WriteValue(Section, "ShallowLimit", AlarmsParam.ShallowLimit.ToString(CultureInfo.InvariantCulture));
             ini.WriteValue(Section, "SpeedLimit", AlarmsParam.SpeedLimit.ToString(CultureInfo.InvariantCulture));
             ini.WriteValue(Section, "SoundSize", AlarmsParam.SoundSize.ToString(CultureInfo.InvariantCulture));
+            ini.WriteValue(Section, "DeviceErrorAlarm", AlarmsParam.DeviceErrorAlarm.ToString());
+            ini.WriteValue(Section, "RollAlarm", AlarmsParam.RollAlarm.ToString());
+            ini.WriteValue(Section, "PitchAlarm", AlarmsParam.PitchAlarm.ToString());
+            ini.WriteValue(Section, "HeaveAlarm", AlarmsParam.HeaveAlarm.ToString());
+            ini.WriteValue(Section, "RAMAlarm", AlarmsParam.RAMAlarm.ToString());
+            ini.WriteValue(Section, "AlarmSound", AlarmsParam.AlarmSound.ToString());
+            ini.WriteValue(Section, "RollLimit", AlarmsParam.RollLimit.ToString(CultureInfo.InvariantCulture));
+            ini.WriteValue(Section, "PitchLimit", AlarmsParam.PitchLimit.ToString(CultureInfo.InvariantCulture));
+            ini.WriteValue(Section, "MarkStr1", transmitParas.markStr1);
+            ini.WriteValue(Section, "MarkStr2", transmitParas.markStr2);
+            ini.WriteValue(Section, "MarkStr3", transmitParas.markStr3);
+            ini.WriteValue(Section, "RemoteIP", transmitParas.remoteIPAdress.ToString());
+            ini.WriteValue(Section, "RemotePort", transmitParas.remotePort.ToString(CultureInfo.InvariantCulture));
             ini.WriteValue(Section, "FileLimitIsMarkNum", FileLimitParam.IsMarkNum.ToString());
             ini.WriteValue(Section, "FileLimitValue", FileLimitParam.LimitValue.ToString(CultureInfo.InvariantCulture));
             ini.WriteValue(Section, "FileLimitIsFileSize", FileLimitParam.IsFileSize.ToString());

@@ -17,6 +17,10 @@ namespace HCollector.DataSturct
         public double Speed;
         public int StarNum;
         public double PDOP;
+        /// <summary>Age of the differential corrections (s).</summary>
+        public double LOG;
+        /// <summary>What kind of position this is, as the status panel names it.</summary>
+        public string StatusInfoType;
 
         public object Clone()
         {

@@ -165,6 +165,34 @@ namespace SingleSurvey.Properties
         internal static string lblPLineBearing { get { return ResourceManager.GetString("lblPLineBearing", Culture); } }
         internal static string lblStartDistance { get { return ResourceManager.GetString("lblStartDistance", Culture); } }
         internal static string menDefaultLayoutName { get { return ResourceManager.GetString("menDefaultLayoutName", Culture); } }
+        internal static string HeadUpText { get { return ResourceManager.GetString("HeadUpText", Culture); } }
+        internal static string LineUpText { get { return ResourceManager.GetString("LineUpText", Culture); } }
+        internal static string NoCatchLine { get { return ResourceManager.GetString("NoCatchLine", Culture); } }
+        internal static string RecordStopText { get { return ResourceManager.GetString("RecordStopText", Culture); } }
+        internal static string PauseText { get { return ResourceManager.GetString("PauseText", Culture); } }
+        internal static string ResumeText { get { return ResourceManager.GetString("ResumeText", Culture); } }
+        internal static string StopRecordPrompt { get { return ResourceManager.GetString("StopRecordPrompt", Culture); } }
+        internal static string LineNotCreated { get { return ResourceManager.GetString("LineNotCreated", Culture); } }
+        internal static string GpsQualityDifferential { get { return ResourceManager.GetString("GpsQualityDifferential", Culture); } }
+        internal static string YawCaption { get { return ResourceManager.GetString("YawCaption", Culture); } }
+        internal static string TipAddLinePoint { get { return ResourceManager.GetString("TipAddLinePoint", Culture); } }
+        internal static string TipEmendLine { get { return ResourceManager.GetString("TipEmendLine", Culture); } }
+        internal static string TipOptimizeLine { get { return ResourceManager.GetString("TipOptimizeLine", Culture); } }
+        internal static string HeadingInfoNoFix { get { return ResourceManager.GetString("HeadingInfoNoFix", Culture); } }
+        internal static string HeadingInfoNoDGPS { get { return ResourceManager.GetString("HeadingInfoNoDGPS", Culture); } }
+        internal static string HeadingInfoNoRTK { get { return ResourceManager.GetString("HeadingInfoNoRTK", Culture); } }
+        internal static string HeadingInfoNoFloat { get { return ResourceManager.GetString("HeadingInfoNoFloat", Culture); } }
+        internal static string StringRecordFailed { get { return ResourceManager.GetString("StringRecordFailed", Culture); } }
+        internal static string StringNoDepthData { get { return ResourceManager.GetString("StringNoDepthData", Culture); } }
+        internal static string StringPositionDelay { get { return ResourceManager.GetString("StringPositionDelay", Culture); } }
+        internal static string StringMsgErrorGPStime { get { return ResourceManager.GetString("StringMsgErrorGPStime", Culture); } }
+        internal static string StopRecord { get { return ResourceManager.GetString("StopRecord", Culture); } }
+        internal static string HeadingInfoSpeed1 { get { return ResourceManager.GetString("HeadingInfoSpeed1", Culture); } }
+        internal static string HeadingInfoSpeed2 { get { return ResourceManager.GetString("HeadingInfoSpeed2", Culture); } }
+        internal static string HeadingInfoSpeed3 { get { return ResourceManager.GetString("HeadingInfoSpeed3", Culture); } }
+        internal static string ShallowWarn1 { get { return ResourceManager.GetString("ShallowWarn1", Culture); } }
+        internal static string ShallowWarn2 { get { return ResourceManager.GetString("ShallowWarn2", Culture); } }
+        internal static string ShallowWarn3 { get { return ResourceManager.GetString("ShallowWarn3", Culture); } }
 
         internal static Bitmap light { get { return new Bitmap(16, 16); } }
         internal static Bitmap dark { get { return new Bitmap(16, 16); } }
