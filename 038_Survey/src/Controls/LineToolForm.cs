@@ -61,6 +61,11 @@ namespace Survey.Controls
             }
         }
 
+        public LineToolForm()
+        {
+            InitializeComponent();
+        }
+
         public LineToolForm.Operation CurrentOperation
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

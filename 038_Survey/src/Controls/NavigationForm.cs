@@ -18,6 +18,7 @@ namespace Survey.Controls
             // A null argument gets fresh defaults, so Show_Info and the handlers never need a null
             // check.
             userArgs = usr == null ? new UserEventArgs() : usr;
+            navigationCoord = userArgs.NavigationCoord;
         }
 
         protected override void OnLoad(EventArgs e)

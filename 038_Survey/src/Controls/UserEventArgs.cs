@@ -57,7 +57,7 @@ namespace Survey.Controls
 		/// </summary>
 		public bool IsOpen;
 
-		private HCollector.FunctionClass.CoordLib navigationCoord;
+		private HCollector.FunctionClass.CoordLib navigationCoord = new HCollector.FunctionClass.CoordLib();
 
 		/// <summary>
 		/// Default alarm radius used by the parameterless constructor; the other constructor
