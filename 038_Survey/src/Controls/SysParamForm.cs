@@ -262,7 +262,7 @@ namespace Survey.Controls
 
         /// <summary>
         /// Maps a speed unit to the multiplier between the value shown in the box and
-        /// AlarmsParam.SpeedLimit. Stored value = factor × displayed value, and displayed value =
+        /// AlarmsParam.SpeedLimit (metres per second, as the receiver's speed). Stored value = factor × displayed value, and displayed value =
         /// stored value / factor. An unknown unit falls back to 1.0, so the value passes through
         /// unchanged.
         /// </summary>
@@ -271,9 +271,9 @@ namespace Survey.Controls
             switch (e)
             {
                 case SpeedUnits.KMH:
-                    return 1.0;
-                case SpeedUnits.MPH:
                     return 0.2777777777777778;
+                case SpeedUnits.MPH:
+                    return 0.44704;
                 case SpeedUnits.KTS:
                     return 0.5144444444444445;
                 default:
