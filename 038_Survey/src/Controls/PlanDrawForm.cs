@@ -192,6 +192,27 @@ namespace Survey.Controls
             AddBaseLine(line);
         }
 
+        public bool IsSelectBaseLine
+        {
+            get { return IsDrawFromLine; }
+        }
+
+        public void AddPlanPoint(PointXY point)
+        {
+            AddPoint(point);
+        }
+
+        public void SetSelectBaseLine(BaseLine line)
+        {
+            AddBaseLine(line);
+        }
+
+        /// <summary>The drawing is finished: the line drawn so far is kept (Save).</summary>
+        public void FinishedDrawPL()
+        {
+            Save();
+        }
+
         /// <summary>The drawing ends: the tool window closes.</summary>
         public void Stop()
         {
