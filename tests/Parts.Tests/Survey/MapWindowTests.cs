@@ -72,6 +72,15 @@ namespace Parts.Tests.Survey
                 Assert.Equal(MarkAreaShape.Polygon, area.ShapeType);
                 Assert.Equal(4, area.PointsCount);
                 Assert.Equal(MarkAreaStyle.Patten, area.AreaStyle);
+
+                // The delete button: a click on a mark deletes it, and the rest are saved.
+                MapWindow.Field<Button>(marks, "button4").PerformClick();
+                Assert.Equal(Operation.Delete, map.Viewer.Operation);
+                Click(map.Viewer, map.At(30.005, 120.004));
+                saved = new MarkManager();
+                saved.Load();
+                Assert.Equal(2, saved.Marks.Length);
+                Assert.DoesNotContain(saved.Marks, m => m is MarkPoint);
             }
         }
 
