@@ -14,7 +14,8 @@ namespace Mariner
     /// updates, into a folder of their own under LibraryFolder, and an index file there lists each chart
     /// (title, scale, edition and update numbers, dates, agency, shown or hidden, extent). It reads S-57
     /// catalogues and cell headers (S57Reader.IS57Reader). It draws nothing: EncViewer.ChartViewer is a
-    /// chart layer that stays blank, because a chart renderer is not rebuilt.
+    /// chart layer that stays blank, because a chart renderer is not rebuilt. S-63 cell permits are kept in the
+    /// library too; SetupS63Data installs exchange sets with their cell keys.
     /// </summary>
     public class MapManager
     {
@@ -22,6 +23,7 @@ namespace Mariner
         public static string LibraryFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ENC");
 
         const string IndexFileName = "ChartLibrary.txt";
+        const string PermitFileName = "CellPermits.txt";
 
         public delegate void ViewToChangedHandler(PointXY pos, int scale);
         public delegate void MapLibChangedHandler(MapInfo[] maps);
@@ -82,6 +84,109 @@ namespace Mariner
         {
             lock (sync)
                 return hardwareId == null ? "" : Encoding.ASCII.GetString(hardwareId);
+        }
+
+        /// <summary>
+        /// The S-63 user permit: the hardware id enciphered with the maker's manufacturer key, with the
+        /// maker's manufacturer id. The stand-in has neither (they are the maker's, issued to it by the
+        /// scheme administrator), so it gives no permit: "".
+        /// </summary>
+        public string GetUserpermit(ChartDataType type)
+        {
+            return "";
+        }
+
+        /// <summary>
+        /// Imports the cell permits of an S-63 permit file (a permit a line, its first comma-separated field;
+        /// header lines start with ':'). A permit is cell name (8), expiry date (8), the two enciphered cell
+        /// keys and a check sum (16 hexadecimal digits each); it is taken when its check sum deciphers, with
+        /// this hardware id, to the CRC32 of its first 48 characters. Taken permits replace earlier ones of
+        /// the same cell in the library. False before Init, when the file can't be read or no permit is taken.
+        /// </summary>
+        public bool ImportCellKeys(string permitFile, ChartDataType type)
+        {
+            lock (sync)
+            {
+                if (hardwareId == null)
+                    return false;
+                Dictionary<string, string> permits = ReadPermits();
+                int taken = 0;
+                try
+                {
+                    foreach (string line in File.ReadAllLines(permitFile))
+                    {
+                        string permit = line.Split(',')[0].Trim();
+                        if (permit.StartsWith(":") || !PermitChecks(permit))
+                            continue;
+                        permits[permit.Substring(0, 8).ToUpperInvariant()] = permit;
+                        taken++;
+                    }
+                    if (taken == 0)
+                        return false;
+                    Directory.CreateDirectory(LibraryFolder);
+                    File.WriteAllLines(Path.Combine(LibraryFolder, PermitFileName), new List<string>(permits.Values).ToArray());
+                }
+                catch (IOException)
+                {
+                    return false;
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>The cell's two cell keys (5 bytes each) from its imported permit; null without one.</summary>
+        internal byte[][] CellKeys(string cell)
+        {
+            lock (sync)
+            {
+                string permit;
+                if (hardwareId == null || !ReadPermits().TryGetValue(cell.ToUpperInvariant(), out permit) || !PermitChecks(permit))
+                    return null;
+                byte[] key1 = Decipher(permit.Substring(16, 16)), key2 = Decipher(permit.Substring(32, 16));
+                Array.Resize(ref key1, 5);
+                Array.Resize(ref key2, 5);
+                return new[] { key1, key2 };
+            }
+        }
+
+        bool PermitChecks(string permit)
+        {
+            if (permit.Length != 64)
+                return false;
+            byte[] check = Decipher(permit.Substring(48, 16));
+            if (check == null)
+                return false;
+            uint crc = RegisterRelateLib.CRC32.CalculateDigest(Encoding.ASCII.GetBytes(permit.Substring(0, 48)), 0, 48);
+            return check[0] == (byte)(crc >> 24) && check[1] == (byte)(crc >> 16) && check[2] == (byte)(crc >> 8) && check[3] == (byte)crc;
+        }
+
+        /// <summary>16 hexadecimal digits deciphered (Blowfish) with the hardware id and its first byte again.</summary>
+        byte[] Decipher(string hex)
+        {
+            byte[] data = new byte[8];
+            for (int i = 0; i < 8; i++)
+                if (!byte.TryParse(hex.Substring(2 * i, 2), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out data[i]))
+                    return null;
+            byte[] key = new byte[hardwareId.Length + 1];
+            hardwareId.CopyTo(key, 0);
+            key[hardwareId.Length] = hardwareId[0];
+            new RegisterRelateLib.Blowfish(key).Decipher(data, 8);
+            return data;
+        }
+
+        static Dictionary<string, string> ReadPermits()
+        {
+            Dictionary<string, string> permits = new Dictionary<string, string>();
+            string path = Path.Combine(LibraryFolder, PermitFileName);
+            if (File.Exists(path))
+                foreach (string permit in File.ReadAllLines(path))
+                    if (permit.Length == 64)
+                        permits[permit.Substring(0, 8).ToUpperInvariant()] = permit;
+            return permits;
         }
 
         /// <summary>Stores the title and shown state of the given charts (matched by data file).</summary>
