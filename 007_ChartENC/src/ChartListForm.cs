@@ -85,9 +85,9 @@ namespace ChartENC
           item.SubItems[0].Text = System.IO.Path.GetFileNameWithoutExtension(mapInfo.DataFileName);
           item.SubItems[1].Text = mapInfo.MapName;
           item.SubItems[2].Text = mapInfo.Scale.ToString();
-          item.SubItems[3].Text = mapInfo.EditionNumber;
-          item.SubItems[4].Text = mapInfo.UpdateNumber;
-          item.SubItems[5].Text = mapInfo.IssueDate;
+          item.SubItems[3].Text = mapInfo.IssueDate;
+          item.SubItems[4].Text = mapInfo.EditionNumber;
+          item.SubItems[5].Text = mapInfo.UpdateNumber;
           item.SubItems[6].Text = mapInfo.UpdateDate;
           item.SubItems[7].Text = mapInfo.Agency;
 
