@@ -54,7 +54,7 @@ namespace TideCorrect
             formPanel.Controls.Add(CurrentForm);
             CurrentForm.Show();
 
-            DirectoryInfo Dir = new DirectoryInfo(Path.GetDirectoryName(TalsaTecSys.CurrentProjectPath) + "\\TideTimeSerialCorrect");
+            DirectoryInfo Dir = new DirectoryInfo(Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + "\\TideTimeSerialCorrect");
             FileInfo[] Files = Dir.GetFiles("*.res");
             foreach(FileInfo res in Files)
             {

@@ -126,12 +126,12 @@ namespace TideCorrect
                     //画X轴
                     g.DrawLine(p1, ss.X, ss.Y, ee.X, ee.Y);
                     Point xLabel = new Point(ee.X - 50, ee.Y + 5);
-                    g.DrawString(GetResourceImage(), fon1, d3, xLabel);
+                    g.DrawString((string)GetResourceImage(), fon1, d3, xLabel);
 
                     //画Y轴
                     g.DrawLine(p1, ss.X, ss.Y, top.X, top.Y);
                     Point yLabel = new Point(0, top.Y - 15);
-                    g.DrawString(GetResourceBitmap(), fon1, d3, yLabel);
+                    g.DrawString((string)GetResourceBitmap(), fon1, d3, yLabel);
 
                     //画山峰
                     for (int i = 0; i < dataGrid.Rows.Count; i++)

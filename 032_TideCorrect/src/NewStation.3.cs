@@ -54,7 +54,7 @@ namespace TideCorrect
             stationData.StationName = editStationFrm.StationName;
             stationData.X = editStationFrm.dNorth;
             stationData.Y = editStationFrm.dEast;
-            this.tideManager.Add(stationData);
+            this.tideManager.AddTide(stationData);
             int nItem = this.dtgvStation.Rows.Add(stationData.StationName, stationData.X.ToString(), stationData.Y.ToString());
             // The row's Tag holds the TideFile itself, and later handlers read the station's data
             // back from it.
@@ -161,7 +161,7 @@ namespace TideCorrect
                     }
                     // The file name is rebuilt from the final station name, so the data is stored
                     // under the data folder no matter where it was loaded from.
-                    tempTideFile.FileName = Path.Combine(this.dataFolder, tempTideFile.StationName + (string)GetStationById(2068));
+                    tempTideFile.ResetFilePath(Path.Combine(this.dataFolder, tempTideFile.StationName + (string)GetStationById(2068)));
                     this.currentFile = tempTideFile;
                     if (isNewStation)
                     {
@@ -190,7 +190,7 @@ namespace TideCorrect
                         this.currentFile = (TideFile)this.dtgvStation.CurrentRow.Tag;
                     }
                     this.dataGrid.Refresh();
-                    this.tideManager.Add(this.currentFile);
+                    this.tideManager.AddTide(this.currentFile);
                 }
                 else
                 {

@@ -69,7 +69,7 @@ namespace TideCorrect
             // This also adds another click handler on every refresh, so one click can raise the
             // handler several times.
             dataGrid.CellClick += new DataGridViewCellEventHandler(OnTideDataCellClick);
-            TideFile[] tideList = tideManager.TideList;
+            TideFile[] tideList = tideManager.TideFiles;
             if (tideList.Length != 0)
             {
                 for (int i = 0; i < tideList.Length; i++)
@@ -108,7 +108,7 @@ namespace TideCorrect
             {
                 SaveCurrentTide();
                 currentFile = (TideFile)dtgvStation.CurrentRow.Tag;
-                tideManager.SetTideFile((TideFile)dtgvStation.CurrentRow.Tag);
+                tideManager.CurrentTideFile = (TideFile)dtgvStation.CurrentRow.Tag;
                 if (currentFile != null)
                     this.Invoke(new MethodInvoker(ProcessTideFile));
                 else

@@ -30,17 +30,17 @@ namespace TideCorrect
 				dtgvStation.CurrentRow.Cells[2].Value = editStationFrm.StationPoint.dEast;
 				// The file path is built from the edited name, so renaming a station loads the
 				// file of the new name.
-				tideFile = new FunctionClass.TideFile(dataFolder + editStationFrm.StationName + ".HiMAX");
+				tideFile = new FunctionClass.TideFile(System.IO.Path.Combine(dataFolder, editStationFrm.StationName + ".HiMAX"));
 				tideFile.ReadFile(FunctionClass.TideFileType.HiMAX, "", 0d, 0d);
 				tideFile.StationName = editStationFrm.StationName;
 				tideFile.X = editStationFrm.StationPoint.dNorth;
 				tideFile.Y = editStationFrm.StationPoint.dEast;
-				tideFile.Save();
+				tideFile.SaveFile();
 				currentFile = tideFile;
 				// Must run before the row's Tag is overwritten below, or the old file could not be
 				// removed.
-				tideManager.Remove((FunctionClass.TideFile)dtgvStation.Rows[dtgvStation.CurrentRow.Index].Tag);
-				tideManager.Add(tideFile);
+				tideManager.RemoveTide((FunctionClass.TideFile)dtgvStation.Rows[dtgvStation.CurrentRow.Index].Tag);
+				tideManager.AddTide(tideFile);
 				dtgvStation.Rows[dtgvStation.CurrentRow.Index].Tag = tideFile;
 			}
 		}

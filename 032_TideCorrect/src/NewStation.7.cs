@@ -15,7 +15,7 @@ namespace TideCorrect
 		private void BuildStationLayout()
 		{
 			this.components = new Container();
-			ComponentResourceManager resources = new ComponentResourceManager(GetTypeFromHandle(GetTypeHandle(33554440)));
+			ComponentResourceManager resources = new ComponentResourceManager(typeof(NewStation));
 			DataGridViewCellStyle dataGridViewCellStyle = new DataGridViewCellStyle();
 			DataGridViewCellStyle dataGridViewCellStyle2 = new DataGridViewCellStyle();
 			DataGridViewCellStyle dataGridViewCellStyle3 = new DataGridViewCellStyle();

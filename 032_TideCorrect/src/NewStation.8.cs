@@ -186,7 +186,7 @@ namespace TideCorrect
         /// </summary>
         internal static bool OpenBinaryFile(object file, object path, OpenMode mode)
         {
-            return ((CBinaryFile)file).Open((string)path, mode);
+            return ((SurveyFile)file).Open((string)path, mode);
         }
         internal static object GetRecordStartTime(object file)
         {
@@ -194,7 +194,7 @@ namespace TideCorrect
         }
         internal static void CloseBinaryFile(object file)
         {
-            ((CBinaryFile)file).Close();
+            ((SurveyFile)file).Close();
         }
         internal static bool StringNotEquals(object first, object second)
         {
@@ -237,7 +237,7 @@ namespace TideCorrect
         }
         internal static object ToTideDataArray(object list)
         {
-            return ((List<TideData>)list).ToArray();
+            return ((List<FunctionClass.TideData>)list).ToArray();
         }
         internal static bool SaveTideFile(object file)
         {

@@ -59,7 +59,7 @@ namespace TideCorrect
 
         private ContextMenuStrip stationMenu;
 
-        private ToolStripMenuItem 站点定位ToolStripMenuItem;
+        private ToolStripMenuItem selectMenuItem;
 
         private DataGridViewTextBoxColumn stationNameColumn;
 
@@ -71,7 +71,7 @@ namespace TideCorrect
 
         private DataGridViewTextBoxColumn tideHourColumn;
 
-        private DataGridViewTextBoxColumn completenessColumn;
+        private DataGridViewTextBoxColumn tideLevelColumn;
 
         private Splitter chartSplitter;
 
@@ -148,7 +148,7 @@ namespace TideCorrect
             BuildStationLayout();
             // The data folder is created up front so later file writes under it do not fail on a
             // missing directory.
-            dataFolder = Path.GetDirectoryName(GetProjectPath()) + GetStationById(1444);
+            dataFolder = Path.GetDirectoryName((string)GetProjectPath()) + GetStationById(1444);
             if (!Directory.Exists(dataFolder))
             {
                 Directory.CreateDirectory(dataFolder);
@@ -200,7 +200,7 @@ namespace TideCorrect
 
         private DateTime ReadSurveyDate()
         {
-            string text2 = Path.GetDirectoryName(GetProjectPath()) + GetStationById(2012);
+            string text2 = Path.GetDirectoryName((string)GetProjectPath()) + GetStationById(2012);
             FileInfo[] files = new DirectoryInfo(text2).GetFiles("*.bin");
             string text = "";
             for (int i = 0; i < files.Length; i++)
@@ -256,7 +256,7 @@ namespace TideCorrect
             // before they are written; the file always stores them in time order.
             list.Sort(SortCache.DefaultComparer.CompareTideDataTime);
             currentFile.TideData = list.ToArray();
-            return currentFile.Save();
+            return currentFile.SaveFile();
         }
 
         private void OnStationSelectionChanged(object sender, DataGridViewCellCancelEventArgs e)
@@ -314,32 +314,32 @@ namespace TideCorrect
                     // station.
                     if (tideFile.StationName != selectedStation)
                     {
-                        for (int j = 0; j < tideManager.TideFileSections.Length; j++)
+                        for (int j = 0; j < tideManager.TideFiles.Length; j++)
                         {
-                            TideFile tideFile2 = (TideFile)tideManager.TideFileSections[j];
+                            TideFile tideFile2 = (TideFile)tideManager.TideFiles[j];
                             if (tideFile2.StationName == selectedStation)
                             {
-                                tideManager.RemoveTidefile(tideFile2);
-                                tideManager.AddTidefile(tideFile);
+                                tideManager.RemoveTide(tideFile2);
+                                tideManager.AddTide(tideFile);
                                 flag = true;
                             }
                         }
                     }
                     // Any entry already under the new name is replaced as well; both loops can
                     // fire for one edit, and each swap sets the flag.
-                    for (int k = 0; k < tideManager.TideFileSections.Length; k++)
+                    for (int k = 0; k < tideManager.TideFiles.Length; k++)
                     {
-                        TideFile tideFile3 = (TideFile)tideManager.TideFileSections[k];
+                        TideFile tideFile3 = (TideFile)tideManager.TideFiles[k];
                         if (tideFile3.StationName == tideFile.StationName)
                         {
-                            tideManager.RemoveTidefile(tideFile3);
-                            tideManager.AddTidefile(tideFile);
+                            tideManager.RemoveTide(tideFile3);
+                            tideManager.AddTide(tideFile);
                             flag = true;
                         }
                     }
                     if (!flag)
                     {
-                        tideManager.AddTidefile(tideFile);
+                        tideManager.AddTide(tideFile);
                     }
                     // Writing the values back normalises the coordinate text to the parsed doubles
                     // and ties the row to its TideFile through Tag.

@@ -77,6 +77,7 @@ namespace TideCorrect
             // Stations and areas are loaded once here and shared by reference with every child
             // form built later.
             tm.LoadTideFiles();
+            tm.LoadAreas();
             
             if (!Directory.Exists(tdeFileDefaultPath)) Directory.CreateDirectory(tdeFileDefaultPath);
 

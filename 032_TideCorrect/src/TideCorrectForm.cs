@@ -34,6 +34,7 @@ namespace TideCorrect
             Init();
 
             mTideManager.LoadTideFiles();
+            mTideManager.LoadAreas();
         }
 
         /// <summary>
@@ -106,7 +107,7 @@ namespace TideCorrect
                 {
                     // The area form receives ProjectRect as computed in the Load handler, so the
                     // bounds must already be filled before this tab is chosen.
-                    SetLastTopLevelForm = new AreaSetForm(ProjectRect, mTideManager);
+                    SetLastTopLevelForm = new NewArea(ProjectRect, mTideManager);
                     SetLastTopLevelForm.TopLevel = false;
                     tabPageArea.Controls.Add(SetLastTopLevelForm);
                     SetLastTopLevelForm.Show();
@@ -143,7 +144,7 @@ namespace TideCorrect
 
             // The folder is taken from the directory of TalsaTecSys.CurrentProjectPath.
             // DirectoryInfo.GetFiles throws if that MapDB folder does not exist.
-            di = new DirectoryInfo(Path.GetDirectoryName(TalsaTecSys.CurrentProjectPath) + "\\MapDB");
+            di = new DirectoryInfo(Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + "\\MapDB");
             tFiles = di.GetFiles("*.Mapx");
             // Despite its name, isFirst means "a point has already been seen". It starts false so
             // the first point seeds all four edges, and from then on edges are only widened.

@@ -23,6 +23,12 @@ namespace Collector
             get { return ToNorth - ToSouth; }
         }
 
+        /// <summary>The middle of the extent.</summary>
+        public PointXY CenterPoint
+        {
+            get { return new PointXY((ToNorth + ToSouth) / 2, (ToEast + ToWest) / 2); }
+        }
+
         /// <summary>An extent with no width or no height can't be shown or zoomed to.</summary>
         public bool IsEmpty
         {

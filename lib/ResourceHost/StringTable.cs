@@ -10,5 +10,16 @@ namespace ResourceHost
         {
             return null;
         }
+
+        /// <summary>032's entries (tide folders, file extensions, parse pieces, layout keys): empty.</summary>
+        internal static string elxUlfH1cb(int id)
+        {
+            return "";
+        }
+
+        internal static string GetString(int id)
+        {
+            return "";
+        }
     }
 }

@@ -26,6 +26,6 @@ namespace TideCorrect.FunctionClass {
 	/// Holds one correction value for a corner point at one start date.
 	/// </summary>
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	public  CorrectPointInfo(){bfsW2Mjp95hhYb3SGVk(this);}
+	public  CorrectPointInfo(){}
     }
 }

@@ -78,7 +78,6 @@ namespace TideCorrect.FunctionClass
             Area = new PointXY[0];
             Name = "";
             TideFiles = new TideFile[0];
-            lbBUvVjvpB4lVES4KD9(this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

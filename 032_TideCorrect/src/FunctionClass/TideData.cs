@@ -1,4 +1,3 @@
-using OceanographicFunction;
 using System;
 using System.Runtime.CompilerServices;
 

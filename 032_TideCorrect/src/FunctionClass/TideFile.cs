@@ -1,4 +1,4 @@
-using DigitalProcessing;
+using ResourceHost;
 using System;
 using System.IO;
 using System.Linq;

@@ -11,6 +11,6 @@ namespace TideCorrect.Grid {
 	public  double ValueE;
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	public  CoefficientSet(){hhCuKGjcwvKIAf25anV(this);}
+	public  CoefficientSet(){}
     }
 }

@@ -1,0 +1,20 @@
+namespace ResourceHost
+{
+    /// <summary>
+    /// The same hidden string table as StringTable, under the name 032's tide files and forms call
+    /// (tide and survey folders, the number format of station coordinates). Not decoded: every entry
+    /// is empty.
+    /// </summary>
+    internal static class StringResolver
+    {
+        internal static string elxUlfH1cb(int id)
+        {
+            return "";
+        }
+
+        internal static string GetString(int id)
+        {
+            return "";
+        }
+    }
+}
