@@ -52,7 +52,7 @@ namespace DataCorrect
 			InitializeComponent();
 			// The data folder lives beside the current project file.
 			projectDataPath = Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + ProjectDataFolder;
-			fileListView.ListViewItemSorter = new u573Aaxyi7xiskq9QL.UtGgv3yQQqGiZmVEPd();
+			fileListView.ListViewItemSorter = new Comparers.ListViewItemSorter();
 		}
 
 		private void DelayCorrectFrm_Load(object sender, EventArgs e)

@@ -120,7 +120,7 @@ namespace DataCorrect
 			// time. Files whose head cannot be read are left out of the list.
 			ResFileInfo ResFile=null;
 			//数据文件路径
-			System.IO.DirectoryInfo _dirInfo=new DirectoryInfo(System.IO.Path.GetDirectoryName(TalsaTecSys.CurrentProjectPath)+Resources.Content_262);
+			System.IO.DirectoryInfo _dirInfo=new DirectoryInfo(System.IO.Path.GetDirectoryName(HiMaxSys.CurrentProjectPath)+Resources.Content_262);
 
 			FileInfo[] _fileData=_dirInfo.GetFiles(Resources.FileType_WBin_All);
 

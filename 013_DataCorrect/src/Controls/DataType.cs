@@ -29,6 +29,8 @@ namespace DataCorrect.Controls
         /// <summary>
         /// double值類型
         /// </summary>
-        DataDouble
+        DataDouble,
+        /// <summary>Heights (003's sampling editor).</summary>
+        Height
     }
 }

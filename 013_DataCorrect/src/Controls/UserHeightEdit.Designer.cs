@@ -69,7 +69,7 @@ namespace DataCorrect.Controls
             this.heightEdit.HorizontalScale = 20;
             this.heightEdit.Name = "heightEdit";
             this.heightEdit.Offset = 0;
-            this.heightEdit.PointsData = new DataCorrect.HeightDepthCorrection[0];
+            this.heightEdit.PointsData = new DataCorrect.Controls.HeightDepthCorrection[0];
             this.heightEdit.StartNumber = 0;
             this.heightEdit.TabStop = false;
             this.heightEdit.MouseDown += new System.Windows.Forms.MouseEventHandler(this.heightEdit1_MouseDown);

@@ -232,7 +232,7 @@ namespace DataCorrect.DelayCorrect
 
             // The data folder is fixed once, when the form is built, as the folder holding the
             // current project file plus a suffix. Later project changes do not move it.
-            this.FDataPath = Path.GetDirectoryName(TalsaTecSys.CurrentProjectPath) + S1RVFxExk9PZMSsZ13.tqcXSvkU6a8ksD8RY8.f4RWVlQT6p(0);
+            this.FDataPath = Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + S1RVFxExk9PZMSsZ13.tqcXSvkU6a8ksD8RY8.f4RWVlQT6p(0);
         }
 
 

@@ -156,7 +156,7 @@ namespace DataCorrect.DelayCorrect
             // The resource text is appended directly to the project directory, not combined with a
             // separator, so it must carry any separator it needs.
             this.mProjectPath =
-                Path.GetDirectoryName(HCollector.DataSturct.TalsaTecSys.CurrentProjectPath) +
+                Path.GetDirectoryName(HCollector.DataSturct.HiMaxSys.CurrentProjectPath) +
                 Resources.TempDelayPath;
 
             this.mSectionData = new List<System.Drawing.PointF[]>();
@@ -186,9 +186,9 @@ namespace DataCorrect.DelayCorrect
         /// <returns></returns>
         private SCollector.FunctionClass.TempPointData[] ReadPathPoint(string fileName)
         {
-            // The file name is built as the project path, then "- ", then the name, then ".txt".
+            // The file name is built as the project path, then the name as listed, then ".txt".
             return ProjectMapFileEx.ReadTempFile
-                (this.mProjectPath + "- " + fileName + ".txt");
+                (this.mProjectPath + fileName + ".txt");
 
         }
 
@@ -735,7 +735,7 @@ namespace DataCorrect.DelayCorrect
             }
             catch
             {
-                this.rangeTextBox.Text = Resources.StopMessageText;
+                this.rangeTextBox.Text = Resources.DelayRangeText;
             }
         }
 
@@ -750,7 +750,7 @@ namespace DataCorrect.DelayCorrect
             }
             catch
             {
-                this.stepTextBox.Text = Resources.StopMessageText;
+                this.stepTextBox.Text = Resources.DelayStepText;
             }
         }
         #endregion
@@ -869,10 +869,10 @@ namespace DataCorrect.DelayCorrect
         /// </summary>
         private void InitToolBar()
         {
-            // Both boxes start with the same resource text. Their LostFocus handlers also fall
-            // back to that text when the input is not a number.
-            this.rangeTextBox.Text = Resources.StopMessageText;
-            this.stepTextBox.Text = Resources.StopMessageText;
+            // The boxes start with the default range and step. Their LostFocus handlers also fall
+            // back to these when the input is not a number.
+            this.rangeTextBox.Text = Resources.DelayRangeText;
+            this.stepTextBox.Text = Resources.DelayStepText;
             // Disabled until the first stretch has been processed.
             this.mainToolStrip.Enabled = false;
 

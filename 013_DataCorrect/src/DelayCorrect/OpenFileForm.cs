@@ -236,7 +236,7 @@ namespace DataCorrect.DelayCorrect
             {
                 try
                 {
-                    if ((lineSelectXCoorTextBox.Text.Contains("0") || lineSelectYCoorTextBox.Text.Contains("0")) || (lineSelectYLineTextBox.Text.Contains("0") || lineSelectOCoorTextBox.Text.Contains("0")))
+                    if ((lineSelectXCoorTextBox.Text == "0" || lineSelectYCoorTextBox.Text == "0") || (lineSelectYLineTextBox.Text == "0" || lineSelectOCoorTextBox.Text == "0"))
                     {
                         return;
                     }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using HCollector.Controls;
+using DataCorrect.Properties;
 
 namespace DataCorrect.DelayCorrect
 {

@@ -28,13 +28,13 @@ namespace DataCorrect.FunctionClass
 				latitude = BN;
 				longitude = LE;
 				// Geographic input is the source of truth here; the grid pair is derived from it.
-				TalsaTecSys.CurrentCoord.BLtoxy(latitude, longitude, ref coordX, ref coordY);
+				HiMaxSys.CurrentCoord.BLtoxy(latitude, longitude, ref coordX, ref coordY);
 			}
 			else
 			{
 				coordX = BN;
 				coordY = LE;
-				TalsaTecSys.CurrentCoord.xytoBL(coordX, coordY, ref latitude, ref longitude);
+				HiMaxSys.CurrentCoord.xytoBL(coordX, coordY, ref latitude, ref longitude);
 			}
 		}
 

@@ -697,16 +697,18 @@ namespace DataCorrect.FunctionClass
                 return result;
             }
             result += Convert.ToDouble(text.Substring(0, first));
+            // Minutes and seconds extend the degrees away from zero, south and west too.
+            double sign = text.TrimStart().StartsWith("-") ? -1d : 1d;
 
             int second = text.IndexOf(separator, first + 1);
             if (second < 0)
             {
                 return result;
             }
-            result += Convert.ToDouble(text.Substring(first + 1, second - first - 1)) / 60d;
+            result += sign * Convert.ToDouble(text.Substring(first + 1, second - first - 1)) / 60d;
 
             int length = text.Length;
-            result += Convert.ToDouble(text.Substring(second + 1, length - second - 1)) / 3600d;
+            result += sign * Convert.ToDouble(text.Substring(second + 1, length - second - 1)) / 3600d;
             return result;
         }
 
@@ -720,7 +722,7 @@ namespace DataCorrect.FunctionClass
             string[] parts = text.Split(new char[] { '-' });
             string year = parts[0];
             string day = parts[1];
-            return new DateTime(int.Parse(year), 1, 1).AddDays((double)int.Parse(day));
+            return new DateTime(int.Parse(year), 1, 1).AddDays((double)(int.Parse(day) - 1));
         }
          
         #endregion Methods

@@ -80,6 +80,7 @@ namespace Parts.Tests.TideCorrect
                 {
                     timer.Stop();
                     timer.Dispose();
+                    box.DialogResult = DialogResult.OK;
                     box.Close();
                 }
             };
