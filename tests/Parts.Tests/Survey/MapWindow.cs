@@ -25,6 +25,7 @@ namespace Parts.Tests.Survey
 
         public MapWindow()
         {
+            InitBaseForm();
             InitViewerCursor();
             ChartMapInit();
             MarkToolInit();
@@ -60,6 +61,8 @@ namespace Parts.Tests.Survey
         public ToolStripButton MarksButton { get { return toolStripButtonNode; } }
         public ToolStripButton RulerButton { get { return toolStripButtonRuler; } }
         public ToolStripButton PanButton { get { return toolStripButtonPan; } }
+        public ToolStripButton MapsButton { get { return toolStripButtonMaps; } }
+        public EncViewer.ChartViewer Chart { get { return chartViewerLayer; } }
 
         public double Measure(Collector.PointXY a, Collector.PointXY b) { return Distance(a.dNorth, a.dEast, b.dNorth, b.dEast); }
         public void SecondAntenna(global::DeviceDriver.GpsDriver.GpsDataEx data) { HeadingGPSMessage(data); }

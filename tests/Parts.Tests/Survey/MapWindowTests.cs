@@ -186,5 +186,30 @@ namespace Parts.Tests.Survey
                 Assert.Equal(T0.AddSeconds(10).AddMilliseconds(350), compass.Time);
             }
         }
+
+        [Fact]
+        public void TheChartWindowListsTheChartsAndItsDisplaySettingsReachTheChart()
+        {
+            using (SurveyProject project = new SurveyProject())
+            using (MapWindow map = MapWindow.Open())
+            {
+                map.MapsButton.PerformClick();
+                ChartMapsForm charts = Assert.IsType<ChartMapsForm>(map.ToolWindow);
+                Application.DoEvents();
+                global::ChartENC.ChartListForm list = Assert.IsType<global::ChartENC.ChartListForm>(MapWindow.Field<Form>(charts, "childForm"));
+                Assert.True(list.ShowPositionButton);
+
+                MapWindow.Field<TabControl>(charts, "mapsTabControl").SelectedIndex = 1;
+                Application.DoEvents();
+                MapSettingForm settings = Assert.IsType<MapSettingForm>(MapWindow.Field<Form>(charts, "childForm"));
+                Assert.True(list.IsDisposed);
+                MapWindow.Field<ComboBox>(settings, "comboBox_mapcolor").SelectedIndex = 2;
+                Assert.Equal(ColorMode.night, map.Chart.ColorDisplayMode);
+
+                // The button closes the window it opened.
+                map.MapsButton.PerformClick();
+                Assert.Null(map.ToolWindow);
+            }
+        }
     }
 }
