@@ -505,8 +505,8 @@ namespace DataCorrect
 						else
 						{
 							// A zero span means the time landed exactly on a sample where before
-							// equals after. In that case the correction is set to 0.
-							resPoint.DelayCorrect = 0f;
+							// equals after; that sample's correction is taken as it is.
+							resPoint.DelayCorrect = (float)(tempPoints[before].HighCorrect - resPoint.OrgData.SampleDepthH);
 						}
 					}
 					// The file is written even if cancel stopped the point loop partway. In that

@@ -124,7 +124,7 @@ namespace DataCorrect.DelayCorrect
                                     depth = backData[k].Depth;
                                     break;
                                 }
-                                if (compare > 0)
+                                if (compare < 0)
                                 {
                                     depth = GetWeightedDepth(backData[j].Time, k + 1, k);
                                     break;

@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DataCorrect;
+using DataCorrect.DelayCorrect;
+using HCollector.DataSturct;
+using Parts.Tests.SurveyLib;
+using SCollector.FunctionClass;
+using Xunit;
+using static Parts.Tests.TideCorrect.TideHelpers;
+using static Parts.Tests.UserTools.ToolHelpers;
+
+namespace Parts.Tests.DataCorrect
+{
+    public class DelayCorrectTests
+    {
+        private static readonly DateTime Start = new DateTime(2024, 5, 6, 8, 0, 0);
+
+        /// <summary>
+        /// Samples every 100 ms along a straight run from (n0, e0) at (vn, ve) m/s, starting at
+        /// second t0; the recorded depth lags the position by 300 ms.
+        /// </summary>
+        private static IEnumerable<TempPointData> Run(double t0, double n0, double e0, double vn, double ve, int count, Func<double, double, double> depth)
+        {
+            for (int i = 0; i < count; i++)
+            {
+                TempPointData p = new TempPointData();
+                double t = t0 + i * 0.1;
+                p.OrgData.Time = Start.AddMilliseconds(Math.Round(t * 1000));
+                p.OrgData.SampleNorth = n0 + vn * (t - t0);
+                p.OrgData.SampleEast = e0 + ve * (t - t0);
+                p.HighCorrect = (float)depth(n0 + vn * (t - t0 - 0.3), e0 + ve * (t - t0 - 0.3));
+                yield return p;
+            }
+        }
+
+        [Fact]
+        public void LatencyFoundAtTheTrackCrossingsIsAppliedToTheResultFile()
+        {
+            Func<double, double, double> depth = (n, e) => 10 + 0.1 * n;
+            using (SurveyProject project = new SurveyProject())
+            {
+                // The window's data folder and file name pieces are hidden (empty): files sit at
+                // <project folder> + name.
+                HiMaxSys.CurrentProjectPath = Path.Combine(project.Folder.Path, "p", "P.hmx");
+                List<TempPointData> lines = new List<TempPointData>();
+                for (int k = 0; k < 4; k++)
+                    lines.AddRange(Run(100 * k, 10.1 + 10 * k, k % 2 == 0 ? 0 : 40, 0, k % 2 == 0 ? 5 : -5, 81, depth));
+                Assert.True(ProjectMapFileEx.WriteTempFile(project.Folder.File("pew"), lines.ToArray()));
+                TempPointData[] tie = Run(1000, 0, 20.25, 5, 0, 101, depth).ToArray();
+                Assert.True(ProjectMapFileEx.WriteTempFile(project.Folder.File("ptie"), tie));
+
+                using (DelayCorrectFrm window = new DelayCorrectFrm())
+                {
+                    object[] search = { new List<string> { "ew", "tie" }, false, 0.0 };
+                    Call(window, "RunDelaySearch", search);
+                    Assert.True((bool)search[1]);
+                    Assert.Equal(-300.0, (double)search[2]);
+
+                    // Soundings along the tie line, recorded with the lagging depth.
+                    ResFileInfo result = new ResFileInfo { RecordTime = "2024-05-06 08:16:40" };
+                    result.Points = tie.Skip(10).Take(50).Select(t =>
+                    {
+                        ResPointData p = new ResPointData();
+                        p.OrgData = t.OrgData;
+                        p.OrgData.SampleDepthH = t.HighCorrect;
+                        return p;
+                    }).ToArray();
+                    Assert.True(ProjectMapFileEx.WriteResFile(project.Folder.File("pc_line1"), result));
+                    Call(window, "ApplyDelay", new Dictionary<string, string> { { "c_line1", "tie" } }, -300.0);
+                }
+                ResFileInfo applied = ProjectMapFileEx.ReadResFile(project.Folder.File("pc_line1"));
+                Assert.True(applied.bDelayCorrect);
+                // The delay-corrected depth is the depth at the sounding's own position.
+                foreach (ResPointData p in applied.Points)
+                    Assert.Equal(depth(p.OrgData.SampleNorth, 0), p.OrgData.SampleDepthH + p.DelayCorrect, 3);
+            }
+        }
+
+        [Fact]
+        public void GoAndReturnProfilesGiveTheDelayTheWindowSends()
+        {
+            Func<double, double, double> depth = (n, e) => 10 + Math.Sin(e / 7) + 0.5 * Math.Sin(e / 3);
+            using (SurveyProject project = new SurveyProject())
+            {
+                string temp = Path.Combine(project.Folder.Path, "Temp");
+                Directory.CreateDirectory(temp);
+                Assert.True(ProjectMapFileEx.WriteTempFile(Path.Combine(temp, "go.txt"), Run(0, 0, 0, 0, 2, 501, depth).ToArray()));
+                Assert.True(ProjectMapFileEx.WriteTempFile(Path.Combine(temp, "back.txt"), Run(100, 0, 100, 0, -2, 501, depth).ToArray()));
+                double sent = double.NaN;
+                using (BaseSection window = new BaseSection())
+                {
+                    window.SendDelay += d => sent = d;
+                    When<OpenFileForm>(d =>
+                    {
+                        Field<ComboBox>(d, "inputBackLineComboBox").SelectedItem = "go";
+                        Field<ComboBox>(d, "lineSelectComboBox").SelectedItem = "back";
+                        Field<TextBox>(d, "lineSelectXCoorTextBox").Text = "1";
+                        Field<TextBox>(d, "lineSelectYCoorTextBox").Text = "5";
+                        Field<TextBox>(d, "lineSelectYLineTextBox").Text = "1";
+                        Field<TextBox>(d, "lineSelectOCoorTextBox").Text = "95";
+                        Click(d, "button1");
+                    });
+                    window.Show();
+                    Application.DoEvents();
+                    Assert.True(Field<ToolStrip>(window, "mainToolStrip").Enabled);
+                    Field<ToolStripButton>(window, "autoDelayButton").PerformClick();
+                    Assert.True(UIComponents.UiDriver.WaitFor(() => Application.OpenForms.OfType<SectionResult>().Any(), 60000));
+                    Application.DoEvents();
+                    WhenMessageBox();
+                    Field<ToolStripButton>(window, "sendDelayButton").PerformClick();
+                    foreach (SectionResult result in Application.OpenForms.OfType<SectionResult>().ToArray())
+                        result.Close();
+                }
+                Assert.InRange(sent, -0.34, -0.26);
+            }
+        }
+    }
+}
