@@ -50,41 +50,37 @@ namespace Parts.Tests.TideCorrect
             return info.Points.Select(p => p.TideCorrect).ToArray();
         }
 
-        /// <summary>Runs the action on the next dialog of type T once it shows (a modal dialog blocks the test's own code).</summary>
-        public static void When<T>(Action<T> act) where T : Form
+        /// <summary>
+        /// Runs the action on the next dialog of type T once it shows (a modal dialog blocks the test's own code);
+        /// gives up after 20 s, so it never acts on a later test's dialog.
+        /// </summary>
+        public static void When<T>(Action<T> act, Func<T, bool> match = null) where T : Form
         {
+            DateTime end = DateTime.Now.AddSeconds(20);
             Timer timer = new Timer();
             timer.Interval = 30;
             timer.Tick += (s, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form != null)
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f)));
+                if (form != null || DateTime.Now > end)
                 {
                     timer.Stop();
                     timer.Dispose();
-                    act(form);
+                    if (form != null)
+                        act(form);
                 }
             };
             timer.Start();
         }
 
-        /// <summary>Closes the next message box once it shows.</summary>
+        /// <summary>Answers the next message box with OK once it shows.</summary>
         public static void WhenMessageBox()
         {
-            Timer timer = new Timer();
-            timer.Interval = 30;
-            timer.Tick += (s, e) =>
+            When<Form>(box =>
             {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name.Contains("MessageBox"));
-                if (box != null)
-                {
-                    timer.Stop();
-                    timer.Dispose();
-                    box.DialogResult = DialogResult.OK;
-                    box.Close();
-                }
-            };
-            timer.Start();
+                box.DialogResult = DialogResult.OK;
+                box.Close();
+            }, f => f.GetType().Name.Contains("MessageBox"));
         }
     }
 }

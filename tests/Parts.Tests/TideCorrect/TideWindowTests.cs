@@ -121,6 +121,7 @@ namespace Parts.Tests.TideCorrect
                     Application.DoEvents();
                     Assert.Equal("Bay", Field<DataGridView>(editor, "dataGridView1").Rows[0].Cells[0].Value);
                     WhenMessageBox();
+                    editor.Close();
                 }
                 TideArea bay = Assert.Single(manager.TideAreas);
                 Assert.Equal(new[] { new PointXY(110, -10), new PointXY(110, 20), new PointXY(-10, 20), new PointXY(-10, -10) }, bay.Area);
