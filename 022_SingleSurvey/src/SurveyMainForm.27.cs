@@ -140,7 +140,7 @@ namespace SingleSurvey
             this.toolStripMenuItemDrawLine.Name = "toolStripMenuItemDrawLine";
             this.toolStripMenuItemDrawLine.Size = new System.Drawing.Size(70, 24);
             this.toolStripMenuItemDrawLine.Text = "画线";
-            this.toolStripMenuItemDrawLine.Click += new System.EventHandler(this.drawLineStripMenuItem_Click);
+            this.toolStripMenuItemDrawLine.Click += new System.EventHandler(this.toolStripButtonDrawLine_Click);
             // 
             // toolStripMenuItemChannel
             // 
@@ -149,7 +149,7 @@ namespace SingleSurvey
             this.toolStripMenuItemChannel.Name = "toolStripMenuItemChannel";
             this.toolStripMenuItemChannel.Size = new System.Drawing.Size(70, 24);
             this.toolStripMenuItemChannel.Text = "通达";
-            this.toolStripMenuItemChannel.Click += new System.EventHandler(this.chanStripMenuItem_Click);
+            this.toolStripMenuItemChannel.Click += new System.EventHandler(this.toolStripMenuItemChannel_Click);
             // 
             // toolStripMenuItemArea
             // 
@@ -158,7 +158,7 @@ namespace SingleSurvey
             this.toolStripMenuItemArea.Name = "toolStripMenuItemArea";
             this.toolStripMenuItemArea.Size = new System.Drawing.Size(70, 24);
             this.toolStripMenuItemArea.Text = "范围";
-            this.toolStripMenuItemArea.Click += new System.EventHandler(this.areaStripMenuItem_Click);
+            this.toolStripMenuItemArea.Click += new System.EventHandler(this.toolStripMenuItemArea_Click);
             // 
             // toolStripMenuItemParallel
             // 
@@ -167,7 +167,7 @@ namespace SingleSurvey
             this.toolStripMenuItemParallel.Name = "toolStripMenuItemParallel";
             this.toolStripMenuItemParallel.Size = new System.Drawing.Size(70, 24);
             this.toolStripMenuItemParallel.Text = "平行";
-            this.toolStripMenuItemParallel.Click += new System.EventHandler(this.parallelStripMenuItem_Click);
+            this.toolStripMenuItemParallel.Click += new System.EventHandler(this.toolStripMenuItemParallel_Click);
             // 
             // toolStripMenuItemVerticlal
             // 
@@ -176,7 +176,7 @@ namespace SingleSurvey
             this.toolStripMenuItemVerticlal.Name = "toolStripMenuItemVerticlal";
             this.toolStripMenuItemVerticlal.Size = new System.Drawing.Size(70, 24);
             this.toolStripMenuItemVerticlal.Text = "垂直";
-            this.toolStripMenuItemVerticlal.Click += new System.EventHandler(this.obliqueStripMenuItem_Click);
+            this.toolStripMenuItemVerticlal.Click += new System.EventHandler(this.toolStripMenuItemVerticlal_Click);
             // 
             // toolStripMenuItemSector
             // 
@@ -220,9 +220,7 @@ namespace SingleSurvey
             this.toolStripButtonLayout.Name = "toolStripButtonLayout";
             this.toolStripButtonLayout.Size = new System.Drawing.Size(23, 22);
             this.toolStripButtonLayout.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.toolStripButtonLayout.MouseLeave += new System.EventHandler(this.toolStripButtonLayoutMenu_DropDownOpening);
             this.toolStripButtonLayout.Click += new System.EventHandler(this.toolStripButtonLayout_Click);
-            this.toolStripButtonLayout.MouseEnter += new System.EventHandler(this.toolStripButtonLayout_MouseEnter);
             // 
             // toolStripButtonLayoutMenu
             // 
@@ -234,8 +232,6 @@ namespace SingleSurvey
             this.toolStripButtonLayoutMenu.Name = "toolStripButtonLayoutMenu";
             this.toolStripButtonLayoutMenu.Size = new System.Drawing.Size(13, 22);
             this.toolStripButtonLayoutMenu.Click += new System.EventHandler(this.toolStripButtonLayoutMenu_Click);
-            this.toolStripButtonLayoutMenu.MouseLeave += new System.EventHandler(this.toolStripButtonLayoutMenu_DropDownOpening);
-            this.toolStripButtonLayoutMenu.MouseEnter += new System.EventHandler(this.toolStripButtonLayout_MouseEnter);
             // 
             // toolUpModeMenu
             // 
@@ -283,9 +279,9 @@ namespace SingleSurvey
             this.toolStripButtonUpMode.Name = "toolStripButtonUpMode";
             this.toolStripButtonUpMode.Size = new System.Drawing.Size(23, 22);
             this.toolStripButtonUpMode.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.toolStripButtonUpMode.MouseLeave += new System.EventHandler(this.toolStripButtonUpMode_DropDownOpening);
-            this.toolStripButtonUpMode.Click += new System.EventHandler(this.toolStripButtonUpMode_Click);
-            this.toolStripButtonUpMode.MouseEnter += new System.EventHandler(this.toolStripButtonUpMode_MouseEnter);
+            this.toolStripButtonUpMode.MouseLeave += new System.EventHandler(this.itemUpModeMenu_MouseLeave);
+            this.toolStripButtonUpMode.Click += new System.EventHandler(this.toolStripMenuItemUpMode_Click);
+            this.toolStripButtonUpMode.MouseEnter += new System.EventHandler(this.itemUpModeMenu_MouseEnter);
             // 
             // toolStripButtonUpModeMenu
             // 
@@ -298,8 +294,8 @@ namespace SingleSurvey
             this.toolStripButtonUpModeMenu.Size = new System.Drawing.Size(13, 22);
             this.toolStripButtonUpModeMenu.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.toolStripButtonUpModeMenu.Click += new System.EventHandler(this.toolStripButtonUpMenu_Click);
-            this.toolStripButtonUpModeMenu.MouseLeave += new System.EventHandler(this.toolStripButtonUpMode_DropDownOpening);
-            this.toolStripButtonUpModeMenu.MouseEnter += new System.EventHandler(this.toolStripButtonUpMode_MouseEnter);
+            this.toolStripButtonUpModeMenu.MouseLeave += new System.EventHandler(this.itemUpModeMenu_MouseLeave);
+            this.toolStripButtonUpModeMenu.MouseEnter += new System.EventHandler(this.itemUpModeMenu_MouseEnter);
             // 
             // toolStripButtonUp
             // 
@@ -408,7 +404,7 @@ namespace SingleSurvey
             this.toolStripMenuItemAlarm.Name = "toolStripMenuItemAlarm";
             this.toolStripMenuItemAlarm.Size = new System.Drawing.Size(119, 24);
             this.toolStripMenuItemAlarm.Text = "提示框";
-            this.toolStripMenuItemAlarm.Click += new System.EventHandler(this.toolStripMenuItemAlarm_Click);
+            this.toolStripMenuItemAlarm.Click += new System.EventHandler(this.ToolStripMenuItemAlertInfo_Click);
             // 
             // toolStripMenuItemCamera
             // 
@@ -418,7 +414,7 @@ namespace SingleSurvey
             this.toolStripMenuItemCamera.Name = "toolStripMenuItemCamera";
             this.toolStripMenuItemCamera.Size = new System.Drawing.Size(119, 24);
             this.toolStripMenuItemCamera.Text = "探头摄影";
-            this.toolStripMenuItemCamera.Click += new System.EventHandler(this.toolStripMenuItemCamera_Click);
+            this.toolStripMenuItemCamera.Click += new System.EventHandler(this.toolStripButtonVideo_Click);
             // 
             // toolStripButtonSurveyParam
             // 
@@ -474,7 +470,7 @@ namespace SingleSurvey
             this.toolStripButtonNavigation.Size = new System.Drawing.Size(23, 22);
             this.toolStripButtonNavigation.Text = "toolStripButton8";
             this.toolStripButtonNavigation.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.toolStripButtonNavigation.Click += new System.EventHandler(this.toolStripButtonNavigation_Click);
+            this.toolStripButtonNavigation.Click += new System.EventHandler(this.toolStripButtonNav_Click);
             // 
             // toolStripButtonCamera
             // 
@@ -488,7 +484,7 @@ namespace SingleSurvey
             this.toolStripButtonCamera.Size = new System.Drawing.Size(23, 22);
             this.toolStripButtonCamera.Text = "toolStripButton10";
             this.toolStripButtonCamera.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.toolStripButtonCamera.Click += new System.EventHandler(this.toolStripMenuItemCamera_Click);
+            this.toolStripButtonCamera.Click += new System.EventHandler(this.toolStripButtonVideo_Click);
             // 
             // toolStripButtonDxf
             // 
@@ -502,7 +498,6 @@ namespace SingleSurvey
             this.toolStripButtonDxf.Size = new System.Drawing.Size(23, 22);
             this.toolStripButtonDxf.Text = "toolStripButton9";
             this.toolStripButtonDxf.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.toolStripButtonDxf.Click += new System.EventHandler(this.toolStripButtonDxf_Click);
             // 
             // windowsLayoutMenu
             // 
@@ -537,7 +532,7 @@ namespace SingleSurvey
             this.toolStripMenuItemWindowLayoutReset.Name = "toolStripMenuItemWindowLayoutReset";
             this.toolStripMenuItemWindowLayoutReset.Size = new System.Drawing.Size(120, 22);
             this.toolStripMenuItemWindowLayoutReset.Text = "布局重置";
-            this.toolStripMenuItemWindowLayoutReset.Click += new System.EventHandler(this.toolStripMenuItemWindowLayout_Click);
+            this.toolStripMenuItemWindowLayoutReset.Click += new System.EventHandler(this.toolStripMenuItemWindowLayoutReset_Click);
             // 
             // toolStripButtonWindowsLayout
             // 
@@ -579,7 +574,7 @@ namespace SingleSurvey
             this.toolStripButtonNextLine.Size = new System.Drawing.Size(23, 22);
             this.toolStripButtonNextLine.Text = "toolStripButton10";
             this.toolStripButtonNextLine.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.toolStripButtonNextLine.Click += new System.EventHandler(this.toolStripButtonNextLine_Click);
+            this.toolStripButtonNextLine.Click += new System.EventHandler(this.NextLine_Click);
             // 
             // toolStripButtonPreLine
             // 
@@ -593,7 +588,7 @@ namespace SingleSurvey
             this.toolStripButtonPreLine.Size = new System.Drawing.Size(23, 22);
             this.toolStripButtonPreLine.Text = "toolStripButton11";
             this.toolStripButtonPreLine.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.toolStripButtonPreLine.Click += new System.EventHandler(this.toolStripButtonPreLine_Click);
+            this.toolStripButtonPreLine.Click += new System.EventHandler(this.PreviousLine_Click);
             // 
             // toolStripButtonReverse
             // 
@@ -607,7 +602,7 @@ namespace SingleSurvey
             this.toolStripButtonReverse.Size = new System.Drawing.Size(23, 22);
             this.toolStripButtonReverse.Text = "toolStripButton12";
             this.toolStripButtonReverse.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.toolStripButtonReverse.Click += new System.EventHandler(this.toolStripButtonReverse_Click);
+            this.toolStripButtonReverse.Click += new System.EventHandler(this.ReverseLine_Click);
             // 
             // toolStrip1
             // 
@@ -646,12 +641,8 @@ namespace SingleSurvey
             // 
             // chartLayersViewer
             // 
-            this.chartLayersViewer.InvisbleSel += new System.EventHandler(this.chartLayersViewer_InvisbleSel);
-            this.chartLayersViewer.MouseClick += new System.Windows.Forms.MouseEventHandler(this.chartLayersViewer_MouseClick);
             this.chartLayersViewer.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.chartLayersViewer_MouseDoubleClick);
             this.chartLayersViewer.MouseDown += new System.Windows.Forms.MouseEventHandler(this.chartLayersViewer_MouseDown);
-            this.chartLayersViewer.MouseUp += new System.Windows.Forms.MouseEventHandler(this.chartLayersViewer_MouseUp);
-            this.chartLayersViewer.RealRender += new System.EventHandler(this.chartLayersViewer_RealRender);
             // 
             // SurveyMainForm
             // 

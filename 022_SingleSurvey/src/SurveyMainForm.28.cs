@@ -45,18 +45,6 @@ namespace SingleSurvey
             RdtaNqCBUQ5eSt0dnk1(SurveyInfo);
         }
 
-        private void toolStripButtonRecord_Click(object sender, EventArgs e)
-        {
-            // The flag is set only while the record info is applied and the ship shift index is
-            // captured, and it is cleared afterwards.
-            runtimeFlag2 = true;
-
-            GYTMJuQTRwndaxCLKqm((SingleSurveyInfo)SurveyInfo);
-            runtimeValue3 = ShipData.ShiftIndex;
-
-            runtimeFlag2 = false;
-        }
-
         private void UpdateSurveyInfo_Closed(object sender, EventArgs e)
         {
             RdtaNqCBUQ5eSt0dnk1(SurveyInfo);
