@@ -21,7 +21,7 @@ namespace SingleSurvey
             // 
             // dockPanel
             // 
-            this.dockPanel.AllowFloatOnDoubleClick = false;
+            this.dockPanel.Theme = new HCollector.Controls.DockPanelTheme();
             resources.ApplyResources(this.dockPanel, "dockPanel");
             this.dockPanel.DockBottomPortion = 0.15;
             this.dockPanel.DocumentStyle = WeifenLuo.WinFormsUI.Docking.DocumentStyle.DockingSdi;

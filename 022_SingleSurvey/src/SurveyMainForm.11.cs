@@ -1,4 +1,4 @@
-#pragma warning disable 1591
+﻿#pragma warning disable 1591
 #define QSINGLE
 #define QSURVEY
 #define QPLANLINE
@@ -179,23 +179,23 @@ namespace SingleSurvey
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void toolStripButtonSurveyParam_Click(object sender, EventArgs e) //(增加设置部分的参数)
 		{
-			// If the parameter window is already the current tool window, OpenToolWin is still
-			// called, but no second ParamsForm is created.
+			// If the parameter window is already the current tool window, it is closed and no
+			// second ParamsForm is created.
 			if (this.currentToolForm != null && this.currentToolForm.GetType() == typeof(ParamsForm))
 			{
-				ToolWinManager.OpenToolWin(this);
+				CloseCurrentToolForm();
 				return;
 			}
-			// A false result from OpenToolWin stops the window from opening.
-			if (!ToolWinManager.OpenToolWin(this))
+			// A tool window that refuses to close stops the window from opening.
+			if (!CloseCurrentToolForm())
 				return;
 			this.currentToolForm = new ParamsForm(outPortFormats);
 			this.currentToolForm.MdiParent = this;
 			this.currentToolForm.FormClosed += new FormClosedEventHandler(this.currentToolForm_FormClosed);
-			((ParamsForm)this.currentToolForm).ReBoundEvent += new EventHandler(currentToolForm_ReBoundEvent);
-			((ParamsForm)this.currentToolForm).EditLogEvent += new EventHandler(currentToolForm_EditLogEvent);
-			((ParamsForm)this.currentToolForm).PlayPingBoxIO += new EventHandler(currentToolForm_PlayPingBoxIO);
-			((ParamsForm)this.currentToolForm).ParamsChangedEvent += new EventHandler(currentToolForm_ParamsChangedEvent);
+			((ParamsForm)this.currentToolForm).RecordDisplayChanged += new EventHandler(SurveyMainForm_LinesVisibleChanged);
+			((ParamsForm)this.currentToolForm).GridShowChanged += new EventHandler(CheckToolStripButtonGridline_CheckedChanged);
+			((ParamsForm)this.currentToolForm).NorthChanged += new EventHandler(NorthType_Changed);
+			((ParamsForm)this.currentToolForm).SerialPortChanged += new EventHandler(MOnUsbChange);
 			this.currentToolForm.Show();
 		}
 		#endregion

@@ -199,9 +199,7 @@ namespace SingleSurvey
 					// with the prefixes "1_" and "2_". Any other code falls back to the
 					// unknown-quality text.
 					text = ((((char)data.Position.Quality) == '4') ? ("1_" + DCLanguage.OutputWords("自制RTK")) : ((((char)data.Position.Quality) == '1') ? ("2_" + DCLanguage.OutputWords("自制RTK")) : DCLanguage.OutputWords("差分质量未知")));
-					// The same SpeedUnit string is used both as the format argument and as the
-					// suffix.
-					str4 = DCLanguage.OutputWords("航速：") + data.Position.Speed.ToString(HiMaxSys.CurrentDisplayConfig.DisplayUnits.SpeedUnit) + HiMaxSys.CurrentDisplayConfig.DisplayUnits.SpeedUnit;
+					str4 = DCLanguage.OutputWords("航速：") + Units.ToFormatSpeed(data.Position.Speed, HiMaxSys.CurrentDisplayConfig.DisplayUnits.SpeedUnit);
 					// Rows are 30 px apart, starting at y = 10.
 					Point point = new Point(x, 40);
 					Point point2 = new Point(x, 70);
@@ -290,7 +288,7 @@ namespace SingleSurvey
 							break;
 					}
 					text = ((((char)data.Position.Quality) == '4') ? ("1_" + DCLanguage.OutputWords("自制RTK")) : ((((char)data.Position.Quality) == '1') ? ("2_" + DCLanguage.OutputWords("自制RTK")) : DCLanguage.OutputWords("差分质量未知")));
-					str4 = DCLanguage.OutputWords("航速：") + data.Position.Speed.ToString(HiMaxSys.CurrentDisplayConfig.DisplayUnits.SpeedUnit) + HiMaxSys.CurrentDisplayConfig.DisplayUnits.SpeedUnit;
+					str4 = DCLanguage.OutputWords("航速：") + Units.ToFormatSpeed(data.Position.Speed, HiMaxSys.CurrentDisplayConfig.DisplayUnits.SpeedUnit);
 					Point point = new Point(x, 40);
 					Point point2 = new Point(x, 70);
 					Point point3 = new Point(x, 100);

@@ -60,7 +60,7 @@ namespace SingleSurvey
 
             currentToolForm.FormClosed += new FormClosedEventHandler(SurveyFilesFrm_FormClosed);
             ((SurveyFilesFrm)currentToolForm).LinesVisibleChanged += new EventHandler(SurveyMainForm_LinesVisibleChanged);
-            ((SurveyFilesFrm)currentToolForm).GotoSurveyLineChanged += new SurveyFilesFrm.SurveyLineGotoHandler(SurveyFilesFrm_GotoSurveyLineChanged);
+            ((SurveyFilesFrm)currentToolForm).SurveyLineGoto += new SurveyFilesFrm.SurveyLineGotoHandler(SurveyFilesFrm_GotoSurveyLineChanged);
             currentToolForm.Show();
         }
 
@@ -72,7 +72,7 @@ namespace SingleSurvey
         private void SurveyFilesFrm_FormClosed(object sender, FormClosedEventArgs e)
         {
             ((SurveyFilesFrm)currentToolForm).LinesVisibleChanged -= new EventHandler(SurveyMainForm_LinesVisibleChanged);
-            ((SurveyFilesFrm)currentToolForm).GotoSurveyLineChanged -= new SurveyFilesFrm.SurveyLineGotoHandler(SurveyFilesFrm_GotoSurveyLineChanged);
+            ((SurveyFilesFrm)currentToolForm).SurveyLineGoto -= new SurveyFilesFrm.SurveyLineGotoHandler(SurveyFilesFrm_GotoSurveyLineChanged);
             currentToolForm = null;
             this.chartLayersViewer.SwitchOperationMode(Collector.Operation.SelectFeature);
             this.chartLayersViewer.ClearAllMeasureGraphics();

@@ -201,13 +201,13 @@ namespace SingleSurvey
             mainWorkFlow.Heading = GetAzimuth(newData.Latitude, newData.Longitude, lastHeadingInfo.Latitude, lastHeadingInfo.Longitude);
             mainWorkFlow.Time = newData.Time;
             mainWorkFlow.Flag = newData.Flag;
-            SurveyInfo.AddBuffer(mainWorkFlow;
+            SurveyInfo.AddBuffer(mainWorkFlow);
             if (SurveyInfo.Recording)
                 surveyLineManager.PlanLineNearby(mainWorkFlow);
             // The screen is updated on the UI thread, and only once the window handle exists,
             // since BeginInvoke needs one.
             if (this.IsHandleCreated)
-                this.BeginInvoke(new EventHandler(HScreenUp));
+                this.BeginInvoke(new EventHandler(delegate { compassDeviceMessage(mainWorkFlow); }));
         }
 
         /// <summary>
@@ -221,7 +221,7 @@ namespace SingleSurvey
             if (m == null) return;
             // The integrated record is passed on as a GPS fix with an empty raw buffer, not with
             // commData.
-            BGpsAsync(new HCollector.DataSturct.GPSInfo(m), new byte[0]);
+            MOnReceivedGpsDataBytes(IntegratedToGpsData(m), new byte[0]);
             Position_GetNewData(new QUADATIA.CommunicationLibrary.GpsPoint());
         }
     }

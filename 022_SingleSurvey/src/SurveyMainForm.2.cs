@@ -63,7 +63,7 @@ namespace SingleSurvey
             {
                 if (CatchPoint(chartLayersViewer.CoordinateLayer.CoordToScreen(sxy), ref sxy))
                 {
-                    DrawCatchMark(hdc, chartLayersViewer.CoordinateLayer.CoordToScreen(sxy));
+                    DrawCatchPoint(hdc, chartLayersViewer.CoordinateLayer.CoordToScreen(sxy));
                 }
             }
 
@@ -87,13 +87,13 @@ namespace SingleSurvey
             Point pos = chartLayersViewer.CoordinateLayer.CoordToScreen(points[points.Count - 1]);
             Point p = chartLayersViewer.CoordinateLayer.CoordToScreen(sxy);
 
-            int pen = WinAPI.CreatePen(1, 1, WinAPI.RGB(252, 127, 68));
-            int oldPen = WinAPI.SelectObject(hdc, pen);
-            int oldMode = WinAPI.SetBkMode(hdc, 1);
+            int pen = WindowsAPI.GDI.CreatePen(1, 1, WindowsAPI.GDI.RGB(252, 127, 68));
+            int oldPen = WindowsAPI.GDI.SelectObject(hdc, pen);
+            int oldMode = WindowsAPI.GDI.SetBkMode(hdc, 1);
 
             //直接draw line
-            WinAPI.MoveTo(hdc, pos.X, pos.Y);
-            WinAPI.LineTo(hdc, p.X, p.Y);
+            WindowsAPI.GDI.MoveTo(hdc, pos.X, pos.Y);
+            WindowsAPI.GDI.LineTo(hdc, p.X, p.Y);
 
             // In area mode a second line closes back to the first point, so the cursor previews
             // the closed polygon; with one point both lines would coincide.
@@ -102,18 +102,18 @@ namespace SingleSurvey
                 if (points.Count > 1)
                 {
                     Point first_pos = chartLayersViewer.CoordinateLayer.CoordToScreen(points[0]);
-                    WinAPI.MoveTo(hdc, first_pos.X, first_pos.Y);
-                    WinAPI.LineTo(hdc, p.X, p.Y);
+                    WindowsAPI.GDI.MoveTo(hdc, first_pos.X, first_pos.Y);
+                    WindowsAPI.GDI.LineTo(hdc, p.X, p.Y);
                 }
             }
 
             // Restore the old background mode and pen before deleting ours, since a GDI pen must
             // not be deleted while selected into the DC.
-            WinAPI.SetBkMode(hdc, oldMode);
-            WinAPI.SelectObject(hdc, oldPen);
-            WinAPI.DeleteObject(pen);
+            WindowsAPI.GDI.SetBkMode(hdc, oldMode);
+            WindowsAPI.GDI.SelectObject(hdc, oldPen);
+            WindowsAPI.GDI.DeleteObject(pen);
 
-            DrawLayoutInfo(chartLayersViewer.CursorLayer.Hdc, points[points.Count - 1], (PointXY)chartLayersViewer.CursorLayer.Tag);
+            DrawAsisitElement(chartLayersViewer.CursorLayer.Hdc, points[points.Count - 1], (PointXY)chartLayersViewer.CursorLayer.Tag);
         }
 
         #region 计算放样方案

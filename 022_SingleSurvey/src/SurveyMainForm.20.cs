@@ -198,10 +198,11 @@ namespace SingleSurvey
                     return false;
                 }
 
-                this.PPSZDADevice = new DeviceDriver.PPS.PPSZDADevice(PPSType.ZDA);
-                this.PPSZDADevice.Init(this.currentTask.DevicePPS.ZDAPort + "," + this.currentTask.DevicePPS.ZDABaudRate.ToString());
-                this.PPSZDADevice.Open(false);
-                if (!this.PPSZDADevice.IsOpen)
+                this.PPSZDADevice = DeviceDriver.PPS.PPSZDAFactory.CreatePPSDevice(PPSType.ZDA);
+                this.PPSZDADevice.DeviceSetting = this.currentTask.DevicePPS.ZDAPort + "," + this.currentTask.DevicePPS.ZDABaudRate.ToString();
+                this.PPSZDADevice.IsMessageMode = false;
+                this.PPSZDADevice.Open();
+                if (!this.PPSZDADevice.CommDriver.IsOpen)
                 {
                     if (HiMaxSys.CurrentDisplayConfig.AlarmsParam.DeviceErrorAlarm)
                     {

@@ -112,17 +112,14 @@ namespace SingleSurvey
 
             SetEvent();
 
-            this.chartLayerListTree.Select();
-            chartLayerListTree.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(chartLayerListTree_AfterCheck);
-
             // The theme button shows the icon of the other theme, the one it will switch to.
             if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Wisdom)
             {
-                toolStripButtonThemeChange.Image = Resources.light;
+                toolStripButtonThemeChange.Image = Properties.Resources.light;
             }
             else
             {
-                toolStripButtonThemeChange.Image = Resources.dark;
+                toolStripButtonThemeChange.Image = Properties.Resources.dark;
             }
         }
         #endregion

@@ -107,6 +107,8 @@ namespace SingleSurvey
             // Mouse-wheel handling on the chart viewer is limited to the value 50.
             this.chartLayersViewer.MouseWheelFrequencyLimit = 50;
 
+            this.SetEvent();
+
             // The theme button shows the theme it switches to, not the current one: in High mode
             // it offers Normal, otherwise High.
             if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.High)
@@ -126,32 +128,32 @@ namespace SingleSurvey
 
             this.InWrmrURE2 = showAsCode;
 
-            // PerformClickPersist is a dictionary keyed by the menu item type name, and Add throws
-            // on a duplicate key, so any earlier entry is removed before the current menu item is
-            // registered.
+            // PerformClickPersist is a dictionary keyed by the persist string (type name) of the
+            // window a menu item opens, and Add throws on a duplicate key, so any earlier entry is
+            // removed before the current menu item is registered.
             if (this.layoutPersistor.PerformClickPersist.ContainsKey(
-                typeof(AlarmParamMenuItem).ToString()))
+                typeof(AlertInfo).ToString()))
             {
                 this.layoutPersistor.PerformClickPersist.Remove(
-                    typeof(AlarmParamMenuItem).ToString());
+                    typeof(AlertInfo).ToString());
             }
 
             // Registering the alarm menu item lets the layout persistor click it again so its
             // window can be reopened.
             this.layoutPersistor.PerformClickPersist.Add(
-                typeof(AlarmParamMenuItem).ToString(), toolStripMenuItemAlarm);
+                typeof(AlertInfo).ToString(), toolStripMenuItemAlarm);
 
             if (this.layoutPersistor.PerformClickPersist.ContainsKey(
-                typeof(CPSMenuItem).ToString()))
+                typeof(HCameraFuction.Preview).ToString()))
             {
                 this.layoutPersistor.PerformClickPersist.Remove(
-                    typeof(CPSMenuItem).ToString());
+                    typeof(HCameraFuction.Preview).ToString());
             }
 
-            // The camera menu item is registered under the CPSMenuItem type name in the same
+            // The camera menu item is registered under the camera preview's type name in the same
             // remove-then-add way.
             this.layoutPersistor.PerformClickPersist.Add(
-                typeof(CPSMenuItem).ToString(), toolStripMenuItemCamera);
+                typeof(HCameraFuction.Preview).ToString(), toolStripMenuItemCamera);
         }
 
         protected override CreateParams CreateParams
@@ -237,7 +239,7 @@ namespace SingleSurvey
         {
             // When the image layer is visible, it takes the base layer's transparent colour and is
             // themed on its own; otherwise the whole map viewer's client scheme is switched.
-            // Normal mode maps to the Night colour mode and High mode to Default.
+            // Normal mode maps to the night colour mode and High mode to day.
             if (this.chartViewerLayer.Visible)
             {
                 this.chartViewerLayer.TransparentColor =
@@ -246,19 +248,19 @@ namespace SingleSurvey
                 // 切换主窗体影像层的配色方案
                 if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Normal)
                 {
-                    this.chartViewerLayer.SetColorMode(ColorMode.Night);
+                    this.chartViewerLayer.ColorDisplayMode = ColorMode.night;
                 }
                 else if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.High)
                 {
-                    this.chartViewerLayer.SetColorMode(ColorMode.Default);
+                    this.chartViewerLayer.ColorDisplayMode = ColorMode.day;
                 }
             }
             else
             {
                 // 切换地图图层的配色方案
-                this.chartLayersViewer.SetColorModeClient(
-                    ThemeStyle.ColorSchemeClient(
-                        HiMaxSys.themestyle));
+                this.chartLayersViewer.BackColor =
+                    HiMaxSys.GetThemeBackColor(
+                        HiMaxSys.themestyle);
             }
 
             #region 状态栏和工具栏
@@ -372,17 +374,17 @@ namespace SingleSurvey
             }
 
             #region APL Format
-            // Both branches assign the same layer, so the number of map files has no effect on the
-            // result here.
+            // Both branches redraw the layer from the project map data it was built with, so the
+            // number of map files has no effect on the result here.
             if (this.proMapLayer != null)
             {
                 if (HiMaxSys.ProjectTask.MapParam.MapFiles.Length == 0)
                 {
-                    this.proMapLayer.Layer = this.proMapLayerData.Layer;
+                    this.proMapLayer.Invalidate();
                 }
                 else
                 {
-                    this.proMapLayer.Layer = this.proMapLayerData.Layer;
+                    this.proMapLayer.Invalidate();
                 }
             }
             #endregion

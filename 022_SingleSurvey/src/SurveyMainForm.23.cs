@@ -32,8 +32,8 @@ namespace SingleSurvey
             {
                 if (IsSingleSurvey)
                 {
-                    if (MessageBox.Show(LanguageHelper.GetValue("Text_TipsClosingApp"),
-                        STATUS_SOFTWARE_TITLE, MessageBoxButtons.YesNo, MessageBoxIcon.Warning)
+                    if (MessageBox.Show(Properties.Resources.ExitConfirmText,
+                        Properties.Resources.TipCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Warning)
                         == DialogResult.No)
                     {
                         e.Cancel = true;
@@ -42,7 +42,7 @@ namespace SingleSurvey
             }
             // CanClose is asked only if the user has not already cancelled, so a cancelled close
             // never reaches it.
-            if (!e.Cancel && !CanClose())
+            if (!e.Cancel && !CloseCurrentToolForm())
             {
                 e.Cancel = true;
             }
@@ -60,11 +60,11 @@ namespace SingleSurvey
 
                 (surveyLineManager as SingleSurveyLineManager).EndLine();
 
-                ReleaseResources();
+                DevicesDispose();
 
                 // The form's own theme handler is detached before OnThemeChanged is raised, so the
                 // notification below does not reach this form.
-                ThemeChange -= new MyOwn(this.ThemeChanged);
+                ThemeChange -= new MyOwn(this.ApplyThemeColors);
 
                 (SurveyInfo as SingleSurveyInfo).RecordingChanged -= new EventHandler(SurveyInfo_RecordingChanged);
 
@@ -124,7 +124,7 @@ namespace SingleSurvey
                 {
                 }
             }
-            FromDesktopOpen();
+            DisposeOther();
 
             base.OnClosed(e);
         }
@@ -182,25 +182,25 @@ namespace SingleSurvey
             // Each layer that holds data and has a non-empty extent widens the area. If no layer
             // contributes, the view is left unchanged.
             AreaRect area = new AreaRect();
-            if (proMapLayer != null && proMapLayer.IsHaveData)
+            if (proMapLayer != null && !proMapLayer.IsNull)
             {
-                AreaRect _area = (proMapLayer.Manager as ProMapManager).CoordRect;
+                AreaRect _area = proMapLayer.ProMapLayerData.CoordRect;
                 if (!_area.IsEmpty)
                     area = RectEnlarge(area, _area);
             }
-            if (markLayer != null && markLayer.IsHaveData)
+            if (markLayer != null && !markLayer.IsNull)
             {
-                AreaRect _area = markLayer.CurrentmarkLineView;
+                AreaRect _area = markLayer.GetAreaRect();
                 if (!_area.IsEmpty)
                     area = RectEnlarge(area, _area);
             }
-            if (planLineLayer != null && planLineLayer.IsHaveData)
+            if (planLineLayer != null && !planLineLayer.IsNull)
             {
-                AreaRect _area = (planLineLayer.Manager as PLManager).AllView;
+                AreaRect _area = planLineLayer.PlanManager.AllView;
                 if (!_area.IsEmpty)
                     area = RectEnlarge(area, _area);
             }
-            if (surveyLineLayer != null && surveyLineLayer.IsHaveData)
+            if (surveyLineLayer != null && !surveyLineLayer.IsNull)
             {
                 AreaRect _area = (surveyLineManager as SingleSurveyLineManager).TotalRect;
                 if (!_area.IsEmpty)
@@ -233,7 +233,7 @@ namespace SingleSurvey
         {
             if (chartLayersViewer.Operation == Operation.InputLines)
             {
-                InputLinesLayer_CursorRedraw();
+                LineDrawLayer_CursorRedraw();
             }
             else if (chartLayersViewer.Operation == Operation.Measure)
             {
@@ -245,7 +245,7 @@ namespace SingleSurvey
             }
             else if (chartLayersViewer.Operation == Operation.EditBaseLine)
             {
-                EditBaseLineLayer_CursorRedraw();
+                LineEditLayer_CursorRedraw();
             }
             else if (chartLayersViewer.Operation == Operation.Selecting)
             {
@@ -253,11 +253,11 @@ namespace SingleSurvey
             }
             else if (chartLayersViewer.Operation == Operation.EditOngoingLine)
             {
-                OngoingLineLayer_CursorRedraw();
+                LineEditLayer_CursorRedraw();
             }
             else if (chartLayersViewer.Operation == Operation.ModifyBaseLine)
             {
-                ModifyBaseLineLayer_CursorRedraw();
+                LineEditLayer_CursorRedraw();
             }
             else if (chartLayersViewer.Operation == Operation.LineLayout)
             {
@@ -301,7 +301,7 @@ namespace SingleSurvey
             }
             else if (chartLayersViewer.Operation == Operation.Measure)
             {
-                MeasureMove(mapPoint);
+                MeasureLayer_MouseMove(mapPoint);
             }
             else if (chartLayersViewer.Operation == Operation.HistoryTrack)
             {
@@ -309,9 +309,9 @@ namespace SingleSurvey
             }
             else if (chartLayersViewer.Operation == Operation.EditBaseLine)
             {
-                if (editBaseLine != null && editBaseLine.IsContainPoint(mapPoint))
+                if (editBaseLine != null && editBaseLine.IsSelected(chartLayersViewer.CoordinateLayer.CoordToScreen(mapPoint), chartLayersViewer.CoordinateLayer))
                 {
-                    (planLineLayer.Manager as PLManager).SelectBaseLine(editBaseLine);
+                    editBaseLine.Selected = true;
                     chartLayersViewer.Invalidate();
                 }
             }
@@ -324,12 +324,12 @@ namespace SingleSurvey
                 // Ongoing lines and base lines are only dragged while the left button is held.
                 // Other modes track the cursor freely.
                 if (e.Button == MouseButtons.Left)
-                    OngoingLineMouseMove(mapPoint);
+                    LineEditLayer_MouseMove(mapPoint);
             }
             else if (chartLayersViewer.Operation == Operation.ModifyBaseLine)
             {
                 if (e.Button == MouseButtons.Left)
-                    ModifyBaseLineMouseMove(mapPoint);
+                    LineEditLayer_MouseMove(mapPoint);
             }
             else if (chartLayersViewer.Operation == Operation.LineLayout)
             {
@@ -337,7 +337,7 @@ namespace SingleSurvey
             }
 
             //显示鼠标坐标信息
-            ShowCenterPoint(mapPoint);
+            UpdateCursorCoord(mapPoint);
 
             // The time and position are stored only after a handled move, and they are the
             // reference for both thresholds above.
@@ -356,7 +356,7 @@ namespace SingleSurvey
             {
                 if (chartLayersViewer.Operation == Operation.Measure)
                 {
-                    MeasureDoubleClick();
+                    MeasureLayer_MouseDoubleClick();
                 }
                 else if (chartLayersViewer.Operation == Operation.HistoryTrack)
                 {

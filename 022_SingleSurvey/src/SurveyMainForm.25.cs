@@ -87,6 +87,9 @@ namespace SingleSurvey
         {
         }
 
+#if LINE_TOOL_2
+        // The handlers of another version's line tool (LineTool2Form, whose operations Complete, Add, Emend and
+        // Optimize 038's LineToolForm lacks; nothing creates the tool or subscribes these): kept out of the build.
         private void LineTool2Form_OnProcessStart(object sender, EventArgs e)
         {
             chartLayersViewer.Editor = Operation.None;
@@ -138,6 +141,7 @@ namespace SingleSurvey
                 xERAL2c93rkgFWSZ6wt(this);
             }
         }
+#endif
 
         private void chartLayersViewer_SizeChanged(object sender, EventArgs e)
         {

@@ -143,7 +143,7 @@ namespace SingleSurvey
                 if (showBackground)
                 {
                     // The image is loaded again for every item on every call.
-                    item.BackgroundImage = ResourceUtil.GetImageByResourceStream("bigToolIcon.png");
+                    item.BackgroundImage = Properties.Resources.bigToolIcon;
                 }
                 else
                 {

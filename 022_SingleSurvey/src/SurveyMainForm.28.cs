@@ -130,11 +130,11 @@ namespace SingleSurvey
 
         private void SurveyMainForm_Load(object sender, EventArgs e)
         {
-            o7Yq5pQcwNyJbVRhFZB(this);
-            InitMapProject();
+            CallChartMapInit(this);
+            proMapLayerData.LoadData();
 
             //创建动态地图
-            proMapLayer = new ProMapLayer(chartLayersViewer.CurrentOperation, (CoordinateLayer)chartLayersViewer.BaseLayer, proMapLayerData, chartLayersViewer.Layers[0].Widht + 1);
+            proMapLayer = new ProMapLayer(chartLayersViewer.DataProcessHandle, (CoordinateLayer)chartLayersViewer.BaseLayer, proMapLayerData, chartLayersViewer.Layers[0].ChartLayerID + 1);
             chartLayersViewer.AddLayer(proMapLayer);
 
             //加载layerviewer里的layer
@@ -143,16 +143,16 @@ namespace SingleSurvey
             AddLayers();
 
             //标点功能
-            markLayerData.Save();
             CallMarkToolInit(this);
+            LoadMarks(markLayerData);
 
             //加入测线图层
             planLineLayerData.Load();  //加载测线数据
-            ((PLManager)planLineLayer.PlanManager).BaseLineRemove += new Action<BaseLine>(SurveyMainForm_BaseLineRemove);
+            ((PLManager)planLineLayer.PlanManager).BaseLineRemove += new Action<BaseLine>(PlanLineRemoved);
 
-            // Grid is placed six units past the width of the first layer, while the projection map
-            // layer uses one unit, so the two are not created with the same value.
-            gridLayer = new GridLayer(chartLayersViewer.CurrentOperation, (CoordinateLayer)chartLayersViewer.BaseLayer, chartLayersViewer.Layers[0].Widht + 6);
+            // The grid's layer id is six past the first layer's, the projection map layer's one past
+            // it, so the two are not created with the same value.
+            gridLayer = new GridLayer(chartLayersViewer.DataProcessHandle, (CoordinateLayer)chartLayersViewer.BaseLayer, chartLayersViewer.Layers[0].ChartLayerID + 6);
             gridLayer.Visible = HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.IsShowGrid;
 
             //设置网格类型
@@ -200,9 +200,9 @@ namespace SingleSurvey
 
         private void InitIconTheme(object sender, EventArgs e)
         {
-            updateIconTheme();
+            ApplyThemeColors();
             // Icons are refreshed once now and again on every later theme change.
-            ThemeChange += new MyOwn(updateIconTheme);
+            ThemeChange += new MyOwn(ApplyThemeColors);
         }
 
         private void chartLayersViewer_Refresh(object sender, EventArgs e)

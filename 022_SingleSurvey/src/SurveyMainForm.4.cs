@@ -11,6 +11,7 @@ using HCollector.Controls;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
 using SingleSurveyLib;
+using SingleSurvey.Properties;
 using Survey;
 using WeifenLuo.WinFormsUI.Docking;
 using QUADATIA;
@@ -151,7 +152,7 @@ namespace SingleSurvey
 
             chartLayersViewer.AddUserLayer(shipLayer);
             toolStripButtonSwitchLine.Visible = false;
-            SurveyInfo.RecordChange += XWtOmBLQEy;
+            ((SingleSurveyInfo)SurveyInfo).RecordingChanged += new EventHandler(SurveyInfo_RecordingChanged);
             this.MapImortReset += new ResetMapImportEventHandler(this.ResetMapImport);
         }
 
@@ -170,7 +171,7 @@ namespace SingleSurvey
                 toolStripButtonThemeChange.Text = Resources.ThemeLightText;
                 HiMaxSys.themestyle = ThemeStyle.dark;
                 toolStripButtonThemeChange.Image = Resources.light;
-                myOwn.Refresh();
+                OnThemeChanged();
 
                 // Invoke needs a window handle; without one the theme is recorded but the repaint
                 // is skipped.
@@ -239,7 +240,7 @@ namespace SingleSurvey
                 // selectLineNum gets the current code even when codes are turned off, so it may
                 // not appear in the returned name.
                 selectLineNum = nameConfig.Code;
-                HiMaxSys.ProjectTask.Save(HiMaxSys.Config);
+                HiMaxSys.ProjectTask.SaveParam(HiMaxSys.CurrentProjectPath);
                 return recordName;
             }
 
@@ -313,7 +314,7 @@ namespace SingleSurvey
             // converted reading.
             o.Position.GetNew = true;
             o.Time.GetNew = true;
-            (o.Pdop).EmptyPdop(false);
+            o.Pdop.GetNew = false;
             return o;
         }
     }

@@ -129,7 +129,7 @@ namespace SingleSurvey
 
             if (headingInfo != null)
             {
-                SurveyInfo.AddBuffer(headingInfo;
+                SurveyInfo.AddBuffer(headingInfo);
                 if (SurveyInfo.Recording)
                     surveyLineManager.AddRecord(headingInfo);
                 if (IsHandleCreated)
@@ -157,7 +157,7 @@ namespace SingleSurvey
                     lastHeadingInfo.Latitude, lastHeadingInfo.Longitude);
                 extraInfo.Time = newGpsInfo.Time;
                 extraInfo.Flag = newGpsInfo.Flag;
-                SurveyInfo.AddBuffer(extraInfo;
+                SurveyInfo.AddBuffer(extraInfo);
                 if (SurveyInfo.Recording)
                     surveyLineManager.AddRecord(extraInfo);
                 if (IsHandleCreated)
@@ -186,7 +186,7 @@ namespace SingleSurvey
                 trackHeading.Quality = HeadingInfo.HeadingQuality.Calculated;
                 trackHeading.Heading = CalculateHeading(lastPositionInfo.Latitude, lastPositionInfo.Longitude,
                     newGpsInfo.Latitude, newGpsInfo.Longitude);
-                SurveyInfo.AddBuffer(trackHeading;
+                SurveyInfo.AddBuffer(trackHeading);
                 if (SurveyInfo.Recording)
                     surveyLineManager.AddRecord(trackHeading);
                 if (IsHandleCreated)

@@ -37,7 +37,7 @@ namespace SingleSurvey
 			result.Latitude = record.SampleB;
 			result.Longitude = record.SampleL;
 			result.Heigh = record.Height;
-			SurveyInfo.SetGPSInfo(result);
+			SurveyInfo.Position = result;
 		}
 		
 		
@@ -47,7 +47,7 @@ namespace SingleSurvey
 			{
 				surveyLineManager.AddRecord(gpsInfo);
 			}
-			SurveyInfo.RefreshCatchLine(gpsInfo);
+			UpdateBoatPos(new PointXY(gpsInfo.Latitude, gpsInfo.Longitude), SurveyInfo.Heading.Heading, CatchPlanLine);
 			SurveyInfo.SurveyLineName = surveyLineManager.CurrentLineName;
 		}
 
@@ -155,7 +155,7 @@ namespace SingleSurvey
 							&& lastPositionInfo.Quality != GPSInfo.GPSQuality.NoFix;
 						if (!gpsOk)
 						{
-							builder.AppendLine(Resource.AlarmSource.GPSError);
+							builder.AppendLine(Properties.Resources.AlarmGPSError);
 						}
 						break;
 
@@ -164,7 +164,7 @@ namespace SingleSurvey
 							&& lastPositionInfo.Quality == GPSInfo.GPSQuality.Differential;
 						if (!gpsOk)
 						{
-							builder.AppendLine(Resource.AlarmSource.GPSDiffNotReceived);
+							builder.AppendLine(Properties.Resources.AlarmGPSDiffNotReceived);
 						}
 						break;
 
@@ -175,7 +175,7 @@ namespace SingleSurvey
 							&& lastPositionInfo.Quality != GPSInfo.GPSQuality.SinglePoint;
 						if (!gpsOk)
 						{
-							builder.AppendLine(Resource.AlarmSource.FastRTKError);
+							builder.AppendLine(Properties.Resources.AlarmFastRTKError);
 						}
 						break;
 
@@ -187,7 +187,7 @@ namespace SingleSurvey
 							&& lastPositionInfo.Quality != GPSInfo.GPSQuality.SinglePoint;
 						if (!gpsOk)
 						{
-							builder.AppendLine(Resource.AlarmSource.RTKError);
+							builder.AppendLine(Properties.Resources.AlarmRTKError);
 						}
 						break;
 
@@ -197,7 +197,7 @@ namespace SingleSurvey
 			}
 			else
 			{
-				builder.AppendLine(Resource.AlarmSource.ComputerTimesAbnormal);
+				builder.AppendLine(Properties.Resources.AlarmComputerTimesAbnormal);
 			}
 
 			if (alarms.DeviceErrorAlarm)
@@ -210,21 +210,21 @@ namespace SingleSurvey
 				// A sensor whose Flag tick is more than 2000 ms old is reported as not received.
 				if (Math.Abs(Environment.TickCount - SurveyInfo.RPH.Flag) > 2000)
 				{
-					alarmList.Add(Resource.AlarmSource.RPHNotReceived);
+					alarmList.Add(Properties.Resources.AlarmRPHNotReceived);
 				}
 
 				//如果罗经不可用，则显示报警信息
 				if (SurveyInfo.Heading.Quality == HeadingInfo.HeadingQuality.Unusable
 					|| Math.Abs(Environment.TickCount - SurveyInfo.Heading.Flag) > 2000)
 				{
-					alarmList.Add(Resource.AlarmSource.HeadingError);
+					alarmList.Add(Properties.Resources.AlarmHeadingError);
 				}
 
 				if (SurveyInfo.PPSOpened)
 				{
 					if (!SurveyInfo.PPS.Valid || Math.Abs(Environment.TickCount - SurveyInfo.PPS.Flag) > 2000)
 					{
-						alarmList.Add(Resource.AlarmSource.HIPPSNotReceived);
+						alarmList.Add(Properties.Resources.AlarmHIPPSNotReceived);
 					}
 				}
 			}
@@ -237,15 +237,15 @@ namespace SingleSurvey
 				// limit of 10 and speed 12 gives 1.2, higher.
 				if (speedRatio > 1.0 && speedRatio < 1.1)
 				{
-					alarmList.Add(Resource.AlarmSource.SpeedHigh);
+					alarmList.Add(Properties.Resources.AlarmSpeedHigh);
 				}
 				else if (speedRatio > 1.3)
 				{
-					alarmList.Add(Resource.AlarmSource.SpeedHighest);
+					alarmList.Add(Properties.Resources.AlarmSpeedHighest);
 				}
 				else
 				{
-					alarmList.Add(Resource.AlarmSource.SpeedHigher);
+					alarmList.Add(Properties.Resources.AlarmSpeedHigher);
 				}
 			}
 
@@ -261,31 +261,31 @@ namespace SingleSurvey
 				{
 					if (alarms.DeviceErrorAlarm)
 					{
-						alarmList.Add(Resource.AlarmSource.RPHError);
+						alarmList.Add(Properties.Resources.AlarmRPHError);
 					}
 				}
 				else
 				{
 					if (alarms.RollAlarm && alarms.RollLimit <= Math.Abs(SurveyInfo.RPH.Roll))
 					{
-						alarmList.Add(Resource.AlarmSource.RollError);
+						alarmList.Add(Properties.Resources.AlarmRollError);
 					}
 
 					if (alarms.PitchAlarm && alarms.PitchLimit <= Math.Abs(SurveyInfo.RPH.Pitch))
 					{
-						alarmList.Add(Resource.AlarmSource.PitchError);
+						alarmList.Add(Properties.Resources.AlarmPitchError);
 					}
 
 					if (alarms.HeaveAlarm && alarms.RollLimit <= Math.Abs(SurveyInfo.RPH.Heave * 100))
 					{
-						alarmList.Add(Resource.AlarmSource.RollError);
+						alarmList.Add(Properties.Resources.AlarmRollError);
 					}
 				}
 			}
 
 			if (alarms.RAMAlarm && Math.Abs(Environment.TickCount - stateValue3) > 300000)
 			{
-				string ramText = Resource.AlarmSource.RAMError;
+				string ramText = Properties.Resources.AlarmRAMError;
 				ramText = ramText.Substring(0, ramText.IndexOf(':'));
 				stateValue3 = Environment.TickCount;
 			}

@@ -61,7 +61,7 @@ namespace SingleSurvey
 			// The list in Tag is shared by the point events, the snap test and the redraw handler,
 			// which all cast it back to List<PointXY>.
 			chartLayer = chartLayersViewer.CreateChartLayer();
-			chartLayer.Redraw += LineLayoutLayer_CanPointBreated;
+			chartLayer.RedrawEvent += LineLayoutLayer_CanPointBreated;
 			chartLayer.Tag = new List<PointXY>();
 			chartLayersViewer.AddChartLayer(chartLayer);
 			chartLayersViewer.TopLayer.Tag = null;
@@ -83,7 +83,7 @@ namespace SingleSurvey
 				if (currentToolForm is PlanDrawForm)
 				{
 					planDrawform.FinishedDrawPL();
-					CloseToolForm();
+					CloseCurrentToolForm();
 				}
 			}
 		}
@@ -169,7 +169,7 @@ namespace SingleSurvey
 			chartLayersViewer.TopLayer.Invalidate();
 			IntPtr G = chartLayersViewer.TopLayer.GetHdc();
 			Point pp = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);
-			DrawCatchMark(G, pp);
+			DrawCatchPoint(G, pp);
 			chartLayersViewer.Refresh();
 		}
 
@@ -207,33 +207,33 @@ namespace SingleSurvey
 		{
 			Point pp = chartLayersViewer.CoordinateLayer.CoordToScreen(pt);
 
-			int pen = WinAPI.CreatePen(0, 1, WinAPI.RGB(252, 127, 68));
-			int oldPen = WinAPI.SelectObject(G, pen);
-			int brush = WinAPI.CreateSolidBrush(WinAPI.RGB(252, 127, 68));
-			int oldBrush = WinAPI.SelectObject(G, brush);
-			WinAPI.Rectangle(G, pp.X - 5, pp.Y - 5, pp.X + 5, pp.Y + 5);
+			int pen = WindowsAPI.GDI.CreatePen(0, 1, WindowsAPI.GDI.RGB(252, 127, 68));
+			int oldPen = WindowsAPI.GDI.SelectObject(G, pen);
+			int brush = WindowsAPI.GDI.CreateSolidBrush(WindowsAPI.GDI.RGB(252, 127, 68));
+			int oldBrush = WindowsAPI.GDI.SelectObject(G, brush);
+			WindowsAPI.GDI.Rectangle(G, pp.X - 5, pp.Y - 5, pp.X + 5, pp.Y + 5);
 			// The old pen and brush are selected back before deletion, because a GDI object still
 			// selected into a device context cannot be deleted.
-			WinAPI.SelectObject(G, oldPen);
-			WinAPI.SelectObject(G, oldBrush);
-			WinAPI.DeleteObject(pen);
-			WinAPI.DeleteObject(brush);
+			WindowsAPI.GDI.SelectObject(G, oldPen);
+			WindowsAPI.GDI.SelectObject(G, oldBrush);
+			WindowsAPI.GDI.DeleteObject(pen);
+			WindowsAPI.GDI.DeleteObject(brush);
 		}
 
 		void drawLine(IntPtr G, PointXY pt1, PointXY pt2)
 		{
 			Point pp1 = chartLayersViewer.CoordinateLayer.CoordToScreen(pt1);
 			Point pp2 = chartLayersViewer.CoordinateLayer.CoordToScreen(pt2);
-			int p = WinAPI.CreatePen(0, 2, WinAPI.RGB(252, 127, 68));
-			int oldPen = WinAPI.SelectObject(G, p);
+			int p = WindowsAPI.GDI.CreatePen(0, 2, WindowsAPI.GDI.RGB(252, 127, 68));
+			int oldPen = WindowsAPI.GDI.SelectObject(G, p);
 			// Mode 1 is transparent background, restored after the line so the caller's drawing
 			// state is kept.
-			int oldMode = WinAPI.SetBkMode(G, 1);
-			WinAPI.MoveTo(G, pp1.X, pp1.Y);
-			WinAPI.LineTo(G, pp2.X, pp2.Y);
-			WinAPI.SetBkMode(G, oldMode);
-			WinAPI.SelectObject(G, oldPen);
-			WinAPI.DeleteObject(p);
+			int oldMode = WindowsAPI.GDI.SetBkMode(G, 1);
+			WindowsAPI.GDI.MoveTo(G, pp1.X, pp1.Y);
+			WindowsAPI.GDI.LineTo(G, pp2.X, pp2.Y);
+			WindowsAPI.GDI.SetBkMode(G, oldMode);
+			WindowsAPI.GDI.SelectObject(G, oldPen);
+			WindowsAPI.GDI.DeleteObject(p);
 		}
 		#endregion
 		#endregion

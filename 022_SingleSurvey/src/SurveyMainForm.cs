@@ -116,7 +116,10 @@ namespace SingleSurvey
 		protected SurveyLib.ProMapManager proMapLayerData;
 		protected SurveyLib.ProMapLayer proMapLayer;
 		protected SurveyLib.GridLayer gridLayer;
+#if LINE_TOOL_2
+		// Another version's line tool (LineTool2Form exists in no part; nothing creates it): kept out of the build.
 		private Survey.Controls.LineTool2Form lineToolForm;
+#endif
 		private SurveyMainForm.MyOwn myOwn;
 		private int ownValue;
 		public bool IsSingleSurvey;

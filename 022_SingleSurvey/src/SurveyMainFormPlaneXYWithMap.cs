@@ -306,13 +306,13 @@ namespace SingleSurvey {
 			((SurveyMainForm.LayoutShowAsXMLEventHandler)handler).Invoke();
 		}
 		internal static void CallInitViewerCursor(object form) {
-			((Survey.BaseForm)form).InitViewerCursor();
+			((SurveyMainForm)form).InitViewerCursor();
 		}
 		internal static void CallChartMapInit(object form) {
-			((Survey.BaseForm)form).ChartMapInit();
+			((SurveyMainForm)form).ChartMapInit();
 		}
 		internal static void CallMarkToolInit(object form) {
-			((Survey.BaseForm)form).MarkToolInit();
+			((SurveyMainForm)form).MarkToolInit();
 		}
 		/// <summary>
 		/// Marks are read into the manager here. Calling this before MarkToolInit would leave the
@@ -322,7 +322,7 @@ namespace SingleSurvey {
 			((SurveyLib.MarkManager)markManager).Load();
 		}
 		internal static void CallPlanLineInit(object form) {
-			((Survey.BaseForm)form).PlanLineInit();
+			((SurveyMainForm)form).PlanLineInit();
 		}
 		internal static void AddScaleChanged(object layer, object handler) {
 			((Collector.CoordinateLayer)layer).ScaleChanged += (EventHandler)handler;

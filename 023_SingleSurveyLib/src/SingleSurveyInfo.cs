@@ -11,7 +11,7 @@ namespace SingleSurveyLib
     /// Keeps a 200-entry buffer of high- and low-frequency depth readings and turns the readings
     /// between two position fixes into positioned sounding records.
     /// </summary>
-    public class SingleSurveyInfo:BaseSurveyInfo
+    public partial class SingleSurveyInfo:BaseSurveyInfo
     {
         SounderInfo highSounder = new SounderInfo();
         SounderInfo lowSounder = new SounderInfo();

@@ -60,5 +60,26 @@ namespace SingleSurvey
         private static void KZjYpdTlqGHH0k4Tgo2(BaseSurveyInfo info, GPSInfo fix) { info.Position = fix; }
         private static object pFAvXLY1dV0Fnad2yhe(BaseSurveyInfo info) { return info.Position; }
         private static void GYTMJuQTRwndaxCLKqm(SingleSurveyLib.SingleSurveyInfo info) { info.OnSingleSounderChanged(); }
+
+        // The layout file to load at start (SurveyMainForm.28.cs LoadLayout): <layout folder>, a sub-folder and
+        // <current layout name><extension>, the sub-folder and extension from the hidden table.
+        private static object CGeUj9CoaiSxLHkEnNB(string a, string b, string c) { return System.IO.Path.Combine(a, b, c); }
+        private static string qN5LwVTPJUGaRMCtyum() { return FileOperationService.GetLayoutBaseDir(); }
+        private static object q1ARqMCDYdsoEIxfxOs(HCollector.FunctionClass.LayoutPersistor persistor) { return persistor.CurDisplay; }
+        private static object kiAnYNCa6KOMrRrvKJc(object display) { return ((DisplayConfig)display).CurrentLayoutName; }
+        private static bool x3wDo9C543qiR2DKkXZ(HCollector.FunctionClass.LayoutPersistor persistor, string file) { return persistor.LoadLayout(file); }
+
+        /// <summary>The layers the chart holds besides the map: the cursors, then the plan-line layer (038 BaseForm).</summary>
+        private void AddLayers()
+        {
+            CallInitViewerCursor(this);
+            CallPlanLineInit(this);
+        }
+
+        /// <summary>Writes the survey line being recorded to its file.</summary>
+        private void ToolStripButtonFileSave_Click(object sender, EventArgs e)
+        {
+            ((SingleSurveyLib.SingleSurveyLineManager)surveyLineManager).FlushBuffer();
+        }
     }
 }

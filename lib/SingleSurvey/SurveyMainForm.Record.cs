@@ -18,12 +18,15 @@ namespace SingleSurvey
         private readonly object sounderMonitor = "sounder";
 
         /// <summary>
-        /// Shows a fix on the window's thread: the position, alarms and ship (UpdateInfo), and sends it to the
-        /// outputs (the deferred send the window's pieces keep, j.SendTrack).
+        /// Shows a fix on the window's thread: the position, alarms and ship (UpdateInfo, ProcessAlarms), and
+        /// sends it to the outputs (the deferred send the window's pieces keep, j.SendTrack).
         /// </summary>
         private void ShowPosition(GPSInfo newGpsInfo, TrackRecord trackPos, SingleRecord lastRecord, string[] alarmInfo, bool markEvent)
         {
             UpdateInfo(trackPos, newGpsInfo, alarmInfo, markEvent, lastRecord);
+            // The device, fix-quality, attitude and memory alarms (SurveyMainForm.9.cs) join the depth and speed
+            // alarms the fix brought.
+            ProcessAlarms(newGpsInfo);
             j send = new j();
             send.form = this;
             send.trackPos = trackPos;
@@ -32,6 +35,19 @@ namespace SingleSurvey
             send.bMarkEvent = markEvent;
             send.lastRecord = lastRecord;
             send.SendTrack(this, EventArgs.Empty);
+        }
+
+        /// <summary>A manual mark asked for through the survey information: the next sounding is marked, as with the Space key.</summary>
+        private void BoWOGFK43c(object sender, EventArgs e)
+        {
+            bPressManualMark = true;
+        }
+
+        /// <summary>Recording switched: the tool bar colours follow (the record button is red while recording).</summary>
+        private void SurveyInfo_RecordingChanged(object sender, EventArgs e)
+        {
+            if (IsHandleCreated)
+                BeginInvoke(new MyOwn(ApplyThemeColors));
         }
 
         /// <summary>A sounding was marked: the mark texts go to each output.</summary>

@@ -70,9 +70,7 @@ namespace SingleSurvey.Controls
                         lvItem.SubItems.Add("可见");
                     else
                         lvItem.SubItems.Add("不可见");
-                    // TransparentColor is stored as a GDI RGB int and turned into a Color only for
-                    // display.
-                    Color clrTransparent = FromGDIRGB(chartLayerArr[i].TransparentColor);
+                    Color clrTransparent = chartLayerArr[i].TransparentColor;
                     // The sub-item back colour shows only because UseItemStyleForSubItems is
                     // false.
                     lvItem.SubItems.Add("RGB:" + clrTransparent.R.ToString() + "," + clrTransparent.G.ToString() + "," + clrTransparent.B.ToString(),
@@ -245,7 +243,7 @@ namespace SingleSurvey.Controls
                 lvItem.SubItems.Add(chartLayerArr[i].IdLayer.ToString());
                 lvItem.SubItems.Add((7 - i).ToString());
                 lvItem.SubItems.Add(chartLayerArr[i].CanShow ? "可见" : "不可见");
-                Color clrTransparent = FromGDIRGB(chartLayerArr[i].TransparentColor);
+                Color clrTransparent = chartLayerArr[i].TransparentColor;
                 lvItem.SubItems.Add("RGB:" + clrTransparent.R.ToString() + "," + clrTransparent.G.ToString() + "," + clrTransparent.B.ToString(),
                     lvItem.ForeColor, Color.FromArgb(255, clrTransparent.R, clrTransparent.G, clrTransparent.B), lvItem.Font);
                 lvItem.Tag = chartLayerArr[i];
@@ -305,7 +303,7 @@ namespace SingleSurvey.Controls
             listView.BeginUpdate();
             foreach (ListViewItem lvItem in listView.SelectedItems)
             {
-                ((ChartLayer)(lvItem.Tag)).TransparentColor = WindowsAPI.GDI.RGB(transParentColor.R, transParentColor.G, transParentColor.B);
+                ((ChartLayer)(lvItem.Tag)).TransparentColor = Color.FromArgb(transParentColor.R, transParentColor.G, transParentColor.B);
                 if (lvItem.SubItems.Count > 4)
                 {
                     lvItem.SubItems[4].Text = "RGB:" + transParentColor.R.ToString() + "," + transParentColor.G.ToString() + "," + transParentColor.B.ToString();

@@ -114,9 +114,9 @@ namespace SingleSurvey.Controls
                                 DXFVertex vertex = new DXFVertex();
                                 vertex.VertexType = 0;
                                 // BLtoxy writes its outputs in (Y, X) order, so northing goes to
-                                // vertex.Y and easting to vertex.X. Swapping the two out arguments
+                                // vertex.Y and easting to vertex.X. Swapping the two ref arguments
                                 // would mirror the drawing.
-                                HiMaxSys.CurrentCoord.BLtoxy(pEPacket.SampleB, pEPacket.SampleL, out vertex.Y, out vertex.X);
+                                HiMaxSys.CurrentCoord.BLtoxy(pEPacket.SampleB, pEPacket.SampleL, ref vertex.Y, ref vertex.X);
                                 lstVertex.Add(vertex);
 
                                 // Only a record with a nonzero mark number gets a point and a text
@@ -126,7 +126,7 @@ namespace SingleSurvey.Controls
                                 {
                                     double y = 0;
                                     double x = 0;
-                                    HiMaxSys.CurrentCoord.BLtoxy(pEPacket.SampleB, pEPacket.SampleL, out y, out x);
+                                    HiMaxSys.CurrentCoord.BLtoxy(pEPacket.SampleB, pEPacket.SampleL, ref y, ref x);
                                     // A zero coordinate only triggers a warning. The mark point is
                                     // still added with those values, and this check exists only in
                                     // the SingleRecord branch.
@@ -163,14 +163,14 @@ namespace SingleSurvey.Controls
                                 TrackRecord trPacket = (TrackRecord)packet;
                                 DXFVertex vertex = new DXFVertex();
                                 vertex.VertexType = 0;
-                                HiMaxSys.CurrentCoord.BLtoxy(trPacket.SampleB, trPacket.SampleL, out vertex.Y, out vertex.X);
+                                HiMaxSys.CurrentCoord.BLtoxy(trPacket.SampleB, trPacket.SampleL, ref vertex.Y, ref vertex.X);
                                 lstVertex.Add(vertex);
 
                                 if (trPacket.MarkNumber != 0 && checkBox3.Checked)
                                 {
                                     double y = 0;
                                     double x = 0;
-                                    HiMaxSys.CurrentCoord.BLtoxy(trPacket.SampleB, trPacket.SampleL, out y, out x);
+                                    HiMaxSys.CurrentCoord.BLtoxy(trPacket.SampleB, trPacket.SampleL, ref y, ref x);
 
                                     var vtxar = new DXFPoint();
                                     vtxar.LayerColor = Color.Blue;

@@ -13,53 +13,53 @@ namespace SingleSurvey.Controls
 		{
 			// Moves the entry above the selection to just below it, so the selected entry ends one
 			// place higher. Index 0 has nothing above it.
-			int i = this.yeYMlZSfGW.SelectedIndex;
+			int i = this.lstAttIndex.SelectedIndex;
 			if (i <= 0)
 			{
 				return;
 			}
-			if (i == this.yeYMlZSfGW.Items.Count - 1)
+			if (i == this.lstAttIndex.Items.Count - 1)
 			{
-				this.yeYMlZSfGW.Items.Add(this.yeYMlZSfGW.Items[i - 1]);
+				this.lstAttIndex.Items.Add(this.lstAttIndex.Items[i - 1]);
 			}
 			else
 			{
-				this.yeYMlZSfGW.Items.Insert(i + 1, this.yeYMlZSfGW.Items[i - 1]);
+				this.lstAttIndex.Items.Insert(i + 1, this.lstAttIndex.Items[i - 1]);
 			}
-			this.yeYMlZSfGW.Items.RemoveAt(i - 1);
+			this.lstAttIndex.Items.RemoveAt(i - 1);
 		}
 
 		private void MoveItemUp(object s, EventArgs e)
 		{
-			int num = this.yeYMlZSfGW.SelectedIndex;
-			if (num < 0 || num >= this.yeYMlZSfGW.Items.Count - 1)
+			int num = this.lstAttIndex.SelectedIndex;
+			if (num < 0 || num >= this.lstAttIndex.Items.Count - 1)
 			{
 				return;
 			}
 			// Copies the entry below in front of the selection, then removes its old slot, which
 			// shifted to num + 2.
-			this.yeYMlZSfGW.Items.Insert(num, this.yeYMlZSfGW.Items[num + 1]);
-			this.yeYMlZSfGW.Items.RemoveAt(num + 2);
+			this.lstAttIndex.Items.Insert(num, this.lstAttIndex.Items[num + 1]);
+			this.lstAttIndex.Items.RemoveAt(num + 2);
 		}
 
 		private void RadioButtons_CheckedChanged(object sender, EventArgs e)
 		{
-			if (this.YJ6MTmMVIt.SelectedIndex == 3)
+			if (this.comDataFileBreak.SelectedIndex == 3)
 			{
-				this.kscMdPoUZ4.Enabled = true;
+				this.txtSplit.Enabled = true;
 			}
 			else
 			{
-				this.kscMdPoUZ4.Enabled = false;
+				this.txtSplit.Enabled = false;
 			}
 		}
 
 		private void File_Click(object s, EventArgs e)
 		{
-			if (this.CIpMk3qoL6.Checked)
+			if (this.chkOneFile.Checked)
 			{
 				SaveFileDialog saveFileDialog = new SaveFileDialog();
-				if (this.YJ6MTmMVIt.SelectedIndex == 0)
+				if (this.comDataFileBreak.SelectedIndex == 0)
 				{
 					saveFileDialog.Filter = "文本文件(*.txt)|*.txt|所有文件(*.*)|*.*";
 				}
@@ -69,7 +69,7 @@ namespace SingleSurvey.Controls
 				}
 				if (saveFileDialog.ShowDialog() == DialogResult.OK)
 				{
-					this.W8GMvdxw9B.Text = saveFileDialog.FileName;
+					this.txtSavePath.Text = saveFileDialog.FileName;
 				}
 			}
 			else
@@ -77,59 +77,59 @@ namespace SingleSurvey.Controls
 				FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
 				if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
 				{
-					this.xwbMoCW5MP = folderBrowserDialog.SelectedPath;
-					this.W8GMvdxw9B.Text = folderBrowserDialog.SelectedPath;
-					this.W8GMvdxw9B.Tag = folderBrowserDialog.SelectedPath;
+					this.saveFolder = folderBrowserDialog.SelectedPath;
+					this.txtSavePath.Text = folderBrowserDialog.SelectedPath;
+					this.txtSavePath.Tag = folderBrowserDialog.SelectedPath;
 				}
 			}
 		}
 
 		private void Button_Multi_Click(object s, EventArgs e)
 		{
-			// While ODRMP2GKjo is set, a click only sets gpkMpVOj0H and starts nothing.
-			if (this.ODRMP2GKjo)
+			// While isExporting is set, a click only sets cancelExport and starts nothing.
+			if (this.isExporting)
 			{
-				this.gpkMpVOj0H = true;
+				this.cancelExport = true;
 				return;
 			}
-			if (this.yeYMlZSfGW.Items.Count == 0)
-			{
-				MessageBox.Show("");
-				return;
-			}
-			if (this.W8GMvdxw9B.Text == "")
+			if (this.lstAttIndex.Items.Count == 0)
 			{
 				MessageBox.Show("");
 				return;
 			}
-			SurveysExportFrm.KNCoFTtBhjsIGKUs2f exportCfg = default(SurveysExportFrm.KNCoFTtBhjsIGKUs2f);
-			exportCfg.qwLj1dW5Bv = '\0';
+			if (this.txtSavePath.Text == "")
+			{
+				MessageBox.Show("");
+				return;
+			}
+			SurveysExportFrm.RecordOrder exportCfg = default(SurveysExportFrm.RecordOrder);
+			exportCfg.flex = '\0';
 			List<SurveysExportFrm.RecordAttr> records = new List<SurveysExportFrm.RecordAttr>();
-			foreach (object item in this.yeYMlZSfGW.Items)
+			foreach (object item in this.lstAttIndex.Items)
 			{
 				records.Add((SurveysExportFrm.RecordAttr)((ComboxItem)item).Data);
 			}
-			exportCfg.kMwjlIF3ay = records.ToArray();
-			char dataFlag = (char)((ComboxItem)this.YJ6MTmMVIt.SelectedItem).Data;
+			exportCfg.Order = records.ToArray();
+			char dataFlag = (char)((ComboxItem)this.comDataFileBreak.SelectedItem).Data;
 			// A '\0' in the chosen item's data means the separator comes from the text box, and
 			// only its first character is used.
 			if (dataFlag != '\0')
 			{
-				exportCfg.qwLj1dW5Bv = dataFlag;
+				exportCfg.flex = dataFlag;
 			}
 			else
 			{
-				string separator = this.kscMdPoUZ4.Text;
+				string separator = this.txtSplit.Text;
 				if (separator.Length <= 0)
 				{
 					MessageBox.Show("");
 					return;
 				}
-				exportCfg.qwLj1dW5Bv = separator[0];
+				exportCfg.flex = separator[0];
 			}
-			this.PWAM0HDZye(exportCfg);
-			this.VPOMViVlRm = exportCfg;
-			Thread thread = new Thread(new ThreadStart(this.JSJMJCLT6k));
+			this.OutTxt(exportCfg);
+			this.exportConfig = exportCfg;
+			Thread thread = new Thread(new ThreadStart(this.ExportThreadFun));
 			// The worker copies the UI thread's cultures so it formats the same way.
 			thread.CurrentCulture = Thread.CurrentThread.CurrentCulture;
 			thread.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
@@ -137,7 +137,7 @@ namespace SingleSurvey.Controls
 		}
 
 		/// <summary>
-		/// Converts both points with Projection.UTM.UTM_Btox and returns the angle of the second
+		/// Converts both points to plane coordinates with the project's projection and returns the angle of the second
 		/// from the first in degrees, within [0, 360), measured from the +x axis toward +y. For
 		/// example, dx = 0 and dy = 5 gives 90.
 		/// </summary>
@@ -145,10 +145,10 @@ namespace SingleSurvey.Controls
 		{
 			double x1 = 0.0;
 			double y1 = 0.0;
-			Projection.UTM.UTM_Btox(lat1, lon1, ref x1, ref y1);
+			HiMaxSys.CurrentCoord.BLtoxy(lat1, lon1, ref x1, ref y1);
 			double x2 = 0.0;
 			double y2 = 0.0;
-			Projection.UTM.UTM_Btox(lat2, lon2, ref x2, ref y2);
+			HiMaxSys.CurrentCoord.BLtoxy(lat2, lon2, ref x2, ref y2);
 			double dx = x2 - x1;
 			double dy = y2 - y1;
 			double distance = Math.Sqrt(dx * dx + dy * dy);

@@ -43,16 +43,16 @@ namespace SingleSurvey.Controls
                     for (int i = 0; i < Files.Length; i++)
                     {
                         // The folder path and survey name are joined with a backslash, so
-                        // txtSaveFolder should not end with one.
-                        saveFile = this.txtSaveFolder.Text + "\\" + Files[i] + this.fileExtension;
+                        // txtSavePath should not end with one.
+                        saveFile = this.txtSavePath.Text + "\\" + Files[i] + this.fileExtension;
                         using (StreamWriter sw = new StreamWriter(saveFile, false, Encoding.UTF8))
                         {
-                            for (int j = 0; j < this.lstColumns.Items.Count; j++)
+                            for (int j = 0; j < this.lstAttIndex.Items.Count; j++)
                             {
-                                if (j < this.lstColumns.Items.Count - 1)
-                                    sw.Write(this.lstColumns.Items[j].ToString() + "");
+                                if (j < this.lstAttIndex.Items.Count - 1)
+                                    sw.Write(this.lstAttIndex.Items[j].ToString() + "");
                                 else
-                                    sw.Write(this.lstColumns.Items[j].ToString());
+                                    sw.Write(this.lstAttIndex.Items[j].ToString());
                             }
                             sw.Write(sw.NewLine);
                             // A cancel here leaves the current file holding only its header row.
@@ -148,7 +148,7 @@ namespace SingleSurvey.Controls
                                             // coordinates and the time between them.
                                             attrs[15] = this.CalcSpeed(sampleTime, x1, y1, sr.Time, sr.SampleEast, sr.SampleNorth).ToString("0.000");
                                             if (attrs[14] == null)
-                                                attrs[14] = this.CalcAzimuth(b1, l1, sr.SampleB, sr.SampleL).ToString("0.000");
+                                                attrs[14] = this.CalculateAzimuth(b1, l1, sr.SampleB, sr.SampleL).ToString("0.000");
                                         }
                                         // The previous position is stored before the OnlyMark
                                         // filter. Speed and course therefore always refer to the
@@ -166,10 +166,10 @@ namespace SingleSurvey.Controls
                                             continue;
 
                                         string line = "";
-                                        // The column order comes from exportConfig.Columns. The
-                                        // header row comes from lstColumns, so the two lists must
+                                        // The column order comes from exportConfig.Order. The
+                                        // header row comes from lstAttIndex, so the two lists must
                                         // describe the same columns in the same order.
-                                        RecordAttr[] ra = this.exportConfig.Columns;
+                                        RecordAttr[] ra = this.exportConfig.Order;
                                         for (int k = 0; k < ra.Length; k++)
                                         {
                                             // A column whose slot is still null writes nothing,
@@ -177,14 +177,14 @@ namespace SingleSurvey.Controls
                                             // the same number of fields as the header.
                                             if (attrs[(int)ra[k]] != null)
                                                 line = line + attrs[(int)ra[k]];
-                                            line = line + this.exportConfig.Separator.ToString();
+                                            line = line + this.exportConfig.flex.ToString();
                                         }
                                         if (line != string.Empty)
                                         {
                                             // This drops the one trailing separator. For example,
                                             // columns 1, 2, 3 with ',' build "7,100.000,200.000,"
                                             // and are written as "7,100.000,200.000". Only one
-                                            // character is removed, so this relies on Separator
+                                            // character is removed, so this relies on flex
                                             // being a single character.
                                             line = line.Remove(line.Length - 1);
                                             sw.WriteLine(line);
@@ -223,7 +223,7 @@ namespace SingleSurvey.Controls
                                         {
                                             attrs[15] = this.CalcSpeed(sampleTime, x1, y1, tr.Time, tr.SampleEast, tr.SampleNorth).ToString("0.000");
                                             if (attrs[14] == null)
-                                                attrs[14] = this.CalcAzimuth(b1, l1, tr.SampleB, tr.SampleL).ToString("0.000");
+                                                attrs[14] = this.CalculateAzimuth(b1, l1, tr.SampleB, tr.SampleL).ToString("0.000");
                                         }
                                         sampleTime = tr.Time;
                                         y1 = tr.SampleNorth;
@@ -237,12 +237,12 @@ namespace SingleSurvey.Controls
                                             continue;
 
                                         string line = "";
-                                        RecordAttr[] ra = this.exportConfig.Columns;
+                                        RecordAttr[] ra = this.exportConfig.Order;
                                         for (int k = 0; k < ra.Length; k++)
                                         {
                                             if (attrs[(int)ra[k]] != null)
                                                 line = line + attrs[(int)ra[k]];
-                                            line = line + this.exportConfig.Separator.ToString();
+                                            line = line + this.exportConfig.flex.ToString();
                                         }
                                         if (line != string.Empty)
                                         {
@@ -292,12 +292,12 @@ namespace SingleSurvey.Controls
                     // header row is written before all surveys.
                     using (StreamWriter sw = new StreamWriter(saveFile, false, Encoding.UTF8))
                     {
-                        for (int j = 0; j < this.lstColumns.Items.Count; j++)
+                        for (int j = 0; j < this.lstAttIndex.Items.Count; j++)
                         {
-                            if (j < this.lstColumns.Items.Count - 1)
-                                sw.Write(this.lstColumns.Items[j].ToString() + "");
+                            if (j < this.lstAttIndex.Items.Count - 1)
+                                sw.Write(this.lstAttIndex.Items[j].ToString() + "");
                             else
-                                sw.Write(this.lstColumns.Items[j].ToString());
+                                sw.Write(this.lstAttIndex.Items[j].ToString());
                         }
                         sw.Write(sw.NewLine);
 
@@ -374,7 +374,7 @@ namespace SingleSurvey.Controls
                                         {
                                             attrs[15] = this.CalcSpeed(sampleTime, x1, y1, sr.Time, sr.SampleEast, sr.SampleNorth).ToString("0.000");
                                             if (attrs[14] == null)
-                                                attrs[14] = this.CalcAzimuth(b1, l1, sr.SampleB, sr.SampleL).ToString("0.000");
+                                                attrs[14] = this.CalculateAzimuth(b1, l1, sr.SampleB, sr.SampleL).ToString("0.000");
                                         }
                                         sampleTime = sr.Time;
                                         y1 = sr.SampleNorth;
@@ -385,12 +385,12 @@ namespace SingleSurvey.Controls
                                             continue;
 
                                         string line = "";
-                                        RecordAttr[] ra = this.exportConfig.Columns;
+                                        RecordAttr[] ra = this.exportConfig.Order;
                                         for (int k = 0; k < ra.Length; k++)
                                         {
                                             if (attrs[(int)ra[k]] != null)
                                                 line = line + attrs[(int)ra[k]];
-                                            line = line + this.exportConfig.Separator.ToString();
+                                            line = line + this.exportConfig.flex.ToString();
                                         }
                                         if (line != string.Empty)
                                         {
@@ -431,7 +431,7 @@ namespace SingleSurvey.Controls
                                         {
                                             attrs[15] = this.CalcSpeed(sampleTime, x1, y1, tr.Time, tr.SampleEast, tr.SampleNorth).ToString("0.000");
                                             if (attrs[14] == null)
-                                                attrs[14] = this.CalcAzimuth(b1, l1, tr.SampleB, tr.SampleL).ToString("0.000");
+                                                attrs[14] = this.CalculateAzimuth(b1, l1, tr.SampleB, tr.SampleL).ToString("0.000");
                                         }
                                         sampleTime = tr.Time;
                                         y1 = tr.SampleNorth;
@@ -444,12 +444,12 @@ namespace SingleSurvey.Controls
                                             continue;
 
                                         string line = "";
-                                        RecordAttr[] ra = this.exportConfig.Columns;
+                                        RecordAttr[] ra = this.exportConfig.Order;
                                         for (int k = 0; k < ra.Length; k++)
                                         {
                                             if (attrs[(int)ra[k]] != null)
                                                 line = line + attrs[(int)ra[k]];
-                                            line = line + this.exportConfig.Separator.ToString();
+                                            line = line + this.exportConfig.flex.ToString();
                                         }
                                         if (line != string.Empty)
                                         {

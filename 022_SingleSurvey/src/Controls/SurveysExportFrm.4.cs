@@ -16,18 +16,18 @@ namespace SingleSurvey.Controls
         /// </summary>
         private void cchkAllType_CheckedChanged(object sender, EventArgs e)
         {
-            if (CIpMk3qoL6.Checked)
+            if (chkOneFile.Checked)
             {
-                vl2MQMr6jo.Visible = false;
-                liiM5fPiAu.Visible = false;
+                lblFormat.Visible = false;
+                cboFomat.Visible = false;
             }
             else
             {
-                vl2MQMr6jo.Visible = true;
-                liiM5fPiAu.Visible = true;
+                lblFormat.Visible = true;
+                cboFomat.Visible = true;
                 // Unticking "all records" resets the format to the first entry, which also fires
                 // the format-change handler.
-                liiM5fPiAu.SelectedIndex = 0;
+                cboFomat.SelectedIndex = 0;
             }
         }
 
@@ -37,25 +37,25 @@ namespace SingleSurvey.Controls
         private void cboSaveFormat_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Choosing the third format forces the first entry of the other list.
-            if (liiM5fPiAu.SelectedIndex == 2)
-                YJ6MTmMVIt.SelectedIndex = 0;
-            YemMRYjidP = liiM5fPiAu.SelectedItem.ToString();
+            if (cboFomat.SelectedIndex == 2)
+                comDataFileBreak.SelectedIndex = 0;
+            fileExtension = cboFomat.SelectedItem.ToString();
         }
 
         /// <summary>
         /// TXT输出
         /// </summary>
         /// <param name="obj"></param>
-        private void OutTxt(KNCoFTtBhjsIGKUs2f obj)
+        private void OutTxt(RecordOrder obj)
         {
             try
             {
                 // The file is overwritten, not appended; any write failure is swallowed by the
                 // empty catch, so the caller gets no error.
-                using (StreamWriter sw = new StreamWriter(BJAMxlV5cJ))
+                using (StreamWriter sw = new StreamWriter(UserFormatDirectory))
                 {
                     string nSb1 = "";
-                    RecordAttr[] recordAttrArray = obj.kMwjlIF3ay;
+                    RecordAttr[] recordAttrArray = obj.Order;
                     for (int i = 0; i < recordAttrArray.Length; i++)
                     {
                         var tAttr = recordAttrArray[i];
@@ -64,7 +64,7 @@ namespace SingleSurvey.Controls
                         nSb1 += tAttr + " ";
                     }
                     sw.WriteLine(nSb1);
-                    sw.Write(obj.qwLj1dW5Bv);
+                    sw.Write(obj.flex);
                 }
             }
             catch { }
@@ -85,7 +85,7 @@ namespace SingleSurvey.Controls
         {
             // While this flag is set every close request is cancelled, including the Cancel
             // button's Close call.
-            if (ODRMP2GKjo)
+            if (isExporting)
                 e.Cancel = true;
         }
 
@@ -121,9 +121,9 @@ namespace SingleSurvey.Controls
         /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (rlHMN2poBx != null))
+            if (disposing && (components != null))
             {
-                rlHMN2poBx.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -19,214 +19,214 @@ namespace SingleSurvey.Controls
         private void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(SurveysExportFrm));
-            this.OuQM1kox6n = new ListBox();
-            this.Gj6MYln6Ft = new GroupBox();
-            this.yeYMlZSfGW = new ListBox();
-            this.NP0MnCgbGG = new Button();
-            this.FIqMAjEPbx = new Button();
-            this.YJ6MTmMVIt = new ComboBox();
-            this.MqKM76pT6e = new Button();
-            this.qmDMZIk7A0 = new TextBox();
-            this.kscMdPoUZ4 = new TextBox();
-            this.F4GME2Seml = new Label();
-            this.xYAMMjlo3m = new Button();
-            this.dBOMjvhZhj = new Button();
-            this.yRDMIVfD7f = new Button();
-            this.ycXML1N1uE = new Button();
-            this.W8GMvdxw9B = new TextBox();
-            this.D9GMbjt4vd = new Label();
-            this.zYJMKwGuxh = new ProgressBar();
-            this.GKiMUeyAwO = new CheckBox();
-            this.CIpMk3qoL6 = new CheckBox();
-            this.vl2MQMr6jo = new Label();
-            this.xvvM3cEQNA = new Label();
-            this.liiM5fPiAu = new ComboBox();
-            this.Gj6MYln6Ft.SuspendLayout();
+            this.lstAtt = new ListBox();
+            this.grpFormat = new GroupBox();
+            this.lstAttIndex = new ListBox();
+            this.btnFile = new Button();
+            this.btnAddAll = new Button();
+            this.comDataFileBreak = new ComboBox();
+            this.btnRemoveAll = new Button();
+            this.txtFilePath = new TextBox();
+            this.txtSplit = new TextBox();
+            this.lblFilePath = new Label();
+            this.btnMoveUp = new Button();
+            this.btnMoveDown = new Button();
+            this.btnExport = new Button();
+            this.btnCancel = new Button();
+            this.txtSavePath = new TextBox();
+            this.lblCurrentFile = new Label();
+            this.pbLoadBar = new ProgressBar();
+            this.chkOnlyMark = new CheckBox();
+            this.chkOneFile = new CheckBox();
+            this.lblFormat = new Label();
+            this.lblSplit = new Label();
+            this.cboFomat = new ComboBox();
+            this.grpFormat.SuspendLayout();
             this.SuspendLayout();
             // 
-            // OuQM1kox6n
+            // lstAtt
             // 
-            this.OuQM1kox6n.FormattingEnabled = true;
-            resources.ApplyResources(this.OuQM1kox6n, "OuQM1kox6n");
-            this.OuQM1kox6n.Name = "OuQM1kox6n";
-            this.OuQM1kox6n.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
+            this.lstAtt.FormattingEnabled = true;
+            resources.ApplyResources(this.lstAtt, "lstAtt");
+            this.lstAtt.Name = "lstAtt";
+            this.lstAtt.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
             // 
-            // Gj6MYln6Ft
+            // grpFormat
             // 
-            this.Gj6MYln6Ft.Controls.Add(this.liiM5fPiAu);
-            this.Gj6MYln6Ft.Controls.Add(this.kscMdPoUZ4);
-            this.Gj6MYln6Ft.Controls.Add(this.vl2MQMr6jo);
-            this.Gj6MYln6Ft.Controls.Add(this.YJ6MTmMVIt);
-            this.Gj6MYln6Ft.Controls.Add(this.FIqMAjEPbx);
-            this.Gj6MYln6Ft.Controls.Add(this.MqKM76pT6e);
-            this.Gj6MYln6Ft.Controls.Add(this.xvvM3cEQNA);
-            this.Gj6MYln6Ft.Controls.Add(this.xYAMMjlo3m);
-            this.Gj6MYln6Ft.Controls.Add(this.dBOMjvhZhj);
-            this.Gj6MYln6Ft.Controls.Add(this.yeYMlZSfGW);
-            this.Gj6MYln6Ft.Controls.Add(this.OuQM1kox6n);
-            resources.ApplyResources(this.Gj6MYln6Ft, "Gj6MYln6Ft");
-            this.Gj6MYln6Ft.Name = "Gj6MYln6Ft";
-            this.Gj6MYln6Ft.TabStop = false;
+            this.grpFormat.Controls.Add(this.cboFomat);
+            this.grpFormat.Controls.Add(this.txtSplit);
+            this.grpFormat.Controls.Add(this.lblFormat);
+            this.grpFormat.Controls.Add(this.comDataFileBreak);
+            this.grpFormat.Controls.Add(this.btnAddAll);
+            this.grpFormat.Controls.Add(this.btnRemoveAll);
+            this.grpFormat.Controls.Add(this.lblSplit);
+            this.grpFormat.Controls.Add(this.btnMoveUp);
+            this.grpFormat.Controls.Add(this.btnMoveDown);
+            this.grpFormat.Controls.Add(this.lstAttIndex);
+            this.grpFormat.Controls.Add(this.lstAtt);
+            resources.ApplyResources(this.grpFormat, "grpFormat");
+            this.grpFormat.Name = "grpFormat";
+            this.grpFormat.TabStop = false;
             // 
-            // yeYMlZSfGW
+            // lstAttIndex
             // 
-            this.yeYMlZSfGW.FormattingEnabled = true;
-            resources.ApplyResources(this.yeYMlZSfGW, "yeYMlZSfGW");
-            this.yeYMlZSfGW.Name = "yeYMlZSfGW";
-            this.yeYMlZSfGW.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
+            this.lstAttIndex.FormattingEnabled = true;
+            resources.ApplyResources(this.lstAttIndex, "lstAttIndex");
+            this.lstAttIndex.Name = "lstAttIndex";
+            this.lstAttIndex.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
             // 
-            // NP0MnCgbGG
+            // btnFile
             // 
-            resources.ApplyResources(this.NP0MnCgbGG, "NP0MnCgbGG");
-            this.NP0MnCgbGG.Name = "NP0MnCgbGG";
-            this.NP0MnCgbGG.UseVisualStyleBackColor = true;
-            this.NP0MnCgbGG.Click += new System.EventHandler(this.AgjMrbR2Qk);
+            resources.ApplyResources(this.btnFile, "btnFile");
+            this.btnFile.Name = "btnFile";
+            this.btnFile.UseVisualStyleBackColor = true;
+            this.btnFile.Click += new System.EventHandler(this.File_Click);
             // 
-            // FIqMAjEPbx
+            // btnAddAll
             // 
-            resources.ApplyResources(this.FIqMAjEPbx, "FIqMAjEPbx");
-            this.FIqMAjEPbx.Name = "FIqMAjEPbx";
-            this.FIqMAjEPbx.UseVisualStyleBackColor = true;
-            this.FIqMAjEPbx.Click += new System.EventHandler(this.hus782S2tr);
+            resources.ApplyResources(this.btnAddAll, "btnAddAll");
+            this.btnAddAll.Name = "btnAddAll";
+            this.btnAddAll.UseVisualStyleBackColor = true;
+            this.btnAddAll.Click += new System.EventHandler(this.btnAddAll_Click);
             // 
-            // YJ6MTmMVIt
+            // comDataFileBreak
             // 
-            this.YJ6MTmMVIt.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.YJ6MTmMVIt.FormattingEnabled = true;
-            resources.ApplyResources(this.YJ6MTmMVIt, "YJ6MTmMVIt");
-            this.YJ6MTmMVIt.Name = "YJ6MTmMVIt";
-            this.YJ6MTmMVIt.SelectedIndexChanged += new System.EventHandler(this.yig7t62MF8);
+            this.comDataFileBreak.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comDataFileBreak.FormattingEnabled = true;
+            resources.ApplyResources(this.comDataFileBreak, "comDataFileBreak");
+            this.comDataFileBreak.Name = "comDataFileBreak";
+            this.comDataFileBreak.SelectedIndexChanged += new System.EventHandler(this.RadioButtons_CheckedChanged);
             // 
-            // MqKM76pT6e
+            // btnRemoveAll
             // 
-            resources.ApplyResources(this.MqKM76pT6e, "MqKM76pT6e");
-            this.MqKM76pT6e.Name = "MqKM76pT6e";
-            this.MqKM76pT6e.UseVisualStyleBackColor = true;
-            this.MqKM76pT6e.Click += new System.EventHandler(this.abI7gei3j6);
+            resources.ApplyResources(this.btnRemoveAll, "btnRemoveAll");
+            this.btnRemoveAll.Name = "btnRemoveAll";
+            this.btnRemoveAll.UseVisualStyleBackColor = true;
+            this.btnRemoveAll.Click += new System.EventHandler(this.btnRemoveAll_Click);
             // 
-            // qmDMZIk7A0
+            // txtFilePath
             // 
-            resources.ApplyResources(this.qmDMZIk7A0, "qmDMZIk7A0");
-            this.qmDMZIk7A0.Name = "qmDMZIk7A0";
-            this.qmDMZIk7A0.ReadOnly = true;
+            resources.ApplyResources(this.txtFilePath, "txtFilePath");
+            this.txtFilePath.Name = "txtFilePath";
+            this.txtFilePath.ReadOnly = true;
             // 
-            // kscMdPoUZ4
+            // txtSplit
             // 
-            resources.ApplyResources(this.kscMdPoUZ4, "kscMdPoUZ4");
-            this.kscMdPoUZ4.Name = "kscMdPoUZ4";
+            resources.ApplyResources(this.txtSplit, "txtSplit");
+            this.txtSplit.Name = "txtSplit";
             // 
-            // F4GME2Seml
+            // lblFilePath
             // 
-            resources.ApplyResources(this.F4GME2Seml, "F4GME2Seml");
-            this.F4GME2Seml.Name = "F4GME2Seml";
+            resources.ApplyResources(this.lblFilePath, "lblFilePath");
+            this.lblFilePath.Name = "lblFilePath";
             // 
-            // xYAMMjlo3m
+            // btnMoveUp
             // 
-            resources.ApplyResources(this.xYAMMjlo3m, "xYAMMjlo3m");
-            this.xYAMMjlo3m.Name = "xYAMMjlo3m";
-            this.xYAMMjlo3m.UseVisualStyleBackColor = true;
-            this.xYAMMjlo3m.Click += new System.EventHandler(this.FJq7qTGVc4);
+            resources.ApplyResources(this.btnMoveUp, "btnMoveUp");
+            this.btnMoveUp.Name = "btnMoveUp";
+            this.btnMoveUp.UseVisualStyleBackColor = true;
+            this.btnMoveUp.Click += new System.EventHandler(this.MoveItemDown);
             // 
-            // dBOMjvhZhj
+            // btnMoveDown
             // 
-            resources.ApplyResources(this.dBOMjvhZhj, "dBOMjvhZhj");
-            this.dBOMjvhZhj.Name = "dBOMjvhZhj";
-            this.dBOMjvhZhj.UseVisualStyleBackColor = true;
-            this.dBOMjvhZhj.Click += new System.EventHandler(this.i5C72ZJ9Mr);
+            resources.ApplyResources(this.btnMoveDown, "btnMoveDown");
+            this.btnMoveDown.Name = "btnMoveDown";
+            this.btnMoveDown.UseVisualStyleBackColor = true;
+            this.btnMoveDown.Click += new System.EventHandler(this.MoveItemUp);
             // 
-            // yRDMIVfD7f
+            // btnExport
             // 
-            resources.ApplyResources(this.yRDMIVfD7f, "yRDMIVfD7f");
-            this.yRDMIVfD7f.Name = "yRDMIVfD7f";
-            this.yRDMIVfD7f.UseVisualStyleBackColor = true;
-            this.yRDMIVfD7f.Click += new System.EventHandler(this.FPI7XZu2fY);
+            resources.ApplyResources(this.btnExport, "btnExport");
+            this.btnExport.Name = "btnExport";
+            this.btnExport.UseVisualStyleBackColor = true;
+            this.btnExport.Click += new System.EventHandler(this.Button_Multi_Click);
             // 
-            // ycXML1N1uE
+            // btnCancel
             // 
-            resources.ApplyResources(this.ycXML1N1uE, "ycXML1N1uE");
-            this.ycXML1N1uE.Name = "ycXML1N1uE";
-            this.ycXML1N1uE.UseVisualStyleBackColor = true;
-            this.ycXML1N1uE.Click += new System.EventHandler(this.pqI7DOyf2i);
+            resources.ApplyResources(this.btnCancel, "btnCancel");
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
-            // W8GMvdxw9B
+            // txtSavePath
             // 
-            resources.ApplyResources(this.W8GMvdxw9B, "W8GMvdxw9B");
-            this.W8GMvdxw9B.Name = "W8GMvdxw9B";
-            this.W8GMvdxw9B.ReadOnly = true;
+            resources.ApplyResources(this.txtSavePath, "txtSavePath");
+            this.txtSavePath.Name = "txtSavePath";
+            this.txtSavePath.ReadOnly = true;
             // 
-            // D9GMbjt4vd
+            // lblCurrentFile
             // 
-            resources.ApplyResources(this.D9GMbjt4vd, "D9GMbjt4vd");
-            this.D9GMbjt4vd.Name = "D9GMbjt4vd";
+            resources.ApplyResources(this.lblCurrentFile, "lblCurrentFile");
+            this.lblCurrentFile.Name = "lblCurrentFile";
             // 
-            // zYJMKwGuxh
+            // pbLoadBar
             // 
-            resources.ApplyResources(this.zYJMKwGuxh, "zYJMKwGuxh");
-            this.zYJMKwGuxh.Name = "zYJMKwGuxh";
+            resources.ApplyResources(this.pbLoadBar, "pbLoadBar");
+            this.pbLoadBar.Name = "pbLoadBar";
             // 
-            // GKiMUeyAwO
+            // chkOnlyMark
             // 
-            resources.ApplyResources(this.GKiMUeyAwO, "GKiMUeyAwO");
-            this.GKiMUeyAwO.Checked = true;
-            this.GKiMUeyAwO.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.GKiMUeyAwO.Name = "GKiMUeyAwO";
-            this.GKiMUeyAwO.UseVisualStyleBackColor = true;
+            resources.ApplyResources(this.chkOnlyMark, "chkOnlyMark");
+            this.chkOnlyMark.Checked = true;
+            this.chkOnlyMark.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.chkOnlyMark.Name = "chkOnlyMark";
+            this.chkOnlyMark.UseVisualStyleBackColor = true;
             // 
-            // CIpMk3qoL6
+            // chkOneFile
             // 
-            resources.ApplyResources(this.CIpMk3qoL6, "CIpMk3qoL6");
-            this.CIpMk3qoL6.Checked = true;
-            this.CIpMk3qoL6.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.CIpMk3qoL6.Name = "CIpMk3qoL6";
-            this.CIpMk3qoL6.UseVisualStyleBackColor = true;
-            this.CIpMk3qoL6.CheckedChanged += new System.EventHandler(this.nAdM6yFJum);
+            resources.ApplyResources(this.chkOneFile, "chkOneFile");
+            this.chkOneFile.Checked = true;
+            this.chkOneFile.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.chkOneFile.Name = "chkOneFile";
+            this.chkOneFile.UseVisualStyleBackColor = true;
+            this.chkOneFile.CheckedChanged += new System.EventHandler(this.cchkAllType_CheckedChanged);
             // 
-            // vl2MQMr6jo
+            // lblFormat
             // 
-            resources.ApplyResources(this.vl2MQMr6jo, "vl2MQMr6jo");
-            this.vl2MQMr6jo.Name = "vl2MQMr6jo";
+            resources.ApplyResources(this.lblFormat, "lblFormat");
+            this.lblFormat.Name = "lblFormat";
             // 
-            // xvvM3cEQNA
+            // lblSplit
             // 
-            resources.ApplyResources(this.xvvM3cEQNA, "xvvM3cEQNA");
-            this.xvvM3cEQNA.Name = "xvvM3cEQNA";
+            resources.ApplyResources(this.lblSplit, "lblSplit");
+            this.lblSplit.Name = "lblSplit";
             // 
-            // liiM5fPiAu
+            // cboFomat
             // 
-            this.liiM5fPiAu.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.liiM5fPiAu.FormattingEnabled = true;
-            this.liiM5fPiAu.Items.AddRange(new object[] {
-            resources.GetString("liiM5fPiAu.Items"),
-            resources.GetString("liiM5fPiAu.Items1"),
-            resources.GetString("liiM5fPiAu.Items2")});
-            resources.ApplyResources(this.liiM5fPiAu, "liiM5fPiAu");
-            this.liiM5fPiAu.Name = "liiM5fPiAu";
-            this.liiM5fPiAu.SelectedIndexChanged += new System.EventHandler(this.kf0Mwc695x);
+            this.cboFomat.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.cboFomat.FormattingEnabled = true;
+            this.cboFomat.Items.AddRange(new object[] {
+            resources.GetString("cboFomat.Items"),
+            resources.GetString("cboFomat.Items1"),
+            resources.GetString("cboFomat.Items2")});
+            resources.ApplyResources(this.cboFomat, "cboFomat");
+            this.cboFomat.Name = "cboFomat";
+            this.cboFomat.SelectedIndexChanged += new System.EventHandler(this.cboSaveFormat_SelectedIndexChanged);
             // 
             // SurveysExportFrm
             // 
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.Controls.Add(this.CIpMk3qoL6);
-            this.Controls.Add(this.GKiMUeyAwO);
-            this.Controls.Add(this.zYJMKwGuxh);
-            this.Controls.Add(this.NP0MnCgbGG);
-            this.Controls.Add(this.yRDMIVfD7f);
-            this.Controls.Add(this.ycXML1N1uE);
-            this.Controls.Add(this.W8GMvdxw9B);
-            this.Controls.Add(this.D9GMbjt4vd);
-            this.Controls.Add(this.Gj6MYln6Ft);
-            this.Controls.Add(this.qmDMZIk7A0);
-            this.Controls.Add(this.F4GME2Seml);
+            this.Controls.Add(this.chkOneFile);
+            this.Controls.Add(this.chkOnlyMark);
+            this.Controls.Add(this.pbLoadBar);
+            this.Controls.Add(this.btnFile);
+            this.Controls.Add(this.btnExport);
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.txtSavePath);
+            this.Controls.Add(this.lblCurrentFile);
+            this.Controls.Add(this.grpFormat);
+            this.Controls.Add(this.txtFilePath);
+            this.Controls.Add(this.lblFilePath);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "SurveysExportFrm";
             this.Resizable = false;
-            this.FormClosing += new FormClosingEventHandler(this.a2TM4LpbKy);
-            this.Load += new System.EventHandler(this.duQ7WI1Mlg);
-            this.Gj6MYln6Ft.ResumeLayout(false);
-            this.Gj6MYln6Ft.PerformLayout();
+            this.FormClosing += new FormClosingEventHandler(this.SurveysExportFrm_FormClosing);
+            this.Load += new System.EventHandler(this.SurveysExportFrm_Load);
+            this.grpFormat.ResumeLayout(false);
+            this.grpFormat.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -14,7 +14,7 @@ namespace SingleSurvey.Controls
         private struct RecordOrder
         {
             /// <summary>
-            /// Columns of an export, in the chosen order.
+            /// Order of an export, in the chosen order.
             /// </summary>
             public RecordAttr[] Order;
             public Char flex;

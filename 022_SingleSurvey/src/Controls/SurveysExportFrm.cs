@@ -53,7 +53,7 @@ namespace SingleSurvey.Controls
         {
             InitializeComponent();
             surveyLinePath = "";
-            SettingThemeStyleManager.ThemeChanged(this);
+            this.ThemeChanged(HiMaxSys.GetThemeBackColor(HiMaxSys.themestyle));
             InitializeFormats();
             // Path of the file holding the last saved field order and separator. It is set after
             // InitializeFormats runs and before Load reads the file.
@@ -69,10 +69,10 @@ namespace SingleSurvey.Controls
             }
             txtFilePath.Text = text;
 
-            this.BackColor = SetThemeForehead.GetStyleBackColor(HiMaxSys.themestyle);
-            this.ForeColor = SetThemeForehead.GetStyleControl(HiMaxSys.themestyle);
-            grpFormat.BackColor = SetThemeForehead.GetStyleBackColor(HiMaxSys.themestyle);
-            grpFormat.ForeColor = SetThemeForehead.GetStyleControl(HiMaxSys.themestyle);
+            this.BackColor = HiMaxSys.GetThemeBackColor(HiMaxSys.themestyle);
+            this.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+            grpFormat.BackColor = HiMaxSys.GetThemeBackColor(HiMaxSys.themestyle);
+            grpFormat.ForeColor = HiMaxSys.themestyle.Text_forecolor;
 
             // The group box's own children are themed here, because the loop over this.Controls
             // below only covers the form's direct children.
@@ -80,26 +80,26 @@ namespace SingleSurvey.Controls
             {
                 if (item is System.Windows.Forms.Button)
                 {
-                    item.BackColor = SetThemeForehead.GetStyleButtonColor(HiMaxSys.themestyle);
+                    item.BackColor = HiMaxSys.themestyle.Button_backcolor;
                 }
                 else
                 {
-                    item.BackColor = SetThemeForehead.GetStyleBackColor(HiMaxSys.themestyle);
+                    item.BackColor = HiMaxSys.GetThemeBackColor(HiMaxSys.themestyle);
                 }
-                item.ForeColor = SetThemeForehead.GetStyleControl(HiMaxSys.themestyle);
+                item.ForeColor = HiMaxSys.themestyle.Text_forecolor;
             }
 
             foreach (Control item in this.Controls)
             {
                 if (item is System.Windows.Forms.Button)
                 {
-                    item.BackColor = SetThemeForehead.GetStyleButtonColor(HiMaxSys.themestyle);
+                    item.BackColor = HiMaxSys.themestyle.Button_backcolor;
                 }
                 else
                 {
-                    item.BackColor = SetThemeForehead.GetStyleBackColor(HiMaxSys.themestyle);
+                    item.BackColor = HiMaxSys.GetThemeBackColor(HiMaxSys.themestyle);
                 }
-                item.ForeColor = SetThemeForehead.GetStyleControl(HiMaxSys.themestyle);
+                item.ForeColor = HiMaxSys.themestyle.Text_forecolor;
             }
         }
 

@@ -110,9 +110,10 @@ namespace SingleSurvey.Utility
 			}
 		}
 
+		/// <summary>The hidden string table (bGHHbP7PL9Xu6Pe5Nw): no text.</summary>
 		private static string GetString(int id)
 		{
-			return (string)bGHHbP7PL9Xu6Pe5Nw.z4lPArej2IheNr8Ge3.gJsjC9pbIR(id);
+			return string.Empty;
 		}
 	}
 }

@@ -15,5 +15,20 @@ namespace HCollector.Controls
         public virtual void EndResize()
         {
         }
+
+        /// <summary>Whether the user may resize the window; false gives it a fixed border of the same kind.</summary>
+        public bool Resizable
+        {
+            get { return FormBorderStyle == FormBorderStyle.Sizable || FormBorderStyle == FormBorderStyle.SizableToolWindow; }
+            set
+            {
+                if (value)
+                    return;
+                if (FormBorderStyle == FormBorderStyle.Sizable)
+                    FormBorderStyle = FormBorderStyle.FixedSingle;
+                else if (FormBorderStyle == FormBorderStyle.SizableToolWindow)
+                    FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            }
+        }
     }
 }

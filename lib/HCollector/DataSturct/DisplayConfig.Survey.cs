@@ -21,8 +21,10 @@ namespace HCollector.DataSturct
     public enum SpeedUnits
     {
         KMH,
+        KPH = KMH,
         MPH,
-        KTS
+        KTS,
+        Knots = KTS
     }
 
     public enum DistanceUnits
@@ -83,9 +85,17 @@ namespace HCollector.DataSturct
         public string IconSize = string.Empty;
     }
 
+    /// <summary>Automatic recording on a plan line: recording starts when the ship comes within Gate metres of one.</summary>
+    public class AutoOnlineParam
+    {
+        public bool IsAutoOnLine;
+        public double Gate = 10;
+    }
+
     public partial class DisplayConfig
     {
         public NorthType NorthType = NorthType.True;
+        public AutoOnlineParam AutoOnline = new AutoOnlineParam();
         public Alarms AlarmsParam = new Alarms();
         public TransmitParas transmitParas = new TransmitParas();
         public ToolStripParam ToolStripSurvey = new ToolStripParam();
@@ -128,6 +138,8 @@ namespace HCollector.DataSturct
             FileLimitParam.IsFileSize = ReadBool(ini, "FileLimitIsFileSize", FileLimitParam.IsFileSize);
             FileLimitParam.IsTimeLength = ReadBool(ini, "FileLimitIsTimeLength", FileLimitParam.IsTimeLength);
             FileLimitParam.LimitTimeLength = ReadDouble(ini, "FileLimitTimeLength", FileLimitParam.LimitTimeLength);
+            AutoOnline.IsAutoOnLine = ReadBool(ini, "AutoOnline", AutoOnline.IsAutoOnLine);
+            AutoOnline.Gate = ReadDouble(ini, "AutoOnlineGate", AutoOnline.Gate);
             LoadToolStrip(ini, "ToolStripSurvey", ToolStripSurvey);
             LoadToolStrip(ini, "ToolStripPlanline", ToolStripPlanline);
             LoadToolStrip(ini, "ToolStripResult", ToolStripResult);
@@ -164,6 +176,8 @@ namespace HCollector.DataSturct
             ini.WriteValue(Section, "FileLimitIsFileSize", FileLimitParam.IsFileSize.ToString());
             ini.WriteValue(Section, "FileLimitIsTimeLength", FileLimitParam.IsTimeLength.ToString());
             ini.WriteValue(Section, "FileLimitTimeLength", FileLimitParam.LimitTimeLength.ToString(CultureInfo.InvariantCulture));
+            ini.WriteValue(Section, "AutoOnline", AutoOnline.IsAutoOnLine.ToString());
+            ini.WriteValue(Section, "AutoOnlineGate", AutoOnline.Gate.ToString(CultureInfo.InvariantCulture));
             SaveToolStrip(ini, "ToolStripSurvey", ToolStripSurvey);
             SaveToolStrip(ini, "ToolStripPlanline", ToolStripPlanline);
             SaveToolStrip(ini, "ToolStripResult", ToolStripResult);

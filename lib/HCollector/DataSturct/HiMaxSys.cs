@@ -13,6 +13,11 @@ namespace HCollector.DataSturct
     public static partial class HiMaxSys
     {
         /// <summary>
+        /// Seconds the computer clock runs ahead of the last PPS pulse time (negative: behind).
+        /// </summary>
+        public static double PpsAdjustTime;
+
+        /// <summary>
         /// The open project's task (ship, coordinates, devices). Set by the program when a project is opened.
         /// </summary>
         public static HiMaxTask ProjectTask;

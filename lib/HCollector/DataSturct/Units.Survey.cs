@@ -18,6 +18,20 @@ namespace HCollector.DataSturct
             }
         }
 
+        /// <summary>A speed given in metres per second, in the display unit, with the unit: 9.72 kn, 18.00 km/h, 11.18 mph.</summary>
+        public static string ToFormatSpeed(double metersPerSecond, SpeedUnits unit)
+        {
+            switch (unit)
+            {
+                case SpeedUnits.KMH:
+                    return (metersPerSecond * 3.6).ToString("0.00", CultureInfo.InvariantCulture) + " km/h";
+                case SpeedUnits.MPH:
+                    return (metersPerSecond / 0.44704).ToString("0.00", CultureInfo.InvariantCulture) + " mph";
+                default:
+                    return (metersPerSecond / 0.5144444444444445).ToString("0.00", CultureInfo.InvariantCulture) + " kn";
+            }
+        }
+
         /// <summary>An area given in square metres, in the display unit, with the unit.</summary>
         public static string ToFormatArea(double squareMeters, AreaUnits unit)
         {

@@ -193,7 +193,25 @@ namespace SingleSurvey.Properties
         internal static string ShallowWarn1 { get { return ResourceManager.GetString("ShallowWarn1", Culture); } }
         internal static string ShallowWarn2 { get { return ResourceManager.GetString("ShallowWarn2", Culture); } }
         internal static string ShallowWarn3 { get { return ResourceManager.GetString("ShallowWarn3", Culture); } }
+        internal static string AlarmGPSError { get { return ResourceManager.GetString("AlarmGPSError", Culture); } }
+        internal static string AlarmGPSDiffNotReceived { get { return ResourceManager.GetString("AlarmGPSDiffNotReceived", Culture); } }
+        internal static string AlarmFastRTKError { get { return ResourceManager.GetString("AlarmFastRTKError", Culture); } }
+        internal static string AlarmRTKError { get { return ResourceManager.GetString("AlarmRTKError", Culture); } }
+        internal static string AlarmComputerTimesAbnormal { get { return ResourceManager.GetString("AlarmComputerTimesAbnormal", Culture); } }
+        internal static string AlarmRPHNotReceived { get { return ResourceManager.GetString("AlarmRPHNotReceived", Culture); } }
+        internal static string AlarmHeadingError { get { return ResourceManager.GetString("AlarmHeadingError", Culture); } }
+        internal static string AlarmHIPPSNotReceived { get { return ResourceManager.GetString("AlarmHIPPSNotReceived", Culture); } }
+        internal static string AlarmSpeedHigh { get { return ResourceManager.GetString("AlarmSpeedHigh", Culture); } }
+        internal static string AlarmSpeedHigher { get { return ResourceManager.GetString("AlarmSpeedHigher", Culture); } }
+        internal static string AlarmSpeedHighest { get { return ResourceManager.GetString("AlarmSpeedHighest", Culture); } }
+        internal static string AlarmRPHError { get { return ResourceManager.GetString("AlarmRPHError", Culture); } }
+        internal static string AlarmRollError { get { return ResourceManager.GetString("AlarmRollError", Culture); } }
+        internal static string AlarmPitchError { get { return ResourceManager.GetString("AlarmPitchError", Culture); } }
+        internal static string AlarmRAMError { get { return ResourceManager.GetString("AlarmRAMError", Culture); } }
+        internal static string 停止录制 { get { return ResourceManager.GetString("停止录制", Culture); } }
+        internal static string 开始录制 { get { return ResourceManager.GetString("开始录制", Culture); } }
 
+        internal static Bitmap bigToolIcon { get { return new Bitmap(16, 16); } }
         internal static Bitmap light { get { return new Bitmap(16, 16); } }
         internal static Bitmap dark { get { return new Bitmap(16, 16); } }
         internal static Bitmap StatusImage1 { get { return new Bitmap(16, 16); } }
@@ -232,9 +250,7 @@ namespace SingleSurvey.Properties
         internal static Bitmap RPH航向蓝 { get { return new Bitmap(16, 16); } }
         internal static Bitmap RPH航向黄 { get { return new Bitmap(16, 16); } }
         internal static Bitmap NS横滚关闭 { get { return new Bitmap(16, 16); } }
-        internal static Bitmap 停止录制 { get { return new Bitmap(16, 16); } }
         internal static Bitmap 已连接 { get { return new Bitmap(16, 16); } }
-        internal static Bitmap 开始录制 { get { return new Bitmap(16, 16); } }
         internal static Bitmap 录制5 { get { return new Bitmap(16, 16); } }
         internal static Bitmap 报警上 { get { return new Bitmap(16, 16); } }
         internal static Bitmap 报警上无 { get { return new Bitmap(16, 16); } }

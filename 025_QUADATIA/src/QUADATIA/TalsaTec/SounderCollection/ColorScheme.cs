@@ -65,6 +65,10 @@ namespace QUADATIA.TalsaTec.SounderCollection
             Colors = 0,
             GradientColor = 1,
             Colors2 = 2,
+            /// <summary>The names 022's display settings give the three schemes, in the order of its list.</summary>
+            Fagnitude = Colors,
+            Texture = GradientColor,
+            Mono = Colors2,
             /// <summary>
             /// The scheme a new ColorScheme starts with.
             /// </summary>
