@@ -60,7 +60,7 @@ namespace PlanLine
         public override void AddPoint(PointXY point) {
             baseline.AddBasePoint(point);
             PointXY pos = new PointXY();
-            HiMaxSys.CurrentCoord.BLtoxy(point.dNorth, point.dEast, out pos.dNorth, out pos.dEast);
+            HiMaxSys.CurrentCoord.BLtoxy(point.dNorth, point.dEast, ref pos.dNorth, ref pos.dEast);
             // Each collected point is added to both the geographic and the plane lists so they
             // stay aligned by index with the base line.
             samplPointList.Add(new Survey.Controls.CoordDataBL()
@@ -232,7 +232,7 @@ namespace PlanLine
             {
                 //转换为平面坐标
                 PointXY pos = new PointXY();
-                HiMaxSys.CurrentCoord.BLtoxy(item.dNorth, item.dEast, out pos.dNorth, out pos.dEast);
+                HiMaxSys.CurrentCoord.BLtoxy(item.dNorth, item.dEast, ref pos.dNorth, ref pos.dEast);
 
                 baseCoordList.Add(new Survey.Controls.CoordDataBL() { B = item.dNorth, L = item.dEast });
                 crossCoordList.Add(new Survey.Controls.CoordDataXY() { N = pos.dNorth, E = pos.dEast });
@@ -384,7 +384,7 @@ namespace PlanLine
                     PointXY point = new PointXY();
                     // Picked library points are plane coordinates. They are turned into B/L first
                     // because AddPoint expects geographic input.
-                    HiMaxSys.CurrentCoord.xytoBL(coords[i].Coord.dNorth, coords[i].Coord.dEast, out point.dNorth, out point.dEast);
+                    HiMaxSys.CurrentCoord.xytoBL(coords[i].Coord.dNorth, coords[i].Coord.dEast, ref point.dNorth, ref point.dEast);
                     AddPoint(point);
                 }
             }
@@ -416,7 +416,7 @@ namespace PlanLine
             };
             double b = 0;
             double l = 0;
-            HiMaxSys.CurrentCoord.xytoBL(pos.dNorth, pos.dEast, out b, out l);
+            HiMaxSys.CurrentCoord.xytoBL(pos.dNorth, pos.dEast, ref b, ref l);
             samplPointList[index] = new Survey.Controls.CoordDataBL()
             {
                 B = b,

@@ -23,14 +23,12 @@ public partial class PlanLineFormContainer : Form
 
 	public PlanLineFormContainer()
 	{
-		w1sqp1yp95wUkVGMZlW(this);
 		InitializeComponent();
 		ConfigureForm();
 	}
 
 	public PlanLineFormContainer(PlanLineMainForm planForm)
 	{
-		w1sqp1yp95wUkVGMZlW(this);
 		InitializeComponent();
 		mainForm = planForm;
 		ConfigureForm();

@@ -4,11 +4,9 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using Collector;
 using Crom.Controls.Docking;
-using DXF_ReadDemo.GeoDoc;
 using Survey;
 using Survey.Controls;
 using SurveyLib;
-using PlanLine.Tool;
 
 namespace PlanLine
 {
@@ -24,8 +22,8 @@ namespace PlanLine
         /// </summary>
         public event DrawHandler DrawRefEvent
         {
-            add { qNsnJZvTRn += value; }
-            remove { qNsnJZvTRn -= value; }
+            add { m_DrawHandler += value; }
+            remove { m_DrawHandler -= value; }
         }
 
         /// <summary>
@@ -33,8 +31,8 @@ namespace PlanLine
         /// </summary>
         public event Action<Line[]> SeletedAreaLineEventHander
         {
-            add { XPSnoXNFeY += value; }
-            remove { XPSnoXNFeY -= value; }
+            add { RevisionAction += value; }
+            remove { RevisionAction -= value; }
         }
 
         /// <summary>
@@ -44,8 +42,8 @@ namespace PlanLine
         {
             // The port layer's Tag holds the picked points in pick order. Each segment joins a
             // point to the one before it, so the order of the list is the order of the line.
-            List<PointXY> portList = (List<PointXY>)qDPnKf907U.Tag;
-            IntPtr hdc = qDPnKf907U.GetHdc();
+            List<PointXY> portList = (List<PointXY>)m_LineLayout.Tag;
+            IntPtr hdc = m_LineLayout.GetHdc();
             if (portList.Count > 1)
             {
                 DrawPortMarker(hdc, portList[0]);
@@ -56,12 +54,12 @@ namespace PlanLine
                 }
                 // The flag is cleared only when at least one point was drawn. With an empty list
                 // the layer keeps asking for a redraw.
-                qDPnKf907U.NeedRedraw = false;
+                m_LineLayout.NeedRedraw = false;
             }
             else if (portList.Count == 1)
             {
                 DrawPortMarker(hdc, portList[0]);
-                qDPnKf907U.NeedRedraw = false;
+                m_LineLayout.NeedRedraw = false;
             }
         }
 
@@ -116,9 +114,9 @@ namespace PlanLine
         /// <param name="pos">Pos.</param>
         protected void LineLayoutLayer_MouseMove(PointXY pos)
         {
-            if (aEtn4W0Npb != null)
+            if (PlanDrawContainer != null)
             {
-                aEtn4W0Npb.CurrentPointXY = pos;
+                PlanDrawContainer.CurPosition = pos;
             }
             // Store the cursor position in the reference layer's Tag before asking for a redraw.
             // The cursor redraw reads this Tag and returns early while it is null.
@@ -149,14 +147,14 @@ namespace PlanLine
             // then ends at the snapped point, not the raw cursor.
             if (CanCatchPort && CatchPoint(dataLayer.FromPointXYToImagePos(roadPort), ref roadPort))
             {
-                DrawCatchedPoint(hdc, dataLayer.FromPointXYToImagePos(roadPort));
+                DrawCatchPoint(hdc, dataLayer.FromPointXYToImagePos(roadPort));
             }
 
             // The sector base-line tool gets the snap marker but no rubber-band line.
             if (currentToolForm is SectorBaseLineForm)
                 return;
 
-            var porttag = (List<PointXY>)qDPnKf907U.Tag;
+            var porttag = (List<PointXY>)m_LineLayout.Tag;
             if (porttag.Count <= 0)
                 return;
 
@@ -201,7 +199,7 @@ namespace PlanLine
             {
                 BaseLine tmpLonInfo = null;
                 Point ptImgPos = chartLayersViewer.DataChartLayer.FromPointXYToImagePos(pos);
-                if (planLineLayer.CatchCommmonBaseLine(ptImgPos, out tmpLonInfo))
+                if (planLineLayer.CatchCommmonBaseLine(ptImgPos, ref tmpLonInfo))
                 {
                     planDrawform.Controller_HandleLineSelect(tmpLonInfo);
                 }
@@ -252,10 +250,7 @@ namespace PlanLine
 
             // The reference layer redraw handler is hooked up only after InitializeComponent has
             // created chartLayersViewer.
-            chartLayersViewer.RefChartLayer.Redraw += RefChartLayer_Redraw;
-
-            // 修改默认工程为线路设计
-            DefaultProject = Survey.BasicMgrService.ProjectDatabase.LineName;
+            chartLayersViewer.RefChartLayer.RedrawEvent += RefChartLayer_Redraw;
         }
 
         /// <summary>
@@ -271,12 +266,9 @@ namespace PlanLine
 
             InitializeComponent();
 
-            chartLayersViewer.RefChartLayer.Redraw += RefChartLayer_Redraw;
+            chartLayersViewer.RefChartLayer.RedrawEvent += RefChartLayer_Redraw;
 
             planLineLayer = plLayer;
-
-            // 修改默认工程为线路设计
-            DefaultProject = Survey.BasicMgrService.ProjectDatabase.LineName;
         }
 
         #endregion
@@ -289,17 +281,17 @@ namespace PlanLine
             {
                 // The value is stored first and then applied. The getter returns the requested
                 // mode, and any mode not listed falls back to the old display mode.
-                Unrnl9Pe8i = value;
-                switch (Unrnl9Pe8i)
+                m_Display = value;
+                switch (m_Display)
                 {
                     case DisplayMode.Defualt:
                         ReplyOldDisplayMode();
                         break;
                     case DisplayMode.OnlyIcon:
-                        ChangeIconMode(new Size(23, 22), false); //将按钮设置为图标模式
+                        SetToolStripStyle(new Size(23, 22), false); //将按钮设置为图标模式
                         break;
                     case DisplayMode.OnlyText:
-                        ChangeMode(true);
+                        ReSetFormDisplayItem(true);
                         break;
                     default:
                         ReplyOldDisplayMode();
@@ -308,7 +300,7 @@ namespace PlanLine
             }
             get
             {
-                return Unrnl9Pe8i;
+                return m_Display;
             }
         }
 

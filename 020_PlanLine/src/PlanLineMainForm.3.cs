@@ -47,7 +47,7 @@ namespace PlanLine
                 z.m_IsReadText = false;
                 // On a read failure nothing on the layer has changed yet, so the existing plan
                 // lines stay as they are.
-                if (!z.Read())
+                if (!z.DXFOpen())
                 {
                     ShowMessage(GetImportFailedMessage());
                     return;
@@ -57,7 +57,7 @@ namespace PlanLine
                 double tempL = 0, tempB = 0;
                 List<SurveyLib.CommonBaseLine> baseLines = new List<SurveyLib.CommonBaseLine>();
                 #region 读取line
-                DXFReader.DXFLine[] lines = z.GetLines();
+                DXFReader.DXFLine[] lines = z.pro_LineList;
                 // Each DXF line gives a two-point base line made from its converted start and end
                 // points.
                 for (int i = 0; i < lines.Length; i++)
@@ -70,25 +70,24 @@ namespace PlanLine
                     // xytoBL receives the plane Y first and X second, and writes L then B into the
                     // shared scratch values. Each point is stored as X=L, Y=B, so this argument
                     // order must stay the same at every call in this method.
-                    HCollector.DataSturct.HiMaxSys.CurrentCoord.xytoBL(((DXFReader.PointD)line.Start).Y,
-                        ((DXFReader.PointD)line.Start).X, ref tempL, ref tempB);
-                    thisLine.AddNewPoint(new Collector.PointXY(tempL, tempB));
-                    HCollector.DataSturct.HiMaxSys.CurrentCoord.xytoBL(((DXFReader.PointD)line.End).Y,
-                        ((DXFReader.PointD)line.End).X, ref tempL, ref tempB);
-                    thisLine.AddNewPoint(new Collector.PointXY(tempL, tempB));
-                    commonbaseline.Bounds = thisLine.GetBounds();
+                    HCollector.DataSturct.HiMaxSys.CurrentCoord.xytoBL(line.StartPoint.Y,
+                        line.StartPoint.X, ref tempL, ref tempB);
+                    thisLine.Add(new Collector.PointXY(tempL, tempB));
+                    HCollector.DataSturct.HiMaxSys.CurrentCoord.xytoBL(line.EndPoint.Y,
+                        line.EndPoint.X, ref tempL, ref tempB);
+                    thisLine.Add(new Collector.PointXY(tempL, tempB));
                     commonbaseline.AddLine(thisLine);
                     baseLines.Add(commonbaseline);
                 }
                 #endregion
                 #region 读取lwpolyline
-                DXFReader.DXFLWPolyline[] LWPolyline = z.GetLWPolylines();
+                DXFReader.DXFLWPolyline[] LWPolyline = z.pro_LwpolylineList;
                 for (int i = 0; i < LWPolyline.Length; i++)
                 {
                     DXFReader.DXFLWPolyline lwline = LWPolyline[i];
                     List<DXFReader.PointD> newListPoint = new List<DXFReader.PointD>();
-                    DXFReader.PointD[] points = lwline.GetPoints();
-                    double[] bulges = lwline.GetBulgeValues();
+                    DXFReader.PointD[] points = lwline.NodePoint;
+                    double[] bulges = lwline.Converxity;
                     //坐标转换
                     HCollector.DataSturct.HiMaxSys.CurrentCoord.xytoBL(points[0].Y, points[0].X, ref tempL, ref tempB);
                     newListPoint.Add(new DXFReader.PointD(tempL, tempB, 0));
@@ -171,27 +170,26 @@ namespace PlanLine
                     thisLine.LineNumber = 1;
                     for (int j = 0; j < newListPoint.Count; j++)
                     {
-                        thisLine.AddNewPoint(new Collector.PointXY(newListPoint[j].X, newListPoint[j].Y));
+                        thisLine.Add(new Collector.PointXY(newListPoint[j].X, newListPoint[j].Y));
                     }
                     // A line with no points is not added. When a line is closed it has its first
                     // point repeated, so a closed outline of n vertices stores n+1 points.
-                    if (thisLine.PointCount > 0)
+                    if (thisLine.Count > 0)
                     {
                         // EntityType 1 or 129 marks a closed outline. Repeating the first point
                         // makes the stored line close on itself.
-                        if (lwline.EntityType == 1 ||
-                            lwline.EntityType == 129)
+                        if (lwline.Flag == 1 ||
+                            lwline.Flag == 129)
                         {
-                            thisLine.AddNewPoint(thisLine.GetPoint(0));
+                            thisLine.Add(thisLine[0]);
                         }
-                        commonbaseline.Bounds = thisLine.GetBounds();
                         commonbaseline.AddLine(thisLine);
                         baseLines.Add(commonbaseline);
                     }
                 }
                 #endregion
                 #region 读取polyline
-                DXFReader.DXFPolyline[] Polylines = z.GetPolylines();
+                DXFReader.DXFPolyline[] Polylines = z.pro_PolylineList;
                 for (int i = 0; i < Polylines.Length; i++)
                 {
                     DXFReader.DXFPolyline polyline = Polylines[i];
@@ -199,7 +197,7 @@ namespace PlanLine
                     commonbaseline.lineType = 1;
                     SurveyLib.Line thisLine = new SurveyLib.Line();
                     thisLine.LineNumber = 1;
-                    DXFReader.DXFVertex[] Vertices = polyline.GetVertices();
+                    DXFReader.DXFVertex[] Vertices = polyline.Vertexs;
                     for (int k = 0; k < Vertices.Length; k++)
                     {
                         // Only vertices with VertexType 8 are kept. Other vertex kinds are skipped
@@ -207,35 +205,34 @@ namespace PlanLine
                         if (Vertices[k].VertexType == 8)
                         {
                             HCollector.DataSturct.HiMaxSys.CurrentCoord.xytoBL(Vertices[k].Y, Vertices[k].X, ref tempL, ref tempB);
-                            thisLine.AddNewPoint(new Collector.PointXY(tempL, tempB));
+                            thisLine.Add(new Collector.PointXY(tempL, tempB));
                         }
                     }
-                    if (thisLine.PointCount > 0)
+                    if (thisLine.Count > 0)
                     {
                         // For old-style polylines, EntityType 9 is also treated as closed, along
                         // with 1 and 129.
-                        if (polyline.EntityType == 1 ||
-                            polyline.EntityType == 129 ||
-                            polyline.EntityType == 9)
+                        if (polyline.Flag == 1 ||
+                            polyline.Flag == 129 ||
+                            polyline.Flag == 9)
                         {
-                            thisLine.AddNewPoint(thisLine.GetPoint(0));
+                            thisLine.Add(thisLine[0]);
                         }
-                        commonbaseline.Bounds = thisLine.GetBounds();
                         commonbaseline.AddLine(thisLine);
                         baseLines.Add(commonbaseline);
                     }
                 }
                 #endregion
                 #region 读取arc
-                DXFReader.DXFArc[] arcs = z.GetArcs();
+                DXFReader.DXFArc[] arcs = z.pro_ArcList;
                 for (int i = 0; i < arcs.Length; i++)
                 {
                     DXFReader.DXFArc arc = arcs[i];
                     List<double> lonList = new List<double>();
                     List<double> latList = new List<double>();
                     PointF center = new System.Drawing.PointF(
-                        (float)(((DXFReader.PointD)arc.Location).X), (float)(((DXFReader.PointD)arc.Location).Y));
-                    float radius = (float)arc.Radius;
+                        (float)(arc.Center.X), (float)(arc.Center.Y));
+                    float radius = (float)arc.Radiu;
                     float startAngle = (float)arc.StartAngle;
                     float endAngle = (float)arc.EndAngle;
                     // An end angle of 0 is treated as 360.
@@ -284,9 +281,8 @@ namespace PlanLine
                     thisLine.LineNumber = 1;
                     for (int k = 0; k < lonList.Count; k++)
                     {
-                        thisLine.AddNewPoint(new Collector.PointXY(lonList[k], latList[k]));
+                        thisLine.Add(new Collector.PointXY(lonList[k], latList[k]));
                     }
-                    commonbaseline.Bounds = thisLine.GetBounds();
                     commonbaseline.AddLine(thisLine);
                     baseLines.Add(commonbaseline);
                 }
@@ -294,7 +290,9 @@ namespace PlanLine
                 #region 设置坐标点
                 // The whole set of base lines is replaced, not appended to. The layer is refreshed
                 // before the layer list so the list shows the new content.
-                planLineLayer.BaseLines = baseLines.ToArray();
+                planLineLayer.PlanManager.Clear();
+                planLineLayer.PlanManager.AddRange(baseLines.ToArray());
+                planLineLayer.PlanManager.Save();
                 planLineLayer.Refresh();
                 chartLayersViewer.Refresh();//刷新图层列表
                 ShowMessage(GetImportSucceededMessage());
@@ -306,7 +304,9 @@ namespace PlanLine
                 BaseLine[] bL = (BaseLine[])Crom.Controls.MapLib.MapLibHelper.ImportShpLines((string)of.FileName);
                 if (bL != null)
                 {
-                    planLineLayer.BaseLines = bL;
+                    planLineLayer.PlanManager.Clear();
+                    planLineLayer.PlanManager.AddRange(bL);
+                    planLineLayer.PlanManager.Save();
                     planLineLayer.Refresh();
                     chartLayersViewer.Refresh();//刷新图层列表
                     ShowMessage(GetImportSucceededMessage());
@@ -323,7 +323,9 @@ namespace PlanLine
                 SurveyLib.BaseLine[] bl = (SurveyLib.BaseLine[])Crom.Controls.MapLib.MapLibHelper.ImportMifLines((string)of.FileName, false);
                 if (bl != null)
                 {
-                    planLineLayer.BaseLines = bl;
+                    planLineLayer.PlanManager.Clear();
+                    planLineLayer.PlanManager.AddRange(bl);
+                    planLineLayer.PlanManager.Save();
                     planLineLayer.Refresh();
                     chartLayersViewer.Refresh();//刷新图层列表
                     ShowMessage(GetImportSucceededMessage());

@@ -5,16 +5,10 @@ using System.Drawing;
 
 using SurveyLib;
 using HCollector.DataSturct;
-using HDialog;
 
-using HControl;
-using CoordLib;
 using Survey;
-using Dt = Survey.Data;
 using Collector;
-using MapLib;
 using System.IO;
-using WindowAPI;
 
 
 //====================for Dxf
@@ -42,7 +36,7 @@ namespace PlanLine
             // survey is open and no redraw happens.
             if (IsSurveyOpen == false)
                 return;
-            qNsnJZvTRn.ReDraw();
+            m_DrawHandler();
         }
 
         private void CtBtn_SavePlanline_Click(object e, EventArgs g)
@@ -57,7 +51,7 @@ namespace PlanLine
             string fileName = saveFileDialog.FileName;
             // The snapshot is taken once, after the dialog closes, and both export formats write
             // from this same array.
-            SurveyLib.BaseLine[] baseLines = (SurveyLib.BaseLine[])planLineLayer.PlanManager.ToArray();
+            SurveyLib.BaseLine[] baseLines = (SurveyLib.BaseLine[])planLineLayer.PlanManager.BaseLines;
             // FilterIndex is 1-based and follows the order of the Filter string, so reordering the
             // filter entries changes which format gets written.
             if (saveFileDialog.FilterIndex == 1)
@@ -67,7 +61,7 @@ namespace PlanLine
                 for (int num = 0; num < (array = baseLines).Length; num++)
                 {
                     SurveyLib.Line[] array2;
-                    for (int num2 = 0; num2 < (array2 = (SurveyLib.Line[])array[num].ToArray()).Length; num2++)
+                    for (int num2 = 0; num2 < (array2 = (SurveyLib.Line[])array[num].Lines).Length; num2++)
                     {
                         SurveyLib.Line line = array2[num2];
                         // DXF export writes only polyline-like segments; points, circles, arcs,
@@ -76,32 +70,31 @@ namespace PlanLine
                         if (line.lineType == SurveyLib.LineType.Point || line.lineType == SurveyLib.LineType.Circle || line.lineType == SurveyLib.LineType.Arc || line.lineType == SurveyLib.LineType.Text || line.lineType == SurveyLib.LineType.Mark)
                             continue;
                         DXFPolyline dXFPolyline = new DXFPolyline();
-                        dXFPolyline.Color = Color.Red;
-                        dXFPolyline.LineWidth = 0;
-                        dXFPolyline.Layer = "规划路线";
-                        dXFPolyline.Elevation = 1f;
-                        dXFPolyline.Flags = 0;
+                        dXFPolyline.LayerColor = Color.Red;
+                        dXFPolyline.LayerLineWidth = 0;
+                        dXFPolyline.LayerName = "规划路线";
+                        dXFPolyline.Flag = 0;
                         List<DXFVertex> list = new List<DXFVertex>();
                         Collector.PointXY[] array3;
-                        foreach (Collector.PointXY pointXY in array3 = (Collector.PointXY[])line.ToArray())
+                        foreach (Collector.PointXY pointXY in array3 = (Collector.PointXY[])line.LinePoints)
                         {
                             DXFVertex dXFVertex = new DXFVertex();
                             dXFVertex.VertexType = 0;
                             // BLtoxy fills Y first and X second, so the northing lands in the DXF
                             // Y field and the easting in X, as a CAD drawing expects; swapping the
                             // two refs would mirror the exported plan.
-                            TalsaTecSys.CurrentCoord.BLtoxy(pointXY.dNorth, pointXY.dEast, ref dXFVertex.Y, ref dXFVertex.X);
+                            HiMaxSys.CurrentCoord.BLtoxy(pointXY.dNorth, pointXY.dEast, ref dXFVertex.Y, ref dXFVertex.X);
                             list.Add(dXFVertex);
                         }
-                        dXFPolyline.Vertices = list.ToArray();
+                        dXFPolyline.Vertexs = list.ToArray();
                         allPlanline.Add(dXFPolyline);
                     }
                 }
                 DXFWritter dXFWritter = new DXFWritter();
-                dXFWritter.AddArray(allPlanline.ToArray());
+                dXFWritter.pro_PolylineList = allPlanline.ToArray();
                 // A false return is the only failure signal used here; exceptions from the writer
                 // are not caught on this path, unlike the binary exports below.
-                if (dXFWritter.SaveToFile(fileName))
+                if (dXFWritter.DXFSave2004(fileName))
                 {
                     return;
                 }
@@ -114,7 +107,7 @@ namespace PlanLine
                 {
                     using (FileStream fileStream = new FileStream(fileName, FileMode.Create))
                     {
-                        byte[] bytes = SurveyLib.BaseLine.GetBytes(baseLines);
+                        byte[] bytes = SurveyLib.BaseLine.ToFileStream(baseLines);
                         fileStream.Write(bytes, 0, bytes.Length);
                     }
                 }
@@ -130,7 +123,7 @@ namespace PlanLine
             {
                 using (FileStream fileStream = new FileStream(fileName, FileMode.Create))
                 {
-                    byte[] bytes = SurveyLib.BaseLine.GetBytes(baseLines, false);
+                    byte[] bytes = SurveyLib.BaseLine.ToFileStream(baseLines, false);
                     fileStream.Write(bytes, 0, bytes.Length);
                 }
             }
@@ -145,7 +138,7 @@ namespace PlanLine
             // The viewer is set back to Pan before the lines or labels are reloaded, so a drawing
             // or editing operation does not stay active over the reloaded layer.
             chartLayersViewer.SetOperation(Operation.Pan);
-            planLineLayer.PlanManager.ReloadLines();
+            planLineLayer.Visible = ((ToolStripButton)e).Checked;
             planLineLayer.Refresh();
             chartLayersViewer.ReDraw();
         }
@@ -153,7 +146,7 @@ namespace PlanLine
         private void CBx_ShowLabel_CheckedChanged(object e, EventArgs g)
         {
             chartLayersViewer.SetOperation(Operation.Pan);
-            planLineLayer.PlanManager.ReloadLableText();
+            planLineLayer.ShowLineNum = ((ToolStripButton)e).Checked;
             planLineLayer.Refresh();
             chartLayersViewer.ReDraw();
         }
@@ -211,10 +204,10 @@ namespace PlanLine
                 }
             }
             // The overflow item is always shown as text, whatever style the other items have.
-            hihn1sZePu.DisplayStyle = ToolStripItemDisplayStyle.Text;
-            hihn1sZePu.Text = "更多";
-            hihn1sZePu.AutoSize = true;
-            foreach (ToolStripItem item in GI5niZsHH5.Items)
+            lineToolDropButton.DisplayStyle = ToolStripItemDisplayStyle.Text;
+            lineToolDropButton.Text = "更多";
+            lineToolDropButton.AutoSize = true;
+            foreach (ToolStripItem item in cmsIconSize.Items)
             {
                 if (!(item is ToolStripMenuItem))
                     continue;
@@ -222,7 +215,7 @@ namespace PlanLine
                 // The text option gives text-only menu items for small icons and image-and-text
                 // for other sizes; when the option is unchecked, the items keep their current
                 // style.
-                if (TalsaTecSys.CurrentDisplayConfig.ToolStripPlanline.IconSize == "Small")
+                if (HiMaxSys.CurrentDisplayConfig.ToolStripPlanline.IconSize == "Small")
                 {
                     if (cmstsmiDisplayText.Checked)
                     {

@@ -1,17 +1,10 @@
 using System;
 using System.Windows.Forms;
-using Crom.Controls;
 using HCollector.DataSturct;
-using HCollector.Data.Drawing;
 using ControlLib;
-using MapLib;
-using CoordLib;
 using System.Threading;
 using Collector;
-using Collector.Drawing;
 using SurveyLib;
-using HCollector.Data.Survey;
-using WindowAPI;
 using System.Runtime.CompilerServices;
 using Survey;
 
@@ -29,7 +22,7 @@ namespace PlanLine
         {
             bool result = true;
             string iconSize;
-            var display = TalsaTecSys.CurrentDisplayConfig.ToolStripPlanline;
+            var display = HiMaxSys.CurrentDisplayConfig.ToolStripPlanline;
 
             if (isToolStrip)
             {
@@ -86,7 +79,7 @@ namespace PlanLine
                     {
                         // The icon size is read again for each item, so every item follows the
                         // current config value.
-                        iconSize = TalsaTecSys.CurrentDisplayConfig.ToolStripPlanline.IconSize;
+                        iconSize = HiMaxSys.CurrentDisplayConfig.ToolStripPlanline.IconSize;
                         if (iconSize == "20*20")
                         {
                             autoSelectToolStripItemDisplayStyle(new System.Drawing.Size(20, 20), item);
@@ -109,14 +102,14 @@ namespace PlanLine
                 }
             }
 
-            // hihn1sZePu is always shown as text with the label "状态", whatever mode was chosen
+            // lineToolDropButton is always shown as text with the label "状态", whatever mode was chosen
             // above.
-            hihn1sZePu.DisplayStyle = ToolStripItemDisplayStyle.Text;
-            hihn1sZePu.Text = "状态";
-            hihn1sZePu.AutoSize = true;
+            lineToolDropButton.DisplayStyle = ToolStripItemDisplayStyle.Text;
+            lineToolDropButton.Text = "状态";
+            lineToolDropButton.AutoSize = true;
 
             //右键工具栏
-            foreach (ToolStripItem item in GI5niZsHH5.Items)
+            foreach (ToolStripItem item in cmsIconSize.Items)
             {
                 // Only menu items get the font; separators and other context menu entries are left
                 // alone.
@@ -180,11 +173,11 @@ namespace PlanLine
                 }
                 item.ImageScaling = ToolStripItemImageScaling.SizeToFit;
             }
-            // hihn1sZePu loses its text in the large layout.
-            hihn1sZePu.Text = "";
+            // lineToolDropButton loses its text in the large layout.
+            lineToolDropButton.Text = "";
 
             //右键工具栏
-            foreach (ToolStripItem item in GI5niZsHH5.Items)
+            foreach (ToolStripItem item in cmsIconSize.Items)
             {
                 if (item is ToolStripMenuItem)
                 {
@@ -194,71 +187,10 @@ namespace PlanLine
             }
         }
 
-        //更改清单区域
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private void chartLayersViewer_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            // Operations not listed here leave the view unchanged.
-            switch (chartLayersViewer.Operation)
-            {
-                case Operation.LineStake:
-                    //桩点预放样
-                    PreLayOutSurveyPoint();
-                    break;
-                case Operation.LineSection:
-                    PreLayOutDesignSection();
-                    break;
-                case Operation.RepetLineStake:
-                    PreLayOutRepetSurveyPoint();
-                    break;
-                case Operation.LineSectionExam:
-                    //显示主图
-                    LineLayoutLayer_CursorRedraw();
-                    break;
-                case Operation.LineStation:
-                    PreLayOutStationProperty();
-                    break;
-            }
-        }
-
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void Init()
         {
-            // The three handlers are attached in order around InitMapLayer, so only
-            // PlanLineMainForm_SurveyStateRefresh can fire during map setup.
-            if (UseSurveyStateEvent)
-            {
-                this.LineLayoutLayer_SurveyStateChanged += PlanLineMainForm_SurveyStateRefresh;
-            }
-
             InitMapLayer();
-
-            if (UseSurveyStateEvent)
-            {
-                this.LineLayoutLayer_SurveyStateChanged += PlanLineMainForm_SurveyStateRedraw;
-            }
-
-            if (TUMnL8BZ9J != null)
-            {
-                TUMnL8BZ9J.proMapManager = this.proMapLayerData.MapManager;
-            }
-
-            if (UseSurveyStateEvent)
-            {
-                // PlanLineMainForm_SurveyStateChanged is attached 100 ms later than the other two,
-                // blocking the calling thread for that time.
-                Thread.Sleep(100);
-                this.LineLayoutLayer_SurveyStateChanged += PlanLineMainForm_SurveyStateChanged;
-            }
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private void zoomAllForm_EditPointChanging(object sender, EventArgs e)
-        {
-            if (currentToolForm != null)
-            {
-                currentToolForm.WorkData = this.workDataSimple;
-            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -269,10 +201,10 @@ namespace PlanLine
                 e.Cancel = true;
             }
             // The project is saved whenever a file name is set, even when the close was just
-            // cancelled above. TUMnL8BZ9J is used here without the null check Init applies to it.
-            if (!string.IsNullOrEmpty(TUMnL8BZ9J.FileName))
+            // cancelled above.
+            if (!string.IsNullOrEmpty(HiMaxSys.CurrentProjectPath))
             {
-                TalsaTecSys.CurrentProject.Save();
+                HiMaxSys.ProjectTask.SaveParam(HiMaxSys.CurrentProjectPath);
             }
             base.OnClosing(e);
         }
@@ -280,13 +212,13 @@ namespace PlanLine
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnClosed(EventArgs e)
         {
-            if (TZqnepjyeG != null)
+            if (RevisionThread != null)
             {
                 try
                 {
                     // Any exception from aborting the worker thread is ignored so that closing
                     // still releases resources.
-                    TZqnepjyeG.Abort();
+                    RevisionThread.Abort();
                 }
                 catch
                 {
@@ -307,31 +239,11 @@ namespace PlanLine
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnSizeChanged(EventArgs e)
         {
-            // workDataSimple is tested as a bool here, whereas zoomAllForm_EditPointChanging
-            // assigns it to WorkData.
             if (this.workDataSimple)
             {
                 currentToolFormWidth = this.workArea.Width;
             }
             base.OnSizeChanged(e);
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private void PlanLineMainForm_Shown(object sender, EventArgs e)
-        {
-            // The worker thread never starts in the designer.
-            if (this.DesignMode)
-            {
-                return;
-            }
-            TZqnepjyeG = new Thread(new ThreadStart(Planline_thread_main));
-            // The worker copies the UI thread's cultures so its number and text formatting match
-            // the form.
-            TZqnepjyeG.CurrentCulture = Thread.CurrentThread.CurrentCulture;
-            TZqnepjyeG.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
-            // A background thread does not keep the process alive after the form closes.
-            TZqnepjyeG.IsBackground = true;
-            TZqnepjyeG.Start();
         }
     }
 }

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using SurveyLib;
 using Collector;
-using Crom.Controls;
 using System.Drawing.Drawing2D;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -18,9 +17,9 @@ namespace PlanLine {
     [MethodImpl(MethodImplOptions.NoInlining)] //以防止优化导致数据结果覆盖问题
     private void FaPnm8xeKD(object sender, MouseEventArgs e) {
       //鼠标位置基本未变化时不处理
-      if ((Math.Abs(AFEn3oHhNt.X - TXKHDsSO9ftU7EPddwf(e)) < 3) && (Math.Abs(AFEn3oHhNt.Y - JCMONpSVqTx0pr0opLV(e)) < 3)) return;
+      if ((Math.Abs(m_OffsetPoint.X - TXKHDsSO9ftU7EPddwf(e)) < 3) && (Math.Abs(m_OffsetPoint.Y - JCMONpSVqTx0pr0opLV(e)) < 3)) return;
       //两次处理间隔过短时不处理
-      if (Math.Abs(S39PcrS1kbFRNMirQLH() - AitnDSXuWb) < 25) return;
+      if (Math.Abs(S39PcrS1kbFRNMirQLH() - m_offset) < 25) return;
       var point = dySHW20RnaXVi6OVfyw(FYxFxlpmRJTxB8fW0Jl(chartLayersViewer), zF1FIuS6F8EC4tPPERd(e));
       if (vyr5q1p31fabq4mtrrC(chartLayersViewer) == Operation.Pointer) {  //选择线状态
         // The layer's Tag holds the drag box corners in chart coordinates: the press point first,
@@ -54,8 +53,8 @@ namespace PlanLine {
       TK5qwxSt2y1QcMgYPRQ(this, point);
       // The time and position are stored only after a move is processed, so a move that was
       // skipped does not reset the 25 ms or 3 pixel thresholds.
-      AitnDSXuWb = S39PcrS1kbFRNMirQLH();
-      AFEn3oHhNt = zF1FIuS6F8EC4tPPERd(e);
+      m_offset = S39PcrS1kbFRNMirQLH();
+      m_OffsetPoint = zF1FIuS6F8EC4tPPERd(e);
     }
 
     //完成线的选择或删除
@@ -145,10 +144,10 @@ namespace PlanLine {
                 } else {
                   lines = (Line[])wvHi66SdkD6b3mw12f2(planLineLayer, chartPoints, baseLines);
                 }
-                if (XPSnoXNFeY != null)
-                  XPSnoXNFeY(lines);//通知主窗口拾取线段
+                if (RevisionAction != null)
+                  RevisionAction(lines);//通知主窗口拾取线段
               }
-            } else if (SelectedMode == AreaSelectedMode.DeleteMode) {  //删除线状态
+            } else if (SelectedMode == AreaSelectedMode.Delete) {  //删除线状态
               if (psFrist.X < TXKHDsSO9ftU7EPddwf(e)) {
                 baseLines = (BaseLine[])vXhghFSFib8oSWi3eLl(planLineLayer, rect);
               } else if (p.Count >= 2) {

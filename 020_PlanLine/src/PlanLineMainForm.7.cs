@@ -1,18 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using NSCrossSectionCalc;
 using Collector;
 using HCollector;
 using System.Drawing.Drawing2D;
 using Survey;
 using SurveyLib;
-using AnalyseCore;
-using DBSurvey;
-using ProfileStation;
-using sokuRunLib;
-using NSLineCommon;
-using HidenGrp;
 namespace PlanLine
 {
     public partial class PlanLineMainForm : BaseForm
@@ -23,11 +16,11 @@ namespace PlanLine
         /// </summary>
         void chartLayersViewer_MouseDown(object sender, MouseEventArgs e)
         {
-            // A right press always drops the viewer back to Draw mode and ends here, so no mode
-            // handler sees it.
+            // A right press always drops the viewer back to line selection (Pointer) and ends here,
+            // so no mode handler sees it.
             if (e.Button == System.Windows.Forms.MouseButtons.Right)
             {
-                chartLayersViewer.SetOpe(Operation.Draw);
+                chartLayersViewer.SetOpe(Operation.Pointer);
                 return;
             }
             if (e.Button == System.Windows.Forms.MouseButtons.Middle)
@@ -39,66 +32,30 @@ namespace PlanLine
 
             if (e.Button == System.Windows.Forms.MouseButtons.Left)
             {
-                // Converted once here but not used by Measure or AddBaseLine, which take the raw
-                // screen location instead.
+                // Converted once here but not used by the line edit, which takes the raw screen
+                // location instead.
                 PointXY coord = ConvertClickToChart(chartLayersViewer, e);
-                if (chartLayersViewer.Operation == Operation.Draw)
+                if (chartLayersViewer.Operation == Operation.Pointer)
                 {
-                    // Each Draw press replaces the layer's Tag with a new one-point list,
-                    // discarding any earlier points.
+                    // Each press replaces the coordinate layer's Tag with a new one-point list
+                    // (the drag box's first corner), discarding any earlier points.
                     List<PointXY> pntList = new List<PointXY>();
                     pntList.Add(coord);
-                    chartLayersViewer.VchartLayer.Tag = pntList;
+                    chartLayersViewer.CoordinateLayer.Tag = pntList;
                 }
-                else if (chartLayersViewer.Operation == Operation.Measure)
-                {
-                    this.MeasureDown(e.Location);
-                }
-                else if (chartLayersViewer.Operation == Operation.Vertex)
-                {
-                    this.Vertex_MouseDown(coord);
-                }
-                else if (chartLayersViewer.Operation == Operation.AddBaseLine)
+                else if (chartLayersViewer.Operation == Operation.Edit)
                 {
                     //基線編集のとき
                     if (this.editBaseLine != null)
                     {
-                        this.editBaseLine.AddPoint(e.Location);
+                        this.editBaseLine.MouseDownS(e.Location);
                     }
                 }
-                else if (chartLayersViewer.Operation == Operation.Select)
+                else if (chartLayersViewer.Operation == Operation.Line)
                 {
                     LineLayoutLayer_MouseDown(coord);
                 }
-                else if (chartLayersViewer.Operation == Operation.ZahyouCalc)
-                {
-                    this.ZahyouCalc_MouseDown(coord);
-                }
             }
-        }
-
-        /// <summary>
-        /// Only Vertex and ZahyouCalc react to a double-click. Every other mode ignores it.
-        /// </summary>
-        void chartLayersViewer_MouseDoubleClick(object sender, MouseEventArgs e)
-        {
-            if (e.Button == System.Windows.Forms.MouseButtons.Left)
-            {
-                if (chartLayersViewer.Operation == Operation.Vertex)
-                {
-                    this.Vertex_MouseDoubleClick();
-                }
-                else if (chartLayersViewer.Operation == Operation.ZahyouCalc)
-                {
-                    this.ZahyouCalc_MouseDoubleClick();
-                }
-            }
-        }
-
-        void chartLayersViewer_ChartLayerChanged(object sender, EventArgs e)
-        {
-            // Keeps markers in step with whichever layer the viewer now shows.
-            RefreshMarkLayers(chartLayersViewer);
         }
 
         void PlanLineMainForm_FormClosed(object sender, FormClosedEventArgs e)

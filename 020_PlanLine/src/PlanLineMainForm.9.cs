@@ -22,11 +22,11 @@ namespace PlanLine
         private void PlanLineMainForm_Load(object sender, EventArgs e)
         {
             wBRYBa9voAT0A2CsnyU(this);
-            vdfrPq98RjydAGZltji(toolStripButtonZoomAll, new EventHandler(chycamBLvh));
+            vdfrPq98RjydAGZltji(toolStripButtonZoomAll, new EventHandler(AreaReset_Click));
             AQdBkj9UAOdCfE6ePdB(this);
             #region 地图
-            TUMnL8BZ9J = new SurveyLib.ProMapLayer(nsftGZ9zUKEOoNUarpa(chartLayersViewer), (Collector.CoordinateLayer)chartLayersViewer.CoordinateLayer, proMapLayerData);
-            chartLayersViewer.AddLayer(TUMnL8BZ9J);
+            PlanLineLayer = new SurveyLib.ProMapLayer(nsftGZ9zUKEOoNUarpa(chartLayersViewer), (Collector.CoordinateLayer)chartLayersViewer.CoordinateLayer, proMapLayerData);
+            chartLayersViewer.AddLayer(PlanLineLayer);
             #endregion
             jhKIPQX3Ek4dMamHHgm(this);
             // The plan manager's save event is hooked in the next steps, after the plan line layer

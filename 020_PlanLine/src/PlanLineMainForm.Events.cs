@@ -9,10 +9,7 @@ using Collector;
 using HCollector;
 using HCollector.Controls;
 using HCollector.DataSturct;
-using CoordLib;
 using DXFReader;
-using MapLib;
-using WindowAPI;
 using PlanLine.Controls;
 namespace PlanLine
 {
@@ -34,13 +31,13 @@ namespace PlanLine
             if (this.chartViewerLayer != null)
             {
                 if (HiMaxSys.themestyle.themestyleMode == ThemeStyle.ThemeStyleMode.BlueMode)
-                    chartViewerLayer.ColorMode = ColorMode.Black;
+                    chartViewerLayer.ColorDisplayMode = ColorMode.night;
                 else if (HiMaxSys.themestyle.themestyleMode == ThemeStyle.ThemeStyleMode.WhiteMode)
-                    chartViewerLayer.ColorMode = ColorMode.White;
+                    chartViewerLayer.ColorDisplayMode = ColorMode.day;
             }
             else
             {
-                this.chartLayersViewer.ColorMode = HiMaxSys.themestyle.LayerViewColorMode;
+                this.chartLayersViewer.BackColor = HiMaxSys.themestyle.Backgroudcolor;
             }
 
             this.statusStrip1.ForeColor = HiMaxSys.themestyle.ForeColor;
@@ -63,7 +60,7 @@ namespace PlanLine
                 }
             }
 
-            foreach (var item in GI5niZsHH5.Items)
+            foreach (var item in cmsIconSize.Items)
             {
                 if (item is ToolStripMenuItem)
                 {
@@ -86,10 +83,10 @@ namespace PlanLine
             // With no plan-line layer the extent starts as a new rectangle, so only the map's
             // rectangle can set the view.
             if (this.planLineLayer != null)
-                query = this.planLineLayer.Manager.AllView;
-            if (this.TUMnL8BZ9J != null)
+                query = this.planLineLayer.PlanManager.AllView;
+            if (this.PlanLineLayer != null)
             {
-                AreaRect tempRect = this.TUMnL8BZ9J.Manager.CoordRect;
+                AreaRect tempRect = this.PlanLineLayer.ProMapLayerData.CoordRect;
                 // An empty rectangle that also has zero north and east counts as no extent at all,
                 // so the map's rectangle is taken whole.
                 if (query.IsEmpty && query.ToNorth == 0 && query.ToEast == 0)
@@ -123,7 +120,7 @@ namespace PlanLine
             DeleteAllToolForm deleteForm=new DeleteAllToolForm();
             // The delete dialog opens at the screen position of the toolbar button that was
             // pressed.
-            deleteForm.View(chartLayersViewer.PointToScreen(
+            deleteForm.SetPosition(chartLayersViewer.PointToScreen(
                new System.Drawing.Point(((ToolStripButton)sender).Bounds.X, ((ToolStripButton)sender).Bounds.Y)));
             
             
@@ -131,11 +128,11 @@ namespace PlanLine
             if(deleteForm.ShowDialog( )!=DialogResult.OK)
                 return;
          
-            if (deleteForm.Result == DeleteAllToolForm.DeleteLineResult.DeleteAll)
+            if (deleteForm.ToolResult == DeleteAllToolForm.DeleteLineResult.DeleteAll)
             {
-                this.planLineLayer.Manager.Clear();
+                this.planLineLayer.PlanManager.Clear();
             }
-            else if (deleteForm.Result == DeleteAllToolForm.DeleteLineResult.SelectRegion)
+            else if (deleteForm.ToolResult == DeleteAllToolForm.DeleteLineResult.DeleteScreen)
             {
                 // Closed ring of five points: the four window corners, then the first corner
                 // repeated so the polygon ends where it starts.
@@ -151,11 +148,11 @@ namespace PlanLine
                 chooseRegion[4] = chooseRegion[0];
                 // Count is read again on every pass, so removing an item shortens the loop while
                 // it runs.
-                for (int i=0;i< this.planLineLayer.Manager.Count;i++)
+                for (int i=0;i< this.planLineLayer.PlanManager.BaseLinesCount;i++)
                 {
-                    if (PLChecker.XY_inPlLine(this.planLineLayer.Manager[i].Line,chooseRegion))
+                    if (PLChecker.XY_inPlLine(this.planLineLayer.PlanManager[i].Lines,chooseRegion))
                     { 
-                        this.planLineLayer.Manager.Remove(i);
+                        this.planLineLayer.PlanManager.RemoveAt(i);
                         // Step back one after a removal, because the next line has moved into
                         // index i; without this every line after a deleted one would be skipped.
                         i--;
@@ -165,7 +162,7 @@ namespace PlanLine
             }
             // Refresh the manager, the layer and the viewer after either kind of delete, so that
             // the drawing matches the remaining lines.
-            this.planLineLayer.Manager.Update();
+            this.planLineLayer.PlanManager.Save();
             this.planLineLayer.Refresh();
             this.chartLayersViewer.Invalidate();
         }

@@ -5,9 +5,7 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using Collector;
-using CoordLib;
 using HCollector;
-using HCollector.Import;
 using Survey;
 using Survey.Controls;
 using SurveyLib;
@@ -192,7 +190,7 @@ namespace PlanLine
 			// The cursor is moved in the focused chart's screen space, so the map point is first
 			// converted to pixels.
 			IntPtr handle = chartLayersViewer.FocusedChart.Handle;
-			Point point = chartLayersViewer.mapManager.PointXYtoPoint(g);
+			Point point = chartLayersViewer.CoordinateLayer.CoordToScreen(g);
 			MoveCursorTo(handle, point);
 			chartLayersViewer.Refresh();
 		}
@@ -249,7 +247,7 @@ namespace PlanLine
 				for (int i = 0; i < list.Count - 1; i++)
 				{
 					PointXY pointXY = list[i];
-					Point point = chartLayersViewer.mapManager.PointXYtoPoint(pointXY);
+					Point point = chartLayersViewer.CoordinateLayer.CoordToScreen(pointXY);
 					Rectangle clientRectangle = chartLayersViewer.ClientRectangle;
 					// Points scrolled outside the viewer are skipped so the cursor never snaps to
 					// something the user cannot see.
@@ -287,7 +285,7 @@ namespace PlanLine
 				m_LineLayout = null;
 			}
 			m_LineLayout = (ChartLayer)chartLayersViewer.CreateChart();
-			m_LineLayout.Paint += m_LineLayout_Paint;
+			m_LineLayout.RedrawEvent += PortLayer_Redraw;
 			List<PointXY> value = new List<PointXY>();
 			// The paint handler and the point-change handlers cast Tag to List<PointXY>, so it
 			// must be set before the layer is inserted and can draw.

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Collector;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
-using HCollector.Interfaces;
 using HCollector.Controls;
 using SurveyLib;
 using Survey.Controls;

@@ -145,11 +145,11 @@ namespace PlanLine.Controls
         {
             ListViewItem lvi1 = new ListViewItem((listViewPoints.Items.Count).ToString());
 
-            double N, E;
+            double N = 0, E = 0;
             // The Tag holds the point in the same form the other methods store, with latitude in
             // dNorth and longitude in dEast. BLtoxy turns it into grid northing and easting for
             // the first two columns.
-            HiMaxSys.CurrentCoord.BLtoxy(point.dNorth, point.dEast, out N, out E);
+            HiMaxSys.CurrentCoord.BLtoxy(point.dNorth, point.dEast, ref N, ref E);
 
             // Columns are number, grid north, grid east, latitude, longitude. Grid values use the
             // "O" round-trip format so the shown text keeps every digit; the last argument picks
@@ -182,8 +182,8 @@ namespace PlanLine.Controls
                 ListViewItem lvi1 = new ListViewItem(index.ToString());
 
 
-                double N, E;
-                HiMaxSys.CurrentCoord.BLtoxy(point.dNorth, point.dEast, out N, out E);
+                double N = 0, E = 0;
+                HiMaxSys.CurrentCoord.BLtoxy(point.dNorth, point.dEast, ref N, ref E);
 
                 lvi1.SubItems.AddRange(new string[] {N.ToString("O"),E.ToString("O"), point.dNorth.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true), point.dEast.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false) });
                 lvi1.Tag = point;
@@ -256,8 +256,8 @@ namespace PlanLine.Controls
             ListViewItem lvi = listViewPoints.SelectedItems[0];
 
             PointXY pos = (PointXY)lvi.Tag;
-            double N, E;
-            HiMaxSys.CurrentCoord.BLtoxy(pos.dNorth, pos.dEast, out N, out E);
+            double N = 0, E = 0;
+            HiMaxSys.CurrentCoord.BLtoxy(pos.dNorth, pos.dEast, ref N, ref E);
 
             Survey.Controls.CoordInputForm input = new Survey.Controls.CoordInputForm(new PointXY(N, E));
             input.AnchorPoint = listViewPoints.PointToScreen(new Point(listViewPoints.Width / 2, 0));
@@ -267,10 +267,10 @@ namespace PlanLine.Controls
             {
                 PointXY point = input.Pos;
 
-                double B, L;
+                double B = 0, L = 0;
                 // The dialog returns grid coordinates. They are converted back to latitude and
                 // longitude before being stored in Tag, so every Tag holds geographic values.
-                HiMaxSys.CurrentCoord.xytoBL(point.dNorth, point.dEast, out B, out L);
+                HiMaxSys.CurrentCoord.xytoBL(point.dNorth, point.dEast, ref B, ref L);
 
                 lvi.SubItems[1].Text = point.dNorth.ToString("O");
                 lvi.SubItems[2].Text = point.dEast.ToString("O");
@@ -335,8 +335,8 @@ namespace PlanLine.Controls
 
             PointXY pointB = input.Pos;
                 
-            double N, E;
-            HiMaxSys.CurrentCoord.xytoBL(pointB.dNorth, pointB.dEast, out N, out E);
+            double N = 0, E = 0;
+            HiMaxSys.CurrentCoord.xytoBL(pointB.dNorth, pointB.dEast, ref N, ref E);
 
             ListViewItem item = new ListViewItem();
             item.SubItems.AddRange(new string[] { pointB.dNorth.ToString("O"), pointB.dEast.ToString("O"), N.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true), E.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false) });
@@ -405,7 +405,7 @@ namespace PlanLine.Controls
 
         void buttonAdd_Click(object sender, EventArgs e)
         {
-            double N, E;
+            double N = 0, E = 0;
 
             Survey.Controls.CoordInputForm input = new Survey.Controls.CoordInputForm(new PointXY());
             input.AnchorPoint = listViewPoints.PointToScreen(new Point(listViewPoints.Width / 2, 0));
@@ -414,7 +414,7 @@ namespace PlanLine.Controls
 
             PointXY pointB = input.Pos;
             
-            HiMaxSys.CurrentCoord.xytoBL(pointB.dNorth, pointB.dEast, out N, out E);
+            HiMaxSys.CurrentCoord.xytoBL(pointB.dNorth, pointB.dEast, ref N, ref E);
 
             int count = listViewPoints.Items.Count;
 
@@ -460,7 +460,7 @@ namespace PlanLine.Controls
                 PointXY point = new PointXY();
                 // Library entries hold grid coordinates. They are converted to latitude and
                 // longitude in place in the new point, which becomes the row's Tag.
-                HiMaxSys.CurrentCoord.xytoBL(csbs[i].Coord.dNorth, csbs[i].Coord.dEast, out point.dNorth, out point.dEast);
+                HiMaxSys.CurrentCoord.xytoBL(csbs[i].Coord.dNorth, csbs[i].Coord.dEast, ref point.dNorth, ref point.dEast);
                 
                 // Each entry is numbered by the row count at the moment it is added, so numbering
                 // carries on after existing rows.

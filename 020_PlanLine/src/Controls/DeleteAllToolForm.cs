@@ -28,19 +28,19 @@ namespace PlanLine.Controls {
             // Theme colours are applied after InitializeComponent so they override the designer
             // and resource values; LinkColor is set too because LinkLabel ignores ForeColor for
             // link text.
-            this.lnkClose.BackColor = TalsaTecSys.themestyle.Backgroudcolor;
-            this.lnkClose.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
-            this.lnkClose.LinkColor = TalsaTecSys.themestyle.Text_forecolor;
-            this.lnkDelScreen.BackColor = TalsaTecSys.themestyle.Backgroudcolor;
-            this.lnkDelScreen.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
-            this.lnkDelScreen.LinkColor = TalsaTecSys.themestyle.Text_forecolor;
-            this.lnkDelAll.BackColor = TalsaTecSys.themestyle.Backgroudcolor;
-            this.lnkDelAll.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
-            this.lnkDelAll.LinkColor = TalsaTecSys.themestyle.Text_forecolor;
-            this.BackColor = TalsaTecSys.themestyle.Backgroudcolor;
-            this.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
-            this.lblMsg.BackColor = TalsaTecSys.themestyle.Backgroudcolor;
-            this.lblMsg.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
+            this.lnkClose.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+            this.lnkClose.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+            this.lnkClose.LinkColor = HiMaxSys.themestyle.Text_forecolor;
+            this.lnkDelScreen.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+            this.lnkDelScreen.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+            this.lnkDelScreen.LinkColor = HiMaxSys.themestyle.Text_forecolor;
+            this.lnkDelAll.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+            this.lnkDelAll.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+            this.lnkDelAll.LinkColor = HiMaxSys.themestyle.Text_forecolor;
+            this.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+            this.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+            this.lblMsg.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+            this.lblMsg.ForeColor = HiMaxSys.themestyle.Text_forecolor;
         }
 
         /// <summary>

@@ -25,22 +25,22 @@ namespace PlanLine.Controls
             nudSurveyChannelWidth.Value = (decimal)mChannelLine.ChannelSurveyWidth;
             numericUpDown1.Value = (decimal)mChannelLine.ChannelInterval;
 
-            pnlContent.BackColor = TalsaTecSys.themestyle.Backgroudcolor;
-            pnlContent.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
-            nudChannelWidth.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
-            nudChannelWidth.BackColor = TalsaTecSys.themestyle.Backgroudcolor;
-            nudSurveyChannelWidth.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
-            nudSurveyChannelWidth.BackColor = TalsaTecSys.themestyle.Backgroudcolor;
-            numericUpDown1.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
-            numericUpDown1.BackColor = TalsaTecSys.themestyle.Backgroudcolor;
+            pnlContent.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+            pnlContent.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+            nudChannelWidth.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+            nudChannelWidth.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+            nudSurveyChannelWidth.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+            nudSurveyChannelWidth.BackColor = HiMaxSys.themestyle.Backgroudcolor;
+            numericUpDown1.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+            numericUpDown1.BackColor = HiMaxSys.themestyle.Backgroudcolor;
 
             // Only labels are themed here; the input boxes were coloured individually above.
             foreach (Control item in pnlContent.Controls)
             {
                 if (!(item is Label))
                     continue;
-                item.ForeColor = TalsaTecSys.themestyle.Text_forecolor;
-                item.BackColor = TalsaTecSys.themestyle.Backgroudcolor;
+                item.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+                item.BackColor = HiMaxSys.themestyle.Backgroudcolor;
             }
         }
 

@@ -18,16 +18,16 @@ namespace PlanLine.Controls
             this.tb_rignWidth.Value = (decimal)this.line.VerticlaRightWidth;
             this.tb_leftWidth.Value = (decimal)this.line.VerticlaLeftWidth;
             this.tb_Jiange.Value = (decimal)this.line.VerticlaInterval;
-            this.panel1.ForeColor = HCollector.DataSturct.TalsaTecSys.themestyle.Text_forecolor;
-            this.panel1.BackColor = HCollector.DataSturct.TalsaTecSys.themestyle.Backgroudcolor;
+            this.panel1.ForeColor = HCollector.DataSturct.HiMaxSys.themestyle.Text_forecolor;
+            this.panel1.BackColor = HCollector.DataSturct.HiMaxSys.themestyle.Backgroudcolor;
             // Only direct children of panel1 are themed, and only labels and number boxes among
             // them.
             foreach (Control con in this.panel1.Controls)
             {
                 if (con is Label || con is NumericUpDown)
                 {
-                    con.ForeColor = HCollector.DataSturct.TalsaTecSys.themestyle.Text_forecolor;
-                    con.BackColor = HCollector.DataSturct.TalsaTecSys.themestyle.Backgroudcolor;
+                    con.ForeColor = HCollector.DataSturct.HiMaxSys.themestyle.Text_forecolor;
+                    con.BackColor = HCollector.DataSturct.HiMaxSys.themestyle.Backgroudcolor;
                 }
             }
         }

@@ -49,7 +49,7 @@ namespace PlanLine.FunctionClass
             base.MouseDownS(pos);
             // The handle coordinates are stored as plane x/y, so they are turned into
             // latitude/longitude before being mapped to the screen.
-            TalsaTecSys.CurrentCoord.xytoBL(ParlineAngleCoord.dNorth, ParlineAngleCoord.dEast, ref point.dNorth, ref point.dEast);
+            HiMaxSys.CurrentCoord.xytoBL(ParlineAngleCoord.dNorth, ParlineAngleCoord.dEast, ref point.dNorth, ref point.dEast);
             centerPoint = coordLayer.CoordToScreen(point);
             rect = new System.Drawing.Rectangle(centerPoint.X - 5, centerPoint.Y - 5, 10, 10);
             if (rect.Contains(pos))
@@ -58,7 +58,7 @@ namespace PlanLine.FunctionClass
                 args.PressType = SurveyLib.PressingType.MoveAngle;
                 return true;
             }
-            TalsaTecSys.CurrentCoord.xytoBL(CenterPointCoord.dNorth, CenterPointCoord.dEast, ref point.dNorth, ref point.dEast);
+            HiMaxSys.CurrentCoord.xytoBL(CenterPointCoord.dNorth, CenterPointCoord.dEast, ref point.dNorth, ref point.dEast);
             centerPoint = coordLayer.CoordToScreen(point);
             rect = new System.Drawing.Rectangle(centerPoint.X - 5, centerPoint.Y - 5, 10, 10);
             if (rect.Contains(pos))
@@ -67,7 +67,7 @@ namespace PlanLine.FunctionClass
                 args.PressType = SurveyLib.PressingType.MoveCenter;
                 return true;
             }
-            TalsaTecSys.CurrentCoord.xytoBL(ParlineInternalCoord.dNorth, ParlineInternalCoord.dEast, ref point.dNorth, ref point.dEast);
+            HiMaxSys.CurrentCoord.xytoBL(ParlineInternalCoord.dNorth, ParlineInternalCoord.dEast, ref point.dNorth, ref point.dEast);
             centerPoint = coordLayer.CoordToScreen(point);
             rect = new System.Drawing.Rectangle(centerPoint.X - 5, centerPoint.Y - 5, 10, 10);
             if (!rect.Contains(pos))
@@ -96,13 +96,13 @@ namespace PlanLine.FunctionClass
             switch (args.PressType)
             {
                 case SurveyLib.PressingType.MoveAngle:
-                    TalsaTecSys.CurrentCoord.xytoBL(CenterPointCoord.dNorth, CenterPointCoord.dEast, ref point.dNorth, ref point.dEast);
+                    HiMaxSys.CurrentCoord.xytoBL(CenterPointCoord.dNorth, CenterPointCoord.dEast, ref point.dNorth, ref point.dEast);
                     // The angle becomes the azimuth from the centre to the cursor, so the cursor
                     // marks the line direction.
-                    Angle = TalsaTecSys.CurrentCoord.Azimuth(point.dNorth, point.dEast, pos.dNorth, pos.dEast);
+                    Angle = HiMaxSys.CurrentCoord.Azimuth(point.dNorth, point.dEast, pos.dNorth, pos.dEast);
                     break;
                 case SurveyLib.PressingType.MoveCenter:
-                    TalsaTecSys.CurrentCoord.BLtoxy(pos.dNorth, pos.dEast, ref CenterPointCoord.dNorth, ref CenterPointCoord.dEast);
+                    HiMaxSys.CurrentCoord.BLtoxy(pos.dNorth, pos.dEast, ref CenterPointCoord.dNorth, ref CenterPointCoord.dEast);
                     break;
                 case SurveyLib.PressingType.MoveInter:
                     ls = Lines;
@@ -119,8 +119,8 @@ namespace PlanLine.FunctionClass
                 // The centre and spacing handles are moved by the drag in plane x/y, while the
                 // outline points are moved by the raw latitude/longitude difference.
                 case SurveyLib.PressingType.Parallel:
-                    TalsaTecSys.CurrentCoord.BLtoxy(pos.dNorth, pos.dEast, ref point.dNorth, ref point.dEast);
-                    TalsaTecSys.CurrentCoord.BLtoxy(args.PrePressCoord.dNorth, args.PrePressCoord.dEast, ref prePoint.dNorth, ref prePoint.dEast);
+                    HiMaxSys.CurrentCoord.BLtoxy(pos.dNorth, pos.dEast, ref point.dNorth, ref point.dEast);
+                    HiMaxSys.CurrentCoord.BLtoxy(args.PrePressCoord.dNorth, args.PrePressCoord.dEast, ref prePoint.dNorth, ref prePoint.dEast);
                     dy = point.dNorth - prePoint.dNorth;
                     dx = point.dEast - prePoint.dEast;
                     CenterPointCoord.dEast += dx;
@@ -164,7 +164,7 @@ namespace PlanLine.FunctionClass
             // because the line computation works in plane coordinates.
             for (int i = 0; i < basePoints.Length; i++)
             {
-                TalsaTecSys.CurrentCoord.BLtoxy(basePoints[i].dNorth, basePoints[i].dEast, ref basePoints[i].dNorth, ref basePoints[i].dEast);
+                HiMaxSys.CurrentCoord.BLtoxy(basePoints[i].dNorth, basePoints[i].dEast, ref basePoints[i].dNorth, ref basePoints[i].dEast);
             }
             AreaLine areaLine = new AreaLine();
             areaLine.AddRange(basePoints);
@@ -184,7 +184,7 @@ namespace PlanLine.FunctionClass
                     // Each point gets a new PointXY so that converting back to latitude/longitude
                     // does not overwrite the plane coordinates in the list.
                     pPointCoord = new PointXY();
-                    TalsaTecSys.CurrentCoord.xytoBL(item[j].dNorth, item[j].dEast, ref pPointCoord.dNorth, ref pPointCoord.dEast);
+                    HiMaxSys.CurrentCoord.xytoBL(item[j].dNorth, item[j].dEast, ref pPointCoord.dNorth, ref pPointCoord.dEast);
                     line.Add(pPointCoord);
                 }
                 lines.Add(line);

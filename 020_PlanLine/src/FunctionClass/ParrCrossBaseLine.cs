@@ -936,7 +936,7 @@ namespace PlanLine.FunctionClass
             // Type 5 opens the cross-only settings form, type 4 opens the parallel-only form, and
             // any other type opens the combined form.
             if (lineType == 5) return new CrossLineSetForm(this);
-            if (lineType == 4) return new ParLineSetForm(this);
+            if (lineType == 4) return new ParCrossLineSetForm(this);
             return new ParCrossLineSetForm(this);
         }
     }

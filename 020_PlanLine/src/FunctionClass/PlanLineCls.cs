@@ -816,7 +816,7 @@ namespace PlanLine.FunctionClass
         /// <param name="xb">终止坐标点的X分量</param>
         /// <param name="yb">终止坐标点的Y分量</param>
         /// <returns>两坐标点之间的直线距离</returns>
-        public double Distance(double xa, double ya, double xb, double yb)
+        public static double Distance(double xa, double ya, double xb, double yb)
         {
             return Math.Sqrt(Math.Pow(xa - xb, 2) + Math.Pow(ya - yb, 2));
         }
@@ -827,7 +827,7 @@ namespace PlanLine.FunctionClass
         /// <param name="pa">起始坐标点</param>
         /// <param name="pb">终止坐标点</param>
         /// <returns>两坐标点之间的直线距离</returns>
-        public double Distance(PointXY pa, PointXY pb)
+        public static double Distance(PointXY pa, PointXY pb)
         {
             return Distance(pa.dNorth,pa.dEast,pb.dNorth,pb.dEast);
         }

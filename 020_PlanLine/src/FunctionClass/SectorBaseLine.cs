@@ -366,7 +366,7 @@ namespace PlanLine.FunctionClass
 			IntervalAngle = 10.0;
 			InnerRadius = 5.0;
 			OutterRadius = 8.0;
-			InitEndCoords();
+			UpdateHandleCoords();
 		}
 	}
 }

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 
 using Collector;
-using Collector.CadExtend;
 
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
@@ -70,14 +69,14 @@ namespace PlanLine.FunctionClass
             // computed.
             for (int i = 0; i < points.Length; i++)
             {
-                TalsaTecSys.CurrentCoord.BLtoxy(points[i].dNorth, points[i].dEast, out points[i].dNorth, out points[i].dEast);
+                HiMaxSys.CurrentCoord.BLtoxy(points[i].dNorth, points[i].dEast, ref points[i].dNorth, ref points[i].dEast);
             }
 
             SemiPlineCls temp = new SemiPlineCls();
             temp.numsLinesBetween = numsCenterlLine;
             temp.AddRange(points);
 
-            temp.ComulateLine(out _left_right_lines);
+            temp.ComulateLine(ref _left_right_lines);
 
             int num = 0;
             if (_left_right_lines.Count > 1)
@@ -85,7 +84,7 @@ namespace PlanLine.FunctionClass
                 // CenterCoord is the point halfway along the second line, measured by mileage and
                 // kept in plane x/y. For example, a line 100 long gives the point at 50. It stays
                 // unset when fewer than two lines come back.
-                CenterCoord = CoordOperation.ComputeStartCoord(CoordOperation.ComulateMileage(_left_right_lines[1]) / 2, _left_right_lines[1], out num);
+                CenterCoord = CoordOperation.ComputeStartCoord(CoordOperation.ComulateMileage(_left_right_lines[1]) / 2, _left_right_lines[1], ref num);
             }
 
             long _current_line_num = 0;
@@ -101,7 +100,7 @@ namespace PlanLine.FunctionClass
                 for (int i = 0; i < _point_line.Length; i++)
                 {
                     PointXY point = new PointXY();
-                    TalsaTecSys.CurrentCoord.xytoBL(_point_line[i].dNorth, _point_line[i].dEast, out point.dNorth, out point.dEast);
+                    HiMaxSys.CurrentCoord.xytoBL(_point_line[i].dNorth, _point_line[i].dEast, ref point.dNorth, ref point.dEast);
                     centerline.Add(point);
                 }
 
@@ -119,7 +118,7 @@ namespace PlanLine.FunctionClass
 
             // CenterCoord is held in plane coordinates, so it is converted back to B/L before
             // projecting to the screen.
-            TalsaTecSys.CurrentCoord.xytoBL(CenterCoord.dNorth, CenterCoord.dEast, out node.dNorth, out node.dEast);
+            HiMaxSys.CurrentCoord.xytoBL(CenterCoord.dNorth, CenterCoord.dEast, ref node.dNorth, ref node.dEast);
 
             Point node_screen_pos = coordLayer.CoordToScreen(node);
 
@@ -149,7 +148,7 @@ namespace PlanLine.FunctionClass
                 PointXY start = new PointXY(1 / 2.0 * (BaseLines[0].dNorth + BaseLines[1].dNorth), 1 / 2.0 * (BaseLines[0].dEast + BaseLines[1].dEast));
                 PointXY node = new PointXY(1 / 2.0 * (BaseLines[2].dNorth + BaseLines[3].dNorth), 1 / 2.0 * (BaseLines[2].dEast + BaseLines[3].dEast));
 
-                double max = TalsaTecSys.CurrentCoord.Distance(start.dNorth, start.dEast, node.dNorth, node.dEast);
+                double max = HiMaxSys.CurrentCoord.Distance(start.dNorth, start.dEast, node.dNorth, node.dEast);
 
                 Line secondline = (Line)Lines[1];
                 double ratio = FunctionOfLine.msDistancePointToSegment(pos, secondline.LinePoints[0], secondline.LinePoints[1]);

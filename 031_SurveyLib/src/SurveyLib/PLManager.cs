@@ -69,6 +69,10 @@ namespace SurveyLib
         /// 当前是否可以Redo
         /// </summary>
         public bool CanRedo { get { return StackRedo.Count > 0; } }
+        /// <summary>
+        /// Whether the lines differ from the state last saved or loaded (or nothing was saved or loaded yet).
+        /// </summary>
+        public bool NeedSave { get { return oldpltemp == null || !CreateSnapshot().SequenceEqual(oldpltemp); } }
 
         /// <summary>
         /// 关键点对象线获取

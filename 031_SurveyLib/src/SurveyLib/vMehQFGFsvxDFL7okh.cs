@@ -23,7 +23,32 @@ namespace SurveyLib
         ParralLineCroDot,
         BaseLine,
         None,
-        AreaLine
+        AreaLine,
+        // The names the plan-line kinds (020) write and draw; values are saved as ints, so the ones above keep
+        // theirs. The renderers draw under another name what the models write: those names share a value.
+        vline,
+        cline,
+        rline,
+        hline,
+        eline,
+        line,
+        lline,
+        Straight = vline,
+        Parallel = cline,
+        ParallelPoint = rline,
+        ParallelAssist = hline,
+        ParallelAssistPoint = eline,
+        CrossAssist = line,
+        CrossAssistPoint = lline,
+        DoubleLine,
+        StraightLine = DoubleLine,
+        Area = AreaLine,
+        CENTERLINE = lline + 2,
+        Point,
+        Circle,
+        Arc,
+        Text,
+        Mark
     }
 
     public enum MarkLineShape
@@ -94,7 +119,34 @@ namespace SurveyLib
         settorInterval,
         setorStartAngle,
         setorEndAngle,
-        sectorCenter
+        sectorCenter,
+        // The names the plan-line kinds (020) press their handles under. The base class's whole-line drag
+        // (lineObject) and vertex drag (baseLineCoord) go on under the kinds' names for them.
+        pressParallLeftWidth,
+        pressParallRightWidth,
+        pressParallStart,
+        pressParallEnd,
+        pressParallLeftInterval,
+        pressParallRightInterval,
+        pressCrossStart,
+        pressCrossMove,
+        pressCrossEnd,
+        pressCrossLeft,
+        pressCrossRight,
+        pressCrossandParal = baseLineCoord,
+        MoveAngle = pressCrossRight + 1,
+        MoveCenter,
+        MoveInter,
+        Parallel = lineObject,
+        Inter = baseLineCoord,
+        ScopeInInsert = MoveInter + 1,
+        ScopeOutInsert,
+        ScopeRotateInterval,
+        ScopeRotateLeft,
+        ScopeRotateRight,
+        ScopeMove,
+        Move = lineObject,
+        SEMI_BASELINE_MID = ScopeMove + 1
     }
     #endregion
 

@@ -22,7 +22,7 @@ namespace HCollector.DataSturct
         /// 30.12345678°N, 30°07.407407'N, 30°07'24.4444"N; NumberOnly gives the signed degrees and Radian
         /// the signed radians, both without letter.
         /// </summary>
-        public static string ToFormatCoord(double degrees, CoordUnits unit, bool isLat)
+        public static string ToFormatCoord(this double degrees, CoordUnits unit, bool isLat)
         {
             if (unit == CoordUnits.NumberOnly || unit == CoordUnits.Radian)
             {
