@@ -30,9 +30,10 @@ namespace PlanLine
         #region Line tools
 
         /// <summary>
-        /// Starts the tool of a line kind: a new line of that kind (its type is the tool) and its set form, hosted
-        /// in the drawing container. Points clicked on the chart or typed in the container go to the form, the
-        /// form's points show on the layout layer, and saving the form adds the line to the plan lines.
+        /// Starts the tool of a line kind: a new line of that kind (its type is the tool) and its set form, shown
+        /// by the window. Points clicked on the chart go to the form, the form's points show on the layout layer,
+        /// and the form saves the line when it closes (PlanDrawForm), which adds it to the plan lines. (038's
+        /// DrawPLContainer, the form's host in the draw-line tool, can't be built: its hidden table.)
         /// </summary>
         protected void ShowLineLayouForm(DrawLineOperation operation)
         {
@@ -48,24 +49,22 @@ namespace PlanLine
             planDrawform.DataChangeEventHander += new EventHandler<BaseLineArgs>(lineSetForm_DataChangeEventHander);
             planDrawform.LinePointsChanged += new PlanDrawForm.LinePointsChangedHandler(LinePoints_Changed);
             planDrawform.FormClosed += new FormClosedEventHandler(ToolForm_Closed);
+            planDrawform.FormClosed += new FormClosedEventHandler(LineToolForm_FormClosed);
             currentToolForm = planDrawform;
             LineLayoutLayer_Init();
 
-            PlanDrawContainer = new DrawPLContainer();
-            PlanDrawContainer.ChildForm = planDrawform;
-            PlanDrawContainer.LinePointAdd += new DrawPLContainer.LinePointAddHandler(planDrawform.AddPoint);
-            PlanDrawContainer.LinePointsAddComplete += new DrawPLContainer.LinePointsAddCompleteHandler(planDrawform.Save);
-            PlanDrawContainer.FormClosed += new FormClosedEventHandler(PlanDrawContainer_FormClosed);
-            PlanDrawContainer.Owner = this;
-            PlanDrawContainer.StartPosition = FormStartPosition.CenterScreen;
-            PlanDrawContainer.Show();
+            planDrawform.FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            planDrawform.Owner = this;
+            planDrawform.StartPosition = FormStartPosition.Manual;
+            planDrawform.Location = WorkAreaToScreen(new Point(workArea.Right - planDrawform.Width - 10, workArea.Top + 10));
+            planDrawform.Show();
 
             // Clicks on the chart now pick the line's points.
             chartLayersViewer.Operation = Operation.Line;
         }
 
-        /// <summary>The drawing container closed: its points leave the chart and the default tool comes back.</summary>
-        private void PlanDrawContainer_FormClosed(object sender, FormClosedEventArgs e)
+        /// <summary>The line tool's form closed: its points leave the chart and the default tool comes back.</summary>
+        private void LineToolForm_FormClosed(object sender, FormClosedEventArgs e)
         {
             LineLayoutLayer_Dispose();
             RestoreDefaultTool();
