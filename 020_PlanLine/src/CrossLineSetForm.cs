@@ -78,8 +78,10 @@ namespace PlanLine
             // Every new point resets the range to the whole line, from 0 to its full length. Any
             // start or end typed before this is overwritten.
             double mileage = CoordOperation.ComulateBLMileage(baseline.BaseLines);
-            nudStart.Text = Convert.ToString(0);
-            nudEnd.Text = Convert.ToString(mileage);
+            // Numbers go to the boxes through Value: under Mono a NumericUpDown that has shown keeps its
+            // Value when its Text is set in code.
+            nudStart.Value = 0;
+            nudEnd.Value = (decimal)mileage;
             OnLinePointsChanged(this, baseline.BaseLines);
         }
 

@@ -64,10 +64,12 @@ namespace PlanLine
             // the default ranges, so both start fields reset to 0 and both end fields are set to
             // the full length.
             double m = CoordOperation.ComulateBLMileage((PointXY[])baseline.BaseLines);
-            this.tbxNewMileage.Text = 0.ToString();
-            this.tbxParStart.Text = 0.ToString();
-            this.tbxParEnd.Text = m.ToString();
-            this.tbxNewStart.Text = m.ToString();
+            // Numbers go to the boxes through Value: under Mono a NumericUpDown that has shown keeps its
+            // Value when its Text is set in code.
+            this.tbxNewMileage.Value = 0;
+            this.tbxParStart.Value = 0;
+            this.tbxParEnd.Value = (decimal)m;
+            this.tbxNewStart.Value = (decimal)m;
             OnLinePointsChanged(this, baseline.BaseLines);
         }
 

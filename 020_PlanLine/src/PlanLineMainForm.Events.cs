@@ -134,17 +134,18 @@ namespace PlanLine
             }
             else if (deleteForm.ToolResult == DeleteAllToolForm.DeleteLineResult.DeleteScreen)
             {
-                // Closed ring of five points: the four window corners, then the first corner
-                // repeated so the polygon ends where it starts.
+                // Closed ring of five points: the four corners of the chart on screen, then the first
+                // corner repeated so the polygon ends where it starts.
                 PointXY[] chooseRegion = new PointXY[5];
-                chooseRegion[0] = this.chartLayersViewer.Map.PointPositionOnMap(new Point(this.Left,
-                this.Top));
-                chooseRegion[1] = this.chartLayersViewer.Map.PointPositionOnMap(new Point(this.Right,
-                this.Top));
-                chooseRegion[2] = this.chartLayersViewer.Map.PointPositionOnMap(new Point(this.Right,
-                this.Bottom));
-                chooseRegion[3] = this.chartLayersViewer.Map.PointPositionOnMap(new Point(this.Left,
-                this.Bottom));
+                Rectangle screen = this.chartLayersViewer.ClientRectangle;
+                chooseRegion[0] = this.chartLayersViewer.Map.PointPositionOnMap(new Point(screen.Left,
+                screen.Top));
+                chooseRegion[1] = this.chartLayersViewer.Map.PointPositionOnMap(new Point(screen.Right,
+                screen.Top));
+                chooseRegion[2] = this.chartLayersViewer.Map.PointPositionOnMap(new Point(screen.Right,
+                screen.Bottom));
+                chooseRegion[3] = this.chartLayersViewer.Map.PointPositionOnMap(new Point(screen.Left,
+                screen.Bottom));
                 chooseRegion[4] = chooseRegion[0];
                 // Count is read again on every pass, so removing an item shortens the loop while
                 // it runs.

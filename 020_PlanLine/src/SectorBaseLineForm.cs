@@ -256,9 +256,11 @@ namespace PlanLine
             else if (rdbCartesian.Checked)//XY坐标下
 
             {
-                nudCenterNorth.Text = line.CenterCoord.dNorth.ToString();
+                // Numbers go to the boxes through Value: under Mono a NumericUpDown that has shown keeps its
+                // Value when its Text is set in code.
+                nudCenterNorth.Value = (decimal)line.CenterCoord.dNorth;
 
-                nudCenterEast.Text = line.CenterCoord.dEast.ToString();
+                nudCenterEast.Value = (decimal)line.CenterCoord.dEast;
 
             }
         }

@@ -174,10 +174,10 @@ namespace PlanLine
 
         #region Start and close
 
-        /// <summary>The project's background map (its DXF and depth files) on the map layer.</summary>
+        /// <summary>The project's background map (its DXF and depth files), which the map layer draws.</summary>
         private void InitMapLayer()
         {
-            PlanLineLayer.CanShow = proMapLayerData.LoadData();
+            proMapLayerData.LoadData();
         }
 
         /// <summary>The window closes unless its tool window refuses to.</summary>
