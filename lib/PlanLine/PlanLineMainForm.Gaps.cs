@@ -256,8 +256,8 @@ namespace PlanLine
         private static Point FZK2supDMS8I3pu2TCG(CoordinateLayer layer, PointXY pos) { return layer.CoordToScreen(pos); }
         private static Operation vyr5q1p31fabq4mtrrC(LayerViewer viewer) { return viewer.Operation; }
         private static void bQ1XdupWirqqo4AI2jL(LayerViewer viewer, Operation operation) { viewer.SetOperation(operation); }
-        /// <summary>The cursor layer (the selection box) is drawn again.</summary>
-        private static void wowlo6pnsIKf4bTO1Pa(LayerViewer viewer) { viewer.ChartMouseMove(); }
+        /// <summary>The chart is drawn again (a line just selected shows its handles), the selection box on it.</summary>
+        private static void wowlo6pnsIKf4bTO1Pa(LayerViewer viewer) { viewer.Refresh(); viewer.ChartMouseMove(); }
         private static void i4IMpF2pLx7KSgt5PW5(LayerViewer viewer) { viewer.Refresh(); }
         private static void V4aLttpOQ3EZC6y1Wfw(LayerViewer viewer) { viewer.Invalidate(); }
         private static bool APYt1xSZqQuoDFjRhYy(LayerViewer viewer) { return viewer.IsDisposed; }
