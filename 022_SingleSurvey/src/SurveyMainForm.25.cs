@@ -62,7 +62,7 @@ namespace SingleSurvey
                 // line the catch is cleared.
                 if (CatchPlanLine.Container == baseline)
                 {
-                    Line l = (SurveyLib.Line)baseline[CatchPlanLine.addNum];
+                    Line l = (SurveyLib.Line)baseline.CatchLine(CatchPlanLine.addNum);
                     CatchPlanLine = l == null ? null : (SurveyLib.Line)l.Clone();
                     planLineLayer.CatchPlanLine = CatchPlanLine;
                 }
@@ -151,10 +151,12 @@ namespace SingleSurvey
                 if (statusForm != null)
                     UpXC64cQ26Nx6bbfFJu(statusForm, CO5Asbcbe2cRiJeoeBP(this, new Point(workArea.Right - ihBcLePN2LxMMfJgLYA(statusForm), workArea.Top)));
 
+#if LINE_TOOL_2
                 // The line tool window is centred horizontally over the work area, shifted 40
                 // pixels left and 5 pixels down from the top.
                 if (lineToolForm != null)
                     UpXC64cQ26Nx6bbfFJu(lineToolForm, CO5Asbcbe2cRiJeoeBP(this, new Point(workArea.Left + workArea.Width / 2 - ihBcLePN2LxMMfJgLYA(lineToolForm) / 2 - 40, workArea.Top + 5)));
+#endif
                 mousePoint = Khl6AWTu6NgJrw9gfUf(chartLayersViewer);
             }
         }
@@ -163,10 +165,12 @@ namespace SingleSurvey
         {
             if (POZQH8PP8Q909iiUDw5(this))
             {
+#if LINE_TOOL_2
                 if (lineToolForm != null)
                 {
                     UpXC64cQ26Nx6bbfFJu(lineToolForm, CO5Asbcbe2cRiJeoeBP(this, new Point(workArea.Left + workArea.Width / 2 - ihBcLePN2LxMMfJgLYA(lineToolForm) / 2 - 40, workArea.Top + 5)));
                 }
+#endif
                 if (statusForm != null)
                 {
                     // The status window height follows the work area height before it is

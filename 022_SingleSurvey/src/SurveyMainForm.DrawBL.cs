@@ -17,7 +17,7 @@ namespace SingleSurvey
 		{
 			toolStripButtonDrawLine.Checked = false;
 			toolStripButtonLayout.Checked = true;
-			ShowLineLayouForm(DrawLineOperation.Line);
+			ShowLineLayouForm(DrawLineOperation.DoPlanLine);
 			// The chosen menu item is kept in Tag and its image and text shown on the layout
 			// button, so the button reflects the active mode.
 			toolStripButtonLayout.Tag = sender;
@@ -29,7 +29,7 @@ namespace SingleSurvey
 		{
 			toolStripButtonDrawLine.Checked = false;
 			toolStripButtonLayout.Checked = true;
-			ShowLineLayouForm(DrawLineOperation.DrawAlongRoad);
+			ShowLineLayouForm(DrawLineOperation.DoPlanLine);
 			toolStripButtonLayout.Tag = sender;
 			toolStripButtonLayout.Image = ((ToolStripMenuItem)sender).Image;
 			toolStripButtonLayout.Text = ((ToolStripMenuItem)sender).Text;
@@ -37,9 +37,9 @@ namespace SingleSurvey
 
 		protected void LineLayoutLayer_MouseMove(PointXY pos)
 		{
-			if (CxW0cmdp1y != null)
+			if (drawPLContainer != null)
 			{
-				CxW0cmdp1y.MoveMouse(pos);
+				drawPLContainer.CurPosition = pos;
 			}
 			chartLayersViewer.TopLayer.Tag = pos;
 			chartLayersViewer.ShowTrack();

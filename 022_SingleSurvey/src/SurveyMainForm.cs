@@ -281,27 +281,27 @@ namespace SingleSurvey
 			// holds anything else, no branch matches and the click does nothing.
 			if (toolStripButtonLayout.Tag == toolStripMenuItemChannel)
 			{
-				ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DrawChennal);
+				ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DoChannelLine);
 			}
 			else if (toolStripButtonLayout.Tag == toolStripMenuItemArea)
 			{
-				ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DrawPoly);
+				ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DoAreaLine);
 			}
 			else if (toolStripButtonLayout.Tag == toolStripMenuItemParallel)
 			{
-				ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DrawParallell);
+				ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DoParallelLine);
 			}
 			else if (toolStripButtonLayout.Tag == toolStripMenuItemVerticlal)
 			{
-				ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DrawVerticalPencil);
+				ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DoVerticlalLine);
 			}
 			else if (toolStripButtonLayout.Tag == toolStripMenuItemSector)
 			{
-				ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DrawSector);
+				ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DoSectorLine);
 			}
 			else if (toolStripButtonLayout.Tag == toolStripMenuItemSemi)
 			{
-				ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DrawSemicricle);
+				ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DoSemiLine);
 			}
 		}
 
@@ -312,7 +312,7 @@ namespace SingleSurvey
 			// unchecks free drawing.
 			toolStripButtonDrawLine.Checked = false;
 			toolStripButtonLayout.Checked = true;
-			ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DrawChennal);
+			ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DoChannelLine);
 			// The Tag, text and image are copied only after the tool has been shown. From then on
 			// the layout button repeats this same choice and shows the chosen item's caption and
 			// icon.
@@ -330,7 +330,7 @@ namespace SingleSurvey
 			// remembers the Area item.
 			toolStripButtonDrawLine.Checked = false;
 			toolStripButtonLayout.Checked = true;
-			ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DrawPoly);
+			ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DoAreaLine);
 			toolStripButtonLayout.Tag = sender;
 			toolStripButtonLayout.Text = ((ToolStripMenuItem)sender).Text;
 			toolStripButtonLayout.Image = ((ToolStripMenuItem)sender).Image;
@@ -343,7 +343,7 @@ namespace SingleSurvey
 			// remembers the Parallel item.
 			toolStripButtonDrawLine.Checked = false;
 			toolStripButtonLayout.Checked = true;
-			ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DrawParallell);
+			ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DoParallelLine);
 			toolStripButtonLayout.Tag = sender;
 			toolStripButtonLayout.Text = ((ToolStripMenuItem)sender).Text;
 			toolStripButtonLayout.Image = ((ToolStripMenuItem)sender).Image;
@@ -356,7 +356,7 @@ namespace SingleSurvey
 			// and remembers this menu item.
 			toolStripButtonDrawLine.Checked = false;
 			toolStripButtonLayout.Checked = true;
-			ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DrawVerticalPencil);
+			ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DoVerticlalLine);
 			toolStripButtonLayout.Tag = sender;
 			toolStripButtonLayout.Text = ((ToolStripMenuItem)sender).Text;
 			toolStripButtonLayout.Image = ((ToolStripMenuItem)sender).Image;

@@ -26,13 +26,15 @@ namespace SingleSurvey
         /// <summary>
         /// Joins the start-up: when the window loads, its map, layers, grid, plan lines and marks are set up
         /// (SurveyMainForm_Load), then the survey lines are read and the devices opened (InitLayoutEvent), and
-        /// the tool bar icons follow the theme (InitIconTheme).
+        /// the tool bar icons follow the theme (InitIconTheme); the chart's mouse moves reach the window's tools
+        /// (SurveyMainForm.23.cs).
         /// </summary>
         private void SetEvent()
         {
             Load += new EventHandler(SurveyMainForm_Load);
             Load += new EventHandler(delegate { InitLayoutEvent(); });
             Load += new EventHandler(InitIconTheme);
+            chartLayersViewer.MouseMove += new MouseEventHandler(chartLayersViewer_MouseMove);
         }
 
         /// <summary>While the window lives (the dongle watchers' loop condition).</summary>
