@@ -98,6 +98,7 @@ namespace SingleSurvey
 
         protected override void OnClosed(EventArgs e)
         {
+#if STATUS_FORM
             if (statusForm != null)
             {
                 // The status form is detached from theme changes before it is disposed, so no
@@ -106,6 +107,7 @@ namespace SingleSurvey
                 statusForm.Dispose();
                 statusForm = null;
             }
+#endif
 
             if (chartLayersViewer != null)
             {
@@ -138,10 +140,12 @@ namespace SingleSurvey
             // exists.
             if (this.Visible)
             {
+#if STATUS_FORM
                 if (statusForm != null)
                 {
                     currentToolFormWidth = this.Width - statusForm.Width;
                 }
+#endif
             }
             base.OnSizeChanged(e);
         }
@@ -222,8 +226,10 @@ namespace SingleSurvey
         protected void CoordinateLayer_ScaleChanged(object sender, EventArgs e)
         {
             // The scale display is only updated once the status form exists.
+#if STATUS_FORM
             if (statusForm != null)
                 statusForm.SetScale((int)chartLayersViewer.CoordinateLayer.CurrentScale);
+#endif
         }
 
         /// <summary>

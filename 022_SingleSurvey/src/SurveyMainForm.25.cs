@@ -76,8 +76,10 @@ namespace SingleSurvey
 
         private void statusForm_VisibleChanged(object sender, EventArgs e)
         {
+#if STATUS_FORM
             if (statusForm != null)
                 LedRDNCfMwgp1GDRSf9(statusForm, POZQH8PP8Q909iiUDw5(this));
+#endif
 
             if (currentToolForm != null)
                 LedRDNCfMwgp1GDRSf9(currentToolForm, POZQH8PP8Q909iiUDw5(this));
@@ -148,8 +150,10 @@ namespace SingleSurvey
             if (POZQH8PP8Q909iiUDw5(this))
             {
                 // The status window is kept flush with the right edge and top of the work area.
+#if STATUS_FORM
                 if (statusForm != null)
                     UpXC64cQ26Nx6bbfFJu(statusForm, CO5Asbcbe2cRiJeoeBP(this, new Point(workArea.Right - ihBcLePN2LxMMfJgLYA(statusForm), workArea.Top)));
+#endif
 
 #if LINE_TOOL_2
                 // The line tool window is centred horizontally over the work area, shifted 40
@@ -171,6 +175,7 @@ namespace SingleSurvey
                     UpXC64cQ26Nx6bbfFJu(lineToolForm, CO5Asbcbe2cRiJeoeBP(this, new Point(workArea.Left + workArea.Width / 2 - ihBcLePN2LxMMfJgLYA(lineToolForm) / 2 - 40, workArea.Top + 5)));
                 }
 #endif
+#if STATUS_FORM
                 if (statusForm != null)
                 {
                     // The status window height follows the work area height before it is
@@ -178,6 +183,7 @@ namespace SingleSurvey
                     keQ14Ycd8rFCS7LHF8T(statusForm, workArea.Height);
                     UpXC64cQ26Nx6bbfFJu(statusForm, CO5Asbcbe2cRiJeoeBP(this, new Point(workArea.Right - ihBcLePN2LxMMfJgLYA(statusForm), workArea.Top)));
                 }
+#endif
             }
             // int.MaxValue marks that no previous size value has been recorded yet, so the first
             // call seeds it from the current size and the ratio comes out as 1.

@@ -105,7 +105,10 @@ namespace SingleSurvey
 		protected List<Collector.ChartLayer> chartLayerList;
 		protected List<Collector.ChartLayer> chartLayerListDefult;
 		private System.Threading.Thread secondThread;
+#if STATUS_FORM
+		// The status window of other versions (Controls/StatusForm*.cs, kept out of the build; nothing creates it).
 		protected SingleSurvey.Controls.StatusForm statusForm;
+#endif
 		private bool pointFlag;
 		private Point savedPoint;
 		private SurveyMainForm.SurveyEventHandler surveyHandler;
