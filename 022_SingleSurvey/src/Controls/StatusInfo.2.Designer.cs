@@ -201,7 +201,7 @@ namespace SingleSurvey.Controls
                 }
             }
 
-            this.xQtAfaoXmK.Rows.Clear();
+            this.infoGridView.Rows.Clear();
             for (int i = 0; i < SelectedInfo.Count; i++)
             {
                 #region 设置每一行的信息
@@ -210,12 +210,12 @@ namespace SingleSurvey.Controls
 
                 if (i == 0)
                 {
-                    m44AUwJhE8 = "Init";
-                    McwAkoB6qK = "Init";
+                    sizeSelectState = "Init";
+                    colorSelectState = "Init";
                 }
                 IsDogEnable = true;
 
-                foreach (System.Reflection.FieldInfo fieldInfo in laGAK11pOG)
+                foreach (System.Reflection.FieldInfo fieldInfo in hFields)
                 {
                     if (fieldInfo.Name == SelectedInfo[i].Name.ToString())
                     {
@@ -234,9 +234,9 @@ namespace SingleSurvey.Controls
                         }
 
                         //添加数据行
-                        xQtAfaoXmK.Rows.Add(_dataRow);
-                        xQtAfaoXmK.Rows[i].Cells[0].Value = SelectedInfo[i].Text;
-                        xQtAfaoXmK.Rows[i].Cells[1].Value = "--";
+                        infoGridView.Rows.Add(_dataRow);
+                        infoGridView.Rows[i].Cells[0].Value = SelectedInfo[i].Text;
+                        infoGridView.Rows[i].Cells[1].Value = "--";
                         break;
                     }
                 }
@@ -250,12 +250,12 @@ namespace SingleSurvey.Controls
 
         private void ApplyRowStyle(StatusInfo.SelectType e)
         {
-            if (this.xQtAfaoXmK.SelectedRows.Count > 0)
+            if (this.infoGridView.SelectedRows.Count > 0)
             {
-                foreach (DataGridViewRow item in this.xQtAfaoXmK.SelectedRows)
+                foreach (DataGridViewRow item in this.infoGridView.SelectedRows)
                 {
                     #region 遍历 查找字段
-                    foreach (System.Reflection.FieldInfo fieldInfo in laGAK11pOG)
+                    foreach (System.Reflection.FieldInfo fieldInfo in hFields)
                     {
                         if (item.Index > -1 && item.Index < SelectedInfo.Count && fieldInfo.Name == SelectedInfo[item.Index].Name.ToString())
                         {
@@ -271,13 +271,13 @@ namespace SingleSurvey.Controls
                             switch (e)
                             {
                                 case SelectType.SizeSelect:
-                                    conditionPara.fontSize = Convert.ToSingle(this.Vi2ASohuEE.Text);
+                                    conditionPara.fontSize = Convert.ToSingle(this.itemComboBox.Text);
                                     break;
                                 case SelectType.ColorSelect:
-                                    conditionPara.fontColor = this.FF7AurupWh.SelectedColor;
+                                    conditionPara.fontColor = this.colorPicker.Color;
                                     break;
                                 case SelectType.CheckBold:
-                                    if (Tj6AXn8ECm.Checked)
+                                    if (optionCheckBox.Checked)
                                     {
                                         _temp = FontStyle.Bold;
                                     }
@@ -305,26 +305,26 @@ namespace SingleSurvey.Controls
 
         private void ColorPicker_SelectedColorChanged(object e, EventArgs i)
         {
-            if (this.FF7AurupWh.Text != "")
+            if (this.colorPicker.Text != "")
             {
-                if (this.McwAkoB6qK == "确定")
+                if (this.colorSelectState == "确定")
                 {
                     ApplyRowStyle(StatusInfo.SelectType.ColorSelect);
                 }
             }
-            this.McwAkoB6qK = "确定";
+            this.colorSelectState = "确定";
         }
 
         private void SizeComboBox_TextChanged(object e, EventArgs i)
         {
-            if (this.m44AUwJhE8 == "确定")
+            if (this.sizeSelectState == "确定")
             {
-                if (this.Vi2ASohuEE.Text != "")
+                if (this.itemComboBox.Text != "")
                 {
                     ApplyRowStyle(StatusInfo.SelectType.SizeSelect);
                 }
             }
-            this.m44AUwJhE8 = "确定";
+            this.sizeSelectState = "确定";
         }
 
         private void BoldCheckBox_CheckedChanged(object e, EventArgs i)
@@ -334,7 +334,7 @@ namespace SingleSurvey.Controls
 
         private void ClearGridSelection(object e, EventArgs i)
         {
-            this.xQtAfaoXmK.ClearSelection();
+            this.infoGridView.ClearSelection();
         }
     }
 }

@@ -73,7 +73,7 @@ namespace SingleSurvey.Controls
             this.toolButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             resources.ApplyResources(this.toolButton, alf.ez(19636));
             this.toolButton.Name = alf.ez(19636);
-            this.toolButton.Click += new System.EventHandler(this.toolButton_Click);
+            this.toolButton.Click += new System.EventHandler(this.tmiUneditable_Click);
             // 
             // toolLabel
             // 
@@ -102,7 +102,7 @@ namespace SingleSurvey.Controls
                 resources.GetString(alf.ez(22396)), resources.GetString(alf.ez(22444)), resources.GetString(alf.ez(22492)), resources.GetString(alf.ez(22540)),
                 resources.GetString(alf.ez(22588)), resources.GetString(alf.ez(22636)), resources.GetString(alf.ez(22684)) });
             this.itemComboBox.Name = alf.ez(19698);
-            this.itemComboBox.SelectedIndexChanged += new System.EventHandler(this.itemComboBox_SelectedIndexChanged);
+            this.itemComboBox.SelectedIndexChanged += new System.EventHandler(this.SizeComboBox_TextChanged);
             // 
             // secondToolLabel
             // 
@@ -150,7 +150,7 @@ namespace SingleSurvey.Controls
             this.infoGridView.RowsDefaultCellStyle = rowsCellStyle;
             this.infoGridView.RowTemplate.Height = 23;
             this.infoGridView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.infoGridView.SelectionChanged += new System.EventHandler(this.infoGridView_SelectionChanged);
+            this.infoGridView.SelectionChanged += new System.EventHandler(this.OnItemChanged);
             // 
             // nameColumn
             // 
@@ -236,7 +236,7 @@ namespace SingleSurvey.Controls
             this.optionCheckBox.BackColor = System.Drawing.Color.White;
             this.optionCheckBox.Name = alf.ez(23252);
             this.optionCheckBox.UseVisualStyleBackColor = false;
-            this.optionCheckBox.CheckedChanged += new System.EventHandler(this.optionCheckBox_CheckedChanged);
+            this.optionCheckBox.CheckedChanged += new System.EventHandler(this.BoldCheckBox_CheckedChanged);
             // 
             // colorPicker
             // 
@@ -245,7 +245,7 @@ namespace SingleSurvey.Controls
             resources.ApplyResources(this.colorPicker, alf.ez(13506));
             this.colorPicker.Pivot = true;
             this.colorPicker.Name = alf.ez(13506);
-            this.colorPicker.ColorChanged += new System.EventHandler(this.colorPicker_ColorChanged);
+            this.colorPicker.ColorChanged += new System.EventHandler(this.ColorPicker_SelectedColorChanged);
             // 
             // infoLabel
             // 
@@ -269,7 +269,7 @@ namespace SingleSurvey.Controls
             this.TopMost = true;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.StatusInfo_FormClosing);
             this.Load += new System.EventHandler(this.StatusInfo_Load);
-            this.VisibleChanged += new System.EventHandler(this.StatusInfo_VisibleChanged);
+            this.VisibleChanged += new System.EventHandler(this.UpdateRow);
             this.toolStrip.ResumeLayout(false);
             this.toolStrip.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.infoGridView)).EndInit();

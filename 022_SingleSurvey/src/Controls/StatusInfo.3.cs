@@ -29,18 +29,18 @@ namespace SingleSurvey.Controls
         void updateHeading()
         {
             double v = 0;
-            if (lcjAb7KEkD.Heading != null)
+            if (m_SurveyInfo.Heading != null)
             {
                 // Flag holds the Environment.TickCount of the last heading fix, so a fix older
                 // than 2000 ms counts as stale. The subtraction stays correct across the TickCount
                 // wrap because both values are ints.
-                if ((Environment.TickCount - ((HeadingInfo)lcjAb7KEkD.Heading).Flag) < 2000)
+                if ((Environment.TickCount - ((HeadingInfo)m_SurveyInfo.Heading).Flag) < 2000)
                 {
-                    v = ((HeadingInfo)lcjAb7KEkD.Heading).Heading;
+                    v = ((HeadingInfo)m_SurveyInfo.Heading).Heading;
                     // With true north selected, the azimuth offset is subtracted from the magnetic
                     // heading. The result can fall below zero and is wrapped back into range
                     // below.
-                    if (HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.TruthNorth)
+                    if (HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.TrueNorth)
                         v -= azimuthOffset;
                     //真北修正
                 
@@ -52,7 +52,7 @@ namespace SingleSurvey.Controls
                     if (v > 360)
                         v -= 360;
 
-                    HeadingInfo.HeadingQuality q = ((HeadingInfo)lcjAb7KEkD.Heading).Quality;
+                    HeadingInfo.HeadingQuality q = ((HeadingInfo)m_SurveyInfo.Heading).Quality;
                     foreach (BaseStruct q1 in SelectedInfo)
                     {
                         // Number indexes both SelectedInfo and the grid rows. Entries outside the
@@ -67,23 +67,23 @@ namespace SingleSurvey.Controls
                             // are the same object.
                             SelectedInfo[q1.Number].Value = v;
                             SelectedInfo[q1.Number].ViewValue = v.ToString("") + "";
-                            xQtAfaoXmK.Rows[q1.Number].Cells[1].Value = q1.ViewValue;
+                            infoGridView.Rows[q1.Number].Cells[1].Value = q1.ViewValue;
 
                             // Qualities 2 and 8 are both shown as the GPS-derived heading source.
                             // On an integrated device the label is replaced with the integrated
                             // speed source.
                             if ((q == (HeadingInfo.HeadingQuality)2) || (q == (HeadingInfo.HeadingQuality)8))
                             {
-                                xQtAfaoXmK.Rows[q1.Number].Cells[0].Value = Res.Gps2;
+                                infoGridView.Rows[q1.Number].Cells[0].Value = Properties.Resources.Gps2;
                                 if (HiMaxSys.ProjectTask.IsIntegratedDeviece)
-                                    xQtAfaoXmK.Rows[q1.Number].Cells[0].Value = Res.IntelocSpeed;
+                                    infoGridView.Rows[q1.Number].Cells[0].Value = Properties.Resources.IntelocSpeed;
                             }
                             else if (q == (HeadingInfo.HeadingQuality)4)
-                                xQtAfaoXmK.Rows[q1.Number].Cells[0].Value = Res.Manual;
+                                infoGridView.Rows[q1.Number].Cells[0].Value = Properties.Resources.Manual;
                             else if (q == (HeadingInfo.HeadingQuality)16)
-                                xQtAfaoXmK.Rows[q1.Number].Cells[0].Value = Res.Inteloc;
+                                infoGridView.Rows[q1.Number].Cells[0].Value = Properties.Resources.Inteloc;
                             else
-                                xQtAfaoXmK.Rows[q1.Number].Cells[0].Value = Res.Magnetic;
+                                infoGridView.Rows[q1.Number].Cells[0].Value = Properties.Resources.Magnetic;
                         }
                     }
                 }
@@ -100,8 +100,8 @@ namespace SingleSurvey.Controls
                             SelectedInfo[q1.Number].ViewValue = "";
                             // A stale heading falls back to the magnetic label with an empty
                             // value, whatever source was shown before.
-                            xQtAfaoXmK.Rows[q1.Number].Cells[0].Value = Res.Magnetic;
-                            xQtAfaoXmK.Rows[q1.Number].Cells[1].Value = q1.ViewValue;
+                            infoGridView.Rows[q1.Number].Cells[0].Value = Properties.Resources.Magnetic;
+                            infoGridView.Rows[q1.Number].Cells[1].Value = q1.ViewValue;
                         }
                     }
                 }
@@ -110,11 +110,11 @@ namespace SingleSurvey.Controls
 
         void updateRPH()
         {
-            if (lcjAb7KEkD.RPH != null)
+            if (m_SurveyInfo.RPH != null)
             {
                 // RPH data is treated as stale after 1000 ms, which is a tighter window than the
                 // heading's 2000 ms.
-                if ((Environment.TickCount - ((RPHInfo)lcjAb7KEkD.RPH).Flag) < 1000)
+                if ((Environment.TickCount - ((RPHInfo)m_SurveyInfo.RPH).Flag) < 1000)
                 {
                     foreach (BaseStruct q1 in SelectedInfo)
                     {       
@@ -124,33 +124,33 @@ namespace SingleSurvey.Controls
                         switch (q1.Name)
                         {
                             case AllInfo.Roll:
-                                SelectedInfo[q1.Number].Value = ((RPHInfo)lcjAb7KEkD.RPH).Roll;
+                                SelectedInfo[q1.Number].Value = ((RPHInfo)m_SurveyInfo.RPH).Roll;
                                 SelectedInfo[q1.Number].ViewValue = 
-                                    HiMaxSys.CurrentDisplayConfig.DisplayUnits.ValueWithUint(((RPHInfo)lcjAb7KEkD.RPH).Roll,
+                                    HiMaxSys.CurrentDisplayConfig.DisplayUnits.ValueWithUint(((RPHInfo)m_SurveyInfo.RPH).Roll,
                                                                                               HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit);
-                                xQtAfaoXmK.Rows[q1.Number].Cells[1].Value = q1.ViewValue;
+                                infoGridView.Rows[q1.Number].Cells[1].Value = q1.ViewValue;
                                 break;
                             case AllInfo.Pitch:
-                                SelectedInfo[q1.Number].Value = ((RPHInfo)lcjAb7KEkD.RPH).Pitch;
+                                SelectedInfo[q1.Number].Value = ((RPHInfo)m_SurveyInfo.RPH).Pitch;
                                 SelectedInfo[q1.Number].ViewValue =
-                                    HiMaxSys.CurrentDisplayConfig.DisplayUnits.ValueWithUint(((RPHInfo)lcjAb7KEkD.RPH).Pitch,
+                                    HiMaxSys.CurrentDisplayConfig.DisplayUnits.ValueWithUint(((RPHInfo)m_SurveyInfo.RPH).Pitch,
                                                                                               HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit);
-                                xQtAfaoXmK.Rows[q1.Number].Cells[1].Value = q1.ViewValue;
+                                infoGridView.Rows[q1.Number].Cells[1].Value = q1.ViewValue;
                                 break;
                             case AllInfo.Draught:                                
-                                SelectedInfo[q1.Number].Value = ((RPHInfo)lcjAb7KEkD.RPH).Heave;
+                                SelectedInfo[q1.Number].Value = ((RPHInfo)m_SurveyInfo.RPH).Heave;
                                 // Draught displays the negated heave but stores the unnegated
                                 // heave in Value, so Value and ViewValue differ in sign for this
                                 // row.
-                                SelectedInfo[q1.Number].ViewValue = HiMaxSys.CurrentDisplayConfig.DisplayUnits.ValueWithUint(-((RPHInfo)lcjAb7KEkD.RPH).Heave,
+                                SelectedInfo[q1.Number].ViewValue = HiMaxSys.CurrentDisplayConfig.DisplayUnits.ValueWithUint(-((RPHInfo)m_SurveyInfo.RPH).Heave,
                                                                                                    HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
-                                xQtAfaoXmK.Rows[q1.Number].Cells[1].Value = q1.ViewValue;
+                                infoGridView.Rows[q1.Number].Cells[1].Value = q1.ViewValue;
                                 break;
                             case AllInfo.Heave:
-                                SelectedInfo[q1.Number].Value = ((RPHInfo)lcjAb7KEkD.RPH).Heave;
-                                SelectedInfo[q1.Number].ViewValue = HiMaxSys.CurrentDisplayConfig.DisplayUnits.ValueWithUint(((RPHInfo)lcjAb7KEkD.RPH).Heave,
+                                SelectedInfo[q1.Number].Value = ((RPHInfo)m_SurveyInfo.RPH).Heave;
+                                SelectedInfo[q1.Number].ViewValue = HiMaxSys.CurrentDisplayConfig.DisplayUnits.ValueWithUint(((RPHInfo)m_SurveyInfo.RPH).Heave,
                                                                                                    HiMaxSys.CurrentDisplayConfig.DisplayUnits.DistanceUnit);
-                                xQtAfaoXmK.Rows[q1.Number].Cells[1].Value = q1.ViewValue;
+                                infoGridView.Rows[q1.Number].Cells[1].Value = q1.ViewValue;
                                 break;
                             
                         }
@@ -170,19 +170,19 @@ namespace SingleSurvey.Controls
                         {
                             SelectedInfo[i.Number].Value = 0;
                             SelectedInfo[i.Number].ViewValue = "";
-                            xQtAfaoXmK.Rows[i.Number].Cells[1].Value = "";
+                            infoGridView.Rows[i.Number].Cells[1].Value = "";
                         }
                         else if (i.Name == AllInfo.Pitch)
                         {
                             SelectedInfo[i.Number].Value = 0;
                             SelectedInfo[i.Number].ViewValue = "";
-                            xQtAfaoXmK.Rows[i.Number].Cells[1].Value = "";
+                            infoGridView.Rows[i.Number].Cells[1].Value = "";
                         }
                         else if (i.Name == AllInfo.Heave)
                         {
                             SelectedInfo[i.Number].Value = 0;
                             SelectedInfo[i.Number].ViewValue = "";
-                            xQtAfaoXmK.Rows[i.Number].Cells[1].Value = "";
+                            infoGridView.Rows[i.Number].Cells[1].Value = "";
                         }
 
                     }
@@ -193,55 +193,55 @@ namespace SingleSurvey.Controls
 
         void updateStatus()
         {
-            if (lcjAb7KEkD.AssistDeviceOpened)
+            if (m_SurveyInfo.AssistDeviceOpened)
             {
                 // AssistFlag is the TickCount of the last data received from the first auxiliary
                 // device. An open device with no data for 1000 ms is shown as timed out.
-                if (Environment.TickCount - lcjAb7KEkD.AssistFlag < 1000)
+                if (Environment.TickCount - m_SurveyInfo.AssistFlag < 1000)
                 {
                     // Tag caches the AssistState last drawn, so the image is reassigned only when
                     // the state changes and not on every refresh. Tag must be set before the first
                     // call, or Equals throws on null.
-                    if (!Pp5A8ZwHp6.Tag.Equals(AssistState.Normal))
+                    if (!statusLabel4.Tag.Equals(AssistState.Normal))
                     {
-                        Pp5A8ZwHp6.Image = Res.DeviceNormal;
-                        Pp5A8ZwHp6.Tag = AssistState.Normal;
+                        statusLabel4.Image = Properties.Resources.DeviceNormal;
+                        statusLabel4.Tag = AssistState.Normal;
                     }
                 }
-                else if (!Pp5A8ZwHp6.Tag.Equals(AssistState.Timeout))
+                else if (!statusLabel4.Tag.Equals(AssistState.Timeout))
                 {
-                    Pp5A8ZwHp6.Image = Res.DeviceTimeout;
-                    Pp5A8ZwHp6.Tag = AssistState.Timeout;
+                    statusLabel4.Image = Properties.Resources.DeviceTimeout;
+                    statusLabel4.Tag = AssistState.Timeout;
                 }
             }
-            else if (!Pp5A8ZwHp6.Tag.Equals(AssistState.Closed))
+            else if (!statusLabel4.Tag.Equals(AssistState.Closed))
             {
-                Pp5A8ZwHp6.Image = Res.DeviceClosed;
-                Pp5A8ZwHp6.Tag = AssistState.Closed;
+                statusLabel4.Image = Properties.Resources.DeviceClosed;
+                statusLabel4.Tag = AssistState.Closed;
             }
 
             // The second auxiliary device follows the same Closed, Normal and Timeout rules, using
             // its own flag and indicator.
-            if (lcjAb7KEkD.AssistDevice2Opened)
+            if (m_SurveyInfo.AssistDevice2Opened)
             {
-                if (Environment.TickCount - lcjAb7KEkD.Assist2Flag < 1000)
+                if (Environment.TickCount - m_SurveyInfo.Assist2Flag < 1000)
                 {
-                    if (!xM1Atj84kA.Tag.Equals(AssistState.Normal))
+                    if (!statusLabel8.Tag.Equals(AssistState.Normal))
                     {
-                        xM1Atj84kA.Image = Res.DeviceNormal;
-                        xM1Atj84kA.Tag = AssistState.Normal;
+                        statusLabel8.Image = Properties.Resources.DeviceNormal;
+                        statusLabel8.Tag = AssistState.Normal;
                     }
                 }
-                else if (!xM1Atj84kA.Tag.Equals(AssistState.Timeout))
+                else if (!statusLabel8.Tag.Equals(AssistState.Timeout))
                 {
-                    xM1Atj84kA.Image = Res.DeviceTimeout;
-                    xM1Atj84kA.Tag = AssistState.Timeout;
+                    statusLabel8.Image = Properties.Resources.DeviceTimeout;
+                    statusLabel8.Tag = AssistState.Timeout;
                 }
             }
-            else if (!xM1Atj84kA.Tag.Equals(AssistState.Closed))
+            else if (!statusLabel8.Tag.Equals(AssistState.Closed))
             {
-                xM1Atj84kA.Image = Res.DeviceClosed;
-                xM1Atj84kA.Tag = AssistState.Closed;
+                statusLabel8.Image = Properties.Resources.DeviceClosed;
+                statusLabel8.Tag = AssistState.Closed;
             }
         }
 

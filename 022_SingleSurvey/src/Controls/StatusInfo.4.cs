@@ -6,8 +6,8 @@ using WeifenLuo.WinFormsUI.Docking;
 using HCollector.DataSturct;
 using System.Runtime.InteropServices;
 using SurveyLib;
-using HCollector.DataSturct.HiMaxSys;
-using HCollector.DataSturct.GPSInfo;
+using static HCollector.DataSturct.HiMaxSys;
+using static HCollector.DataSturct.GPSInfo;
 using System.Reflection;
 using SingleSurveyLib;
 using Crom.Controls.Docking;
@@ -25,7 +25,7 @@ namespace SingleSurvey.Controls
             String format="";
             String formatStar="";
             // When no mark has been made, the marking cell is left empty.
-            if (lcjAb7KEkD.MarkNumber == 0)
+            if (m_SurveyInfo.MarkNumber == 0)
             {
                 formatStar = "";
             }
@@ -33,24 +33,24 @@ namespace SingleSurvey.Controls
             {
                 // The mark number and record count are joined with an underscore, so mark 3 with
                 // 120 records shows "3_120".
-                formatStar = lcjAb7KEkD.MarkNumber.ToString() + "_" + lcjAb7KEkD.RecordCount.ToString();
+                formatStar = m_SurveyInfo.MarkNumber.ToString() + "_" + m_SurveyInfo.RecordCount.ToString();
             }
             // A null or empty line name shows as an empty cell.
-            if (!String.IsNullOrEmpty(lcjAb7KEkD.SurveyLineName))
+            if (!String.IsNullOrEmpty(m_SurveyInfo.SurveyLineName))
             {
-                unit = lcjAb7KEkD.SurveyLineName;
+                unit = m_SurveyInfo.SurveyLineName;
             }
             else
             {
                 unit = "";
             }
-            if (lcjAb7KEkD.Recording)
+            if (m_SurveyInfo.Recording)
             {
-                format = StringRes.Recording;
+                format = Properties.Resources.Recording;
             }
             else
             {
-                format = StringRes.Stop;
+                format = Properties.Resources.Stop;
             }
             foreach (BaseStruct info in SelectedInfo)
             {
@@ -81,7 +81,7 @@ namespace SingleSurvey.Controls
                 }
                 // Column 1 holds the value; column 0 holds the item text added when the rows are
                 // built.
-                xQtAfaoXmK.Rows[info.Number].Cells[1].Value = info.ViewValue;
+                infoGridView.Rows[info.Number].Cells[1].Value = info.ViewValue;
             }
         }
 
@@ -95,25 +95,25 @@ namespace SingleSurvey.Controls
             switch (type)
             {
                 case GPSQuality.Invalid:
-                    return StringRes.GPS_Invalid;
+                    return Properties.Resources.GPS_Invalid;
                 case GPSQuality.GPSLocating:
-                    return StringRes.GPS_GPSLocating;
+                    return Properties.Resources.GPS_GPSLocating;
                 case GPSQuality.DGPSFixed:
-                    return StringRes.GPS_DGPSFixed;
+                    return Properties.Resources.GPS_DGPSFixed;
                 case GPSQuality.FRTKFixed:
-                    return StringRes.GPS_FRTKFixed;
+                    return Properties.Resources.GPS_FRTKFixed;
                 case GPSQuality.Float:
-                    return StringRes.GPS_Float;
+                    return Properties.Resources.GPS_Float;
                 // FixedSolution uses the RTK fixed text, and DifferentialGPSSolution uses the RTD
                 // text.
                 case GPSQuality.FixedSolution:
-                    return StringRes.GPS_RTKFixed;
+                    return Properties.Resources.GPS_RTKFixed;
                 case GPSQuality.DifferentialGPSSolution:
-                    return StringRes.GPS_RTDGPSSolution;
+                    return Properties.Resources.GPS_RTDGPSSolution;
                 // Any quality not listed, including values added to the enum later, is shown with
                 // the invalid name rather than left blank.
                 default:
-                    return StringRes.GPS_Invalid;
+                    return Properties.Resources.GPS_Invalid;
             }
         }
 
@@ -139,18 +139,18 @@ namespace SingleSurvey.Controls
                 SelectedInfo = sc.SelectedInfo;
                 // The rows are rebuilt in list order so that row i shows SelectedInfo[i].
                 // RefreshGridView depends on this when it uses an item's Number as a row index.
-                xQtAfaoXmK.Rows.Clear();
+                infoGridView.Rows.Clear();
                 // Every condition is hidden first and only the selected items are switched back on
                 // below, so an item dropped in the dialog stays hidden.
                 CurrentDisplayConfig.Condition.HideAll();
-               System.Reflection.FieldInfo[] f = laGAK11pOG;
+               System.Reflection.FieldInfo[] f = hFields;
                 for (int i = 0;i < SelectedInfo.Count;i++)
                 {
                     // The value cell starts empty until the next refresh fills it.
-                    xQtAfaoXmK.Rows.Add(new object[] { SelectedInfo[i].Text, "" });
+                    infoGridView.Rows.Add(new object[] { SelectedInfo[i].Text, "" });
                     for (int j = 0; j < f.Length; j++)
                     {
-                        // A row is styled only when a field of laGAK11pOG has the same name as the
+                        // A row is styled only when a field of hFields has the same name as the
                         // item's AllInfo value. With no match the row keeps the grid's default
                         // font and colour.
                         if (f[j].Name.Equals(SelectedInfo[i].Name.ToString()))
@@ -158,8 +158,8 @@ namespace SingleSurvey.Controls
                             // Font size and colour come from the matching ConditionPara field,
                             // read through reflection on the current Condition object, so a
                             // renamed field silently loses its style.
-                            xQtAfaoXmK.Rows[i].DefaultCellStyle.Font = new Font("宋体", ((ConditionPara)f[j].GetValue(CurrentDisplayConfig.Condition)).fontSize, FontStyle.Regular);
-                            xQtAfaoXmK.Rows[i].DefaultCellStyle.ForeColor = ((ConditionPara)f[j].GetValue(CurrentDisplayConfig.Condition)).fontColor;
+                            infoGridView.Rows[i].DefaultCellStyle.Font = new Font("宋体", ((ConditionPara)f[j].GetValue(CurrentDisplayConfig.Condition)).fontSize, FontStyle.Regular);
+                            infoGridView.Rows[i].DefaultCellStyle.ForeColor = ((ConditionPara)f[j].GetValue(CurrentDisplayConfig.Condition)).fontColor;
                             break;
                         }
                     }
@@ -255,7 +255,7 @@ namespace SingleSurvey.Controls
                     }
                 }
                 // This repaints the grid after the rows and styles have been replaced.
-                xQtAfaoXmK.Refresh();
+                infoGridView.Refresh();
             }
         }
     }

@@ -25,7 +25,7 @@ namespace SingleSurvey.Controls
         {
             // Rows are cleared so that row j lines up with SelectedInfo[j]. The Rows[j] lookups
             // below depend on that.
-            xQtAfaoXmK.Rows.Clear();
+            infoGridView.Rows.Clear();
 
             #region 重置显示信息列表
             // Every flag is cleared first because the loop below only ever sets flags to true.
@@ -67,18 +67,18 @@ namespace SingleSurvey.Controls
             for (int j = 0; j < SelectedInfo.Count; j++)
             {
                 BaseStruct bs = SelectedInfo[j];
-                xQtAfaoXmK.Rows.Add(bs.Text, "");
+                infoGridView.Rows.Add(bs.Text, "");
                 // The row style comes from the Condition field whose name equals bs.Name. If no
                 // field matches, the row keeps the grid's default font and colour.
-                foreach (FieldInfo fi in laGAK11pOG)
+                foreach (FieldInfo fi in hFields)
                 {
                     if (!fi.Name.ToString().Equals(bs.Name.ToString())) continue;
                     else
                     {
                         // The Font constructor throws ArgumentException when the size is zero or
                         // negative, so fontSize must be positive.
-                        xQtAfaoXmK.Rows[j].DefaultCellStyle.Font = new Font("宋体", ((ConditionPara)fi.GetValue(HiMaxSys.CurrentDisplayConfig.Condition)).fontSize, FontStyle.Regular);
-                        xQtAfaoXmK.Rows[j].DefaultCellStyle.ForeColor = ((ConditionPara)fi.GetValue(HiMaxSys.CurrentDisplayConfig.Condition)).fontColor;
+                        infoGridView.Rows[j].DefaultCellStyle.Font = new Font("宋体", ((ConditionPara)fi.GetValue(HiMaxSys.CurrentDisplayConfig.Condition)).fontSize, FontStyle.Regular);
+                        infoGridView.Rows[j].DefaultCellStyle.ForeColor = ((ConditionPara)fi.GetValue(HiMaxSys.CurrentDisplayConfig.Condition)).fontColor;
                         break;
                     }
                 }
@@ -179,7 +179,7 @@ namespace SingleSurvey.Controls
             #endregion
 
             // The grid is redrawn once, after all rows and styles are set.
-            xQtAfaoXmK.Refresh();
+            infoGridView.Refresh();
         }
         /// <summary>
         /// 刷新是否显示复选框
@@ -207,7 +207,7 @@ namespace SingleSurvey.Controls
             // checks below.
             List<DataRowInfo> DRI = new List<DataRowInfo>();
             int Index = 0;
-            foreach (DataGridViewRow dgvr in xQtAfaoXmK.Rows)
+            foreach (DataGridViewRow dgvr in infoGridView.Rows)
             {
                 DataRowInfo DRInfo = new DataRowInfo();
                 DRInfo.Index = Index;
@@ -218,12 +218,12 @@ namespace SingleSurvey.Controls
                 if (dgvr.DefaultCellStyle.Font.Bold)
                 {
                     DRInfo.FontStyle = FontStyle.Bold;
-                    Tj6AXn8ECm.Checked = true;
+                    optionCheckBox.Checked = true;
                 }
                 else
                 {
                     DRInfo.FontStyle = FontStyle.Regular;
-                    Tj6AXn8ECm.Checked = false;
+                    optionCheckBox.Checked = false;
                 }
                 DRI.Add(DRInfo);
                 Index++;
@@ -235,14 +235,14 @@ namespace SingleSurvey.Controls
                 if (DRI[0] != null)
                 {
                     toolStripComboBoxText(DRI[0]);
-                    FF7AurupWh.BackColor = DRI[0].Color;
+                    colorPicker.BackColor = DRI[0].Color;
                 }
                 return;
             }
             int sameSize = 0;
             int sameColor = 0;
             int sizeDiff = 0;
-            PjmALEVg8q = 0;
+            boldDiffCount = 0;
             // Only neighbouring rows are compared. A property is shared when its match count
             // reaches Count - 1. For example, sizes 9, 9, 12 give sameSize 1 out of 2, so no size
             // is shown.
@@ -255,8 +255,8 @@ namespace SingleSurvey.Controls
                     // box is cleared.
                     if (DRI[i].FontStyle != DRI[i + 1].FontStyle)
                     {
-                        PjmALEVg8q++;
-                        Tj6AXn8ECm.Checked = false;
+                        boldDiffCount++;
+                        optionCheckBox.Checked = false;
                     }
                 }
                 else
@@ -265,10 +265,10 @@ namespace SingleSurvey.Controls
                     // list at most once while sizes differ, and the selector text shows blank.
                     if (sizeDiff >= 1)
                     {
-                        Vi2ASohuEE.Items.Remove("");
+                        itemComboBox.Items.Remove("");
                     }
-                    Vi2ASohuEE.Items.Add("");
-                    Vi2ASohuEE.Text = "";
+                    itemComboBox.Items.Add("");
+                    itemComboBox.Text = "";
                     sizeDiff++;
                 }
                 // Colours are compared by ARGB value because Color equality also compares the
@@ -282,12 +282,12 @@ namespace SingleSurvey.Controls
                 {
                     // Differing colours blank the colour button's text; its back colour is set
                     // only when every row matches.
-                    FF7AurupWh.Text = "";
+                    colorPicker.Text = "";
                 }
             }
             // After the loop, the blank entry added for differing sizes is taken out of the list
             // again.
-            Vi2ASohuEE.Items.Remove("");
+            itemComboBox.Items.Remove("");
             // The shared size is written only when every neighbouring pair matched; otherwise the
             // selector keeps its blank text.
             if (sameSize == DRI.Count - 1)
@@ -297,7 +297,7 @@ namespace SingleSurvey.Controls
             // Likewise, the back colour is applied only when all rows share one ARGB value.
             if (sameColor == DRI.Count - 1)
             {
-                FF7AurupWh.BackColor = DRI[0].Color;
+                colorPicker.BackColor = DRI[0].Color;
             }
         }
         /// <summary>
@@ -308,7 +308,7 @@ namespace SingleSurvey.Controls
         {
             // The float size is written with the current culture's number format, for example
             // "10.5".
-            Vi2ASohuEE.Text = info.Size.ToString();
+            itemComboBox.Text = info.Size.ToString();
         }
         /// <summary>
         /// 释放资源
@@ -316,11 +316,11 @@ namespace SingleSurvey.Controls
         /// <param name="disposing">指示是否需要释放</param>
         protected override void Dispose(bool disposing)
         {
-            // This disposes BO4ACxUOuD only on an explicit Dispose, not from the finalizer, and
+            // This disposes components only on an explicit Dispose, not from the finalizer, and
             // skips it when it is null. The base DockContent cleanup always runs afterwards.
-            if (disposing && (BO4ACxUOuD != null))
+            if (disposing && (components != null))
             {
-                BO4ACxUOuD.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

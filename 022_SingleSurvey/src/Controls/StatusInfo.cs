@@ -35,29 +35,6 @@ namespace SingleSurvey.Controls
         private int _openTimeLimit;
 
         private System.ComponentModel.IContainer components;
-        private System.Windows.Forms.ToolStrip toolbarInfo;
-        private System.Windows.Forms.ToolStripButton btnOps;
-        private HCollector.Controls.ColorPicker colorPicker;
-        private System.Windows.Forms.ToolStripComboBox toolStripItemSetting;
-        private System.Windows.Forms.DataGridView gridInfo;
-        private System.Windows.Forms.DataGridViewTextBoxColumn colName;
-        private System.Windows.Forms.DataGridViewTextBoxColumn colValue;
-        private System.Windows.Forms.ToolStripLabel toolStripLabel1;
-        private System.Windows.Forms.ToolStripLabel toolStripLabel2;
-        private System.Windows.Forms.StatusStrip statusStrip1;
-        private System.Windows.Forms.ToolStripStatusLabel statusLabel1;
-        private System.Windows.Forms.ToolStripStatusLabel lblPosition;
-        private System.Windows.Forms.ToolStripStatusLabel statusLabel2;
-        private System.Windows.Forms.ToolStripStatusLabel lblAttitude;
-        private System.Windows.Forms.ToolStripStatusLabel statusLabel3;
-        private System.Windows.Forms.ToolStripStatusLabel lblSounder;
-        private System.Windows.Forms.ToolStripStatusLabel lblConnection;
-        private System.Windows.Forms.ToolStripStatusLabel statusLabel4;
-        private System.Windows.Forms.CheckBox chkOption;
-        private System.Windows.Forms.ToolStripButton btnSetting;
-        private System.Windows.Forms.Label lblTip;
-        private System.Windows.Forms.ToolStripStatusLabel statusLabel5;
-        private System.Windows.Forms.ToolStripStatusLabel lblPPS;
 
         public SingleSurveyInfo SurveyInfo
         {
@@ -68,11 +45,11 @@ namespace SingleSurvey.Controls
                 // Each assignment adds handlers to the new object. Setting this property twice, or
                 // to a different object, adds another set of handlers. OnClosing removes handlers
                 // only from the object held at closing time.
-                m_SurveyInfo.AttitudeInfo += new EventHandler(m_SurveyInfo_AttitudeInfo);
-                m_SurveyInfo.PositionInfo += new EventHandler(m_SurveyInfo_PositionInfo);
-                m_SurveyInfo.opendog += new EventHandler(m_SurveyInfo_opendog);
-                m_SurveyInfo.SounderInfo += new EventHandler(m_SurveyInfo_SounderInfo);
-                m_SurveyInfo.closedog += new EventHandler(m_SurveyInfo_closedog);
+                m_SurveyInfo.RPHChanged += new EventHandler(m_SurveyInfo_AttitudeInfo);
+                m_SurveyInfo.PositionChanged += new EventHandler(m_SurveyInfo_PositionInfo);
+                m_SurveyInfo.HeadingChanged += new EventHandler(m_SurveyInfo_opendog);
+                m_SurveyInfo.SingleSounderChanged += new EventHandler(m_SurveyInfo_SounderInfo);
+                m_SurveyInfo.PPSChanged += new EventHandler(m_SurveyInfo_closedog);
             }
         }
 
@@ -90,20 +67,20 @@ namespace SingleSurvey.Controls
             this.BackColor = HiMaxSys.themestyle.FormBgColor;
             this.ForeColor = HiMaxSys.themestyle.DialogFontColor;
 
-            toolbarInfo.BackColor = HiMaxSys.themestyle.DialogBgColor;
-            toolbarInfo.ForeColor = HiMaxSys.themestyle.DialogFontColor;
-            gridInfo.BackgroundColor = HiMaxSys.themestyle.GridBgColor;
+            toolStrip.BackColor = HiMaxSys.themestyle.DialogBgColor;
+            toolStrip.ForeColor = HiMaxSys.themestyle.DialogFontColor;
+            infoGridView.BackgroundColor = HiMaxSys.themestyle.GridBgColor;
 
             if (HiMaxSys.themestyle.Mode == ThemeStyle.ThemeStyleMode.Default)
             {
-                foreach (DataGridViewRow item in gridInfo.Rows)
+                foreach (DataGridViewRow item in infoGridView.Rows)
                 {
                     item.DefaultCellStyle.ForeColor = HiMaxSys.themestyle.DialogFontColor;
                 }
             }
             else
             {
-                foreach (DataGridViewRow item in gridInfo.Rows)
+                foreach (DataGridViewRow item in infoGridView.Rows)
                 {
                     var ficons = hFields;
                     foreach (System.Reflection.FieldInfo fi in ficons)
@@ -131,47 +108,47 @@ namespace SingleSurvey.Controls
 
             // These are grid-wide defaults. The per-row styles set above still take precedence for
             // their rows.
-            gridInfo.DefaultCellStyle.ForeColor = HiMaxSys.themestyle.DialogFontColor;
-            gridInfo.DefaultCellStyle.BackColor = HiMaxSys.themestyle.GridBgColor;
-            gridInfo.ColumnHeadersDefaultCellStyle.BackColor = HiMaxSys.themestyle.GridBgColor;
+            infoGridView.DefaultCellStyle.ForeColor = HiMaxSys.themestyle.DialogFontColor;
+            infoGridView.DefaultCellStyle.BackColor = HiMaxSys.themestyle.GridBgColor;
+            infoGridView.ColumnHeadersDefaultCellStyle.BackColor = HiMaxSys.themestyle.GridBgColor;
 
-            btnOps.BackColor = HiMaxSys.themestyle.DialogBgColor;
-            btnOps.ForeColor = HiMaxSys.themestyle.DialogFontColor;
+            toolButton.BackColor = HiMaxSys.themestyle.DialogBgColor;
+            toolButton.ForeColor = HiMaxSys.themestyle.DialogFontColor;
 
-            toolStripItemSetting.ForeColor = HiMaxSys.themestyle.DialogFontColor;
-            toolStripItemSetting.BackColor = HiMaxSys.themestyle.DialogBgColor;
+            itemComboBox.ForeColor = HiMaxSys.themestyle.DialogFontColor;
+            itemComboBox.BackColor = HiMaxSys.themestyle.DialogBgColor;
 
-            statusStrip1.ForeColor = HiMaxSys.themestyle.DialogFontColor;
-            statusStrip1.BackColor = HiMaxSys.themestyle.DialogBgColor;
+            statusStrip.ForeColor = HiMaxSys.themestyle.DialogFontColor;
+            statusStrip.BackColor = HiMaxSys.themestyle.DialogBgColor;
         }
 
         public StatusInfo()
         {
             InitializeComponent();
 
-            azimuthOffset = HiMaxSys.CurrentCoord.Azimuth;
+            azimuthOffset = HiMaxSys.CurrentCoord.ChangeUnEvenCoord();
             // SetTheme runs before the font and lamp tags are set. The grid has no rows yet at
             // this point, so only the control colours take effect here.
             SetTheme();
 
-            gridInfo.DefaultCellStyle.Font = new System.Drawing.Font(Overall.MonoFont, 9F, System.Drawing.FontStyle.Regular);
+            infoGridView.DefaultCellStyle.Font = new System.Drawing.Font(Overall.MonoFont, 9F, System.Drawing.FontStyle.Regular);
             // Every lamp starts with a LampState in its Tag, because RefreshPpsState calls
-            // lblPPS.Tag.Equals and expects the Tag to be set.
-            lblPosition.Tag = LampState.Off;
-            lblAttitude.Tag = LampState.Off;
-            lblSounder.Tag = LampState.Off;
-            lblConnection.Tag = LampState.Off;
-            lblPPS.Tag = LampState.Off;
+            // statusLabel10.Tag.Equals and expects the Tag to be set.
+            statusLabel2.Tag = LampState.Off;
+            statusLabel4.Tag = LampState.Off;
+            statusLabel6.Tag = LampState.Off;
+            statusLabel8.Tag = LampState.Off;
+            statusLabel10.Tag = LampState.Off;
         }
         protected override void OnClosing(CancelEventArgs e)
         {
             // The handlers are removed before closing so the survey object no longer calls into
             // this closed panel.
-            m_SurveyInfo.AttitudeInfo -= new EventHandler(m_SurveyInfo_AttitudeInfo);
-            m_SurveyInfo.PositionInfo -= new EventHandler(m_SurveyInfo_PositionInfo);
-            m_SurveyInfo.opendog -= new EventHandler(m_SurveyInfo_opendog);
-            m_SurveyInfo.SounderInfo -= new EventHandler(m_SurveyInfo_SounderInfo);
-            m_SurveyInfo.closedog -= new EventHandler(m_SurveyInfo_closedog);
+            m_SurveyInfo.RPHChanged -= new EventHandler(m_SurveyInfo_AttitudeInfo);
+            m_SurveyInfo.PositionChanged -= new EventHandler(m_SurveyInfo_PositionInfo);
+            m_SurveyInfo.HeadingChanged -= new EventHandler(m_SurveyInfo_opendog);
+            m_SurveyInfo.SingleSounderChanged -= new EventHandler(m_SurveyInfo_SounderInfo);
+            m_SurveyInfo.PPSChanged -= new EventHandler(m_SurveyInfo_closedog);
             base.OnClosing(e);
         }
 
@@ -179,8 +156,8 @@ namespace SingleSurvey.Controls
         {
             if (IsDogEnable)
             {
-                UpdateAttitude();
-                AttitueSetLabel();
+                updateRPH();
+                updateStatus();
             }
         }
 
@@ -196,8 +173,8 @@ namespace SingleSurvey.Controls
         {
             if (IsDogEnable)
             {
-                OpenDog();
-                RefreshInfo();
+                updateHeading();
+                RefreshGridView();
             }
         }
 
@@ -206,7 +183,7 @@ namespace SingleSurvey.Controls
             if (IsDogEnable)
             {
                 UpdateSounder();
-                RefreshInfo();
+                RefreshGridView();
             }
         }
 
@@ -233,11 +210,11 @@ namespace SingleSurvey.Controls
                     // negative.
                     if (Math.Abs(Environment.TickCount - lastPpsTick) <= 1200)
                         return;
-                    if (lblPPS.Tag.Equals(LampState.On))
+                    if (statusLabel10.Tag.Equals(LampState.On))
                         return;
 
-                    lblPPS.Image = Properties.Resources.LampOn;
-                    lblPPS.Tag = LampState.On;
+                    statusLabel10.Image = Properties.Resources.LampOn;
+                    statusLabel10.Tag = LampState.On;
                     // The change time is recorded only when the lamp actually changes, so the 1200
                     // ms hold counts from the last visible switch.
                     lastPpsTick = Environment.TickCount;
@@ -246,11 +223,11 @@ namespace SingleSurvey.Controls
                 {
                     if (Math.Abs(Environment.TickCount - lastPpsTick) <= 1200)
                         return;
-                    if (lblPPS.Tag.Equals(LampState.Off))
+                    if (statusLabel10.Tag.Equals(LampState.Off))
                         return;
 
-                    lblPPS.Image = Properties.Resources.LampOff;
-                    lblPPS.Tag = LampState.Off;
+                    statusLabel10.Image = Properties.Resources.LampOff;
+                    statusLabel10.Tag = LampState.Off;
                     lastPpsTick = Environment.TickCount;
                 }
                 return;
@@ -260,36 +237,36 @@ namespace SingleSurvey.Controls
             // only on the Is680 path.
             if (!m_SurveyInfo.PPSOpened)
             {
-                if (lblPPS.Tag.Equals(LampState.Off))
+                if (statusLabel10.Tag.Equals(LampState.Off))
                     return;
 
-                lblPPS.Image = Properties.Resources.LampOff;
-                lblPPS.Tag = LampState.Off;
+                statusLabel10.Image = Properties.Resources.LampOff;
+                statusLabel10.Tag = LampState.Off;
                 return;
             }
 
             // With PPS opened but no pulse received yet, the lamp keeps its current state.
-            if (m_SurveyInfo.LastPPS == null)
+            if (m_SurveyInfo.PPS == null)
                 return;
 
             // The lamp is on while the last pulse's Flag is under 2000 ms old, compared against
             // Environment.TickCount. Example: Flag 10000 and TickCount 11500 give 1500, so the
             // lamp is on; at TickCount 12500 the difference is 2500 and the lamp shows a warning.
-            if (Math.Abs(Environment.TickCount - ((PPSInfo)m_SurveyInfo.LastPPS).Flag) < 2000)
+            if (Math.Abs(Environment.TickCount - ((PPSInfo)m_SurveyInfo.PPS).Flag) < 2000)
             {
-                if (lblPPS.Tag.Equals(LampState.On))
+                if (statusLabel10.Tag.Equals(LampState.On))
                     return;
 
-                lblPPS.Image = Properties.Resources.LampOn;
-                lblPPS.Tag = LampState.On;
+                statusLabel10.Image = Properties.Resources.LampOn;
+                statusLabel10.Tag = LampState.On;
                 return;
             }
 
-            if (lblPPS.Tag.Equals(LampState.Warning))
+            if (statusLabel10.Tag.Equals(LampState.Warning))
                 return;
 
-            lblPPS.Image = Properties.Resources.LampWarning;
-            lblPPS.Tag = LampState.Warning;
+            statusLabel10.Image = Properties.Resources.LampWarning;
+            statusLabel10.Tag = LampState.Warning;
         }
 
     }  

@@ -215,5 +215,17 @@ namespace HCollector.DataSturct
         public SpeedUnits SpeedUnit = SpeedUnits.KTS;
         public DistanceUnits DistanceUnit = DistanceUnits.KM;
         public AreaUnits AreaUnit = AreaUnits.KM;
+
+        /// <summary>An angle in degrees, in the coordinate unit (degrees, degrees and minutes ...).</summary>
+        public string ValueWithUint(double degrees, CoordUnits unit)
+        {
+            return Units.ToFormatAngle(degrees, unit);
+        }
+
+        /// <summary>A short length (heave, draught) in metres: it is shown in metres whatever the distance unit.</summary>
+        public string ValueWithUint(double meters, DistanceUnits unit)
+        {
+            return meters.ToString("0.00", CultureInfo.InvariantCulture) + " m";
+        }
     }
 }

@@ -210,7 +210,21 @@ namespace SingleSurvey.Properties
         internal static string AlarmRAMError { get { return ResourceManager.GetString("AlarmRAMError", Culture); } }
         internal static string 停止录制 { get { return ResourceManager.GetString("停止录制", Culture); } }
         internal static string 开始录制 { get { return ResourceManager.GetString("开始录制", Culture); } }
+        internal static string Gps2 { get { return ResourceManager.GetString("Gps2", Culture); } }
+        internal static string IntelocSpeed { get { return ResourceManager.GetString("IntelocSpeed", Culture); } }
+        internal static string Manual { get { return ResourceManager.GetString("Manual", Culture); } }
+        internal static string Inteloc { get { return ResourceManager.GetString("Inteloc", Culture); } }
+        internal static string Magnetic { get { return ResourceManager.GetString("Magnetic", Culture); } }
+        internal static string Stop { get { return ResourceManager.GetString("Stop", Culture); } }
+        internal static string GPS_Invalid { get { return ResourceManager.GetString("GPS_Invalid", Culture); } }
+        internal static string GPS_GPSLocating { get { return ResourceManager.GetString("GPS_GPSLocating", Culture); } }
+        internal static string GPS_DGPSFixed { get { return ResourceManager.GetString("GPS_DGPSFixed", Culture); } }
+        internal static string GPS_FRTKFixed { get { return ResourceManager.GetString("GPS_FRTKFixed", Culture); } }
+        internal static string GPS_Float { get { return ResourceManager.GetString("GPS_Float", Culture); } }
+        internal static string GPS_RTKFixed { get { return ResourceManager.GetString("GPS_RTKFixed", Culture); } }
+        internal static string GPS_RTDGPSSolution { get { return ResourceManager.GetString("GPS_RTDGPSSolution", Culture); } }
 
+        internal static Bitmap DeviceNormal { get { return new Bitmap(16, 16); } }
         internal static Bitmap bigToolIcon { get { return new Bitmap(16, 16); } }
         internal static Bitmap light { get { return new Bitmap(16, 16); } }
         internal static Bitmap dark { get { return new Bitmap(16, 16); } }
