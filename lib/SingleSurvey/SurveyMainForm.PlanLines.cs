@@ -19,7 +19,7 @@ namespace SingleSurvey
     public partial class SurveyMainForm
     {
         private DisplayMode GetPlanLineFormSetting() { return IsSimpleMode; }
-        private static void ApplyPlanLineFormSetting(PlanLineMainForm form, DisplayMode mode) { form.IsSimpleMode = mode; }
+        private static void ApplyPlanLineFormSetting(PlanLineMainForm form, DisplayMode mode) { form.IsSimpleMode = (PlanLine.DisplayMode)mode; }
         private static void AttachDrawHandler(PlanLineMainForm form, PlanLineMainForm.DrawHandler handler) { form.DrawRefEvent += handler; }
         private static void SetFormOwner(Form form, Form owner) { form.Owner = owner; }
         private static void SetFormOption(Form form, bool topLevel) { form.TopLevel = topLevel; }
