@@ -183,9 +183,10 @@ namespace SingleSurvey
             base.OnLoad(e);
 
             #region 數據存儲與設置
-            // Tagging is hooked up and the survey info set up only when the form is a top-level
-            // window, not when it is hosted inside another form.
-            if (this.TopLevel)
+            // Tagging is hooked up and the survey info handed on only when the form is hosted inside
+            // another form (its container's status panel takes the survey info), not when it is a
+            // top-level window, which has no one to take it.
+            if (!this.TopLevel)
             {
                 ((SingleSurveyInfo)this.SurveyInfo).Tagging += new EventHandler(BoWOGFK43c);
                 surveyHandler((SingleSurveyInfo)this.SurveyInfo);
@@ -193,7 +194,7 @@ namespace SingleSurvey
             #endregion
 
             #region 声纳定位
-            if (this.TopLevel)
+            if (!this.TopLevel)
             {
                 dogHandler(false);
             }

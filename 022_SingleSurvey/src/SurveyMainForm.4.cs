@@ -141,6 +141,9 @@ namespace SingleSurvey
             chartLayersViewer.AddUserLayer(surveyLineLayer);
             shipLayer = new ShipLayer(chartLayersViewer.DataProcessHandle, chartLayersViewer.CoordinateLayer, chartLayersViewer.ChartLayers[0].ChartLayerID + 3);
             shipLayer.RedrawEvent += new EventHandler(this.shipLayer_RedrawEvent);
+            // The outline is scaled to the ship's size and the antenna placed by the project's device
+            // positions, so the layer needs both before the outline is loaded.
+            shipLayer.ResetBoat(new NormalBoat(), HiMaxSys.ProjectTask.DevicePositionParam);
 
             shipContourPath = HiMaxSys.Config.Path + @"Image\" + HiMaxSys.ProjectTask.BoatShape.ContourName;
             // A missing ship contour only raises a message; the ship layer is still added and

@@ -1,0 +1,78 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using HCollector.Controls;
+using HCollector.DataSturct;
+using SCollector.FunctionClass;
+using Parts.Tests.Licence;
+using Parts.Tests.SCollectorFunctionClass;
+using Parts.Tests.SurveyLib;
+using SingleSurvey;
+using SingleSurveyLib;
+using WeifenLuo.WinFormsUI.Docking;
+
+namespace Parts.Tests.SingleSurvey
+{
+    /// <summary>
+    /// 022's survey window as its container opens it (SurveyMainForm(bool) as a document of a themed DockPanel,
+    /// its survey, dongle and yaw events taken), in a project of its own with a plugged dongle and display
+    /// settings in a temp file. Dispose closes it and puts the old settings back.
+    /// </summary>
+    internal sealed class SurveyWindow : IDisposable
+    {
+        public readonly SurveyProject Project = new SurveyProject();
+        public readonly DongleRecords Dongle = new DongleRecords();
+        private readonly TempFolder display = new TempFolder();
+        private readonly DisplayConfig oldDisplay = HiMaxSys.CurrentDisplayConfig;
+        public readonly Form Host;
+        public readonly SurveyMainForm Form;
+        public SingleSurveyInfo Survey;
+        public bool? DogEnabled;
+
+        public SurveyWindow(bool plugDongle = true)
+        {
+            if (plugDongle)
+                DongleRecords.PlugSuperDog(DongleRecords.SuperDogRecord(7, 0xFF, (byte)(DateTime.Now.Year - 2000 + 1), 12, 31));
+            // The window reads the ship's outline from <program>\Image\<contour>: the template ship.
+            Project.Task.BoatShape.ContourName = @"..\Template\DefaultShip.nmx";
+            SingleDisplayConfig config = new SingleDisplayConfig();
+            config.displayFilePath = display.File("DisplayConfig.ini");
+            HiMaxSys.CurrentDisplayConfig = config;
+            Host = new Form { ClientSize = new Size(1000, 700), StartPosition = FormStartPosition.Manual, Location = new Point(0, 0) };
+            DockPanel dock = new DockPanel { Dock = DockStyle.Fill, Theme = new DockPanelTheme(), DocumentStyle = DocumentStyle.DockingWindow };
+            Host.Controls.Add(dock);
+            Host.Show();
+            Form = new SurveyMainForm(false);
+            Form.SurveyEvent += info => Survey = info;
+            Form.DogEvent += enabled => DogEnabled = enabled;
+            Form.YawEvent += yaw => { };
+            Form.Show(dock, DockState.Document);
+            Application.DoEvents();
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (field != null)
+                    return (T)field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        public void Dispose()
+        {
+            if (!Form.IsDisposed)
+                Form.Close();
+            Host.Close();
+            Host.Dispose();
+            Application.DoEvents();
+            HiMaxSys.CurrentDisplayConfig = oldDisplay;
+            display.Dispose();
+            Dongle.Dispose();
+            Project.Dispose();
+        }
+    }
+}
