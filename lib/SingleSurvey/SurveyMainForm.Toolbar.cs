@@ -21,7 +21,12 @@ namespace SingleSurvey
         private static void SetItemVisible(ToolStripItem item, bool visible) { item.Visible = visible; }
         private static void SetItemFont(ToolStripItem item, Font font) { item.Font = font; }
         private static Font GetItemFont(ToolStripItem item) { return item.Font; }
-        private static void DisposeFont(Font font) { font.Dispose(); }
+        /// <summary>
+        /// Disposes a font the record button had been given. The button's first font is the tool bar's own (an item
+        /// without a font of its own shows its tool bar's), which the tool bar and its other items still use: that
+        /// one stays.
+        /// </summary>
+        private void DisposeFont(Font font) { if (font != toolStrip1.Font) font.Dispose(); }
         private static void SetButtonForeColor(ToolStripItem item, Color color) { item.ForeColor = color; }
         private static void SetLabelForeColor(ToolStripItem item, Color color) { item.ForeColor = color; }
         private static Color GetThemeForeColor(ThemeStyle theme) { return theme.Text_forecolor; }

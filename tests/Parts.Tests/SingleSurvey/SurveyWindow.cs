@@ -30,8 +30,10 @@ namespace Parts.Tests.SingleSurvey
         public SingleSurveyInfo Survey;
         public bool? DogEnabled;
 
-        public SurveyWindow(bool plugDongle = true)
+        public SurveyWindow(Action<HCollector.FunctionClass.HiMaxTask> setup = null, bool plugDongle = true)
         {
+            if (setup != null)
+                setup(Project.Task);
             if (plugDongle)
                 DongleRecords.PlugSuperDog(DongleRecords.SuperDogRecord(7, 0xFF, (byte)(DateTime.Now.Year - 2000 + 1), 12, 31));
             // The window reads the ship's outline from <program>\Image\<contour>: the template ship.
@@ -51,6 +53,9 @@ namespace Parts.Tests.SingleSurvey
             Application.DoEvents();
         }
 
+        /// <summary>The window's survey information (its SurveyInfo).</summary>
+        public SingleSurveyInfo Info { get { return Field<SingleSurveyInfo>(Form, "SurveyInfo"); } }
+
         public static T Field<T>(object owner, string name)
         {
             for (Type type = owner.GetType(); type != null; type = type.BaseType)
@@ -64,8 +69,12 @@ namespace Parts.Tests.SingleSurvey
 
         public void Dispose()
         {
+            // A window closed while it records asks first: it is told to exit.
             if (!Form.IsDisposed)
+            {
+                Dialogs.AnswerMessageBox(DialogResult.Yes);
                 Form.Close();
+            }
             Host.Close();
             Host.Dispose();
             Application.DoEvents();

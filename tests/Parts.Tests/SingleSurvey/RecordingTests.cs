@@ -1,0 +1,108 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using HCollector.DataSturct;
+using Parts.Tests.DeviceDriver;
+using Parts.Tests.UIComponents;
+using SingleSurveyLib;
+using Survey;
+using Xunit;
+
+namespace Parts.Tests.SingleSurvey
+{
+    public class RecordingTests
+    {
+        /// <summary>A GGA fix n seconds after 08:00:00, 5.5 m further north each second, RTK fixed.</summary>
+        internal static string Gga(int n)
+        {
+            double minutes = 30.0 + 0.003 * n;
+            return Frames.Nmea(string.Format(global::System.Globalization.CultureInfo.InvariantCulture,
+                "GPGGA,08{0:00}{1:00}.00,30{2:00.0000},N,12000.0000,E,4,12,0.8,10.5,M,8.5,M,1.5,0001", n / 60, n % 60, minutes));
+        }
+
+        internal static void StartRecording(SurveyWindow window, string name)
+        {
+            Dialogs.Answer(f => f is RecordNameFrm, f =>
+            {
+                SurveyWindow.Field<TextBox>(f, "Txtcurrintname").Text = name;
+                SurveyWindow.Field<Button>(f, "btnOK").PerformClick();
+            }, DialogResult.OK);
+            SurveyWindow.Field<ToolStripButton>(window.Form, "toolStripButtonRecord").PerformClick();
+        }
+
+        internal static void StopRecording(SurveyWindow window)
+        {
+            Dialogs.AnswerMessageBox(DialogResult.Yes);
+            SurveyWindow.Field<ToolStripButton>(window.Form, "toolStripButtonRecord").PerformClick();
+        }
+
+        /// <summary>Lets the window run for a while (a device's pace between two messages).</summary>
+        internal static void Pace(int milliseconds)
+        {
+            int start = Environment.TickCount;
+            while (Environment.TickCount - start < milliseconds)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>A depth sounding of the single-beam sounder (NMEA DBT), in metres.</summary>
+        internal static string Dbt(double metres)
+        {
+            return Frames.Nmea(string.Format(global::System.Globalization.CultureInfo.InvariantCulture, "SDDBT,{0:0.0},f,{1:0.00},M,{2:0.0},F", metres / 0.3048, metres, metres / 1.8288));
+        }
+
+        /// <summary>The project's receiver and sounder on the two serial devices.</summary>
+        internal static void Devices(HCollector.FunctionClass.HiMaxTask task, PtyPair gnss, PtyPair sounder)
+        {
+            task.DeviceParasGNSS.PortName = gnss.Device;
+            task.DeviceParasGNSS.BaudRate = 9600;
+            task.DeviceSounder.PortName = sounder.Device;
+            task.DeviceSounder.BaudRate = 9600;
+            task.DeviceSounder.DeviceType = SounderMessageType.MonoBeam;
+        }
+
+        [Fact]
+        public void FixesAndDepthsAreRecordedIntoTheLineFile()
+        {
+            using (PtyPair gnss = new PtyPair())
+            using (PtyPair sounder = new PtyPair())
+            using (SurveyWindow window = new SurveyWindow(task =>
+            {
+                Devices(task, gnss, sounder);
+                task.RecordParam.Interval = MarkInterval.Distance;
+                task.RecordParam.DistanceInterval = 20;
+            }))
+            {
+                Assert.True(UiDriver.WaitFor(() => window.Info.GpsOpened && window.Info.SounderOpened, 20000));
+                Assert.True(UiDriver.WaitFor(() => window.Info.GpsOpened, 20000));
+                StartRecording(window, "L1");
+                Assert.True(UiDriver.WaitFor(() => window.Info.Recording, 20000));
+                // A fix every 300 ms with two soundings between fixes (the window shows at most one
+                // fix every 100 ms).
+                for (int n = 0; n < 12; n++)
+                {
+                    gnss.Send(Frames.Bytes(Gga(n)));
+                    Pace(100);
+                    sounder.Send(Frames.Bytes(Dbt(12.0 + 0.1 * n)));
+                    Pace(100);
+                    sounder.Send(Frames.Bytes(Dbt(12.05 + 0.1 * n)));
+                    Pace(100);
+                }
+                Assert.True(UiDriver.WaitFor(() => window.Info.RecordCount >= 10, 10000), "records " + window.Info.RecordCount + " track " + SurveyWindow.Field<bool>(window.Form, "trackRecordMode") + " sounder " + window.Info.SounderOpened + " last " + SurveyWindow.Field<GPSInfo>(window.Form, "lastPositionInfo") + " rec " + window.Info.Recording + " q " + window.Info.Position.Quality + " line " + window.Info.SurveyLineName);
+                StopRecording(window);
+                Assert.True(UiDriver.WaitFor(() => !window.Info.Recording, 20000));
+
+                string file = Path.Combine(Path.GetDirectoryName(window.Project.Folder.File("P7.hmx")), "Data", "L1.svy");
+                Assert.True(File.Exists(file));
+                SingleSurveyLineManager lines = new SingleSurveyLineManager();
+                lines.LoadRecordData();
+                SurveyLine line = Assert.Single(lines.SurveyLines, l => l.FileName == "L1");
+                Assert.True(line.TotalCount >= 10, "records: " + line.TotalCount);
+            }
+        }
+    }
+}
