@@ -586,6 +586,11 @@ namespace DeviceConnect
             return sb.ToString();
         }
 
+        private string messageInformationCompass(CompassInfo m)
+        {
+            return CompassText.Format(m);
+        }
+
         private string messageInformationC(GpsDataEx gpsori)
         {
             StringBuilder sb = new StringBuilder();

@@ -54,7 +54,7 @@ namespace DeviceConnect
         /// </summary>
         private QuadatiaSounder soundserex;
         private QuadatiaCompass compassdr;
-        private IntegratedDriver.IntegratedDevice integrateddriver;
+        private DeviceDriver.IntegratedDriver.IntegratedDevice integrateddriver;
         /// <summary>
         /// 线程
         /// </summary>
@@ -383,7 +383,7 @@ namespace DeviceConnect
             conFigNew.BaudRate = BaudRate;
             // The driver is opened with integratedDeviceConfig itself. conFigNew refers to the
             // same object, so the rate set just above still applies.
-            integrateddriver = (IntegratedDriver.IntegratedDevice)DeviceManager.OpenIntegratedDevice(integratedDeviceConfig);
+            integrateddriver = (DeviceDriver.IntegratedDriver.IntegratedDevice)DeviceManager.OpenIntegratedDevice(integratedDeviceConfig);
             if (integrateddriver.Comm.IsOpen)
             {
                 integrateddriver.OnData += Integrateddriver_OnData1;

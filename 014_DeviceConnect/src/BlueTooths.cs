@@ -145,6 +145,16 @@ namespace DeviceConnect
 			this.log_addr = Application.StartupPath + "\\macAdress.txt";
 		}
 
+		/// <summary>
+		/// Offers the module's two ports and selects the one named (COM2, else COM1).
+		/// </summary>
+		public BlueTooths(string portName) : this()
+		{
+			this.comboBox_PortSelect.Items.Add(Resources.COM1);
+			this.comboBox_PortSelect.Items.Add(Resources.COM2);
+			this.SelectPort(portName);
+		}
+
 		private void BlueTooths_Load(object sender, EventArgs e)
 		{
 			this.CurrentAdress = string.Empty;

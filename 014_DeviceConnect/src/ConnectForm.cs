@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using HCollector.DataSturct;
-using QUADATIA.Common;
-using QUADATIA.DataLinks.Forms;
 
 namespace DeviceConnect
 {

@@ -538,6 +538,11 @@ namespace DeviceConnect
             }
         }
 
+        private string Value(CompassInfo cpsInfo)
+        {
+            return CompassText.Format(cpsInfo);
+        }
+
         private string ToAscIIText(byte[] commData)
         {
             StringBuilder stringBuilder = new StringBuilder();

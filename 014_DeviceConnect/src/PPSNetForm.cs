@@ -67,7 +67,7 @@ namespace DeviceConnect
             InitializeComponent();
             // A clone is edited so the project's live config stays untouched until the window
             // closes.
-            DevCFG = (PPSDeviceConfig)TalsaTecSys.ProjectTask.DevicePPS.Clone();
+            DevCFG = (PPSDeviceConfig)HiMaxSys.ProjectTask.DevicePPS.Clone();
             CloseConnectPPSBtn.Enabled = false;
             StartConnectPPSBtn.Enabled = true;
             if (DevCFG.CommTypeZDA == QuadatiaCommunication.TcpClient)
@@ -203,8 +203,8 @@ namespace DeviceConnect
             }
             // The edited clone replaces the project's PPS config only here, so changes made in the
             // window never reach the project while it is open.
-            TalsaTecSys.ProjectTask.DevicePPS = DevCFG;
-            TalsaTecSys.ProjectTask.SaveParam(TalsaTecSys.CurrentProjectPath);
+            HiMaxSys.ProjectTask.DevicePPS = DevCFG;
+            HiMaxSys.ProjectTask.SaveParam(HiMaxSys.CurrentProjectPath);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -617,7 +617,7 @@ namespace DeviceConnect
             }
             // The save runs here before FormClosing, where Window_Closing copies the config into
             // the project and saves again.
-            TalsaTecSys.ProjectTask.SaveParam(TalsaTecSys.CurrentProjectPath);
+            HiMaxSys.ProjectTask.SaveParam(HiMaxSys.CurrentProjectPath);
             base.OnClosing(e);
         }
 

@@ -362,6 +362,11 @@ namespace DeviceConnect
             return stringBuilder.ToString();
         }
 
+        private string DataGpsToString(CompassInfo m)
+        {
+            return CompassText.Format(m);
+        }
+
         /// <summary>
         /// GPS数据
         /// </summary>

@@ -13,7 +13,7 @@ namespace DeviceConnect
         /// Keeps the caller's parameters so that UserParams returns them unchanged if the dialog is
         /// cancelled.
         /// </summary>
-        public SounderMoreForm(SounderDriver.UserDefinedParams pam)
+        public SounderMoreForm(DeviceDriver.SounderDriver.UserDefinedParams pam)
         {
             InitializeComponent();
             _UserParams = pam;
@@ -46,12 +46,12 @@ namespace DeviceConnect
             }
         }
 
-        SounderDriver.UserDefinedParams _UserParams;
+        DeviceDriver.SounderDriver.UserDefinedParams _UserParams;
 		
 		/// <summary>
 		/// 用户自定义属性
 		/// </summary>
-        public SounderDriver.UserDefinedParams UserParams
+        public DeviceDriver.SounderDriver.UserDefinedParams UserParams
         {
             get
             {
@@ -91,7 +91,7 @@ namespace DeviceConnect
         /// </summary>
         private static readonly string[] _flaghead = { "HI800", "HIY1", "HIY1-GS", "HIF1", "HIF3" };                    //固定数据
 
-        private void LoadParams(SounderDriver.UserDefinedParams e)
+        private void LoadParams(DeviceDriver.SounderDriver.UserDefinedParams e)
         {
             txt模块名.Text = Properties.Resources.SounderMoreForm_LoadParams_;                                                   //模块名
             LoadDataHead(e);
@@ -101,7 +101,7 @@ namespace DeviceConnect
             LoadErrorParams(e);
         }
 
-        private void LoadDataHead(SounderDriver.UserDefinedParams e)
+        private void LoadDataHead(DeviceDriver.SounderDriver.UserDefinedParams e)
         {
             #region 数据头
             // The items are appended, so calling this twice would list each header twice.
@@ -142,7 +142,7 @@ namespace DeviceConnect
             #endregion
         }
 
-        private void LoadDataEnd(SounderDriver.UserDefinedParams e)
+        private void LoadDataEnd(DeviceDriver.SounderDriver.UserDefinedParams e)
         {
             //数据结尾
             cmbEnd.Items.Add(Properties.Resources.SounderMoreForm_DataEnd_CRLF);
@@ -179,7 +179,7 @@ namespace DeviceConnect
             }
         }
 
-        private void LoadSounderType(SounderDriver.UserDefinedParams e)
+        private void LoadSounderType(DeviceDriver.SounderDriver.UserDefinedParams e)
         {
             #region 声纳型号
             cmdFlag.Items.Add(Properties.Resources.SounderMoreForm_SounderType_High);
@@ -197,7 +197,7 @@ namespace DeviceConnect
             #endregion
         }
 
-        private void LoadSpeedUnit(SounderDriver.UserDefinedParams e)
+        private void LoadSpeedUnit(DeviceDriver.SounderDriver.UserDefinedParams e)
         {
             #region 速度单位
             cmdSpeedDW.Items.Add(Properties.Resources.SounderMoreForm_SpeedUnit_0);
@@ -209,7 +209,7 @@ namespace DeviceConnect
             #endregion
         }
 
-        private void LoadErrorParams(SounderDriver.UserDefinedParams e)
+        private void LoadErrorParams(DeviceDriver.SounderDriver.UserDefinedParams e)
         {
             #region 异常数据
             // 255 means no error marker is set, and it shows as an empty box. Any other value is
@@ -244,9 +244,9 @@ namespace DeviceConnect
             #endregion
         }
 
-        private SounderDriver.UserDefinedParams GetParams()
+        private DeviceDriver.SounderDriver.UserDefinedParams GetParams()
         {
-            SounderDriver.UserDefinedParams p = new SounderDriver.UserDefinedParams();
+            DeviceDriver.SounderDriver.UserDefinedParams p = new DeviceDriver.SounderDriver.UserDefinedParams();
             p.Name = txt模块名.Text;                                //模块名
             p._dataUnit = (byte)cmdSpeedDW.SelectedIndex;           //速度单位
             #region 声纳型号

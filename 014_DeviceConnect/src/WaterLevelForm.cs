@@ -3,10 +3,10 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using DeviceDriver;
-using TelveVik.DataSturct;
+using HCollector.DataSturct;
 using DeviceDriver.GpsDriver;
-using TelveVik.FunctionClass;
-using TelveVik;
+using HCollector.FunctionClass;
+using HCollector;
  
 namespace DeviceConnect
 {
@@ -14,7 +14,7 @@ namespace DeviceConnect
     /// Dialog that averages receiver heights over ten samples, subtracts the offset and returns the
     /// result through AntennaHeight after OK.
     /// </summary>
-    public class WaterLevelForm : TelveVik.Controls.SkinForm
+    public class WaterLevelForm : HCollector.Controls.SkinForm
     { 
         private double m_height = 0;//仪器高度
         public double AntennaHeight { get { return m_height; } set { m_height = value; } }

@@ -1,5 +1,5 @@
 using HCollector.DataSturct;
-using HCollector.DataSturct.SounderDevice;
+using static HCollector.DataSturct.SounderDevice;
 using System;
 using System.IO;
 using System.Net;
@@ -82,10 +82,17 @@ namespace DeviceConnectE
             }
             else
             {
-                // With no ini file the plain parameters are loaded and the model defaults to
-                // HiMax, which selects index 0.
+                // With no ini file the plain parameters are loaded, and with them the model the
+                // close saved (Ports.selectMode); anything else defaults to HiMax, index 0.
                 SounderConfig.LoadParam(directory);
-                selectMode = SelectMode.HiMax;
+                try
+                {
+                    selectMode = (SelectMode)Enum.Parse(typeof(SelectMode), SounderConfig.Ports.selectMode);
+                }
+                catch
+                {
+                    selectMode = SelectMode.HiMax;
+                }
             }
 
             // The baud and control-port controls start hidden. Only the HiMax680 branches of the
@@ -234,7 +241,7 @@ namespace DeviceConnectE
                 comboBoxControlPort.Visible = false;
                 comboBoxBaud.Visible = false;
                 selectMode = SelectMode.HiMax;
-                SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.Black;
+                SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.Colors;
                 HiMaxSys.CurrentDisplayConfig.Condition.HighDepth.isShow = true;
                 HiMaxSys.CurrentDisplayConfig.Condition.LowDepth.isShow = false;
                 HiMaxSys.CurrentDisplayConfig.SaveParam();
@@ -273,7 +280,7 @@ namespace DeviceConnectE
                 textBoxDataPort.Enabled = true;
                 textBoxRemoteIP.Enabled = true;
                 textBoxRemoteport.Enabled = true;
-                SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.Black;
+                SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.Colors;
                 HiMaxSys.CurrentDisplayConfig.Condition.HighDepth.isShow = true;
                 HiMaxSys.CurrentDisplayConfig.Condition.LowDepth.isShow = false;
                 HiMaxSys.CurrentDisplayConfig.SaveParam();
@@ -284,7 +291,7 @@ namespace DeviceConnectE
                 // branches set Green again in any case.
                 if (!File.Exists(Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + "\\SounderConfig.ini"))
                 {
-                    SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.Green;
+                    SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.GradientColor;
                 }
                 if (HiMaxSys.SoftwareTypeDsg == HiMaxSysDsg.Overseas)
                 {
@@ -308,7 +315,7 @@ namespace DeviceConnectE
                     comboBoxBaud.SelectedIndex = GetBaudRateIndex(HiMaxSys.ProjectTask.DeviceSounder.BaudRate);
                     selectMode = SelectMode.HiMax680;
                     SounderConfig.ShowSet.IsAcross = true;
-                    SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.Green;
+                    SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.GradientColor;
                     HiMaxSys.CurrentDisplayConfig.Condition.HighDepth.isShow = true;
                     HiMaxSys.CurrentDisplayConfig.Condition.LowDepth.isShow = true;
                     HiMaxSys.CurrentDisplayConfig.SaveParam();
@@ -328,7 +335,7 @@ namespace DeviceConnectE
                     selectMode = SelectMode.HiMaxD;
                     LoadLocalIpAddresses();
                     SounderConfig.ShowSet.IsAcross = true;
-                    SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.Green;
+                    SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.GradientColor;
                     HiMaxSys.CurrentDisplayConfig.Condition.HighDepth.isShow = true;
                     HiMaxSys.CurrentDisplayConfig.Condition.LowDepth.isShow = true;
                     HiMaxSys.CurrentDisplayConfig.SaveParam();
@@ -342,7 +349,7 @@ namespace DeviceConnectE
             {
                 if (!File.Exists(Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + "\\SounderConfig.ini"))
                 {
-                    SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.Green;
+                    SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.GradientColor;
                 }
                 // Index 3 is HiMax680 in Standard and Oem builds and Other in Overseas builds. Any
                 // other build type changes only the Enabled flags.
@@ -362,7 +369,7 @@ namespace DeviceConnectE
                     comboBoxBaud.SelectedIndex = GetBaudRateIndex(HiMaxSys.ProjectTask.DeviceSounder.BaudRate);
                     selectMode = SelectMode.HiMax680;
                     SounderConfig.ShowSet.IsAcross = true;
-                    SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.Green;
+                    SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.GradientColor;
                     HiMaxSys.CurrentDisplayConfig.Condition.HighDepth.isShow = true;
                     HiMaxSys.CurrentDisplayConfig.Condition.LowDepth.isShow = true;
                     HiMaxSys.CurrentDisplayConfig.SaveParam();
@@ -381,7 +388,7 @@ namespace DeviceConnectE
                     comboBoxBaud.Visible = false;
                     LoadLocalIpAddresses();
                     selectMode = SelectMode.Other;
-                    SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.Black;
+                    SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.Colors;
                     HiMaxSys.CurrentDisplayConfig.Condition.HighDepth.isShow = true;
                     HiMaxSys.CurrentDisplayConfig.Condition.LowDepth.isShow = false;
                     HiMaxSys.CurrentDisplayConfig.SaveParam();
@@ -408,7 +415,7 @@ namespace DeviceConnectE
                 textBoxRemoteIP.Enabled = true;
                 textBoxRemoteport.Enabled = true;
                 selectMode = SelectMode.Other;
-                SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.Black;
+                SounderConfig.ColorSet.ColorName = ColorScheme.ColorMode.Colors;
                 HiMaxSys.CurrentDisplayConfig.Condition.HighDepth.isShow = true;
                 HiMaxSys.CurrentDisplayConfig.Condition.LowDepth.isShow = false;
                 HiMaxSys.CurrentDisplayConfig.SaveParam();

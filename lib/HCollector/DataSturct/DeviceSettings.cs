@@ -65,13 +65,21 @@ namespace HCollector.DataSturct
     }
 
     /// <summary>
-    /// The echo sounder's port and model; MarkOrder is the mark command sent to it.
+    /// The echo sounder's port and model; MarkOrder is the mark command sent to it; Family is the
+    /// hardware family of a network sounder (S2V: the dual-frequency one with a serial control port).
     /// </summary>
     [Serializable]
     public class SounderDevice : SerialDeviceSetting
     {
+        public enum SounderFamily
+        {
+            None,
+            S2V,
+        }
+
         public SounderMessageType DeviceType;
         public string MarkOrder = string.Empty;
+        public SounderFamily Family;
     }
 
     /// <summary>

@@ -57,6 +57,7 @@ namespace HCollector.DataSturct
             {
                 TimeZone = timeZone;
             }
+            LoadCondition(ini);
             IsShowGrid = ReadBool(ini, "IsShowGrid", IsShowGrid);
             IsShowLine = ReadBool(ini, "IsShowLine", IsShowLine);
             ShowSurveyStatus = ReadBool(ini, "ShowSurveyStatus", ShowSurveyStatus);
@@ -84,6 +85,7 @@ namespace HCollector.DataSturct
                 Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(displayFilePath)));
                 INIClass ini = new INIClass(displayFilePath);
                 ini.WriteValue(Section, "TimeZone", TimeZone.ToString(CultureInfo.InvariantCulture));
+                SaveCondition(ini);
                 ini.WriteValue(Section, "IsShowGrid", IsShowGrid.ToString());
                 ini.WriteValue(Section, "IsShowLine", IsShowLine.ToString());
                 ini.WriteValue(Section, "ShowSurveyStatus", ShowSurveyStatus.ToString());
