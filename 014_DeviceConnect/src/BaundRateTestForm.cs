@@ -125,6 +125,9 @@ namespace DeviceConnect
             this.CompassConfig = compass;
             this.HeadingConfig = heading;
             this.GnssConfig = gps;
+            // The tests read the receiver and the sensor through gsconfig and prhConfig.
+            this.gsconfig = gps;
+            this.prhConfig = (PRHDevice)compass ?? heading;
             if (integratedseeting != null)
             {
                 this.integratedDeviceConfig = integratedseeting;

@@ -18,7 +18,7 @@ namespace DeviceConnectE
             this.FormBorderStyle = FormBorderStyle.None;
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.Manual;
-            Panel header = new Panel { Dock = DockStyle.Top, Height = 32 };
+            Panel header = new Panel { Dock = DockStyle.Top, Size = new Size(this.sounderNetForm.Width, 32) };
             Label title = new Label { Text = "Network sounder", AutoSize = true, Location = new Point(8, 8) };
             Button close = new Button { Text = "X", FlatStyle = FlatStyle.Flat, Size = new Size(28, 24), Anchor = AnchorStyles.Top | AnchorStyles.Right };
             close.Location = new Point(this.sounderNetForm.Width - close.Width - 4, 4);
