@@ -555,9 +555,9 @@ namespace DeviceConnect
 
 		private void ShowAntennaHeight()
 		{
-			// This writes Text, not Value, formatted with no decimals, for example 1.8 shows as
-			// "2"; the parse happens later when the control validates its text.
-			this.numAntennaHeight.Text = HCollector.DataSturct.HiMaxSys.ProjectTask.BoatShape.AntennaHeight.ToString("0");
+			// This writes Text, not Value, with the control's three decimals; the parse happens
+			// when the control validates its text.
+			this.numAntennaHeight.Text = HCollector.DataSturct.HiMaxSys.ProjectTask.BoatShape.AntennaHeight.ToString("0.000");
 		}
 
 		//获取天线高
