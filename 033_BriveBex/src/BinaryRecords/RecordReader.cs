@@ -55,7 +55,6 @@ namespace BinaryRecords
 		public RecordReader(FieldKinds.FieldKind fieldKind, System.IO.Stream stream)
 		{
 			TraceInit();
-			InitializeInstance(this);
 			kind = fieldKind;
 			depth = 0;
 			endOfRecords = false;
@@ -193,7 +192,6 @@ namespace BinaryRecords
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static void TraceInit()
 		{
-			InitializerHost.BootstrapHelper.Initialize();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

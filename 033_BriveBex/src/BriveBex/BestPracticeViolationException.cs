@@ -7,6 +7,8 @@ namespace BriveBex
 	/// </summary>
 	public class BestPracticeViolationException : Exception
 	{
-
+		public BestPracticeViolationException(string message) : base(message)
+		{
+		}
 	}
 }

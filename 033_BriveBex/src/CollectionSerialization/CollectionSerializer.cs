@@ -9,8 +9,12 @@ namespace CollectionSerialization
     /// </summary>
     internal class CollectionSerializer : BinaryRecords.RecordReader
     {
+        public CollectionSerializer(FieldKinds.FieldKind fieldKind, System.IO.Stream stream) : base(fieldKind, stream)
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override BinaryRecords.RecordReader CreateReader(mkhx8aSnkfNS3LcwL5.FieldKind fieldKind, System.IO.Stream stream)
+        public override BinaryRecords.RecordReader CreateReader(FieldKinds.FieldKind fieldKind, System.IO.Stream stream)
         {
             // The new child's offset is the container start plus 4 plus the sizes of all other
             // children.
@@ -163,7 +167,7 @@ namespace CollectionSerialization
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int ToInt(mkhx8aSnkfNS3LcwL5.FieldKind value)
+        internal static int ToInt(FieldKinds.FieldKind value)
         {
             return (int)value;
         }

@@ -5,5 +5,8 @@ namespace ListSerialization
     /// </summary>
     internal class ListSerializer : StreamSerialization.BinarySerializer
     {
+        public ListSerializer(System.IO.Stream stream) : base(FieldKinds.FieldKind.List, stream)
+        {
+        }
     }
 }

@@ -5,5 +5,8 @@ namespace MarkerSerialization
     /// </summary>
     internal class MarkerSerializer : CollectionSerialization.CollectionSerializer
     {
+        public MarkerSerializer(System.IO.Stream stream) : base(FieldKinds.FieldKind.Marker, stream)
+        {
+        }
     }
 }

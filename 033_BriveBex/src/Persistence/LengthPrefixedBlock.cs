@@ -6,6 +6,10 @@ namespace Persistence
 {
     class LengthPrefixedBlock : StreamSerialization.BinarySerializer
     {
+        public LengthPrefixedBlock(Stream stream) : base(FieldKinds.FieldKind.Block, stream)
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override int GetLengthPrefixSize()
         {
@@ -67,7 +71,7 @@ namespace Persistence
             ((Stream)stream).Position = position;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int GetEnumValue(mkhx8aSnkfNS3LcwL5.FieldKind value)
+        internal static int GetEnumValue(FieldKinds.FieldKind value)
         {
             return (int)value;
         }

@@ -9,6 +9,10 @@ namespace StreamSerialization
     /// </summary>
     internal class BinarySerializer : BinaryRecords.RecordReader
     {
+        public BinarySerializer(FieldKinds.FieldKind fieldKind, System.IO.Stream stream) : base(fieldKind, stream)
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void WriteBytes(byte[] buffer, int offset, int count)
         {
@@ -199,7 +203,7 @@ namespace StreamSerialization
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int ToInt(mkhx8aSnkfNS3LcwL5.FieldKind value)
+        internal static int ToInt(FieldKinds.FieldKind value)
         {
             return (int)value;
         }

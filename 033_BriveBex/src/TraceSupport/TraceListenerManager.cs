@@ -696,19 +696,19 @@ namespace TraceSupport
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void LoadConfig(object configName)
         {
-            ConfigSource.xrLG0ndmUyUYiyQDy52.rmpouCMJbd(configName);
+            SettingsCache.SettingCache.SetCurrentKey(configName);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static int GetConfiguredIndentSize()
         {
-            return ConfigSource.xrLG0ndmUyUYiyQDy52.Fx4o6nmQeQ();
+            return SettingsCache.SettingCache.GetCachedInt();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static bool GetConfiguredAutoFlush()
         {
-            return ConfigSource.xrLG0ndmUyUYiyQDy52.srroco3sx6();
+            return SettingsCache.SettingCache.GetCachedFlag();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -14,7 +14,6 @@ namespace WaveBuffers
 		public WaveBuffer(byte[] data)
 		{
 			EnsureRuntime();
-			InitializeInstance(this);
 			// The whole array is copied, so an empty array gives a zero-length native buffer.
 			AllocateBuffers(data, data.Length);
 		}
@@ -23,7 +22,6 @@ namespace WaveBuffers
 		public WaveBuffer(byte[] data, int length)
 		{
 			EnsureRuntime();
-			InitializeInstance(this);
 			// length is copied from the start of data, so it must not exceed data.Length or the
 			// copy throws.
 			AllocateBuffers(data, length);
@@ -33,7 +31,6 @@ namespace WaveBuffers
 		public WaveBuffer(int length)
 		{
 			EnsureRuntime();
-			InitializeInstance(this);
 			// No source array, so the native buffer is allocated but left uninitialized.
 			AllocateBuffers(null, length);
 		}
@@ -105,7 +102,6 @@ namespace WaveBuffers
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static void EnsureRuntime()
 		{
-			InitializerHost.BootstrapHelper.Initialize();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -11,6 +11,11 @@ namespace WaveFormatSerialization
     {
         private BriveBex.Win32.WaveFormatEx format;
 
+        public WaveFormatSerializer(System.IO.Stream stream, BriveBex.Win32.WaveFormatEx format) : base(FieldKinds.FieldKind.WaveFormat, stream)
+        {
+            this.format = format;
+        }
+
         public BriveBex.Win32.WaveFormatEx Format
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

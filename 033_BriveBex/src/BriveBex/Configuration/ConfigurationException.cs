@@ -63,6 +63,8 @@ namespace BriveBex.Configuration
         /// <param name="line">The line in the file on which the error occurred.</param>
         public ConfigurationException(string message, Exception inner, string filename, int line) : base(message, inner) {this.filename = filename; this.line = line;}
 
+        public ConfigurationException(string message, XmlNode node) : this(message, GetXmlNodeFilename(node), GetXmlNodeLineNumber(node)) {}
+
         /// <summary>
         /// Attempts to determine an XmlNode's Filename origin, if available.
         /// </summary>

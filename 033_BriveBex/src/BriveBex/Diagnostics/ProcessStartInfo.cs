@@ -1,3 +1,5 @@
+using System.Diagnostics;
+
 namespace BriveBex.Diagnostics
 {
 	/// <summary>

@@ -1,5 +1,5 @@
 using System.Xml;
-using Fwq9v9yB6yFKX15uxQ;
+using BriveBex.Configuration;
 using System.Runtime.CompilerServices;
 
 

@@ -1,4 +1,5 @@
 using System;
+using System.IO.Ports;
 
 namespace BriveBex.IO.Ports
 {
@@ -17,7 +18,7 @@ namespace BriveBex.IO.Ports
 		/// Creates a new instance of the <see cref="SerialErrorReceivedEventArgs"/> class.
 		/// </summary>
 		/// <param name="eventCode">A <see cref="SerialError"/> value representing the event.</param>
-        internal SerialErrorReceivedEventArgs(BriveBex.IO.Ports.SerialError eventCode)
+        internal SerialErrorReceivedEventArgs(SerialError eventCode)
             : base()
         {
             this.eventType = eventCode;
@@ -26,7 +27,7 @@ namespace BriveBex.IO.Ports
 		/// <summary>
 		/// The type of serial error that occured.
 		/// </summary>
-		public BriveBex.IO.Ports.SerialError EventType
+		public SerialError EventType
         {
             get
             {

@@ -1,4 +1,5 @@
 using System;
+using System.IO.Ports;
 
 namespace BriveBex.IO.Ports
 {
@@ -17,7 +18,7 @@ namespace BriveBex.IO.Ports
 		/// Creates a new instance of the <see cref="SerialPinChangedEventArgs"/> class.
 		/// </summary>
 		/// <param name="eventCode">A <see cref="SerialPinChange"/> value representing the event.</param>
-        internal SerialPinChangedEventArgs(BriveBex.IO.Ports.SerialPinChange eventCode)
+        internal SerialPinChangedEventArgs(SerialPinChange eventCode)
             : base()
         {
             this.eventType = eventCode;
@@ -26,7 +27,7 @@ namespace BriveBex.IO.Ports
 		/// <summary>
 		/// Gets the pin changed event type.
 		/// </summary>
-		public BriveBex.IO.Ports.SerialPinChange EventType
+		public SerialPinChange EventType
         {
             get
             {

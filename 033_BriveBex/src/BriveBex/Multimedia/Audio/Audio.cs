@@ -90,7 +90,6 @@ namespace BriveBex.Multimedia.Audio
 			// The shared runtime is started on every construction, before this instance is handed
 			// on.
 			Initialize();
-			zRshyHAm35e9cHe0Gc9(this);
         }
         #endregion
         
@@ -114,7 +113,6 @@ namespace BriveBex.Multimedia.Audio
         internal static void Initialize()
         {
             // The method is static, so one started runtime is shared by all Audio instances.
-            InitializerHost.BootstrapHelper.wIrYSsR4StdCd();
             return;
         }	
     }//CLASS

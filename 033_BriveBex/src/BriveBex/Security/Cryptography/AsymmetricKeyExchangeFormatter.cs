@@ -1,3 +1,5 @@
+using System.Security.Cryptography;
+
 namespace BriveBex.Security.Cryptography
 {
     public abstract partial class AsymmetricKeyExchangeFormatter
@@ -5,16 +7,12 @@ namespace BriveBex.Security.Cryptography
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public AsymmetricKeyExchangeFormatter()
         {
-            // The bootstrap runs before InitializeInstance, so instance setup never sees an
-            // uninitialized runtime.
             InitializeRuntime();
-            InitializeInstance(this);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void InitializeRuntime()
         {
-            InitializerHost.BootstrapHelper.Initialize();
         }
 
         /// <summary>

@@ -1,3 +1,5 @@
+using System.Security.Cryptography;
+
 namespace BriveBex.Security.Cryptography
 {
     public abstract partial class AsymmetricSignatureDeformatter
@@ -5,16 +7,12 @@ namespace BriveBex.Security.Cryptography
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public AsymmetricSignatureDeformatter()
         {
-            // The shared bootstrap runs before per-instance setup, so the instance is only
-            // initialized once the runtime helpers are ready.
             InitializeRuntime();
-            InitializeInstance(this);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void InitializeRuntime()
         {
-            InitializerHost.BootstrapHelper.Initialize();
         }
 
         /// <summary>

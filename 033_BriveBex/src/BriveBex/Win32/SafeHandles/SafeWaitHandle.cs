@@ -1,3 +1,6 @@
+using System;
+using Microsoft.Win32.SafeHandles;
+
 namespace BriveBex.Win32.SafeHandles
 {
     /// <summary>
@@ -6,11 +9,16 @@ namespace BriveBex.Win32.SafeHandles
     /// </summary>
     public class SafeWaitHandle : SafeHandleZeroOrMinusOneIsInvalid
     {
+        public SafeWaitHandle(IntPtr existingHandle, bool ownsHandle) : base(ownsHandle)
+        {
+            SetHandle(existingHandle);
+        }
+
         protected override bool ReleaseHandle()
         {
             // The result of CloseHandle becomes the release result, so a failed close is reported
             // as a failed release.
-            return Core.CloseHandle(base.handle);
+            return NativeInterop.NativeApis.CloseHandle(base.handle);
         }
     }
 }

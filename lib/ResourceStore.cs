@@ -1,0 +1,22 @@
+/// <summary>
+/// The hidden string tables of 033_BriveBex (exception and best-practice messages, the trace configuration
+/// type and method names, the settings section and keys). Their text is not decoded: every entry is empty.
+/// </summary>
+internal static class ResourceStore
+{
+    internal static class Strings
+    {
+        internal static object Get(int id)
+        {
+            return string.Empty;
+        }
+    }
+
+    internal static class bh9tuSwiggKfeYfOrqE
+    {
+        internal static object DSqRObVxKq(int id)
+        {
+            return string.Empty;
+        }
+    }
+}
