@@ -45,12 +45,10 @@ namespace ResultView
         
         public DepthFormatFrm()
         {
-            edqg1RqBqGtqCJwurK.c1B2vW94dTFJtrLDST.WZhx8KnzoWQB1();
             this.data = new List<CustomFormat>();
             this.selectedCustomName = "";
             this.combine = true;
             this.isHighData = true;
-            SsPQHaLIX2y8rs2qS6(this);
             InitializeComponent();
             // The config file lives beside the executable, so every user of this installation
             // shares the same saved layouts.

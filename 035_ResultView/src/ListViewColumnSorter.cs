@@ -13,8 +13,6 @@ namespace ResultView
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ListViewColumnSorter(System.Windows.Forms.SortOrder e = System.Windows.Forms.SortOrder.Descending)
         {
-            InitializeRuntime();
-            puaYLyVb41VqesweSwh(this);
             // The sorted column is fixed at index 4 and cannot be changed after construction.
             sortColumn = 4;
             sortOrder = e;
@@ -37,12 +35,6 @@ namespace ResultView
             // Any other order, such as None, reports every pair as equal, so rows keep their
             // original order.
             return 0;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void InitializeRuntime()
-        {
-            edqg1RqBqGtqCJwurK.c1B2vW94dTFJtrLDST.WZhx8KnzoWQB1();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

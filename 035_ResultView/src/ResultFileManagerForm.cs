@@ -31,7 +31,18 @@ namespace ResultView
 
             selectionRect = Rectangle.Empty;
             isDragging = false;
-            fileListView.ListViewItemSorter = new ListViewItemComparer(SortOrder.Descending);
+            fileListView.ListViewItemSorter = new ListViewColumnSorter(SortOrder.Descending);
+        }
+
+        /// <summary>
+        /// The result window's file manager: scrollOffset is the height of the map viewer (the band the
+        /// capture copies), layerViewer the viewer itself.
+        /// </summary>
+        public ResultFileManagerForm(int scrollOffset, LayerViewer layerViewer)
+            : this()
+        {
+            this.scrollOffset = scrollOffset;
+            this.layerViewer = layerViewer;
         }
         #region 内部变量
         /// <summary>
@@ -89,7 +100,7 @@ namespace ResultView
         {
             // The Result folder sits beside the project file; if it is missing it is created so
             // later exports and loads have a place to go.
-            string path = Path.GetDirectoryName(TalsaTecSys.CurrentProjectPath) + "\\Result";
+            string path = Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + "\\Result";
             if (Directory.Exists(path))
             {
                 FileInfo[] files = new DirectoryInfo(path).GetFiles("*.res");
@@ -122,7 +133,7 @@ namespace ResultView
                 }
                 // The constructor sets a descending sorter and this replaces it with an ascending
                 // one once all items are in.
-                fileListView.ListViewItemSorter = new ListViewItemComparer(SortOrder.Ascending);
+                fileListView.ListViewItemSorter = new ListViewColumnSorter(SortOrder.Ascending);
             }
             else
             {
@@ -566,10 +577,10 @@ namespace ResultView
                                         // Latitude and longitude use the display configuration's
                                         // coordinate unit. The last argument tells latitude (true)
                                         // from longitude (false).
-                                        sb.Append(Units.ToFormatCoord(point.OrgData.SampleB, TalsaTecSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true));
+                                        sb.Append(Units.ToFormatCoord(point.OrgData.SampleB, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true));
                                         break;
                                     case OutPutDepthAttr.L:
-                                        sb.Append(Units.ToFormatCoord(point.OrgData.SampleL, TalsaTecSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false));
+                                        sb.Append(Units.ToFormatCoord(point.OrgData.SampleL, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false));
                                         break;
                                     case OutPutDepthAttr.BottomHighLocal:
                                         tempDepth = info.GetReslut(point, true);

@@ -19,6 +19,10 @@ namespace ResultView
         /// and marks are all hidden.
         /// </summary>
         Collector.ChartLayer pointLayer = null;
+        //等高线绘图层
+        ContourLayer lwn5X8o0pu;
+        //断面绘图层
+        SectionLayer Dvt5eAhHYr;
         //断面管理类
         public SectionManager sectionManager = null;
         //数据点集合
@@ -148,6 +152,8 @@ namespace ResultView
         {
             // Cursors are released before the viewer so that nothing still points at freed viewer
             // resources.
+            // The sections are kept with the project for the next time the window opens.
+            sectionManager.Save();
             DisposeCursors();
             chartLayersViewer.Release();
             base.OnClosed(e);
@@ -167,6 +173,14 @@ namespace ResultView
             pointLayer = (Collector.ChartLayer)chartLayersViewer.CreateCompatibleLayer();
             pointLayer.RedrawEvent += new EventHandler(PointLayer_Redraw);
             this.chartLayersViewer.AddLayer(pointLayer);
+            // The project's saved sections, drawn above the points.
+            sectionManager = new SectionManager(chartLayersViewer.CoordinateLayer);
+            sectionManager.Load();
+            sectionManager.OnCurrentSectionChange += new SectionManager.OnCurrentSectionChangeEventHandler(ShowSection);
+            Dvt5eAhHYr = new SectionLayer(chartLayersViewer.Handle, chartLayersViewer.CoordinateLayer);
+            Dvt5eAhHYr.Sections = sectionManager;
+            Dvt5eAhHYr.RedrawEvent += new EventHandler(SectionLayer_Redraw);
+            this.chartLayersViewer.AddLayer(Dvt5eAhHYr);
             // The cursor layer draws the rubber band segment while a vertical section line is
             // being drawn.
             chartLayersViewer.CursorLayer.RedrawEvent += new EventHandler(CursorLayer_Redraw);
@@ -184,6 +198,17 @@ namespace ResultView
             // The result file button goes directly after the Zoom All button in the tool strip.
             toolStrip1.Items.Insert(toolStrip1.Items.IndexOf(toolStripButtonZoomAll) + 1, toolStripButton);
             toolStripButton.Click += new EventHandler(ResultFileButton_Click);
+            // The section tools follow it: the vertical section line, the cross sections along it, the
+            // section list.
+            string[] sectionTexts = { Properties.Resources.ResultForm_SectionSetting, Properties.Resources.ResultForm_SectionHorizon, Properties.Resources.ResultForm_SectionInfo };
+            EventHandler[] sectionClicks = { SectionSettingButton_Click, SectionHorizonButton_Click, SectionInfoButton_Click };
+            for (int i = 0; i < sectionTexts.Length; i++)
+            {
+                ToolStripButton sectionButton = new ToolStripButton(sectionTexts[i]);
+                sectionButton.DisplayStyle = ToolStripItemDisplayStyle.Text;
+                sectionButton.Click += sectionClicks[i];
+                toolStrip1.Items.Insert(toolStrip1.Items.IndexOf(toolStripButton) + 1 + i, sectionButton);
+            }
 
             // Lowest zoom scale allowed; halving the scale when zooming in cannot go below it.
             chartLayersViewer.CoordinateLayer.MinScale = 100;

@@ -167,6 +167,8 @@ namespace ResultView
             // Rebuilds the whole point set from every file passed in, not only from the files that
             // changed.
             this.vertices.Clear();
+            // The section heights are taken from the same checked files.
+            this.sectionManager.ResData = files;
             foreach (ResFileInfo file in files)
             {
                 for (int i = 0; i < file.Points.Length; i++)
@@ -261,6 +263,16 @@ namespace ResultView
                     // coordinates.
                     PointXY point = chartLayersViewer.CoordinateLayer.ScreenToCoord(e.Location);
                     Dvt5eAhHYr.CurrLine.Add(point);
+                }
+                else if (chartLayersViewer.CurrentOperation == Operation.SelectSection && sectionManager.Select(e.Location))
+                {
+                    // The picked section becomes current; the cross section window, hidden while it
+                    // waits for its centre line, gets it.
+                    if (sectionSettingHorizon != null && !sectionSettingHorizon.IsDisposed && !sectionSettingHorizon.Visible)
+                    {
+                        sectionSettingHorizon.CenterSection = sectionManager.CurrSection as SectionBaseStruct;
+                    }
+                    Dvt5eAhHYr.Invalidate();
                 }
                 chartLayersViewer.Invalidate();
                 chartLayersViewer.Focus();

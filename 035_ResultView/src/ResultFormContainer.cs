@@ -34,6 +34,14 @@ namespace ResultView
 			DockableFormInfo dockableFormInfo = this.dockContainer.Add(this.resultForm, zAllowedDock.All, new Guid("00000000-0000-0000-0000-000000000001"));
 			this.dockContainer.DockForm(dockableFormInfo, DockStyle.Fill, zDockMode.Inner);
 			this.resultForm.FormClosed += new FormClosedEventHandler(this.ResultForm_FormClosed);
+			// The section profiles dock below the map and follow the map window's sections.
+			this.sectionForm = new SectionForm();
+			this.sectionForm.FormBorderStyle = FormBorderStyle.SizableToolWindow;
+			this.sectionForm.ShowIcon = false;
+			this.sectionForm.Height = 260;
+			this.sectionForm.SectionManager = this.resultForm.sectionManager;
+			DockableFormInfo sectionFormInfo = this.dockContainer.Add(this.sectionForm, zAllowedDock.All, new Guid("00000000-0000-0000-0000-000000000002"));
+			this.dockContainer.DockForm(sectionFormInfo, DockStyle.Bottom, zDockMode.Inner);
 		}
 
 		protected override void OnClosing(CancelEventArgs e)

@@ -15,6 +15,15 @@ namespace ResultView.FunctionClass
         private Collector.CoordinateLayer coordinateLayer;
 
         /// <summary>
+        /// A layer of the viewer window handle that draws in the view of coordinateLayer.
+        /// </summary>
+        public ContourLayer(IntPtr handle, Collector.CoordinateLayer coordinateLayer)
+            : base(handle, coordinateLayer, 0)
+        {
+            this.coordinateLayer = coordinateLayer;
+        }
+
+        /// <summary>
         /// 是否显示等值线。
         /// </summary>
         public bool IsContourLineShown { get; set; }

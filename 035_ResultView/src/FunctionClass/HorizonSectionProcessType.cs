@@ -16,6 +16,10 @@ namespace ResultView.FunctionClass
         /// <summary>
         /// 距离等分、节点等分
         /// </summary>
-        NodeAndEquidistant
+        NodeAndEquidistant,
+        /// <summary>
+        /// Equal spacing restarted at every node, so no spacing carries over a bend.
+        /// </summary>
+        Fixed
     }
 }

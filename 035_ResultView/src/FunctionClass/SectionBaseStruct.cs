@@ -92,6 +92,16 @@ namespace ResultView.FunctionClass
         }
 
         /// <summary>
+        /// An empty section line in the view of coord, with empty name and label (Write needs both).
+        /// </summary>
+        public SectionBaseStruct(CoordinateLayer coord)
+            : base(coord)
+        {
+            m_Name = "";
+            m_Lable = "";
+        }
+
+        /// <summary>
         /// Draws the label rotated to follow the segment p1 to p2, in screen coordinates where Y
         /// grows downward.
         /// </summary>
@@ -136,16 +146,16 @@ namespace ResultView.FunctionClass
             {
                 m_NodesBL.Add(node);
                 double n = 0, e = 0;
-                // Converting with TalsaTecSys.CurrentCoord ties the stored XY to the coordinate
+                // Converting with HiMaxSys.CurrentCoord ties the stored XY to the coordinate
                 // system active at the time of adding. A later change of system does not update
                 // it.
-                TalsaTecSys.CurrentCoord.BLtoxy(node.dNorth, node.dEast, ref n, ref e);
+                HiMaxSys.CurrentCoord.BLtoxy(node.dNorth, node.dEast, ref n, ref e);
                 m_NodesXY.Add(new PointXY(n, e));
             }
             else
             {
                 double b = 0, l = 0;
-                TalsaTecSys.CurrentCoord.xytoBL(node.dNorth, node.dEast, ref b, ref l);
+                HiMaxSys.CurrentCoord.xytoBL(node.dNorth, node.dEast, ref b, ref l);
                 m_NodesBL.Add(new PointXY(b, l));
                 m_NodesXY.Add(node);
             }
@@ -163,7 +173,7 @@ namespace ResultView.FunctionClass
                 foreach (PointXY node in nodes)
                 {
                     double n = 0, e = 0;
-                    TalsaTecSys.CurrentCoord.BLtoxy(node.dNorth, node.dEast, ref n, ref e);
+                    HiMaxSys.CurrentCoord.BLtoxy(node.dNorth, node.dEast, ref n, ref e);
                     m_NodesXY.Add(new PointXY(n, e));
                 }
             }
@@ -173,7 +183,7 @@ namespace ResultView.FunctionClass
                 foreach (PointXY node in nodes)
                 {
                     double b = 0, l = 0;
-                    TalsaTecSys.CurrentCoord.xytoBL(node.dNorth, node.dEast, ref b, ref l);
+                    HiMaxSys.CurrentCoord.xytoBL(node.dNorth, node.dEast, ref b, ref l);
                     m_NodesBL.Add(new PointXY(b, l));
                 }
             }
@@ -213,7 +223,7 @@ namespace ResultView.FunctionClass
             grh.FillEllipse(Brushes.Green, m_nodes[0].X, m_nodes[0].Y, 5, 5);
             double la = 0;
             double lo = 0;
-            TalsaTecSys.CurrentCoord.xytoBL(m_LableLocation.dNorth, m_LableLocation.dEast, ref la, ref lo);
+            HiMaxSys.CurrentCoord.xytoBL(m_LableLocation.dNorth, m_LableLocation.dEast, ref la, ref lo);
             Point lablePoint = Coord.CoordToScreen(new PointXY(la, lo));
             // The label angle comes from the first segment, so these sections need at least two
             // nodes.
@@ -223,7 +233,7 @@ namespace ResultView.FunctionClass
             {
                 double dataLa = 0;
                 double dataLo = 0;
-                TalsaTecSys.CurrentCoord.xytoBL(data.Position.dNorth, data.Position.dEast, ref dataLa, ref dataLo);
+                HiMaxSys.CurrentCoord.xytoBL(data.Position.dNorth, data.Position.dEast, ref dataLa, ref dataLo);
                 Point p = Coord.CoordToScreen(new PointXY(dataLa, dataLo));
                 grh.DrawEllipse(Pens.Red, p.X, p.Y, 5, 5);
             }
@@ -394,6 +404,36 @@ namespace ResultView.FunctionClass
             {
                 return false;
             }
+        }
+
+        /// <summary>
+        /// A hit when a node lies inside the screen rectangle; like Select(Point), a hit sets Selected.
+        /// </summary>
+        public override bool Select(Rectangle rect)
+        {
+            foreach (PointXY node in m_NodesBL)
+            {
+                if (rect.Contains(Coord.CoordToScreen(node)))
+                {
+                    Selected = true;
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>A copy with its own lists, made through the same record that Write and Read use.</summary>
+        public override Section Clone()
+        {
+            SectionBaseStruct copy = new SectionBaseStruct(Coord);
+            copy.Type = Type;
+            using (MemoryStream stream = new MemoryStream())
+            {
+                Write(new BinaryWriter(stream));
+                stream.Position = 0;
+                copy.Read(new BinaryReader(stream));
+            }
+            return copy;
         }
     }
 }

@@ -89,6 +89,16 @@ namespace ResultView.FunctionClass
         }
         private List<SectionBaseStruct> m_listHorizonSection;
         #endregion
+
+        /// <summary>
+        /// No base line and no cross sections yet; spaced by distance, as the settings window first offers.
+        /// </summary>
+        public SectionHorizonStruct(CoordinateLayer coord)
+            : base(coord)
+        {
+            m_listHorizonSection = new List<SectionBaseStruct>();
+            ProcessType = HorizonSectionProcessType.Equidistant;
+        }
         public delegate void OnCurrentSectionChangeEventHandler(SectionBaseStruct section);
         public event OnCurrentSectionChangeEventHandler OnCurrentSectionChange;
 
@@ -393,6 +403,35 @@ namespace ResultView.FunctionClass
 
             return true;
         }
+        /// <summary>The first cross section with a node inside the screen rectangle becomes current.</summary>
+        public override bool Select(Rectangle rect)
+        {
+            foreach (SectionBaseStruct var in m_listHorizonSection)
+            {
+                if (var.Select(rect))
+                {
+                    CurrentSection = var;
+                    Selected = true;
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>A copy with the same settings and copies of the base line and the cross sections.</summary>
+        public override Section Clone()
+        {
+            SectionHorizonStruct copy = (SectionHorizonStruct)MemberwiseClone();
+            copy.m_csCurrentSection = null;
+            copy.OnCurrentSectionChange = null;
+            if (m_csBaseVerticalSection != null)
+                copy.m_csBaseVerticalSection = (SectionBaseStruct)m_csBaseVerticalSection.Clone();
+            copy.m_listHorizonSection = new List<SectionBaseStruct>();
+            foreach (SectionBaseStruct var in m_listHorizonSection)
+                copy.m_listHorizonSection.Add((SectionBaseStruct)var.Clone());
+            return copy;
+        }
+
         public override bool Write(BinaryWriter bw)
         {
             try

@@ -101,7 +101,7 @@ namespace ResultView.FunctionClass
                         // Sample latitude and longitude are projected to plane x and y with the
                         // current project coordinate system, so the grid lives in the same plane
                         // as section positions.
-                        HCollector.DataSturct.TalsaTecSys.CurrentCoord.BLtoxy(p.OrgData.SampleB, p.OrgData.SampleL,
+                        HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(p.OrgData.SampleB, p.OrgData.SampleL,
                             ref x, ref y);
 
                         gridData.GPoint = new Collector.PointXY(x, y);
@@ -153,7 +153,7 @@ namespace ResultView.FunctionClass
 
             // The section folder sits beside the project file and is created if absent, so Save
             // can open its file without checking the directory.
-            _saveSectionPath = Path.GetDirectoryName(HCollector.DataSturct.TalsaTecSys.CurrentProjectPath) + ResultViewConst.SectionDirectory;
+            _saveSectionPath = Path.GetDirectoryName(HCollector.DataSturct.HiMaxSys.CurrentProjectPath) + ResultViewConst.SectionDirectory;
 
             if (!Directory.Exists(_saveSectionPath))
             {

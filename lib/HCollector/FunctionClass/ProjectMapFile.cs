@@ -10,7 +10,9 @@ namespace HCollector.FunctionClass
     /// Text files of soundings. A depth map file (.DEP, the project's own) holds "code,X,Y,depth" lines; a
     /// DAT file "code,,Y,X,depth" lines (east before north); an XYZ file "X Y depth" lines, separated by
     /// spaces, tabs or commas. X is north and Y east in the project plane. Readers give null when the file
-    /// can't be read.
+    /// can't be read. The result exports also write EPS1 ("code,X,Y,depth,time"), EPS2
+    /// ("code,latitude,longitude,depth,time"), ENC1 ("latitude longitude depth") and ENC2 ("latitude
+    /// longitude depth time") files: latitude and longitude in decimal degrees, time as yyyy-MM-dd HH:mm:ss.fff.
     /// </summary>
     public static class ProjectMapFile
     {
@@ -54,6 +56,26 @@ namespace HCollector.FunctionClass
         public static bool WriteXyzFile(string path, PointNED[] points)
         {
             return Write(path, points, p => Text(p.X) + " " + Text(p.Y) + " " + Text(p.Depth));
+        }
+
+        public static bool WriteEps1File(string path, PointNED[] points)
+        {
+            return Write(path, points, p => p.Code + "," + Text(p.X) + "," + Text(p.Y) + "," + Text(p.Depth) + "," + Time(p.Time));
+        }
+
+        public static bool WriteEps2File(string path, PointNED[] points)
+        {
+            return Write(path, points, p => p.Code + "," + Text(p.North) + "," + Text(p.East) + "," + Text(p.Depth) + "," + Time(p.Time));
+        }
+
+        public static bool WriteEnc1File(string path, PointNED[] points)
+        {
+            return Write(path, points, p => Text(p.North) + " " + Text(p.East) + " " + Text(p.Depth));
+        }
+
+        public static bool WriteEnc2File(string path, PointNED[] points)
+        {
+            return Write(path, points, p => Text(p.North) + " " + Text(p.East) + " " + Text(p.Depth) + " " + Time(p.Time));
         }
 
         private static PointNED[] Read(string path, Func<string[], int, PointNED> parse)
@@ -105,6 +127,11 @@ namespace HCollector.FunctionClass
             p.Y = double.Parse(y, CultureInfo.InvariantCulture);
             p.Depth = double.Parse(depth, CultureInfo.InvariantCulture);
             return p;
+        }
+
+        private static string Time(DateTime time)
+        {
+            return time.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture);
         }
 
         private static string Text(double value)
