@@ -15,8 +15,8 @@ namespace Parts.Tests.ResultView
 {
     /// <summary>
     /// An open project (SurveyProject) with result files in its Result folder, written with 036's writer, and
-    /// the display settings in a temp file. The soundings lie on a grid around 30°N 120°E, 20 m apart; the
-    /// depth grows by 0.5 m a row to the north and 0.05 m a column to the east. Open shows the result window
+    /// the display settings in a temp file. The soundings lie on a grid around 30°N 120°E (20 m apart unless
+    /// said); the depth grows by 0.025 m a metre to the north and 0.0025 m a metre to the east. Open shows the result window
     /// the way the survey program does: its container, with an owner.
     /// </summary>
     internal sealed class ResultProject : IDisposable
@@ -38,7 +38,7 @@ namespace Parts.Tests.ResultView
         }
 
         /// <summary>Writes a result file of rows x columns soundings, its south-west corner at the plane point.</summary>
-        public ResFileInfo Write(string name, int rows, int columns, double north, double east)
+        public ResFileInfo Write(string name, int rows, int columns, double north, double east, double spacing = 20)
         {
             ResPointData[] points = new ResPointData[rows * columns];
             for (int r = 0; r < rows; r++)
@@ -46,11 +46,11 @@ namespace Parts.Tests.ResultView
                 for (int c = 0; c < columns; c++)
                 {
                     ResPointData p = new ResPointData { Code = r * columns + c + 1 };
-                    p.OrgData.SampleNorth = north + r * 20;
-                    p.OrgData.SampleEast = east + c * 20;
+                    p.OrgData.SampleNorth = north + r * spacing;
+                    p.OrgData.SampleEast = east + c * spacing;
                     HiMaxSys.CurrentCoord.xytoBL(p.OrgData.SampleNorth, p.OrgData.SampleEast, ref p.OrgData.SampleB, ref p.OrgData.SampleL);
                     p.OrgData.Time = new DateTime(2024, 5, 6, 7, 0, 0).AddSeconds(p.Code);
-                    p.OrgData.SampleDepthH = 5 + r * 0.5 + c * 0.05;
+                    p.OrgData.SampleDepthH = 5 + (p.OrgData.SampleNorth - 3320000) * 0.025 + (p.OrgData.SampleEast - 500000) * 0.0025;
                     p.OrgData.SampleDepthL = p.OrgData.SampleDepthH + 0.2;
                     p.OrgData.GpsQuality = GPSInfo.GPSQuality.Fixed;
                     points[r * columns + c] = p;

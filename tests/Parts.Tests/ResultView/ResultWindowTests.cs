@@ -119,5 +119,31 @@ namespace Parts.Tests.ResultView
                 Assert.False(ResultFileManagerForm.isHandSelect || project.Viewer.IsHandSelect);
             }
         }
+
+        /// <summary>A window that keeps the numbers of the messages it gets.</summary>
+        private sealed class OwnerWindow : Form
+        {
+            public readonly global::System.Collections.Generic.List<int> Messages = new global::System.Collections.Generic.List<int>();
+
+            protected override void WndProc(ref Message m)
+            {
+                Messages.Add(m.Msg);
+                base.WndProc(ref m);
+            }
+        }
+
+        [Fact]
+        public void ClosingTheResultWindowTellsItsOwner()
+        {
+            using (ResultProject project = new ResultProject())
+            {
+                OwnerWindow owner = new OwnerWindow();
+                project.Open(owner);
+                Assert.DoesNotContain(1824, owner.Messages);
+                project.Container.Close();
+                Assert.Contains(1824, owner.Messages);
+                Assert.True(project.Form.IsDisposed);
+            }
+        }
 }
 }

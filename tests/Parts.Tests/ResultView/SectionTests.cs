@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Collector;
+using HCollector.Controls;
 using ResultView.Controls;
 using ResultView.FunctionClass;
 using Xunit;
@@ -84,5 +85,70 @@ namespace Parts.Tests.ResultView
                 Assert.Equal(cross.SelectMany(c => c.NodesXY), loaded.HorizonSections.SelectMany(c => c.NodesXY));
             }
         }
-    }
+    
+
+        [Fact]
+        public void SectionListGivesTheCrossSectionsTheirDepthsAndShowsTheCheckedProfiles()
+        {
+            using (ResultProject project = new ResultProject())
+            {
+                project.Write("c_line1", 45, 45, 3320000, 500000, 5);
+                // Cross sections every 100 m along a 200 m line due north, 50 m to each side, a point
+                // every 25 m, as the cross section window makes them; saved with the project.
+                SectionBaseStruct line = new SectionBaseStruct(null);
+                line.AddNode(new[] { new PointXY(3320010, 500110), new PointXY(3320210, 500110) }, false);
+                SectionHorizonStruct made = new SectionHorizonStruct(null) { Interval = 100, LeftLength = 50, RightLength = 55, DataInterval = 25 };
+                made.BaseVerticalSection = line;
+                made.GetHorizonSections();
+                made.GetInsertionPoint();
+                made.Type = SectionType.Horizon;
+                SectionManager saved = new SectionManager(null);
+                saved.Add(made);
+                Assert.True(saved.Save());
+
+                project.Open(new Form());
+                project.Tool("Sections");
+                project.Tool("Sections");
+                SectionInfo info = Application.OpenForms.OfType<SectionInfo>().Single();
+                TreeView tree = ResultProject.Field<TreeView>(info, "seclist");
+                TreeNode[] crossNodes = tree.Nodes[0].Nodes.Cast<TreeNode>().Skip(1).ToArray();
+                Assert.Equal(new[] { "K0+000.000", "K0+100.000", "K0+200.000" }, crossNodes.Select(n => n.Text));
+
+                // The depths along them come from the checked soundings nearby.
+                ResultProject.Field<Button>(info, "button2").PerformClick();
+                foreach (SectionBaseStruct cross in crossNodes.Select(n => (SectionBaseStruct)n.Tag))
+                {
+                    foreach (SectionDataStruct point in cross.Datas)
+                    {
+                        double expected = -(5 + 0.025 * (point.Position.dNorth - 3320000) + 0.0025 * (point.Position.dEast - 500000));
+                        Assert.InRange(point.Height, expected - 0.05, expected + 0.05);
+                    }
+                }
+
+                // Checked cross sections each get a profile below the map.
+                crossNodes[1].Checked = true;
+                crossNodes[2].Checked = true;
+                SectionForm profiles = ResultProject.Field<SectionForm>(project.Container, "sectionForm");
+                DrawViewer[] viewers = ResultProject.Field<DrawViewerList>(profiles, "drawViewerList").Controls.OfType<DrawViewer>().OrderBy(v => v.Top).ToArray();
+                Assert.Equal(2, viewers.Length);
+                SectionBaseStruct second = (SectionBaseStruct)crossNodes[2].Tag;
+                Assert.Equal(second.Datas.Select(d => (float)d.Height), viewers[1].DisplayData[0].Data.Select(p => p.Y));
+
+                // Picking one shows its nodes and its profile.
+                tree.SelectedNode = crossNodes[2];
+                Assert.Equal(2, ResultProject.Field<DataGridView>(info, "secdetail").Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+                Assert.Equal("K0+200.000", ResultProject.Field<ToolStripStatusLabel>(profiles, "physicalPositionStatusLabel").Text);
+                Assert.Same(second, project.Form.sectionManager.CurrSection);
+
+                // Exported as each label followed by its distance and depth lines.
+                string text = project.Project.Folder.File("sections.txt");
+                ResultProject.AnswerFileDialog(text);
+                ResultProject.Field<Button>(info, "button6").PerformClick();
+                string[] lines = File.ReadAllLines(text);
+                Assert.Equal("K0+000.000", lines[0]);
+                Assert.Equal("0.000\t" + crossNodes.Select(n => (SectionBaseStruct)n.Tag).First().Datas[0].Height.ToString("#0.000"), lines[1]);
+                Assert.Equal(3 + made.HorizonSections.Sum(c => c.Datas.Length), lines.Length);
+            }
+        }
+}
 }

@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Collector;
+using ResultView.FunctionClass;
+using Xunit;
+
+namespace Parts.Tests.ResultView
+{
+    public class FunctionClassTests
+    {
+        [Fact]
+        public void TriangulationIsDelaunayOverEveryPoint()
+        {
+            Random random = new Random(7);
+            Triangulation mesh = new Triangulation();
+            for (int i = 0; i < 80; i++)
+                mesh.AddARecord(3460000 + random.NextDouble() * 300, 13360000 + random.NextDouble() * 300, random.NextDouble());
+            mesh.AddARecord(mesh.Vertexs[0]);
+            mesh.Triangulate();
+
+            Assert.True(mesh.IsTriangled);
+            Assert.Equal(80, mesh.Vertexs.Length);
+            Triangle[] triangles = mesh.Triangles;
+            Assert.Equal(mesh.Vertexs.OrderBy(v => v.X), triangles.SelectMany(t => new[] { t.Vertex1, t.Vertex2, t.Vertex3 }).Distinct().OrderBy(v => v.X));
+            // No point lies inside the circle through the corners of any triangle.
+            foreach (Triangle t in triangles)
+            {
+                // The circle's centre, worked out from the first corner.
+                double bx = t.Vertex2.X - t.Vertex1.X, by = t.Vertex2.Y - t.Vertex1.Y, cx = t.Vertex3.X - t.Vertex1.X, cy = t.Vertex3.Y - t.Vertex1.Y;
+                double d = 2 * (bx * cy - by * cx);
+                double ux = (cy * (bx * bx + by * by) - by * (cx * cx + cy * cy)) / d;
+                double uy = (bx * (cx * cx + cy * cy) - cx * (bx * bx + by * by)) / d;
+                double r = Math.Sqrt(ux * ux + uy * uy);
+                foreach (Vertex v in mesh.Vertexs)
+                {
+                    double vx = v.X - t.Vertex1.X - ux, vy = v.Y - t.Vertex1.Y - uy;
+                    Assert.True(Math.Sqrt(vx * vx + vy * vy) > r - 1e-6);
+                }
+            }
+        }
+
+        [Fact]
+        public void ContoursAroundAPeakAreClosedRings()
+        {
+            // A cone: 10 at the middle, 1 less every 10 m out.
+            Triangulation mesh = new Triangulation();
+            for (int i = -10; i <= 10; i++)
+                for (int j = -10; j <= 10; j++)
+                    mesh.AddARecord(1000 + i * 5, 2000 + j * 5, 10 - Math.Sqrt(i * i + j * j) * 0.5);
+            mesh.Triangulate();
+            ContourTrace trace = new ContourTrace(mesh);
+            trace.TraceContourLine(2);
+
+            ContourObj[] rings = trace.ContourLines.Where(c => c.ContourValue == 8).ToArray();
+            Assert.Single(rings);
+            Assert.Equal(ContourType.Closed, rings[0].Type);
+            Assert.True(rings[0].InnerCurve.VertexCount > 8);
+            foreach (Vertex v in rings[0].InnerCurve.Items)
+                Assert.Equal(20, Math.Sqrt((v.X - 1000) * (v.X - 1000) + (v.Y - 2000) * (v.Y - 2000)), 0);
+        }
+
+        [Fact]
+        public void NodeSpacingAddsACrossSectionAtTheBend()
+        {
+            SectionBaseStruct line = new SectionBaseStruct(null);
+            line.AddNode(new[] { new PointXY(0, 0), new PointXY(30, 0), new PointXY(30, 40) }, false);
+            Func<HorizonSectionProcessType, string[]> labels = type =>
+            {
+                SectionHorizonStruct sections = new SectionHorizonStruct(null) { Interval = 20, LeftLength = 5, RightLength = 5, ProcessType = type };
+                sections.BaseVerticalSection = line;
+                sections.GetHorizonSections();
+                return sections.HorizonSections.Select(s => s.Lable).ToArray();
+            };
+            Assert.Equal(new[] { "K0+000.000", "K0+020.000", "K0+040.000", "K0+060.000", "K0+070.000" }, labels(HorizonSectionProcessType.Equidistant));
+            Assert.Equal(new[] { "K0+000.000", "K0+020.000", "K0+030.000", "K0+040.000", "K0+060.000", "K0+070.000" }, labels(HorizonSectionProcessType.Node));
+        }
+    }
+}
