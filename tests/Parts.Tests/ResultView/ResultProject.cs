@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using ControlLib;
 using HCollector.DataSturct;
+using Parts.Tests.Survey;
 using Parts.Tests.SurveyLib;
 using Parts.Tests.UIComponents;
 using ResultView;
@@ -75,16 +76,16 @@ namespace Parts.Tests.ResultView
             Container = new ResultFormContainer();
             Container.Owner = owner;
             Container.Show();
-            Form = Field<ResultForm>(Container, "resultForm");
-            Viewer = Field<LayerViewer>(Form, "chartLayersViewer");
+            Form = MapWindow.Field<ResultForm>(Container, "resultForm");
+            Viewer = MapWindow.Field<LayerViewer>(Form, "chartLayersViewer");
             // The window opens its file manager once it is shown.
-            UiDriver.WaitFor(() => (Manager = Field<ResultFileManagerForm>(Form, "resultFileManagerForm")) != null);
+            UiDriver.WaitFor(() => (Manager = MapWindow.Field<ResultFileManagerForm>(Form, "resultFileManagerForm")) != null);
         }
 
         /// <summary>Clicks the button of the result window's tool bar with the text.</summary>
         public void Tool(string text)
         {
-            Field<ToolStrip>(Form, "toolStrip1").Items.Cast<ToolStripItem>().First(i => i.Text == text).PerformClick();
+            MapWindow.Field<ToolStrip>(Form, "toolStrip1").Items.Cast<ToolStripItem>().First(i => i.Text == text).PerformClick();
             Application.DoEvents();
         }
 
@@ -122,17 +123,6 @@ namespace Parts.Tests.ResultView
                 dialog.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
             };
             timer.Start();
-        }
-
-        public static T Field<T>(object owner, string name)
-        {
-            for (Type type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
-                if (field != null)
-                    return (T)field.GetValue(owner);
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
         }
 
         public void Dispose()

@@ -8,6 +8,7 @@ using HCollector.DataSturct;
 using Parts.Tests.UIComponents;
 using ResultView;
 using ResultView.FunctionClass;
+using Parts.Tests.Survey;
 using Xunit;
 
 namespace Parts.Tests.ResultView
@@ -50,8 +51,8 @@ namespace Parts.Tests.ResultView
                 project.Write("c_line1", 12, 12, 3320000, 500000);
                 project.Write("c_line2", 4, 4, 3320400, 500000);
                 project.Open(new Form());
-                ListView files = ResultProject.Field<ListView>(project.Manager, "fileListView");
-                VertexCollcetion soundings = ResultProject.Field<VertexCollcetion>(project.Form, "vertices");
+                ListView files = MapWindow.Field<ListView>(project.Manager, "fileListView");
+                VertexCollcetion soundings = MapWindow.Field<VertexCollcetion>(project.Form, "vertices");
                 Assert.Equal(new[] { "c_line1", "c_line2" }, files.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).OrderBy(n => n));
                 Assert.Equal(160, soundings.Count);
 
@@ -59,10 +60,10 @@ namespace Parts.Tests.ResultView
                 Assert.Equal(144, soundings.Count);
                 Assert.Equal(-11.05, soundings.ZRange.Min, 6);
 
-                ResultProject.Field<TabControl>(project.Manager, "optionTabControl").SelectedIndex = 1;
-                ResultProject.Field<Button>(project.Manager, "applyButton").PerformClick();
-                ContourLayer contours = ResultProject.Field<ContourLayer>(project.Form, "lwn5X8o0pu");
-                ContourTrace trace = ResultProject.Field<ContourTrace>(contours, "contourTrace");
+                MapWindow.Field<TabControl>(project.Manager, "optionTabControl").SelectedIndex = 1;
+                MapWindow.Field<Button>(project.Manager, "applyButton").PerformClick();
+                ContourLayer contours = MapWindow.Field<ContourLayer>(project.Form, "lwn5X8o0pu");
+                ContourTrace trace = MapWindow.Field<ContourTrace>(contours, "contourTrace");
                 // Levels from the floor of the shallowest result up by the 2 m interval, one past the deepest.
                 Assert.Equal(new double[] { -12, -10, -8, -6, -4 }, trace.Values);
                 Assert.Equal(new double[] { -10, -8, -6 }, trace.ContourLines.Select(c => c.ContourValue).Distinct().OrderBy(v => v));
@@ -79,8 +80,8 @@ namespace Parts.Tests.ResultView
                 Assert.True(contours.IsContourLineShown);
                 Assert.Equal(0, ColouredPixels(contours));
 
-                ResultProject.Field<CheckBox>(project.Manager, "fillRegionCheckBox").Checked = true;
-                ResultProject.Field<CheckBox>(project.Manager, "drawMarkCheckBox").Checked = true;
+                MapWindow.Field<CheckBox>(project.Manager, "fillRegionCheckBox").Checked = true;
+                MapWindow.Field<CheckBox>(project.Manager, "drawMarkCheckBox").Checked = true;
                 Assert.True(contours.IsFillRegionShown && contours.IsMarkMessageShown);
                 Assert.True(ColouredPixels(contours) > 100);
             }
@@ -94,18 +95,18 @@ namespace Parts.Tests.ResultView
             {
                 project.Write("c_line1", 12, 12, 3320000, 500000);
                 project.Open(new Form());
-                ResultProject.Field<TabControl>(project.Manager, "optionTabControl").SelectedIndex = 1;
+                MapWindow.Field<TabControl>(project.Manager, "optionTabControl").SelectedIndex = 1;
 
                 // The whole screen width, as high as the map (when the window opened) less 8 pixels.
                 string band = project.Project.Folder.File("band.png");
                 ResultProject.AnswerFileDialog(band);
-                ResultProject.Field<Button>(project.Manager, "captureButton").PerformClick();
+                MapWindow.Field<Button>(project.Manager, "captureButton").PerformClick();
                 using (Image image = Image.FromFile(band))
-                    Assert.Equal(new Size(Screen.PrimaryScreen.Bounds.Width, ResultProject.Field<int>(project.Manager, "scrollOffset") - 8), image.Size);
+                    Assert.Equal(new Size(Screen.PrimaryScreen.Bounds.Width, MapWindow.Field<int>(project.Manager, "scrollOffset") - 8), image.Size);
                 Assert.True(project.Manager.Visible);
 
                 // A rectangle dragged on the map while the file manager steps aside.
-                ResultProject.Field<Button>(project.Manager, "handSelectButton").PerformClick();
+                MapWindow.Field<Button>(project.Manager, "handSelectButton").PerformClick();
                 Assert.False(project.Manager.Visible);
                 string area = project.Project.Folder.File("area.png");
                 int from = 100 | (100 << 16), to = 300 | (250 << 16);

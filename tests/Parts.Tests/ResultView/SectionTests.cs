@@ -6,6 +6,7 @@ using Collector;
 using HCollector.Controls;
 using ResultView.Controls;
 using ResultView.FunctionClass;
+using Parts.Tests.Survey;
 using Xunit;
 
 namespace Parts.Tests.ResultView
@@ -29,7 +30,7 @@ namespace Parts.Tests.ResultView
                 // the line's points on the map, a right click ends it.
                 project.Tool("Vertical section");
                 project.Tool("Vertical section");
-                SectionSetting setting = Application.OpenForms.OfType<SectionSetting>().Single();
+                SectionSetting setting = MapWindow.OpenWindow<SectionSetting>();
                 setting.Controls.OfType<Button>().Single().PerformClick();
                 project.Click(project.At(3320010, 500110));
                 project.Click(project.At(3320110, 500110));
@@ -43,18 +44,18 @@ namespace Parts.Tests.ResultView
                 // Cross sections every 50 m along it: the window waits for the line picked on the map.
                 project.Tool("Cross sections");
                 project.Tool("Cross sections");
-                SectionSettingHorizon horizon = Application.OpenForms.OfType<SectionSettingHorizon>().Single();
-                ResultProject.Field<Button>(horizon, "btnStart").PerformClick();
+                SectionSettingHorizon horizon = MapWindow.OpenWindow<SectionSettingHorizon>();
+                MapWindow.Field<Button>(horizon, "btnStart").PerformClick();
                 Assert.False(horizon.Visible);
                 project.Click(project.At(3320060, 500110));
                 Assert.True(horizon.Visible);
                 Assert.Same(line, horizon.CenterSection);
-                ResultProject.Field<TextBox>(horizon, "txbSectionInterval").Text = "50";
-                ResultProject.Field<TextBox>(horizon, "txbLeftLong").Text = "60";
-                ResultProject.Field<TextBox>(horizon, "txbRightLength").Text = "45";
-                ResultProject.Field<TextBox>(horizon, "txbInterval").Text = "10";
-                ResultProject.Field<TextBox>(horizon, "txbStartMilleage").Text = "1000";
-                ResultProject.Field<Button>(horizon, "btnProcess").PerformClick();
+                MapWindow.Field<TextBox>(horizon, "txbSectionInterval").Text = "50";
+                MapWindow.Field<TextBox>(horizon, "txbLeftLong").Text = "60";
+                MapWindow.Field<TextBox>(horizon, "txbRightLength").Text = "45";
+                MapWindow.Field<TextBox>(horizon, "txbInterval").Text = "10";
+                MapWindow.Field<TextBox>(horizon, "txbStartMilleage").Text = "1000";
+                MapWindow.Field<Button>(horizon, "btnProcess").PerformClick();
 
                 // The line became the base of the cross sections, spaced by distance (the window's first
                 // choice): every 50 m from its start, the spacing carried over the bend, and at its end.
@@ -109,13 +110,13 @@ namespace Parts.Tests.ResultView
                 project.Open(new Form());
                 project.Tool("Sections");
                 project.Tool("Sections");
-                SectionInfo info = Application.OpenForms.OfType<SectionInfo>().Single();
-                TreeView tree = ResultProject.Field<TreeView>(info, "seclist");
+                SectionInfo info = MapWindow.OpenWindow<SectionInfo>();
+                TreeView tree = MapWindow.Field<TreeView>(info, "seclist");
                 TreeNode[] crossNodes = tree.Nodes[0].Nodes.Cast<TreeNode>().Skip(1).ToArray();
                 Assert.Equal(new[] { "K0+000.000", "K0+100.000", "K0+200.000" }, crossNodes.Select(n => n.Text));
 
                 // The depths along them come from the checked soundings nearby.
-                ResultProject.Field<Button>(info, "button2").PerformClick();
+                MapWindow.Field<Button>(info, "button2").PerformClick();
                 foreach (SectionBaseStruct cross in crossNodes.Select(n => (SectionBaseStruct)n.Tag))
                 {
                     foreach (SectionDataStruct point in cross.Datas)
@@ -128,22 +129,22 @@ namespace Parts.Tests.ResultView
                 // Checked cross sections each get a profile below the map.
                 crossNodes[1].Checked = true;
                 crossNodes[2].Checked = true;
-                SectionForm profiles = ResultProject.Field<SectionForm>(project.Container, "sectionForm");
-                DrawViewer[] viewers = ResultProject.Field<DrawViewerList>(profiles, "drawViewerList").Controls.OfType<DrawViewer>().OrderBy(v => v.Top).ToArray();
+                SectionForm profiles = MapWindow.Field<SectionForm>(project.Container, "sectionForm");
+                DrawViewer[] viewers = MapWindow.Field<DrawViewerList>(profiles, "drawViewerList").Controls.OfType<DrawViewer>().OrderBy(v => v.Top).ToArray();
                 Assert.Equal(2, viewers.Length);
                 SectionBaseStruct second = (SectionBaseStruct)crossNodes[2].Tag;
                 Assert.Equal(second.Datas.Select(d => (float)d.Height), viewers[1].DisplayData[0].Data.Select(p => p.Y));
 
                 // Picking one shows its nodes and its profile.
                 tree.SelectedNode = crossNodes[2];
-                Assert.Equal(2, ResultProject.Field<DataGridView>(info, "secdetail").Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
-                Assert.Equal("K0+200.000", ResultProject.Field<ToolStripStatusLabel>(profiles, "physicalPositionStatusLabel").Text);
+                Assert.Equal(2, MapWindow.Field<DataGridView>(info, "secdetail").Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+                Assert.Equal("K0+200.000", MapWindow.Field<ToolStripStatusLabel>(profiles, "physicalPositionStatusLabel").Text);
                 Assert.Same(second, project.Form.sectionManager.CurrSection);
 
                 // Exported as each label followed by its distance and depth lines.
                 string text = project.Project.Folder.File("sections.txt");
                 ResultProject.AnswerFileDialog(text);
-                ResultProject.Field<Button>(info, "button6").PerformClick();
+                MapWindow.Field<Button>(info, "button6").PerformClick();
                 string[] lines = File.ReadAllLines(text);
                 Assert.Equal("K0+000.000", lines[0]);
                 Assert.Equal("0.000\t" + crossNodes.Select(n => (SectionBaseStruct)n.Tag).First().Datas[0].Height.ToString("#0.000"), lines[1]);
