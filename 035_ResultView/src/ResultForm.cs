@@ -101,6 +101,8 @@ namespace ResultView
             this.TopMost = true;
             this.Load += new EventHandler(ResultForm_Load);
             this.Shown += new EventHandler(ResultForm_Shown);
+            // The open tool window closes with the window (and can keep it open).
+            this.FormClosing += new FormClosingEventHandler(ResultForm_FormClosing);
             // Reordering the z order so that the work area docks after the status panel.
             this.Controls.SetChildIndex(this.panelStatus, 0);
             this.Controls.SetChildIndex(this.panelWorkArea, 0);

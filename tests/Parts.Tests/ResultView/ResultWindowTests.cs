@@ -144,6 +144,7 @@ namespace Parts.Tests.ResultView
                 project.Container.Close();
                 Assert.Contains(1824, owner.Messages);
                 Assert.True(project.Form.IsDisposed);
+                Assert.True(project.Manager.IsDisposed);
             }
         }
 }
