@@ -152,10 +152,10 @@ namespace ResultView
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnClosed(EventArgs e)
         {
-            // Cursors are released before the viewer so that nothing still points at freed viewer
-            // resources.
             // The sections are kept with the project for the next time the window opens.
             sectionManager.Save();
+            // Cursors are released before the viewer so that nothing still points at freed viewer
+            // resources.
             DisposeCursors();
             chartLayersViewer.Release();
             base.OnClosed(e);
