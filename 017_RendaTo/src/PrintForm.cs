@@ -102,14 +102,14 @@ namespace RendaTo
             if (this.isPrinting)
             {
                 this.cmd = ConnectCMD.CancelPrint;
-                this.btnPrint.Text = Resources.LocalizedText1();
+                this.btnPrint.Text = Resources.LocalizedText1;
                 this.isPrinting = false;
                 this.btnDisconnect.Enabled = true;
             }
             else
             {
                 this.cmd = ConnectCMD.StartPrint;
-                this.btnPrint.Text = Resources.LocalizedText2();
+                this.btnPrint.Text = Resources.LocalizedText2;
                 this.isPrinting = true;
                 this.btnDisconnect.Enabled = false;
             }

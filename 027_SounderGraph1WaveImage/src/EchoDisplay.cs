@@ -772,7 +772,7 @@ namespace SounderGraph._1.WaveImage
             }
             //准备输出的区域
 
-            if (FrameDirection == WaveFrameDirection.TopToBottom)
+            if (FrameDirection == WaveFrameDirection.ToLeft)
             {
                 // The overlays go in the newest column, where RefreshBackMapWave placed the frame.
                 tOffset = (int)(RectLayerWave.Width - FrameWidth);
@@ -802,7 +802,7 @@ namespace SounderGraph._1.WaveImage
                 return;
             }
             var oft = 0;
-            if (FrameDirection == WaveFrameDirection.TopToBottom)
+            if (FrameDirection == WaveFrameDirection.ToLeft)
             {
                 // The first of the n new frames starts n frame widths from the right edge. Each
                 // following frame moves one pixel right.
@@ -854,7 +854,7 @@ namespace SounderGraph._1.WaveImage
             var scale = RectLayerWave.Height / (double)(RulerRange.Max - RulerRange.Min);
             y = (int)((depth - RulerRange.Min) * scale);
 
-            if (FrameDirection == WaveFrameDirection.TopToBottom)
+            if (FrameDirection == WaveFrameDirection.ToLeft)
             {
                 x = RectLayerWave.Width - FrameWidth;
             }
@@ -872,7 +872,7 @@ namespace SounderGraph._1.WaveImage
         {
             int y;
             int x;
-            if (FrameDirection == WaveFrameDirection.TopToBottom)
+            if (FrameDirection == WaveFrameDirection.ToLeft)
             {
                 x = RectLayerWave.Width - (FrameWidth * index);
             }
@@ -1635,7 +1635,7 @@ namespace SounderGraph._1.WaveImage
         public void RefreshBackMapWave(WaveData data)
         {
             var eveDepth = new WindowsAPI.RECT();
-            if (FrameDirection == WaveFrameDirection.TopToBottom)
+            if (FrameDirection == WaveFrameDirection.ToLeft)
             {
                 eveDepth.Left = RectLayerWave.Width - FrameWidth;
                 eveDepth.Right = RectLayerWave.Width;
@@ -1672,7 +1672,7 @@ namespace SounderGraph._1.WaveImage
                     return;
                 }
                 var ty = GetListColor(WaveList[i].Hardness);
-                if (SounderConfig.ColorSet.ColorName == ColorScheme.ColorMode.GradientColorSingal)
+                if (SounderConfig.ColorSet.ColorName == ColorScheme.ColorMode.GradientColor)
                 {
                     ty = GetGradientColor(WaveList[i].Hardness);
                 }
@@ -1697,7 +1697,7 @@ namespace SounderGraph._1.WaveImage
             // Several frames scroll in at once: the image shifts by the total width of all of them
             // before they are plotted.
             var shift = FrameWidth * data.Length;
-            if (FrameDirection == WaveFrameDirection.TopToBottom)
+            if (FrameDirection == WaveFrameDirection.ToLeft)
             {
                 te.Left = RectLayerWave.Width - shift;
                 te.Right = RectLayerWave.Width;
@@ -1739,7 +1739,7 @@ namespace SounderGraph._1.WaveImage
                     }
                     //视图硬度划分
                     var ty = GetListColor(WaveList[i].Hardness);
-                    if (SounderConfig.ColorSet.ColorName == ColorScheme.ColorMode.GradientColorSingal)
+                    if (SounderConfig.ColorSet.ColorName == ColorScheme.ColorMode.GradientColor)
                     {
                         ty = GetGradientColor(WaveList[i].Hardness);
                     }
@@ -1782,7 +1782,7 @@ namespace SounderGraph._1.WaveImage
                         break;
                     }
                     var ty = GetListColor(WaveList[i].Hardness);
-                    if (SounderConfig.ColorSet.ColorName == ColorScheme.ColorMode.GradientColorSingal)
+                    if (SounderConfig.ColorSet.ColorName == ColorScheme.ColorMode.GradientColor)
                     {
                         ty = GetGradientColor(WaveList[i].Hardness);
                     }
@@ -2025,7 +2025,7 @@ namespace SounderGraph._1.WaveImage
             var Offset = 0;
 
             //自上而下
-            if (FrameDirection == WaveFrameDirection.TopToBottom)
+            if (FrameDirection == WaveFrameDirection.ToLeft)
             {
                 Offset = RectLayerWave.Width - FrameWidth;
             }

@@ -1,0 +1,25 @@
+namespace RendaTo
+{
+    /// <summary>
+    /// The hidden string table of 017 (the device-path prefix, the mark text's replacement pair and the
+    /// print button's resource keys). Its text is not decoded here: every entry is empty.
+    /// </summary>
+    internal static class LocalizedStringProvider
+    {
+        internal static class aED9N25fffc8jlAZQQ
+        {
+            internal static object nbH4KHVi5h(int id)
+            {
+                return "";
+            }
+        }
+
+        internal static class Strings
+        {
+            internal static object Get(int id)
+            {
+                return "";
+            }
+        }
+    }
+}
