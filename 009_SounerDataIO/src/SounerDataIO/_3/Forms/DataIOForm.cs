@@ -85,8 +85,8 @@ namespace SounerDataIO._3.Forms
             dataplayback.GetFilInfo();
             dataplayback.PlaybackDataTick += dataplayback_PlaybackDataTick;
             dataplayback.PlaybackEnd += dataplayback_PlaybackEnd;
-            toolTip2.SetToolTip(butspeedup, Properties.Resources.DataIO_SpeedUp+Speed_.ToString("x0"));
-            toolTip2.SetToolTip(butspeed, Properties.Resources.DataIO_SpeedDn + Speed_.ToString("x0"));
+            toolTip2.SetToolTip(butspeedup, Properties.Resources.DataIO_SpeedUp+Speed_.ToString("\\x0.##"));
+            toolTip2.SetToolTip(butspeed, Properties.Resources.DataIO_SpeedDn + Speed_.ToString("\\x0.##"));
         }
 
         void dataplayback_PlaybackDataTick(WaveData o)
@@ -156,8 +156,8 @@ namespace SounerDataIO._3.Forms
             dataplayback.SpeedDown();
             // The tooltips show the inverse of the playback's Speed value.
             Speed_ = 1.0 / dataplayback.Speed;
-            toolTip2.SetToolTip(butspeedup, Properties.Resources.DataIO_SpeedUp + Speed_.ToString("x0"));
-            toolTip2.SetToolTip(butspeed, Properties.Resources.DataIO_SpeedDn + Speed_.ToString("x0"));
+            toolTip2.SetToolTip(butspeedup, Properties.Resources.DataIO_SpeedUp + Speed_.ToString("\\x0.##"));
+            toolTip2.SetToolTip(butspeed, Properties.Resources.DataIO_SpeedDn + Speed_.ToString("\\x0.##"));
         }
         private void faultback()
         {
@@ -165,8 +165,8 @@ namespace SounerDataIO._3.Forms
                 return;
             dataplayback.SpeedUp();
             Speed_ = 1.0 / dataplayback.Speed;
-            toolTip2.SetToolTip(butspeedup, Properties.Resources.DataIO_SpeedUp+Speed_.ToString("x0"));
-            toolTip2.SetToolTip(butspeed, Properties.Resources.DataIO_SpeedDn + Speed_.ToString("x0"));
+            toolTip2.SetToolTip(butspeedup, Properties.Resources.DataIO_SpeedUp+Speed_.ToString("\\x0.##"));
+            toolTip2.SetToolTip(butspeed, Properties.Resources.DataIO_SpeedDn + Speed_.ToString("\\x0.##"));
         }
 
         private void Paly_OR_Stop()

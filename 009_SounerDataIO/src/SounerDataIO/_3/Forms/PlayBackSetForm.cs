@@ -4,8 +4,6 @@ using System.Windows.Forms;
 
 using HCollector;
 using HCollector.DataSturct;
-using HCollector.HdcsCentr.Files;
-using HCollector.Tools;
 
 
 namespace SounerDataIO._3.Forms
