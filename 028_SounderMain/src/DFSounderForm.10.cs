@@ -8,6 +8,7 @@ using System.Threading;
 using HCollector.DataSturct;
 using HCollector;
 using DFAutoControl;
+using static SounderMain.SounderForm;
 
 namespace SounderMain
 {
@@ -148,7 +149,7 @@ namespace SounderMain
                 autoControl.DataProcessComplete -= new Action<WaveData, WaveData, byte[], byte[]>(RouteNewWaveData);
 
             if (dfTCPServer != null)
-                dfTCPServer.SocketArrive -= new Action<byte[]>(TCPIPClient_SocketReaded);
+                dfTCPServer.SocketArrive -= new Action<byte[]>(ReceiveDFData);
 
             if (dfUdpServer != null)
                 dfUdpServer.Dispose();
@@ -163,33 +164,33 @@ namespace SounderMain
 
             // The position is looked up by the sounding's own time in the buffer snapshot. If no
             // record matches, the latest track position is used instead.
-            if (GetTargetPosition(TrackInfoBuffeRecord, GetWaveTime(waveData), ref position))
+            if (GetTargetPosition(TrackInfoBuffeRecord, GetTime(waveData), ref position))
             {
-                SetWaveDataPositionBlh(waveData, position);
+                SetWavePositionBlh(waveData, position);
             }
             else
             {
-                SetWaveDataPositionBlh(waveData, new PointBLH(TrackInfo.SampleB, TrackInfo.SampleL, TrackInfo.Height));
+                SetWavePositionBlh(waveData, new PointBLH(TrackInfo.SampleB, TrackInfo.SampleL, TrackInfo.Height));
             }
 
             // This shifts the raw time by zoneCorrect hours. For example, a zoneCorrect of 8 turns
             // 00:30 into 08:30.
-            SetWaveDataTime(waveData, GetWaveTime(waveData).AddHours(zoneCorrect));
-            SetWaveDataIsMarkPoint(waveData, false);
+            SetWaveTime(waveData, GetTime(waveData).AddHours(zoneCorrect));
+            SetWaveIsMarkPoint(waveData, false);
             SetEventMark(waveData, null);
 
             // A pending mark is applied to exactly one sounding and then cleared. Its time
             // replaces the zone-corrected time set above.
             if (hasPendingUpdate && currentMark != null)
             {
-                SetWaveDataMarkNumber(waveData, currentMark.Number);
-                SetWaveDataTime(waveData, ParseDateTime(currentMark.Time));
-                SetWaveDataIsMarkPoint(waveData, true);
+                SetWaveMarkNumber(waveData, currentMark.Number);
+                SetWaveTime(waveData, ParseDateTime(currentMark.Time));
+                SetWaveIsMarkPoint(waveData, true);
 
                 // Depth output is in hundredths, so 1234 is shown as "12.34".
-                SetEventMark(waveData, GetWaveDataMarkNumber(waveData).ToString() + @" " + GetWaveTime(waveData).ToLongTimeString() + @" " + (GetWaveDepthOutput(waveData) / 100.0).ToString(@"F2"));
-                AddWaveMark(highEchoDisplay, waveData);
-                AddWaveMark(lowEchoDisplay, waveData);
+                SetEventMark(waveData, GetWaveMarkNumber(waveData).ToString() + @" " + GetTime(waveData).ToLongTimeString() + @" " + (GetWaveDepthOutput(waveData) / 100.0).ToString(@"F2"));
+                AddEchoMark(highEchoDisplay, waveData);
+                AddEchoMark(lowEchoDisplay, waveData);
 
                 hasPendingUpdate = false;
                 currentMark = null;
@@ -197,7 +198,7 @@ namespace SounderMain
 
             // Sounder data sets the H depth, and any other type sets the L depth, in both config
             // sets.
-            if (GetWaveDataType(waveData) == WaveDataType.SounderData)
+            if (GetWaveDataType(waveData) == WaveDataType.High)
             {
                 SetParamPresentDepthH(SounderConfig.DFSounderSet, GetWaveDepthOutput(waveData));
                 SetPresentDepthH(SounderConfig.SounderSet, GetWaveDepthOutput(waveData));
@@ -235,20 +236,20 @@ namespace SounderMain
                 {
                     // A mark number of 0 means the sounding carries no mark, so the form's current
                     // MarkNumber is shown instead.
-                    if (GetWaveDataMarkNumber(data) != 0)
-                        stringBuilder.Append(GetWaveDataMarkNumber(data).ToString() + @" ");
+                    if (GetWaveMarkNumber(data) != 0)
+                        stringBuilder.Append(GetWaveMarkNumber(data).ToString() + @" ");
                     else
                         stringBuilder.Append(MarkNumber.ToString() + @" ");
                 }
 
                 if (GetShowMarkTime(SounderConfig.MarkSet))
                 {
-                    stringBuilder.Append(GetWaveTime(data).ToLongTimeString() + @" ");
+                    stringBuilder.Append(GetTime(data).ToLongTimeString() + @" ");
                 }
 
                 if (GetShowMarkCoordinate(SounderConfig.MarkSet))
                 {
-                    stringBuilder.Append(GetPositionBLH(data).Lat.ToString(@"F7") + @" " + GetPositionBLH(data).Lon.ToString(@"F7") + @" ");
+                    stringBuilder.Append(GetPositionBlh(data).Lat.ToString(@"F7") + @" " + GetPositionBlh(data).Lon.ToString(@"F7") + @" ");
                 }
 
                 if (GetShowMarkDepth(SounderConfig.MarkSet))

@@ -6,6 +6,7 @@ using SounderAutoControl.DFControlCMD;
 using SounderCollection._3.FunctionClass;
 using QUADATIA.TalsaTec.SounderCollection;
 using QUADATIA.TalsaTec.SounderCommunicate;
+using static SounderMain.SounderForm;
 
 
 namespace SounderMain
@@ -224,7 +225,7 @@ namespace SounderMain
             sb.Append(GetResourceOne());
             // Depth output is in centimetres. Example: 1234 shows as 12.34 m, or as 1234 * 3.281 /
             // 100 = 40.49 ft.
-            if (GetParamRulerUnit(SounderConfig.DFSounderSet) == Unit.meter)
+            if (GetParamRulerUnit(SounderConfig.DFSounderSet) == Unit.Meter)
             {
                 sb.Append((GetWaveDepthOutput(data) / 100d).ToString("f2"));
                 sb.Append(GetResourceTwo());
@@ -242,7 +243,7 @@ namespace SounderMain
             // Data of type Unknow goes to coordinateLabel, and all other types go to
             // depthUnitLabel. In dual mode the two calls therefore fill different labels only when
             // their types differ.
-            if (GetWaveDataType(data) == WaveDataType.Unknow)
+            if (GetWaveDataType(data) == WaveDataType.High)
             {
                 coordinateLabel.Text = text;
             }
@@ -320,7 +321,7 @@ namespace SounderMain
             SetSounderChannelModel(SounderConfig.DFControlCMD0, 1u);
             refreshTimer.Start();
 
-            this.CurrentSounderStatus = SounderStatus.Play;
+            this.CurrentSounderStatus = SounderStatus.Sounding;
 
             // A ping rate of 0 sends no initial command.
             if (GetPingRate(SounderConfig.DFControlCMD0) != 0)
@@ -337,7 +338,7 @@ namespace SounderMain
             this.autoControl.DataProcessComplete += this.RouteNewWaveData;
 
             dfTCPServer = new DFSounderTCP(SounderConfig.DFPorts.DFLocalIPAdress.ToString(), SounderConfig.DFPorts.DFDataPort);
-            dfTCPServer.SocketArrive += this.OnSocketArrive;
+            dfTCPServer.SocketArrive += this.ReceiveDFData;
 
             dataThread = new Thread(this.CheckServerConnection);
             dataThread.IsBackground = true;

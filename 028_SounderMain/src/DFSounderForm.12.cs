@@ -13,6 +13,7 @@ using SingleSurvey;
 
 
 using HCollector.Controls;
+using static SounderMain.SounderForm;
 namespace SounderMain
 {
     /// <summary>
@@ -36,14 +37,14 @@ namespace SounderMain
                 if (GetWaveRecordNumber(wave) != TrackInfo.RecordNumber)
                     continue;
 
-                SetWaveDataMarkNumber(wave, TrackInfo.MarkNumber);
-                SetWaveDataPositionBlh(wave, new PointBLH(TrackInfo.SampleB, TrackInfo.SampleL, TrackInfo.Height));
-                SetWaveDataTime(wave, TrackInfo.Time);
-                SetWaveDataIsMarkPoint(wave, true);
+                SetWaveMarkNumber(wave, TrackInfo.MarkNumber);
+                SetWavePositionBlh(wave, new PointBLH(TrackInfo.SampleB, TrackInfo.SampleL, TrackInfo.Height));
+                SetWaveTime(wave, TrackInfo.Time);
+                SetWaveIsMarkPoint(wave, true);
                 SetEventMark(wave, GetMarkString(wave));
                 TrackInfo.SampleQuality = TrackRecord.TrackQuality.None;
-                AddWaveMark(highEchoDisplay, wave);
-                AddWaveMark(lowEchoDisplay, wave);
+                AddEchoMark(highEchoDisplay, wave);
+                AddEchoMark(lowEchoDisplay, wave);
                 break;
             }
 
@@ -52,8 +53,8 @@ namespace SounderMain
             // is recorded.
             if (waveHistory.Count > 1)
             {
-                DateTime lastTime = GetWaveTime(waveHistory[waveHistory.Count - 1]);
-                TimeSpan span = lastTime.Subtract(GetWaveTime(waveHistory[0]));
+                DateTime lastTime = GetTime(waveHistory[waveHistory.Count - 1]);
+                TimeSpan span = lastTime.Subtract(GetTime(waveHistory[0]));
                 if (span.TotalMilliseconds > 2000)
                 {
                     AddDataRecord(sounderRecord, waveHistory[0]);
@@ -82,32 +83,32 @@ namespace SounderMain
                 // that have no valid time yet. The first wave that differs stops the run.
                 for (int j = i + 1; j < waveHistory.Count; j++)
                 {
-                    if (GetPositionBLH(waveHistory[i]).Lon != GetPositionBLH(waveHistory[j]).Lon)
+                    if (GetPositionBlh(waveHistory[i]).Lon != GetPositionBlh(waveHistory[j]).Lon)
                         break;
-                    if (GetPositionBLH(waveHistory[i]).Lat != GetPositionBLH(waveHistory[j]).Lat)
+                    if (GetPositionBlh(waveHistory[i]).Lat != GetPositionBlh(waveHistory[j]).Lat)
                         break;
-                    if (GetWaveTime(waveHistory[j]).Year >= 2000)
+                    if (GetTime(waveHistory[j]).Year >= 2000)
                         break;
-                    SetWaveDataPositionBlh(waveHistory[j], new PointBLH(TrackInfo.SampleB, TrackInfo.SampleL, TrackInfo.Height));
-                    SetWaveDataTime(waveHistory[j], TrackInfo.Time);
+                    SetWavePositionBlh(waveHistory[j], new PointBLH(TrackInfo.SampleB, TrackInfo.SampleL, TrackInfo.Height));
+                    SetWaveTime(waveHistory[j], TrackInfo.Time);
                 }
 
-                SetWaveDataMarkNumber(wave, TrackInfo.MarkNumber);
-                SetWaveDataPositionBlh(wave, new PointBLH(TrackInfo.SampleB, TrackInfo.SampleL, TrackInfo.Height));
-                SetWaveDataTime(wave, TrackInfo.Time);
-                SetWaveDataIsMarkPoint(wave, true);
+                SetWaveMarkNumber(wave, TrackInfo.MarkNumber);
+                SetWavePositionBlh(wave, new PointBLH(TrackInfo.SampleB, TrackInfo.SampleL, TrackInfo.Height));
+                SetWaveTime(wave, TrackInfo.Time);
+                SetWaveIsMarkPoint(wave, true);
                 SetEventMark(wave, GetMarkString(wave));
 
                 // Each display receives at most one mark per fix, and only from the first high
                 // wave or the first low wave that matches.
                 if (GetWaveDataType(wave) == WaveDataType.High && !highMarked)
                 {
-                    AddWaveMark(highEchoDisplay, wave);
+                    AddEchoMark(highEchoDisplay, wave);
                     highMarked = true;
                 }
                 if (GetWaveDataType(wave) == WaveDataType.Low && !lowMarked)
                 {
-                    AddWaveMark(lowEchoDisplay, wave);
+                    AddEchoMark(lowEchoDisplay, wave);
                     lowMarked = true;
                 }
                 if (highMarked && lowMarked)
@@ -124,8 +125,8 @@ namespace SounderMain
             // the buffer shrink when it lags behind.
             if (waveHistory.Count > 1)
             {
-                DateTime lastTime = GetWaveTime(waveHistory[waveHistory.Count - 1]);
-                TimeSpan span = lastTime.Subtract(GetWaveTime(waveHistory[0]));
+                DateTime lastTime = GetTime(waveHistory[waveHistory.Count - 1]);
+                TimeSpan span = lastTime.Subtract(GetTime(waveHistory[0]));
                 if (span.TotalMilliseconds > 2000)
                 {
                     AddDataRecord(sounderRecord, waveHistory[0]);
@@ -134,8 +135,8 @@ namespace SounderMain
             }
             if (waveHistory.Count > 1)
             {
-                DateTime lastTime = GetWaveTime(waveHistory[waveHistory.Count - 1]);
-                TimeSpan span = lastTime.Subtract(GetWaveTime(waveHistory[0]));
+                DateTime lastTime = GetTime(waveHistory[waveHistory.Count - 1]);
+                TimeSpan span = lastTime.Subtract(GetTime(waveHistory[0]));
                 if (span.TotalMilliseconds > 2000)
                 {
                     AddDataRecord(sounderRecord, waveHistory[0]);
@@ -211,7 +212,7 @@ namespace SounderMain
             if (!BeginReceive)
                 return;
 
-            if (CurrentSounderStatus == SounderStatus.StatusTest)
+            if (CurrentSounderStatus == SounderStatus.PlayingBack)
                 return;
 
             WaveData highNewData = data090;
@@ -235,7 +236,7 @@ namespace SounderMain
             }
 
             //如果处于正常数据录取状态，则把所有测位数据记录
-            if (CurrentSounderStatus == SounderStatus.StatusNormal && isRecording && sounderRecord != null
+            if (CurrentSounderStatus == SounderStatus.Recording && isRecording && sounderRecord != null
                 && GetRawDataUpload(SounderConfig.DFControlCMD0) == 1)
             {
                 int recordId;
@@ -245,7 +246,7 @@ namespace SounderMain
                     recordId = LowWaveCount;
                 else
                     recordId = HighWaveCount;
-                SaveRecordData(dfdata, recordId);
+                AppendDataFile(dfdata, recordId);
             }
 
             if (this.IsHandleCreated)
@@ -253,7 +254,7 @@ namespace SounderMain
                 // Invoke blocks this receiving thread until the UI has shown both values.
                 this.Invoke(new EventHandler(delegate
                 {
-                    UpdateDFValue(highNewData, lowNewData);
+                    UpdateForm(highNewData, lowNewData);
                 }));
             }
         }
@@ -275,7 +276,7 @@ namespace SounderMain
             }
             catch(Exception)
             { }
-            autoControl.AddDFDatas2DFAutoControl(Temp);
+            autoControl.DataProcess(Temp);
 
             if (autoControl.GpsData.Count == 0)
             {
@@ -302,7 +303,7 @@ namespace SounderMain
             if (new DFDataStruct().parseDFData(data))
                 return;
 
-            if (dfUpState.parseDFUpState(data))
+            if (dfUpState.FromByte(data))
                 return;
 
             var tmplist = new List<byte>(data);
@@ -319,7 +320,7 @@ namespace SounderMain
         /// </summary>
         void Save2OriFile(byte[] oridata, bool updown, uint devid)
         {
-            string spath = Path.GetDirectoryName(GetCurrentProjectPath());
+            string spath = Path.GetDirectoryName((string)GetCurrentProjectPath());
             string spath2 = null;
 
             if (!Directory.Exists(spath + GetLocalizedText(3690)))
@@ -353,7 +354,7 @@ namespace SounderMain
         /// <param name="devid"></param>
         void AppendDataFile(byte[] oridata, int devid)
         {
-            string spath = Path.GetDirectoryName(GetCurrentProjectPath());
+            string spath = Path.GetDirectoryName((string)GetCurrentProjectPath());
             // bytesWritten counts calls, not bytes. Calls 0 to 1999 append to file 0 and call 2000
             // starts file 1.
             string spath2 = spath + GetLocalizedText(3824) + (bytesWritten / 2000).ToString() + ".sod";

@@ -7,28 +7,22 @@ using RendaTo;
 using HCollector;
 using HCollector.Controls;
 using HCollector.DataSturct;
-using HCollector.Input;
-using HCollector.Output;
 using Microsoft.Win32;
 using NMEA0183Data;
 using SounderCollection;
 using SounderCollection.DataStructs;
-using SounderCollection.Output;
 using SounderCollection._1.Controls.NewLabel;
 using SounderGraph._1.WaveImage;
 using SounderMain.Properties;
-using SounderMain.ServerCore;
-using SounderMain.Tab_Pages;
 using SounerDataIO._1.DataRecord;
 using SounerDataIO._3.DFForms;
-using QUADATIA.TalsaTec.DFAutoControl;
 
 using QUADATIA.TalsaTec.SounderCollection;
 using Timer = System.Windows.Forms.Timer;
 using SerialPort = System.IO.Ports.SerialPort;
 using System.Threading;
-using HCollector.DataSturct.Argument;
 using System.Text;
+using static SounderMain.SounderForm;
 
 
 namespace SounderMain

@@ -14,6 +14,7 @@ using DFAutoControl;
 using Lookup;
 
 using SounderGraph._1.WaveImage;
+using static SounderMain.SounderForm;
 
 namespace SounderMain
 {
@@ -503,12 +504,12 @@ namespace SounderMain
 
         internal static object LookupFirst(object parser, object key)
         {
-            return ((MarkLineParser)parser).adbsER4tBv((string)key);
+            return ((MarkLineParser)parser).ParseStaticPressureMark((string)key);
         }
 
         internal static object LookupSecond(object parser, object key)
         {
-            return ((MarkLineParser)parser).cWwsp5abgy((string)key);
+            return ((MarkLineParser)parser).ParseEchoOverlayMark((string)key);
         }
 
         internal static bool PrinterInit(object printer)
@@ -542,8 +543,6 @@ namespace SounderMain
 
             public DataUpdateContext()
             {
-                // Sets up whatever the class needs before its fields are used.
-                EnsureInitialized();
             }
         }
     }

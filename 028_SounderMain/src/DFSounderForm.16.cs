@@ -4,7 +4,7 @@ using Collector;
 using HCollector.DataSturct;
 using SounderGraph._1.WaveImage;
 using QUADATIA.TalsaTec.SounderCollection;
-using SounderCommunicate;
+using static SounderMain.SounderForm;
 
 namespace SounderMain
 {

@@ -11,10 +11,11 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using HCollector.DataSturct;
 using SounderCollection.DataStructs;
+using static SounderCollection.DataStructs.OutputParam;
 using SounderCollection;
 using SounderCollection._3.FunctionClass;
-using SounderCollection.DataStructs.OutputParam;
 using HCollector.Controls;
+using static SounderMain.SounderForm;
 
 
 
@@ -41,7 +42,7 @@ namespace SounderMain
             // fails below.
             isRecording = true;
             // Playback is stopped first so it cannot write into the record that is being replaced.
-            if (this.CurrentSounderStatus == SounderStatus.playBack)
+            if (this.CurrentSounderStatus == SounderStatus.PlayingBack)
             {
                 this.EndPlayBack();
             }
@@ -53,7 +54,7 @@ namespace SounderMain
                 RecordWavesUnderLock();
                 if (sounderRecord != null)
                 {
-                    EndDataRecord(sounderRecord);
+                    IsRecordEnded(sounderRecord);
                 }
             }
             sounderRecord = new SounderDataRecord(name, OpenMode.Write);
@@ -65,10 +66,10 @@ namespace SounderMain
 
             if (!StartDataRecord(sounderRecord))
             {
-                this.CurrentSounderStatus = SounderStatus.stop;
+                this.CurrentSounderStatus = SounderStatus.Sounding;
                 return false;
             }
-            this.CurrentSounderStatus = SounderStatus.working;
+            this.CurrentSounderStatus = SounderStatus.Recording;
             return true;
         }
 
@@ -83,10 +84,10 @@ namespace SounderMain
                 // Buffered waves are written before the record is closed; reversing these two
                 // steps would drop the last data.
                 RecordWavesUnderLock();
-                EndDataRecord(sounderRecord);
+                IsRecordEnded(sounderRecord);
                 sounderRecord = null;
             }
-            CurrentSounderStatus = SounderStatus.stop;
+            CurrentSounderStatus = SounderStatus.Sounding;
             return true;
         }
         #endregion
@@ -100,7 +101,7 @@ namespace SounderMain
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void AddRecord(WaveData waveData)
         {
-            if (CurrentSounderStatus == SounderStatus.working)
+            if (CurrentSounderStatus == SounderStatus.Recording)
             {
                 if (isRecording)
                 {
@@ -159,7 +160,7 @@ namespace SounderMain
                 // one. Any other value sends both, with high first in Depth and Quality.
                 if (GetSounderChannelModel(QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFControlCMD0) == 1u)
                 {
-                    data.Time = GetWaveTime(highData);
+                    data.Time = GetTime(highData);
                     data.Number = GetWaveRecordNumber(highData);
                     // Raw depth is divided by 100, for example 1234 becomes 12.34, so the survey
                     // application receives a value scaled down by a factor of 100.
@@ -171,7 +172,7 @@ namespace SounderMain
                 }
                 else if (GetSounderChannelModel(QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFControlCMD0) == 2u)
                 {
-                    data.Time = GetWaveTime(lowWave);
+                    data.Time = GetTime(lowWave);
                     data.Number = GetWaveRecordNumber(lowWave);
                     data.Depth = new double[] { GetWaveDepthOutput(lowWave) / 100d };
                     data.Quality = new byte[] { (byte)((IsWaveDepthValid(lowWave)) ? 1 : 0) };
@@ -181,7 +182,7 @@ namespace SounderMain
                 {
                     // In dual-frequency output the time and record number come from the
                     // high-frequency wave only.
-                    data.Time = GetWaveTime(highData);
+                    data.Time = GetTime(highData);
                     data.Number = GetWaveRecordNumber(highData);
                     data.Depth = new double[] { GetWaveDepthOutput(highData) / 100d, GetWaveDepthOutput(lowWave) / 100d };
                     data.Quality = new byte[] { (byte)((IsWaveDepthValid(highData)) ? 1 : 0), (byte)((IsWaveDepthValid(lowWave)) ? 1 : 0) };
@@ -202,8 +203,8 @@ namespace SounderMain
                 // of sound velocity; this payload is passed on only for the HD680 model, while
                 // other models receive an empty array.
                 var inter = temp.ToList();
-                inter.AddRange(IntToBytes(depthCounter));
-                inter.AddRange(DoubleToBytes(ParseDouble(GetSounderVelocity(QUADATIA.TalsaTec.SounderCollection.SounderConfig.SounderSet).ToString((string)GetLocalizedText(42)))));
+                inter.AddRange((byte[])IntToBytes(depthCounter));
+                inter.AddRange((byte[])DoubleToBytes(ParseDouble(GetSounderVelocity(QUADATIA.TalsaTec.SounderCollection.SounderConfig.SounderSet).ToString((string)GetLocalizedText(42)))));
                 temp = (byte[])ListToByteArray(inter);
 
                 if (IsHD680Model(QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFControlCMD0))
@@ -232,7 +233,7 @@ namespace SounderMain
 
             SounderInfo info = new SounderInfo();
             info.Flag = GetTickCount();
-            info.Time = GetWaveTime(data);
+            info.Time = GetTime(data);
             info.Number = GetWaveRecordNumber(data);
 
             if (HiMaxSys.SoftwareType == HiMaxType.SwathPriravan)
@@ -256,19 +257,19 @@ namespace SounderMain
 
                 // For model combinations not matched below, Depth is left as SounderInfo sets it.
                 // DepthOutput then skips output if that array is empty.
-                if ((GetSounderModel(QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFSounderSet) == SounderModle.Sounder_8) && (GetWaveDataType(data) == WaveDataType.High))
+                if ((GetSounderModel(QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFSounderSet) == SounderModle.SingleHigh) && (GetWaveDataType(data) == WaveDataType.High))
                 {
                     info.Depth = new double[] { GetWaveDepthOutput(data) / 100.0 };
                     info.Quality = new byte[] { (byte)((IsWaveDepthValid(data)) ? 1 : 0) };
                     info.Type = SounderInfo.SounderDataType.High;
                 }
-                else if ((GetSounderModel(QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFSounderSet) == SounderModle.Sounder_9) && (GetWaveDataType(data) == WaveDataType.Low))
+                else if ((GetSounderModel(QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFSounderSet) == SounderModle.SingleLow) && (GetWaveDataType(data) == WaveDataType.Low))
                 {
                     info.Depth = new double[] { GetWaveDepthOutput(data) / 100.0 };
                     info.Quality = new byte[] { (byte)((IsWaveDepthValid(data)) ? 1 : 0) };
                     info.Type = SounderInfo.SounderDataType.Low;
                 }
-                else if ((GetSounderModel(QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFSounderSet) == SounderModle.Sounder_2) || (GetSounderModel(QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFSounderSet) == SounderModle.Sounder_3))
+                else if ((GetSounderModel(QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFSounderSet) == SounderModle.Double) || (GetSounderModel(QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFSounderSet) == SounderModle.Double))
                 {
                     // Both values come from the cached waves, so one of them may be from an
                     // earlier ping. If a frequency has not arrived yet, its cached wave is still
@@ -299,7 +300,7 @@ namespace SounderMain
                     return;
                 if (OpenPort(serialOutput, GetPortName(QUADATIA.TalsaTec.SounderCollection.SounderConfig.Outputprm), GetBaudRate(QUADATIA.TalsaTec.SounderCollection.SounderConfig.Outputprm)))
                 {
-                    AddMarkDataHandler(serialOutput, new SerialPortEx.MarkDataEventHandler(SelectMark));
+                    AddMarkDataHandler(serialOutput, new SerialPortEx.MarkDataEventHandler(ApplyMarkString));
                 }
                 else
                 {
@@ -313,7 +314,7 @@ namespace SounderMain
             {
                 // The handler is detached before closing, so no mark events arrive on a closed
                 // port.
-                RemoveMarkDataHandler(serialOutput, new SerialPortEx.MarkDataEventHandler(SelectMark));
+                RemoveMarkDataHandler(serialOutput, new SerialPortEx.MarkDataEventHandler(ApplyMarkString));
                 ClosePort(serialOutput);
             }
         }
@@ -414,7 +415,7 @@ namespace SounderMain
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void DisposeOutputSerial()
         {
-            RemoveMarkDataHandler(serialOutput, new SerialPortEx.MarkDataEventHandler(this.SelectMark));
+            RemoveMarkDataHandler(serialOutput, new SerialPortEx.MarkDataEventHandler(this.ApplyMarkString));
             DisposePort(serialOutput);
             // The handler is unsubscribed from the static configuration so it does not keep this
             // form alive or fire after disposal.

@@ -20,6 +20,7 @@ using SounderCollection._3.FunctionClass;
 using HCollector;
 using Microsoft.Win32;
 using Lookup;
+using static SounderMain.SounderForm;
 
 namespace SounderMain
 {
@@ -306,8 +307,8 @@ namespace SounderMain
             {
                 // Only one case gets special handling: a Paperout arriving while the printer is
                 // PrintOff. Any other combination just stores the value.
-                if (highEchoDisplay.printDataFusion.printStatus != RendaTo.PrintStatus.PrintOff
-                    || value != RendaTo.PrintStatus.Paperout)
+                if (highEchoDisplay.printDataFusion.printStatus != RendaTo.PrintStatus.Printing
+                    || value != RendaTo.PrintStatus.Stoping)
                 {
                     highEchoDisplay.printDataFusion.printStatus = value;
                     return;
@@ -318,7 +319,7 @@ namespace SounderMain
                 {
                     // Splitting on both '\' and '.' makes the second-to-last piece the file name
                     // without its extension, so "D:\data\line01.rec" gives "line01".
-                    string[] pathList = sounderRecord.FullPath.Split(new char[] { '\\', '.' });//该记录的原始路径
+                    string[] pathList = sounderRecord.DataPath.Split(new char[] { '\\', '.' });//该记录的原始路径
                     string recordOutputPath = GetThirdResource() + pathList[pathList.Length - 2];
                     SetOutputString(highEchoDisplay.printDataFusion, recordOutputPath);
                     return;
@@ -330,7 +331,7 @@ namespace SounderMain
                     return;
                 }
 
-                string[] savePathList = ioForm.SavePath.Split(new char[] { '\\', '.' });
+                string[] savePathList = ioForm.FilePath.Split(new char[] { '\\', '.' });
                 // This takes the third piece from the end, so "D:\proj\run\x.dat" gives "run", the
                 // folder that holds the file.
                 string saveOutputPath = GetThirdResource() + savePathList[savePathList.Length - 3];
@@ -374,7 +375,7 @@ namespace SounderMain
             lastLowWave = new WaveData();
             lastHighWave = new WaveData();
             this.serialOutput = new SerialPortEx();
-            s7u0syomOy = 500;
+            clientWidth = 500;
             serialPort = new SerialPort((string)GetLocalizedText(2124));
             velocityTest = new VelocityTest();
 
@@ -385,7 +386,7 @@ namespace SounderMain
             dataFusionUnit = new MarkLineParser();
             baudRateDelayMs = 4000;
 
-            this.var0LAH1hv = true;
+            this.updateFlag = true;
 
             //当前测量深度长度
             this.depthSamples = new List<int>

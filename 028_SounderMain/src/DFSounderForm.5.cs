@@ -7,6 +7,7 @@ using System.Threading;
 using System.IO.Ports;
 using QUADATIA.TalsaTec.SounderCollection;
 using SounderGraph._1.WaveImage;
+using static SounderMain.SounderForm;
 namespace SounderMain
 {
     public partial class DFSounderForm:HCollector.Controls.SkinForm
@@ -56,7 +57,7 @@ namespace SounderMain
                     case 108:
                         // Auto mode is only entered when it is not already active, so a repeated
                         // 108 does nothing.
-                        if (currentSounderStatus != SounderCollection._3.FunctionClass.SounderStatus.Auto)
+                        if (currentSounderStatus != SounderCollection._3.FunctionClass.SounderStatus.PlayingBack)
                         {
                             AutoControl();
                         }
@@ -106,11 +107,11 @@ namespace SounderMain
             channel2GroupBox.ForeColor = TFontColor;
             channel2GroupBox.BackColor = TBackgroundcolor;
             SetEchoBackRulerColor(highEchoDisplay, TSurveyColor);
-            SetEchoForeColor(highEchoDisplay, TFontColor);
+            SetEchoRulerTextColor(highEchoDisplay, TFontColor);
             SetEchoRulerScaleColor(highEchoDisplay, TFontColor);
             SetEchoBackWaveColor(highEchoDisplay, TSurveyColor);
             SetEchoBackRulerColor(lowEchoDisplay, TSurveyColor);
-            SetEchoForeColor(lowEchoDisplay, TFontColor);
+            SetEchoRulerTextColor(lowEchoDisplay, TFontColor);
             SetEchoRulerScaleColor(lowEchoDisplay, TFontColor);
             SetEchoBackWaveColor(lowEchoDisplay, TSurveyColor);
             toolStrip.OverflowButton.DropDown.BackColor = TBackgroundcolor;
@@ -133,7 +134,7 @@ namespace SounderMain
             // The setup is sent once at load so the sounder is configured before the first timer
             // tick a minute later.
             SendDFCmdToSounder(true);
-            pC707qnneY.PerformClick();
+            autoCatchButton.PerformClick();
             // For H11 the range boxes only display the configured ruler range and cannot be
             // edited.
             if (HCollector.DataSturct.HiMaxSys.SoftwareTypeDsg == HCollector.DataSturct.HiMaxSysDsg.H11)
@@ -230,11 +231,11 @@ namespace SounderMain
         {
             // The run status is set to 4 before the final command, so the last setup sent to the
             // sounder carries that status.
-            SetRunStatus(QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFControlCMD0, 4u);
+            SetControlCommand(QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFControlCMD0, 4u);
             // The final send passes false where every other send passes true, and it is skipped
             // when the ping rate is 0.
             if (GetPingRate(QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFControlCMD0) != 0u) SendDFCmdToSounder(false);
-            if (liZ02Olob2 != null) liZ02Olob2.Abort();
+            if (workerThread != null) workerThread.Abort();
             // Records are written before the buffer is cleared, so no buffered track data is lost.
             EndRecord();//写入数据
             if (trackInfoBuffeRecord.Count > 0) trackInfoBuffeRecord.Clear();

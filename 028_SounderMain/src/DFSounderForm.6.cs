@@ -7,6 +7,7 @@ using QUADATIA.TalsaTec.SounderCollection;
 using HCollector.DataSturct;
 using SounderGraph._1.WaveImage;
 using SounderCollection.DataStructs;
+using static SounderMain.SounderForm;
 
 namespace SounderMain
 {
@@ -138,12 +139,12 @@ namespace SounderMain
         {
             // Both displays scroll from bottom to top with a frame width of 1, and take their wave
             // and ruler background from the current theme.
-            SetEchoFrameDirection(this.highEchoDisplay, WaveFrameDirection.From_Bottom_TO_Top);
+            SetEchoFrameDirection(this.highEchoDisplay, WaveFrameDirection.ToLeft);
             SetEchoFrameWidth(this.highEchoDisplay, 1);
             SetEchoBackWaveColor(this.highEchoDisplay, GetSurveyColor(HiMaxSys.themestyle));
             SetEchoBackRulerColor(this.highEchoDisplay, GetSurveyColor(HiMaxSys.themestyle));
 
-            SetEchoFrameDirection(this.lowEchoDisplay, WaveFrameDirection.From_Bottom_TO_Top);
+            SetEchoFrameDirection(this.lowEchoDisplay, WaveFrameDirection.ToLeft);
             SetEchoFrameWidth(this.lowEchoDisplay, 1);
             SetEchoBackWaveColor(this.lowEchoDisplay, GetSurveyColor(HiMaxSys.themestyle));
             SetEchoBackRulerColor(this.lowEchoDisplay, GetSurveyColor(HiMaxSys.themestyle));
@@ -218,13 +219,13 @@ namespace SounderMain
 
            // The ColorT1T2T3 mode builds its wave colours with BuildColorGradient; every other
            // mode takes the scheme's own colour list.
-           if (GetColorSchemeName(SounderConfig.ColorSet) == ColorScheme.ColorMode.ColorT1T2T3)
+           if (GetColorSchemeName(SounderConfig.ColorSet) == ColorScheme.ColorMode.Colors2)
            {
                 SetEchoWaveColorList(this.highEchoDisplay, BuildColorGradient());
            }
            else
            {
-                SetEchoWaveColorList(this.highEchoDisplay, GetColorList(SounderConfig.ColorSet));
+                SetEchoWaveColorList(this.highEchoDisplay, GetColorSchemeSignal(SounderConfig.ColorSet));
            }
 
            SetEchoMarkEnable(this.lowEchoDisplay, GetIsShowMark(SounderConfig.MarkSet));
@@ -261,13 +262,13 @@ namespace SounderMain
 
            SetEchoWaveLineColor(this.lowEchoDisplay, GetWaveColor(SounderConfig.ShowSet));
 
-           if (GetColorSchemeName(SounderConfig.ColorSet) == ColorScheme.ColorMode.ColorT1T2T3)
+           if (GetColorSchemeName(SounderConfig.ColorSet) == ColorScheme.ColorMode.Colors2)
            {
                 SetEchoWaveColorList(this.lowEchoDisplay, BuildColorGradient());
            }
            else
            {
-                SetEchoWaveColorList(this.lowEchoDisplay, GetColorList(SounderConfig.ColorSet));
+                SetEchoWaveColorList(this.lowEchoDisplay, GetColorSchemeSignal(SounderConfig.ColorSet));
            }
 
            // The wave velocity is cast to int, so any fraction is dropped before it is used as the

@@ -6,6 +6,7 @@ using HCollector.Controls;
 using HCollector.DataSturct;
 using SounderCollection._3.FunctionClass;
 using QUADATIA.TalsaTec.SounderCollection;
+using static SounderMain.SounderForm;
 
 namespace SounderMain
 {
@@ -52,11 +53,11 @@ namespace SounderMain
                 // Integer division truncates the step. For example, with red going from 0 to 100
                 // the step is 9, so the last entry ends at 99 rather than 100. A falling channel
                 // gives a negative step, and entry 11 still stays between the two end colours.
-                int R = (SounderConfig.ColorSet[11].R - SounderConfig.ColorSet[0].R) / 11;
-                int G = (SounderConfig.ColorSet[11].G - SounderConfig.ColorSet[0].G) / 11;
-                int B = (SounderConfig.ColorSet[11].B - SounderConfig.ColorSet[0].B) / 11;
+                int R = (SounderConfig.ColorSet.ColorSingal[11].R - SounderConfig.ColorSet.ColorSingal[0].R) / 11;
+                int G = (SounderConfig.ColorSet.ColorSingal[11].G - SounderConfig.ColorSet.ColorSingal[0].G) / 11;
+                int B = (SounderConfig.ColorSet.ColorSingal[11].B - SounderConfig.ColorSet.ColorSingal[0].B) / 11;
                 // Alpha is always forced to 255, whatever ColorSet holds.
-                colors[i] = Color.FromArgb(255, SounderConfig.ColorSet[0].R + R * i, SounderConfig.ColorSet[0].G + G * i, SounderConfig.ColorSet[0].B + B * i);
+                colors[i] = Color.FromArgb(255, SounderConfig.ColorSet.ColorSingal[0].R + R * i, SounderConfig.ColorSet.ColorSingal[0].G + G * i, SounderConfig.ColorSet.ColorSingal[0].B + B * i);
             }
             return colors;
         }
@@ -70,23 +71,23 @@ namespace SounderMain
         {
             // During playback the labels show the recorded values, so the live config is not
             // copied into them.
-            if (CurrentSounderStatus == SounderStatus.Playback)
+            if (CurrentSounderStatus == SounderStatus.PlayingBack)
                 return;
 
             channel1BottomLabel.IsAuto = SounderConfig.DFAutoControl.IsAutoPowerH;
             channel1BottomLabel.Value = SounderConfig.DFControlCMD0.PowerH;
             channel1TopLabel.IsAuto = SounderConfig.DFAutoControl.IsAutoGainTVGBH;
-            channel1TopLabel.Value = SounderConfig.DFControlCMD0.GainTvHigh;
+            channel1TopLabel.Value = SounderConfig.DFControlCMD0.GainTVGBH;
             channel2MiddleLabel.IsAuto = SounderConfig.DFAutoControl.IsAutoThresholdH;
             // The threshold values come from DFAutoControl, while power and gain come from
             // DFControlCMD0.
-            channel2MiddleLabel.Value = SounderConfig.DFAutoControl.ThresholdHigh;
+            channel2MiddleLabel.Value = SounderConfig.DFAutoControl.ThresholdH;
             channel2BottomLabel.IsAuto = SounderConfig.DFAutoControl.IsAutoPowerL;
             channel2BottomLabel.Value = SounderConfig.DFControlCMD0.PowerL;
             autoGainLabel.IsAuto = SounderConfig.DFAutoControl.IsAutoGainTVGBL;
-            autoGainLabel.Value = SounderConfig.DFControlCMD0.GainTvLow;
+            autoGainLabel.Value = SounderConfig.DFControlCMD0.GainTVGBL;
             channel2ThresholdLabel.IsAuto = SounderConfig.DFAutoControl.IsAutoThresholdL;
-            channel2ThresholdLabel.Value = SounderConfig.DFAutoControl.ThresholdLow;
+            channel2ThresholdLabel.Value = SounderConfig.DFAutoControl.ThresholdL;
         }
         #endregion
 
@@ -113,7 +114,7 @@ namespace SounderMain
             // The height is half of the space below the toolbar, plus the toolbar itself. For
             // example, with clientHeight 600 and a 40-pixel toolbar: 280 + 40 = 320.
             int zoom = (clientHeight - toolStrip.Height) / 2;
-            this.ClientSize = new Size(s7u0syomOy / 2, zoom + toolStrip.Height);
+            this.ClientSize = new Size(clientWidth / 2, zoom + toolStrip.Height);
             toolStrip.Location = new Point(0, 0);
         }
 
@@ -128,7 +129,7 @@ namespace SounderMain
 
             // Model 3 shows both channels, model 1 only Panel1 and model 2 only Panel2. Any other
             // value leaves the collapse state unchanged.
-            if (SounderConfig.DFControlCMD0.SounderChannelModel == 3u)
+            if (SounderConfig.DFControlCMD0.SounderChannelModle == 3u)
             {
                 this.mainSplitContainer.Panel1Collapsed = false;
                 this.mainSplitContainer.Panel2Collapsed = false;
@@ -154,12 +155,12 @@ namespace SounderMain
                     this.mainSplitContainer.Orientation = Orientation.Horizontal;
                 }
             }
-            else if (SounderConfig.DFControlCMD0.SounderChannelModel == 1u)
+            else if (SounderConfig.DFControlCMD0.SounderChannelModle == 1u)
             {
                 this.mainSplitContainer.Panel1Collapsed = false;
                 this.mainSplitContainer.Panel2Collapsed = true;
             }
-            else if (SounderConfig.DFControlCMD0.SounderChannelModel == 2u)
+            else if (SounderConfig.DFControlCMD0.SounderChannelModle == 2u)
             {
                 this.mainSplitContainer.Panel1Collapsed = true;
                 this.mainSplitContainer.Panel2Collapsed = false;
@@ -191,72 +192,72 @@ namespace SounderMain
                     case 101:
                         // Each of these cases forwards the same hotkey id to SendPtrForm as a
                         // WM_HOTKEY message, so the receiving window handles it as if it had been
-                        // pressed there. SendMessage blocks until that window returns.
-                        SendMessage(this.SendPtrForm.Handle, 0x0312u, 101, 0);
+                        // pressed there. SendWindowMessage blocks until that window returns.
+                        SendWindowMessage(this.SendPtrForm.Handle, 0x0312u, 101, 0);
                         break;
                     case 102:
-                        SendMessage(this.SendPtrForm.Handle, 0x0312u, 102, 0);
+                        SendWindowMessage(this.SendPtrForm.Handle, 0x0312u, 102, 0);
                         break;
                     case 103:
-                        SendMessage(this.SendPtrForm.Handle, 0x0312u, 103, 0);
+                        SendWindowMessage(this.SendPtrForm.Handle, 0x0312u, 103, 0);
                         break;
                     case 104:
-                        SendMessage(this.SendPtrForm.Handle, 0x0312u, 104, 0);
+                        SendWindowMessage(this.SendPtrForm.Handle, 0x0312u, 104, 0);
                         break;
                     case 105:
-                        SendMessage(this.SendPtrForm.Handle, 0x0312u, 105, 0);
+                        SendWindowMessage(this.SendPtrForm.Handle, 0x0312u, 105, 0);
                         break;
                     case 107:
-                        SendMessage(this.SendPtrForm.Handle, 0x0312u, 107, 0);
+                        SendWindowMessage(this.SendPtrForm.Handle, 0x0312u, 107, 0);
                         break;
                     case 108:
                         // Toggling auto mode is ignored during playback, so recorded settings are
                         // not overwritten by the live auto flags.
-                        if (currentSounderStatus != SounderStatus.Playback)
+                        if (currentSounderStatus != SounderStatus.PlayingBack)
                             AutoControl();
                         break;
                     case 109:
                         // BeginInvoke queues the play handler instead of running it inside
                         // WndProc, so the hotkey message returns before playback starts.
                         if (this.IsHandleCreated)
-                            this.BeginInvoke(new EventHandler(OnPlayItemClick));
+                            this.BeginInvoke(new EventHandler(OnPlayClick));
                         break;
                     case 110:
                         if (this.IsHandleCreated)
-                            this.BeginInvoke(new EventHandler(OnStopItemClick));
+                            this.BeginInvoke(new EventHandler(OnStopClick));
                         break;
                     case 111:
-                        SendMessage(this.SendPtrForm.Handle, 0x0312u, 111, 0);
+                        SendWindowMessage(this.SendPtrForm.Handle, 0x0312u, 111, 0);
                         break;
                     case 112:
-                        SendMessage(this.SendPtrForm.Handle, 0x0312u, 112, 0);
+                        SendWindowMessage(this.SendPtrForm.Handle, 0x0312u, 112, 0);
                         break;
                     case 113:
-                        SendMessage(this.SendPtrForm.Handle, 0x0312u, 113, 0);
+                        SendWindowMessage(this.SendPtrForm.Handle, 0x0312u, 113, 0);
                         break;
                     case 114:
-                        SendMessage(this.SendPtrForm.Handle, 0x0312u, 114, 0);
+                        SendWindowMessage(this.SendPtrForm.Handle, 0x0312u, 114, 0);
                         break;
                     case 115:
-                        SendMessage(this.SendPtrForm.Handle, 0x0312u, 115, 0);
+                        SendWindowMessage(this.SendPtrForm.Handle, 0x0312u, 115, 0);
                         break;
                     case 116:
-                        SendMessage(this.SendPtrForm.Handle, 0x0312u, 116, 0);
+                        SendWindowMessage(this.SendPtrForm.Handle, 0x0312u, 116, 0);
                         break;
                     case 117:
-                        SendMessage(this.SendPtrForm.Handle, 0x0312u, 117, 0);
+                        SendWindowMessage(this.SendPtrForm.Handle, 0x0312u, 117, 0);
                         break;
                     case 118:
-                        SendMessage(this.SendPtrForm.Handle, 0x0312u, 118, 0);
+                        SendWindowMessage(this.SendPtrForm.Handle, 0x0312u, 118, 0);
                         break;
                     case 119:
-                        SendMessage(this.SendPtrForm.Handle, 0x0312u, 119, 0);
+                        SendWindowMessage(this.SendPtrForm.Handle, 0x0312u, 119, 0);
                         break;
                     case 120:
-                        SendMessage(this.SendPtrForm.Handle, 0x0312u, 120, 0);
+                        SendWindowMessage(this.SendPtrForm.Handle, 0x0312u, 120, 0);
                         break;
                     case 121:
-                        SendMessage(this.SendPtrForm.Handle, 0x0312u, 121, 0);
+                        SendWindowMessage(this.SendPtrForm.Handle, 0x0312u, 121, 0);
                         break;
                 }
             }
@@ -277,7 +278,7 @@ namespace SounderMain
             // Releasing the mouse capture and then sending WM_SYSCOMMAND with 0xF012 lets Windows
             // drag the form as if its title bar had been grabbed.
             ReleaseCapture();
-            SendMessage(this.Handle, 0x0112u, 0xF012, 0);
+            SendWindowMessage(this.Handle, 0x0112u, 0xF012, 0);
         }
 
         //点击浮动工具栏
@@ -296,7 +297,7 @@ namespace SounderMain
         #region 保存自动参数
         private void SaveAutoPowerHigh()
         {
-            if (CurrentSounderStatus == SounderStatus.Playback)
+            if (CurrentSounderStatus == SounderStatus.PlayingBack)
                 return;
 
             SounderConfig.DFAutoControl.IsAutoPowerH = channel1BottomLabel.IsAuto;
@@ -307,7 +308,7 @@ namespace SounderMain
 
         private void SaveAutoPowerLow()
         {
-            if (CurrentSounderStatus == SounderStatus.Playback)
+            if (CurrentSounderStatus == SounderStatus.PlayingBack)
                 return;
 
             SounderConfig.DFAutoControl.IsAutoPowerL = channel2BottomLabel.IsAuto;
@@ -316,12 +317,12 @@ namespace SounderMain
 
         private void SaveAutoGainHigh()
         {
-            if (CurrentSounderStatus == SounderStatus.Playback)
+            if (CurrentSounderStatus == SounderStatus.PlayingBack)
                 return;
 
             SounderConfig.DFAutoControl.IsAutoGainTVGBH = channel1TopLabel.IsAuto;
             // Gain is stored unchanged, with no offset, unlike power.
-            SounderConfig.DFControlCMD0.GainTvHigh = (uint)channel1TopLabel.Value;
+            SounderConfig.DFControlCMD0.GainTVGBH = (uint)channel1TopLabel.Value;
         }
         #endregion
     }

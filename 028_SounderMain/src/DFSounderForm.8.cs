@@ -15,6 +15,7 @@ using SounderCollection._3.FunctionClass;
 
 using SounderGraph._1.WaveImage;
 using QUADATIA.TalsaTec.SounderCollection;
+using static SounderMain.SounderForm;
 
 #endregion
 
@@ -31,14 +32,14 @@ namespace SounderMain
         {
             // Settings are only taken while the sounder is stopped, so edits made during a run are
             // dropped rather than queued.
-            if (CurrentSounderStatus == SounderStatus.Working)
+            if (CurrentSounderStatus == SounderStatus.PlayingBack)
             {
                 return;
             }
             // The auto flag and the manual constant are both stored, so switching back to manual
             // reuses the last value shown in the label.
             SounderConfig.DFAutoControl.IsAutoGainTVGBL = autoGainLabel.IsAuto;
-            SounderConfig.DFControlCMD0.DFGainTVGConstant = (uint)autoGainLabel.Value;
+            SounderConfig.DFControlCMD0.GainTVGBL = (uint)autoGainLabel.Value;
         }
         /// <summary>
         /// AutoThresholdHigh ValueChanged Function Event
@@ -46,12 +47,12 @@ namespace SounderMain
         private void UpdateHighThreshold()
         {
             // Thresholds are frozen while working, the same as the gain.
-            if (CurrentSounderStatus == SounderStatus.Working)
+            if (CurrentSounderStatus == SounderStatus.PlayingBack)
             {
                 return;
             }
             SounderConfig.DFAutoControl.IsAutoThresholdH = channel2MiddleLabel.IsAuto;
-            SounderConfig.DFAutoControl.ManualThresholdH = (int)channel2MiddleLabel.Value;
+            SounderConfig.DFAutoControl.ThresholdH = (int)channel2MiddleLabel.Value;
         }
         /// <summary>
         /// AutoThresholdLow ValueChanged Function Event
@@ -59,12 +60,12 @@ namespace SounderMain
         private void UpdateLowThreshold()
         {
             // Thresholds are frozen while working, the same as the gain.
-            if (CurrentSounderStatus == SounderStatus.Working)
+            if (CurrentSounderStatus == SounderStatus.PlayingBack)
             {
                 return;
             }
             SounderConfig.DFAutoControl.IsAutoThresholdL = channel2ThresholdLabel.IsAuto;
-            SounderConfig.DFAutoControl.ManualThresholdL = (int)channel2ThresholdLabel.Value;
+            SounderConfig.DFAutoControl.ThresholdL = (int)channel2ThresholdLabel.Value;
         }
         /// <summary>
         /// Toggle Automatic Adaption Function Event
@@ -80,14 +81,14 @@ namespace SounderMain
                 // range manually at the same time.
                 if (ioFormButton.Checked)
                 {
-                    SounderConfig.DFSounderSet.IsAdaption = true;
+                    SounderConfig.DFSounderSet.IsAutoRange = true;
                     ioFormButton.ForeColor = Color.Orange;
                     commandComboBox.Enabled = false;
                 }
                 else
                 {
                     commandComboBox.Enabled = true;
-                    SounderConfig.DFSounderSet.IsAdaption = false;
+                    SounderConfig.DFSounderSet.IsAutoRange = false;
                     ioFormButton.ForeColor = HiMaxSys.themestyle.TextForeColor;
                 }
             
@@ -101,7 +102,7 @@ namespace SounderMain
         private void InitializePrintForm()
         {
             printForm = new PrintForm();
-            printForm.FormShownEvent += new Action(UpdateConnectState);
+            printForm.CMDChanged += new Action(UpdateConnectState);
         }
 
         /// <summary>
@@ -128,15 +129,15 @@ namespace SounderMain
         {
             // The status is set even when a thread is already running, so the live loop sees the
             // new state.
-            Printstaus = PrintStatus.Start;
+            Printstaus = PrintStatus.Printing;
             // Only one print thread runs at a time; a new one is created only after the old one
             // has ended.
-            if (liZ02Olob2 == null || !liZ02Olob2.IsAlive)
+            if (workerThread == null || !workerThread.IsAlive)
             {
-                liZ02Olob2 = new Thread(new ThreadStart(UpdatePrintState));
+                workerThread = new Thread(new ThreadStart(UpdatePrintState));
                 // As a background thread it does not keep the process alive when the form closes.
-                liZ02Olob2.IsBackground = true;
-                liZ02Olob2.Start();
+                workerThread.IsBackground = true;
+                workerThread.Start();
             }
         }
         /// <summary>
@@ -145,9 +146,9 @@ namespace SounderMain
         private void MarkPrintReady()
         {
             // RePrint is sticky here, so a finished print is not overwritten with NoPrint.
-            if (Printstaus != PrintStatus.RePrint)
+            if (Printstaus != PrintStatus.Stoping)
             {
-                Printstaus = PrintStatus.NoPrint;
+                Printstaus = PrintStatus.Ready;
             }
         }
         /// <summary>
@@ -156,7 +157,7 @@ namespace SounderMain
         private void ResumePrinting()
         {
             // While in RePrint the thread is not restarted.
-            if (Printstaus != PrintStatus.RePrint)
+            if (Printstaus != PrintStatus.Stoping)
             {
                 StartPrintThread();
             }
@@ -169,7 +170,7 @@ namespace SounderMain
         {
             highEchoDisplay.printDataFusion.ClearPrintDataFusion();
             // This state blocks MarkPrintReady and ResumePrinting until something else changes it.
-            Printstaus=PrintStatus.RePrint;
+            Printstaus=PrintStatus.Stoping;
         }
         /// <summary>
         /// Show The Print Form When Print Data Is Available
@@ -179,9 +180,9 @@ namespace SounderMain
             if (highEchoDisplay.printDataFusion.DataFusionCount() )
             {
                 // A Start status set by StartPrintThread is kept, not replaced by Print.
-                if (Printstaus != PrintStatus.Start)
+                if (Printstaus != PrintStatus.Printing)
                 {
-                    Printstaus = PrintStatus.Print;
+                    Printstaus = PrintStatus.Ready;
                 }
                 printForm.Visible = true;
             }
@@ -201,13 +202,13 @@ namespace SounderMain
         private void OnControlValueChanged(object sender, EventArgs e)
         {
             // The combo items must be plain unsigned numbers, or uint.Parse throws.
-            SounderConfig.DFControlCMD0.DFTransmitterPulse = uint.Parse(commandComboBox.SelectedItem.ToString());
+            SounderConfig.DFControlCMD0.Range = uint.Parse(commandComboBox.SelectedItem.ToString());
             // The interval is scaled by ten for the hardware field, so 50 becomes 500.
-            SounderConfig.DFControlCMD0.DFRecOTH = (uint)(ComputeSampleInterval() * 10);
+            SounderConfig.DFControlCMD0.PingRate = (uint)(ComputeSampleInterval() * 10);
 
             // These start at zero so an unmatched pulse mode leaves the stored widths untouched.
             uint pulseWidthLimit = 0, dataPointDistance = 0;
-            ComputePulseParameters((int)SounderConfig.DFControlCMD0.DFTransmitterPulse,
+            ComputePulseParameters((int)SounderConfig.DFControlCMD0.Range,
                 ref pulseWidthLimit, ref dataPointDistance);
         }
 
@@ -222,7 +223,7 @@ namespace SounderMain
             double interval = 0;
             // Listed ranges use fixed intervals. Any other range uses 600 divided by the range, so
             // a range of 100 gives 6.
-            switch ((int)SounderConfig.DFControlCMD0.DFTransmitterPulse)
+            switch ((int)SounderConfig.DFControlCMD0.Range)
             {
                 case 5: 
                     interval = 50; 
@@ -261,7 +262,7 @@ namespace SounderMain
                     interval = 10;
                     break;
                 default:
-                    interval = 600.0 / SounderConfig.DFControlCMD0.DFTransmitterPulse;
+                    interval = 600.0 / SounderConfig.DFControlCMD0.Range;
                     break;
             }
             return interval;
@@ -272,12 +273,12 @@ namespace SounderMain
         /// </summary>
         private void ComputePulseParameters(int Range, ref uint pulseWidthLimit, ref uint dataPointDistance)
         {
-            DFSounderParam.DFPulseModle mode = SounderConfig.DFControlCMD0.DFPulseModeH;
+            DFSounderParam.DFPulseModle mode = SounderConfig.DFControlCMD0.PulseWidthModleH;
             // The high channel width scales with range and is clamped per mode. For
             // SpreadSpectrum: 20 gives 10, 45 gives ceil(11.25) = 12, and 1000 gives 200.
             switch (mode)
             {
-                case DFSounderParam.DFPulseModle.SpreadSpectrum:
+                case DFSounderParam.DFPulseModle.Auto:
                     // The bound tests use integer division while the stored value rounds up. For
                     // 39, 39/4 = 9 is below 10, so the width becomes 10.
                     if (Range / 4 < 10)
@@ -293,7 +294,7 @@ namespace SounderMain
                         pulseWidthLimit = (uint)Math.Ceiling(Range / 4d);
                     }
                     break;
-                case DFSounderParam.DFPulseModle.Pulse:
+                case DFSounderParam.DFPulseModle.Middle:
                     // For Pulse the divisor is 2 with a floor of 20. A range of 45 gives
                     // ceil(22.5) = 23.
                     if (Range / 2 < 20)
@@ -309,7 +310,7 @@ namespace SounderMain
                         pulseWidthLimit = (uint)Math.Ceiling(Range / 2d);
                     }
                     break;
-                case DFSounderParam.DFPulseModle.CW_THIGH:
+                case DFSounderParam.DFPulseModle.Long:
                     // For CW_THIGH the range is used directly, clamped to 40..200.
                     if (Range < 40)
                     {
@@ -328,18 +329,18 @@ namespace SounderMain
 
             // CW_TLOW has no case above, so its width is never written here and the existing value
             // is kept.
-            if (SounderConfig.DFControlCMD0.DFPulseModeH != DFSounderParam.DFPulseModle.CW_TLOW
+            if (SounderConfig.DFControlCMD0.PulseWidthModleH != DFSounderParam.DFPulseModle.Custom
                 && pulseWidthLimit != 0)
             {
-                SounderConfig.DFControlCMD0.DFPulseWidthH = pulseWidthLimit;
+                SounderConfig.DFControlCMD0.PulseWidthH = pulseWidthLimit;
             }
 
-            mode = SounderConfig.DFControlCMD0.DFPulseModeL;
+            mode = SounderConfig.DFControlCMD0.PulseWidthModleL;
             // The low channel is clamped to 10..50 with larger divisors. For SpreadSpectrum,
             // 1000/40 gives 25.
             switch (mode)
             {
-                case DFSounderParam.DFPulseModle.SpreadSpectrum:
+                case DFSounderParam.DFPulseModle.Auto:
                     if (Range / 40 < 10)
                     {
                         dataPointDistance = 10;
@@ -353,7 +354,7 @@ namespace SounderMain
                         dataPointDistance = (uint)Math.Ceiling(Range / 40d);
                     }
                     break;
-                case DFSounderParam.DFPulseModle.Pulse:
+                case DFSounderParam.DFPulseModle.Middle:
                     // For Pulse the divisor is 20. A range of 250 gives ceil(12.5) = 13.
                     if (Range / 20 < 10)
                     {
@@ -368,7 +369,7 @@ namespace SounderMain
                         dataPointDistance = (uint)Math.Ceiling(Range / 20d);
                     }
                     break;
-                case DFSounderParam.DFPulseModle.CW_THIGH:
+                case DFSounderParam.DFPulseModle.Long:
                     // This mode rounds down rather than up. A range of 125 gives 12.
                     if (Range / 10 < 10)
                     {
@@ -387,10 +388,10 @@ namespace SounderMain
 
             // As with the high channel, CW_TLOW and any unmatched mode keep the previous low
             // width.
-            if (SounderConfig.DFControlCMD0.DFPulseModeL != DFSounderParam.DFPulseModle.CW_TLOW
+            if (SounderConfig.DFControlCMD0.PulseWidthModleL != DFSounderParam.DFPulseModle.Custom
                 && dataPointDistance != 0)
             {
-                SounderConfig.DFControlCMD0.DFPulseWidthL = dataPointDistance;
+                SounderConfig.DFControlCMD0.PulseWidthL = dataPointDistance;
             }
         }
         #endregion

@@ -6,12 +6,10 @@ using System.Timers;
 using HCollector.DataSturct;
 using QUADATIA.TalsaTec.SounderCollection;
 using SounderGraph._1.WaveImage;
-using HCollector.DockApp.PublicClass;
 using HCollector;
-using WindowAPI;
 using System.Runtime.CompilerServices;
 using RendaTo;
-using SounderGraph._1.CommonGraph;
+using static SounderMain.SounderForm;
 
 namespace SounderMain
 {
@@ -22,7 +20,7 @@ namespace SounderMain
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	void HandleAutoCatchClick(object e, EventArgs m)
 	{
-		if (IsItemChecked(autoCatchButton))
+		if (GetToolButtonChecked(autoCatchButton))
 		{
 			SetAutoTrackRuler(SounderConfig.DFSounderSet, true);
 			SetToolStripItemForeColor(autoCatchButton, GetOrangeColor());
@@ -64,7 +62,7 @@ namespace SounderMain
         {
             // Sets work mode 4 before anything is sent, so the last command the sounder gets on
             // closing carries this mode.
-            SetWorkMode(SounderConfig.DFControlCMD0, 4U);
+            SetControlCommand(SounderConfig.DFControlCMD0, 4U);
             // A ping rate of 0 skips sending the closing command.
             if (GetPingRate(SounderConfig.DFControlCMD0) != 0U)
             {
@@ -94,7 +92,7 @@ namespace SounderMain
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	void OnAutoCatchModeChanged(object e, EventArgs m)
 	{
-		if (IsItemChecked(resetColorButton))
+		if (GetToolButtonChecked(resetColorButton))
 		{
 			// Manual catch gives both channels the cross cursor, and the drag handlers only store
 			// thresholds while this button is checked.
@@ -123,14 +121,14 @@ namespace SounderMain
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	void OnHighCatchDrag(object e, MouseEventArgs m)
 	{
-		if (!IsItemChecked(resetColorButton))
+		if (!GetToolButtonChecked(resetColorButton))
 		{ return; }
 
 		double y = 0.0;
 		double h = 0.0;
 		Point pt = GetMouseLocation(m);
 		y = pt.Y;
-		h = GetControlHeight(highEchoDisplay);
+		h = GetControlHeight2(highEchoDisplay);
 		// Maps the click row to a depth on the ruler: Min + (y/h)*(Max-Min), then /100. Example:
 		// Min 0, Max 2000, click at y=150 on a 300-pixel display gives 1000, stored as 10.
 		float threshold = (float)(GetRulerRange(SounderConfig.DFSounderSet).Min + (y / (h * 1.0) * (GetRulerRange(SounderConfig.DFSounderSet).Max - GetRulerRange(SounderConfig.DFSounderSet).Min))) / 100f;
@@ -143,7 +141,7 @@ namespace SounderMain
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	void OnLowCatchDrag(object e, MouseEventArgs m)
 	{
-		if (!IsItemChecked(resetColorButton))
+		if (!GetToolButtonChecked(resetColorButton))
 		{ return; }
 
 		double y = 0.0;
@@ -152,7 +150,7 @@ namespace SounderMain
 		y = pt.Y;
 		// Uses the high-frequency display's height to scale the low channel click as well, so both
 		// channels take the same fraction-to-depth mapping.
-		h = GetControlHeight(highEchoDisplay);
+		h = GetControlHeight2(highEchoDisplay);
 		// Same mapping as the high channel: ruler Min plus the click's fraction of the ruler span,
 		// divided by 100.
 		SounderConfig.DFAutoControl.CatchValueL = (float)(GetRulerRange(SounderConfig.DFSounderSet).Min + (y / (h * 1.0) * (GetRulerRange(SounderConfig.DFSounderSet).Max - GetRulerRange(SounderConfig.DFSounderSet).Min))) / 100f;
@@ -173,7 +171,7 @@ namespace SounderMain
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void UpdateControlStates(object e, EventArgs m)
 		{
-			if (IsItemChecked(openButton))
+			if (GetToolButtonChecked(openButton))
 			{
 				SetToolStripItemForeColor(openButton, GetOrangeColor());
 				SetStatusIsAuto(channel1TopLabel, false);
@@ -236,7 +234,7 @@ namespace SounderMain
                             SetItemText(maxRangeTextBox, (range.Max / 100.0).ToString((string)GetLocalizedText(850)));
                         }
                     }
-                    else if (GetParamRulerUnit(SounderConfig.DFSounderSet) == Unit.Feet)
+                    else if (GetParamRulerUnit(SounderConfig.DFSounderSet) == Unit.foot)
                     {
                         // Feet are converted to the same stored units as metres: value x 100 x
                         // 0.3048. Example: 100 ft becomes 3048.
@@ -290,9 +288,9 @@ namespace SounderMain
 		{
 			DisposeObject(components);
 		}
-		// The flash form is disposed whether disposing is true or false, unlike components, which
+		// The base form is disposed whether disposing is true or false, unlike components, which
 		// is disposed only when disposing is true.
-		DisposeFlashForm(this, disposing);
+		base.Dispose(disposing);
 	}
 
 

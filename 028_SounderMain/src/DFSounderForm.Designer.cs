@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
+using static SounderMain.SounderForm;
 #pragma warning disable 108, 114
 namespace SounderMain {
     public partial class DFSounderForm : HCollector.Controls.SkinForm {
@@ -104,7 +105,7 @@ namespace SounderMain {
             resources.ApplyResources(this.highEchoDisplay, GetLocalizedText(918));
             SetEchoDraftLineColor(this.highEchoDisplay, System.Drawing.Color.Brown);
             SetEchoDraftLineEnable(this.highEchoDisplay, false);
-            SetEchoFrameDirection(this.highEchoDisplay, SounderGraph._1.WaveImage.WaveFrameDirection.BottomUP);
+            SetEchoFrameDirection(this.highEchoDisplay, SounderGraph._1.WaveImage.WaveFrameDirection.ToLeft);
             SetEchoFrameSpeed(this.highEchoDisplay, 1);
             SetEchoFrameWidth(this.highEchoDisplay, 1);
             SetEchoHeaveLineColor(this.highEchoDisplay, System.Drawing.Color.DarkGreen);
@@ -119,7 +120,7 @@ namespace SounderMain {
             SetEchoRulerGridLineEnable(this.highEchoDisplay, false);
             SetEchoRulerScaleColor(this.highEchoDisplay, System.Drawing.Color.Black);
             SetEchoRulerTextColor(this.highEchoDisplay, System.Drawing.Color.Black);
-            SetEchoRulerUnit(this.highEchoDisplay, QUADATIA.TalsaTec.SounderCollection.Unit.METER);
+            SetEchoRulerUnit(this.highEchoDisplay, QUADATIA.TalsaTec.SounderCollection.Unit.Meter);
             SetEchoShowRuler(this.highEchoDisplay, true);
             this.highEchoDisplay.TabStop = false;
             SetEchoTrackGateLineColor(this.highEchoDisplay, System.Drawing.Color.Gray);
@@ -208,7 +209,7 @@ namespace SounderMain {
             resources.ApplyResources(this.lowEchoDisplay, GetLocalizedText(1646));
             SetEchoDraftLineColor(this.lowEchoDisplay, System.Drawing.Color.Brown);
             SetEchoDraftLineEnable(this.lowEchoDisplay, false);
-            SetEchoFrameDirection(this.lowEchoDisplay, SounderGraph._1.WaveImage.WaveFrameDirection.BottomUP);
+            SetEchoFrameDirection(this.lowEchoDisplay, SounderGraph._1.WaveImage.WaveFrameDirection.ToLeft);
             SetEchoFrameSpeed(this.lowEchoDisplay, 1);
             SetEchoFrameWidth(this.lowEchoDisplay, 1);
             SetEchoHeaveLineColor(this.lowEchoDisplay, System.Drawing.Color.DarkGreen);
@@ -223,7 +224,7 @@ namespace SounderMain {
             SetEchoRulerGridLineEnable(this.lowEchoDisplay, false);
             SetEchoRulerScaleColor(this.lowEchoDisplay, System.Drawing.Color.Black);
             SetEchoRulerTextColor(this.lowEchoDisplay, System.Drawing.Color.Black);
-            SetEchoRulerUnit(this.lowEchoDisplay, QUADATIA.TalsaTec.SounderCollection.Unit.METER);
+            SetEchoRulerUnit(this.lowEchoDisplay, QUADATIA.TalsaTec.SounderCollection.Unit.Meter);
             SetEchoShowRuler(this.lowEchoDisplay, true);
             this.lowEchoDisplay.TabStop = false;
             SetEchoTrackGateLineColor(this.lowEchoDisplay, System.Drawing.Color.Gray);

@@ -22,6 +22,7 @@ namespace SounderMain
     using System.Windows.Forms;
     using QUADATIA.TalsaTec.SounderCollection;
     using QUADATIA.TalsaTec.SounderCommunicate;
+    using static SounderMain.SounderForm;
 
     public partial class DFSounderForm : SkinForm
     {
@@ -76,7 +77,7 @@ namespace SounderMain
         private ToolStripButton playButton;
         private ToolStripButton highAutoButton;
         private ToolStripButton lowAutoButton;
-        private ToolStripButton settingButton;
+        private ToolStripButton autoCatchButton;
         private ToolStripButton resetColorButton;
         private ToolStripButton markButton;
         private ToolStripButton ioFormButton;
@@ -204,7 +205,7 @@ namespace SounderMain
         {
             this.InitCommunicate();
             ResetEchoCanvas(this.highEchoDisplay);
-            this.CurrentSounderStatus = SounderStatus.Stopped;
+            this.CurrentSounderStatus = SounderStatus.Sounding;
             if (this.dataIoFormCloseHandler != null)
             {
                 this.dataIoFormCloseHandler(this, new EventArgs());
@@ -247,7 +248,7 @@ namespace SounderMain
             this.ioForm.Show();
             // The status is set after the window is shown. Any SounderStatusChanged listener
             // therefore sees PlayBack only once ioForm exists.
-            this.CurrentSounderStatus = SounderStatus.PlayBack;
+            this.CurrentSounderStatus = SounderStatus.PlayingBack;
             this.MarkNumber = 0;
             return true;
         }
@@ -271,14 +272,14 @@ namespace SounderMain
             {
                 if (control is StautusLabel)
                 {
-                    SetEnableStatusLabel(control as StautusLabel, isEnabled);
+                    SetStatusLabelEnabled(control as StautusLabel, isEnabled);
                 }
             }
             foreach (Control control2 in this.depthPanel.Controls)
             {
                 if (control2 is StautusLabel)
                 {
-                    SetEnableStatusLabel(control2 as StautusLabel, isEnabled);
+                    SetStatusLabelEnabled(control2 as StautusLabel, isEnabled);
                 }
 
             }
@@ -304,7 +305,7 @@ namespace SounderMain
             ioForm.Close();
 
             ioForm = null;
-            CurrentSounderStatus = SounderStatus.Stopped;
+            CurrentSounderStatus = SounderStatus.Sounding;
         
             return true;
         }
@@ -314,7 +315,7 @@ namespace SounderMain
         {
             this.UpdateForm(waveData);
             this.SendDataToSurvey(waveData);
-            if (GetIsMarkPoint(waveData))
+            if (HasMarkPoint(waveData))
             {
                 // A mark number other than 1 on ioForm means the user set a new starting number.
                 // That value is taken up and then reset to 1, so it is applied only once. For
@@ -330,8 +331,8 @@ namespace SounderMain
                     this.MarkNumber++;
                 }
                 SetEventMark(waveData, this.GetMarkString(waveData));
-                AddWaveMark(this.highEchoDisplay, waveData);
-                AddWaveMark(this.lowEchoDisplay, waveData);
+                AddEchoMark(this.highEchoDisplay, waveData);
+                AddEchoMark(this.lowEchoDisplay, waveData);
             }
             // The position is only forwarded when the previous record's latitude or longitude
             // differs. The first record after start is never sent, because lastGpsInfo is still
@@ -339,10 +340,10 @@ namespace SounderMain
             if (this.SounderDataPlayBack != null)
             {
                 GPSInfo info = new GPSInfo();
-                info.Latitude = GetPositionBLH(waveData).Lat;
-                info.Longitude = GetPositionBLH(waveData).Lon;
-                info.Time = GetWaveTime(waveData);
-                info.Heigh = GetPositionBLH(waveData).H;
+                info.Latitude = GetPositionBlh(waveData).Lat;
+                info.Longitude = GetPositionBlh(waveData).Lon;
+                info.Time = GetTime(waveData);
+                info.Heigh = GetPositionBlh(waveData).H;
                 if (this.lastGpsInfo != null && (this.lastGpsInfo.Latitude != info.Latitude || this.lastGpsInfo.Longitude != info.Longitude))
                 {
                     this.SounderDataPlayBack(info, flag);
@@ -362,7 +363,7 @@ namespace SounderMain
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void RestartRecord()
         {
-            if (this.CurrentSounderStatus == SounderStatus.PlayBack)
+            if (this.CurrentSounderStatus == SounderStatus.PlayingBack)
             {
                 this.EndPlayBack();
             }

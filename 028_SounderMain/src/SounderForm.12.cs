@@ -10,6 +10,7 @@ using HCollector.DataSturct;
 using SounderGraph;
 using SounderGraph._1.WaveImage;
 using QUADATIA.TalsaTec.SounderCollection;
+using static SounderMain.DFSounderForm;
 
 namespace SounderMain
 {
@@ -48,7 +49,7 @@ namespace SounderMain
 
             // The gather type is cast directly, so both enums must keep matching values.
             SetWaveDataType(waveData, (WaveDataType)data.GatherDataType);
-            SetWaveDraft(waveData, (int)GetSounderDraft(SounderConfig.SounderSet));
+            SetWaveDraft(waveData, (int)GetDraft(SounderConfig.SounderSet));
             SetWaveHeave(waveData, (int)GetHeave(SounderConfig.SounderSet));
             SetSoundVelocity(waveData, GetSounderVelocity(SounderConfig.SounderSet));
             SetWavePositionBlh(waveData, new PointBLH(TrackInfo.SampleB, TrackInfo.SampleL, TrackInfo.Height));
@@ -80,7 +81,7 @@ namespace SounderMain
 
             // High-frequency waves update the high present depth; every other type updates the low
             // one.
-            if (GetWaveDataType(waveData) == WaveDataType.WAVEDATS)
+            if (GetWaveDataType(waveData) == WaveDataType.High)
             {
                 SetPresentDepthHigh(SounderConfig.SounderSet, GetDepthOutput(waveData));
             }
@@ -111,7 +112,7 @@ namespace SounderMain
         {
             // Same tagging as the full version, but the wave already holds its elements and type,
             // so only environment, position, time and mark are applied.
-            SetWaveDraft(waveData, (int)GetSounderDraft(SounderConfig.SounderSet));
+            SetWaveDraft(waveData, (int)GetDraft(SounderConfig.SounderSet));
             SetWaveHeave(waveData, (int)GetHeave(SounderConfig.SounderSet));
             SetSoundVelocity(waveData, GetSounderVelocity(SounderConfig.SounderSet));
             SetWavePositionBlh(waveData, new PointBLH(TrackInfo.SampleB, TrackInfo.SampleL, TrackInfo.Height));
@@ -133,7 +134,7 @@ namespace SounderMain
             }
 
             // The type must already be set on this wave, since nothing here assigns it.
-            if (GetWaveDataType(waveData) == WaveDataType.WAVEDATS)
+            if (GetWaveDataType(waveData) == WaveDataType.High)
             {
                 SetPresentDepthHigh(SounderConfig.SounderSet, GetDepthOutput(waveData));
             }
@@ -165,7 +166,7 @@ namespace SounderMain
         {
             // Returns null rather than an empty string when marks are hidden, so callers must
             // check for null.
-            if (!IsMarkShown(SounderConfig.MarkSet))
+            if (!GetIsShowMark(SounderConfig.MarkSet))
             {
                 return null;
             }
@@ -225,12 +226,12 @@ namespace SounderMain
             controller.lowData = lowData;
             // Nothing is drawn in auto mode or before the window handle exists, because
             // BeginInvoke needs a created handle.
-            if (isAutoMode || !IsHandleAllocated(this))
+            if (isAutoMode || !IsControlHandleCreated(this))
             {
                 return;
             }
             // BeginInvoke posts the update to the UI thread without blocking the caller.
-            BeginInvokeControl(this, new EventHandler(controller.OnTick));
+            BeginInvokeDelegate(this, new EventHandler(controller.OnTick));
         }
 
         /// <summary>
@@ -243,11 +244,11 @@ namespace SounderMain
             SounderUpdateContext context = new SounderUpdateContext();
             context.OwnerForm = this;
             context.data = data;
-            if (isAutoMode || !IsHandleAllocated(this))
+            if (isAutoMode || !IsControlHandleCreated(this))
             {
                 return;
             }
-            BeginInvokeControl(this, new EventHandler(context.HandleUpdate));
+            BeginInvokeDelegate(this, new EventHandler(context.HandleUpdate));
         }
         #endregion
 
@@ -264,7 +265,7 @@ namespace SounderMain
             StringBuilder dMsg = new StringBuilder();
             dMsg.Append(GetFirstResourceObject());
 
-            if (GetSounderRulerUnit(SounderConfig.SounderSet) == Unit.Metric)
+            if (GetSounderRulerUnit(SounderConfig.SounderSet) == Unit.Meter)
             {
                 dMsg.Append((GetDepthOutput(data) / 100.0).ToString((string)GetResourceString(42)));
                 dMsg.Append(GetSecondResourceObject());
@@ -285,9 +286,9 @@ namespace SounderMain
 
             string text = dMsg.ToString();
             // High-frequency depth goes to depthLabel; all other types go to the other label.
-            if (GetWaveDataType(data) != WaveDataType.WAVEDATS)
+            if (GetWaveDataType(data) != WaveDataType.High)
             {
-                SetControlText(O7HMMdGout, text);
+                SetControlText(bottomDepthLabel, text);
             }
             else
             {

@@ -1,8 +1,4 @@
-using HCollector.Graph;
-using HCollector.Graph.MapImport;
 using SounderCollection._3.FunctionClass;
-using SounderCollection._3.FunctionClass.DBoperPara;
-using SounderCollection._4.DBOperation;
 using SounderGraph._1.WaveImage;
 using SounerDataIO._1.DataRecord;
 using System;
@@ -13,6 +9,7 @@ using HCollector.Controls;
 using System.Threading;
 using System.Runtime.CompilerServices;
 using System.Net;
+using static SounderMain.DFSounderForm;
 
 namespace SounderMain
 {
@@ -51,10 +48,10 @@ namespace SounderMain
             SounderAutoControl.DFControlCMD.DFSounderCMD cmd = new SounderAutoControl.DFControlCMD.DFSounderCMD();
             SetDfControlParameters(cmd, GetControlCommand(SounderConfig.DFControlCMD0), GetSounderChannelModel(SounderConfig.DFControlCMD0), GetPingRate(SounderConfig.DFControlCMD0), GetSoundSpeed(SounderConfig.DFControlCMD0), GetRange(SounderConfig.DFControlCMD0), GetValidRange(SounderConfig.DFControlCMD0), GetTrackGateRatio(SounderConfig.DFControlCMD0), GetShallowWaterAlarm(SounderConfig.DFControlCMD0), GetCalibratePlateDepth(SounderConfig.DFControlCMD0), GetCalibrateWidth(SounderConfig.DFControlCMD0), GetUpDataControlSwitch(SounderConfig.DFControlCMD0), GetParasResetSwitch(SounderConfig.DFControlCMD0));
             SetDfHParameters(cmd, GetFrequencyH(SounderConfig.DFControlCMD0), GetPulseWidthH(SounderConfig.DFControlCMD0), GetPowerH(SounderConfig.DFControlCMD0), GetGainManualH(SounderConfig.DFControlCMD0), GetGainTvgKh(SounderConfig.DFControlCMD0), GetGainTvgBh(SounderConfig.DFControlCMD0), GetPowerAbsorbSwitchH(SounderConfig.DFControlCMD0), GetElectricDetectSwitchH(SounderConfig.DFControlCMD0));
-            SetCmdParams(cmd, GetFrequencyL(SounderConfig.DFControlCMD0), GetPulseWidthL(SounderConfig.DFControlCMD0), GetPowerL(SounderConfig.DFControlCMD0), GetGainManualL(SounderConfig.DFControlCMD0), GetGainTVGKL(SounderConfig.DFControlCMD0), GetGainTVGBL(SounderConfig.DFControlCMD0), GetPowerAbsorbSwitchL(SounderConfig.DFControlCMD0), GetElectricDetectSwitchL(SounderConfig.DFControlCMD0));
+            CallSetLParam(cmd, GetFrequencyL(SounderConfig.DFControlCMD0), GetPulseWidthL(SounderConfig.DFControlCMD0), GetPowerLow(SounderConfig.DFControlCMD0), GetGainManualL(SounderConfig.DFControlCMD0), GetGainTvgL(SounderConfig.DFControlCMD0), GetGainTvLow(SounderConfig.DFControlCMD0), GetPowerAbsorbSwitchL(SounderConfig.DFControlCMD0), GetElectricDetectSwitchL(SounderConfig.DFControlCMD0));
             // The profiler command goes out on dfUdpServer, separate from the transducer command's
             // udpServer.
-            SendUdpCmd(dfUdpServer, CreateCmdDF(cmd, false));
+            SendUdpCmd(dfUdpServer, CreateCmdDf(cmd, false));
         }
 
         #region 把Echo数据保存到数据库和文件
@@ -116,7 +113,7 @@ namespace SounderMain
             {
                 // The oldest wave is written to the record before it is removed from the list, so
                 // it is never dropped from both places at once.
-                AddRecord2(sounderRecord, pendingWaves[0]);
+                AddDataRecord(sounderRecord, pendingWaves[0]);
                 // Removal is guarded by eventLock, the same lock SaveWaveDataSnapshot takes before
                 // clearing the list.
                 lock (eventLock)
@@ -166,12 +163,12 @@ namespace SounderMain
                 // Each display gets at most one mark per call: F80 waves go to echoDisplay and
                 // FB10 waves to bottomEchoDisplay, while waves of other types are stamped but not
                 // displayed.
-                if (GetWaveDataType(wav) == QUADATIA.TalsaTec.SounderCollection.WaveDataType.F80 && !flag1)
+                if (GetWaveDataType(wav) == QUADATIA.TalsaTec.SounderCollection.WaveDataType.High && !flag1)
                 {
                     AddEchoMark(echoDisplay, wav);
                     flag1 = true;
                 }
-                if (GetWaveDataType(wav) == QUADATIA.TalsaTec.SounderCollection.WaveDataType.FB10 && !flag2)
+                if (GetWaveDataType(wav) == QUADATIA.TalsaTec.SounderCollection.WaveDataType.Low && !flag2)
                 {
                     AddEchoMark(bottomEchoDisplay, wav);
                     flag2 = true;
@@ -190,7 +187,7 @@ namespace SounderMain
             TimeSpan timeSpan = dateTime.Subtract(GetTime(pendingWaves[0]));
             if (timeSpan.TotalMilliseconds > 2000)
             {
-                AddRecord2(sounderRecord, pendingWaves[0]);
+                AddDataRecord(sounderRecord, pendingWaves[0]);
                 lock (eventLock)
                 {
                     pendingWaves.RemoveAt(0);
@@ -225,7 +222,7 @@ namespace SounderMain
                     {
                         // An exception here is caught and ignored; waves not yet written are lost,
                         // because the list was already cleared.
-                        AddRecord2(sounderRecord, wav);
+                        AddDataRecord(sounderRecord, wav);
                     }
                 }
             }
@@ -261,11 +258,11 @@ namespace SounderMain
             if (StartSocket(udpServer))
             {
                 refreshTimer.Start();
-                CurrentSounderStatus = SounderStatus.OFF;
+                CurrentSounderStatus = SounderStatus.Sounding;
             }
             else
             {
-                ShowMessageBox(GetDefaultResource(), GetSecondaryResource2(), MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                ShowMessageBox(GetResourceFour(), GetSecondResource(), MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
             }
             // This sets idleTimeoutMs even when the socket failed to start, so SendCmdToSounder
             // always has a range value.
@@ -284,7 +281,7 @@ namespace SounderMain
             // is parsed and stored back into the config.
             if (SounderConfig.Ports.DFLocalIPAdress == null)
             {
-                SounderConfig.Ports.DFLocalIPAdress = IPAddress.Parse(GetResourceString(2028));
+                SounderConfig.Ports.DFLocalIPAdress = IPAddress.Parse((string)GetResourceString(2028));
             }
             TCPServer = new DFSounderTCP(SounderConfig.Ports.DFLocalIPAdress.ToString(), SounderConfig.Ports.DFDataPort);
             // The handler is attached before the worker threads start.

@@ -7,6 +7,7 @@ namespace SounderMain
     using System.Runtime.CompilerServices;
     using System.Text;
     using System.Windows.Forms;
+    using System.Threading;
     using RendaTo;
     using HCollector.Controls;
     using SounderGraph._1.WaveImage;
@@ -17,6 +18,7 @@ namespace SounderMain
     using SounerDataIO._3.Forms;
     using SounerDataIO._1.DataRecord;
     using HCollector.DataSturct;
+    using static SounderMain.DFSounderForm;
 
     public partial class SounderForm : SkinForm
     {
@@ -29,7 +31,7 @@ namespace SounderMain
             {
                 return;
             }
-            if (this.CurrentSounderStatus == SounderCollection._3.FunctionClass.SounderStatus.Output)
+            if (this.CurrentSounderStatus == SounderCollection._3.FunctionClass.SounderStatus.PlayingBack)
             {
                 return;
             }
@@ -41,7 +43,7 @@ namespace SounderMain
             this.SetOtherParamsFromDataDF(ref usvData);
             // Returning here skips recording as well as display, so soundings that arrive before
             // the window handle exists, or after it is gone, are lost rather than queued.
-            if (!IsHandleAllocated(this))
+            if (!IsControlHandleCreated(this))
             {
                 return;
             }
@@ -73,7 +75,7 @@ namespace SounderMain
             {
                 return;
             }
-            if (this.CurrentSounderStatus == SounderCollection._3.FunctionClass.SounderStatus.Output)
+            if (this.CurrentSounderStatus == SounderCollection._3.FunctionClass.SounderStatus.PlayingBack)
             {
                 return;
             }
@@ -108,7 +110,7 @@ namespace SounderMain
             // The handle check comes after decoding but before recording, so a form without a
             // window handle neither records nor displays the packet; everything after this point
             // touches the UI and the record file.
-            if (!IsHandleAllocated(this))
+            if (!IsControlHandleCreated(this))
             {
                 return;
             }
@@ -142,12 +144,12 @@ namespace SounderMain
                 // Formats 2 and 3 take the same path: the mark text is looked up in the data
                 // recorder and the mark is flagged as pending.
                 case 2:
-                    this.currentMark = (MarkStruct)LookupValue(this.dataRecorder, markText);
+                    this.currentMark = (MarkStruct)LookupFirst(this.dataRecorder, markText);
                     this.hasPendingMark = true;
                     break;
 
                 case 3:
-                    this.currentMark = (MarkStruct)LookupValue(this.dataRecorder, markText);
+                    this.currentMark = (MarkStruct)LookupFirst(this.dataRecorder, markText);
                     this.hasPendingMark = true;
                     break;
 
@@ -155,9 +157,9 @@ namespace SounderMain
                     // In format 7 only a text containing the resource string is looked up, through
                     // the alternate lookup; any other text clears the current mark to null without
                     // touching the pending flag.
-                    if (ContainsText(markText, GetResourceString(2058)))
+                    if (StringContains(markText, GetResourceString(2058)))
                     {
-                        this.currentMark = (MarkStruct)LookupAlternateValue(this.dataRecorder, markText);
+                        this.currentMark = (MarkStruct)LookupSecond(this.dataRecorder, markText);
                         this.hasPendingMark = true;
                     }
                     else
@@ -180,13 +182,13 @@ namespace SounderMain
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnStartClick(object sender, EventArgs e)
         {
-            PerformToolStripClick(this.recordButton);
+            PerformItemClick(this.recordButton);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnStopClick(object sender, EventArgs e)
         {
-            PerformToolStripClick(this.playButton);
+            PerformItemClick(this.playButton);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -196,12 +198,12 @@ namespace SounderMain
             // never interrupts acquisition.
             try
             {
-                InitPrint(this.echoDisplay.printDataFusion);
-                // Data is only printed when the status after initialising is Ready or Continue; in
-                // any other status the call does nothing beyond initialising.
-                if (Printstaus == PrintStatus.Ready || Printstaus == PrintStatus.Continue)
+                PrinterInit(this.echoDisplay.printDataFusion);
+                // The queued rows are written as long as printing, or the end text after it, runs.
+                while (Printstaus == PrintStatus.Printing || Printstaus == PrintStatus.WaitingStop)
                 {
-                    Print2(this.echoDisplay.printDataFusion);
+                    PrinterPrint(this.echoDisplay.printDataFusion);
+                    Thread.Sleep(20);
                 }
             }
             catch (Exception)
@@ -215,19 +217,19 @@ namespace SounderMain
             // The command read from the print form picks the action: Close runs the print job,
             // Start stops printing, Pause resumes it and Continue sets the status back to ready.
             // The form is read again for each comparison, so it should not change while this runs.
-            if (GetConnectCmd(this.printForm) == ConnectCMD.Close)
+            if (GetPrintCmd(this.printForm) == ConnectCMD.Connect)
             {
                 this.RunPrintJob();
             }
-            else if (GetConnectCmd(this.printForm) == ConnectCMD.Start)
+            else if (GetPrintCmd(this.printForm) == ConnectCMD.Disconnect)
             {
                 this.StopPrinting();
             }
-            else if (GetConnectCmd(this.printForm) == ConnectCMD.Pause)
+            else if (GetPrintCmd(this.printForm) == ConnectCMD.StartPrint)
             {
                 this.ResumePrinting();
             }
-            else if (GetConnectCmd(this.printForm) == ConnectCMD.Continue)
+            else if (GetPrintCmd(this.printForm) == ConnectCMD.CancelPrint)
             {
                 this.SetPrintStatusReady();
             }
@@ -240,10 +242,10 @@ namespace SounderMain
             // the sounder status is left unchanged; only a successful listen sets it to Pause.
             if (!ListenTcp(this.TCPServer))
             {
-                ShowMessageBox(GetDefaultResource(), GetSecondaryResource2(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                ShowMessageBox(GetResourceFour(), GetSecondResource(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
                 return;
             }
-            this.CurrentSounderStatus = SounderCollection._3.FunctionClass.SounderStatus.Pause;
+            this.CurrentSounderStatus = SounderCollection._3.FunctionClass.SounderStatus.Sounding;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -6,15 +6,14 @@ using System.Linq;
 using System.Windows.Forms;
 
 using QUADATIA.TalsaTec.SounderCollection;
-using QUADATIA.TalsaTec.SounderGraph;
 
 using SounderAutoControl.ControlCMD;
 using QUADATIA.TalsaTec.SounderCommunicate;
 
 using SounderAutoControl.DFControlCMD;
 using SounderAutoControl.AutoControl;
-using QUADATIA.TalsaTec.SounderCollection.DataIO;
 using HCollector.Controls;
+using static SounderMain.DFSounderForm;
 
 namespace SounderMain
 {
@@ -417,12 +416,12 @@ namespace SounderMain
 
         internal static object GetSecondResourceObject()
         {
-            return SounderMain.Properties.Resources.SecondLocalizedString();
+            return SounderMain.Properties.Resources.lternJK5vn();
         }
 
         internal static object GetThirdResourceObject()
         {
-            return SounderMain.Properties.Resources.ThirdLocalizedString();
+            return SounderMain.Properties.Resources.G2Mree5FAd();
         }
 
         internal static void SetControlText(object control, object text)

@@ -12,6 +12,7 @@ using SounderGraph._1.WaveImage;
 using SounerDataIO._1.DataRecord;
 using Microsoft.Win32;
 using SounderMain.Properties;
+using static SounderMain.DFSounderForm;
 
 
 namespace SounderMain
@@ -137,9 +138,9 @@ namespace SounderMain
                 {
                     Owner.bottomSecondLabel.Value = lowData.Gain;
                 }
-                if (Owner.bottomPowerLabel.IsAuto)
+                if (Owner.bottomThirdLabel.IsAuto)
                 {
-                    Owner.bottomPowerLabel.Value = ReadPower(lowData);
+                    Owner.bottomThirdLabel.Value = ReadPower(lowData);
                 }
                 if (Owner.bottomFirstLabel.IsAuto)
                 {

@@ -3,19 +3,14 @@ using System.Linq;
 using System.Windows.Forms;
 
 using SounderCollection._3;
-using DF.PC3.Plugins;
 using HCollector;
 using HCollector.Controls;
 using QUADATIA.TalsaTec.SounderCollection;
 using HCollector.DataSturct;
-using SounderCollection._1.UserControls;
 using SounderCollection._1.Controls;
 using SounderCollection._3.FunctionClass;
-using SounderCollection._1.UserControls.ManageSetting;
 using SounderCollection._1;
-using SounderCollection._4;
-using SounderCollection._4.AutoSaveDataFile;
-using SounderCollection._4.FunctionClass;
+using static SounderMain.DFSounderForm;
 
 namespace SounderMain
 {
@@ -156,9 +151,9 @@ namespace SounderMain
                     {
                         OwnerForm.bottomSecondLabel.Value = data.Gain;
                     }
-                    if (OwnerForm.bottomPowerLabel.IsAuto)
+                    if (OwnerForm.bottomThirdLabel.IsAuto)
                     {
-                        OwnerForm.bottomPowerLabel.Value = data.Power;
+                        OwnerForm.bottomThirdLabel.Value = data.Power;
                     }
                     if (OwnerForm.bottomFirstLabel.IsAuto)
                     {

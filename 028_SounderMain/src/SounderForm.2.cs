@@ -12,6 +12,7 @@ using SounderCollection._3.FunctionClass;
 using HCollector.DataSturct;
 using SounderGraph;
 using SounerDataIO._1.DataRecord;
+using static SounderMain.DFSounderForm;
 namespace SounderMain
 {
     /// <summary>
@@ -29,16 +30,16 @@ namespace SounderMain
             {
                 var info = new SounderInfo();
                 info.Flag = System.Environment.TickCount;
-                info.Time = TimeMark.LongToTime(data.DTG);
-                info.Number = (int)data.DataCounter;
+                info.Time = data.Time;
+                info.Number = (int)data.PingNumber;
 
                 // Once more than 1000 ms have passed since the last window, the samples counted
                 // since then are captured as the per-window rate. Math.Abs keeps this working
                 // after Environment.TickCount wraps negative. Example: 100 more samples within
-                // about a second gives rLAYcog7RP = 100.
+                // about a second gives depthSampleCount = 100.
                 if (Math.Abs(System.Environment.TickCount - echoSampleCount) > 1000)
                 {
-                    rLAYcog7RP = depthSampleLimit - echoSampleLimit;
+                    depthSampleCount = depthSampleLimit - echoSampleLimit;
                     echoSampleLimit = depthSampleLimit;
                     echoSampleCount = System.Environment.TickCount;
                 }
@@ -46,7 +47,7 @@ namespace SounderMain
                 // A low-frequency wave is only cached here and not sent on its own. It is paired
                 // with the next high-frequency wave, so each SBP record sent carries the most
                 // recent low depth.
-                if (data.Data_Type == WaveDataType.Low_Wave)
+                if (data.DataType == WaveDataType.Low)
                 {
                     lastLowWave = data;
                 }
@@ -56,25 +57,25 @@ namespace SounderMain
                     // frequency and index 1 is the last low frequency. SetQUADATIAFormat reads
                     // index 1 only when Type is SBP, so the array length and Type must change
                     // together.
-                    if (GetSounderModel(SounderConfig.SounderSet) != QUADATIA.TalsaTec.SounderCollection.SounderModle.EHST)
+                    if (GetSounderModel(SounderConfig.SounderSet) != QUADATIA.TalsaTec.SounderCollection.SounderModle.Single)
                     {
                         // GetDepthOutput is divided by 100 to give metres, so 1234 becomes 12.34.
                         // lastLowWave may still be unset if no low wave has arrived yet.
                         info.Depth = new double[] { GetDepthOutput(data) / 100d, GetDepthOutput(lastLowWave) / 100d };
-                        info.Quality = new byte[] { QUADATIA.TalsaTec.SounderCollection.IsQuality.IsQuality_Func(data) ? (byte)1 : (byte)0, QUADATIA.TalsaTec.SounderCollection.IsQuality.IsQuality_Func(lastLowWave) ? (byte)1 : (byte)0 };
+                        info.Quality = new byte[] { IsDepthValid(data) ? (byte)1 : (byte)0, IsDepthValid(lastLowWave) ? (byte)1 : (byte)0 };
                         info.Type = SounderInfo.SounderDataType.SBP;  //浅剖数据类型
                     }
                     else
                     {
                         info.Depth = new double[] { GetDepthOutput(data) / 100d };
-                        info.Quality = new byte[] { QUADATIA.TalsaTec.SounderCollection.IsQuality.IsQuality_Func(data) ? (byte)1 : (byte)0 };
+                        info.Quality = new byte[] { IsDepthValid(data) ? (byte)1 : (byte)0 };
                         info.Type = SounderInfo.SounderDataType.QUADATIA;
                     }
 
                     // The flag bytes are the 4-byte sample rate followed by the 8-byte sound
                     // velocity, giving 12 bytes in total. The velocity goes through a string
                     // round-trip using a resource format, so it is sent at that rounding.
-                    byte[] flag = BitConverter.GetBytes(rLAYcog7RP);
+                    byte[] flag = BitConverter.GetBytes(depthSampleCount);
                     List<byte> temp = new List<byte>(flag);
                     temp.AddRange(BitConverter.GetBytes(ParseDouble(GetSounderVelocity(SounderConfig.SounderSet).ToString((string)GetResourceString(42)))));
                     flag = temp.ToArray();
@@ -107,16 +108,16 @@ namespace SounderMain
         /// </summary>
         protected void Outputprm_OutputParamChanged()
         {
-            if (SounderConfig.Outputprm.Status)
+            if (SounderConfig.Outputprm.EnableOutput)
             {
                 if (!serialOutput.IsOpen)
                 {
                     // If the port fails to open, Status is set back to false so the setting
                     // reflects the real port state. The mark handler is then not attached.
-                    if (!serialOutput.Open(SounderConfig.Outputprm.SerialName, SounderConfig.Outputprm.BaudRate))
+                    if (!serialOutput.Open(SounderConfig.Outputprm.PortName, SounderConfig.Outputprm.BaundRate))
                     {
                         MessageBox.Show(HCollector.Resource.Hint, HCollector.Resource.HintCanntOpen, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
-                        SounderConfig.Outputprm.Status = false;
+                        SounderConfig.Outputprm.EnableOutput = false;
                         return;
                     }
                     // The mark handler is attached only when the port is newly opened. Repeated
@@ -146,7 +147,7 @@ namespace SounderMain
                 return;
 
             string[] output;
-            switch (SounderConfig.Outputprm.DataFromat)
+            switch ((DataFormat)SounderConfig.Outputprm.OutputFormat)
             {
                 case DataFormat.Elac4300:
                     output = SetElac4300Format(info);
@@ -210,7 +211,7 @@ namespace SounderMain
 
             foreach (var item in output)
             {
-                serialOutput.SendData(item);
+                serialOutput.Write(item);
             }
         }
         /// <summary>
@@ -219,7 +220,7 @@ namespace SounderMain
         protected void DisposeOutputSerial()
         {
             RemoveMarkDataHandler(serialOutput, new SerialPortEx.MarkDataEventHandler(ApplyMarkString));
-            DisposeSerialPort(serialOutput);
+            DisposePort(serialOutput);
             SounderConfig.Outputprm.OutputParamChanged -= Outputprm_OutputParamChanged;
         }
 
@@ -239,15 +240,15 @@ namespace SounderMain
             // plus one. The state is then reset to 1, and after that each mark just increments.
             if (HasMarkPoint(e))
             {
-                if (ioForm.MarkState == 1)
+                if (ioForm.MarkNumber == 1)
                 {
                     MarkNumber++;
                 }
                 else
                 {
-                    MarkNumber = ioForm.MarkState;
+                    MarkNumber = ioForm.MarkNumber;
                     MarkNumber++;
-                    ioForm.SetMarkState(1);
+                    ioForm.MarkNumber = 1;
                 }
                 SetEventMark(e, GetMarkString(e));
                 AddEchoMark(echoDisplay, e);
@@ -257,10 +258,10 @@ namespace SounderMain
             if (playBackHandler != null)
             {
                 GPSInfo gpsInfo = new GPSInfo();
-                gpsInfo.Time = TimeMark.LongToTime(e.DTG);
-                gpsInfo.Longitude = e.PosInfo.Lon;
-                gpsInfo.Latitude = e.PosInfo.Lat;
-                gpsInfo.Heigh = e.PosInfo.H;
+                gpsInfo.Time = e.Time;
+                gpsInfo.Longitude = e.PositionBLH.Lon;
+                gpsInfo.Latitude = e.PositionBLH.Lat;
+                gpsInfo.Heigh = e.PositionBLH.H;
                 //触发下一次回放事件
                 if (lastGpsInfo != null && (lastGpsInfo.Latitude != gpsInfo.Latitude || lastGpsInfo.Longitude != gpsInfo.Longitude))
                     playBackHandler(gpsInfo, m);
@@ -284,7 +285,7 @@ namespace SounderMain
         /// </summary>
         public void RestartRecord()
         {
-            if (CurrentSounderStatus == SounderStatus.BlankPlay)
+            if (CurrentSounderStatus == SounderStatus.PlayingBack)
             {
                 EndPlayBack();
             }
@@ -307,7 +308,7 @@ namespace SounderMain
             this.isRecording = true;
             // Recording is switched on before playback is ended and the new file is opened, so
             // incoming data is accepted as soon as the status becomes WaveDataRecording.
-            if (CurrentSounderStatus == SounderStatus.BlankPlay)
+            if (CurrentSounderStatus == SounderStatus.PlayingBack)
             {
                 EndPlayBack();
             }
@@ -328,10 +329,10 @@ namespace SounderMain
             {
                 // If the record cannot start, the status goes to Null so AddRecord ignores data.
                 // The sounderRecord object remains assigned, though.
-                this.CurrentSounderStatus = SounderStatus.Null;
+                this.CurrentSounderStatus = SounderStatus.Sounding;
                 return false;
             }
-            this.CurrentSounderStatus = SounderStatus.WaveDataRecording;
+            this.CurrentSounderStatus = SounderStatus.Recording;
             return true;
         }
         /// <summary>
@@ -345,7 +346,7 @@ namespace SounderMain
                 this.SaveWaveDataSnapshot();
                 IsRecordEnded(this.sounderRecord);
             }
-            this.CurrentSounderStatus = SounderStatus.Null;
+            this.CurrentSounderStatus = SounderStatus.Sounding;
             this.sounderRecord = null;
             return true;
         }
@@ -357,7 +358,7 @@ namespace SounderMain
         {
             // All three conditions must hold for a wave to be numbered: status WaveDataRecording,
             // isRecording true, and an open record.
-            if (this.CurrentSounderStatus != SounderStatus.WaveDataRecording)
+            if (this.CurrentSounderStatus != SounderStatus.Recording)
                 return;
             if (this.isRecording == false)
                 return;
@@ -365,7 +366,7 @@ namespace SounderMain
                 return;
             // High and low waves are numbered independently. Every type other than Low_Wave counts
             // as high.
-            if (waveData.Data_Type != WaveDataType.Low_Wave)
+            if (waveData.DataType != WaveDataType.Low)
             {
                 this.HighWaveCount++;
                 SetRecordNumber(waveData, this.HighWaveCount);

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Text;
 using System.Net.Sockets;
 using HCollector.DataSturct;
-using HCollector.Log;
 using QUADATIA.TalsaTec.SounderCollection;
 using HCollector.Controls;
 
@@ -11,6 +10,7 @@ using Collector;
 using RendaTo;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using static SounderMain.DFSounderForm;
 
 
 namespace SounderMain
@@ -165,7 +165,7 @@ namespace SounderMain
                 // reading; the draft is divided by 100 before output.
                 strTemp.Append(GetSounderVelocity(SounderConfig.SounderSet).ToString("N2"));
                 strTemp.Append(",");
-                strTemp.Append((GetSounderDraft(SounderConfig.SounderSet) / 100d).ToString("N2"));
+                strTemp.Append((GetDraft(SounderConfig.SounderSet) / 100d).ToString("N2"));
                 strTemp.Append(",");
                 strTemp.Append(GetResourceString(368));
             }

@@ -14,14 +14,12 @@ using HCollector.DataSturct;
 
 using QUADATIA.TalsaTec.SounderCollection;
 using SounderMain._3.SettingForm;
-using QUADATIA.TalsaTec.SounderGraph;
 
 
 
-using SounderMain._6.ReplayPanel;
 using SounderCollection._3.FunctionClass;
 using HCollector.Controls;
-using SounderMain._7.NaviPanel;
+using static SounderMain.DFSounderForm;
 
 namespace SounderMain
 {
@@ -103,8 +101,8 @@ namespace SounderMain
 
                 // Only a Stop to Start change with a record or ioForm takes the file-name path.
                 // Those branches return early, so printStatus is not assigned here.
-                if (echoDisplay.printDataFusion.printStatus == RendaTo.PrintStatus.Stop
-                    && value == RendaTo.PrintStatus.Start)
+                if (echoDisplay.printDataFusion.printStatus == RendaTo.PrintStatus.Printing
+                    && value == RendaTo.PrintStatus.Stoping)
                 {
                     string[] pathes;
                     string sFileName;
@@ -115,8 +113,8 @@ namespace SounderMain
                         // "line01". A string with no separator throws here.
                         pathes = sounderRecord.ToString().Split('\\', '.');
 
-                        sFileName = GetBannerResource() + pathes[pathes.Length - 2];
-                        SetPrintOutputText(echoDisplay.printDataFusion, sFileName);
+                        sFileName = GetThirdResource() + pathes[pathes.Length - 2];
+                        SetOutputString(echoDisplay.printDataFusion, sFileName);
                         return;
                     }
 
@@ -126,8 +124,8 @@ namespace SounderMain
                         // carry two dot-separated suffixes after the file name.
                         pathes = ioForm.ToString().Split('\\', '.');
 
-                        sFileName = GetBannerResource() + pathes[pathes.Length - 3];
-                        SetPrintOutputText(echoDisplay.printDataFusion, sFileName);
+                        sFileName = GetThirdResource() + pathes[pathes.Length - 3];
+                        SetOutputString(echoDisplay.printDataFusion, sFileName);
                         return;
                     }
                 }

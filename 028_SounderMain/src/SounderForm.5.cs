@@ -5,6 +5,7 @@ using HCollector.Controls;
 using HCollector.DataSturct;
 using SounderCollection._1.Controls.NewLabel;
 using QUADATIA.TalsaTec.SounderCollection;
+using static SounderMain.DFSounderForm;
 
 namespace SounderMain
 {
@@ -14,7 +15,7 @@ namespace SounderMain
         {
             // Settings are read before the auto labels and sounder are set up, because both read
             // SounderConfig.
-            LoadSounderConfig(GetDirectoryOfPath(GetCurrentProjectPath()));
+            LoadSounderConfig(GetDirectoryPath(GetCurrentProjectPath()));
             RefreshAutoControlLabels();
             InitializeSounder();
             SubscribeConfigEvents();
@@ -50,18 +51,18 @@ namespace SounderMain
             #region all
             // The top three labels show the H_AutoControl settings and the bottom three show
             // L_AutoControl. Each pair uses the same caption resource.
-            ShowAutoState(autoPowerLabel, GetPanelResource(),
+            ShowAutoState(autoPowerLabel, GetFourthResource(),
                 GetAutoControlPower(SounderConfig.H_AutoControl), SounderConfig.H_AutoControl.IsAutoPower);
-            ShowAutoState(autoGainLabel, GetSymbolResource(),
+            ShowAutoState(autoGainLabel, GetFifthResource(),
                 GetAutoControlGain(SounderConfig.H_AutoControl), SounderConfig.H_AutoControl.IsAutoGain);
-            ShowAutoState(autoThresholdLabel, GetToolbarResource(),
+            ShowAutoState(autoThresholdLabel, GetSixthResource(),
                 GetAutoControlThreshold(SounderConfig.H_AutoControl), SounderConfig.H_AutoControl.IsAutoThreshold);
 
-            ShowAutoState(bottomThirdLabel, GetPanelResource(),
+            ShowAutoState(bottomThirdLabel, GetFourthResource(),
                 GetAutoControlPower(SounderConfig.L_AutoControl), SounderConfig.L_AutoControl.IsAutoPower);
-            ShowAutoState(bottomSecondLabel, GetSymbolResource(),
+            ShowAutoState(bottomSecondLabel, GetFifthResource(),
                 GetAutoControlGain(SounderConfig.L_AutoControl), SounderConfig.L_AutoControl.IsAutoGain);
-            ShowAutoState(bottomFirstLabel, GetToolbarResource(),
+            ShowAutoState(bottomFirstLabel, GetSixthResource(),
                 GetAutoControlThreshold(SounderConfig.L_AutoControl), SounderConfig.L_AutoControl.IsAutoThreshold);
             #endregion
         }
@@ -88,12 +89,12 @@ namespace SounderMain
             DisposeCommunicate();
             // Settings are saved after communication is shut down and before the displays are
             // disposed.
-            SaveSounderConfig(GetDirectoryOfPath(GetCurrentProjectPath()));
+            SaveSounderConfig(GetDirectoryPath(GetCurrentProjectPath()));
 
             #region dispose GraphDisplay
             // The printer is closed only if it is still open, and before the display that owns
             // printDataFusion is disposed.
-            if (echoDisplay != null && !IsPrinterClosed(echoDisplay.printDataFusion))
+            if (echoDisplay != null && !GetPrinterIsClosed(echoDisplay.printDataFusion))
             {
                 ClosePrinter(echoDisplay.printDataFusion);
             }
@@ -115,8 +116,8 @@ namespace SounderMain
         {
             // Both displays are shifted the same way, but the stored range is always taken from
             // the upper display. The lower display is assumed to stay in step with it.
-            GearDownEchoDisplay(echoDisplay);
-            GearDownEchoDisplay(bottomEchoDisplay);
+            InvokeGearDown(echoDisplay);
+            InvokeGearDown(bottomEchoDisplay);
             SetSounderRulerRange(SounderConfig.SounderSet, GetEchoRulerRange(echoDisplay));
             countTextBox.Text = (GetSounderRulerRange(SounderConfig.SounderSet).Min / 100.0d).ToString("F1");
             markTextBox.Text = (GetSounderRulerRange(SounderConfig.SounderSet).Max / 100.0d).ToString("F1");
@@ -128,8 +129,8 @@ namespace SounderMain
         /// </summary>
         private void OnEchoDisplayChanged(object sender, EventArgs e)
         {
-            RulerUpEchoDisplay(echoDisplay);
-            RulerUpEchoDisplay(bottomEchoDisplay);
+            InvokeRulerUp(echoDisplay);
+            InvokeRulerUp(bottomEchoDisplay);
             SetSounderRulerRange(SounderConfig.SounderSet, GetEchoRulerRange(echoDisplay));
             countTextBox.Text = (GetSounderRulerRange(SounderConfig.SounderSet).Min / 100.0d).ToString("F1");
             markTextBox.Text = (GetSounderRulerRange(SounderConfig.SounderSet).Max / 100.0d).ToString("F1");
@@ -137,8 +138,8 @@ namespace SounderMain
 
         private void OnSounderSetChanged(object sender, EventArgs e)
         {
-            GearUpEchoDisplay(echoDisplay);
-            GearUpEchoDisplay(bottomEchoDisplay);
+            InvokeGearUp(echoDisplay);
+            InvokeGearUp(bottomEchoDisplay);
             SetSounderRulerRange(SounderConfig.SounderSet, GetEchoRulerRange(echoDisplay));
             countTextBox.Text = (GetSounderRulerRange(SounderConfig.SounderSet).Min / 100.0d).ToString("F1");
             markTextBox.Text = (GetSounderRulerRange(SounderConfig.SounderSet).Max / 100.0d).ToString("F1");
@@ -146,8 +147,8 @@ namespace SounderMain
 
         private void OnEchoSettingsChanged(object sender, EventArgs e)
         {
-            RulerDownEchoDisplay(echoDisplay);
-            RulerDownEchoDisplay(bottomEchoDisplay);
+            InvokeRulerDown(echoDisplay);
+            InvokeRulerDown(bottomEchoDisplay);
             SetSounderRulerRange(SounderConfig.SounderSet, GetEchoRulerRange(echoDisplay));
             countTextBox.Text = (GetSounderRulerRange(SounderConfig.SounderSet).Min / 100.0d).ToString("F1");
             markTextBox.Text = (GetSounderRulerRange(SounderConfig.SounderSet).Max / 100.0d).ToString("F1");
@@ -158,7 +159,7 @@ namespace SounderMain
             // All colours come from the current themestyle, so calling this again after the theme
             // changes repaints the form.
             Color backColor = GetSurveyToolColor(HiMaxSys.themestyle);
-            Color foreColor = GetThemeTextForeColor(HiMaxSys.themestyle);
+            Color foreColor = GetTextForeColor(HiMaxSys.themestyle);
             Color echoBackColor = GetSurveyColor(HiMaxSys.themestyle);
 
             BackColor = backColor;
@@ -176,15 +177,15 @@ namespace SounderMain
             bottomGroup.ForeColor = foreColor;
             bottomGroup.BackColor = backColor;
 
-            SetEchoRulerBackColor(echoDisplay, echoBackColor);
+            SetEchoBackRulerColor(echoDisplay, echoBackColor);
             SetEchoRulerTextColor(echoDisplay, foreColor);
             SetEchoRulerScaleColor(echoDisplay, foreColor);
-            SetEchoWaveBackColor(echoDisplay, echoBackColor);
+            SetEchoBackWaveColor(echoDisplay, echoBackColor);
 
-            SetEchoRulerBackColor(bottomEchoDisplay, echoBackColor);
+            SetEchoBackRulerColor(bottomEchoDisplay, echoBackColor);
             SetEchoRulerTextColor(bottomEchoDisplay, foreColor);
             SetEchoRulerScaleColor(bottomEchoDisplay, foreColor);
-            SetEchoWaveBackColor(bottomEchoDisplay, echoBackColor);
+            SetEchoBackWaveColor(bottomEchoDisplay, echoBackColor);
 
             // The overflow drop-down is not in toolStrip.Items, so it is given the back colour
             // here.

@@ -6,6 +6,7 @@ using HCollector.DataSturct;
 using SounderGraph._1.WaveImage;
 
 using QUADATIA.TalsaTec.SounderCollection;
+using static SounderMain.DFSounderForm;
 
 namespace SounderMain
 {
@@ -36,7 +37,7 @@ namespace SounderMain
             AddOutputParamChangedHandler(SounderConfig.Outputprm, new SounderCollection.DataStructs.OutputParam.OutputParamChangedHandler(Outputprm_OutputParamChanged));
             // If output is already enabled at startup, the handler runs once now, since no change
             // event has fired to trigger it.
-            if (GetOutputEnabled(SounderConfig.Outputprm))
+            if (IsOutputEnabled(SounderConfig.Outputprm))
             {
                 Outputprm_OutputParamChanged();
             }
@@ -50,16 +51,16 @@ namespace SounderMain
             #region 高频图像
             // Both echo displays get the same frame direction, width and theme colours so they
             // scroll and look alike side by side.
-            SetEchoFrameDirection(this.echoDisplay, WaveFrameDirection.HLeft);
+            SetEchoFrameDirection(this.echoDisplay, WaveFrameDirection.ToLeft);
             SetEchoFrameWidth(this.echoDisplay, 1);
-            SetEchoWaveBackColor(this.echoDisplay, GetSurveyColor(HiMaxSys.themestyle));
-            SetEchoRulerBackColor(this.echoDisplay, GetSurveyColor(HiMaxSys.themestyle));
+            SetEchoBackWaveColor(this.echoDisplay, GetSurveyColor(HiMaxSys.themestyle));
+            SetEchoBackRulerColor(this.echoDisplay, GetSurveyColor(HiMaxSys.themestyle));
             #endregion
             #region 低频图像
-            SetEchoFrameDirection(this.bottomEchoDisplay, WaveFrameDirection.HLeft);
+            SetEchoFrameDirection(this.bottomEchoDisplay, WaveFrameDirection.ToLeft);
             SetEchoFrameWidth(this.bottomEchoDisplay, 1);
-            SetEchoWaveBackColor(this.bottomEchoDisplay, GetSurveyColor(HiMaxSys.themestyle));
-            SetEchoRulerBackColor(this.bottomEchoDisplay, GetSurveyColor(HiMaxSys.themestyle));
+            SetEchoBackWaveColor(this.bottomEchoDisplay, GetSurveyColor(HiMaxSys.themestyle));
+            SetEchoBackRulerColor(this.bottomEchoDisplay, GetSurveyColor(HiMaxSys.themestyle));
             #endregion
         }
 
@@ -70,22 +71,22 @@ namespace SounderMain
         {
             #region 高频图像
             SetEchoShowRuler(this.echoDisplay, true);
-            SetEchoRulerScaleColor(this.echoDisplay, GetThemeTextForeColor(HiMaxSys.themestyle));
-            SetEchoRulerTextColor(this.echoDisplay, GetThemeTextForeColor(HiMaxSys.themestyle));
+            SetEchoRulerScaleColor(this.echoDisplay, GetTextForeColor(HiMaxSys.themestyle));
+            SetEchoRulerTextColor(this.echoDisplay, GetTextForeColor(HiMaxSys.themestyle));
             SetEchoRulerRange(this.echoDisplay, GetSounderRulerRange(SounderConfig.SounderSet));
             SetEchoRulerUnit(this.echoDisplay, GetSounderRulerUnit(SounderConfig.SounderSet));
             #endregion
             #region 低频图像
             SetEchoShowRuler(this.bottomEchoDisplay, true);
-            SetEchoRulerScaleColor(this.bottomEchoDisplay, GetThemeTextForeColor(HiMaxSys.themestyle));
-            SetEchoRulerTextColor(this.bottomEchoDisplay, GetThemeTextForeColor(HiMaxSys.themestyle));
+            SetEchoRulerScaleColor(this.bottomEchoDisplay, GetTextForeColor(HiMaxSys.themestyle));
+            SetEchoRulerTextColor(this.bottomEchoDisplay, GetTextForeColor(HiMaxSys.themestyle));
             SetEchoRulerRange(this.bottomEchoDisplay, GetSounderRulerRange(SounderConfig.SounderSet));
             SetEchoRulerUnit(this.bottomEchoDisplay, GetSounderRulerUnit(SounderConfig.SounderSet));
             #endregion
             // The back-map ruler is rebuilt only after range and unit have been set on both
             // displays, so it uses the new scale; the controls are then invalidated to repaint.
-            RefreshEchoBackMapRuler(this.echoDisplay);
-            RefreshEchoBackMapRuler(this.bottomEchoDisplay);
+            InvokeRefreshBackMapRuler(this.echoDisplay);
+            InvokeRefreshBackMapRuler(this.bottomEchoDisplay);
             InvalidateControl(this.echoDisplay);
             InvalidateControl(this.bottomEchoDisplay);
         }
@@ -96,51 +97,51 @@ namespace SounderMain
         private void UpdateFromSettings()
         {
             #region 高频图像
-            SetEchoMarkEnable(this.echoDisplay, IsMarkShown(SounderConfig.MarkSet));
+            SetEchoMarkEnable(this.echoDisplay, GetIsShowMark(SounderConfig.MarkSet));
             SetEchoMarkColor(this.echoDisplay, GetMarkLineColor(SounderConfig.MarkSet));
             SetEchoMarkFont(this.echoDisplay, GetMarkTextFont(SounderConfig.MarkSet));
-            SetEchoTrackGateLineEnable(this.echoDisplay, IsTrackShown(SounderConfig.ShowSet));
-            SetTrackGateLineColor(this.echoDisplay, GetTrackGateColor(SounderConfig.ShowSet));
-            SetHeaveLineEnable(this.echoDisplay, GetIsShowHeave(SounderConfig.ShowSet));
-            SetHeaveLineColor(this.echoDisplay, GetHeaveLineColor(SounderConfig.ShowSet));
-            SetBottomLineEnable(this.echoDisplay, GetIsShowBottomLine(SounderConfig.ShowSet));
-            SetBottomLineColor(this.echoDisplay, GetBottomLineColor(SounderConfig.ShowSet));
+            SetEchoTrackGateLineEnable(this.echoDisplay, GetIsShowTrack(SounderConfig.ShowSet));
+            SetEchoTrackGateLineColor(this.echoDisplay, GetTrackGateColor(SounderConfig.ShowSet));
+            SetEchoHeaveLineEnable(this.echoDisplay, GetIsShowHeave(SounderConfig.ShowSet));
+            SetEchoHeaveLineColor(this.echoDisplay, GetHeaveLineColor(SounderConfig.ShowSet));
+            SetEchoBottomLineEnable(this.echoDisplay, GetIsShowBottomLine(SounderConfig.ShowSet));
+            SetEchoBottomLineColor(this.echoDisplay, GetBottomLineColor(SounderConfig.ShowSet));
             // The secondary bottom line follows the same visibility flag and colour as the main
             // bottom line.
-            SetBottomLineOtherEnable(this.echoDisplay, GetIsShowBottomLine(SounderConfig.ShowSet));
-            SetBottomLineOtherColor(this.echoDisplay, GetBottomLineColor(SounderConfig.ShowSet));
-            SetDraftLineEnable(this.echoDisplay, GetIsShowDraft(SounderConfig.ShowSet));
-            SetDraftLineColor(this.echoDisplay, GetDraftColor(SounderConfig.ShowSet));
-            SetRulerGridLineEnable(this.echoDisplay, GetIsShowGrid(SounderConfig.ShowSet));
-            SetRulerGridLineColor(this.echoDisplay, GetGridColor(SounderConfig.ShowSet));
-            SetWaveLineEnable(this.echoDisplay, GetIsShowWave(SounderConfig.ShowSet));
-            SetWaveLineColor(this.echoDisplay, GetWaveColor(SounderConfig.ShowSet));
-            SetWaveColorList(this.echoDisplay, GetSignalColor(SounderConfig.ColorSet));
+            SetEchoBottomLineOtherEnable(this.echoDisplay, GetIsShowBottomLine(SounderConfig.ShowSet));
+            SetEchoBottomLineOtherColor(this.echoDisplay, GetBottomLineColor(SounderConfig.ShowSet));
+            SetEchoDraftLineEnable(this.echoDisplay, GetIsShowDraft(SounderConfig.ShowSet));
+            SetEchoDraftLineColor(this.echoDisplay, GetDraftColor(SounderConfig.ShowSet));
+            SetEchoRulerGridLineEnable(this.echoDisplay, GetIsShowGrid(SounderConfig.ShowSet));
+            SetEchoRulerGridLineColor(this.echoDisplay, GetGridColor(SounderConfig.ShowSet));
+            SetEchoWaveLineEnable(this.echoDisplay, GetIsShowWave(SounderConfig.ShowSet));
+            SetEchoWaveLineColor(this.echoDisplay, GetWaveColor(SounderConfig.ShowSet));
+            SetEchoWaveColorList(this.echoDisplay, GetColorSchemeSignal(SounderConfig.ColorSet));
             #endregion
             #region 低频图像
-            SetEchoMarkEnable(this.bottomEchoDisplay, IsMarkShown(SounderConfig.MarkSet));
+            SetEchoMarkEnable(this.bottomEchoDisplay, GetIsShowMark(SounderConfig.MarkSet));
             SetEchoMarkColor(this.bottomEchoDisplay, GetMarkLineColor(SounderConfig.MarkSet));
             SetEchoMarkFont(this.bottomEchoDisplay, GetMarkTextFont(SounderConfig.MarkSet));
-            SetEchoTrackGateLineEnable(this.bottomEchoDisplay, IsTrackShown(SounderConfig.ShowSet));
-            SetTrackGateLineColor(this.bottomEchoDisplay, GetTrackGateColor(SounderConfig.ShowSet));
-            SetHeaveLineEnable(this.bottomEchoDisplay, GetIsShowHeave(SounderConfig.ShowSet));
-            SetHeaveLineColor(this.bottomEchoDisplay, GetHeaveLineColor(SounderConfig.ShowSet));
-            SetBottomLineEnable(this.bottomEchoDisplay, GetIsShowBottomLine(SounderConfig.ShowSet));
-            SetBottomLineColor(this.bottomEchoDisplay, GetBottomLineColor(SounderConfig.ShowSet));
-            SetBottomLineOtherEnable(this.bottomEchoDisplay, GetIsShowBottomLine(SounderConfig.ShowSet));
-            SetBottomLineOtherColor(this.bottomEchoDisplay, GetBottomLineColor(SounderConfig.ShowSet));
-            SetDraftLineEnable(this.bottomEchoDisplay, GetIsShowDraft(SounderConfig.ShowSet));
-            SetDraftLineColor(this.bottomEchoDisplay, GetDraftColor(SounderConfig.ShowSet));
-            SetRulerGridLineEnable(this.bottomEchoDisplay, GetIsShowGrid(SounderConfig.ShowSet));
-            SetRulerGridLineColor(this.bottomEchoDisplay, GetGridColor(SounderConfig.ShowSet));
-            SetWaveLineEnable(this.bottomEchoDisplay, GetIsShowWave(SounderConfig.ShowSet));
-            SetWaveLineColor(this.bottomEchoDisplay, GetWaveColor(SounderConfig.ShowSet));
-            SetWaveColorList(this.bottomEchoDisplay, GetSignalColor(SounderConfig.ColorSet));
+            SetEchoTrackGateLineEnable(this.bottomEchoDisplay, GetIsShowTrack(SounderConfig.ShowSet));
+            SetEchoTrackGateLineColor(this.bottomEchoDisplay, GetTrackGateColor(SounderConfig.ShowSet));
+            SetEchoHeaveLineEnable(this.bottomEchoDisplay, GetIsShowHeave(SounderConfig.ShowSet));
+            SetEchoHeaveLineColor(this.bottomEchoDisplay, GetHeaveLineColor(SounderConfig.ShowSet));
+            SetEchoBottomLineEnable(this.bottomEchoDisplay, GetIsShowBottomLine(SounderConfig.ShowSet));
+            SetEchoBottomLineColor(this.bottomEchoDisplay, GetBottomLineColor(SounderConfig.ShowSet));
+            SetEchoBottomLineOtherEnable(this.bottomEchoDisplay, GetIsShowBottomLine(SounderConfig.ShowSet));
+            SetEchoBottomLineOtherColor(this.bottomEchoDisplay, GetBottomLineColor(SounderConfig.ShowSet));
+            SetEchoDraftLineEnable(this.bottomEchoDisplay, GetIsShowDraft(SounderConfig.ShowSet));
+            SetEchoDraftLineColor(this.bottomEchoDisplay, GetDraftColor(SounderConfig.ShowSet));
+            SetEchoRulerGridLineEnable(this.bottomEchoDisplay, GetIsShowGrid(SounderConfig.ShowSet));
+            SetEchoRulerGridLineColor(this.bottomEchoDisplay, GetGridColor(SounderConfig.ShowSet));
+            SetEchoWaveLineEnable(this.bottomEchoDisplay, GetIsShowWave(SounderConfig.ShowSet));
+            SetEchoWaveLineColor(this.bottomEchoDisplay, GetWaveColor(SounderConfig.ShowSet));
+            SetEchoWaveColorList(this.bottomEchoDisplay, GetColorSchemeSignal(SounderConfig.ColorSet));
             #endregion
             // The wave velocity is cast to int, so any fraction is dropped before it becomes the
             // frame speed.
-            SetFrameSpeed(this.echoDisplay, (int)GetWaveVelocity(SounderConfig.ShowSet));
-            SetFrameSpeed(this.bottomEchoDisplay, (int)GetWaveVelocity(SounderConfig.ShowSet));
+            SetEchoFrameSpeed(this.echoDisplay, (int)GetWaveVelocity(SounderConfig.ShowSet));
+            SetEchoFrameSpeed(this.bottomEchoDisplay, (int)GetWaveVelocity(SounderConfig.ShowSet));
             // Controls are rearranged last, after every display setting has been applied.
             ArrangeControls();
         }
@@ -156,20 +157,20 @@ namespace SounderMain
         /// <param name="m"></param>
         private void OnConnectButtonClick(object e, EventArgs m)
         {
-            if (IsToolButtonChecked(connectButton))
+            if (GetToolButtonChecked(connectButton))
             {
                 SetAutoRange(SounderConfig.SounderSet, true);
                 SetToolStripItemForeColor(connectButton, GetOrangeColor());
-                SetToolStripItemEnabled(startButton, false);
-                SetToolStripItemEnabled(powerButton, false);
+                SetItemEnabled(startButton, false);
+                SetItemEnabled(powerButton, false);
                 SetToolButtonChecked(markButton, false);
-                SetToolStripItemEnabled(markButton, false);
+                SetItemEnabled(markButton, false);
                 // Turning on automatic range cancels any pending depth: the mark button is
                 // unchecked and disabled, the fixed depth is reset to 0 and the cursor goes back
                 // to the default.
                 isDepthPending = false;
                 fixedDepth = 0;
-                SetToolStripItemForeColor(markButton, GetThemeTextForeColor(HiMaxSys.themestyle));
+                SetToolStripItemForeColor(markButton, GetTextForeColor(HiMaxSys.themestyle));
                 SetControlCursor(echoDisplay, GetDefaultCursor());
                 // Assigned from isDepthPending after it was cleared, so isDepthSynced always ends
                 // up false on this branch.
@@ -180,10 +181,10 @@ namespace SounderMain
                 // Turning automatic range off re-enables start, power and mark, but leaves the
                 // mark button unchecked and the depth state as it was.
                 SetAutoRange(SounderConfig.SounderSet, false);
-                SetToolStripItemForeColor(connectButton, GetThemeTextForeColor(HiMaxSys.themestyle));
-                SetToolStripItemEnabled(startButton, true);
-                SetToolStripItemEnabled(powerButton, true);
-                SetToolStripItemEnabled(markButton, true);
+                SetToolStripItemForeColor(connectButton, GetTextForeColor(HiMaxSys.themestyle));
+                SetItemEnabled(startButton, true);
+                SetItemEnabled(powerButton, true);
+                SetItemEnabled(markButton, true);
             }
         }
 
@@ -196,8 +197,8 @@ namespace SounderMain
         {
             // Nothing is done if the data window was never created or its handle is gone;
             // otherwise it takes this form's visibility.
-            if (ioForm == null || !HasHandle(ioForm)) return;
-            SetControlVisible(ioForm, IsControlVisible(this));
+            if (ioForm == null || !IsControlHandleCreated(ioForm)) return;
+            SetControlVisible(ioForm, GetControlVisible(this));
         }
 
         /// <summary>
@@ -207,7 +208,7 @@ namespace SounderMain
         {
             // Settings are not saved while the sounder status is InLook, so the stored
             // auto-control values stay as they were when viewing began.
-            if (CurrentSounderStatus == SounderCollection._3.FunctionClass.SounderStatus.InLook) return;
+            if (CurrentSounderStatus == SounderCollection._3.FunctionClass.SounderStatus.PlayingBack) return;
             SounderConfig.H_AutoControl.IsAutoPower = IsLabelAuto(autoPowerLabel);
             SounderConfig.H_AutoControl.IsAutoGain = IsLabelAuto(autoGainLabel);
             SounderConfig.H_AutoControl.IsAutoThreshold = IsLabelAuto(autoThresholdLabel);
@@ -217,12 +218,12 @@ namespace SounderMain
             SetAutoGain(SounderConfig.H_AutoControl, (int)GetLabelValue(autoGainLabel));
             SetAutoThreshold(SounderConfig.H_AutoControl, (int)GetLabelValue(autoThresholdLabel));
             // The low-frequency block reads the same three settings from its own labels:
-            // i4HYUprgs6 feeds power, bottomSecondLabel feeds gain and bottomFirstLabel feeds
+            // bottomThirdLabel feeds power, bottomSecondLabel feeds gain and bottomFirstLabel feeds
             // threshold, in that order.
-            SounderConfig.L_AutoControl.IsAutoPower = IsLabelAuto(i4HYUprgs6);
+            SounderConfig.L_AutoControl.IsAutoPower = IsLabelAuto(bottomThirdLabel);
             SounderConfig.L_AutoControl.IsAutoGain = IsLabelAuto(bottomSecondLabel);
             SounderConfig.L_AutoControl.IsAutoThreshold = IsLabelAuto(bottomFirstLabel);
-            SetAutoPower(SounderConfig.L_AutoControl, (int)GetLabelValue(i4HYUprgs6));
+            SetAutoPower(SounderConfig.L_AutoControl, (int)GetLabelValue(bottomThirdLabel));
             SetAutoGain(SounderConfig.L_AutoControl, (int)GetLabelValue(bottomSecondLabel));
             SetAutoThreshold(SounderConfig.L_AutoControl, (int)GetLabelValue(bottomFirstLabel));
         }
@@ -239,11 +240,11 @@ namespace SounderMain
         {
             // The change can arrive before the window handle exists; marshalling is only attempted
             // once it has been created, otherwise the change is ignored.
-            if (IsHandleAllocated(this))
+            if (IsControlHandleCreated(this))
             {
                 // The refresh is routed through the control's thread, since this handler may be
                 // raised off the UI thread.
-                InvokeControl(this, new EventHandler(OnRefreshRequested));
+                InvokeOnControl(this, new EventHandler(OnRefreshRequested));
             }
         }
 

@@ -3,9 +3,6 @@ namespace SounderMain
     using HCollector.Controls;
     using SounderCollection._1.Controls.NewLabel;
     using SounderCollection._3.FunctionClass;
-    using SounderCollection._3.HPackageProcess;
-    using SounderCollection._3.Msgs;
-    using SounderCollection._3.UIFunction;
     using SounerDataIO._3.Forms;
     using SounderMain._3.SettingForm;
     using System;
@@ -14,7 +11,7 @@ namespace SounderMain
     using System.Runtime.InteropServices.ComTypes;
     using System.Windows.Forms;
     using QUADATIA.TalsaTec.SounderCollection;
-    using QUADATIA.TalsaTec.SounderCollection.NativeMethod;
+    using static SounderMain.DFSounderForm;
 
     public partial class SounderForm : SkinForm
     {
@@ -115,7 +112,7 @@ namespace SounderMain
         {
             // Only these two models are arranged here; for any other model the sizes stay as they
             // are, but the io form and the size-changed event below are still updated.
-            if (GetSounderModel(SounderConfig.SounderSet) == SounderModle._2b2d)
+            if (GetSounderModel(SounderConfig.SounderSet) == SounderModle.Double)
             {
                 this.LayoutSettingForms();
                 if (GetIsAcross(SounderConfig.ShowSet))
@@ -140,7 +137,7 @@ namespace SounderMain
                     this.bottomGroup.Visible = true;
                 }
             }
-            else if (GetSounderModel(SounderConfig.SounderSet) == SounderModle._1Fe1b1d)
+            else if (GetSounderModel(SounderConfig.SounderSet) == SounderModle.Single)
             {
                 // This model has no bottom group, so its sub-forms are disposed and the window
                 // shrinks to the status group alone.
@@ -214,7 +211,7 @@ namespace SounderMain
 
                     case 108:
                         // The automatic settings can't be toggled while acquisition is running.
-                        if (this.sounderStatus != SounderStatus.Running)
+                        if (this.sounderStatus != SounderStatus.PlayingBack)
                         {
                             this.AutoControl();
                         }

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using RendaTo;
 using HCollector.DataSturct;
 using QUADATIA.TalsaTec.SounderCollection;
+using static SounderMain.DFSounderForm;
 
 namespace SounderMain
 {
@@ -25,7 +26,7 @@ namespace SounderMain
             #region 调整位置
             switch (GetSounderModel(QUADATIA.TalsaTec.SounderCollection.SounderConfig.SounderSet))
             {
-                case SounderModle.HSD8:
+                case SounderModle.Double:
                     {
                         if (GetIsAcross(QUADATIA.TalsaTec.SounderCollection.SounderConfig.ShowSet))
                         {
@@ -50,7 +51,7 @@ namespace SounderMain
                         }
                         break;
                     }
-                case SounderModle.Scope2135II:
+                case SounderModle.Single:
                     {
                         // This model fills the whole area under the toolbar with the status group
                         // alone; the bottom group gets the same size but its location is not
@@ -97,7 +98,7 @@ namespace SounderMain
         private void ApplyAutoPowerState()
         {
             //回放时不设置仪器
-            if (CurrentSounderStatus == SounderCollection._3.FunctionClass.SounderStatus.OnPlayback)
+            if (CurrentSounderStatus == SounderCollection._3.FunctionClass.SounderStatus.PlayingBack)
             {
                 return;
             }
@@ -114,7 +115,7 @@ namespace SounderMain
         private void ApplyAutoGainState()
         {
             //自动增益
-            if (CurrentSounderStatus == SounderCollection._3.FunctionClass.SounderStatus.OnPlayback)
+            if (CurrentSounderStatus == SounderCollection._3.FunctionClass.SounderStatus.PlayingBack)
             {
                 return;
             }
@@ -129,7 +130,7 @@ namespace SounderMain
         private void ApplyAutoThresholdState()
         {
             //自动阈值
-            if (CurrentSounderStatus == SounderCollection._3.FunctionClass.SounderStatus.OnPlayback)
+            if (CurrentSounderStatus == SounderCollection._3.FunctionClass.SounderStatus.PlayingBack)
             {
                 return;
             }
@@ -144,15 +145,15 @@ namespace SounderMain
         private void ApplyLeftAutoPowerState()
         {
             //自动功率
-            if (CurrentSounderStatus == SounderCollection._3.FunctionClass.SounderStatus.OnPlayback)
+            if (CurrentSounderStatus == SounderCollection._3.FunctionClass.SounderStatus.PlayingBack)
             {
                 return;
             }
 
             // The low-frequency handlers follow the same order as the high-frequency ones but use
             // L_AutoControl and the bottom-group labels.
-            QUADATIA.TalsaTec.SounderCollection.SounderConfig.L_AutoControl.IsAutoPower = IsLabelAuto(i4HYUprgs6);
-            SetAutoPower(QUADATIA.TalsaTec.SounderCollection.SounderConfig.L_AutoControl, (int)GetLabelValue(i4HYUprgs6));
+            QUADATIA.TalsaTec.SounderCollection.SounderConfig.L_AutoControl.IsAutoPower = IsLabelAuto(bottomThirdLabel);
+            SetAutoPower(QUADATIA.TalsaTec.SounderCollection.SounderConfig.L_AutoControl, (int)GetLabelValue(bottomThirdLabel));
         }
 
         /// <summary>
@@ -161,7 +162,7 @@ namespace SounderMain
         private void ApplyLeftAutoGainState()
         {
             //自动增益
-            if (CurrentSounderStatus == SounderCollection._3.FunctionClass.SounderStatus.OnPlayback)
+            if (CurrentSounderStatus == SounderCollection._3.FunctionClass.SounderStatus.PlayingBack)
             {
                 return;
             }
@@ -176,7 +177,7 @@ namespace SounderMain
         private void ApplyLeftAutoThresholdState()
         {
             //自动阈值
-            if (CurrentSounderStatus == SounderCollection._3.FunctionClass.SounderStatus.OnPlayback)
+            if (CurrentSounderStatus == SounderCollection._3.FunctionClass.SounderStatus.PlayingBack)
             {
                 return;
             }
@@ -205,7 +206,7 @@ namespace SounderMain
         /// </summary>
         public void StartPrintThread()
         {
-            Printstaus = PrintStatus.Print;
+            Printstaus = PrintStatus.Printing;
 
             // Only one print thread may run at a time; a repeated start just sets the status and
             // reuses the live thread.
@@ -225,7 +226,7 @@ namespace SounderMain
         private void CreatePrintForm()
         {
             printForm = new PrintForm();
-            AddCmdChangedHandler(printForm, new Action(UpdatePrinterConnection));
+            AddPrintFormCmdChangedHandler(printForm, new Action(UpdatePrinterConnection));
         }
 
         /// <summary>
@@ -235,7 +236,7 @@ namespace SounderMain
         {
             // Fail is sticky: once printing is stopped, finishing a job or resuming does not leave
             // the failed state.
-            if (Printstaus != PrintStatus.Fail)
+            if (Printstaus != PrintStatus.Stoping)
             {
                 Printstaus = PrintStatus.Ready;
             }
@@ -247,7 +248,7 @@ namespace SounderMain
         private void ResumePrinting()
         {
             // Resume does nothing after a stop, because StopPrinting leaves the status at Fail.
-            if (Printstaus != PrintStatus.Fail)
+            if (Printstaus != PrintStatus.Stoping)
             {
                 StartPrintThread();
             }
@@ -259,7 +260,7 @@ namespace SounderMain
         private void StopPrinting()
         {
             ClosePrinter(echoDisplay.printDataFusion);
-            Printstaus = PrintStatus.Fail;
+            Printstaus = PrintStatus.Stoping;
         }
 
         /// <summary>
@@ -267,22 +268,22 @@ namespace SounderMain
         /// </summary>
         private void RunPrintJob()
         {
-            if (!OpenUsbPrinter(echoDisplay.printDataFusion))
+            if (!OpenPrinter(echoDisplay.printDataFusion))
             {
                 // When the USB printer cannot be opened the status is left unchanged and the print
                 // form is not marked connected.
-                System.Windows.Forms.MessageBox.Show(GetPrimaryResource(), GetSecondaryResource2(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                System.Windows.Forms.MessageBox.Show(GetPrimaryResource(), (string)GetSecondResource(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
                 return;
             }
 
             // Print stays Print so that an active print job is not downgraded to Wait when the
             // printer is reopened.
-            if (Printstaus != PrintStatus.Print)
+            if (Printstaus != PrintStatus.Printing)
             {
-                Printstaus = PrintStatus.Wait;
+                Printstaus = PrintStatus.Ready;
             }
 
-            SetPrinterConnected(printForm, true);
+            SetPrintFormIsConnect(printForm, true);
         }
         #endregion
 
@@ -306,7 +307,7 @@ namespace SounderMain
                 // Clearing the mark also resets the marked depth to 0 so an old click is not
                 // reused.
                 fixedDepth = 0d;
-                markButton.ForeColor = GetThemeTextForeColor(TalsaTecSys.themestyle);
+                markButton.ForeColor = GetTextForeColor(HiMaxSys.themestyle);
                 echoDisplay.Cursor = Cursors.Default;
                 isDepthSynced = isDepthPending;
             }
@@ -322,7 +323,7 @@ namespace SounderMain
         {
             // The draft is removed before the window is built, matching the click handler, so
             // depthRange and fixedDepth share the same reference.
-            _fixdepth -= GetSounderDraft(QUADATIA.TalsaTec.SounderCollection.SounderConfig.SounderSet) / 100d;
+            _fixdepth -= GetDraft(QUADATIA.TalsaTec.SounderCollection.SounderConfig.SounderSet) / 100d;
 
             double range_min = (_fixdepth - _precent);
             double range_max = (_fixdepth + _precent);
@@ -350,7 +351,7 @@ namespace SounderMain
             fixedDepth = (GetSounderRulerRange(QUADATIA.TalsaTec.SounderCollection.SounderConfig.SounderSet).Min + _pos / height * (GetSounderRulerRange(QUADATIA.TalsaTec.SounderCollection.SounderConfig.SounderSet).Max - GetSounderRulerRange(QUADATIA.TalsaTec.SounderCollection.SounderConfig.SounderSet).Min)) / 100d;
             // Draft is subtracted in the same centimetre-to-metre scale, so the stored depth is
             // measured from the transducer rather than from the surface.
-            fixedDepth -= GetSounderDraft(QUADATIA.TalsaTec.SounderCollection.SounderConfig.SounderSet) / 100d;
+            fixedDepth -= GetDraft(QUADATIA.TalsaTec.SounderCollection.SounderConfig.SounderSet) / 100d;
         }
 
         /// <summary>
@@ -369,7 +370,7 @@ namespace SounderMain
             else
             {
                 SetAutoRulerRange(QUADATIA.TalsaTec.SounderCollection.SounderConfig.SounderSet, false);
-                resetButton.ForeColor = GetThemeTextForeColor(TalsaTecSys.themestyle);
+                resetButton.ForeColor = GetTextForeColor(HiMaxSys.themestyle);
                 resetButton.Text = GetTertiaryResource();
             }
         }

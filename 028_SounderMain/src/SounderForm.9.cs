@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using HCollector.Controls;
 using HCollector.DataSturct;
 using QUADATIA.TalsaTec.SounderCollection;
+using static SounderMain.DFSounderForm;
 
 namespace SounderMain
 {
@@ -23,7 +24,7 @@ namespace SounderMain
                 SetStatusLabelIsAuto(this.autoGainLabel, false);
                 SetStatusLabelIsAuto(this.bottomSecondLabel, false);
                 SetStatusLabelIsAuto(this.autoPowerLabel, false);
-                SetStatusLabelIsAuto(this.i4HYUprgs6, false);
+                SetStatusLabelIsAuto(this.bottomThirdLabel, false);
                 SetStatusLabelIsAuto(this.autoThresholdLabel, false);
                 SetStatusLabelIsAuto(this.bottomFirstLabel, false);
                 // The clicks run while both buttons are still enabled; disabling them first would
@@ -42,12 +43,12 @@ namespace SounderMain
                 this.resetButton.Enabled = true;
                 this.connectButton.PerformClick();
                 this.resetButton.PerformClick();
-                this.applyButton.ForeColor = GetThemeTextForeColor(HiMaxSys.themestyle);
+                this.applyButton.ForeColor = GetTextForeColor(HiMaxSys.themestyle);
                 this.markTextBox.Enabled = false;
                 this.countTextBox.Enabled = false;
                 // On leaving this mode, the saved configuration is reloaded so the labels show the
                 // stored auto states.
-                LoadSounderConfig(GetDirectoryOfPath(GetCurrentProjectPath()));
+                LoadSounderConfig(GetDirectoryPath(GetCurrentProjectPath()));
                 this.RefreshAutoControlLabels();
             }
         }
@@ -69,7 +70,7 @@ namespace SounderMain
             {
                 // The maximum is stored in hundredths, so 0 to 600.00 is accepted. An empty or
                 // out-of-range value restores both boxes from the default settings.
-                if (this.markTextBox.Text != "" && ParseFloatText(this.markTextBox.Text) * 100f >= 0f && ParseFloatText(this.markTextBox.Text) * 100f <= 60000f)
+                if (this.markTextBox.Text != "" && ParseFloat(this.markTextBox.Text) * 100f >= 0f && ParseFloat(this.markTextBox.Text) * 100f <= 60000f)
                 {
                     range = default(Range);
                     if (GetSounderRulerUnit(SounderConfig.SounderSet) == Unit.Meter)
@@ -85,7 +86,7 @@ namespace SounderMain
                             this.markTextBox.Text = (range.Max / 100.0).ToString("0.00");
                         }
                     }
-                    else if (GetSounderRulerUnit(SounderConfig.SounderSet) == Unit.Feet)
+                    else if (GetSounderRulerUnit(SounderConfig.SounderSet) == Unit.foot)
                     {
                         // Feet are converted to hundredths of a metre: 10 ft gives 10 × 100 ×
                         // 0.3048 = 304.8.

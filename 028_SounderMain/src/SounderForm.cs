@@ -14,6 +14,7 @@ using SounerDataIO._1.DataRecord;
 using SounerDataIO._3.Forms;
 using QUADATIA.TalsaTec.SounderCollection;
 using QUADATIA.TalsaTec.SounderCommunicate;
+using static SounderMain.DFSounderForm;
 
 namespace SounderMain
 {
@@ -114,7 +115,7 @@ namespace SounderMain
         private ToolStripButton powerButton;
         private ToolStripButton startButton;
         private Label depthLabel;
-        private Label depthValueLabel;
+        private Label bottomDepthLabel;
         private ToolStripButton gpsButton;
         private ToolStripButton markButton;
         private ToolStripButton resetButton;
@@ -126,7 +127,7 @@ namespace SounderMain
         private ToolStripTextBox countTextBox;
 
         private Lookup.MarkLineParser dataRecorder;
-        private int waveRangeStart;
+        private int depthTextTick;
         private int waveRangeEnd;
         private int markCounter;
         private bool isAutoMode;
@@ -174,7 +175,7 @@ namespace SounderMain
         {
             InitCommunicate();
             ResetEchoCanvas(echoDisplay);
-            CurrentSounderStatus = SounderStatus.SounderStop;
+            CurrentSounderStatus = SounderStatus.Sounding;
             // Listeners are told before the handlers are detached, so HandleIoFormClosed still
             // runs once to re-enable the labels.
             if (dataIoFormClosedHandler != null)
@@ -200,12 +201,12 @@ namespace SounderMain
                 EndPlayBack();
             }
             ioForm = new DataIOForm(path);
-            ioForm.DataPlayBacking += new DataIOForm.PlayBackTickHandler(UpdateGpsInfo);
+            ioForm.PlayBackTick += new DataIOForm.PlayBackTickHandler(UpdateGpsInfo);
             ioForm.FormClosed += OnIoFormFormClosed;
             // Communication is released when the replay window loads, not when it opens, so live
             // data stays up until the window actually appears.
             ioForm.Load += HandleIoFormClosedDispose;
-            ioForm.MarkChangedEvent += new DataIOForm.MarkChenged(SetMarkNumber);
+            ioForm.MarkNumChanged += new DataIOForm.MarkChenged(SetMarkNumber);
             // These handlers are added on every start and removed in OnIoFormFormClosed, so the
             // grey-out and restore pair stays balanced across repeated replays.
             DataIoFormCreate += HandleIoFormCreated;
@@ -219,7 +220,7 @@ namespace SounderMain
             ioForm.Show();
             // Playback status is set after Show, which is after the Load handler has already
             // disposed communication.
-            CurrentSounderStatus = SounderStatus.SounderPlayBack;
+            CurrentSounderStatus = SounderStatus.PlayingBack;
             // The marker count restarts from zero for each replay. SetMarkNumber then keeps it in
             // step with the replay window.
             MarkNumber = 0;
@@ -287,7 +288,7 @@ namespace SounderMain
         {
             ioForm.Close();
             ioForm = null;
-            CurrentSounderStatus = SounderStatus.SounderStop;
+            CurrentSounderStatus = SounderStatus.Sounding;
             return true;
         }
     }

@@ -57,6 +57,10 @@ namespace HCollector.DataSturct
         public int Flag;
         public SounderDataType Type;
         public DateTime Time;
+        /// <summary>
+        /// The sounder's running number of the ping the sounding comes from.
+        /// </summary>
+        public int Number;
 
         public virtual object Clone()
         {

@@ -220,7 +220,7 @@ namespace SounderMain._1.DFForms
 			resources.ApplyResources(this.echoDisplay1, GetResourceString(1646));
 			this.echoDisplay1.DraftLineColor = Color.Brown;
 			this.echoDisplay1.DraftLineEnable = false;
-			this.echoDisplay1.FrameDirection = WaveFrameDirection.Left;
+			this.echoDisplay1.FrameDirection = WaveFrameDirection.ToLeft;
 			this.echoDisplay1.FrameSpeed = 1;
 			this.echoDisplay1.FrameWidth = 1;
 			this.echoDisplay1.HeaveLineColor = Color.DarkGreen;
@@ -316,7 +316,7 @@ namespace SounderMain._1.DFForms
 			resources.ApplyResources(this.echoDisplay2, GetResourceString(918));
 			this.echoDisplay2.DraftLineColor = Color.Brown;
 			this.echoDisplay2.DraftLineEnable = false;
-			this.echoDisplay2.FrameDirection = WaveFrameDirection.Left;
+			this.echoDisplay2.FrameDirection = WaveFrameDirection.ToLeft;
 			this.echoDisplay2.FrameSpeed = 1;
 			this.echoDisplay2.FrameWidth = 1;
 			this.echoDisplay2.HeaveLineColor = Color.DarkGreen;

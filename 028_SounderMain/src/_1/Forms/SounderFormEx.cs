@@ -251,7 +251,7 @@ namespace SounderMain._1.Forms
             resources.ApplyResources(this.ehDisplay_depth, GetResourceText(1646));
             this.ehDisplay_depth.DraftLineColor = Color.Brown;
             this.ehDisplay_depth.DraftLineEnable = false;
-            this.ehDisplay_depth.FrameDirection = SounderGraph._1.WaveImage.WaveFrameDirection.Left;
+            this.ehDisplay_depth.FrameDirection = SounderGraph._1.WaveImage.WaveFrameDirection.ToLeft;
             this.ehDisplay_depth.FrameSpeed = 1;
             this.ehDisplay_depth.FrameWidth = 1;
             this.ehDisplay_depth.HeaveLineColor = Color.DarkGreen;
@@ -362,7 +362,7 @@ namespace SounderMain._1.Forms
             resources.ApplyResources(this.ehDisplay_Layout, GetResourceText(918));
             this.ehDisplay_Layout.DraftLineColor = Color.Brown;
             this.ehDisplay_Layout.DraftLineEnable = false;
-            this.ehDisplay_Layout.FrameDirection = SounderGraph._1.WaveImage.WaveFrameDirection.Left;
+            this.ehDisplay_Layout.FrameDirection = SounderGraph._1.WaveImage.WaveFrameDirection.ToLeft;
             this.ehDisplay_Layout.FrameSpeed = 1;
             this.ehDisplay_Layout.FrameWidth = 1;
             this.ehDisplay_Layout.HeaveLineColor = Color.DarkGreen;

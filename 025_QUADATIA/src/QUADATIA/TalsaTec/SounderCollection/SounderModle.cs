@@ -47,5 +47,15 @@ namespace QUADATIA.TalsaTec.SounderCollection
         /// 数据传输模式
         /// </summary>
         DataTrans = 9,
+        /// <summary>
+        /// The sounder models whose commands SounderForm's timer resends: HSX takes the single-frequency
+        /// command, the SX200 and SX81 models the dual-frequency one.
+        /// </summary>
+        HSX = 10,
+        SX200 = 11,
+        SX81DL = 12,
+        SX81GE = 13,
+        SX81HS = 14,
+        SX81SH = 15,
     }
 }

@@ -16,5 +16,21 @@ namespace RendaTo
             }
             return Write(row);
         }
+
+        /// <summary>
+        /// Drops the rows built and not yet printed.
+        /// </summary>
+        public void ClearPrintDataFusion()
+        {
+            printDataQueue.Clear();
+        }
+
+        /// <summary>
+        /// Whether rows built from the echogram wait to be printed.
+        /// </summary>
+        public bool DataFusionCount()
+        {
+            return printDataQueue.Count > 0;
+        }
     }
 }
