@@ -60,7 +60,7 @@ namespace SounderMain
                     if (GetSounderModel(SounderConfig.SounderSet) != QUADATIA.TalsaTec.SounderCollection.SounderModle.Single)
                     {
                         // GetDepthOutput is divided by 100 to give metres, so 1234 becomes 12.34.
-                        // lastLowWave may still be unset if no low wave has arrived yet.
+                        // Until a low wave arrives, lastLowWave is an empty wave (depth 0).
                         info.Depth = new double[] { GetDepthOutput(data) / 100d, GetDepthOutput(lastLowWave) / 100d };
                         info.Quality = new byte[] { IsDepthValid(data) ? (byte)1 : (byte)0, IsDepthValid(lastLowWave) ? (byte)1 : (byte)0 };
                         info.Type = SounderInfo.SounderDataType.SBP;  //浅剖数据类型

@@ -69,7 +69,7 @@ namespace SounderMain
         protected int LowWaveCount;
         public bool isRecording;
 
-        protected WaveData lastLowWave = null;
+        protected WaveData lastLowWave = new WaveData();
         private int echoSampleCount;
         private int echoSampleLimit;
         private int depthSampleCount;

@@ -84,6 +84,7 @@ namespace SounderMain
 
         internal static object GetSounderVersion2(object voltage) { return ((VoltageData)voltage).SounderVersion; }
         internal static double GetBatteryVoltage(object voltage) { return ((VoltageData)voltage).BatteryVoltage; }
+        internal static void InitUdp(object udp, object localIp, int localPort, object remoteIp, int remotePort) { ((SounderUDP)udp).UDPInit((string)localIp, localPort, (string)remoteIp, remotePort); }
         internal static void AddSocketArriveHandler(object udp, object handler) { ((SounderUDP)udp).SocketEventArrive += (SounderUDP.SocketDelegateArrive)handler; }
         internal static bool StartSocket(object udp) { return ((SounderUDP)udp).Start(); }
         internal static bool SendUdpCmd(object udp, object command) { return ((DFSounderUDP)udp).SendCmd((byte[])command); }

@@ -11,7 +11,7 @@ namespace NMEA0183Data
     /// <summary>
     /// SerialPortクラスの拡張
     /// </summary>
-    public class SerialPortEx
+    public partial class SerialPortEx
     {
         /// <summary>
         /// 通信状態遷移イベントのデリゲート
@@ -64,7 +64,7 @@ namespace NMEA0183Data
         {
             // This getter handles a null port, which exists after Dispose. PortName and
             // PortBoundrate do not check for null and would throw.
-            get {return sp == null ? false : sp.IsOpen; }
+            get {return sp == null ? false : sp.IsOpen || tty != null; }
         }
 
         /// <summary>
@@ -218,18 +218,18 @@ namespace NMEA0183Data
                 sp.NewLine = "\r" + "\n";
                 sp.RtsEnable = true;
 
-                sp.Open();
+                OpenPort(portName);
 
                 // Bytes left in the buffer from before the open are dropped, so the first line
                 // parsed is one that arrived after the open.
-                sp.DiscardInBuffer();
+                if (sp.IsOpen) sp.DiscardInBuffer();
 
                 timerStatus = false;
 
                 // The timer is created stopped (due time -1). Only received data starts it.
                 timerDataReceivedButtom = new System.Threading.Timer(new TimerCallback(timeKeepDataReceivedStateButtom), null, -1, -1);
 
-                return sp.IsOpen;
+                return IsOpen;
             }
             catch
             {
@@ -246,6 +246,7 @@ namespace NMEA0183Data
         {
             try
             {
+                if (tty != null) return WriteTty(Encoding.Default.GetBytes(s));
                 if (!sp.IsOpen) return false;
 
                 sp.Write(s);
@@ -267,6 +268,7 @@ namespace NMEA0183Data
         {
             try
             {
+                if (tty != null) return WriteTty(data);
                 if (!sp.IsOpen) return false;
 
                 sp.Write(data, 0, data.Length);
@@ -283,6 +285,7 @@ namespace NMEA0183Data
         /// </summary>
         public void Close()
         {
+            CloseTty();
             if (sp.IsOpen)
             {
                 // This flag makes handlers that are running or about to start stop early. The loop
@@ -347,7 +350,7 @@ namespace NMEA0183Data
                     _dataline = new StringBuilder();
                 }
 
-                _dataline.Append(sp.ReadExisting());
+                _dataline.Append(ReadExisting());
 
                 string o = _dataline.ToString();
 

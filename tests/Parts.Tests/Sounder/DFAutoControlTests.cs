@@ -12,7 +12,7 @@ namespace Parts.Tests.Sounder
         /// <summary>
         /// 400 samples of low noise with a transmit pulse in the blind zone and the given returns.
         /// </summary>
-        private static ushort[] Samples(params int[] returns)
+        internal static ushort[] Samples(params int[] returns)
         {
             ushort[] samples = new ushort[400];
             for (int i = 0; i < samples.Length; i++)
@@ -30,7 +30,7 @@ namespace Parts.Tests.Sounder
         /// <summary>
         /// A dual-frequency ping as DFSounderTCP hands it on: the ZHDT frame and the receive time stamp.
         /// </summary>
-        private static byte[] Ping(double pingTime, ushort[] high, ushort[] low)
+        internal static byte[] Ping(double pingTime, ushort[] high, ushort[] low)
         {
             List<byte> body = new List<byte>();
             body.AddRange(BitConverter.GetBytes(pingTime));
