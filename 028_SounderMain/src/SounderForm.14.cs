@@ -63,6 +63,9 @@ namespace SounderMain
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void HandleRawBytes(byte[] data)
         {
+            // A frame from the DataTrans port goes through the dual-frequency pipeline, whose finished
+            // pings come back through DispatchWaveData.
+            ProcessData(this.autoController, data);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

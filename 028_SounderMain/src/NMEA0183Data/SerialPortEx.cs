@@ -206,7 +206,8 @@ namespace NMEA0183Data
 
                 // A threshold of 1 raises DataReceived for every byte that arrives, so short
                 // sentences are not held back.
-                sp.ReceivedBytesThreshold = 1;
+                // Mono's SerialPort has no such setting (it throws NotImplementedException).
+                try { sp.ReceivedBytesThreshold = 1; } catch (NotImplementedException) { }
 
                 sp.BaudRate = boundrate;
                 //port name

@@ -50,5 +50,148 @@ namespace Parts.Tests.SounderMain
                 Assert.NotEqual(loadedThreshold, SounderConfig.H_AutoControl.Threshold);
             }
         }
+
+        [Fact]
+        public void DataTransPingsOverTcpGoThroughTheDualFrequencyPipeline()
+        {
+            int dataPort = SounderWindow.FreePort(SocketType.Stream, ProtocolType.Tcp);
+            using (SounderWindow w = new SounderWindow(SounderModle.DataTrans, form =>
+            {
+                SounderConfig.Ports.DFLocalIPAdress = IPAddress.Loopback;
+                SounderConfig.Ports.DFDataPort = dataPort;
+                SounderConfig.DFControlCMD0 = new DFControlStruct { SoundSpeed = 15000, Range = 40 };
+                SounderConfig.DFAutoControl = new DFAutoControlParam();
+                SounderConfig.DFSounderSet = new DFSounderParam();
+            }))
+            using (TcpClient sounder = new TcpClient())
+            {
+                Assert.True(UiDriver.WaitFor(() =>
+                {
+                    try { sounder.Connect(IPAddress.Loopback, dataPort); } catch (SocketException) { }
+                    return sounder.Connected;
+                }));
+                for (int i = 0; i < 3; i++)
+                {
+                    // The sounder's frame without the receive time stamp DFSounderTCP adds.
+                    byte[] ping = DFAutoControlTests.Ping(0, DFAutoControlTests.Samples(123, 20000), DFAutoControlTests.Samples(250, 15000));
+                    sounder.GetStream().Write(ping, 0, ping.Length - 13);
+                    UiDriver.WaitFor(() => false, 100);
+                }
+                Assert.True(UiDriver.WaitFor(() => w.DepthCount >= 3));
+                // Samples 123 and 250 of 400 over a 40 m range.
+                Assert.Equal(12.3, w.Depths.Last().Depth[0], 6);
+                Assert.Equal(25.0, w.Depths.Last().Depth[1], 6);
+                Assert.True(UiDriver.WaitFor(() => w.Field<EchoDisplay>("echoDisplay").FrameCount > 0 && w.Field<EchoDisplay>("bottomEchoDisplay").FrameCount > 0));
+            }
+        }
+
+        [Fact]
+        public void DepthsGoOutOnTheSerialPortAndAMarkLineMarksTheNextRecordedPing()
+        {
+            using (PtyPair pty = new PtyPair())
+            using (TempFolder folder = new TempFolder())
+            using (SounderWindow w = new SounderWindow(SounderModle.Hydrography))
+            {
+                string line = folder.File("L001.wav");
+                Assert.True(w.Form.StartNewRecord(line));
+                // Format 2: the output sentence of the depth pair, and the static-pressure mark lines read back.
+                SounderConfig.Outputprm.PortName = pty.Device;
+                SounderConfig.Outputprm.BaundRate = 9600;
+                SounderConfig.Outputprm.OutputFormat = (int)DataFormat.Odem;
+                SounderConfig.Outputprm.EnableOutput = true;
+                try
+                {
+                    StringBuilder sent = new StringBuilder();
+                    pty.ReadInto(sent);
+
+                    w.SendPings(5);
+                    Assert.True(UiDriver.WaitFor(() => w.DepthCount >= 3));
+                    pty.Send(Encoding.ASCII.GetBytes("7 10:11:12 5.00 A\r\n"));
+                    UiDriver.WaitFor(() => false, 300);
+                    w.SendPings(5);
+                    Assert.True(UiDriver.WaitFor(() => w.DepthCount >= 8));
+                    Assert.True(w.Form.EndRecord());
+
+                    SounderInfo first = w.Depths[1];
+                    string expected = "_1" + (first.Depth[0] * 100).ToString("00000") + ",_3" + (first.Depth[1] * 100).ToString("00000") + ",";
+                    Assert.True(UiDriver.WaitFor(() => { lock (sent) return sent.ToString().Contains(expected); }));
+
+                    SounderDataFile file = new SounderDataFile();
+                    Assert.True(file.Open(line, HCollector.FunctionClass.OpenMode.Read));
+                    WaveData[] recorded = file.ReadAllWaveDataPackets();
+                    file.Close();
+                    Assert.True(recorded.Length >= 10);
+                    WaveData marked = Assert.Single(recorded, r => r.IsMarkPoint);
+                    Assert.Equal(new TimeSpan(10, 11, 12), marked.Time.TimeOfDay);
+                }
+                finally
+                {
+                    // The output setting is the program's, shared by every sounder window.
+                    SounderConfig.Outputprm.EnableOutput = false;
+                }
+            }
+        }
+
+        [Fact]
+        public void ARecordedLinePlaysBackTheSameDepths()
+        {
+            using (TempFolder folder = new TempFolder())
+            using (SounderWindow w = new SounderWindow(SounderModle.Hydrography))
+            {
+                string line = folder.File("L002.wav");
+                Assert.True(w.Form.StartNewRecord(line));
+                w.SendPings(8);
+                Assert.True(UiDriver.WaitFor(() => w.DepthCount >= 8));
+                Assert.True(w.Form.EndRecord());
+                double[][] live;
+                lock (w.Depths)
+                    live = w.Depths.Select(d => d.Depth).ToArray();
+
+                Assert.True(w.Form.StartPlayBack(line));
+                try
+                {
+                    Assert.True(UiDriver.WaitFor(() => w.DepthCount >= 2 * live.Length, 10000));
+                    lock (w.Depths)
+                        Assert.Equal(live, w.Depths.Skip(live.Length).Select(d => d.Depth).ToArray());
+                }
+                finally
+                {
+                    w.Form.EndPlayBack();
+                }
+            }
+        }
+
+        private class SurveyWindow : Form
+        {
+            public readonly List<int> HotKeys = new List<int>();
+
+            protected override void WndProc(ref Message m)
+            {
+                if (m.Msg == 0x312)
+                    HotKeys.Add(m.WParam.ToInt32());
+                base.WndProc(ref m);
+            }
+        }
+
+        [Fact]
+        public void HotKeysGoOnToTheSurveyWindowButTheSoundersOwnToggleTheAutoLabels()
+        {
+            using (SurveyWindow survey = new SurveyWindow())
+            using (SounderWindow w = new SounderWindow(SounderModle.Single))
+            {
+                survey.Show();
+                w.Form.SendPtrForm = survey;
+                StautusLabel gain = w.Field<StautusLabel>("autoGainLabel");
+                bool wasAuto = gain.IsAuto;
+
+                foreach (int key in new[] { 101, 108, 112, 121, 130 })
+                    UiDriver.Send(w.Form, 0x312, key);
+                Application.DoEvents();
+
+                Assert.Equal(new[] { 101, 112, 121 }, survey.HotKeys);
+                // 108 switches all six labels to automatic, or all off when all are automatic.
+                Assert.NotEqual(wasAuto, gain.IsAuto);
+            }
+        }
     }
 }
