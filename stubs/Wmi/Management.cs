@@ -2,8 +2,8 @@
 // query of the USB printer's hub (Win32_USBHub) that 017's USBPrintControl.Open builds the printer's device
 // path from. It answers as a machine with one USB root hub, "USB\ROOT_HUB\0"; the device path formed from
 // it, "USB#ROOT_HUB#0#{a5dcbf10-6530-11d2-901f-00c04fb951ed}" in the working folder, is the printer's
-// device file: where it exists a printer is connected, and the rows written to the printer land in it.
-// Any other class has no instances.
+// device: where it exists a printer is connected; a FIFO there, read by whoever plays the printer, takes
+// the rows written to it. Any other class has no instances.
 using System.Collections;
 using System.Collections.Generic;
 

@@ -923,7 +923,8 @@ API BOOL WriteFile(H h, const void *buf, uint32_t n, uint32_t *done, OVERLAPPED 
     int fd = fd_of(h);
     ssize_t r;
     if (fd < 0) return 0;
-    r = ov ? pwrite(fd, buf, n, (off_t)ov->Offset | (off_t)ov->OffsetHigh << 32) : write(fd, buf, n);
+    /* A device that can't seek (a pipe, a printer) takes the bytes in order: Windows ignores the offset for it. */
+    r = ov && lseek(fd, 0, SEEK_CUR) >= 0 ? pwrite(fd, buf, n, (off_t)ov->Offset | (off_t)ov->OffsetHigh << 32) : write(fd, buf, n);
     if (r < 0) return fail_errno();
     if (done) *done = (uint32_t)r;
     if (ov) { ov->Internal = 0; ov->InternalHigh = (uint32_t)r; }
