@@ -12,7 +12,6 @@ using Collector;
 
 using WeifenLuo.WinFormsUI.Docking;
 
-using ChartDataBase;
 
 
 
@@ -24,10 +23,10 @@ namespace Survey
 
         protected void markDrawLayer_MouseDown_Line(PointXY pos, MarkLine markLn) { // 画线
             switch (markLn.Shape) {
-                case MarkLineShape.Pole:
+                case MarkLineShape.Circle:
                     PoleMovePrepare(pos, markLn);
                     break;
-                case MarkLineShape.Line:
+                case MarkLineShape.PolyLine:
                     MarkLineNodeMovePrepare(pos, markLn);
                     break;
                 default:
@@ -60,7 +59,7 @@ namespace Survey
         protected void markDrawLayer_MouseDoubleClick_Line(PointXY pos, MarkLine markLn) { //画线
             // A Pole is finished by its second click in PoleMovePrepare, so a double-click does
             // not end it.
-            if (markLn.Shape == MarkLineShape.Pole)
+            if (markLn.Shape == MarkLineShape.Circle)
                 return;
             MarkLayer_Reset();
         }
@@ -74,8 +73,8 @@ namespace Survey
         }
 
         void MarkLineNodeMovePrepare(PointXY e, MarkLine h) {
-            List<Mark> marks = (List<Mark>)gQYkx6tydb.Tag;
-            if (cJSklgbfN0) AdjustPoint(ref e);
+            List<Mark> marks = (List<Mark>)markChartLayer.Tag;
+            if (cJSklgbfN0) CatchCtrl(ref e);
             h.Nodes.Add(e);
             // A polyline joins the mark list once, when its second node makes it drawable. Later
             // clicks add nodes to the same object, which is already in the list.
@@ -85,9 +84,9 @@ namespace Survey
 
 
         void CurveNodeMovePrepare(PointXY e, MarkLine h) {
-            List<Mark> marks = (List<Mark>)gQYkx6tydb.Tag;
+            List<Mark> marks = (List<Mark>)markChartLayer.Tag;
             if (cJSklgbfN0) {//自动对齐
-                AdjustPoint(ref e);
+                CatchCtrl(ref e);
             }
             h.Nodes.Add(e);
             // A curve is added to the mark list only once it has four nodes. Clicks before that
@@ -104,7 +103,7 @@ namespace Survey
                 return;
             }
 
-            List<Mark> marks = (List<Mark>)gQYkx6tydb.Tag;
+            List<Mark> marks = (List<Mark>)markChartLayer.Tag;
             PointXY p = h.Nodes[0];
             // A Pole stores its second node as (radius, 0) rather than as a position. The radius
             // is the distance from the centre to the click, and the mark is complete after this
@@ -121,7 +120,7 @@ namespace Survey
                 h.Nodes.Add(e);
                 return;
             }
-            List<Mark> marks = (List<Mark>)gQYkx6tydb.Tag;
+            List<Mark> marks = (List<Mark>)markChartLayer.Tag;
             h.Nodes.Add(e);
             marks.Add(h);
             addMark = (MarkArea)h.Clone();
@@ -132,7 +131,7 @@ namespace Survey
                 h.Nodes.Add(e);
                 return;
             }
-            List<Mark> marks = (List<Mark>)gQYkx6tydb.Tag;
+            List<Mark> marks = (List<Mark>)markChartLayer.Tag;
             PointXY p_2 = h.Nodes[0];
             // Same encoding as a Pole: the second node holds (radius, 0) and the circle is
             // complete on the second click.
@@ -144,7 +143,7 @@ namespace Survey
 
         void PolygonMovePrepare(PointXY e, MarkArea h) //多边形
         {
-            List<Mark> marks = (List<Mark>)gQYkx6tydb.Tag;
+            List<Mark> marks = (List<Mark>)markChartLayer.Tag;
             h.Nodes.Add(e);
             // A polygon is listed once it has three nodes, the fewest that enclose an area, and it
             // keeps growing until a double-click.
@@ -160,7 +159,7 @@ namespace Survey
                     // The snap ring is drawn only when snapping moved the point and the snapped
                     // point is not the node already placed last, so clicking there would add a new
                     // node.
-                    if (cJSklgbfN0 && AdjustPoint(ref e)
+                    if (cJSklgbfN0 && CatchCtrl(ref e)
                         && (h.Nodes.Count == 0 || !e.Equals(h.Nodes[h.Nodes.Count - 1]))) {
                         Point pt = chartLayersViewer.CoordinateLayer.CoordinateToDevice(e);
                         Rectangle rec = new Rectangle(pt.X - 10, pt.Y - 10, 20, 20);
@@ -179,7 +178,7 @@ namespace Survey
                     g.DrawLine(p, p0_pt, p1_pt);
                     DrawNodeSignal(g, p0_pt, (CoordinateLayer)chartLayersViewer.CoordinateLayer, p);
 
-                    if (h.Shape == MarkLineShape.Pole) {
+                    if (h.Shape == MarkLineShape.Circle) {
                         float radius = (float)Math.Sqrt((p0_pt.X - p1_pt.X) * (p0_pt.X - p1_pt.X) + (p0_pt.Y - p1_pt.Y) * (p0_pt.Y - p1_pt.Y));
                         g.DrawEllipse(p, p0_pt.X - radius, p0_pt.Y - radius, 2f * radius, 2f * radius);
                     }

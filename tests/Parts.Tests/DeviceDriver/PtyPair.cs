@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Text;
 using System.Threading;
 
 namespace Parts.Tests.DeviceDriver
@@ -15,14 +14,13 @@ namespace Parts.Tests.DeviceDriver
         private readonly TempFolder folder = new TempFolder();
         private readonly Process socat;
         private readonly FileStream peer;
-        private readonly string peerPath;
 
         public readonly string Device;
 
         public PtyPair()
         {
             Device = folder.File("device");
-            peerPath = folder.File("peer");
+            string peerPath = folder.File("peer");
             socat = Process.Start(new ProcessStartInfo("socat",
                 "pty,raw,echo=0,link=" + Device + " pty,raw,echo=0,link=" + peerPath) { UseShellExecute = false });
             for (int i = 0; i < 100 && !(File.Exists(Device) && File.Exists(peerPath)); i++)
@@ -39,29 +37,11 @@ namespace Parts.Tests.DeviceDriver
         }
 
         /// <summary>
-        /// Collects what the driver writes to the device, in the background, until the pair is disposed.
+        /// Reads what the driver wrote to the device; blocks until bytes come.
         /// </summary>
-        public void ReadInto(StringBuilder text)
+        public int Read(byte[] buffer)
         {
-            FileStream reader = new FileStream(peerPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
-            Thread thread = new Thread(() =>
-            {
-                byte[] buffer = new byte[256];
-                try
-                {
-                    int count;
-                    while ((count = reader.Read(buffer, 0, buffer.Length)) > 0)
-                    {
-                        lock (text)
-                            text.Append(Encoding.ASCII.GetString(buffer, 0, count));
-                    }
-                }
-                catch (IOException)
-                {
-                }
-            });
-            thread.IsBackground = true;
-            thread.Start();
+            return peer.Read(buffer, 0, buffer.Length);
         }
 
         public void Dispose()

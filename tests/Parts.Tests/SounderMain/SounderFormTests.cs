@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.IO;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using HCollector.DataSturct;
 using Parts.Tests.DeviceDriver;
@@ -102,7 +104,21 @@ namespace Parts.Tests.SounderMain
                 try
                 {
                     StringBuilder sent = new StringBuilder();
-                    pty.ReadInto(sent);
+                    Thread device = new Thread(() =>
+                    {
+                        byte[] buffer = new byte[256];
+                        try
+                        {
+                            int count;
+                            while ((count = pty.Read(buffer)) > 0)
+                                lock (sent) sent.Append(Encoding.ASCII.GetString(buffer, 0, count));
+                        }
+                        catch (IOException)
+                        {
+                        }
+                    });
+                    device.IsBackground = true;
+                    device.Start();
 
                     w.SendPings(5);
                     Assert.True(UiDriver.WaitFor(() => w.DepthCount >= 3));
