@@ -22,7 +22,6 @@ using Timer = System.Windows.Forms.Timer;
 using SerialPort = System.IO.Ports.SerialPort;
 using System.Threading;
 using System.Text;
-using static SounderMain.SounderForm;
 
 
 namespace SounderMain

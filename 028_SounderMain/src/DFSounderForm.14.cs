@@ -12,7 +12,6 @@ using System.Runtime.InteropServices.APIs;
 using HCollector.Controls;
 using HCollector.DataSturct;
 using RendaTo;
-using static SounderMain.SounderForm;
 
 namespace SounderMain
 {

@@ -14,7 +14,6 @@ using DFAutoControl;
 using Lookup;
 
 using SounderGraph._1.WaveImage;
-using static SounderMain.SounderForm;
 
 namespace SounderMain
 {

@@ -4,7 +4,6 @@ using Collector;
 using HCollector.DataSturct;
 using SounderGraph._1.WaveImage;
 using QUADATIA.TalsaTec.SounderCollection;
-using static SounderMain.SounderForm;
 
 namespace SounderMain
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using QUADATIA.TalsaTec.SounderCollection;
 using HCollector.Controls;
 using HCollector.DataSturct;
-using static SounderMain.SounderForm;
 
 namespace SounderMain
 {

@@ -20,7 +20,6 @@ using SounderCollection._3.FunctionClass;
 using HCollector;
 using Microsoft.Win32;
 using Lookup;
-using static SounderMain.SounderForm;
 
 namespace SounderMain
 {

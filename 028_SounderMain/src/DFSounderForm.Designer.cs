@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using static SounderMain.SounderForm;
 #pragma warning disable 108, 114
 namespace SounderMain {
     public partial class DFSounderForm : HCollector.Controls.SkinForm {

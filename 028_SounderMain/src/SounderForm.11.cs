@@ -6,7 +6,6 @@ using HCollector.Controls;
 using QUADATIA.TalsaTec.SounderCommunicate;
 using SounderAutoControl.AutoControl;
 using QUADATIA.TalsaTec.SounderCollection;
-using static SounderMain.DFSounderForm;
 
 namespace SounderMain
 {

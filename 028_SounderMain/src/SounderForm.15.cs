@@ -13,7 +13,6 @@ using QUADATIA.TalsaTec.SounderCommunicate;
 using SounderAutoControl.DFControlCMD;
 using SounderAutoControl.AutoControl;
 using HCollector.Controls;
-using static SounderMain.DFSounderForm;
 
 namespace SounderMain
 {

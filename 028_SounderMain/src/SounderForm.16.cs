@@ -12,7 +12,6 @@ using SounderGraph._1.WaveImage;
 using SounerDataIO._1.DataRecord;
 using Microsoft.Win32;
 using SounderMain.Properties;
-using static SounderMain.DFSounderForm;
 
 
 namespace SounderMain

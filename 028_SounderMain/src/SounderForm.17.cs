@@ -10,7 +10,6 @@ using HCollector.DataSturct;
 using SounderCollection._1.Controls;
 using SounderCollection._3.FunctionClass;
 using SounderCollection._1;
-using static SounderMain.DFSounderForm;
 
 namespace SounderMain
 {

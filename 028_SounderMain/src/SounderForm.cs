@@ -14,7 +14,6 @@ using SounerDataIO._1.DataRecord;
 using SounerDataIO._3.Forms;
 using QUADATIA.TalsaTec.SounderCollection;
 using QUADATIA.TalsaTec.SounderCommunicate;
-using static SounderMain.DFSounderForm;
 
 namespace SounderMain
 {
