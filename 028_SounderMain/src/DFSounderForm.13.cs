@@ -22,6 +22,7 @@ using Timer = System.Windows.Forms.Timer;
 using SerialPort = System.IO.Ports.SerialPort;
 using System.Threading;
 using System.Text;
+using static SounderMain.SounderForm;
 
 
 namespace SounderMain
