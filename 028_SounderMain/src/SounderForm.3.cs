@@ -25,9 +25,8 @@ namespace SounderMain
 
             System.Text.StringBuilder strTemp = new System.Text.StringBuilder();
             strTemp.Append("D");
-            // "D8" only accepts integral types, so Depth must be an integer here; the value is
-            // zero padded to eight digits.
-            strTemp.Append(info.Depth[0].ToString("D8"));//水深格式
+            // The depth is zero padded to eight digits.
+            strTemp.Append(info.Depth[0].ToString("00000000"));//水深格式
             strTemp.Append("M");
 
             senderInfo[0] = strTemp.ToString();
@@ -37,7 +36,7 @@ namespace SounderMain
             if (info.Type == SounderInfo.SounderDataType.DepthWithVelocity)
             {
                 strTemp.Append("V");
-                strTemp.Append(info.Depth[1].ToString("D8"));//水深格式
+                strTemp.Append(info.Depth[1].ToString("00000000"));//水深格式
                 strTemp.Append("M");
             }
 
