@@ -503,12 +503,12 @@ namespace SounderMain
 
         internal static object LookupFirst(object parser, object key)
         {
-            return ((MarkLineParser)parser).adbsER4tBv((string)key);
+            return ((MarkLineParser)parser).ParseStaticPressureMark((string)key);
         }
 
         internal static object LookupSecond(object parser, object key)
         {
-            return ((MarkLineParser)parser).cWwsp5abgy((string)key);
+            return ((MarkLineParser)parser).ParseEchoOverlayMark((string)key);
         }
 
         internal static bool PrinterInit(object printer)
@@ -542,8 +542,6 @@ namespace SounderMain
 
             public DataUpdateContext()
             {
-                // Sets up whatever the class needs before its fields are used.
-                EnsureInitialized();
             }
         }
     }
