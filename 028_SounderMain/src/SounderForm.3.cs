@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Text;
 using System.Net.Sockets;
 using HCollector.DataSturct;
-using HCollector.Log;
 using QUADATIA.TalsaTec.SounderCollection;
 using HCollector.Controls;
 
@@ -11,6 +10,7 @@ using Collector;
 using RendaTo;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using static SounderMain.DFSounderForm;
 
 
 namespace SounderMain
@@ -25,9 +25,8 @@ namespace SounderMain
 
             System.Text.StringBuilder strTemp = new System.Text.StringBuilder();
             strTemp.Append("D");
-            // "D8" only accepts integral types, so Depth must be an integer here; the value is
-            // zero padded to eight digits.
-            strTemp.Append(info.Depth[0].ToString("D8"));//水深格式
+            // The depth is zero padded to eight digits.
+            strTemp.Append(info.Depth[0].ToString("00000000"));//水深格式
             strTemp.Append("M");
 
             senderInfo[0] = strTemp.ToString();
@@ -37,7 +36,7 @@ namespace SounderMain
             if (info.Type == SounderInfo.SounderDataType.DepthWithVelocity)
             {
                 strTemp.Append("V");
-                strTemp.Append(info.Depth[1].ToString("D8"));//水深格式
+                strTemp.Append(info.Depth[1].ToString("00000000"));//水深格式
                 strTemp.Append("M");
             }
 
@@ -165,7 +164,7 @@ namespace SounderMain
                 // reading; the draft is divided by 100 before output.
                 strTemp.Append(GetSounderVelocity(SounderConfig.SounderSet).ToString("N2"));
                 strTemp.Append(",");
-                strTemp.Append((GetSounderDraft(SounderConfig.SounderSet) / 100d).ToString("N2"));
+                strTemp.Append((GetDraft(SounderConfig.SounderSet) / 100d).ToString("N2"));
                 strTemp.Append(",");
                 strTemp.Append(GetResourceString(368));
             }

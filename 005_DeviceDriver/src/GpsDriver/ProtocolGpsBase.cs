@@ -51,6 +51,12 @@ namespace DeviceDriver.GpsDriver
         public event NmeaLikeCompleteHandler NmeaLikeComplete;
         public event GGAArivedHandler GGAArived;
 
+        /// <summary>
+        /// Who uses the link (the receiver's read loop or a command reading its answer); shared with the
+        /// receiver.
+        /// </summary>
+        public CommTransStatus CTS { get; set; } = new CommTransStatus();
+
         public abstract bool TestConnect();
 
         public abstract bool SetBase(BaseProperty baseProperty, ref string LastErrorString); //设置为基准模式
@@ -282,10 +288,11 @@ namespace DeviceDriver.GpsDriver
                                 break;
                             case 1:
                                 status2 = 0;
-                                // A '$' followed by 'G', 'B' or 'P' opens a text sentence. A
-                                // second '$' right after the first one opens a binary frame
-                                // instead, and any other character drops back to hunting for '$'.
-                                if (buf[count] == 'G' || buf[count] == 'B')
+                                // A '$' followed by 'G', 'B', 'J' (a receiver's answers to its
+                                // $J commands) or 'P' opens a text sentence. A second '$' right
+                                // after the first one opens a binary frame instead, and any other
+                                // character drops back to hunting for '$'.
+                                if (buf[count] == 'G' || buf[count] == 'B' || buf[count] == 'J')
                                 {
                                     status = 1;
                                     break;
