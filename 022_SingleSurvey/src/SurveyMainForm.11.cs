@@ -1,4 +1,4 @@
-#pragma warning disable 1591
+﻿#pragma warning disable 1591
 #define QSINGLE
 #define QSURVEY
 #define QPLANLINE
@@ -6,59 +6,12 @@
 using Collector;
 using HCameraFuction;
 using HCollector;
-using HCollector.CoordConvertLin;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
-using HCollector.Mangers.SoundSpeed;
-using HCollector.NaviFormat;
-using HCollector.SerialPortListener;
-using HCollector.Survey;
-using Talvenia.HydroMap.AdvancedDisplay;
-using TalveniaMapCommon.ResourceMgr;
-using MapCommon;
-using MapControl;
-using MapEngine;
-using MapEngine.DataStruct;
-using MapMath.Element;
-using MapMath.ImageX;
-using SingleSurvey.amInterface;
-using SingleSurvey.Common.DataContacts;
-using SingleSurvey.Common.DataContacts.DataBinding;
-using SingleSurvey.Common.DataContacts.DataProcessor;
-using SingleSurvey.Common.DataContacts.DataView;
-using SingleSurvey.Common.Helper;
 using SingleSurvey.Controls;
-using SingleSurvey.DataSturct;
-using SingleSurvey.DataSturct.GridDataSturct;
-using SingleSurvey.DataSturct.NaviRender;
-using SingleSurvey.DataSturct.PrjCtrl;
-using SingleSurvey.DataSturct.SurveyData;
-using SingleSurvey.FormMgr;
-using SingleSurvey.GlobalVaribles;
-using SingleSurvey.LogicBLL.BindingManager;
-using SingleSurvey.LogicBLL.BLL;
-using SingleSurvey.LogicBLL.CoordinateTransform;
-using SingleSurvey.LogicBLL.FunctionClass;
-using SingleSurvey.LogicBLL.SerialPortInstruction;
-using SingleSurvey.LogicBLL.SurveyLog;
-using SingleSurvey.LogicBLL.SurveyRuler;
-using SingleSurvey.MapGlobal;
 using SingleSurvey.Properties;
-using SingleSurvey.SenserModel;
-using SingleSurvey.SensorMgr;
-using SingleSurvey.SQF;
-using SingleSurvey.SurveyLine.Sgl;
-using SingleSurvey.Tools;
-using SingleSurvey.UtilityClass;
-using SingleSurveyEngine;
-using SingleSurveyEngine.Common.DataContacts;
-using SingleSurveyEngine.Common.DataContacts.DataBinding;
-using SingleSurveyEngine.Common.DataContacts.DataManagement;
-using SingleSurveyEngine.Common.DataContacts.DataProcessor;
-using SingleSurveyEngine.Common.DataContacts.DataView;
 using Survey;
 using SurveyLib;
-using SurveyStudy.MapOoelments.OfficeElement;
 using System;
 using System.Drawing;
 using System.IO.Ports;
@@ -100,29 +53,29 @@ namespace SingleSurvey
 			Point targetPoint;
 			bool needUpdate = false;
 			double currAngle = 0;  //从正北顺时针转到的角度
-			shipLayer.Position = pos;
-			if (headingType == HeadingType.CogOrGps)
+			shipLayer.AntennaPos = pos;
+			if (headingType == HeadingType.headingOther)
 			{
 				//船首向和罗经修正
-				shipLayer.HeadingAngle = heading + this.HeadingCorrect;
+				shipLayer.Heading = heading + this.HeadingCorrect;
 			}
 			else if (headingType == HeadingType.headingInput)
 			{
-				shipLayer.HeadingAngle = this.HeadingInput;
+				shipLayer.Heading = this.HeadingInput;
 			}
 			else
 			{
-				shipLayer.HeadingAngle = heading;
+				shipLayer.Heading = heading;
 			}
 			showRegion = new Rectangle(new Point(0, 0), chartLayersViewer.MapSize);
 			// The inner region is the map inset by 50 px on each side. On an 800x600 map it runs
 			// from (50,50) to (750,550), and the boat is placed inside this margin.
 			showShrinkRegion = new Rectangle(showRegion.Left + 50, showRegion.Top + 50, showRegion.Width - 100, showRegion.Height - 100);
-			showRegionAreaCenter = MapConvert.WorldToDeviceByRegion(chartLayersViewer.CurrentRegion, centerPSO);
+			showRegionAreaCenter = chartLayersViewer.CoordinateLayer.CoordToScreen(centerPSO);
 			targetPoint = chartLayersViewer.CenterDevicePoint;
 			if (IsNorthUp)
 			{
-				if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.North_Up)
+				if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.TrueNorth)
 					currAngle = azimuthOffset;
 				// When the boat is not locked, the target is pushed to the edge of the shrunken
 				// region, on the side opposite the heading (heading + 180). This leaves most of
@@ -147,7 +100,7 @@ namespace SingleSurvey
 					PointXY proPointTemp1 = converter.XYToPSO(pos.dNorth, pos.dEast);
 					PointXY proPointTemp2 = converter.XYToPSO(CatchPlanLine[index - 1].dNorth, CatchPlanLine[index - 1].dEast);
 					PointXY proPointTemp3 = converter.XYToPSO(CatchPlanLine[index].dNorth, CatchPlanLine[index].dEast);
-					double distance = ShareMethod.GetPointToSegmentDistance(proPointTemp1.dNorth, proPointTemp1.dEast, proPointTemp2.dNorth, proPointTemp2.dEast, proPointTemp3.dNorth, proPointTemp3.dEast);
+					double distance = FunctionOfLine.msDistancePointToSegment(proPointTemp1.dNorth, proPointTemp1.dEast, proPointTemp2.dNorth, proPointTemp2.dEast, proPointTemp3.dNorth, proPointTemp3.dEast);
 					// index == 1 seeds minDistance from the first segment, since its starting
 					// value of 0 would beat every real distance. On a tie the earlier segment is
 					// kept.
@@ -159,7 +112,7 @@ namespace SingleSurvey
 				}
 				PointXY point1 = CatchPlanLine[currentLineIndex - 1];
 				PointXY point2 = CatchPlanLine[currentLineIndex];
-				currAngle = ShareMethod.RadianToDegree(GetLineAzimuth(point1.dNorth, point1.dEast, point2.dNorth, point2.dEast));
+				currAngle = RadianToDegree(GetLineAzimuth(point1.dNorth, point1.dEast, point2.dNorth, point2.dEast));
 				// Only one wrap is applied. A value such as 365 becomes 5. The result is not
 				// clamped further.
 				if (currAngle > 360.0)
@@ -210,7 +163,7 @@ namespace SingleSurvey
 			// invalidated here to show the new position.
 			if (!needUpdate)
 			{
-				surveyLineLayer.UpdateTrack();
+				surveyLineLayer.DrawBufferRecords();
 				shipLayer.Invalidate();
 				surveyLineLayer.Invalidate();
 				this.chartLayersViewer.InvalidateMap();
@@ -226,23 +179,23 @@ namespace SingleSurvey
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void toolStripButtonSurveyParam_Click(object sender, EventArgs e) //(增加设置部分的参数)
 		{
-			// If the parameter window is already the current tool window, OpenToolWin is still
-			// called, but no second ParamsForm is created.
+			// If the parameter window is already the current tool window, it is closed and no
+			// second ParamsForm is created.
 			if (this.currentToolForm != null && this.currentToolForm.GetType() == typeof(ParamsForm))
 			{
-				ToolWinManager.OpenToolWin(this);
+				CloseCurrentToolForm();
 				return;
 			}
-			// A false result from OpenToolWin stops the window from opening.
-			if (!ToolWinManager.OpenToolWin(this))
+			// A tool window that refuses to close stops the window from opening.
+			if (!CloseCurrentToolForm())
 				return;
-			this.currentToolForm = new ParamsForm(mk2rEHs4Rp);
+			this.currentToolForm = new ParamsForm(outPortFormats);
 			this.currentToolForm.MdiParent = this;
 			this.currentToolForm.FormClosed += new FormClosedEventHandler(this.currentToolForm_FormClosed);
-			((ParamsForm)this.currentToolForm).ReBoundEvent += new EventHandler(currentToolForm_ReBoundEvent);
-			((ParamsForm)this.currentToolForm).EditLogEvent += new EventHandler(currentToolForm_EditLogEvent);
-			((ParamsForm)this.currentToolForm).PlayPingBoxIO += new EventHandler(currentToolForm_PlayPingBoxIO);
-			((ParamsForm)this.currentToolForm).ParamsChangedEvent += new EventHandler(currentToolForm_ParamsChangedEvent);
+			((ParamsForm)this.currentToolForm).RecordDisplayChanged += new EventHandler(SurveyMainForm_LinesVisibleChanged);
+			((ParamsForm)this.currentToolForm).GridShowChanged += new EventHandler(CheckToolStripButtonGridline_CheckedChanged);
+			((ParamsForm)this.currentToolForm).NorthChanged += new EventHandler(NorthType_Changed);
+			((ParamsForm)this.currentToolForm).SerialPortChanged += new EventHandler(MOnUsbChange);
 			this.currentToolForm.Show();
 		}
 		#endregion
@@ -339,7 +292,7 @@ namespace SingleSurvey
 			DataStruct.NaviRender.IsHeadUp = false;
 			// An azimuth offset applies only when the display config is North_Up. Otherwise the
 			// map turns to 0.
-			if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.North_Up)
+			if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.TrueNorth)
 			{
 				angle = azimuthOffset / 180.0 * Math.PI;
 			}

@@ -15,8 +15,6 @@ using Collector;
 
 using WeifenLuo.WinFormsUI.Docking;
 
-using MapLib;
-using CoordLib;
 using SurveyLib;
 using Survey.Controls;
 using SingleSurvey.Controls;
@@ -31,11 +29,11 @@ namespace SingleSurvey
         /// </summary>
         public SurveyMainForm(bool showAsCode)
         {
-            this.BV70tf7R0X = new LayoutPersistor();
-            this.Xa20D3fE6i = HiMaxSys.CurrentDisplayConfig.AlarmsParam;
+            this.layoutPersistor = new LayoutPersistor();
+            this.alarms = HiMaxSys.CurrentDisplayConfig.AlarmsParam;
 
             #region INI
-            this.zX1r4NX5kq = new OperateDeceiveConfigXML();
+            this.deviceConfig = new OperateDeceiveConfigXML();
             #endregion
 
             this.IsNorthUp = true;
@@ -45,40 +43,40 @@ namespace SingleSurvey
 
             // 当前的工程参数设置
             this.currentTask = HiMaxSys.ProjectTask;
-            this.HeNrorrYxJ = new PPSInfo();
-            this.fasrRQe6TM = true;
+            this.ppsInfo = new PPSInfo();
+            this.ppsFlag = true;
 
             #region 输出端口
-            this.mk2rEHs4Rp = new List<OutPortFormat>();
+            this.outPortFormats = new List<OutPortFormat>();
             #endregion
 
-            this.CwqrAopnkR = new Survey.Controls.UserEventArgs();
-            this.cRur7ycUHv = new Survey.Controls.UserEventArgs[0];
-            this.l4LrMKjcVT = new NaviRender();
+            this.userEventArgs = new Survey.Controls.UserEventArgs();
+            this.userEventArgsList = new Survey.Controls.UserEventArgs[0];
+            this.naviRender = new NaviRender();
 
-            this.yUErjBN7AN = new System.Windows.Forms.Timer();
-            this.iEXrlLnIte = new System.Windows.Forms.Timer();
+            this.timer1 = new System.Windows.Forms.Timer();
+            this.timer2 = new System.Windows.Forms.Timer();
 
             // The handle is created unsignalled and in manual-reset mode, so once Set it stays
             // signalled for every waiter until Reset is called.
-            this.O2Sr1s7lK6 =
+            this.waitHandle =
                 new EventWaitHandle(false, EventResetMode.ManualReset);
 
             // The current culture and UI culture are captured while still on the constructing
             // thread.
-            this.b5PrnoeGe3 = Thread.CurrentThread.CurrentCulture;
-            this.JATrIYkSsO = Thread.CurrentThread.CurrentUICulture;
+            this.culture1 = Thread.CurrentThread.CurrentCulture;
+            this.culture2 = Thread.CurrentThread.CurrentUICulture;
 
             #region 绘图
-            this.DU1rUZ9Ttj = 200;
-            this.OBnrieSBdA = new StringBuilder();
+            this.runtimeValue1 = 200;
+            this.textBuilder = new StringBuilder();
 
             this.chartLayerList = new List<ChartLayer>();
             this.chartLayerListDefult = new List<ChartLayer>();
             #endregion
 
             #region 数据存储
-            this.aecrh3lmxH = new YawData();
+            this.yawData = new YawData();
             #endregion
 
             #region APL
@@ -89,7 +87,7 @@ namespace SingleSurvey
             this.IsSingleSurvey = true;
 
             // 报警窗口的 彈出前的位置紀錄
-            this.hoCrB8g54V = int.MaxValue;
+            this.ownValue = int.MaxValue;
 
             this.ChildType = 1;
             this.FormBorderStyle = FormBorderStyle.Sizable;
@@ -100,7 +98,7 @@ namespace SingleSurvey
 
             this.toolStripButtonStop.Enabled = false;
             this.chartLayersViewer.OnRedraw +=
-                new ControlLib.LayerViewer.Redraw(bOI0jra6Xj);
+                new ControlLib.LayerViewer.Redraw(FirstView);
             this.toolStripButtonZoomAll.Click +=
                 new EventHandler(toolStripButtonZoomAll_Click);
 
@@ -109,9 +107,11 @@ namespace SingleSurvey
             // Mouse-wheel handling on the chart viewer is limited to the value 50.
             this.chartLayersViewer.MouseWheelFrequencyLimit = 50;
 
+            this.SetEvent();
+
             // The theme button shows the theme it switches to, not the current one: in High mode
             // it offers Normal, otherwise High.
-            if (ThemeStyle.GetThemeStyleMode(HiMaxSys.themestyle) == ThemeStyle.ThemeStyleMode.High)
+            if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.High)
             {
                 this.toolStripButtonThemeChange.ToolTipText =
                     Properties.Resources.ThemeNormalTip;
@@ -128,32 +128,32 @@ namespace SingleSurvey
 
             this.InWrmrURE2 = showAsCode;
 
-            // PerformClickPersist is a dictionary keyed by the menu item type name, and Add throws
-            // on a duplicate key, so any earlier entry is removed before the current menu item is
-            // registered.
-            if (this.BV70tf7R0X.PerformClickPersist.ContainsKey(
-                typeof(AlarmParamMenuItem).ToString()))
+            // PerformClickPersist is a dictionary keyed by the persist string (type name) of the
+            // window a menu item opens, and Add throws on a duplicate key, so any earlier entry is
+            // removed before the current menu item is registered.
+            if (this.layoutPersistor.PerformClickPersist.ContainsKey(
+                typeof(AlertInfo).ToString()))
             {
-                this.BV70tf7R0X.PerformClickPersist.Remove(
-                    typeof(AlarmParamMenuItem).ToString());
+                this.layoutPersistor.PerformClickPersist.Remove(
+                    typeof(AlertInfo).ToString());
             }
 
             // Registering the alarm menu item lets the layout persistor click it again so its
             // window can be reopened.
-            this.BV70tf7R0X.PerformClickPersist.Add(
-                typeof(AlarmParamMenuItem).ToString(), toolStripMenuItemAlarm);
+            this.layoutPersistor.PerformClickPersist.Add(
+                typeof(AlertInfo).ToString(), toolStripMenuItemAlarm);
 
-            if (this.BV70tf7R0X.PerformClickPersist.ContainsKey(
-                typeof(CPSMenuItem).ToString()))
+            if (this.layoutPersistor.PerformClickPersist.ContainsKey(
+                typeof(HCameraFuction.Preview).ToString()))
             {
-                this.BV70tf7R0X.PerformClickPersist.Remove(
-                    typeof(CPSMenuItem).ToString());
+                this.layoutPersistor.PerformClickPersist.Remove(
+                    typeof(HCameraFuction.Preview).ToString());
             }
 
-            // The camera menu item is registered under the CPSMenuItem type name in the same
+            // The camera menu item is registered under the camera preview's type name in the same
             // remove-then-add way.
-            this.BV70tf7R0X.PerformClickPersist.Add(
-                typeof(CPSMenuItem).ToString(), toolStripMenuItemCamera);
+            this.layoutPersistor.PerformClickPersist.Add(
+                typeof(HCameraFuction.Preview).ToString(), toolStripMenuItemCamera);
         }
 
         protected override CreateParams CreateParams
@@ -188,14 +188,14 @@ namespace SingleSurvey
             if (this.TopLevel)
             {
                 ((SingleSurveyInfo)this.SurveyInfo).Tagging += new EventHandler(BoWOGFK43c);
-                r5JrHsq7NO((SingleSurveyInfo)this.SurveyInfo);
+                surveyHandler((SingleSurveyInfo)this.SurveyInfo);
             }
             #endregion
 
             #region 声纳定位
             if (this.TopLevel)
             {
-                Q5orSKSq9j(false);
+                dogHandler(false);
             }
             #endregion
 
@@ -205,11 +205,11 @@ namespace SingleSurvey
             // The capture thread is given this thread's culture so it formats and parses numbers
             // the same way as the UI. It is a background thread, so it doesn't keep the process
             // alive once the form closes.
-            osFrFiiWwx = new Thread(new ThreadStart(Tvh0f8fNVB));
-            osFrFiiWwx.CurrentCulture = Thread.CurrentThread.CurrentCulture;
-            osFrFiiWwx.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
-            osFrFiiWwx.IsBackground = true;
-            osFrFiiWwx.Start();
+            secondThread = new Thread(new ThreadStart(WatchRecordDongle));
+            secondThread.CurrentCulture = Thread.CurrentThread.CurrentCulture;
+            secondThread.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
+            secondThread.IsBackground = true;
+            secondThread.Start();
             #endregion
 
             // The hotkey image names are added to the tooltips only in the Light software type.
@@ -239,49 +239,49 @@ namespace SingleSurvey
         {
             // When the image layer is visible, it takes the base layer's transparent colour and is
             // themed on its own; otherwise the whole map viewer's client scheme is switched.
-            // Normal mode maps to the Night colour mode and High mode to Default.
+            // Normal mode maps to the night colour mode and High mode to day.
             if (this.chartViewerLayer.Visible)
             {
                 this.chartViewerLayer.TransparentColor =
                     this.chartLayersViewer.BaseLayer.TransparentColor;
 
                 // 切换主窗体影像层的配色方案
-                if (ThemeStyle.GetThemeStyleMode(HiMaxSys.themestyle) == ThemeStyle.ThemeStyleMode.Normal)
+                if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Normal)
                 {
-                    this.chartViewerLayer.SetColorMode(ColorMode.Night);
+                    this.chartViewerLayer.ColorDisplayMode = ColorMode.night;
                 }
-                else if (ThemeStyle.GetThemeStyleMode(HiMaxSys.themestyle) == ThemeStyle.ThemeStyleMode.High)
+                else if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.High)
                 {
-                    this.chartViewerLayer.SetColorMode(ColorMode.Default);
+                    this.chartViewerLayer.ColorDisplayMode = ColorMode.day;
                 }
             }
             else
             {
                 // 切换地图图层的配色方案
-                this.chartLayersViewer.SetColorModeClient(
-                    ThemeStyle.ColorSchemeClient(
-                        HiMaxSys.themestyle));
+                this.chartLayersViewer.BackColor =
+                    HiMaxSys.GetThemeBackColor(
+                        HiMaxSys.themestyle);
             }
 
             #region 状态栏和工具栏
             // The back colour goes on the toolstrip's grandparent container, so the area around
             // the toolbar matches the theme too.
             this.toolStrip1.Parent.Parent.BackColor =
-                ThemeStyle.BackColor(HiMaxSys.themestyle);
+                HiMaxSys.GetThemeBackColor(HiMaxSys.themestyle);
             foreach (ToolStripItem item in
                 this.toolStrip1.Items)
             {
                 if (item is ToolStripButton)
                 {
-                    item.ForeColor = ThemeStyle.ForeColor(HiMaxSys.themestyle);
-                    item.BackColor = ThemeStyle.BackColor(HiMaxSys.themestyle);
+                    item.ForeColor = HiMaxSys.themestyle.Text_forecolor;
+                    item.BackColor = HiMaxSys.GetThemeBackColor(HiMaxSys.themestyle);
                 }
                 else if (item is ToolStripSplitButton)
                 {
                     item.ForeColor =
-                        ThemeStyle.ForeColor(HiMaxSys.themestyle);
+                        HiMaxSys.themestyle.Text_forecolor;
                     item.BackColor =
-                        ThemeStyle.BackColor(HiMaxSys.themestyle);
+                        HiMaxSys.GetThemeBackColor(HiMaxSys.themestyle);
 
                     // 测线工具栏
                     if (item.Name == Properties.Resources.CircleButtonName)
@@ -299,9 +299,9 @@ namespace SingleSurvey
                         ((ToolStripSplitButton)item).DropDownItems)
                     {
                         itemChild.ForeColor =
-                            ThemeStyle.ForeColor(HiMaxSys.themestyle);
+                            HiMaxSys.themestyle.Text_forecolor;
                         itemChild.BackColor =
-                            ThemeStyle.BackColor(HiMaxSys.themestyle);
+                            HiMaxSys.GetThemeBackColor(HiMaxSys.themestyle);
                     }
                 }
             }
@@ -314,16 +314,16 @@ namespace SingleSurvey
             }
 
             this.statusStrip1.BackColor =
-                ThemeStyle.BackColor(HiMaxSys.themestyle);
+                HiMaxSys.GetThemeBackColor(HiMaxSys.themestyle);
             foreach (ToolStripItem item in
                 this.statusStrip1.Items)
             {
                 if (item is ToolStripStatusLabel)
                 {
                     item.ForeColor =
-                        ThemeStyle.ForeColor(HiMaxSys.themestyle);
+                        HiMaxSys.themestyle.Text_forecolor;
                     item.BackColor =
-                        ThemeStyle.BackColor(HiMaxSys.themestyle);
+                        HiMaxSys.GetThemeBackColor(HiMaxSys.themestyle);
                 }
             }
             #endregion
@@ -332,9 +332,9 @@ namespace SingleSurvey
                 this.Controls)
             {
                 item.ForeColor =
-                    ThemeStyle.ForeColor(HiMaxSys.themestyle);
+                    HiMaxSys.themestyle.Text_forecolor;
                 item.BackColor =
-                    ThemeStyle.BackColor(HiMaxSys.themestyle);
+                    HiMaxSys.GetThemeBackColor(HiMaxSys.themestyle);
             }
 
             // 右键菜单栏
@@ -344,9 +344,9 @@ namespace SingleSurvey
                 if (item is ToolStripMenuItem)
                 {
                     item.ForeColor =
-                        ThemeStyle.ForeColor(HiMaxSys.themestyle);
+                        HiMaxSys.themestyle.Text_forecolor;
                     item.BackColor =
-                        ThemeStyle.BackColor(HiMaxSys.themestyle);
+                        HiMaxSys.GetThemeBackColor(HiMaxSys.themestyle);
                 }
             }
         }
@@ -360,7 +360,7 @@ namespace SingleSurvey
         {
             if (this.TopLevel)
             {
-                this.Shown += new EventHandler(dgm0ywnQk4);
+                this.Shown += new EventHandler(UpdateSurveyInfo_Applied);
             }
 
             #region 数据加载
@@ -370,28 +370,28 @@ namespace SingleSurvey
 
             if (this.TopLevel)
             {
-                this.Shown += new EventHandler(tQI0aTLrDD);
+                this.Shown += new EventHandler(ResetLayers);
             }
 
             #region APL Format
-            // Both branches assign the same layer, so the number of map files has no effect on the
-            // result here.
+            // Both branches redraw the layer from the project map data it was built with, so the
+            // number of map files has no effect on the result here.
             if (this.proMapLayer != null)
             {
                 if (HiMaxSys.ProjectTask.MapParam.MapFiles.Length == 0)
                 {
-                    this.proMapLayer.Layer = this.proMapLayerData.Layer;
+                    this.proMapLayer.Invalidate();
                 }
                 else
                 {
-                    this.proMapLayer.Layer = this.proMapLayerData.Layer;
+                    this.proMapLayer.Invalidate();
                 }
             }
             #endregion
 
             if (this.TopLevel)
             {
-                this.Shown += new EventHandler(E7c0BhdI9K);
+                this.Shown += new EventHandler(InitIconTheme);
             }
         }
     }

@@ -4,26 +4,13 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Survey;
 using Collector;
-using Collector.Database;
-using Collector.Interface;
 using SurveyLib;
-using Survey.Comm;
-using MapLib;
-using SurveyLib.Controls;
-using SurveyLib.Server;
-using Collector.Key;
-using MapLib.Layer;
-using Survey.Files;
 using SingleSurveyLib;
 
-using Collector.Render;
 using SingleSurvey;
 using System.Drawing.Drawing2D;
-using QUADATIACommLib;
 using ControlLib;
 using HCollector.DataSturct;
-using SurveyLib.Operation;
-using SurveyLib.Collector.Sounder;
 using SingleSurvey.Controls;
 
 namespace SingleSurvey
@@ -45,8 +32,8 @@ namespace SingleSurvey
             {
                 if (IsSingleSurvey)
                 {
-                    if (MessageBox.Show(LanguageHelper.GetValue("Text_TipsClosingApp"),
-                        STATUS_SOFTWARE_TITLE, MessageBoxButtons.YesNo, MessageBoxIcon.Warning)
+                    if (MessageBox.Show(Properties.Resources.ExitConfirmText,
+                        Properties.Resources.TipCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Warning)
                         == DialogResult.No)
                     {
                         e.Cancel = true;
@@ -55,7 +42,7 @@ namespace SingleSurvey
             }
             // CanClose is asked only if the user has not already cancelled, so a cancelled close
             // never reaches it.
-            if (!e.Cancel && !CanClose())
+            if (!e.Cancel && !CloseCurrentToolForm())
             {
                 e.Cancel = true;
             }
@@ -71,19 +58,19 @@ namespace SingleSurvey
                 // RecordingChanged handler is still attached at this point.
                 SurveyInfo.Recording = false;
 
-                (surveyLineManager as SingleSurveyLineManager).ReleaseALL();
+                (surveyLineManager as SingleSurveyLineManager).EndLine();
 
-                ReleaseResources();
+                DevicesDispose();
 
                 // The form's own theme handler is detached before OnThemeChanged is raised, so the
                 // notification below does not reach this form.
-                ThemeChange -= new MyOwn(this.ThemeChanged);
+                ThemeChange -= new MyOwn(this.ApplyThemeColors);
 
                 (SurveyInfo as SingleSurveyInfo).RecordingChanged -= new EventHandler(SurveyInfo_RecordingChanged);
 
                 OnThemeChanged();
 
-                // The manager is disposed last, after ReleaseALL and after every other step that
+                // The manager is disposed last, after EndLine and after every other step that
                 // goes through it.
                 surveyLineManager.Dispose();
             }
@@ -111,6 +98,7 @@ namespace SingleSurvey
 
         protected override void OnClosed(EventArgs e)
         {
+#if STATUS_FORM
             if (statusForm != null)
             {
                 // The status form is detached from theme changes before it is disposed, so no
@@ -119,25 +107,26 @@ namespace SingleSurvey
                 statusForm.Dispose();
                 statusForm = null;
             }
+#endif
 
             if (chartLayersViewer != null)
             {
-                (chartLayersViewer as LayerViewer).Redraw -= new ControlLib.LayerViewer.Redraw(FirstView);
+                (chartLayersViewer as LayerViewer).OnRedraw -= new ControlLib.LayerViewer.Redraw(FirstView);
             }
 
             // Any exception from aborting the thread is swallowed so that the form still finishes
             // closing.
-            if (osFrFiiWwx != null)
+            if (secondThread != null)
             {
                 try
                 {
-                    osFrFiiWwx.Abort();
+                    secondThread.Abort();
                 }
                 catch
                 {
                 }
             }
-            FromDesktopOpen();
+            DisposeOther();
 
             base.OnClosed(e);
         }
@@ -151,10 +140,12 @@ namespace SingleSurvey
             // exists.
             if (this.Visible)
             {
+#if STATUS_FORM
                 if (statusForm != null)
                 {
                     currentToolFormWidth = this.Width - statusForm.Width;
                 }
+#endif
             }
             base.OnSizeChanged(e);
         }
@@ -195,27 +186,27 @@ namespace SingleSurvey
             // Each layer that holds data and has a non-empty extent widens the area. If no layer
             // contributes, the view is left unchanged.
             AreaRect area = new AreaRect();
-            if (proMapLayer != null && proMapLayer.IsHaveData)
+            if (proMapLayer != null && !proMapLayer.IsNull)
             {
-                AreaRect _area = (proMapLayer.Manager as ProMapManager).CoordRect;
+                AreaRect _area = proMapLayer.ProMapLayerData.CoordRect;
                 if (!_area.IsEmpty)
                     area = RectEnlarge(area, _area);
             }
-            if (markLayer != null && markLayer.IsHaveData)
+            if (markLayer != null && !markLayer.IsNull)
             {
-                AreaRect _area = markLayer.CurrentmarkLineView;
+                AreaRect _area = markLayer.GetAreaRect();
                 if (!_area.IsEmpty)
                     area = RectEnlarge(area, _area);
             }
-            if (planLineLayer != null && planLineLayer.IsHaveData)
+            if (planLineLayer != null && !planLineLayer.IsNull)
             {
-                AreaRect _area = (planLineLayer.Manager as PLManager).AllView;
+                AreaRect _area = planLineLayer.PlanManager.AllView;
                 if (!_area.IsEmpty)
                     area = RectEnlarge(area, _area);
             }
-            if (surveyLineLayer != null && surveyLineLayer.IsHaveData)
+            if (surveyLineLayer != null && !surveyLineLayer.IsNull)
             {
-                AreaRect _area = (surveyLineManager as SingleSurveyLineManager).CoordRect;
+                AreaRect _area = (surveyLineManager as SingleSurveyLineManager).TotalRect;
                 if (!_area.IsEmpty)
                     area = RectEnlarge(area, _area);
             }
@@ -235,8 +226,10 @@ namespace SingleSurvey
         protected void CoordinateLayer_ScaleChanged(object sender, EventArgs e)
         {
             // The scale display is only updated once the status form exists.
+#if STATUS_FORM
             if (statusForm != null)
-                statusForm.SetScale(chartLayersViewer.ChartLayer.CoordScale);
+                statusForm.SetScale((int)chartLayersViewer.CoordinateLayer.CurrentScale);
+#endif
         }
 
         /// <summary>
@@ -246,7 +239,7 @@ namespace SingleSurvey
         {
             if (chartLayersViewer.Operation == Operation.InputLines)
             {
-                InputLinesLayer_CursorRedraw();
+                LineDrawLayer_CursorRedraw();
             }
             else if (chartLayersViewer.Operation == Operation.Measure)
             {
@@ -258,7 +251,7 @@ namespace SingleSurvey
             }
             else if (chartLayersViewer.Operation == Operation.EditBaseLine)
             {
-                EditBaseLineLayer_CursorRedraw();
+                LineEditLayer_CursorRedraw();
             }
             else if (chartLayersViewer.Operation == Operation.Selecting)
             {
@@ -266,11 +259,11 @@ namespace SingleSurvey
             }
             else if (chartLayersViewer.Operation == Operation.EditOngoingLine)
             {
-                OngoingLineLayer_CursorRedraw();
+                LineEditLayer_CursorRedraw();
             }
             else if (chartLayersViewer.Operation == Operation.ModifyBaseLine)
             {
-                ModifyBaseLineLayer_CursorRedraw();
+                LineEditLayer_CursorRedraw();
             }
             else if (chartLayersViewer.Operation == Operation.LineLayout)
             {
@@ -287,13 +280,13 @@ namespace SingleSurvey
             // Moves smaller than 3 pixels on both axes from the last handled point are ignored.
             // The reference point and time are only updated at the end of a handled move, so a
             // slow drift still adds up to a handled move.
-            if (Math.Abs(jE6raXjftH.X - e.X) < 3 && Math.Abs(jE6raXjftH.Y - e.Y) < 3)
+            if (Math.Abs(savedPoint.X - e.X) < 3 && Math.Abs(savedPoint.Y - e.Y) < 3)
                 return;
             // Moves that arrive within 25 ms of the last handled move are dropped.
-            if (Math.Abs(Environment.TickCount - rscrycriK6) < 25)
+            if (Math.Abs(Environment.TickCount - runtimeValue4) < 25)
                 return;
 
-            PointXY mapPoint = chartLayersViewer.ChartLayer.ScreenToCoord(e.Location);
+            PointXY mapPoint = chartLayersViewer.CoordinateLayer.ScreenToCoord(e.Location);
             if (chartLayersViewer.Operation == Operation.InputLines)
             {
                 if ((chartLayersViewer.CursorLayer as ChartLayer).Tag != null)
@@ -314,7 +307,7 @@ namespace SingleSurvey
             }
             else if (chartLayersViewer.Operation == Operation.Measure)
             {
-                MeasureMove(mapPoint);
+                MeasureLayer_MouseMove(mapPoint);
             }
             else if (chartLayersViewer.Operation == Operation.HistoryTrack)
             {
@@ -322,9 +315,9 @@ namespace SingleSurvey
             }
             else if (chartLayersViewer.Operation == Operation.EditBaseLine)
             {
-                if (editBaseLine != null && editBaseLine.IsContainPoint(mapPoint))
+                if (editBaseLine != null && editBaseLine.IsSelected(chartLayersViewer.CoordinateLayer.CoordToScreen(mapPoint), chartLayersViewer.CoordinateLayer))
                 {
-                    (planLineLayer.Manager as PLManager).SelectBaseLine(editBaseLine);
+                    editBaseLine.Selected = true;
                     chartLayersViewer.Invalidate();
                 }
             }
@@ -337,12 +330,12 @@ namespace SingleSurvey
                 // Ongoing lines and base lines are only dragged while the left button is held.
                 // Other modes track the cursor freely.
                 if (e.Button == MouseButtons.Left)
-                    OngoingLineMouseMove(mapPoint);
+                    LineEditLayer_MouseMove(mapPoint);
             }
             else if (chartLayersViewer.Operation == Operation.ModifyBaseLine)
             {
                 if (e.Button == MouseButtons.Left)
-                    ModifyBaseLineMouseMove(mapPoint);
+                    LineEditLayer_MouseMove(mapPoint);
             }
             else if (chartLayersViewer.Operation == Operation.LineLayout)
             {
@@ -350,12 +343,12 @@ namespace SingleSurvey
             }
 
             //显示鼠标坐标信息
-            ShowCenterPoint(mapPoint);
+            UpdateCursorCoord(mapPoint);
 
             // The time and position are stored only after a handled move, and they are the
             // reference for both thresholds above.
-            rscrycriK6 = Environment.TickCount;
-            jE6raXjftH = e.Location;
+            runtimeValue4 = Environment.TickCount;
+            savedPoint = e.Location;
         }
 
         /// <summary>
@@ -369,7 +362,7 @@ namespace SingleSurvey
             {
                 if (chartLayersViewer.Operation == Operation.Measure)
                 {
-                    MeasureDoubleClick();
+                    MeasureLayer_MouseDoubleClick();
                 }
                 else if (chartLayersViewer.Operation == Operation.HistoryTrack)
                 {
@@ -377,7 +370,7 @@ namespace SingleSurvey
                 }
                 else if (chartLayersViewer.Operation == Operation.Selecting)
                 {
-                    PointXY mapPoint = chartLayersViewer.ChartLayer.ScreenToCoord(e.Location);
+                    PointXY mapPoint = chartLayersViewer.CoordinateLayer.ScreenToCoord(e.Location);
                     SelectingDoubleClick(mapPoint);
                 }
             }

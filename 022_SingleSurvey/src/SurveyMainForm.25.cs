@@ -11,10 +11,8 @@ using Survey.Controls;
 
 using Collector;
 using PlanLine;
-using HCollector.Files;
 
 using SingleSurvey.Properties;
-using MapLib;
 
 namespace SingleSurvey
 {
@@ -64,7 +62,7 @@ namespace SingleSurvey
                 // line the catch is cleared.
                 if (CatchPlanLine.Container == baseline)
                 {
-                    Line l = (SurveyLib.Line)baseline[CatchPlanLine.addNum];
+                    Line l = (SurveyLib.Line)baseline.CatchLine(CatchPlanLine.addNum);
                     CatchPlanLine = l == null ? null : (SurveyLib.Line)l.Clone();
                     planLineLayer.CatchPlanLine = CatchPlanLine;
                 }
@@ -78,8 +76,10 @@ namespace SingleSurvey
 
         private void statusForm_VisibleChanged(object sender, EventArgs e)
         {
+#if STATUS_FORM
             if (statusForm != null)
                 LedRDNCfMwgp1GDRSf9(statusForm, POZQH8PP8Q909iiUDw5(this));
+#endif
 
             if (currentToolForm != null)
                 LedRDNCfMwgp1GDRSf9(currentToolForm, POZQH8PP8Q909iiUDw5(this));
@@ -89,17 +89,20 @@ namespace SingleSurvey
         {
         }
 
+#if LINE_TOOL_2
+        // The handlers of another version's line tool (LineTool2Form, whose operations Complete, Add, Emend and
+        // Optimize 038's LineToolForm lacks; nothing creates the tool or subscribes these): kept out of the build.
         private void LineTool2Form_OnProcessStart(object sender, EventArgs e)
         {
             chartLayersViewer.Editor = Operation.None;
             // The tool form reference is cleared when processing starts; later handlers that read
             // it must run only while it is set.
-            v0DrfPLP1s = null;
+            lineToolForm = null;
         }
 
         private void LineTool2Form_OnOperationChanged(object sender, EventArgs e)
         {
-            if (v0DrfPLP1s.Operation == Survey.Controls.LineTool2Form.Operation.Complete)
+            if (lineToolForm.Operation == Survey.Controls.LineTool2Form.Operation.Complete)
             {
                 EditLineOperation = Survey.Controls.LineToolForm.Operation.Complete;
                 if (EditLine != null)
@@ -107,53 +110,58 @@ namespace SingleSurvey
                     saUK9KctIuJtqKAoLWJ(fjEQ3wLiyvedY4GoTc0(planLineLayer), EditLine);
                 }
             }
-            else if (v0DrfPLP1s.Operation == Survey.Controls.LineTool2Form.Operation.Add)
+            else if (lineToolForm.Operation == Survey.Controls.LineTool2Form.Operation.Add)
             {
                 EditLineOperation = Survey.Controls.LineToolForm.Operation.Add;
                 chartLayersViewer.Cursor = chartViewerCursor[11];
                 IrRZIHeTsfQRQ75Dg38(toolStripStatusLabelTip, uQNhfncxgANd37vGZJW());
             }
-            else if (v0DrfPLP1s.Operation == Survey.Controls.LineTool2Form.Operation.Emend)
+            else if (lineToolForm.Operation == Survey.Controls.LineTool2Form.Operation.Emend)
             {
                 EditLineOperation = Survey.Controls.LineToolForm.Operation.Emend;
                 chartLayersViewer.Cursor = chartViewerCursor[12];
                 IrRZIHeTsfQRQ75Dg38(toolStripStatusLabelTip, Rt76bCcJBOCbh5i8Q69());
             }
-            else if (v0DrfPLP1s.Operation == Survey.Controls.LineTool2Form.Operation.Optimize)
+            else if (lineToolForm.Operation == Survey.Controls.LineTool2Form.Operation.Optimize)
             {
                 EditLineOperation = Survey.Controls.LineToolForm.Operation.Optimize;
                 chartLayersViewer.Cursor = chartViewerCursor[13];
                 IrRZIHeTsfQRQ75Dg38(toolStripStatusLabelTip, yrHo67cjHP6fNC9mFCD());
             }
-            else if (v0DrfPLP1s.Operation == Survey.Controls.LineTool2Form.Operation.Operating)
+            else if (lineToolForm.Operation == Survey.Controls.LineTool2Form.Operation.Operating)
             {
                 // While operating, the edit line becomes the caught line only when the tool
                 // reports so; otherwise the catch is cleared and the layer is updated either way.
-                if (riJU3Ac6onIHEGJ5pMl(v0DrfPLP1s))
+                if (riJU3Ac6onIHEGJ5pMl(lineToolForm))
                     CatchPlanLine = EditLine;
                 else
                     CatchPlanLine = null;
                 planLineLayer.CatchPlanLine = CatchPlanLine;
             }
-            else if (v0DrfPLP1s.Operation == Survey.Controls.LineTool2Form.Operation.Cancel)
+            else if (lineToolForm.Operation == Survey.Controls.LineTool2Form.Operation.Cancel)
             {
                 xERAL2c93rkgFWSZ6wt(this);
             }
         }
+#endif
 
         private void chartLayersViewer_SizeChanged(object sender, EventArgs e)
         {
             if (POZQH8PP8Q909iiUDw5(this))
             {
                 // The status window is kept flush with the right edge and top of the work area.
+#if STATUS_FORM
                 if (statusForm != null)
                     UpXC64cQ26Nx6bbfFJu(statusForm, CO5Asbcbe2cRiJeoeBP(this, new Point(workArea.Right - ihBcLePN2LxMMfJgLYA(statusForm), workArea.Top)));
+#endif
 
+#if LINE_TOOL_2
                 // The line tool window is centred horizontally over the work area, shifted 40
                 // pixels left and 5 pixels down from the top.
-                if (v0DrfPLP1s != null)
-                    UpXC64cQ26Nx6bbfFJu(v0DrfPLP1s, CO5Asbcbe2cRiJeoeBP(this, new Point(workArea.Left + workArea.Width / 2 - ihBcLePN2LxMMfJgLYA(v0DrfPLP1s) / 2 - 40, workArea.Top + 5)));
-                H3LrCUZsw4 = Khl6AWTu6NgJrw9gfUf(chartLayersViewer);
+                if (lineToolForm != null)
+                    UpXC64cQ26Nx6bbfFJu(lineToolForm, CO5Asbcbe2cRiJeoeBP(this, new Point(workArea.Left + workArea.Width / 2 - ihBcLePN2LxMMfJgLYA(lineToolForm) / 2 - 40, workArea.Top + 5)));
+#endif
+                mousePoint = Khl6AWTu6NgJrw9gfUf(chartLayersViewer);
             }
         }
 
@@ -161,10 +169,13 @@ namespace SingleSurvey
         {
             if (POZQH8PP8Q909iiUDw5(this))
             {
-                if (v0DrfPLP1s != null)
+#if LINE_TOOL_2
+                if (lineToolForm != null)
                 {
-                    UpXC64cQ26Nx6bbfFJu(v0DrfPLP1s, CO5Asbcbe2cRiJeoeBP(this, new Point(workArea.Left + workArea.Width / 2 - ihBcLePN2LxMMfJgLYA(v0DrfPLP1s) / 2 - 40, workArea.Top + 5)));
+                    UpXC64cQ26Nx6bbfFJu(lineToolForm, CO5Asbcbe2cRiJeoeBP(this, new Point(workArea.Left + workArea.Width / 2 - ihBcLePN2LxMMfJgLYA(lineToolForm) / 2 - 40, workArea.Top + 5)));
                 }
+#endif
+#if STATUS_FORM
                 if (statusForm != null)
                 {
                     // The status window height follows the work area height before it is
@@ -172,12 +183,13 @@ namespace SingleSurvey
                     keQ14Ycd8rFCS7LHF8T(statusForm, workArea.Height);
                     UpXC64cQ26Nx6bbfFJu(statusForm, CO5Asbcbe2cRiJeoeBP(this, new Point(workArea.Right - ihBcLePN2LxMMfJgLYA(statusForm), workArea.Top)));
                 }
+#endif
             }
             // int.MaxValue marks that no previous size value has been recorded yet, so the first
             // call seeds it from the current size and the ratio comes out as 1.
-            if (hoCrB8g54V == int.MaxValue)
+            if (ownValue == int.MaxValue)
             {
-                this.hoCrB8g54V = myUmb6PK28iQwmt1G9Z(vMug3ycsQhFqoRDH08k(this).Height, vMug3ycsQhFqoRDH08k(this).Width);
+                this.ownValue = myUmb6PK28iQwmt1G9Z(vMug3ycsQhFqoRDH08k(this).Height, vMug3ycsQhFqoRDH08k(this).Width);
             }
             Size s = vMug3ycsQhFqoRDH08k(this);
             int dely = myUmb6PK28iQwmt1G9Z(s.Height, s.Width);
@@ -188,24 +200,24 @@ namespace SingleSurvey
             // scale * previous value / new value. Example: scale 8, previous 600, new 300 gives
             // 16. The previous value is stored at the end so the next zoom compares against this
             // one.
-            int zoomy = KyMS4LTyUugbg38teiv(CDCprLePe6tV1DxThCC(chartLayersViewer)) * hoCrB8g54V / dely;
+            int zoomy = KyMS4LTyUugbg38teiv(CDCprLePe6tV1DxThCC(chartLayersViewer)) * ownValue / dely;
             Ga62a2THSPKRhKcageR(chartLayersViewer);
-            JUFwR8ckt0oSXSp6cXQ(chartLayersViewer, VlJrckRmDN.dNorth, VlJrckRmDN.dEast, zoomy);
+            JUFwR8ckt0oSXSp6cXQ(chartLayersViewer, editPoint.dNorth, editPoint.dEast, zoomy);
             jv4sOaTtVcSiw5Tx9aO(chartLayersViewer);
             lCxfDWCmg123agFqMnK(chartLayersViewer);
-            hoCrB8g54V = dely;
+            ownValue = dely;
         }
 
         private void chartLayersViewer_MouseMove(IntPtr handle)
         {
-            ((CoordinateLayer)chartLayersViewer.CoordinateLayer).ScreenToCoord(Khl6AWTu6NgJrw9gfUf(chartLayersViewer), ref VlJrckRmDN);
+            editPoint = ((CoordinateLayer)chartLayersViewer.CoordinateLayer).ScreenToCoord(Khl6AWTu6NgJrw9gfUf(chartLayersViewer));
             // The chart is refreshed at most once per 12000 units of the elapsed-time difference,
             // so continuous pointer movement does not redraw on every event; the coordinate update
             // above still runs on each move.
-            if (zdBhX5e8suNSlGxVBYw(u0f19GlBKEM4GkqR8Zs() - YYarJvkTxa) > 12000)
+            if (zdBhX5e8suNSlGxVBYw(u0f19GlBKEM4GkqR8Zs() - runtimeValue5) > 12000)
             {
                 lCxfDWCmg123agFqMnK(chartLayersViewer);
-                YYarJvkTxa = u0f19GlBKEM4GkqR8Zs();
+                runtimeValue5 = u0f19GlBKEM4GkqR8Zs();
             }
         }
 
@@ -278,7 +290,7 @@ namespace SingleSurvey
         {
             // SetScale is called only when the index differs from the current scale, which avoids
             // re-entering this handler when the scale is already correct.
-            if (KyMS4LTyUugbg38teiv(CDCprLePe6tV1DxThCC(chartLayersViewer)) != scaleIndex) chartLayersViewer.SetScale(scaleIndex, Khl6AWTu6NgJrw9gfUf(chartLayersViewer));
+            if (KyMS4LTyUugbg38teiv(CDCprLePe6tV1DxThCC(chartLayersViewer)) != scaleIndex) chartLayersViewer.ZoomTo(scaleIndex, Khl6AWTu6NgJrw9gfUf(chartLayersViewer));
         }
 
     }

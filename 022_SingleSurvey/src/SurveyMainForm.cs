@@ -29,11 +29,6 @@ namespace SingleSurvey
 		private PlanLine.PlanLineMainForm planLineMainForm;
 		private Collector.ChartLayer chartLayer;
 		private SurveyMainForm.TrackRecordHandler trackRecordHandler;
-		/// <summary>
-		/// Static field, so one callback is shared by every instance of this form and is called
-		/// with the GPS list, compass and heading data.
-		/// </summary>
-		public static Action<List<GpsDataEx>, CompassInfo, HeadingInfo> GetNewData;
 		private SurveyMainForm.ResetMapImportEventHandler resetMapImportHandler;
 		public Action<string> LayoutSave;
 		private Action layoutAction;
@@ -59,21 +54,11 @@ namespace SingleSurvey
 		private double offsetValue3;
 		private double offsetValue4;
 		private double offsetValue5;
-		protected SingleSurveyLib.ShipLayer shipLayer;
-		protected SingleSurveyLib.SurveyLineLayer surveyLineLayer;
 		protected bool trackRecordMode;
 		protected SingleSurvey.Controls.AlertInfo alertInfo;
 		protected HCameraFuction.Preview cameraPreview;
-		protected bool IsNorthUp;
-		protected bool IsLineUp;
-		protected bool LockBoat;
-		protected bool FollowBoat;
 		protected bool isCancelRecord;
-		protected bool bPressManualMark;
 		protected bool isNormalOnlineRecord;
-		protected double HeadingCorrect;
-		protected double HeadingInput;
-		protected HeadingType headingType;
 		protected HCollector.FunctionClass.HiMaxTask currentTask;
 		protected Collector.PointXY lastShipPosition;
 		protected byte[] waveData;
@@ -81,7 +66,6 @@ namespace SingleSurvey
 		protected byte[] allData;
 		private EventHandler changedHandler;
 		protected DeviceDriver.GpsDriver.QuadatiaGpsEx gps;
-		protected DeviceDriver.PPS.PPSZDADevice PPSZDADevice;
 		protected System.IO.Ports.SerialPort PPSPulseDevcie;
 		private HCollector.DataSturct.PPSInfo ppsInfo;
 		private bool ppsFlag;
@@ -105,7 +89,6 @@ namespace SingleSurvey
 		private System.Windows.Forms.Timer timer1;
 		private System.Windows.Forms.Timer timer2;
 		private System.Threading.EventWaitHandle waitHandle;
-		public SurveyLib.Line CatchPlanLine;
 		private System.Globalization.CultureInfo culture1;
 		private System.Globalization.CultureInfo culture2;
 		private int runtimeValue1;
@@ -122,7 +105,10 @@ namespace SingleSurvey
 		protected List<Collector.ChartLayer> chartLayerList;
 		protected List<Collector.ChartLayer> chartLayerListDefult;
 		private System.Threading.Thread secondThread;
+#if STATUS_FORM
+		// The status window of other versions (Controls/StatusForm*.cs, kept out of the build; nothing creates it).
 		protected SingleSurvey.Controls.StatusForm statusForm;
+#endif
 		private bool pointFlag;
 		private Point savedPoint;
 		private SurveyMainForm.SurveyEventHandler surveyHandler;
@@ -133,7 +119,10 @@ namespace SingleSurvey
 		protected SurveyLib.ProMapManager proMapLayerData;
 		protected SurveyLib.ProMapLayer proMapLayer;
 		protected SurveyLib.GridLayer gridLayer;
+#if LINE_TOOL_2
+		// Another version's line tool (LineTool2Form exists in no part; nothing creates it): kept out of the build.
 		private Survey.Controls.LineTool2Form lineToolForm;
+#endif
 		private SurveyMainForm.MyOwn myOwn;
 		private int ownValue;
 		public bool IsSingleSurvey;
@@ -147,9 +136,6 @@ namespace SingleSurvey
 		protected ToolStripSeparator toolStripSeparator1;
 		protected ToolStripSeparator toolStripSeparator2;
 		protected ToolStripSeparator toolStripSeparator3;
-		protected ToolStripButton toolStripButtonRecord;
-		protected ToolStripButton toolStripButtonSwitchLine;
-		public ToolStripButton toolStripButtonStop;
 		protected ToolStripButton toolStripButtonLayoutMenu;
 		protected ToolStripButton toolStripButtonLayout;
 		protected ContextMenuStrip layoutMenu;
@@ -298,27 +284,27 @@ namespace SingleSurvey
 			// holds anything else, no branch matches and the click does nothing.
 			if (toolStripButtonLayout.Tag == toolStripMenuItemChannel)
 			{
-				ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DrawChennal);
+				ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DoChannelLine);
 			}
 			else if (toolStripButtonLayout.Tag == toolStripMenuItemArea)
 			{
-				ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DrawPoly);
+				ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DoAreaLine);
 			}
 			else if (toolStripButtonLayout.Tag == toolStripMenuItemParallel)
 			{
-				ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DrawParallell);
+				ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DoParallelLine);
 			}
 			else if (toolStripButtonLayout.Tag == toolStripMenuItemVerticlal)
 			{
-				ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DrawVerticalPencil);
+				ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DoVerticlalLine);
 			}
 			else if (toolStripButtonLayout.Tag == toolStripMenuItemSector)
 			{
-				ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DrawSector);
+				ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DoSectorLine);
 			}
 			else if (toolStripButtonLayout.Tag == toolStripMenuItemSemi)
 			{
-				ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DrawSemicricle);
+				ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DoSemiLine);
 			}
 		}
 
@@ -329,7 +315,7 @@ namespace SingleSurvey
 			// unchecks free drawing.
 			toolStripButtonDrawLine.Checked = false;
 			toolStripButtonLayout.Checked = true;
-			ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DrawChennal);
+			ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DoChannelLine);
 			// The Tag, text and image are copied only after the tool has been shown. From then on
 			// the layout button repeats this same choice and shows the chosen item's caption and
 			// icon.
@@ -347,7 +333,7 @@ namespace SingleSurvey
 			// remembers the Area item.
 			toolStripButtonDrawLine.Checked = false;
 			toolStripButtonLayout.Checked = true;
-			ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DrawPoly);
+			ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DoAreaLine);
 			toolStripButtonLayout.Tag = sender;
 			toolStripButtonLayout.Text = ((ToolStripMenuItem)sender).Text;
 			toolStripButtonLayout.Image = ((ToolStripMenuItem)sender).Image;
@@ -360,7 +346,7 @@ namespace SingleSurvey
 			// remembers the Parallel item.
 			toolStripButtonDrawLine.Checked = false;
 			toolStripButtonLayout.Checked = true;
-			ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DrawParallell);
+			ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DoParallelLine);
 			toolStripButtonLayout.Tag = sender;
 			toolStripButtonLayout.Text = ((ToolStripMenuItem)sender).Text;
 			toolStripButtonLayout.Image = ((ToolStripMenuItem)sender).Image;
@@ -373,7 +359,7 @@ namespace SingleSurvey
 			// and remembers this menu item.
 			toolStripButtonDrawLine.Checked = false;
 			toolStripButtonLayout.Checked = true;
-			ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DrawVerticalPencil);
+			ShowLineLayouForm(PlanLine.FunctionClass.DrawLineOperation.DoVerticlalLine);
 			toolStripButtonLayout.Tag = sender;
 			toolStripButtonLayout.Text = ((ToolStripMenuItem)sender).Text;
 			toolStripButtonLayout.Image = ((ToolStripMenuItem)sender).Image;

@@ -57,9 +57,7 @@ namespace HCollector.DataSturct
         public int Flag;
         public SounderDataType Type;
         public DateTime Time;
-        /// <summary>
-        /// The sounder's running number of the ping the sounding comes from.
-        /// </summary>
+        /// <summary>The record number the sounding is given (SingleRecord.RecordNumber).</summary>
         public int Number;
 
         public virtual object Clone()
@@ -147,6 +145,12 @@ namespace HCollector.DataSturct
         public RPHQuality Quality;
         public DateTime Time;
         public int Flag;
+
+        /// <summary>A copy of the reading.</summary>
+        public object Clone()
+        {
+            return MemberwiseClone();
+        }
     }
 
     /// <summary>
