@@ -137,9 +137,9 @@ namespace SounderMain
                 {
                     Owner.bottomSecondLabel.Value = lowData.Gain;
                 }
-                if (Owner.bottomPowerLabel.IsAuto)
+                if (Owner.bottomThirdLabel.IsAuto)
                 {
-                    Owner.bottomPowerLabel.Value = ReadPower(lowData);
+                    Owner.bottomThirdLabel.Value = ReadPower(lowData);
                 }
                 if (Owner.bottomFirstLabel.IsAuto)
                 {
