@@ -190,7 +190,7 @@ namespace SingleSurvey
 			if (!CloseCurrentToolForm())
 				return;
 			this.currentToolForm = new ParamsForm(outPortFormats);
-			this.currentToolForm.MdiParent = this;
+			this.currentToolForm.Owner = this;
 			this.currentToolForm.FormClosed += new FormClosedEventHandler(this.currentToolForm_FormClosed);
 			((ParamsForm)this.currentToolForm).RecordDisplayChanged += new EventHandler(SurveyMainForm_LinesVisibleChanged);
 			((ParamsForm)this.currentToolForm).GridShowChanged += new EventHandler(CheckToolStripButtonGridline_CheckedChanged);

@@ -51,7 +51,7 @@ namespace SingleSurvey
 
             sls = ((SingleSurveyLineManager)surveyLineManager).SurveyLines;//加上测线，否则导航的测线去掉画布中的
             currentToolForm = new SurveyFilesFrm(sls);
-            currentToolForm.MdiParent = this;
+            currentToolForm.Owner = this;
 
             if (HiMaxSys.SoftwareType == HiMaxType.SystemManager)
             {
@@ -95,7 +95,7 @@ namespace SingleSurvey
             }
 
             currentToolForm = new LayersForm(chartLayerList, chartLayerListDefult, chartLayersViewer);
-            currentToolForm.MdiParent = this;
+            currentToolForm.Owner = this;
             currentToolForm.FormClosed += new FormClosedEventHandler(this.currentToolForm_FormClosed);
             ((LayersForm)currentToolForm).LayerChanged += new EventHandler(SurveyMainForm_LayerChanged);
             ((LayersForm)currentToolForm).LayerVisibleChanged -= new EventHandler(this.SurveyMainForm_LayerVisibleChanged);
@@ -127,7 +127,7 @@ namespace SingleSurvey
             }
 
             currentToolForm = new Survey.Controls.NavigationForm(userEventArgs);
-            currentToolForm.MdiParent = this;
+            currentToolForm.Owner = this;
             currentToolForm.FormClosed += new FormClosedEventHandler(this.currentToolForm_FormClosed);
             ((Survey.Controls.NavigationForm)currentToolForm).NavigationStateChange += new EventHandler<Survey.Controls.UserEventArgs>(NavigationStateChange);
             currentToolForm.Show();
@@ -148,7 +148,7 @@ namespace SingleSurvey
             }
 
             this.cameraPreview = new HCameraFuction.Preview();
-            cameraPreview.MdiParent = this;
+            cameraPreview.Owner = this;
             cameraPreview.FormBorderStyle = FormBorderStyle.SizableToolWindow;
             this.cameraPreview.FormClosed += new FormClosedEventHandler(this.cameraPreview_FormClosed);
             NIprpciecg(cameraPreview, e);
@@ -294,7 +294,7 @@ namespace SingleSurvey
             lset.FormBorderStyle = FormBorderStyle.FixedToolWindow;
             lset.StartPosition = FormStartPosition.CenterScreen;
 
-            lset.MdiParent = this;
+            lset.Owner = this;
             lset.Show();
         }
 
@@ -312,7 +312,7 @@ namespace SingleSurvey
             lsave.FormBorderStyle = FormBorderStyle.FixedToolWindow;
             lsave.StartPosition = FormStartPosition.CenterScreen;
 
-            lsave.MdiParent = this;
+            lsave.Owner = this;
             lsave.Show();
         }
 

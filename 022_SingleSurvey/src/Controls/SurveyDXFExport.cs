@@ -84,10 +84,10 @@ namespace SingleSurvey.Controls
             {
                 for (int n = 0; n < runLineFilePath.Length; n++)
                 {
-                    // Each name in the array is a bare run-line name; the ".sng" file is looked up
-                    // in the Settings folder beside the current project file. The path field set
-                    // in the constructor is not used here.
-                    string fileName = Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + @"\Settings\" + runLineFilePath[n] + @".sng";
+                    // Each name in the array is a bare run-line name; its line file is the one the
+                    // line manager records, in the Data folder beside the current project file. The
+                    // path field set in the constructor is not used here.
+                    string fileName = Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + @"\Data\" + runLineFilePath[n] + @".svy";
                     SurveyFile sf = new SurveyFile();
                     if (sf.Open(fileName, OpenMode.ReadOnly))
                     {

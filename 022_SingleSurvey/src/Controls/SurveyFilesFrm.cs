@@ -189,10 +189,11 @@ namespace SingleSurvey.Controls
 
         private void WriteHiddenLinesFile()
         {
-            // The list is written under the SIUvyDraw folder beside the current project and names
-            // only hidden lines, one LineName per line, so a line not listed counts as shown. The
-            // file is rewritten from the whole list each time, not appended.
-            string filename = System.IO.Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + @"\SIUvyDraw\" + "Line.Lcf";
+            // The list is written into the project's data folder, where the line manager reads it
+            // when it loads the lines (invaild.sv), and names only hidden lines, one LineName per
+            // line, so a line not listed counts as shown. The file is rewritten from the whole list
+            // each time, not appended.
+            string filename = System.IO.Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + @"\Data\" + "invaild.sv";
             // Any failure, such as a missing folder, is swallowed, so the map still updates but
             // the saved hidden list can be stale.
             try

@@ -50,7 +50,7 @@ namespace SingleSurvey.Controls
                             for (int j = 0; j < this.lstAttIndex.Items.Count; j++)
                             {
                                 if (j < this.lstAttIndex.Items.Count - 1)
-                                    sw.Write(this.lstAttIndex.Items[j].ToString() + "");
+                                    sw.Write(this.lstAttIndex.Items[j].ToString() + this.exportConfig.flex);
                                 else
                                     sw.Write(this.lstAttIndex.Items[j].ToString());
                             }
@@ -61,7 +61,7 @@ namespace SingleSurvey.Controls
 
                             // Surveys are read from the data folder under the same name that the
                             // output file is given.
-                            string filename = this.GetDataFolder() + "\\" + Files[i] + "";
+                            string filename = this.GetDataFolder() + "\\" + Files[i] + ".svy";
                             SurveyFile fr = new SurveyFile();
                             // A survey that fails to open writes no data rows. Its output file
                             // still keeps the header, and progress is still reported for it.
@@ -295,7 +295,7 @@ namespace SingleSurvey.Controls
                         for (int j = 0; j < this.lstAttIndex.Items.Count; j++)
                         {
                             if (j < this.lstAttIndex.Items.Count - 1)
-                                sw.Write(this.lstAttIndex.Items[j].ToString() + "");
+                                sw.Write(this.lstAttIndex.Items[j].ToString() + this.exportConfig.flex);
                             else
                                 sw.Write(this.lstAttIndex.Items[j].ToString());
                         }
@@ -308,7 +308,7 @@ namespace SingleSurvey.Controls
                             if (this.cancelExport)
                                 break;
 
-                            string filename = this.GetDataFolder() + "\\" + Files[i] + "";
+                            string filename = this.GetDataFolder() + "\\" + Files[i] + ".svy";
                             SurveyFile fr = new SurveyFile();
                             if (fr.Open(filename, OpenMode.Single))
                             {

@@ -1,0 +1,100 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using HCollector.DataSturct;
+using Parts.Tests.UIComponents;
+using SingleSurvey.Controls;
+using SingleSurveyLib;
+using Xunit;
+
+namespace Parts.Tests.SingleSurvey
+{
+    public class LineListTests
+    {
+        /// <summary>A recorded line of n soundings (every fifth marked) northwards from 30°N 120°E, written as the window writes it.</summary>
+        internal static void RecordLine(string name, int n)
+        {
+            SingleSurveyLineManager manager = new SingleSurveyLineManager();
+            Assert.True(manager.AddSurveyLine(name));
+            DateTime start = DateTime.Today.AddHours(8);
+            for (int i = 0; i < n; i++)
+            {
+                SingleRecord record = new SingleRecord
+                {
+                    Time = start.AddSeconds(i),
+                    SampleB = 30.0 + i * 0.00005,
+                    SampleL = 120.0,
+                    SampleNorth = 3320000 + i * 5.5,
+                    SampleEast = 500000,
+                    SampleDepthH = 12 + 0.1 * i,
+                    SampleQuality = i % 5 == 0 ? SingleRecord.DepthQuality.Mark : SingleRecord.DepthQuality.None
+                };
+                Assert.True(manager.AddRecord(record));
+            }
+            manager.EndLine();
+        }
+
+        private static SurveyFilesFrm OpenList(SurveyWindow window)
+        {
+            window.Form.GetType().GetMethod("toolStripButtonSurveyLine_Click", global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance)
+                .Invoke(window.Form, new object[] { window.Form, EventArgs.Empty });
+            Application.DoEvents();
+            return Application.OpenForms.OfType<SurveyFilesFrm>().Single();
+        }
+
+        [Fact]
+        public void HiddenLinesStayHiddenWhenTheLinesAreReadAgain()
+        {
+            using (SurveyWindow window = new SurveyWindow(task => { }))
+            {
+                RecordLine("A", 10);
+                RecordLine("B", 10);
+                SingleSurveyLineManager shown = SurveyWindow.Field<SingleSurveyLineManager>(window.Form, "surveyLineManager");
+                shown.LoadRecordData();
+                SurveyFilesFrm list = OpenList(window);
+                ListView items = SurveyWindow.Field<ListView>(list, "lvFiles");
+                Assert.Equal(new[] { "A", "B" }, items.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t));
+                items.Items.Cast<ListViewItem>().Single(i => i.Text == "A").Checked = true;
+                SurveyWindow.Field<Button>(list, "btnHideAllLine").PerformClick();
+
+                SingleSurveyLineManager reread = new SingleSurveyLineManager();
+                reread.LoadRecordData();
+                Assert.False(reread.SurveyLines.Single(l => l.FileName == "A").bShow);
+                Assert.True(reread.SurveyLines.Single(l => l.FileName == "B").bShow);
+                list.Close();
+            }
+        }
+
+        [Fact]
+        public void TheTextExportWritesTheChosenColumnsOfEachLine()
+        {
+            using (SurveyWindow window = new SurveyWindow(task => { }))
+            {
+                RecordLine("A", 10);
+                string folder = window.Project.Folder.File("out");
+                Directory.CreateDirectory(folder);
+                using (SurveysExportFrm export = new SurveysExportFrm(new[] { "A" }))
+                {
+                    export.Show();
+                    Application.DoEvents();
+                    ListBox all = SurveyWindow.Field<ListBox>(export, "lstAtt");
+                    ListBox chosen = SurveyWindow.Field<ListBox>(export, "lstAttIndex");
+                    foreach (string column in new[] { "North", "Depth H" })
+                        chosen.Items.Add(all.Items.Cast<object>().Single(i => i.ToString() == column));
+                    SurveyWindow.Field<CheckBox>(export, "chkOneFile").Checked = false;
+                    SurveyWindow.Field<CheckBox>(export, "chkOnlyMark").Checked = false;
+                    SurveyWindow.Field<TextBox>(export, "txtSavePath").Text = folder;
+                    Dialogs.AnswerMessageBox(DialogResult.OK);
+                    SurveyWindow.Field<Button>(export, "btnExport").PerformClick();
+                    string file = Path.Combine(folder, "A.txt");
+                    Assert.True(UiDriver.WaitFor(() => File.Exists(file) && File.ReadAllLines(file).Length == 11, 20000));
+                    string[] lines = File.ReadAllLines(file);
+                    Assert.Equal("North,Depth H", lines[0]);
+                    Assert.Equal("3320000.000,12.000", lines[1]);
+                    Assert.Equal("3320049.500,12.900", lines[10]);
+                }
+            }
+        }
+    }
+}
