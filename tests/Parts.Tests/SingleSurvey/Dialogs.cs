@@ -5,7 +5,7 @@ namespace Parts.Tests.SingleSurvey
 {
     /// <summary>
     /// Answers the next window a job opens (a name dialog, a message box) once it shows: the answer runs on
-    /// it and it closes with the result. The watch gives up after 20 s, so it can't answer a later test's
+    /// it and it closes with the result (with None the answer closes it itself). The watch gives up after 20 s, so it can't answer a later test's
     /// window.
     /// </summary>
     internal static class Dialogs
@@ -30,7 +30,7 @@ namespace Parts.Tests.SingleSurvey
                         timer.Dispose();
                         if (answer != null)
                             answer(form);
-                        if (!form.IsDisposed && form.Visible)
+                        if (result != DialogResult.None && !form.IsDisposed && form.Visible)
                         {
                             form.DialogResult = result;
                             form.Close();
@@ -45,6 +45,26 @@ namespace Parts.Tests.SingleSurvey
         public static void AnswerMessageBox(DialogResult result)
         {
             Answer(f => f.GetType().Name.Contains("MessageBox"), null, result);
+        }
+
+        /// <summary>Answers every message box with result until disposed (a job that shows several).</summary>
+        public static IDisposable AnswerMessageBoxes(DialogResult result)
+        {
+            Timer timer = new Timer { Interval = 30 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form.GetType().Name.Contains("MessageBox") && form.Visible)
+                    {
+                        form.DialogResult = result;
+                        form.Close();
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
         }
     }
 }

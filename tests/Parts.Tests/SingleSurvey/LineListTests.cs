@@ -96,5 +96,43 @@ namespace Parts.Tests.SingleSurvey
                 }
             }
         }
+
+        /// <summary>Gives the next file dialog (Mono's own dialog window) a file name and saves.</summary>
+        internal static void AnswerSaveDialog(string file)
+        {
+            Dialogs.Answer(f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm", dialog =>
+            {
+                dialog.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).OrderBy(c => c.Top).First().Text = file;
+                Button save = dialog.Controls.OfType<Button>().First(b => b.Text == "Save");
+                dialog.BeginInvoke(new MethodInvoker(save.PerformClick));
+            }, DialogResult.None);
+        }
+
+        [Fact]
+        public void TheDxfExportDrawsEachLineAsAPolylineInPlaneCoordinates()
+        {
+            using (SurveyWindow window = new SurveyWindow(task => { }))
+            {
+                RecordLine("A", 10);
+                string dxf = window.Project.Folder.File("lines.dxf");
+                using (Dialogs.AnswerMessageBoxes(DialogResult.OK))
+                using (SurveyDXFExport export = new SurveyDXFExport(new[] { "A" }))
+                {
+                    export.Show();
+                    Application.DoEvents();
+                    SurveyWindow.Field<CheckBox>(export, "checkBox2").Checked = true;
+                    AnswerSaveDialog(dxf);
+                    SurveyWindow.Field<Button>(export, "button1").PerformClick();
+                }
+                // 006's writer writes its entity names and group codes from a hidden table (blank
+                // lines); the polyline's own name and its vertices' plane coordinates are its own.
+                string[] text = File.ReadAllLines(dxf);
+                Assert.Single(text, l => l == "LWPOLYLINE");
+                double north = 0, east = 0;
+                HiMaxSys.CurrentCoord.BLtoxy(30.0 + 9 * 0.00005, 120.0, ref north, ref east);
+                int at = Array.IndexOf(text, "LWPOLYLINE");
+                Assert.True(text.Contains(north.ToString("0.000000")), north.ToString("0.000000") + " in " + string.Join("|", text.Skip(at).Take(60)));
+            }
+        }
     }
 }
