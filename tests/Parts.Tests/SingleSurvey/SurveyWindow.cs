@@ -30,7 +30,7 @@ namespace Parts.Tests.SingleSurvey
         public SingleSurveyInfo Survey;
         public bool? DogEnabled;
 
-        public SurveyWindow(Action<HCollector.FunctionClass.HiMaxTask> setup = null, bool plugDongle = true)
+        public SurveyWindow(Action<HCollector.FunctionClass.HiMaxTask> setup = null, Action<SingleDisplayConfig> settings = null, bool plugDongle = true)
         {
             if (setup != null)
                 setup(Project.Task);
@@ -40,6 +40,8 @@ namespace Parts.Tests.SingleSurvey
             Project.Task.BoatShape.ContourName = @"..\Template\DefaultShip.nmx";
             SingleDisplayConfig config = new SingleDisplayConfig();
             config.displayFilePath = display.File("DisplayConfig.ini");
+            if (settings != null)
+                settings(config);
             HiMaxSys.CurrentDisplayConfig = config;
             Host = new Form { ClientSize = new Size(1000, 700), StartPosition = FormStartPosition.Manual, Location = new Point(0, 0) };
             DockPanel dock = new DockPanel { Dock = DockStyle.Fill, Theme = new DockPanelTheme(), DocumentStyle = DocumentStyle.DockingWindow };
