@@ -5,7 +5,7 @@ namespace IntelligentProcess
 	/// </summary>
     public enum EnumFilterWay : byte
     {
-        Medianfilter=0x00,       // 中值滤波法
+        Median=0x00,       // 中值滤波法
         WeightAverage = 0x01,       // 基于距离倒数的加权法
         /// <summary>
         /// The numeric values are stored as bytes, so keep them stable and in step with

@@ -2,6 +2,7 @@ using HCollector.DataSturct;
 using HCollector.FunctionClass;
 using IntelligentProcess.Controls;
 using IntelligentProcess.DataStruct;
+using IntelligentProcess.ProcessTools;
 using ResultView;
 using SCollector.FunctionClass;
 using System;
@@ -67,11 +68,10 @@ namespace IntelligentProcess
 
             if (fileNamePath.Length != 0)
             {
-                // The in-memory configuration is written first and then read back from the project
-                // folder file. The displayed and used settings therefore always come from that
-                // file.
+                // The settings are read from the project folder file (the defaults where it has
+                // none) and written back, so the file exists and holds what is displayed and used.
+                intellCfg = IntelligentConfig.ReadXML(fileNamePath + @"\" + Properties.Resources.ConfigPath + ".xml");
                 IntelligentConfig.WriteXML(intellCfg);
-                intellCfg = IntelligentConfig.ReadXML(fileNamePath + @"\" + Properties.Resources.QTdITtsJYW() + ".xml");
 
                 UpdateDataGridView(intellCfg, textBox_name);
 
@@ -523,7 +523,7 @@ namespace IntelligentProcess
         }
 
         /// <summary>
-        /// The result folder path is joined to the file name without a separator, both here and in
+        /// The result folder path ends with a separator; the file name is joined to it here and in
         /// WriteResultFile.
         /// </summary>
         SamplingClassIntell GetFileType(string filepath, string filename)
@@ -533,7 +533,7 @@ namespace IntelligentProcess
             FileAttribute fileAttribute = new FileAttribute();
 
             string Surveydatapath = fileNamePath + @"\测量数据";
-            string Resultdatapath = fileNamePath + @"\成果";
+            string Resultdatapath = fileNamePath + @"\成果\";
 
             collectionClass = new SamplingClassIntell(Surveydatapath, Resultdatapath);
 

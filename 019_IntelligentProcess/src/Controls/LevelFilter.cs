@@ -22,6 +22,15 @@ namespace IntelligentProcess.Controls
         }
 
         /// <summary>
+        /// 以给定参数打开设置窗口（编辑其副本）
+        /// </summary>
+        public LevelFilter(FilterConfig filterConfig)
+            : this()
+        {
+            this.filterConfig = filterConfig;
+        }
+
+        /// <summary>
         /// Shared by both lists; the sender's Name picks which setting to write. Renaming either
         /// combo box in the designer silently stops that setting from updating.
         /// </summary>

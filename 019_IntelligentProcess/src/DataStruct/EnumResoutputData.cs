@@ -8,7 +8,7 @@ namespace IntelligentProcess.DataStruct
         /// <summary>
         /// 水深
         /// </summary>
-        DataHeight = 0,
+        DataAll = 0,
         /// <summary>
         /// 潮高
         /// </summary>

@@ -8,7 +8,7 @@ namespace IntelligentProcess.DataStruct
         /// <summary>
         /// DAT格式
         /// </summary>
-        CASS = 0x00,
+        TXT = 0x00,
         /// <summary>
         /// XYZ格式
         /// </summary>

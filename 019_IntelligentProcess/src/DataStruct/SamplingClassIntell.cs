@@ -1,11 +1,9 @@
-using Collector.ToolClass;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using HCollector.FunctionClass;
 using HCollector.DataSturct;
-using HCollector.DataSturct.Expand;
 
 namespace IntelligentProcess.DataStruct
 {
@@ -174,8 +172,8 @@ namespace IntelligentProcess.DataStruct
             temp.DepthData.Depth_Edit[0] = recordData.SampleDepthH;
             // Bit 3 (value 8) marks the high-frequency depth as poor, so Quality becomes 0. Bit 0
             // (value 1) marks it as valid.
-            temp.DepthData.Quality[0] = (recordData.SampleQuality & 8) > 0 ? 0 : 1;
-            temp.DepthData.Valid[0] = (recordData.SampleQuality & 1) > 0 ? 1 : 0;
+            temp.DepthData.Quality[0] = ((int)recordData.SampleQuality & 8) > 0 ? 0 : 1;
+            temp.DepthData.Valid[0] = ((int)recordData.SampleQuality & 1) > 0 ? 1 : 0;
 
 
             temp.DepthData.Depth[1] = recordData.SampleDepthL;
@@ -183,8 +181,8 @@ namespace IntelligentProcess.DataStruct
             temp.DepthData.Depth_Edit[1] = recordData.SampleDepthL;
             // Low frequency uses bit 4 (value 16) for quality and bit 1 (value 2) for validity.
             // For example, SampleQuality 0x0B gives high quality 0, high valid 1 and low valid 1.
-            temp.DepthData.Quality[1] = (recordData.SampleQuality & 16) > 0 ? 0 : 1;
-            temp.DepthData.Valid[1] = (recordData.SampleQuality & 2) > 0 ? 1 : 0;
+            temp.DepthData.Quality[1] = ((int)recordData.SampleQuality & 16) > 0 ? 0 : 1;
+            temp.DepthData.Valid[1] = ((int)recordData.SampleQuality & 2) > 0 ? 1 : 0;
             
             return temp;
         }

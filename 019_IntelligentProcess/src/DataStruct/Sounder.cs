@@ -86,6 +86,17 @@ namespace IntelligentProcess.DataStruct
         }
 
         /// <summary>
+        /// 读取声速文件（文本：首行文件头，其后每行“深度 声速”），并生成修正向量
+        /// </summary>
+        public bool ReadFile(string path)
+        {
+            tableVelocity.Clear();
+            info = null;
+            soundervelocity(path, SVPType.HypackVEL);
+            return getCorrectInf(tableVelocity);
+        }
+
+        /// <summary>
         /// /得到修正向量
         /// </summary>
         /// <param name="tableVelocity"></param>

@@ -10,9 +10,9 @@ namespace IntelligentProcess.ProcessTools
     /// Thins a survey track in place by setting IsSampled on each point; the list order is kept and
     /// nothing is removed.
     /// </summary>
-    class SampleTools
+    class InitialFromFile
     {
-        public void SampleByDistance(double o, List<ProcessData> ab)
+        public void DistenceSampleFrame(double o, List<ProcessData> ab)
         {
             // Lists of zero or one point are left untouched, so their IsSampled flags keep
             // whatever value they had.
@@ -56,7 +56,7 @@ namespace IntelligentProcess.ProcessTools
         /// A point is kept once its time is at least o seconds after the last kept point. For
         /// example, with o = 2, points at 0, 1.5, 2.1 and 3 s keep 0 and 2.1.
         /// </summary>
-        public void SampleByTime(double o, List<ProcessData> ab)
+        public void TimeSampleFrame(double o, List<ProcessData> ab)
         {
             int ac = ab.Count;
             //正序一定要写>1否则不行
@@ -95,7 +95,7 @@ namespace IntelligentProcess.ProcessTools
         /// <param name="o">距离间隔</param>
         /// <param name="ab">采样方式：0最深点，1最浅点</param>
         /// <param name="ac">数据列表</param>
-        public void SampleByExtremeDepth(double o, int ab, List<ProcessData> ac)
+        public void MaxOrMinDepthFrame(double o, int ab, List<ProcessData> ac)
         {
             int ad = ac.Count;
             //正序一定要写>1否则不行
