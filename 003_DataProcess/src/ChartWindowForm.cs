@@ -105,7 +105,7 @@ namespace DataProcess
 			mapManager = new Mariner.MapManager();
 			chartViewerLayer = null;
 			proMapLayer = null;
-            azimuthOffset = HCollector.DataSturct.HiMaxSys.CurrentCoord.AzimuthOffset();
+            azimuthOffset = HCollector.DataSturct.HiMaxSys.CurrentCoord.ChangeUnEvenCoord();
 			// Invoke needs a window handle. If the form's handle is not yet created, the layers
 			// are never built on the UI thread, and chartViewerLayer and proMapLayer stay null for
 			// the rest of this method.
@@ -161,10 +161,10 @@ namespace DataProcess
             else
                 chartViewerLayer.LanguageMode = Collector.Language.英文;
 
-            if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == HCollector.DataSturct.NorthType.航迹向上)
+            if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == HCollector.DataSturct.NorthType.HeadUp)
             {
                 // The azimuth offset is in degrees and is turned into radians; e.g. 90 gives π/2.
-                chartViewerLayer.NorthOffset = ((HCollector.DataSturct.HiMaxSys.CurrentCoord).AzimuthOffset()) / 180 * Math.PI;
+                chartViewerLayer.NorthOffset = ((HCollector.DataSturct.HiMaxSys.CurrentCoord).ChangeUnEvenCoord()) / 180 * Math.PI;
             }
 
             Mariner.ParamGather allParams = new Mariner.ParamGather(false);
@@ -204,7 +204,7 @@ namespace DataProcess
             this.chartLayersViewer.CoordinateLayer.MinScale = 2;
 
             double offset = 0;
-            if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == HCollector.DataSturct.NorthType.航迹向上)
+            if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == HCollector.DataSturct.NorthType.HeadUp)
                 offset = azimuthOffset / 180 * Math.PI;
 
             Collector.PointXY p = chartLayersViewer.CoordinateLayer.ScreenToCoord(chartLayersViewer.ClientCenter);

@@ -1,3 +1,4 @@
+using static DataProcess.ProcessHelpers;
 namespace DataProcess
 {
     using System;

@@ -1,10 +1,10 @@
+using static DataProcess.ProcessHelpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using SonarDataStruct;
 using HCollector.DataSturct;
 using QUADATIA.TalsaTec.SounderCollection;
 
@@ -42,7 +42,7 @@ namespace DataProcess
                 }
             }
 
-            if (GetSchemeColorName(SounderConfig.ColorSet) == ColorScheme.ColorMode.颜色1)
+            if (GetSchemeColorName(SounderConfig.ColorSet) == ColorScheme.ColorMode.Colors2)
             {
                 SetWaveColorList(depthDrawer, CreateColorGradient());
             }

@@ -1,3 +1,4 @@
+using static DataProcess.ProcessHelpers;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

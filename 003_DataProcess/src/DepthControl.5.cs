@@ -1,3 +1,4 @@
+using static DataProcess.ProcessHelpers;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -49,7 +50,7 @@ namespace DataProcess
                     }
                 }
 
-                ProcessData pointData = FindDataAtPoint(GetMouseLocation(e));
+                ProcessData pointData = TrackHoverPoint(GetMouseLocation(e));
                 if ((mouseMoveHandler != null) && (pointData != null))
                     InvokeMouseMove(mouseMoveHandler, dwDepth, pointData, selectedIndex);
 
@@ -111,13 +112,13 @@ namespace DataProcess
                     processDataList[selectedIndex].DepthData.Depth_Edit[0] = PointToDepth(GetMouseLocation(e));
                     // Each edit is applied right away so the list view refreshed by InvalitListE
                     // shows the new depth.
-                    ApplyDepthEdit(selectedIndex, 0);
+                    SmoothEditedDepth(selectedIndex, 0);
                     InvalitListE();
                 }
                 else if (editModel == SamplingEditModel.MoveLowDepth)
                 {
                     processDataList[selectedIndex].DepthData.Depth_Edit[1] = PointToDepth(GetMouseLocation(e));
-                    ApplyDepthEdit(selectedIndex, 1);
+                    SmoothEditedDepth(selectedIndex, 1);
                     InvalitListE();
                 }
             }

@@ -1,8 +1,8 @@
+using static DataProcess.ProcessHelpers;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using SurveyLib;
-using HCollector.Processor.Echogram;
 using System.Drawing.Drawing2D;
 using System.Drawing;
 

@@ -1,10 +1,10 @@
+using static DataProcess.ProcessHelpers;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using QUADATIA.TalsaTec.WindowAPI;
 using QUADATIA.TalsaTec.SounderCollection;
 using HCollector.DataSturct;
 namespace DataProcess
@@ -308,7 +308,7 @@ namespace DataProcess
                 Color.Red
             });
 
-            depthDrawer.MouseDown += new MouseEventHandler(OnDepthMouseDown);
+            depthDrawer.MouseDown += new MouseEventHandler(pictureBox1_MouseDown);
 
             depthDrawer.MouseMove += new MouseEventHandler(OnDepthMouseMove);
 

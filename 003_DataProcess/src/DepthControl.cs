@@ -1,3 +1,4 @@
+using static DataProcess.ProcessHelpers;
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -87,11 +88,11 @@ namespace DataProcess
         {
             get
             {
-                return depthDrawer.DepthModle;
+                return depthDrawer.Depth_Model;
             }
             set
             {
-                depthDrawer.DepthModle = value;
+                depthDrawer.Depth_Model = value;
             }
         }
         private SamplingEditModel editMode;
@@ -158,14 +159,14 @@ namespace DataProcess
         [System.ComponentModel.Browsable(false)]
         public Range RulerRange
         {
-            get { return depthDrawer.Range; }
+            get { return depthDrawer.RulerRange; }
             set
             {
                 // The range is accepted only if it starts below 2000 and spans more than 1.
                 // Otherwise the current range is kept.
                 if (value.Min < 2000 && value.Max - value.Min > 1)
                 {
-                    depthDrawer.Range = value;
+                    depthDrawer.RulerRange = value;
                 }
             }
         }
@@ -209,7 +210,7 @@ namespace DataProcess
             for (int i = 0; i < wdlist.Length; i++)
             {
                 // Any type other than HighData is filed as low-frequency data.
-                if (wdlist[i].DataType == WaveDataType.HighData)
+                if (wdlist[i].DataType == WaveDataType.High)
                     m_WaveDataH.Add(wdlist[i]);
                 else
                     m_WaveDataL.Add(wdlist[i]);
@@ -283,7 +284,7 @@ namespace DataProcess
                 // The span is never less than 5. A flat survey at depth 3 gives a range of 3 to 8.
                 if (range.Max - range.Min < 5)
                     range.Max = range.Min + 5;
-                depthDrawer.Range = range;
+                depthDrawer.RulerRange = range;
                 baseRange = range;
                 // This goes through the T_Scale setter, so it only takes effect when the result
                 // lies inside that setter's bounds. At a 100 ms step it gives 0.25. At a zero step

@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
 using SurveyLib;
-using SingleSurveyLib;
-using Coord;
-using ChartDB;
 
 
 namespace DataProcess

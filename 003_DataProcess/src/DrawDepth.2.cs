@@ -6,11 +6,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
 using HCollector.DataSturct;
-using Dranotro.BaseCommon;
 using QUADATIA.TalsaTec.SounderCollection;
-using ChartDB.DBLib;
-using ChartDB;
-using QUADATIA.TalsaTec.SounderDataIO;
 
 namespace DataProcess
 {
@@ -241,7 +237,7 @@ namespace DataProcess
             }
             else
             {
-                oTomvabRdI(hdc);
+                DrawScaleBitmap(hdc);
                 DrawMapBitmap(hdc);
                 DrawLayerBitmap(hdc);
             }
@@ -406,7 +402,7 @@ namespace DataProcess
         {
             // The content is rebuilt in the memory DC first and then copied to the screen, so the
             // window never shows a half-drawn layer.
-            lr2maigUht();
+            UpdateResultPoint();
             PaintContent(cacheBitmap);
             DrawLayerBitmap(hdc);
         }

@@ -1,10 +1,10 @@
+using static DataProcess.ProcessHelpers;
 using HCollector.DataSturct;
+using CollectorSampleQuality = HCollector.DataSturct.SingleRecord.DepthQuality;
 using System;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using WindowAPI;
-using QUADATIA.TalsaTec.CommonConfig;
 using QUADATIA.TalsaTec.SounderCollection;
 
 namespace DataProcess
@@ -246,20 +246,20 @@ namespace DataProcess
             switch (editMode)
             {
                 case SamplingEditModel.Nothing:
-                    DrawDepthCurve(dc, 0, baseColor);
-                    DrawDepthCurve(dc, 1, bTuamENiEB);
+                    DrawEditedTrack(dc, 0, baseColor);
+                    DrawEditedTrack(dc, 1, bTuamENiEB);
                     break;
                 case SamplingEditModel.MoveLowDepth:
-                    DrawDepthCurve(dc, 1, bTuamENiEB);
+                    DrawEditedTrack(dc, 1, bTuamENiEB);
                     break;
                 case SamplingEditModel.MoveHightDepth:
-                    DrawDepthCurve(dc, 0, baseColor);
+                    DrawEditedTrack(dc, 0, baseColor);
                     break;
                 case SamplingEditModel.MoveAutoDepth:
                     break;
                 case SamplingEditModel.AddSamplline:
-                    DrawDepthCurve(dc, 0, baseColor);
-                    DrawDepthCurve(dc, 1, bTuamENiEB);
+                    DrawEditedTrack(dc, 0, baseColor);
+                    DrawEditedTrack(dc, 1, bTuamENiEB);
                     break;
             }
             PaintDepthMarkers(dc);

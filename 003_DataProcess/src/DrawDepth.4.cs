@@ -23,8 +23,8 @@ namespace DataProcess
                 return;
             }
             POINTAPI point;
-            IntPtr _hpen = GDI.CreatePen((int)PenStyle.PS_SOLID, 1, GDI.RGB(gridColor.R, gridColor.G, gridColor.B));
-            IntPtr LasthPen = GDI.SelectObject(hdc, _hpen);
+            int _hpen = GDI.CreatePen((int)PenStyles.PS_SOLID, 1, GDI.RGB(gridColor.R, gridColor.G, gridColor.B));
+            int LasthPen = GDI.SelectObject(hdc, _hpen);
             point = new POINTAPI();
             for (int j = 0; j < lineCount; j++)
             {
@@ -42,7 +42,7 @@ namespace DataProcess
                 return;
             }
 
-            _hpen = GDI.CreatePen((int)PenStyle.PS_SOLID, 1, GDI.RGB(255, 165, 0));
+            _hpen = GDI.CreatePen((int)PenStyles.PS_SOLID, 1, GDI.RGB(255, 165, 0));
             LasthPen = GDI.SelectObject(hdc, _hpen);
             point = new POINTAPI();
             for (int k = 0; k < lineCount; k++)
@@ -69,8 +69,8 @@ namespace DataProcess
             {
                 return;
             }
-            IntPtr _hpen;
-            IntPtr LasthPen;
+            int _hpen;
+            int LasthPen;
             POINTAPI point;
             point = new POINTAPI();
             bool singleMode = HiMaxSys.SoftwareType == HiMaxType.BD;
@@ -80,7 +80,7 @@ namespace DataProcess
             }
             else
             {
-                _hpen = GDI.CreatePen((int)PenStyle.PS_SOLID, linewidth, GDI.RGB(penetrativeColor.R, penetrativeColor.G, penetrativeColor.B));
+                _hpen = GDI.CreatePen((int)PenStyles.PS_SOLID, linewidth, GDI.RGB(penetrativeColor.R, penetrativeColor.G, penetrativeColor.B));
                 LasthPen = GDI.SelectObject(hdc, _hpen);
                 GDI.MoveToEx(hdc, depthPoints[0].OrgionalPos[index].X, depthPoints[0].OrgionalPos[index].Y, ref point);
                 GDI.SelectObject(hdc, LasthPen);
@@ -120,7 +120,7 @@ namespace DataProcess
                 {
                     gpsColor = GDI.RGB(127, 255, 0);
                 }
-                int penStyle = interTime.TotalMilliseconds >= 2000 ? (int)PenStyle.PS_DASH : (int)PenStyle.PS_SOLID;
+                int penStyle = interTime.TotalMilliseconds >= 2000 ? (int)PenStyles.PS_DASH : (int)PenStyles.PS_SOLID;
                 _hpen = GDI.CreatePen(penStyle, linewidth, gpsColor);
                 LasthPen = GDI.SelectObject(hdc, _hpen);
                 GDI.LineTo(hdc, depthPoints[i].OrgionalPos[index].X, depthPoints[i].OrgionalPos[index].Y);
@@ -144,8 +144,8 @@ namespace DataProcess
             {
                 return;
             }
-            IntPtr _hpen = new IntPtr();
-            IntPtr LasthPen = new IntPtr();
+            int _hpen = 0;
+            int LasthPen = 0;
             POINTAPI point;
             Point P11 = new Point();
             Point P22 = new Point();
@@ -185,15 +185,15 @@ namespace DataProcess
                 {
                     brushColor = GDI.RGB(127, 255, 0);
                 }
-                IntPtr hbrush = GDI.CreateSolidBrush(brushColor);
-                IntPtr LastBrush = GDI.SelectObject(hdc, hbrush);
+                int hbrush = GDI.CreateSolidBrush(brushColor);
+                int LastBrush = GDI.SelectObject(hdc, hbrush);
                 GDI.Ellipse(hdc, P11.X, P11.Y, P22.X, P22.Y);
                 GDI.SelectObject(hdc, LastBrush);
                 GDI.DeleteObject(hbrush);
             }
 
             point = new POINTAPI();
-            _hpen = GDI.CreatePen((int)PenStyle.PS_SOLID, 1, GDI.RGB(lineColor.R, lineColor.G, lineColor.B));
+            _hpen = GDI.CreatePen((int)PenStyles.PS_SOLID, 1, GDI.RGB(lineColor.R, lineColor.G, lineColor.B));
             LasthPen = GDI.SelectObject(hdc, _hpen);
             GDI.MoveToEx(hdc, depthPoints[0].EditPos[index].X, depthPoints[0].EditPos[index].Y, ref point);
             for (int j = 1; j < count; j++)

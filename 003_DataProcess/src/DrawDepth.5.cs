@@ -1,3 +1,4 @@
+using static DataProcess.ProcessHelpers;
 using System;
 using System.Linq;
 using System.Windows.Forms;

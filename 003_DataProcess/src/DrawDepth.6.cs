@@ -1,3 +1,4 @@
+using static DataProcess.ProcessHelpers;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -84,7 +85,7 @@ namespace DataProcess
             double stepPixels = 0d;
             int subdivisions = 1;
 
-            if (autoStep)
+            if (m_AutoRulerScale)
             {
                 currentValue = ComputeTickStep(range, (int)RoundValue(range / 10d));
                 stepPixels = currentValue * pixelsPerUnit;

@@ -1,8 +1,7 @@
+using static DataProcess.ProcessHelpers;
 using System;
 using System.Drawing;
 using HCollector.DataSturct;
-using HciCoreLib;
-using QUADATIA.TalsaTec.Collector;
 using QUADATIA.TalsaTec.SounderCollection;
 using System.Windows.Forms;
 using ControlLib;
@@ -103,7 +102,7 @@ namespace DataProcess
                         }
 
                         Color c = GetPaletteColor(data.Hardness);
-                        if (GetColorMode(SounderConfig.ColorSet) == ColorScheme.ColorMode.Partition)
+                        if (GetColorMode(SounderConfig.ColorSet) == ColorScheme.ColorMode.GradientColor)
                         {
                             c = Color4Hardness(data.Hardness);
                         }
@@ -161,7 +160,7 @@ namespace DataProcess
                         }
 
                         Color c = GetPaletteColor(data.Hardness);
-                        if (GetColorMode(SounderConfig.ColorSet) == ColorScheme.ColorMode.Partition)
+                        if (GetColorMode(SounderConfig.ColorSet) == ColorScheme.ColorMode.GradientColor)
                         {
                             c = Color4Hardness(data.Hardness);
                         }
@@ -226,7 +225,7 @@ namespace DataProcess
                     }
 
                     Color c = GetPaletteColor(data.Hardness);
-                    if (GetColorMode(SounderConfig.ColorSet) == ColorScheme.ColorMode.Partition)
+                    if (GetColorMode(SounderConfig.ColorSet) == ColorScheme.ColorMode.GradientColor)
                     {
                         c = Color4Hardness(data.Hardness);
                     }

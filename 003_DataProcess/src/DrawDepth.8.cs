@@ -1,3 +1,4 @@
+using static DataProcess.ProcessHelpers;
 using System;
 using System.Drawing;
 using System.Collections.Generic;
@@ -6,8 +7,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Crom.Controls;
 using WindowsAPI;
-using QUADATIA.TalsaTec.SurveyLib;
-using QUADATIA.TalsaTec.ChartDataBase;
 using QUADATIA.TalsaTec.SounderCollection;
 
 namespace DataProcess
@@ -305,7 +304,6 @@ namespace DataProcess
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void FlushTrace()
         {
-            SharedRuntime.StartupGuard.WarmUp();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static System.Drawing.Color GetWhiteColor()

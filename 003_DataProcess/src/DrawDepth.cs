@@ -4,18 +4,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using QUADATIA.TalsaTec.WinApi;
-using QUADATIA.TalsaTec.ChartDataBase;
 using System.ComponentModel;
 using System.Threading;
-using QUADATIA.TalsaTec.ControlLib;
-using HCollector.HiMax.DataBase;
-using QUADATIA.TalsaTec.CoordLib;
-using QUADATIA.TalsaTec.Map.MapPrimitives;
-using QUADATIA.TalsaTec.MapLib;
-using QUADATIA.TalsaTec.SurveyLib.ProcessData;
-using QUADATIA.TalsaTec.SurveyLib.Sounding;
-using QUADATIA.TalsaTec.SurveyLib;
 using QUADATIA.TalsaTec.SounderCollection;
 
 namespace DataProcess
@@ -332,7 +322,7 @@ namespace DataProcess
             }
         }
 
-        private DepthModel depthModel = DepthModel.Merge;
+        private DepthModel depthModel = DepthModel.DoubleModel;
 
         /// <summary>
         /// 布局模式
@@ -350,7 +340,7 @@ namespace DataProcess
             }
         }
 
-        private SamplingEditModel editMode = SamplingEditModel.None;
+        private SamplingEditModel editMode = SamplingEditModel.Nothing;
         /// <summary>
         /// 编辑模式
         /// </summary>

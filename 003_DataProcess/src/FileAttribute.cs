@@ -23,9 +23,9 @@ namespace DataProcess
 
         public string SamplingFile;
 
-        public DepthModel DepthM;
+        public DataProcess.DepthModel DepthM;
 
-        public SmoothModel EditModel;
+        public DataProcess.SmoothModel EditModel;
 
         public FileAttribute()
         {

@@ -5,10 +5,9 @@ using System.Linq;
 using HCollector.FunctionClass;
 using SCollector;
 using SCollector.FunctionClass;
-using MapLib.CoordMeasure;
 using System.Runtime.InteropServices;
 using HCollector.DataSturct;
-using SCollector.DrawingProcess;
+using DataQuality = HCollector.DataSturct.SingleRecord.DepthQuality;
 
 namespace DataProcess
 {

@@ -1,3 +1,4 @@
+using static DataProcess.ProcessHelpers;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -68,7 +69,7 @@ namespace DataProcess
                 SetDepthData(depthControl, GetFilteredData((ProcessData[])GetProcessDataList(samplingcls), m_GPSConditions));
                 PushWaveData(depthControl, waveData);
             }
-            GBVEKdIINS();
+            ShowCurrentFileName();
 
             // The edit mode follows the add-line button. When it is checked, move-up is cleared
             // and the lower depth is edited. Otherwise move-up is checked and the upper depth is
@@ -180,7 +181,6 @@ namespace DataProcess
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void RunExternalInitializer()
         {
-            SharedRuntime.StartupGuard.WarmUp();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

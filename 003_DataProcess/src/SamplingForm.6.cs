@@ -325,7 +325,7 @@ namespace DataProcess
         /// </summary>
         internal static bool OpenBinaryFile(object binaryFile, object path, HCollector.FunctionClass.OpenMode mode)
         {
-            return ((HCollector.FunctionClass.CBinaryFile)binaryFile).Open((string)path, mode);
+            return ((HCollector.FunctionClass.SurveyFile)binaryFile).Open((string)path, mode);
         }
 
         /// <summary>
@@ -338,7 +338,7 @@ namespace DataProcess
 
         internal static void CloseBinaryFile(object binaryFile)
         {
-            ((HCollector.FunctionClass.CBinaryFile)binaryFile).Close();
+            ((HCollector.FunctionClass.SurveyFile)binaryFile).Close();
         }
 
         internal static bool IsWaveShown(object depthControl)
@@ -410,15 +410,6 @@ namespace DataProcess
         internal static void DisposeForm(object form, bool disposing)
         {
             ((SamplingForm)form).Dispose(disposing);
-        }
-
-        /// <summary>
-        /// The type handle is looked up from an integer metadata token. GetTypeFromHandle below
-        /// turns it into a Type.
-        /// </summary>
-        internal static RuntimeTypeHandle ResolveTypeHandle(int token)
-        {
-            return Metadata.MetadataResolver.GetTypeHandleByToken(token);
         }
 
         internal static Type GetTypeFromHandle(RuntimeTypeHandle handle)

@@ -67,7 +67,7 @@ namespace DataProcess
             this.statusZoneLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.statusScaleLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.statusCursorLabel = new System.Windows.Forms.ToolStripStatusLabel();
-            this.statusInfoLabel = new System.Windows.Forms.ToolStripStatusLabel();
+            this.sampleNorthLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.statusDepthLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.sampleEastLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.exportSplitButton = new System.Windows.Forms.ToolStripSplitButton();
@@ -410,7 +410,7 @@ namespace DataProcess
             this.statusZoneLabel,
             this.statusScaleLabel,
             this.statusCursorLabel,
-            this.statusInfoLabel,
+            this.sampleNorthLabel,
             this.statusDepthLabel,
             this.sampleEastLabel,
             this.exportSplitButton});
@@ -513,10 +513,10 @@ namespace DataProcess
             resources.ApplyResources(this.statusCursorLabel, GetResourceString(6312));
             this.statusCursorLabel.Name = GetResourceString(6312);
             // 
-            // statusInfoLabel
+            // sampleNorthLabel
             // 
-            resources.ApplyResources(this.statusInfoLabel, GetResourceString(6334));
-            this.statusInfoLabel.Name = GetResourceString(6334);
+            resources.ApplyResources(this.sampleNorthLabel, GetResourceString(6334));
+            this.sampleNorthLabel.Name = GetResourceString(6334);
             // 
             // statusDepthLabel
             // 

@@ -59,7 +59,7 @@ namespace DataProcess
 
         private ToolStripButton rangeFitButton;
 
-        private Panel toolPanel;
+        private Panel statusPanel;
 
         private StatusStrip statusBar;
 
@@ -403,7 +403,7 @@ namespace DataProcess
         /// </summary>
         public void btnSampling_Click()
         {
-            this.depthControl.AddSampling(this.samplingSet);
+            this.depthControl.SamplingDepth(this.samplingSet);
             this.samplingSet.IsSampling = true;
         }
     }

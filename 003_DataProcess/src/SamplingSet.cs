@@ -1,4 +1,3 @@
-using CoordLib;
 using HCollector.FunctionClass;
 using System;
 using System.Diagnostics.Contracts;
@@ -28,7 +27,7 @@ namespace DataProcess
         /// </summary>
         public SamplingSet()
         {
-            Model = SamplingModel.ByTime;
+            Model = SamplingModel.SetTime;
             SamplingInservel = 20;
             IsSampling = false;
         }
