@@ -4,12 +4,10 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using SounderData;
 using SounderCollection;
 using Collector;
 using ControlLib;
 using SurveyLib;
-using ChartDataBase;
 using Crom.Controls.Docking;
 
 

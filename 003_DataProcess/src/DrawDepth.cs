@@ -43,7 +43,7 @@ namespace DataProcess
         private Color lowColor;
         private Color highColor;
         private Color[] Palette;
-        private WaveData[] waveData;
+        private WaveData[] waveData = new WaveData[0];
         private int TimeOffset;
         private Rectangle BackMapBounds;
         private IntPtr DeviceContext;

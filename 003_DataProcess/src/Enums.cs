@@ -42,6 +42,10 @@ namespace DataProcess
         MoveLowDepth,
         MoveAutoDepthL,
         DeletMultiSampleline,
+        /// <summary>
+        /// Both frequencies' depths are edited (and smoothed) together.
+        /// </summary>
+        EditArea,
 
 
     }

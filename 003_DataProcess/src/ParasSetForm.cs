@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Threading;
 
 using HCollector;
-using HCollector.CollectData;
 using HCollector.FunctionClass;
 using HCollector.DataSturct;
 using Collector;

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using DataCorrect.Controls;
 using DataProcess.Properties;
 using HCollector.DataSturct;
-using HCollector.Collector;
 using Survey.Controls;
 using QUADATIA.TalsaTec.SounderCollection;
 using SCollector.FunctionClass;
@@ -246,7 +245,7 @@ namespace DataProcess
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetResourceString(int id)
+        internal static string GetResourceString(int id)
         {
             return Localization.StringTable.dRHk1O5SMl(id);
         }

@@ -547,7 +547,7 @@ namespace DataProcess
             ((ToolStripItem)item).DisplayStyle = value;
         }
 
-        internal static object GetFifthResource()
+        internal static Image GetFifthResource()
         {
             return Properties.Resources.GetFifthResource();
         }
@@ -562,17 +562,17 @@ namespace DataProcess
             ((ToolStripItem)item).Name = (string)name;
         }
 
-        internal static object GetSixthResource()
+        internal static Image GetSixthResource()
         {
             return Properties.Resources.GetSixthResource();
         }
 
-        internal static object GetSeventhResource()
+        internal static Image GetSeventhResource()
         {
             return Properties.Resources.GetSeventhResource();
         }
 
-        internal static object GetEighthResource()
+        internal static Image GetEighthResource()
         {
             return Properties.Resources.GetEighthResource();
         }
@@ -597,22 +597,22 @@ namespace DataProcess
             ((DepthControl)depthControl).Time_Instervl = value;
         }
 
-        internal static object GetNinthResource()
+        internal static Image GetNinthResource()
         {
             return Properties.Resources.GetNinthResource();
         }
 
-        internal static object GetTenthResource()
+        internal static Image GetTenthResource()
         {
             return Properties.Resources.GetTenthResource();
         }
 
-        internal static object GetEleventhResource()
+        internal static Image GetEleventhResource()
         {
             return Properties.Resources.GetEleventhResource();
         }
 
-        internal static object GetTwelfthResource()
+        internal static Image GetTwelfthResource()
         {
             return Properties.Resources.GetTwelfthResource();
         }
@@ -622,22 +622,22 @@ namespace DataProcess
             ((ToolStripButton)button).CheckedChanged += (EventHandler)handler;
         }
 
-        internal static object GetThirteenthResource()
+        internal static Image GetThirteenthResource()
         {
             return Properties.Resources.GetThirteenthResource();
         }
 
-        internal static object GetFourteenthResource()
+        internal static Image GetFourteenthResource()
         {
             return Properties.Resources.GetFourteenthResource();
         }
 
-        internal static object GetFifteenthResource()
+        internal static Image GetFifteenthResource()
         {
             return Properties.Resources.GetFifteenthResource();
         }
 
-        internal static object GetSixteenthResource()
+        internal static Image GetSixteenthResource()
         {
             return Properties.Resources.GetSixteenthResource();
         }

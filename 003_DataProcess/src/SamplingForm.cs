@@ -5,17 +5,9 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using DataProcess.Controls;
-using DataProcess.Sampling;
 using HCollector.DataSturct;
-using QUADATIA.WinUtil;
-using QUADATIA.Globals;
 using QUADATIA.TalsaTec.SounderDataIO;
-using QUADATIA.WinUtil.Forms;
-using DataProcess.Sampling.Profile;
-using QUADATIA.WinUtil.Windows;
 using ControlLib;
-using SurveyLib.SpSurvey;
-using SurveyLib.WarningClass;
 
 namespace DataProcess
 {
