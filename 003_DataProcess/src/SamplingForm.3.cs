@@ -253,13 +253,13 @@ namespace DataProcess
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
         {
-            // If the save prompt returns false, the close is cancelled. RaiseFormClosing runs
-            // either way, so listeners also see cancelled closes through e.Cancel.
+            // If the save prompt returns false, the close is cancelled. The base class raises
+            // Closing either way, so listeners also see cancelled closes through e.Cancel.
             if (!ConfirmAndSave())
             {
                 SetCancel(e, true);
             }
-            RaiseFormClosing(this, e);
+            base.OnClosing(e);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
