@@ -200,16 +200,16 @@ namespace DataProcess
                         OriginalData = (SingleRecord) CloneSingleRecord(pdlist[i].OriginalData),
                         PointName = pdlist[i].PointName
                     };
-                    // The input records are renumbered 0..n-1 to match the placeholder wave record
-                    // numbers.
-                    pdlist[i].OriginalData.RecordNumber = i;
+                    // The input records are renumbered 1..n, as recorded numbers run, to match the
+                    // placeholder wave record numbers.
+                    pdlist[i].OriginalData.RecordNumber = i + 1;
                     if (HiMaxSys.SoftwareType == HiMaxType.SingleFrequency)
                     {
                         WaveData wave = new WaveData();
                         SetWaveDepthOutput(wave, 0);
                         SetWaveGain(wave, 0);
                         SetWaveDepthValid(wave, true);
-                        SetWaveRecordNumber(wave, i);
+                        SetWaveRecordNumber(wave, i + 1);
                         wdlist[i] = wave;
                     }
                     else if (HiMaxSys.SoftwareType == HiMaxType.DualFrequency)
@@ -218,14 +218,14 @@ namespace DataProcess
                         SetWaveDepthOutput(highWave, 0);
                         SetWaveGain(highWave, 0);
                         SetWaveDepthValid(highWave, true);
-                        SetWaveRecordNumber(highWave, i);
+                        SetWaveRecordNumber(highWave, i + 1);
                         SetWaveDataType(highWave, WaveDataType.High);
                         wdlist[2 * i] = highWave;
                         WaveData lowWave = new WaveData();
                         SetWaveDepthOutput(lowWave, 0);
                         SetWaveGain(lowWave, 0);
                         SetWaveDepthValid(lowWave, true);
-                        SetWaveRecordNumber(lowWave, i);
+                        SetWaveRecordNumber(lowWave, i + 1);
                         SetWaveDataType(lowWave, WaveDataType.Low);
                         wdlist[(2 * i) + 1] = lowWave;
                     }

@@ -7,7 +7,7 @@ namespace Parts.Tests.DataProcess
     /// <summary>
     /// Survey lines recorded with the survey file writer (SurveyFile): soundings a second apart, 3 m north of
     /// each other from 3 300 000 N / 500 000 E, the high depth 10 to 14 m over and over (the low one 0.5 m deeper
-    /// on a dual-frequency line), a fix every second (one more after the last sounding) and attitude and heading readings with each sounding.
+    /// on a dual-frequency line), the soundings' own fix quality Single, a fix every second (one more after the last sounding) and attitude and heading readings with each sounding.
     /// </summary>
     internal static class SurveyData
     {
@@ -36,6 +36,7 @@ namespace Parts.Tests.DataProcess
                     SampleDepthL = dualFrequency ? 10.5 + i % 5 : 0,
                     SampleQuality = SingleRecord.DepthQuality.HighValid | (dualFrequency ? SingleRecord.DepthQuality.LowValid : 0),
                     RecordNumber = i + 1,
+                    GpsQuality = GPSInfo.GPSQuality.Single,
                 };
                 HiMaxSys.CurrentCoord.xytoBL(record.SampleNorth, record.SampleEast, ref record.SampleB, ref record.SampleL);
                 file.Write(record);
