@@ -369,6 +369,10 @@ namespace DataProcess
         {
             // This runs on a background thread, so it must not touch controls directly. It opens
             // every survey file once to read its start time, which can be slow for long lists.
+            // The sampling window lists the files on its own thread; when that has not begun yet,
+            // the list is loaded here (the loads take turns).
+            if (savSamClass.FileList.Length == 0)
+                savSamClass.LoadFileList();
             int m_count = savSamClass.FileList.Length;
             List<string[]> strInfoList = new List<string[]>();
 

@@ -112,7 +112,12 @@ namespace DataProcess
         /// <summary>
         /// 文件集合
         /// </summary>
-        public FileAttribute[] FileList => dataFileList.ToArray();
+        public FileAttribute[] FileList
+        {
+            // Read under the same lock as LoadFileList, so a list being loaded is never seen half done.
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+            get { return dataFileList.ToArray(); }
+        }
         #endregion
 
         #region 构造函数
@@ -688,6 +693,7 @@ namespace DataProcess
         /// 读取记录文件列表
         /// </summary>
         /// <returns></returns>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void LoadFileList()
         {
             //读取MAP记录文件

@@ -5,8 +5,12 @@ using System.Windows.Forms;
 using Collector;
 using DataProcess;
 using HCollector.DataSturct;
+using DataCorrect.Controls;
+using DataProcess.Controls;
 using Parts.Tests.UIComponents;
+using SCollector.FunctionClass;
 using Xunit;
+using static Parts.Tests.TideCorrect.TideHelpers;
 using static Parts.Tests.Survey.MapWindow;
 
 namespace Parts.Tests.DataProcess
@@ -32,7 +36,7 @@ namespace Parts.Tests.DataProcess
                 // A click on the high depth line of the first sounding picks it: the chart window goes to its position.
                 DrawDepth drawer = Field<DrawDepth>(window.Depth, "depthDrawer");
                 Rectangle plot = Field<Rectangle>(window.Depth, "plotBounds");
-                Range range = window.Depth.RulerRange;
+                global::DataProcess.Range range = window.Depth.RulerRange;
                 ProcessData first = window.Depth.DepthData[0];
                 int y = plot.Top + (int)((first.DepthData.Depth_Edit[0] - range.Min) / (range.Max - range.Min) * plot.Height);
                 UiDriver.Click(drawer, 1, y);
@@ -43,6 +47,83 @@ namespace Parts.Tests.DataProcess
                 var owner = window.OwnerForm;
                 window.Container.Close();
                 Assert.Equal(1, owner.Closed);
+            }
+        }
+    
+
+        private static ProcessData[] Data(ProcessWindow window) { return window.Depth.DepthData; }
+
+        private static int[] Sampled(ProcessWindow window)
+        {
+            return Data(window).Select((d, i) => d.IsSampled ? i : -1).Where(i => i >= 0).ToArray();
+        }
+
+        [Fact]
+        public void SamplingWindowSmoothsFindsJumpsCorrectsSamplesAndSavesWhatReadsBack()
+        {
+            using (var window = new ProcessWindow())
+            {
+                SurveyData.Write(window.Record("L01"), 40);
+                window.Open();
+                window.OpenFile("L01");
+                ParasSetForm settings = window.Settings;
+                SamplingForm sampling = window.Sampling;
+
+                // Median smoothing of the depths over 5 soundings: 10..14 over and over becomes 12.
+                window.Control<ComboBox>(settings, "cbxSmoothModel").SelectedIndex = 1;
+                window.Control<ComboBox>(settings, "cbxPointDensity").SelectedIndex = 0;
+                window.Control<ComboBox>(settings, "cbxOptSelectObject").SelectedIndex = 0;
+                window.Control<Button>(settings, "btnApplySmooth").PerformClick();
+                Assert.Equal(12, Data(window)[24].DepthData.Depth_Edit[0]);
+                Assert.Equal(14, Data(window)[24].DepthData.Depth[0]);
+
+                // The jumps from 14 m back to 10 m are the suspicious soundings (5, 10, 15 ...); next and previous
+                // scroll the chart to 5 soundings before each.
+                ToolStripButton next = window.Control<ToolStripButton>(sampling, "toolStripButtonNext");
+                ToolStripButton previous = window.Control<ToolStripButton>(sampling, "toolStripButtonPre");
+                next.PerformClick();
+                next.PerformClick();
+                Assert.Equal(5, window.Depth.hScrollBar1.Value);
+                previous.PerformClick();
+                Assert.Equal(0, window.Depth.hScrollBar1.Value);
+
+                // The height editor takes edits once its button is down; a fixed correction of 0.25 m reaches every
+                // sounding's height.
+                ToolStripButton heights = window.Control<ToolStripButton>(sampling, "gridButton");
+                heights.PerformClick();
+                Assert.True(window.Control<UserHeightEdit>(sampling, "heightEdit").EditEnable);
+                When<FixCorrect>(fix =>
+                {
+                    Field<NumericUpDown>(fix, "numericCorrect").Value = 0.25m;
+                    fix.DialogResult = DialogResult.OK;
+                });
+                window.Control<ToolStripButton>(sampling, "sideSamplingButton").PerformClick();
+                var corrections = window.Control<UserHeightEdit>(sampling, "heightEdit").PointsData;
+                Assert.All(corrections, c => Assert.Equal(0.25, c.HeightCorrection, 6));
+
+                // Sampling every 30 m of track (soundings 3 m apart), then the result file.
+                window.Control<ComboBox>(settings, "cbxSamplingModel").SelectedIndex = 0;
+                window.Control<NumericUpDown>(settings, "numInservel").Value = 30;
+                WhenMessageBox();
+                window.Control<Button>(settings, "btnApplySampling").PerformClick();
+                Assert.Equal(new[] { 0, 10, 20, 30, 39 }, Sampled(window));
+                WhenMessageBox();
+                window.Control<Button>(settings, "btnSaveData").PerformClick();
+
+                // The result's name: the result folder's prefix, the file name, the interval (its suffix and
+                // extension are in the hidden table).
+                ResFileInfo result = ProjectMapFileEx.ReadResFile(window.ResultPrefix + "L0130");
+                Assert.Equal(new[] { 1, 2, 3, 4, 5 }, result.Points.Select(p => p.Code));
+                Assert.Equal(new[] { 12.0, 12, 12 }, result.Points.Skip(1).Take(3).Select(p => p.OrgData.SampleDepthH));
+                Assert.All(result.Points, p => Assert.Equal(0.25f, p.HeightCorrect, 6));
+                Assert.Equal(new[] { 10.0, 10, 10, 10, 14 }, result.Points.Select(p => p.OrgData.OriginSampleH));
+
+                // Closing keeps the edits in the temp file; opening the line again brings them back.
+                window.Close();
+                window.Open();
+                window.OpenFile("L01");
+                Assert.Equal(12, Data(window)[24].DepthData.Depth_Edit[0]);
+                Assert.Equal(new[] { 0, 10, 20, 30, 39 }, Sampled(window));
             }
         }
     }
