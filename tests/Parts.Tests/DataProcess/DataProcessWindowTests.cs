@@ -126,5 +126,52 @@ namespace Parts.Tests.DataProcess
                 Assert.Equal(new[] { 0, 10, 20, 30, 39 }, Sampled(window));
             }
         }
-    }
+    
+
+        [Fact]
+        public void OpeningRatesEachSoundingByTheFixesAroundIt()
+        {
+            // Fixes fixed, fixed, differential, short baseline, float over and over: a sounding gets the worse of
+            // the two fixes around it when both are GGA qualities up to fixed, the short baseline's rating beside a
+            // fixed one and the lower value beside another; a float next to a fixed one leaves it as recorded.
+            GPSInfo.GPSQuality[] fixes = { GPSInfo.GPSQuality.Fixed, GPSInfo.GPSQuality.Fixed, GPSInfo.GPSQuality.DGPS, GPSInfo.GPSQuality.ShortBaseline, GPSInfo.GPSQuality.Float };
+            using (var window = new ProcessWindow())
+            {
+                SurveyData.Write(window.Record("L03"), 10, i => fixes[i % 5]);
+                window.Open();
+                window.OpenFile("L03");
+                Assert.Equal(new[] { GPSInfo.GPSQuality.Fixed, GPSInfo.GPSQuality.DGPS, GPSInfo.GPSQuality.DGPS, GPSInfo.GPSQuality.Float, GPSInfo.GPSQuality.Single },
+                    window.Sampling.SamplingCls.ProcessDataList.Take(5).Select(d => d.OriginalData.GpsQuality).ToArray());
+            }
+        }
+
+        [Fact]
+        public void AttitudeCorrectionTurnsTheBeamByPitchAndHeadingThroughTheSolver()
+        {
+            using (var window = new ProcessWindow())
+            {
+                window.Project.Task.BoatShape.AntennaHeight = 2;
+                SurveyData.Write(window.Record("L04"), 5, null, false, 10, 0, 90);
+                window.Open();
+                window.OpenFile("L04");
+                try
+                {
+                    // Heading east, bow up 10°: the beam leans 10° east, of which the beam's half width (2.9°) is
+                    // taken up; the transducer 2 m under the antenna lies 2 sin 10° m east of it.
+                    window.Control<CheckBox>(window.Settings, "cbRPHState").Checked = true;
+                    UiDriver.WaitFor(() => window.Sampling.SamplingCls.ProcessDataList[0].DepthData.Depth[0] < 9.99, 20000);
+                    SingleRecord first = window.Sampling.SamplingCls.ProcessDataList[0].OriginalData;
+                    double tilt = 7.1 * Math.PI / 180;
+                    Assert.Equal(10 * Math.Cos(tilt), first.SampleDepthH, 3);
+                    Assert.Equal(500000 + 2 * Math.Sin(10 * Math.PI / 180) + 10 * Math.Sin(tilt), first.SampleEast, 2);
+                    Assert.Equal(3300000, first.SampleNorth, 2);
+                    Assert.Equal(5 + 2 - 2 * Math.Cos(10 * Math.PI / 180), first.WaterHeight, 3);
+                }
+                finally
+                {
+                    ParasSetForm.isRPHCorrect = false;
+                }
+            }
+        }
+}
 }
