@@ -106,12 +106,13 @@ namespace DataProcess
 			chartViewerLayer = null;
 			proMapLayer = null;
             azimuthOffset = HCollector.DataSturct.HiMaxSys.CurrentCoord.ChangeUnEvenCoord();
+			// The recorded lines are read first, so that setting up the layers can zoom to them.
+			this.surveyLineManager.LoadRecordData();
 			// Invoke needs a window handle. If the form's handle is not yet created, the layers
 			// are never built on the UI thread, and chartViewerLayer and proMapLayer stay null for
 			// the rest of this method.
 			if (this.IsHandleCreated)
 				this.Invoke(new EventHandler(this.ApplyLayerSettings));
-			this.surveyLineManager.LoadRecordData();
             //地图数据
 			string s="";
 			// The map data is loaded only when this function check passes; s is filled by the

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Collector;
+using ControlLib;
 using DataProcess;
 using HCollector.DataSturct;
 using DataCorrect.Controls;
@@ -171,6 +172,39 @@ namespace Parts.Tests.DataProcess
                 {
                     ParasSetForm.isRPHCorrect = false;
                 }
+            }
+        }
+
+
+        [Fact]
+        public void ChartWindowDrawsTheRecordedLinesAndGoesToThePickedSounding()
+        {
+            using (var window = new ProcessWindow())
+            {
+                string data = window.Project.Folder.File("P7/Data");
+                global::System.IO.Directory.CreateDirectory(data);
+                SurveyData.Write(global::System.IO.Path.Combine(data, "A.svy"), 20);
+                SurveyData.Write(global::System.IO.Path.Combine(data, "B.svy"), 60, null, false, 0, 0, 0, 500100);
+                SurveyData.Write(window.Record("L01"), 20);
+                window.Open();
+                ChartWindowForm chart = window.Chart;
+                Assert.True(UiDriver.WaitFor(() => chart.surveyLineManager.SurveyLines.Length == 2, 20000));
+                Assert.Same(chart.surveyLineManager, window.Settings.surveyLineManager);
+
+                // The view takes in the lines (two northward lines 100 m apart, the longer 180 m).
+                LayerViewer viewer = Field<LayerViewer>(chart, "chartLayersViewer");
+                Assert.True(UiDriver.WaitFor(() => chart.surveyLineLayer != null && viewer.Layers.Contains(chart.surveyLineLayer), 20000));
+                AreaRect lines = chart.surveyLineManager.TotalRect;
+                PointXY centre = viewer.CoordinateLayer.ScreenToCoord(viewer.ClientCenter);
+                Assert.Equal(lines.CenterPoint.dNorth, centre.dNorth, 4);
+                Assert.Equal(lines.CenterPoint.dEast, centre.dEast, 4);
+
+                window.OpenFile("L01");
+                ProcessData last = window.Depth.DepthData.Last();
+                chart.SelectedPoint = new PointXY(last.OriginalData.SampleB, last.OriginalData.SampleL);
+                centre = viewer.CoordinateLayer.ScreenToCoord(viewer.ClientCenter);
+                Assert.Equal(last.OriginalData.SampleB, centre.dNorth, 4);
+                Assert.Equal(last.OriginalData.SampleL, centre.dEast, 4);
             }
         }
 }

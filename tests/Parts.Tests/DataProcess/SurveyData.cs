@@ -6,7 +6,7 @@ namespace Parts.Tests.DataProcess
 {
     /// <summary>
     /// Survey lines recorded with the survey file writer (SurveyFile): soundings a second apart, 3 m north of
-    /// each other from 3 300 000 N / 500 000 E, the high depth 10 to 14 m over and over (the low one 0.5 m deeper
+    /// each other from 3 300 000 N (500 000 E unless given), the high depth 10 to 14 m over and over (the low one 0.5 m deeper
     /// on a dual-frequency line), the soundings' own fix quality Single, a fix every second (one more after the last sounding) and attitude and heading readings with each sounding.
     /// </summary>
     internal static class SurveyData
@@ -14,7 +14,7 @@ namespace Parts.Tests.DataProcess
         public static readonly DateTime Start = new DateTime(2026, 5, 1, 8, 0, 0);
 
         public static void Write(string path, int count, Func<int, GPSInfo.GPSQuality> fixQuality = null, bool dualFrequency = false,
-            double pitch = 0, double roll = 0, double heading = 0)
+            double pitch = 0, double roll = 0, double heading = 0, double east = 500000)
         {
             var file = new SurveyFile();
             if (!file.Open(path, OpenMode.Write))
@@ -29,7 +29,7 @@ namespace Parts.Tests.DataProcess
                 {
                     Time = time,
                     SampleNorth = 3300000 + 3 * i,
-                    SampleEast = 500000,
+                    SampleEast = east,
                     Height = 5,
                     WaterHeight = 2,
                     SampleDepthH = 10 + i % 5,
