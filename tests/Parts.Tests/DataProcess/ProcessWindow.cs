@@ -64,7 +64,8 @@ namespace Parts.Tests.DataProcess
             ListViewItem item = Files.Items.Cast<ListViewItem>().First(i => i.Text == name);
             item.Selected = true;
             Control<Button>(Settings, "btnOpenFile").PerformClick();
-            UiDriver.WaitFor(() => Sampling.SamplingCls.CurrentFile != null && Sampling.SamplingCls.CurrentFile.FileName == name && Depth.DepthData.Length > 0, 20000);
+            if (!UiDriver.WaitFor(() => Sampling.SamplingCls.CurrentFile != null && Sampling.SamplingCls.CurrentFile.FileName == name && Depth.DepthData.Length > 0, 20000))
+                throw new TimeoutException(name + " didn't open: selected " + Files.SelectedIndices.Count + ", current " + (Sampling.SamplingCls.CurrentFile == null ? "none" : Sampling.SamplingCls.CurrentFile.FileName) + ", soundings " + Depth.DepthData.Length + ", read " + Sampling.SamplingCls.ProcessDataList.Length);
         }
 
         public void Close()
