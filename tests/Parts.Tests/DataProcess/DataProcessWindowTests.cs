@@ -207,5 +207,57 @@ namespace Parts.Tests.DataProcess
                 Assert.Equal(last.OriginalData.SampleL, centre.dEast, 4);
             }
         }
+
+
+        [Fact]
+        public void SettingsWindowKeepsItsSamplingAndBeamSettingsAndShowsThemAgain()
+        {
+            using (var window = new ProcessWindow())
+            {
+                SurveyData.Write(window.Record("L01"), 10);
+                window.Open();
+                window.OpenFile("L01");
+                ParasSetForm settings = window.Settings;
+                try
+                {
+                    window.Control<ComboBox>(settings, "cbxSamplingModel").SelectedIndex = 4;
+                    window.Control<NumericUpDown>(settings, "numInservel").Value = 15;
+                    WhenMessageBox();
+                    window.Control<Button>(settings, "btnApplySampling").PerformClick();
+                    Assert.Equal(SamplingModel.SetdisDeepest, window.Sampling.SamplingDataSet.Model);
+                    Assert.Equal(15, window.Sampling.SamplingDataSet.SamplingInservel);
+
+                    // The beam boxes take full angles; half of each is kept for the solver.
+                    window.Control<TextBox>(settings, "txtbxWidth").Text = "6";
+                    window.Control<TextBox>(settings, "txtbxHeelPara").Text = "2";
+                    window.Control<TextBox>(settings, "txtbxHeavePara").Text = "4";
+                    window.Control<TextBox>(settings, "txtbxTrimPara").Text = "8";
+                    Assert.Equal(new[] { 3f, 1f, 2f, 4f }, new[] { ParasSetForm.BeamAngle, ParasSetForm.BeamAngleP, ParasSetForm.BeamAngleR, ParasSetForm.BeamAngleH });
+
+                    // A settings window on the same sampling settings, as the container builds it, shows them (its
+                    // method list puts the interval to the method's default first).
+                    var again = new ParasSetForm(window.Sampling.SamplingDataSet, window.Sampling.SamplingCls);
+                    try
+                    {
+                        again.Show();
+                        Assert.Equal(4, window.Control<ComboBox>(again, "cbxSamplingModel").SelectedIndex);
+                        Assert.Equal(15, window.Control<NumericUpDown>(again, "numInservel").Value);
+                    }
+                    finally
+                    {
+                        again.Close();
+                    }
+
+                    // Closing after sampling without saving asks whether to save.
+                    WhenMessageBox();
+                    window.Close();
+                }
+                finally
+                {
+                    ParasSetForm.BeamAngle = 2.9f;
+                    ParasSetForm.BeamAngleP = ParasSetForm.BeamAngleR = ParasSetForm.BeamAngleH = 0;
+                }
+            }
+        }
 }
 }
