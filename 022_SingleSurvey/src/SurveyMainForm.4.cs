@@ -10,8 +10,8 @@ using HCollector;
 using HCollector.Controls;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
-using HCollector.Properties;
 using SingleSurveyLib;
+using SingleSurvey.Properties;
 using Survey;
 using WeifenLuo.WinFormsUI.Docking;
 using QUADATIA;
@@ -35,17 +35,17 @@ namespace SingleSurvey
             // The processing timer and worker are stopped and the wait handle is signalled before
             // the thread is aborted, so a worker blocked on the handle wakes up rather than
             // staying parked during shutdown.
-            yUErjBN7AN.Enabled = false;
-            iEXrlLnIte.Stop();
-            O2Sr1s7lK6.Set();
+            timer1.Enabled = false;
+            timer2.Stop();
+            waitHandle.Set();
 
-            if (OQqrZEoNrL != null)
+            if (workerThread != null)
             {
                 // Abort can throw if the thread is already finished or in a state that rejects it;
                 // the exception is swallowed so device release below still runs.
                 try
                 {
-                    OQqrZEoNrL.Abort();
+                    workerThread.Abort();
                 }
                 catch
                 {
@@ -61,7 +61,7 @@ namespace SingleSurvey
                 // Handlers are detached before each Close so no callback reaches this form while
                 // its port is being shut down.
                 gps.DataAnalyzer.Msg.Position.GetNewData -= Position_GetNewData;
-                gps.OnData -= AUEOSjvlR3;
+                gps.OnData -= MOnReceivedGpsDataBytes;
                 gps.Close();
             }
 
@@ -73,13 +73,13 @@ namespace SingleSurvey
             // separately because either may be absent.
             if (PPSPulseDevcie != null)
             {
-                PPSPulseDevcie.PinChanged -= RuL0J25EtR;
+                PPSPulseDevcie.PinChanged -= OnPpsPinChanged;
                 PPSPulseDevcie.Close();
             }
 
             if (PPSZDADevice != null)
             {
-                PPSZDADevice.DataAnalyzer.Msg.GetNewData -= LDU0OHtIib;
+                PPSZDADevice.DataAnalyzer.Msg.GetNewData -= OnPpsTimeReceived;
                 PPSZDADevice.Close();
             }
 
@@ -133,7 +133,7 @@ namespace SingleSurvey
         {
             string shipContourPath;
 
-            chartLayersViewer.KeyDown += DATOwc0G5I;
+            chartLayersViewer.KeyDown += OnKeyDown;
             // Layer IDs are offset from the first chart layer, the survey line layer at +2 and the
             // ship layer at +3, so both layers get IDs placed relative to the base chart.
             surveyLineLayer = new SurveyLineLayer(chartLayersViewer.DataProcessHandle, chartLayersViewer.CoordinateLayer, (SingleSurveyLineManager)this.surveyLineManager, chartLayersViewer.ChartLayers[0].ChartLayerID + 2);
@@ -145,14 +145,14 @@ namespace SingleSurvey
             shipContourPath = HiMaxSys.Config.Path + @"Image\" + HiMaxSys.ProjectTask.BoatShape.ContourName;
             // A missing ship contour only raises a message; the ship layer is still added and
             // recording setup continues.
-            if (!shipLayer.LoadContour(shipContourPath))
+            if (!shipLayer.LoadBoatShape(shipContourPath))
             {
                 MessageBox.Show(Resources.ShipContourLoadFailed);
             }
 
             chartLayersViewer.AddUserLayer(shipLayer);
             toolStripButtonSwitchLine.Visible = false;
-            SurveyInfo.RecordChange += XWtOmBLQEy;
+            ((SingleSurveyInfo)SurveyInfo).RecordingChanged += new EventHandler(SurveyInfo_RecordingChanged);
             this.MapImortReset += new ResetMapImportEventHandler(this.ResetMapImport);
         }
 
@@ -171,13 +171,13 @@ namespace SingleSurvey
                 toolStripButtonThemeChange.Text = Resources.ThemeLightText;
                 HiMaxSys.themestyle = ThemeStyle.dark;
                 toolStripButtonThemeChange.Image = Resources.light;
-                TLcr9b0t13.Refresh();
+                OnThemeChanged();
 
                 // Invoke needs a window handle; without one the theme is recorded but the repaint
                 // is skipped.
                 if (this.IsHandleCreated)
                 {
-                    this.Invoke(new EventHandler(M7L05fM5rU));
+                    this.Invoke(new EventHandler(RefreshTheme_Click));
                 }
             }
             else if (string.Equals(toolStripButtonThemeChange.Text, Resources.ThemeLightText))
@@ -188,7 +188,7 @@ namespace SingleSurvey
 
                 if (this.IsHandleCreated)
                 {
-                    this.Invoke(new EventHandler(kJ80eJxqu9));
+                    this.Invoke(new EventHandler(RefreshTheme_Changed));
                 }
             }
         }
@@ -240,20 +240,20 @@ namespace SingleSurvey
                 // selectLineNum gets the current code even when codes are turned off, so it may
                 // not appear in the returned name.
                 selectLineNum = nameConfig.Code;
-                HiMaxSys.ProjectTask.Save(HiMaxSys.Config);
+                HiMaxSys.ProjectTask.SaveParam(HiMaxSys.CurrentProjectPath);
                 return recordName;
             }
 
             RecordNameFrm recordNameFrm = new RecordNameFrm();
-            recordNameFrm.Init(selectLineNum, bSwitch);
+            recordNameFrm.SetLineNum(selectLineNum, bSwitch);
             if (recordNameFrm.ShowDialog() != DialogResult.OK)
             {
                 // A cancelled dialog yields an empty name and leaves selectLineNum unchanged.
                 return string.Empty;
             }
 
-            selectLineNum = recordNameFrm.SelectLineNum;
-            return recordNameFrm.RecordName;
+            selectLineNum = recordNameFrm.SelectedLine;
+            return recordNameFrm.LineName;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -312,9 +312,9 @@ namespace SingleSurvey
 
             // Both parts are flagged new so consumers that only act on fresh data pick up this
             // converted reading.
-            o.Position.IsNew = true;
-            o.Time.IsNew = true;
-            (o.Pdop).EmptyPdop(false);
+            o.Position.GetNew = true;
+            o.Time.GetNew = true;
+            o.Pdop.GetNew = false;
             return o;
         }
     }

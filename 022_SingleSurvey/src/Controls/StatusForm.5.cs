@@ -10,20 +10,9 @@ using HCollector.Controls;
 using HCollector.FunctionClass;
 using HCollector.DataSturct;
 using Collector;
-using Collector.FunctionClass;
-using Collector.DataStruct;
 using System.Threading;
-using HCollector.Controls.Charts;
-using ControlLib.SurveyStatus.Forms;
 using SingleSurveyLib;
 using SurveyLib;
-using ControlLib.SurveyStatus;
-using SingleSurveyLib.Classes;
-using Survey.Classes;
-using SurveyLib.Classes;
-using WindowAPI;
-using ControlLib.SurveyStatus.Forms.PS;
-using Crom.Survey;
 using HCameraFuction;
 
 
@@ -103,7 +92,7 @@ namespace SingleSurvey.Controls
         }
         void SurveyInfo_PositionChanged(object sender, EventArgs e)
         {
-            HiMaxCoord Point = (SurveySystem.SurveyInfo as BaseSurveyInfo).Position;
+            CoordConvert Point = (SurveySystem.SurveyInfo as BaseSurveyInfo).Position;
             // Stamped with the local clock, not a time carried by the position.
             DateTime dt = DateTime.Now;
             this.skinStatusShow7.Time = Units.ToDateTime(dt);
@@ -319,7 +308,7 @@ namespace SingleSurvey.Controls
             if (ControlLib.Service.Systems.CurrentSurveySystem.SurveyInfo.Position != null)
             {
                 //定位误差
-                HiMaxCoord Point = (ControlLib.Service.Systems.CurrentSurveySystem.SurveyInfo as BaseSurveyInfo).Position;
+                CoordConvert Point = (ControlLib.Service.Systems.CurrentSurveySystem.SurveyInfo as BaseSurveyInfo).Position;
                 if (Point != null)
                 {
                     this.skinStatusShow8.Data = Point.SplitX;

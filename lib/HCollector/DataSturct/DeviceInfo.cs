@@ -57,6 +57,8 @@ namespace HCollector.DataSturct
         public int Flag;
         public SounderDataType Type;
         public DateTime Time;
+        /// <summary>The record number the sounding is given (SingleRecord.RecordNumber).</summary>
+        public int Number;
 
         public virtual object Clone()
         {
@@ -143,6 +145,12 @@ namespace HCollector.DataSturct
         public RPHQuality Quality;
         public DateTime Time;
         public int Flag;
+
+        /// <summary>A copy of the reading.</summary>
+        public object Clone()
+        {
+            return MemberwiseClone();
+        }
     }
 
     /// <summary>
