@@ -86,24 +86,24 @@ namespace DataProcess
         /// <param name="e"></param>
         private void cbxRecordLimit_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // The combo order is not the enum order: index 2 is None and index 3 is ByDistance.
+            // The combo order is not the enum order: index 2 is None and index 3 is Float.
             // ParasSetForm_Load maps these back, so both switches must change together.
             switch (cbxRecordLimit.SelectedIndex)
             {
                 case 0:
-                    recordLimit = RecordLimit.ByTimeLength;
+                    recordLimit = RecordLimit.Dgps;
                     break;
                 case 1:
-                    recordLimit = RecordLimit.ByPointNum;
+                    recordLimit = RecordLimit.Rtk;
                     break;
                 case 2:
                     recordLimit = RecordLimit.None;
                     break;
                 case 3:
-                    recordLimit = RecordLimit.ByDistance;
+                    recordLimit = RecordLimit.Float;
                     break;
                 default:
-                    recordLimit = RecordLimit.ByTimeLength;
+                    recordLimit = RecordLimit.Dgps;
                     break;
             }
 
@@ -335,17 +335,17 @@ namespace DataProcess
                 case RecordLimit.None:
                     cbxRecordLimit.SelectedIndex = 2;
                     break;
-                case RecordLimit.ByPointNum:
+                case RecordLimit.Rtk:
                     cbxRecordLimit.SelectedIndex = 1;
                     break;
-                case RecordLimit.ByTimeLength:
+                case RecordLimit.Dgps:
                     cbxRecordLimit.SelectedIndex = 0;
                     break;
-                case RecordLimit.ByDistance:
+                case RecordLimit.Float:
                     cbxRecordLimit.SelectedIndex = 3;
                     break;
                 default:
-                    recordLimit = RecordLimit.ByTimeLength;
+                    recordLimit = RecordLimit.Dgps;
                     cbxRecordLimit.SelectedIndex = 0;
                     break;
             }

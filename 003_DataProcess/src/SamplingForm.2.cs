@@ -206,7 +206,7 @@ namespace DataProcess
             List<ProcessData> list = new List<ProcessData>();
             ProcessData[] points;
             // Each mode keeps a different GPS quality set. None drops only records with no
-            // quality, GPSFix also drops Single, GPSFNoFix keeps only Fixed, and FixForCheckout
+            // quality, Dgps also drops Single, Rtk keeps only Fixed, and Float
             // keeps only Float. Any other value returns an empty array.
             switch (conditions)
             {
@@ -222,7 +222,7 @@ namespace DataProcess
                     }
                     break;
 
-                case RecordLimit.GPSFix:
+                case RecordLimit.Dgps:
                     points = oriDepthData;
                     for (int num = 0; num < points.Length; num++)
                     {
@@ -234,7 +234,7 @@ namespace DataProcess
                     }
                     break;
 
-                case RecordLimit.GPSFNoFix:
+                case RecordLimit.Rtk:
                     points = oriDepthData;
                     for (int num = 0; num < points.Length; num++)
                     {
@@ -246,7 +246,7 @@ namespace DataProcess
                     }
                     break;
 
-                case RecordLimit.FixForCheckout:
+                case RecordLimit.Float:
                     points = oriDepthData;
                     for (int num = 0; num < points.Length; num++)
                     {

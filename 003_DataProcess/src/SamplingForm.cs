@@ -184,8 +184,8 @@ namespace DataProcess
             this.ErrPosArray = new int[0];
             this.currentErrPos = -1;
             this.samplingSet = new SamplingSet();
-            // Records default to limit H until the caller sets other GPS conditions.
-            this.m_GPSConditions = RecordLimit.H;
+            // Records default to no fix limit until the caller sets other GPS conditions.
+            this.m_GPSConditions = RecordLimit.None;
             this.InitializeComponent();
             AddSendInfoByIndexHandler(this.heightEdit, new DataCorrect.Controls.UserHeightEdit.SendByIndex(this.RefreshSampleLabels));
             AddHeightSetValHandler(this.heightEdit, new DataCorrect.Controls.UserHeightEdit.SetValue(this.OnHeightValueSet));
