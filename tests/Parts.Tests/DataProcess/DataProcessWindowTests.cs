@@ -259,5 +259,5 @@ namespace Parts.Tests.DataProcess
                 }
             }
         }
-}
+    }
 }
