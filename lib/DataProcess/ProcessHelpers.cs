@@ -18,7 +18,7 @@ namespace DataProcess
     /// files import them with "using static"); a class that declares a member of the same name uses its own.
     /// The entries under the hidden tables (tool tip, legend and message texts) return no text.
     /// </summary>
-    internal static partial class ProcessHelpers
+    internal static class ProcessHelpers
     {
         #region Depth chart (DepthControl) and its drawer
 
@@ -174,6 +174,22 @@ namespace DataProcess
         internal static object GetResourceItem8() { return ""; }
         internal static object GetResourceItem9() { return ""; }
         internal static object GetResourceItem10() { return ""; }
+
+        #endregion
+
+        #region Sampling window (SamplingForm)
+
+        internal static object GetErrorPositions(ProcessData[] data) { return ClassFilter.GetErrPos(data); }
+        internal static object GetProcessDataList(SamplingClass sampling) { return sampling.ProcessDataList; }
+        internal static void LoadSamplingFiles(SamplingClass sampling) { sampling.LoadFileList(); }
+        internal static void RefreshDepthData(DepthControl control, ProcessData[] data, WaveData[] waves) { control.UpdataData(data, waves); }
+        internal static void SetDepthData(DepthControl control, ProcessData[] data) { control.DepthData = data; }
+        internal static void PushWaveData(DepthControl control, WaveData[] waves) { control.UpdateWave(waves); }
+        internal static object ReadResultFile(object path) { return ProjectMapFileEx.ReadResFile((string)path); }
+        internal static object ReadTempDataFile(string path) { return ProjectMapFileEx.ReadTempFile(path); }
+
+        /// <summary>The message shown when a survey file can't be read: a hidden table.</summary>
+        internal static object GetSamplingResource() { return ""; }
 
         #endregion
     }
