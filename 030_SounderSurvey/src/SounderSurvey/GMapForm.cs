@@ -10,8 +10,6 @@ using GMap.NET;
 using GMap.NET.WindowsForms;
 using GMap.NET.MapProviders;
 
-using QUADATIACommLib;
-using QUADATIACommLib.Algorithm;
 using SurveyLib;
 using HCollector.DataSturct;
 using System.IO;

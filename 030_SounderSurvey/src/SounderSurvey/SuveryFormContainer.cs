@@ -80,7 +80,6 @@ namespace SounderSurvey
             this.sounderPanel = new Panel();
             this.layoutPersistor = new LayoutPersistor();
             this.sounderReady = new AutoResetEvent(false);
-            InitializeContainer(this);
             InitializeComponent();
 
             string iniPath = Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + StringResources.GetString(1862);
@@ -360,7 +359,9 @@ namespace SounderSurvey
             // 
             // dockPanel
             // 
-            this.dockPanel.AllowFloatOnDoubleClick = false;
+            // DockPanelSuite 3.1.1 has no switch that keeps a pane from floating when its caption or tab is
+            // double-clicked (AllowFloatOnDoubleClick = false did that); its DockPanel needs a theme to show.
+            this.dockPanel.Theme = new HCollector.Controls.DockPanelTheme();
             this.dockPanel.BackColor = SystemColors.Control;
             this.dockPanel.Dock = DockStyle.Fill;
             this.dockPanel.DockLeftPortion = 0.12;
