@@ -54,7 +54,7 @@ namespace DeviceConnect
         /// </summary>
         private QuadatiaSounder soundserex;
         private QuadatiaCompass compassdr;
-        private IntegratedDriver.IntegratedDevice integrateddriver;
+        private DeviceDriver.IntegratedDriver.IntegratedDevice integrateddriver;
         /// <summary>
         /// 线程
         /// </summary>
@@ -125,6 +125,9 @@ namespace DeviceConnect
             this.CompassConfig = compass;
             this.HeadingConfig = heading;
             this.GnssConfig = gps;
+            // The tests read the receiver and the sensor through gsconfig and prhConfig.
+            this.gsconfig = gps;
+            this.prhConfig = (PRHDevice)compass ?? heading;
             if (integratedseeting != null)
             {
                 this.integratedDeviceConfig = integratedseeting;
@@ -383,7 +386,7 @@ namespace DeviceConnect
             conFigNew.BaudRate = BaudRate;
             // The driver is opened with integratedDeviceConfig itself. conFigNew refers to the
             // same object, so the rate set just above still applies.
-            integrateddriver = (IntegratedDriver.IntegratedDevice)DeviceManager.OpenIntegratedDevice(integratedDeviceConfig);
+            integrateddriver = (DeviceDriver.IntegratedDriver.IntegratedDevice)DeviceManager.OpenIntegratedDevice(integratedDeviceConfig);
             if (integrateddriver.Comm.IsOpen)
             {
                 integrateddriver.OnData += Integrateddriver_OnData1;

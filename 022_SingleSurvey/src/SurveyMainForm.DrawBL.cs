@@ -6,7 +6,6 @@ using Survey;
 using Survey.Controls;
 using System.Drawing;
 using PlanLine.FunctionClass;
-using WindowAPI;
 
 namespace SingleSurvey
 {
@@ -18,7 +17,7 @@ namespace SingleSurvey
 		{
 			toolStripButtonDrawLine.Checked = false;
 			toolStripButtonLayout.Checked = true;
-			ShowLineLayouForm(DrawLineOperation.Line);
+			ShowLineLayouForm(DrawLineOperation.DoPlanLine);
 			// The chosen menu item is kept in Tag and its image and text shown on the layout
 			// button, so the button reflects the active mode.
 			toolStripButtonLayout.Tag = sender;
@@ -30,7 +29,7 @@ namespace SingleSurvey
 		{
 			toolStripButtonDrawLine.Checked = false;
 			toolStripButtonLayout.Checked = true;
-			ShowLineLayouForm(DrawLineOperation.DrawAlongRoad);
+			ShowLineLayouForm(DrawLineOperation.DoPlanLine);
 			toolStripButtonLayout.Tag = sender;
 			toolStripButtonLayout.Image = ((ToolStripMenuItem)sender).Image;
 			toolStripButtonLayout.Text = ((ToolStripMenuItem)sender).Text;
@@ -38,9 +37,9 @@ namespace SingleSurvey
 
 		protected void LineLayoutLayer_MouseMove(PointXY pos)
 		{
-			if (CxW0cmdp1y != null)
+			if (drawPLContainer != null)
 			{
-				CxW0cmdp1y.MoveMouse(pos);
+				drawPLContainer.CurPosition = pos;
 			}
 			chartLayersViewer.TopLayer.Tag = pos;
 			chartLayersViewer.ShowTrack();
@@ -51,30 +50,30 @@ namespace SingleSurvey
 
 		protected void LineLayoutLayer_Init()
 		{
-			if (N640WJsmtu != null)
+			if (chartLayer != null)
 			{
 				// An older layer is removed and disposed first so that repeated starts never leave
 				// two layout layers in the viewer.
-				chartLayersViewer.RemoveChartLayer(N640WJsmtu);
-				N640WJsmtu.Dispose();
-				N640WJsmtu = null;
+				chartLayersViewer.RemoveChartLayer(chartLayer);
+				chartLayer.Dispose();
+				chartLayer = null;
 			}
 			// The list in Tag is shared by the point events, the snap test and the redraw handler,
 			// which all cast it back to List<PointXY>.
-			N640WJsmtu = chartLayersViewer.CreateChartLayer();
-			N640WJsmtu.Redraw += LineLayoutLayer_CanPointBreated;
-			N640WJsmtu.Tag = new List<PointXY>();
-			chartLayersViewer.AddChartLayer(N640WJsmtu);
+			chartLayer = chartLayersViewer.CreateChartLayer();
+			chartLayer.RedrawEvent += LineLayoutLayer_CanPointBreated;
+			chartLayer.Tag = new List<PointXY>();
+			chartLayersViewer.AddChartLayer(chartLayer);
 			chartLayersViewer.TopLayer.Tag = null;
 		}
 
 		protected void LineLayoutLayer_Dispose()
 		{
-			if (N640WJsmtu != null)
+			if (chartLayer != null)
 			{
-				chartLayersViewer.RemoveChartLayer(N640WJsmtu);
-				N640WJsmtu.Dispose();
-				N640WJsmtu = null;
+				chartLayersViewer.RemoveChartLayer(chartLayer);
+				chartLayer.Dispose();
+				chartLayer = null;
 				chartLayersViewer.TopLayer.Clear();
 				chartLayersViewer.TopLayer.Tag = null;
 				chartLayersViewer.Refresh();
@@ -84,7 +83,7 @@ namespace SingleSurvey
 				if (currentToolForm is PlanDrawForm)
 				{
 					planDrawform.FinishedDrawPL();
-					CloseToolForm();
+					CloseCurrentToolForm();
 				}
 			}
 		}
@@ -100,12 +99,12 @@ namespace SingleSurvey
 
 		void drawPLContainer_PointsChanged(object sender, PointXY[] points)
 		{
-			if (N640WJsmtu == null)
+			if (chartLayer == null)
 				return;
-			List<PointXY> l = (List<PointXY>)N640WJsmtu.Tag;
+			List<PointXY> l = (List<PointXY>)chartLayer.Tag;
 			l.Clear();
 			l.AddRange(points);
-			N640WJsmtu.Invalidate();
+			chartLayer.Invalidate();
 			// Clearing the top layer's position drops the tracking mark left from the last mouse
 			// move.
 			chartLayersViewer.TopLayer.Tag = null;
@@ -115,12 +114,12 @@ namespace SingleSurvey
 
 		void drawPLContainer_PointChanged(object sender, PointXY point)
 		{
-			if (N640WJsmtu == null)
+			if (chartLayer == null)
 				return;
-			List<PointXY> l = (List<PointXY>)N640WJsmtu.Tag;
+			List<PointXY> l = (List<PointXY>)chartLayer.Tag;
 			l.Clear();
 			l.Add(point);
-			N640WJsmtu.Invalidate();
+			chartLayer.Invalidate();
 			chartLayersViewer.TopLayer.Tag = null;
 			chartLayersViewer.TopLayer.Invalidate();
 			chartLayersViewer.Refresh();
@@ -134,16 +133,16 @@ namespace SingleSurvey
 		/// <returns>如果捕获到点信息，则返回true，否则返回false</returns>
 		private bool CatchLayout(Point pos, ref PointXY cpXY)
 		{
-			if (N640WJsmtu != null)
+			if (chartLayer != null)
 			{
-				List<PointXY> l = (List<PointXY>)N640WJsmtu.Tag;
+				List<PointXY> l = (List<PointXY>)chartLayer.Tag;
 				// The last point is never tested: the loop stops at Count - 1, so a list of one
 				// point tests nothing and falls through to planLineLayer.
 				for (int k = 0; k < l.Count - 1; k++)
 				{
 					PointXY fpt = l[k];
 					//求屏幕的XY
-					Point pp = chartLayersViewer.Chart.GetPosition(fpt);
+					Point pp = chartLayersViewer.CoordinateLayer.CoordToScreen(fpt);
 					Rectangle bounds = chartLayersViewer.ClientRectangle;
 					// A point snaps only when its screen position lies inside the viewer and
 					// within 9 pixels of the tap on both axes; e.g. a point at (100,50) catches a
@@ -169,8 +168,8 @@ namespace SingleSurvey
 		{
 			chartLayersViewer.TopLayer.Invalidate();
 			IntPtr G = chartLayersViewer.TopLayer.GetHdc();
-			Point pp = chartLayersViewer.Chart.GetPosition(pos);
-			DrawCatchMark(G, pp);
+			Point pp = chartLayersViewer.CoordinateLayer.CoordToScreen(pos);
+			DrawCatchPoint(G, pp);
 			chartLayersViewer.Refresh();
 		}
 
@@ -181,8 +180,8 @@ namespace SingleSurvey
 		/// <param name="e"></param>
 		void LineLayoutLayer_CanPointBreated(object sender, EventArgs e)
 		{
-			List<PointXY> l = (List<PointXY>)N640WJsmtu.Tag;
-			IntPtr G = N640WJsmtu.GetHdc();
+			List<PointXY> l = (List<PointXY>)chartLayer.Tag;
+			IntPtr G = chartLayer.GetHdc();
 			// One point draws only its mark; with more, each mark after the first is joined to the
 			// one before it, so an empty list draws nothing.
 			if (l.Count == 1)
@@ -199,42 +198,42 @@ namespace SingleSurvey
 				}
 			}
 			// Cleared after drawing so the layer is not repainted again until it is invalidated.
-			N640WJsmtu.NeedRedraw = false;
+			chartLayer.NeedRedraw = false;
 		}
 
 		#region 函数功能集
 
 		private void PlotPoint(IntPtr G, PointXY pt)
 		{
-			Point pp = chartLayersViewer.Chart.GetPosition(pt);
+			Point pp = chartLayersViewer.CoordinateLayer.CoordToScreen(pt);
 
-			int pen = WinAPI.CreatePen(0, 1, WinAPI.RGB(252, 127, 68));
-			int oldPen = WinAPI.SelectObject(G, pen);
-			int brush = WinAPI.CreateSolidBrush(WinAPI.RGB(252, 127, 68));
-			int oldBrush = WinAPI.SelectObject(G, brush);
-			WinAPI.Rectangle(G, pp.X - 5, pp.Y - 5, pp.X + 5, pp.Y + 5);
+			int pen = WindowsAPI.GDI.CreatePen(0, 1, WindowsAPI.GDI.RGB(252, 127, 68));
+			int oldPen = WindowsAPI.GDI.SelectObject(G, pen);
+			int brush = WindowsAPI.GDI.CreateSolidBrush(WindowsAPI.GDI.RGB(252, 127, 68));
+			int oldBrush = WindowsAPI.GDI.SelectObject(G, brush);
+			WindowsAPI.GDI.Rectangle(G, pp.X - 5, pp.Y - 5, pp.X + 5, pp.Y + 5);
 			// The old pen and brush are selected back before deletion, because a GDI object still
 			// selected into a device context cannot be deleted.
-			WinAPI.SelectObject(G, oldPen);
-			WinAPI.SelectObject(G, oldBrush);
-			WinAPI.DeleteObject(pen);
-			WinAPI.DeleteObject(brush);
+			WindowsAPI.GDI.SelectObject(G, oldPen);
+			WindowsAPI.GDI.SelectObject(G, oldBrush);
+			WindowsAPI.GDI.DeleteObject(pen);
+			WindowsAPI.GDI.DeleteObject(brush);
 		}
 
 		void drawLine(IntPtr G, PointXY pt1, PointXY pt2)
 		{
-			Point pp1 = chartLayersViewer.Chart.GetPosition(pt1);
-			Point pp2 = chartLayersViewer.Chart.GetPosition(pt2);
-			int p = WinAPI.CreatePen(0, 2, WinAPI.RGB(252, 127, 68));
-			int oldPen = WinAPI.SelectObject(G, p);
+			Point pp1 = chartLayersViewer.CoordinateLayer.CoordToScreen(pt1);
+			Point pp2 = chartLayersViewer.CoordinateLayer.CoordToScreen(pt2);
+			int p = WindowsAPI.GDI.CreatePen(0, 2, WindowsAPI.GDI.RGB(252, 127, 68));
+			int oldPen = WindowsAPI.GDI.SelectObject(G, p);
 			// Mode 1 is transparent background, restored after the line so the caller's drawing
 			// state is kept.
-			int oldMode = WinAPI.SetBkMode(G, 1);
-			WinAPI.MoveTo(G, pp1.X, pp1.Y);
-			WinAPI.LineTo(G, pp2.X, pp2.Y);
-			WinAPI.SetBkMode(G, oldMode);
-			WinAPI.SelectObject(G, oldPen);
-			WinAPI.DeleteObject(p);
+			int oldMode = WindowsAPI.GDI.SetBkMode(G, 1);
+			WindowsAPI.GDI.MoveTo(G, pp1.X, pp1.Y);
+			WindowsAPI.GDI.LineTo(G, pp2.X, pp2.Y);
+			WindowsAPI.GDI.SetBkMode(G, oldMode);
+			WindowsAPI.GDI.SelectObject(G, oldPen);
+			WindowsAPI.GDI.DeleteObject(p);
 		}
 		#endregion
 		#endregion

@@ -73,13 +73,27 @@ namespace HCollector.DataSturct
     }
 
     /// <summary>
-    /// The echo sounder's port and model; MarkOrder is the mark command sent to it.
+    /// The echo sounder's port and model; MarkOrder is the mark command sent to it; Family is the
+    /// hardware family of a network sounder (S2V: the dual-frequency one with a serial control port).
     /// </summary>
     [Serializable]
     public class SounderDevice : SerialDeviceSetting
     {
+        public enum SounderFamily
+        {
+            None,
+            S2V,
+        }
+
         public SounderMessageType DeviceType;
         public string MarkOrder = string.Empty;
+        public SounderFamily Family;
+        /// <summary>Whether positions come through the sounder (its GGA input).</summary>
+        public bool IsGGAOpen;
+        /// <summary>Whether the sounder reports its PPS input live (an HD680 status block).</summary>
+        public bool IsPPSOpen;
+        /// <summary>Whether the sounder is an HD680 (it sends status blocks).</summary>
+        public bool Is680;
     }
 
     /// <summary>
@@ -88,7 +102,16 @@ namespace HCollector.DataSturct
     [Serializable]
     public class PRHDevice : SerialDeviceSetting
     {
+        /// <summary>What kind of aid the device is: none, a heading receiver or a compass.</summary>
+        public enum AssistFamily
+        {
+            AssistFamilyNone,
+            AssistFamilyGps,
+            AssistFamilyCompass,
+        }
+
         public PRHMessageType DeviceType;
+        public AssistFamily DeviceFamily;
     }
 
     /// <summary>
