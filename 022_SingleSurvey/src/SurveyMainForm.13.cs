@@ -29,7 +29,7 @@ namespace SingleSurvey
 		/// </summary>
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
-		private void OnKeyDown(object sender, KeyEventArgs e)
+		protected void OnKeyDown(object sender, KeyEventArgs e)
 		{
 			if (e.KeyCode == Keys.Space)
 			{

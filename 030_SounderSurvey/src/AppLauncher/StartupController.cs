@@ -24,6 +24,7 @@ namespace AppLauncher
 			AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(OnUnhandledException);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            CurrentProject.Open();
             Application.Run(new SounderSurvey.SounderSurveyForm(false));
         }
 
@@ -57,7 +58,9 @@ namespace AppLauncher
                 string text3 = now.Year.ToString() + "-" + now.Month.ToString() + "-" + now.Day.ToString() + "-" + now.Hour.ToString("00") + now.Minute.ToString("00") + now.Second.ToString("00") + ".temp";
 				string text2 = Application.ProductName + " - " + Application.ProductVersion + " - " + now.ToLongDateString() + " -- " + now.ToLongTimeString() + " - " + exception.ToString();
                 File.WriteAllText(text + "\\" + text3, text2);
-                string path = startupPath + "\\TsFile";
+                // Joined with the system's separator: under Mono a started program's folder is taken from
+                // the path as given, and a backslash there loses it (the helper then can't find Parts.dll).
+                string path = Path.Combine(startupPath, "TsFile");
 				if (File.Exists(path))
 				{
 					string fileName = Path.GetFileName(Application.ExecutablePath);

@@ -221,13 +221,14 @@ namespace SounderSurvey
                         // header line first.
                         for (int i = 1; i < fileContents.Count;i++)
                         {
-                            // Only numbers with a decimal point match. A line needs at least three
-                            // such numbers; otherwise the index throws, the catch shows the error
-                            // message, and markers drawn from earlier lines remain on the map.
+                            // Only numbers with a decimal point match, so the marker's index is
+                            // skipped and the latitude and longitude are the first two. A line with
+                            // fewer throws; the catch shows the error message, and markers drawn from
+                            // earlier lines remain on the map.
                             MatchCollection matches = Regex.Matches(fileContents[i], @"-?\d+\.\d+");
                             double a, b = 0;
-                            double.TryParse(matches[1].Value, out a);
-                            double.TryParse(matches[2].Value, out b);
+                            double.TryParse(matches[0].Value, out a);
+                            double.TryParse(matches[1].Value, out b);
                             DrawMarker(OverlayMarker, a, b);
                         }
                         MessageBox.Show("加载成功");

@@ -35,6 +35,8 @@ namespace SounderSurvey
 
         private Panel sounderPanel;
 
+        private SounderSurveyForm surveyForm;
+
         private YawForm yawForm;
 
         private StatusInfo statusInfo;

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Collector;
 using HCollector.DataSturct;
@@ -18,9 +19,16 @@ namespace Parts.Tests.PlanLine
 {
     public class PlanLineFileTests
     {
-        /// <summary>Picks a file type and a file in the next file dialog (Mono's own dialog window) once it shows.</summary>
-        private static void AnswerFileDialog(int filterIndex, string file)
+        /// <summary>
+        /// Picks a file type and a file in the next file dialog (Mono's own dialog window) once it shows. Mono's
+        /// dialog opens in the folder it used last (kept in its settings file), and typing a name into it hangs
+        /// when that folder is gone, so the dialog is first pointed at the answer's folder.
+        /// </summary>
+        internal static void AnswerFileDialog(int filterIndex, string file)
         {
+            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig")
+                .GetMethod("SetValue", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+                .Invoke(null, new object[] { "FileDialog", "LastFolder", Path.GetDirectoryName(file) });
             Timer timer = new Timer { Interval = 30 };
             timer.Tick += (s, e) =>
             {
