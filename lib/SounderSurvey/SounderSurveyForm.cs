@@ -80,7 +80,9 @@ namespace SounderSurvey
             {
                 return;
             }
-            bool show = toolStripMenuItemSounderForm.Checked;
+            // The sounder window runs on its own thread: it is shown or hidden there.
+            bool show = !form.Visible;
+            toolStripMenuItemSounderForm.Checked = show;
             form.BeginInvoke(new MethodInvoker(() => form.Visible = show));
         }
     }
