@@ -107,6 +107,8 @@ namespace UserTools
             Controls.AddRange(new Control[] { nameTextBox, sxNumericUpDown, syNumericUpDown, dxNumericUpDown, dyNumericUpDown, okButton, cancelButton });
             ClientSize = new Size(260, 192);
             FormBorderStyle = FormBorderStyle.None;
+            // The four-parameter page places it over the bottom of its point list.
+            StartPosition = FormStartPosition.Manual;
             ShowInTaskbar = false;
         }
     }

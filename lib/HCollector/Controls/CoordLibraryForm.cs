@@ -31,6 +31,9 @@ namespace HCollector.Controls
 
         public CoordLibraryForm(bool isTool)
         {
+            // The size comes first: the anchored list and buttons keep their distances to the edges
+            // this size gives them.
+            ClientSize = new Size(436, 300);
             pointList.Location = new Point(8, 8);
             pointList.Size = new Size(420, 220);
             pointList.View = View.Details;
@@ -43,6 +46,7 @@ namespace HCollector.Controls
             }
             nameBox.Location = new Point(8, 236);
             nameBox.Size = new Size(96, 21);
+            nameBox.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             Controls.Add(pointList);
             Controls.Add(nameBox);
             for (int i = 0; i < valueBoxes.Length; i++)
@@ -53,6 +57,7 @@ namespace HCollector.Controls
                 valueBoxes[i].Minimum = -100000000m;
                 valueBoxes[i].Location = new Point(108 + i * 100, 236);
                 valueBoxes[i].Size = new Size(96, 21);
+                valueBoxes[i].Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
                 Controls.Add(valueBoxes[i]);
             }
             AddButton(addButton, "Add", 8, AddButton_Click);
@@ -61,7 +66,11 @@ namespace HCollector.Controls
             AddButton(cancelButton, "Cancel", 344, CancelButton_Click);
             okButton.Visible = !isTool;
             cancelButton.Visible = !isTool;
-            ClientSize = new Size(436, 300);
+            // As a tool it fills a page of the tools window, framed by that window.
+            if (isTool)
+            {
+                FormBorderStyle = FormBorderStyle.None;
+            }
             ShowInTaskbar = false;
             LoadLibrary();
         }
