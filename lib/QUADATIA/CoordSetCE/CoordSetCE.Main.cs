@@ -596,7 +596,7 @@ namespace QUADATIA.CoordSetCE
             eRDHSjk12c.Visible = false;
             pageProjection.Controls.AddRange(new Control[] { giRSvNkFkX, eRDHSjk12c, z9LSGUydxD, ClZSNaMOaB });
 
-            // Datum transformation
+            // Datum transformation: the method's editor below the list, the options under the taller editor
             XYqSctUhxP = NewList("XYqSctUhxP", 8, 8, 330);
             cJsH1Yetud = new ctlParaSevenEditor();
             cJsH1Yetud.Name = "cJsH1Yetud";
@@ -607,7 +607,7 @@ namespace QUADATIA.CoordSetCE
             flFHwMfdU9.Location = new Point(8, 36);
             flFHwMfdU9.Visible = false;
             groupHelmert = new GroupBox();
-            groupHelmert.Location = new Point(236, 36);
+            groupHelmert.Location = new Point(8, 232);
             groupHelmert.Size = new Size(110, 64);
             jFLHDBdQmX = Place(new RadioButton(), "jFLHDBdQmX", 6, 16, 90);
             jFLHDBdQmX.Text = "Helmert 0";
@@ -615,16 +615,16 @@ namespace QUADATIA.CoordSetCE
             HobHWrdm9F.Text = "Helmert 1";
             groupHelmert.Controls.AddRange(new Control[] { jFLHDBdQmX, HobHWrdm9F });
             groupE2 = new GroupBox();
-            groupE2.Location = new Point(236, 104);
+            groupE2.Location = new Point(124, 232);
             groupE2.Size = new Size(110, 64);
             qiBHpvdPEV = Place(new RadioButton(), "qiBHpvdPEV", 6, 16, 90);
             qiBHpvdPEV.Text = "e² 0";
             SXOHKQDQqM = Place(new RadioButton(), "SXOHKQDQqM", 6, 38, 90);
             SXOHKQDQqM.Text = "e² 1";
             groupE2.Controls.AddRange(new Control[] { qiBHpvdPEV, SXOHKQDQqM });
-            iwQHP07vv3 = Place(new CheckBox(), "iwQHP07vv3", 236, 174, 110);
+            iwQHP07vv3 = Place(new CheckBox(), "iwQHP07vv3", 240, 240, 110);
             iwQHP07vv3.Text = "Processing";
-            LNkHXf6UG5 = Place(new CheckBox(), "LNkHXf6UG5", 236, 198, 110);
+            LNkHXf6UG5 = Place(new CheckBox(), "LNkHXf6UG5", 240, 264, 110);
             LNkHXf6UG5.Text = "Encrypted";
             pageTransform.Controls.AddRange(new Control[] { XYqSctUhxP, cJsH1Yetud, flFHwMfdU9, groupHelmert, groupE2, iwQHP07vv3, LNkHXf6UG5 });
 
@@ -651,15 +651,15 @@ namespace QUADATIA.CoordSetCE
             RoHHobgNjN = Place(new CheckBox(), "RoHHobgNjN", 8, 268, 50);
             RoHHobgNjN.Text = "L";
             groupExpand = new GroupBox();
-            groupExpand.Location = new Point(216, 212);
-            groupExpand.Size = new Size(130, 86);
+            groupExpand.Location = new Point(216, 214);
+            groupExpand.Size = new Size(130, 88);
             Wm4H9QeVVK = Place(new RadioButton(), "Wm4H9QeVVK", 6, 14, 110);
             Wm4H9QeVVK.Text = "Method 1";
-            GvTHlME2lZ = Place(new RadioButton(), "GvTHlME2lZ", 6, 32, 110);
+            GvTHlME2lZ = Place(new RadioButton(), "GvTHlME2lZ", 6, 31, 110);
             GvTHlME2lZ.Text = "Method 2";
-            Oo8HbsCv53 = Place(new RadioButton(), "Oo8HbsCv53", 6, 50, 110);
+            Oo8HbsCv53 = Place(new RadioButton(), "Oo8HbsCv53", 6, 48, 110);
             Oo8HbsCv53.Text = "Method 3";
-            zG3HrlKjYA = Place(new RadioButton(), "zG3HrlKjYA", 6, 68, 110);
+            zG3HrlKjYA = Place(new RadioButton(), "zG3HrlKjYA", 6, 65, 110);
             zG3HrlKjYA.Text = "None";
             groupExpand.Controls.AddRange(new Control[] { Wm4H9QeVVK, GvTHlME2lZ, Oo8HbsCv53, zG3HrlKjYA });
             pagePlane.Controls.AddRange(new Control[]
