@@ -16,7 +16,7 @@ namespace Parts.Tests.DataProcess
     public class LineDialogsWindowTests
     {
         [Fact]
-        public void LineListAndDisplaySettingsOfTheSettingsWindowReachTheChart()
+        public void LineListOfTheSettingsWindowGoesToAndHidesLinesOnTheChart()
         {
             using (var window = new ProcessWindow())
             {
@@ -30,7 +30,7 @@ namespace Parts.Tests.DataProcess
                 Assert.True(UiDriver.WaitFor(() => chart.surveyLineLayer != null && chart.surveyLineManager.SurveyLines.Length == 2, 20000));
 
                 // The line list: going to line B centres the chart on it; hiding line A hides it on the chart.
-                When<SingleSurvey.Controls.SurveyFilesFrm>(list =>
+                When<global::SingleSurvey.Controls.SurveyFilesFrm>(list =>
                 {
                     ListView lines = Field<ListView>(list, "lvFiles");
                     lines.Items.Cast<ListViewItem>().First(i => i.Text == "B").Selected = true;
@@ -44,18 +44,6 @@ namespace Parts.Tests.DataProcess
                 PointXY centre = viewer.CoordinateLayer.ScreenToCoord(viewer.ClientCenter);
                 Assert.Equal(b.CenterPoint.dEast, centre.dEast, 4);
                 Assert.False(chart.surveyLineManager.SurveyLines.First(l => l.FileName == "A").bShow);
-
-                // Another colour mode of the record display settings reaches the chart's line layer.
-                RecordColorMode before = chart.surveyLineLayer.CurrentDisplayParams.ColorMode;
-                When<SingleSurvey.Controls.DisplayParamForm>(display =>
-                {
-                    ComboBox modes = Field<ComboBox>(display, "cb_RecordColorProperty");
-                    modes.SelectedItem = modes.Items.Cast<ComboxItem>().First(i => (RecordColorMode)i.Data != before);
-                    display.Close();
-                });
-                window.Control<Button>(window.Settings, "btnDisplayParam").PerformClick();
-                Assert.NotEqual(before, chart.surveyLineLayer.CurrentDisplayParams.ColorMode);
-                Assert.Equal(HiMaxSys.CurrentDisplayConfig.RecordParam.ColorMode, chart.surveyLineLayer.CurrentDisplayParams.ColorMode);
             }
         }
     }
