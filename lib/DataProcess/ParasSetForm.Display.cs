@@ -14,6 +14,15 @@ namespace DataProcess
         {
             DisplayParamForm win = new DisplayParamForm();
             win.StartPosition = FormStartPosition.CenterScreen;
+            // The window has no border of its own (it is made to sit in a host); a dialog needs a title and a close
+            // button. Given once it has laid itself out: its OnLoad scales its controls by its size against the
+            // designer's, which a border changes.
+            win.Load += delegate
+            {
+                System.Drawing.Size client = win.ClientSize;
+                win.FormBorderStyle = FormBorderStyle.FixedToolWindow;
+                win.ClientSize = client;
+            };
             win.RecordDisplayChanged += new EventHandler(win_LinesVisibleChanged);
             win.RefreshWaveColor = RefreshWavaData;
             win.ShowDialog();
