@@ -40,5 +40,30 @@ namespace Parts.Tests.DataProcess
                 Assert.Equal(HiMaxSys.CurrentDisplayConfig.RecordParam.ColorMode, chart.surveyLineLayer.CurrentDisplayParams.ColorMode);
             }
         }
+
+        [Fact]
+        public void DepthsOfTheGradientEditorReachTheChart()
+        {
+            using (var window = new ProcessWindow())
+            {
+                window.Open();
+                ChartWindowForm chart = window.Chart;
+                Assert.True(UiDriver.WaitFor(() => chart.surveyLineLayer != null, 20000));
+
+                // The gradient editor shows in the colour panel; its max depth is handed on to the chart's line layer.
+                double max = chart.surveyLineLayer.CurrentDisplayParams.MaxDepth + 25;
+                When<global::SingleSurvey.Controls.DisplayParamForm>(display =>
+                {
+                    ComboBox modes = Field<ComboBox>(display, "cb_RecordColorProperty");
+                    modes.SelectedItem = modes.Items.Cast<ComboxItem>().First(i => (RecordColorMode)i.Data == RecordColorMode.GradientColor);
+                    var editor = Field<Panel>(display, "panel_Color").Controls.OfType<global::SingleSurvey.Controls.GradientColor>().Single();
+                    Field<NumericUpDown>(editor, "NGhjs").Value = (decimal)max;
+                    display.Close();
+                });
+                window.Control<Button>(window.Settings, "btnDisplayParam").PerformClick();
+                Assert.Equal(RecordColorMode.GradientColor, chart.surveyLineLayer.CurrentDisplayParams.ColorMode);
+                Assert.Equal(max, chart.surveyLineLayer.CurrentDisplayParams.MaxDepth);
+            }
+        }
     }
 }
