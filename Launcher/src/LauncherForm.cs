@@ -1,0 +1,122 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Launcher
+{
+    /// <summary>
+    /// Lists the windows that no other window of the suite opens and opens the chosen one with itself as
+    /// Owner, hiding itself until that window is done. The containers tell their Owner with message 0x720
+    /// when their hosted window closes; for the other windows their own closing brings this one back.
+    /// </summary>
+    public class LauncherForm : Form
+    {
+        /// <summary>The message a container sends its Owner when its hosted window has closed.</summary>
+        private const int WM_SUBFORMCLOSED = 0x720;
+
+        private struct WindowEntry
+        {
+            public string Name;
+            public Func<Form> Create;
+
+            public WindowEntry(string name, Func<Form> create)
+            {
+                this.Name = name;
+                this.Create = create;
+            }
+        }
+
+        private static readonly WindowEntry[] Windows = new WindowEntry[]
+        {
+            new WindowEntry("Plan lines (PlanLineFormContainer)", () => new PlanLine.PlanLineFormContainer()),
+            new WindowEntry("Results (ResultFormContainer)", () => new ResultView.ResultFormContainer()),
+            new WindowEntry("Height correction (HeightCorrectFrm)", () => new DataCorrect.HeightCorrectFrm()),
+            new WindowEntry("Latency correction (DelayCorrectFrm)", () => new DataCorrect.DelayCorrectFrm()),
+            new WindowEntry("Latency from crossings (BaseCrossPoint)", () => new DataCorrect.DelayCorrect.BaseCrossPoint()),
+            new WindowEntry("Tide correction (TideCorrectForm)", () => new TideCorrect.TideCorrectForm()),
+            new WindowEntry("Tide correction, new (NewTideCorrectFm)", () => new TideCorrect.NewTideCorrectFm()),
+            new WindowEntry("Charts (ChartForm)", () => new ChartENC.ChartForm()),
+            new WindowEntry("Receiver debugging (GpsComDebugMainForm)", () => new ComDebug.GpsComDebugMainForm()),
+            new WindowEntry("Sounder settings (FormSounderSet)", () => new SounderParams.FormSounderSet()),
+            new WindowEntry("Dual-frequency sounder settings (DFParamSetForm)", () => new SounderParams.DFParamSetForm()),
+            new WindowEntry("User tools (UserToolsForm)", () => new UserTools.UserToolsForm()),
+            new WindowEntry("Registration (FrmRegisterBW)", () => new Register.FrmRegisterBW()),
+        };
+
+        private ListBox windowList;
+        private Button openButton;
+
+        public LauncherForm()
+        {
+            this.InitializeComponent();
+            foreach (WindowEntry entry in Windows)
+            {
+                this.windowList.Items.Add(entry.Name);
+            }
+            this.windowList.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// Opens the window at the index of the list with this window as its Owner and hides this one.
+        /// </summary>
+        internal Form OpenWindow(int index)
+        {
+            Form window = Windows[index].Create();
+            window.FormClosed += new FormClosedEventHandler(this.Window_FormClosed);
+            window.Show(this);
+            this.Hide();
+            return window;
+        }
+
+        private void Window_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            this.Show();
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg == WM_SUBFORMCLOSED)
+            {
+                this.Show();
+            }
+            base.WndProc(ref m);
+        }
+
+        private void openButton_Click(object sender, EventArgs e)
+        {
+            if (this.windowList.SelectedIndex >= 0)
+            {
+                this.OpenWindow(this.windowList.SelectedIndex);
+            }
+        }
+
+        private void InitializeComponent()
+        {
+            this.windowList = new ListBox();
+            this.openButton = new Button();
+            this.SuspendLayout();
+            this.windowList.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.windowList.IntegralHeight = false;
+            this.windowList.Location = new Point(12, 12);
+            this.windowList.Name = "windowList";
+            this.windowList.Size = new Size(376, 360);
+            this.windowList.TabIndex = 0;
+            this.windowList.DoubleClick += new EventHandler(this.openButton_Click);
+            this.openButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            this.openButton.Location = new Point(298, 382);
+            this.openButton.Name = "openButton";
+            this.openButton.Size = new Size(90, 28);
+            this.openButton.TabIndex = 1;
+            this.openButton.Text = "Open";
+            this.openButton.Click += new EventHandler(this.openButton_Click);
+            this.AcceptButton = this.openButton;
+            this.ClientSize = new Size(400, 422);
+            this.Controls.Add(this.windowList);
+            this.Controls.Add(this.openButton);
+            this.Name = "LauncherForm";
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "Hydrographic survey";
+            this.ResumeLayout(false);
+        }
+    }
+}

@@ -1,0 +1,48 @@
+using System.Linq;
+using System.Windows.Forms;
+using Launcher;
+using Parts.Tests.ResultView;
+using ResultView;
+using DataCorrect;
+using Xunit;
+using static Parts.Tests.UserTools.ToolHelpers;
+
+namespace Parts.Tests.Launcher
+{
+    public class LauncherTests
+    {
+        /// <summary>Chooses the list entry of the window class and presses Open.</summary>
+        internal static T Open<T>(LauncherForm launcher) where T : Form
+        {
+            ListBox list = Field<ListBox>(launcher, "windowList");
+            list.SelectedIndex = list.Items.Cast<string>().ToList().FindIndex(n => n.EndsWith("(" + typeof(T).Name + ")"));
+            Click(launcher, "openButton");
+            Application.DoEvents();
+            return launcher.OwnedForms.OfType<T>().Single();
+        }
+
+        [Fact]
+        public void TheChosenWindowOpensOwnedByTheStartWhichComesBackWhenItIsDone()
+        {
+            using (ResultProject project = new ResultProject())
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                launcher.Show();
+                // A container tells its Owner with message 0x720 that its window has closed.
+                ResultFormContainer container = Open<ResultFormContainer>(launcher);
+                Assert.True(container.Visible);
+                Assert.False(launcher.Visible);
+                Field<ResultForm>(container, "resultForm").Close();
+                Assert.True(launcher.Visible);
+                container.Close();
+
+                // A window that sends no message brings the start back by closing.
+                HeightCorrectFrm window = Open<HeightCorrectFrm>(launcher);
+                Assert.Same(launcher, window.Owner);
+                Assert.False(launcher.Visible);
+                window.Close();
+                Assert.True(launcher.Visible);
+            }
+        }
+    }
+}
