@@ -6,7 +6,7 @@ namespace Launcher
 {
     /// <summary>
     /// Lists the windows that no other window of the suite opens and opens the chosen one with itself as
-    /// Owner, hiding itself until that window is done. The containers tell their Owner with message 0x720
+    /// Owner, hiding itself while that window shows. The containers tell their Owner with message 0x720
     /// when their hosted window closes; for the other windows their own closing brings this one back.
     /// </summary>
     public class LauncherForm : Form
@@ -57,15 +57,21 @@ namespace Launcher
         }
 
         /// <summary>
-        /// Opens the window at the index of the list with this window as its Owner and hides this one.
+        /// Opens the window at the index of the list with this window as its Owner; this one hides once that
+        /// window shows.
         /// </summary>
         internal Form OpenWindow(int index)
         {
             Form window = Windows[index].Create();
+            window.Shown += new EventHandler(this.Window_Shown);
             window.FormClosed += new FormClosedEventHandler(this.Window_FormClosed);
             window.Show(this);
-            this.Hide();
             return window;
+        }
+
+        private void Window_Shown(object sender, EventArgs e)
+        {
+            this.Hide();
         }
 
         private void Window_FormClosed(object sender, FormClosedEventArgs e)
