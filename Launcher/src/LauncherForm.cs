@@ -36,6 +36,8 @@ namespace Launcher
             new WindowEntry("Tide correction (TideCorrectForm)", () => new TideCorrect.TideCorrectForm()),
             new WindowEntry("Tide correction, new (NewTideCorrectFm)", () => new TideCorrect.NewTideCorrectFm()),
             new WindowEntry("Charts (ChartForm)", () => new ChartENC.ChartForm()),
+            new WindowEntry("Device connection (ConnectMainForm)", () => new DeviceConnect.ConnectMainForm()),
+            new WindowEntry("Network sounder connection (EConnectMainForm)", () => new DeviceConnectE.EConnectMainForm()),
             new WindowEntry("Receiver debugging (GpsComDebugMainForm)", () => new ComDebug.GpsComDebugMainForm()),
             new WindowEntry("Sounder settings (FormSounderSet)", () => new SounderParams.FormSounderSet()),
             new WindowEntry("Dual-frequency sounder settings (DFParamSetForm)", () => new SounderParams.DFParamSetForm()),
