@@ -15,7 +15,7 @@ namespace SingleSurvey
 
     public partial class SurveyMainForm : BaseForm
     {
-        private void SendMarkStrings(OutPortFormat port)
+        private void OnUdpOutput(OutPortFormat port)
         {
             byte[] mark1 = Encoding.Default.GetBytes(HiMaxSys.CurrentDisplayConfig.transmitParas.markStr1 + "");
             byte[] mark2 = Encoding.Default.GetBytes(HiMaxSys.CurrentDisplayConfig.transmitParas.markStr2 + "");
@@ -198,10 +198,11 @@ namespace SingleSurvey
                     return false;
                 }
 
-                this.PPSZDADevice = new DeviceDriver.PPS.PPSZDADevice(PPSType.ZDA);
-                this.PPSZDADevice.Init(this.currentTask.DevicePPS.ZDAPort + "," + this.currentTask.DevicePPS.ZDABaudRate.ToString());
-                this.PPSZDADevice.Open(false);
-                if (!this.PPSZDADevice.IsOpen)
+                this.PPSZDADevice = DeviceDriver.PPS.PPSZDAFactory.CreatePPSDevice(PPSType.ZDA);
+                this.PPSZDADevice.DeviceSetting = this.currentTask.DevicePPS.ZDAPort + "," + this.currentTask.DevicePPS.ZDABaudRate.ToString();
+                this.PPSZDADevice.IsMessageMode = false;
+                this.PPSZDADevice.Open();
+                if (!this.PPSZDADevice.CommDriver.IsOpen)
                 {
                     if (HiMaxSys.CurrentDisplayConfig.AlarmsParam.DeviceErrorAlarm)
                     {
@@ -253,21 +254,21 @@ namespace SingleSurvey
             // Only the Ring pin change marks a pulse; other pin changes are ignored.
             if (e.EventType == SerialPinChange.Ring)
             {
-                this.HeNrorrYxJ.Flag = Environment.TickCount;
-                this.HeNrorrYxJ.Valid = true;
+                this.ppsInfo.Flag = Environment.TickCount;
+                this.ppsInfo.Valid = true;
             }
         }
 
         private void OnPpsTimeReceived(PPSInfo info)
         {
-            if (!this.HeNrorrYxJ.Valid || !info.Valid)
+            if (!this.ppsInfo.Valid || !info.Valid)
             {
                 return;
             }
             // Both flags are Environment.TickCount values in milliseconds, so the ZDA time is only
             // paired with a pulse seen 0 to 999 ms before it; a negative gap or one of a second or
             // more belongs to a different pulse and is dropped.
-            int elapsed = info.Flag - this.HeNrorrYxJ.Flag;
+            int elapsed = info.Flag - this.ppsInfo.Flag;
             if (elapsed < 0 || elapsed >= 1000)
             {
                 return;
@@ -277,13 +278,13 @@ namespace SingleSurvey
             // The time message is shifted by the configured time zone hours before it is compared
             // with DateTime.Now, which is local time.
             pulseInfo.Time = info.Time.AddHours(HiMaxSys.CurrentDisplayConfig.TimeZone);
-            pulseInfo.Flag = this.HeNrorrYxJ.Flag;
-            SurveyInfo.PPSInfo = pulseInfo;
+            pulseInfo.Flag = this.ppsInfo.Flag;
+            SurveyInfo.PPS = pulseInfo;
             DateTime now = DateTime.Now;
             TimeSpan offset = now.Subtract(pulseInfo.Time);
             // Positive means the local clock is ahead of the pulse time, in seconds.
             HiMaxSys.PpsAdjustTime = offset.TotalSeconds;
-            if (!this.fasrRQe6TM)
+            if (!this.ppsFlag)
             {
                 return;
             }
@@ -291,10 +292,10 @@ namespace SingleSurvey
             {
                 // The clock is set to the pulse's time plus the delay until the time message
                 // arrived, so at 350 ms elapsed the local clock gets the message time plus 350 ms.
-                SetLocalTime(SurveyInfo.PPSInfo.Time.AddMilliseconds((double)elapsed));
+                SetLocalTime(SurveyInfo.PPS.Time.AddMilliseconds((double)elapsed));
                 // The flag is cleared only after SetLocalTime returns, so a failed attempt is
                 // tried again on the next pulse and time pair.
-                this.fasrRQe6TM = false;
+                this.ppsFlag = false;
             }
             catch (Exception)
             {

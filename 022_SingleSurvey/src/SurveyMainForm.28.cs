@@ -9,11 +9,8 @@ using SingleSurveyLib;
 using Survey;
 using SurveyLib;
 using WeifenLuo.WinFormsUI.Docking;
-using QUADATIACore;
 using Crom.Controls.Docking;
 using HCollector.FunctionClass;
-using SurveyLib.LayoutPoveridor;
-using SurveyLib.HMarkData;
 using Survey.Controls;
 using QUADATIA.CoordLib;
 
@@ -23,13 +20,13 @@ namespace SingleSurvey
     {
         private void RefreshTheme_Click(object sender, EventArgs e)
         {
-            TLcr9b0t13();
+            myOwn();
             chartLayersViewer.Invalidate();
         }
 
         private void RefreshTheme_Changed(object sender, EventArgs e)
         {
-            TLcr9b0t13();
+            myOwn();
             chartLayersViewer.Invalidate();
         }
 
@@ -46,18 +43,6 @@ namespace SingleSurvey
         private void UpdateSurveyInfo_Applied(object sender, EventArgs e)
         {
             RdtaNqCBUQ5eSt0dnk1(SurveyInfo);
-        }
-
-        private void toolStripButtonRecord_Click(object sender, EventArgs e)
-        {
-            // The flag is set only while the record info is applied and the ship shift index is
-            // captured, and it is cleared afterwards.
-            p0ArkB1Sct = true;
-
-            GYTMJuQTRwndaxCLKqm((SingleSurveyInfo)SurveyInfo);
-            mL2rLR6WBF = ShipData.ShiftIndex;
-
-            p0ArkB1Sct = false;
         }
 
         private void UpdateSurveyInfo_Closed(object sender, EventArgs e)
@@ -102,7 +87,7 @@ namespace SingleSurvey
 
         private void InitLayoutEvent()
         {
-            yj5IkoQYFFg9dao9Sg3(this);
+            CallSurveyInit(this);
 
             // The layout loader is hooked up only when the check on this form succeeds.
             if (fIAmkuqzI34CuQvaObL(this))
@@ -115,7 +100,7 @@ namespace SingleSurvey
             // layout from being loaded.
             try
             {
-                xjpS3ZQC1Vi4RfD4dJg(this);
+                CallInitDevices(this);
             }
             catch
             {
@@ -128,12 +113,12 @@ namespace SingleSurvey
                 return;
             }
 
-            fOA9TRQBRUSyIl8lErm(BV70tf7R0X, HiMaxSys.CurrentDisplayConfig);
+            SetCurrentDisplay(layoutPersistor, HiMaxSys.CurrentDisplayConfig);
 
             // Builds the layout file path from three parts; if loading it fails, the default
             // layout is restored instead and the XML layout callback is skipped.
-            string layoutFileName = (string)CGeUj9CoaiSxLHkEnNB(qN5LwVTPJUGaRMCtyum(), YsQADVep6TfJ95nwuhs(642), (string)kiAnYNCa6KOMrRrvKJc(q1ARqMCDYdsoEIxfxOs(BV70tf7R0X)) + YsQADVep6TfJ95nwuhs(668));
-            if (!x3wDo9C543qiR2DKkXZ(BV70tf7R0X, layoutFileName))
+            string layoutFileName = (string)CGeUj9CoaiSxLHkEnNB(qN5LwVTPJUGaRMCtyum(), YsQADVep6TfJ95nwuhs(642), (string)kiAnYNCa6KOMrRrvKJc(q1ARqMCDYdsoEIxfxOs(layoutPersistor)) + YsQADVep6TfJ95nwuhs(668));
+            if (!x3wDo9C543qiR2DKkXZ(layoutPersistor, layoutFileName))
             {
                 ResetDefaultLayout();
                 return;
@@ -145,11 +130,11 @@ namespace SingleSurvey
 
         private void SurveyMainForm_Load(object sender, EventArgs e)
         {
-            o7Yq5pQcwNyJbVRhFZB(this);
-            InitMapProject();
+            CallChartMapInit(this);
+            proMapLayerData.LoadData();
 
             //创建动态地图
-            proMapLayer = new ProMapLayer(chartLayersViewer.CurrentOperation, (CoordinateLayer)chartLayersViewer.BaseLayer, proMapLayerData, chartLayersViewer.Layers[0].Widht + 1);
+            proMapLayer = new ProMapLayer(chartLayersViewer.DataProcessHandle, (CoordinateLayer)chartLayersViewer.BaseLayer, proMapLayerData, chartLayersViewer.Layers[0].ChartLayerID + 1);
             chartLayersViewer.AddLayer(proMapLayer);
 
             //加载layerviewer里的layer
@@ -158,22 +143,22 @@ namespace SingleSurvey
             AddLayers();
 
             //标点功能
-            markLayerData.Save();
-            Txk5WIQE3GE4TuyUTLs(this);
+            CallMarkToolInit(this);
+            LoadMarks(markLayerData);
 
             //加入测线图层
             planLineLayerData.Load();  //加载测线数据
-            ((PLManager)planLineLayer.PlanManager).BaseLineRemove += new Action<BaseLine>(SurveyMainForm_BaseLineRemove);
+            ((PLManager)planLineLayer.PlanManager).BaseLineRemove += new Action<BaseLine>(PlanLineRemoved);
 
-            // Grid is placed six units past the width of the first layer, while the projection map
-            // layer uses one unit, so the two are not created with the same value.
-            gridLayer = new GridLayer(chartLayersViewer.CurrentOperation, (CoordinateLayer)chartLayersViewer.BaseLayer, chartLayersViewer.Layers[0].Widht + 6);
+            // The grid's layer id is six past the first layer's, the projection map layer's one past
+            // it, so the two are not created with the same value.
+            gridLayer = new GridLayer(chartLayersViewer.DataProcessHandle, (CoordinateLayer)chartLayersViewer.BaseLayer, chartLayersViewer.Layers[0].ChartLayerID + 6);
             gridLayer.Visible = HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.IsShowGrid;
 
             //设置网格类型
-            gridLayer.SetGridCoordType(((SingleDisplayConfig)HiMaxSys.CurrentDisplayConfig).RecordParam.ShowBLHGrid ? GridCoordType.BL : GridCoordType.XY);
+            gridLayer.CoordType = ((SingleDisplayConfig)HiMaxSys.CurrentDisplayConfig).RecordParam.ShowBLHGrid ? GridCoordType.Type_BLH : GridCoordType.Type_XYZ;
             //设置十字架类型
-            gridLayer.SetGridDrawType(((SingleDisplayConfig)HiMaxSys.CurrentDisplayConfig).RecordParam.ShowCrossGrid ? GridDrawType.Cross : GridDrawType.Line);
+            gridLayer.DrawType = ((SingleDisplayConfig)HiMaxSys.CurrentDisplayConfig).RecordParam.ShowCrossGrid ? GridDrawType.Type_Cross : GridDrawType.Type_Dot;
             //设置网格图层
             chartLayersViewer.AddLayer(gridLayer);
 
@@ -193,7 +178,7 @@ namespace SingleSurvey
 
             //计算电子海图北方向偏移量
             double rotation = 0;
-            if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.PilotNorth)
+            if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == NorthType.TrueNorth)
                 rotation = azimuthOffset / 180d * Math.PI;
 
             // PointXY is copied before centring so only the east coordinate can be replaced while
@@ -215,9 +200,9 @@ namespace SingleSurvey
 
         private void InitIconTheme(object sender, EventArgs e)
         {
-            updateIconTheme();
+            ApplyThemeColors();
             // Icons are refreshed once now and again on every later theme change.
-            ThemeChange += new MyOwn(updateIconTheme);
+            ThemeChange += new MyOwn(ApplyThemeColors);
         }
 
         private void chartLayersViewer_Refresh(object sender, EventArgs e)
