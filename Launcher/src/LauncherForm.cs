@@ -28,6 +28,7 @@ namespace Launcher
 
         private static readonly WindowEntry[] Windows = new WindowEntry[]
         {
+            new WindowEntry("Map (GMapForm)", () => new SounderSurvey.GMapForm(new SingleSurveyLib.SingleSurveyInfo())),
             new WindowEntry("Plan lines (PlanLineFormContainer)", () => new PlanLine.PlanLineFormContainer()),
             new WindowEntry("Results (ResultFormContainer)", () => new ResultView.ResultFormContainer()),
             new WindowEntry("Height correction (HeightCorrectFrm)", () => new DataCorrect.HeightCorrectFrm()),

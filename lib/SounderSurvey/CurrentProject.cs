@@ -2,13 +2,16 @@ using System;
 using System.IO;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
+using QUADATIA.CoordLib;
 using SCollector.FunctionClass;
 
 namespace AppLauncher
 {
     /// <summary>
     /// What the survey window reads at start: the program's display settings, and the project whose file is
-    /// named on the command line (SounderSurvey.exe &lt;project&gt;.hmx) as the open project.
+    /// named on the command line (SounderSurvey.exe &lt;project&gt;.hmx) as the open project, with the
+    /// coordinate system of its dam file ("DamName_大坝配置.nmx" in the project's dam folder) when that file
+    /// holds one. The start of the other windows (Launcher.exe) opens its project here too.
     /// </summary>
     internal static class CurrentProject
     {
@@ -27,6 +30,13 @@ namespace AppLauncher
             {
                 HiMaxSys.ProjectTask = task;
                 HiMaxSys.CurrentProjectPath = path;
+                string damFile = Path.Combine(Path.Combine(Path.GetDirectoryName(path), "大坝"), task.ProjectCoord.DamName + "_大坝配置.nmx");
+                bool ok;
+                QUADATIADatumPar datumPar = DatumReader.ReadDatumPar(damFile, out ok, "");
+                if (ok)
+                {
+                    HiMaxSys.CurrentCoord.DatumPar = datumPar;
+                }
             }
         }
     }
