@@ -1,3 +1,4 @@
+using static DataProcess.ProcessHelpers;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -7,7 +8,6 @@ using System.Windows.Forms;
 using DataCorrect.Controls;
 using DataProcess.Properties;
 using HCollector.DataSturct;
-using HCollector.Collector;
 using Survey.Controls;
 using QUADATIA.TalsaTec.SounderCollection;
 using SCollector.FunctionClass;
@@ -68,7 +68,7 @@ namespace DataProcess
                 SetDepthData(depthControl, GetFilteredData((ProcessData[])GetProcessDataList(samplingcls), m_GPSConditions));
                 PushWaveData(depthControl, waveData);
             }
-            GBVEKdIINS();
+            ShowCurrentFileName();
 
             // The edit mode follows the add-line button. When it is checked, move-up is cleared
             // and the lower depth is edited. Otherwise move-up is checked and the upper depth is
@@ -180,7 +180,6 @@ namespace DataProcess
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void RunExternalInitializer()
         {
-            SharedRuntime.StartupGuard.WarmUp();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -246,7 +245,7 @@ namespace DataProcess
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetResourceString(int id)
+        internal static string GetResourceString(int id)
         {
             return Localization.StringTable.dRHk1O5SMl(id);
         }
