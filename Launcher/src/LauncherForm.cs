@@ -30,6 +30,7 @@ namespace Launcher
         {
             new WindowEntry("Map (GMapForm)", () => new SounderSurvey.GMapForm(new SingleSurveyLib.SingleSurveyInfo())),
             new WindowEntry("Plan lines (PlanLineFormContainer)", () => new PlanLine.PlanLineFormContainer()),
+            new WindowEntry("Data processing (DataProcessFormContainer)", () => new DataProcess.DataProcessFormContainer()),
             new WindowEntry("Results (ResultFormContainer)", () => new ResultView.ResultFormContainer()),
             new WindowEntry("Height correction (HeightCorrectFrm)", () => new DataCorrect.HeightCorrectFrm()),
             new WindowEntry("Latency correction (DelayCorrectFrm)", () => new DataCorrect.DelayCorrectFrm()),

@@ -1,7 +1,10 @@
 using System.Linq;
 using System.Windows.Forms;
+using DataProcess;
 using Launcher;
+using Parts.Tests.DataProcess;
 using Parts.Tests.ResultView;
+using Parts.Tests.UIComponents;
 using ResultView;
 using DataCorrect;
 using Xunit;
@@ -41,6 +44,24 @@ namespace Parts.Tests.Launcher
                 Assert.Same(launcher, window.Owner);
                 Assert.False(launcher.Visible);
                 window.Close();
+                Assert.True(launcher.Visible);
+            }
+        }
+
+        [Fact]
+        public void DataProcessingOpensFromTheStartWorksOnTheProjectsFilesAndBringsTheStartBack()
+        {
+            using (ProcessWindow window = new ProcessWindow())
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                SurveyData.Write(window.Record("L01"), 40);
+                launcher.Show();
+                window.Container = Open<DataProcessFormContainer>(launcher);
+                Assert.False(launcher.Visible);
+                Assert.True(UiDriver.WaitFor(() => window.Files.Items.Count == 1, 20000));
+                window.OpenFile("L01");
+                Assert.Equal(40, window.Depth.DepthData.Length);
+                window.Container.Close();
                 Assert.True(launcher.Visible);
             }
         }
