@@ -1,0 +1,69 @@
+using System.Linq;
+using System.Windows.Forms;
+using DataProcess;
+using Launcher;
+using Parts.Tests.DataProcess;
+using Parts.Tests.ResultView;
+using Parts.Tests.UIComponents;
+using ResultView;
+using DataCorrect;
+using Xunit;
+using static Parts.Tests.UserTools.ToolHelpers;
+
+namespace Parts.Tests.Launcher
+{
+    public class LauncherTests
+    {
+        /// <summary>Chooses the list entry of the window class and presses Open.</summary>
+        internal static T Open<T>(LauncherForm launcher) where T : Form
+        {
+            ListBox list = Field<ListBox>(launcher, "windowList");
+            list.SelectedIndex = list.Items.Cast<string>().ToList().FindIndex(n => n.EndsWith("(" + typeof(T).Name + ")"));
+            Click(launcher, "openButton");
+            Application.DoEvents();
+            return launcher.OwnedForms.OfType<T>().Single();
+        }
+
+        [Fact]
+        public void TheChosenWindowOpensOwnedByTheStartWhichComesBackWhenItIsDone()
+        {
+            using (ResultProject project = new ResultProject())
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                launcher.Show();
+                // A container tells its Owner with message 0x720 that its window has closed.
+                ResultFormContainer container = Open<ResultFormContainer>(launcher);
+                Assert.True(container.Visible);
+                Assert.False(launcher.Visible);
+                Field<ResultForm>(container, "resultForm").Close();
+                Assert.True(launcher.Visible);
+                container.Close();
+
+                // A window that sends no message brings the start back by closing.
+                HeightCorrectFrm window = Open<HeightCorrectFrm>(launcher);
+                Assert.Same(launcher, window.Owner);
+                Assert.False(launcher.Visible);
+                window.Close();
+                Assert.True(launcher.Visible);
+            }
+        }
+
+        [Fact]
+        public void DataProcessingOpensFromTheStartWorksOnTheProjectsFilesAndBringsTheStartBack()
+        {
+            using (ProcessWindow window = new ProcessWindow())
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                SurveyData.Write(window.Record("L01"), 40);
+                launcher.Show();
+                window.Container = Open<DataProcessFormContainer>(launcher);
+                Assert.False(launcher.Visible);
+                Assert.True(UiDriver.WaitFor(() => window.Files.Items.Count == 1, 20000));
+                window.OpenFile("L01");
+                Assert.Equal(40, window.Depth.DepthData.Length);
+                window.Container.Close();
+                Assert.True(launcher.Visible);
+            }
+        }
+    }
+}
