@@ -65,5 +65,41 @@ namespace Parts.Tests.DataProcess
                 Assert.Equal(max, chart.surveyLineLayer.CurrentDisplayParams.MaxDepth);
             }
         }
+
+        [Fact]
+        public void RangesOfTheColourTableReachTheChart()
+        {
+            using (var window = new ProcessWindow())
+            {
+                window.Open();
+                ChartWindowForm chart = window.Chart;
+                Assert.True(UiDriver.WaitFor(() => chart.surveyLineLayer != null, 20000));
+
+                // A range typed into the colour table is handed on; text that is no number puts the last value back.
+                object shown = null;
+                When<global::SingleSurvey.Controls.DisplayParamForm>(display =>
+                {
+                    ComboBox modes = Field<ComboBox>(display, "cb_RecordColorProperty");
+                    modes.SelectedItem = modes.Items.Cast<ComboxItem>().First(i => (RecordColorMode)i.Data == RecordColorMode.ColorTable);
+                    var editor = Field<Panel>(display, "panel_Color").Controls.OfType<global::SingleSurvey.Controls.ColorTableFrm>().Single();
+                    DataGridView grid = Field<DataGridView>(editor, "dgvTable");
+                    DataGridViewRow row = grid.Rows[grid.Rows.Add()];
+                    foreach (var edit in new[] { new { Column = 1, Text = "12.5" }, new { Column = 0, Text = "2.5" }, new { Column = 1, Text = "deep" } })
+                    {
+                        grid.CurrentCell = row.Cells[edit.Column];
+                        grid.BeginEdit(true);
+                        grid.EditingControl.Text = edit.Text;
+                        grid.EndEdit();
+                    }
+                    shown = row.Cells[1].Value;
+                    display.Close();
+                });
+                window.Control<Button>(window.Settings, "btnDisplayParam").PerformClick();
+                ColorTable range = chart.surveyLineLayer.CurrentDisplayParams.ColorTable.Single();
+                Assert.Equal(2.5, range.Min);
+                Assert.Equal(12.5, range.Max);
+                Assert.Equal("12.500", shown);
+            }
+        }
     }
 }
