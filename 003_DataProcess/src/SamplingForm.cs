@@ -5,17 +5,9 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using DataProcess.Controls;
-using DataProcess.Sampling;
 using HCollector.DataSturct;
-using QUADATIA.WinUtil;
-using QUADATIA.Globals;
 using QUADATIA.TalsaTec.SounderDataIO;
-using QUADATIA.WinUtil.Forms;
-using DataProcess.Sampling.Profile;
-using QUADATIA.WinUtil.Windows;
 using ControlLib;
-using SurveyLib.SpSurvey;
-using SurveyLib.WarningClass;
 
 namespace DataProcess
 {
@@ -59,7 +51,7 @@ namespace DataProcess
 
         private ToolStripButton rangeFitButton;
 
-        private Panel toolPanel;
+        private Panel statusPanel;
 
         private StatusStrip statusBar;
 
@@ -192,8 +184,8 @@ namespace DataProcess
             this.ErrPosArray = new int[0];
             this.currentErrPos = -1;
             this.samplingSet = new SamplingSet();
-            // Records default to limit H until the caller sets other GPS conditions.
-            this.m_GPSConditions = RecordLimit.H;
+            // Records default to no fix limit until the caller sets other GPS conditions.
+            this.m_GPSConditions = RecordLimit.None;
             this.InitializeComponent();
             AddSendInfoByIndexHandler(this.heightEdit, new DataCorrect.Controls.UserHeightEdit.SendByIndex(this.RefreshSampleLabels));
             AddHeightSetValHandler(this.heightEdit, new DataCorrect.Controls.UserHeightEdit.SetValue(this.OnHeightValueSet));
@@ -403,7 +395,7 @@ namespace DataProcess
         /// </summary>
         public void btnSampling_Click()
         {
-            this.depthControl.AddSampling(this.samplingSet);
+            this.depthControl.SamplingDepth(this.samplingSet);
             this.samplingSet.IsSampling = true;
         }
     }
