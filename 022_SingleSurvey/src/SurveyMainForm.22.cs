@@ -265,10 +265,12 @@ namespace SingleSurvey
             }
 
             #region 状态栏和工具栏
-            // The back colour goes on the toolstrip's grandparent container, so the area around
-            // the toolbar matches the theme too.
-            this.toolStrip1.Parent.Parent.BackColor =
-                HiMaxSys.GetThemeBackColor(HiMaxSys.themestyle);
+            // The back colour goes on the toolstrip's grandparent container (the host the window
+            // is docked in), so the area around the toolbar matches the theme too. A top-level
+            // window has no such container.
+            if (this.toolStrip1.Parent.Parent != null)
+                this.toolStrip1.Parent.Parent.BackColor =
+                    HiMaxSys.GetThemeBackColor(HiMaxSys.themestyle);
             foreach (ToolStripItem item in
                 this.toolStrip1.Items)
             {

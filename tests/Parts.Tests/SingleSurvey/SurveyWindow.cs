@@ -30,7 +30,7 @@ namespace Parts.Tests.SingleSurvey
         public SingleSurveyInfo Survey;
         public bool? DogEnabled;
 
-        public SurveyWindow(Action<HCollector.FunctionClass.HiMaxTask> setup = null, Action<SingleDisplayConfig> settings = null, bool plugDongle = true)
+        public SurveyWindow(Action<HCollector.FunctionClass.HiMaxTask> setup = null, Action<SingleDisplayConfig> settings = null, bool plugDongle = true, bool topLevel = false)
         {
             if (setup != null)
                 setup(Project.Task);
@@ -51,7 +51,10 @@ namespace Parts.Tests.SingleSurvey
             Form.SurveyEvent += info => Survey = info;
             Form.DogEvent += enabled => DogEnabled = enabled;
             Form.YawEvent += yaw => { };
-            Form.Show(dock, DockState.Document);
+            if (topLevel)
+                Form.Show();
+            else
+                Form.Show(dock, DockState.Document);
             Application.DoEvents();
         }
 

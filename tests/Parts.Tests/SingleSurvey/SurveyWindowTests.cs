@@ -25,5 +25,28 @@ namespace Parts.Tests.SingleSurvey
                 Assert.NotNull(window.Survey);
             }
         }
+
+        [Fact]
+        public void ShipFollowsTheFixesInATopLevelWindow()
+        {
+            using (Parts.Tests.DeviceDriver.PtyPair gnss = new Parts.Tests.DeviceDriver.PtyPair())
+            using (Parts.Tests.DeviceDriver.PtyPair sounder = new Parts.Tests.DeviceDriver.PtyPair())
+            using (SurveyWindow window = new SurveyWindow(task => RecordingTests.Devices(task, gnss, sounder), topLevel: true))
+            {
+                Assert.True(UiDriver.WaitFor(() => window.Info.GpsOpened, 20000));
+                ShipLayer ship = SurveyWindow.Field<LayerViewer>(window.Form, "chartLayersViewer").Layers.OfType<ShipLayer>().Single();
+                double first = double.NaN;
+                // Fixes 5.5 m further north each second: the ship's antenna follows them.
+                for (int n = 0; n < 40 && (double.IsNaN(first) || ship.AntennaPos.dNorth <= first); n++)
+                {
+                    gnss.Send(Parts.Tests.DeviceDriver.Frames.Bytes(RecordingTests.Gga(n)));
+                    RecordingTests.Pace(300);
+                    if (double.IsNaN(first) && window.Info.Position.Latitude > 0)
+                        first = ship.AntennaPos.dNorth;
+                }
+                Assert.False(double.IsNaN(first));
+                Assert.True(ship.AntennaPos.dNorth > first);
+            }
+        }
     }
 }
