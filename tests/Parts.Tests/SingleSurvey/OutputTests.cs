@@ -1,0 +1,53 @@
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Windows.Forms;
+using Parts.Tests.DeviceDriver;
+using Parts.Tests.UIComponents;
+using SingleSurvey.Controls;
+using Xunit;
+
+namespace Parts.Tests.SingleSurvey
+{
+    public class OutputTests
+    {
+        [Fact]
+        public void FixesGoOutOverUdpToTheOutputSetInTheParameters()
+        {
+            using (UdpClient peer = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            using (PtyPair gnss = new PtyPair())
+            using (PtyPair sounder = new PtyPair())
+            using (SurveyWindow window = new SurveyWindow(task => RecordingTests.Devices(task, gnss, sounder)))
+            {
+                Assert.True(UiDriver.WaitFor(() => window.Info.GpsOpened, 20000));
+                SurveyWindow.Field<ToolStripButton>(window.Form, "toolStripButtonSurveyParam").PerformClick();
+                ParamsForm parameters = SurveyWindow.Field<ParamsForm>(window.Form, "currentToolForm");
+                TabControl tabs = SurveyWindow.Field<TabControl>(parameters, "tabControl1");
+                tabs.SelectedTab = SurveyWindow.Field<TabPage>(parameters, "tabPage3");
+                OutPutSerialPort outputs = SurveyWindow.Field<OutPutSerialPort>(parameters, "child");
+                // A UDP output of the received fix sentences ("All") to the peer.
+                SurveyWindow.Field<ComboBox>(outputs, "cB_OutPortFormat").SelectedIndex = 11;
+                SurveyWindow.Field<ControlLib.IPTextBox>(outputs, "textBox_remoteIpAdrees").IPText = "127.0.0.1";
+                SurveyWindow.Field<TextBox>(outputs, "textBox_RemotePort").Text = ((IPEndPoint)peer.Client.LocalEndPoint).Port.ToString();
+                SurveyWindow.Field<CheckBox>(outputs, "checkBox_IsSendToServer").Checked = true;
+                parameters.Close();
+
+                peer.Client.ReceiveTimeout = 100;
+                string received = null;
+                for (int n = 0; n < 20 && received == null; n++)
+                {
+                    gnss.Send(Frames.Bytes(RecordingTests.Gga(n)));
+                    RecordingTests.Pace(300);
+                    if (peer.Available > 0)
+                    {
+                        IPEndPoint from = null;
+                        received = Encoding.ASCII.GetString(peer.Receive(ref from));
+                    }
+                }
+                Assert.NotNull(received);
+                Assert.StartsWith("$GPGGA,0800", received);
+                Assert.EndsWith("\r\n", received);
+            }
+        }
+    }
+}
