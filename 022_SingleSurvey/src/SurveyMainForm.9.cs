@@ -254,7 +254,9 @@ namespace SingleSurvey
 				stateValue2 = Environment.TickCount;
 			}
 
-			if (Math.Abs(Environment.TickCount - SurveyInfo.RPH.Flag) > 2000)
+			// Only an attitude reading of the last 2000 ms is checked; an older one is reported
+			// as not received above.
+			if (Math.Abs(Environment.TickCount - SurveyInfo.RPH.Flag) < 2000)
 			{
 				//如果RPH不可用，则显示报警信息
 				if (SurveyInfo.RPH.Quality == RPHInfo.RPHQuality.Error)

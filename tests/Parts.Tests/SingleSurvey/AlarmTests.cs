@@ -17,13 +17,18 @@ namespace Parts.Tests.SingleSurvey
         }
 
         [Fact]
-        public void QualitySpeedAndShallowAlarmsReachTheAlarmList()
+        public void QualitySpeedShallowAndAttitudeAlarmsReachTheAlarmList()
         {
             using (PtyPair gnss = new PtyPair())
             using (PtyPair sounder = new PtyPair())
+            using (PtyPair compass = new PtyPair())
             using (SurveyWindow window = new SurveyWindow(task =>
             {
                 RecordingTests.Devices(task, gnss, sounder);
+                task.DevicePRH.PortName = compass.Device;
+                task.DevicePRH.BaudRate = 9600;
+                task.DevicePRH.DeviceFamily = PRHDevice.AssistFamily.AssistFamilyCompass;
+                task.DevicePRH.DeviceType = PRHMessageType.HHPR140;
                 task.RecordParam.Limit = RecordLimit.DgpsOrBetter;
             }, settings =>
             {
@@ -31,16 +36,21 @@ namespace Parts.Tests.SingleSurvey
                 settings.AlarmsParam.ShallowLimit = 15;
                 settings.AlarmsParam.SpeedAlarm = true;
                 settings.AlarmsParam.SpeedLimit = 1;
+                settings.AlarmsParam.RollAlarm = true;
+                settings.AlarmsParam.RollLimit = 2;
+                settings.AlarmsParam.PitchAlarm = true;
+                settings.AlarmsParam.PitchLimit = 1;
                 settings.AlarmsParam.AlarmSound = false;
             }))
             {
-                Assert.True(UiDriver.WaitFor(() => window.Info.GpsOpened && window.Info.SounderOpened, 20000));
+                Assert.True(UiDriver.WaitFor(() => window.Info.GpsOpened && window.Info.SounderOpened && window.Info.AssistDeviceOpened, 20000));
                 AlertInfo list = null;
-                // Fixes 5.5 m apart a second (limit 1 m/s), depths of 12 m (limit 15 m); the window
+                // Fixes 5.5 m apart a second (limit 1 m/s), depths of 12 m (limit 15 m), roll 2.25 and pitch -1.5 degrees (limits 2 and 1); the window
                 // passes its alarms on at most every 5 s, the alarm list opens on the first.
-                for (int n = 0; n < 60 && (list == null || !list.AlertContent.Contains("Speed far over the limit") || !list.AlertContent.Contains("Shallow water")); n++)
+                for (int n = 0; n < 60 && (list == null || !list.AlertContent.Contains("Speed far over the limit") || !list.AlertContent.Contains("Shallow water") || !list.AlertContent.Contains("Roll over the limit")); n++)
                 {
                     gnss.Send(Frames.Bytes(DifferentialGga(n)));
+                    compass.Send(Frames.Bytes("$PTNTHPR,123.45,N,-1.50,N,2.25,N*29\r\n"));
                     RecordingTests.Pace(100);
                     sounder.Send(Frames.Bytes(RecordingTests.Dbt(12.0)));
                     RecordingTests.Pace(200);
@@ -54,6 +64,8 @@ namespace Parts.Tests.SingleSurvey
                 Assert.Contains("No RTK fixed solution", list.AlertContent);
                 Assert.Contains("Shallow water", list.AlertContent);
                 Assert.Contains("Speed far over the limit", list.AlertContent);
+                Assert.Contains("Roll over the limit", list.AlertContent);
+                Assert.Contains("Pitch over the limit", list.AlertContent);
                 list.Dispose();
             }
         }
