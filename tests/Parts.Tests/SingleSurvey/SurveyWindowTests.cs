@@ -48,5 +48,29 @@ namespace Parts.Tests.SingleSurvey
                 Assert.True(ship.AntennaPos.dNorth > first);
             }
         }
+
+        [Fact]
+        public void HeadUpTurnsTheChartToTheCourseAndNorthUpTurnsItBack()
+        {
+            using (Parts.Tests.DeviceDriver.PtyPair gnss = new Parts.Tests.DeviceDriver.PtyPair())
+            using (Parts.Tests.DeviceDriver.PtyPair sounder = new Parts.Tests.DeviceDriver.PtyPair())
+            using (SurveyWindow window = new SurveyWindow(task => RecordingTests.Devices(task, gnss, sounder)))
+            {
+                Assert.True(UiDriver.WaitFor(() => window.Info.GpsOpened, 20000));
+                CoordinateLayer view = SurveyWindow.Field<LayerViewer>(window.Form, "chartLayersViewer").CoordinateLayer;
+                ToolStripButton up = SurveyWindow.Field<ToolStripButton>(window.Form, "toolStripButtonUp");
+                up.PerformClick();
+                // Fixes heading east: the chart turns a quarter turn, the course up.
+                for (int n = 0; n < 30 && global::System.Math.Abs(global::System.Math.Abs(view.CurrentAngle) - global::System.Math.PI / 2) > 0.05; n++)
+                {
+                    gnss.Send(Parts.Tests.DeviceDriver.Frames.Bytes(Parts.Tests.DeviceDriver.Frames.Nmea(string.Format(global::System.Globalization.CultureInfo.InvariantCulture,
+                        "GPGGA,0800{0:00}.00,3030.0000,N,120{1:00.0000},E,4,12,0.8,10.5,M,8.5,M,1.5,0001", n, 0.003 * n))));
+                    RecordingTests.Pace(300);
+                }
+                Assert.InRange(global::System.Math.Abs(view.CurrentAngle), global::System.Math.PI / 2 - 0.05, global::System.Math.PI / 2 + 0.05);
+                up.PerformClick();
+                Assert.Equal(0.0, view.CurrentAngle, 6);
+            }
+        }
     }
 }
