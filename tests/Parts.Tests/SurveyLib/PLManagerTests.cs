@@ -8,7 +8,7 @@ namespace Parts.Tests.SurveyLib
 {
     public class PLManagerTests
     {
-        private static CommonBaseLine NewLine(string name, double lat, int segments)
+        internal static CommonBaseLine NewLine(string name, double lat, int segments)
         {
             CommonBaseLine line = new CommonBaseLine();
             line.lineName = name;
