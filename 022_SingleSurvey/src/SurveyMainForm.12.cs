@@ -284,9 +284,9 @@ namespace SingleSurvey
               SetLabelForeColor(this.tsslRecordStatus, GetNotRecordingColor());
               return;
           }
-          // Resume happens only when the record button shows its recording text, so a line that
+          // Resume happens only while a line is open (the switch-line button is on), so a line that
           // was already finished is never resumed.
-          if (GetItemText(this.toolStripButtonRecord) == GetRecordingText())
+          if (IsLineSwitchStatus())
           {
               SurveyInfo.Recording = true;
               SetItemImage(this.toolStripButtonStop, GetPauseImage());

@@ -58,8 +58,8 @@ namespace SingleSurvey
             BeginInvoke(new EventHandler(toolStripButtonZoomAll_Click));
         }
 
-        /// <summary>Whether the tool bar's record button shows its start face (no line open).</summary>
-        private bool IsStopped() { return GetItemText(toolStripButtonRecord) == GetRecordText(); }
+        /// <summary>Whether no line is open: the switch-line button, on while one is, is off.</summary>
+        private bool IsStopped() { return !IsLineSwitchStatus(); }
 
         /// <summary>Whether a line can be switched now.</summary>
         private bool IsLineSwitchStatus() { return toolStripButtonSwitchLine.Enabled; }

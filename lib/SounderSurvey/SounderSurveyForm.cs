@@ -46,7 +46,7 @@ namespace SounderSurvey
         }
 
         /// <summary>
-        /// An arrow key pans the chart; F1 starts or stops recording, F2 switches the line, F3 stops
+        /// An arrow key pans the chart; F1 starts recording or pauses and resumes the open line, F2 switches the line, F3 pauses
         /// (the survey window's own keys). True when the key was used.
         /// </summary>
         public bool DirectionKey(Keys keyData)
