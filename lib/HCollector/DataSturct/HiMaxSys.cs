@@ -48,9 +48,10 @@ namespace HCollector.DataSturct
         public static string DefaultDamPath = Path.Combine(Config.Path, "Template", "DefaultDam.nmx");
 
         /// <summary>
-        /// Ship outline template copied into every new project.
+        /// Ship outline template copied into every new project; its name is the project's contour name, which
+        /// the survey window reads from &lt;program&gt;\Image\&lt;contour name&gt;.
         /// </summary>
-        public static string DefaultShipFile = Path.Combine(Config.Path, "Template", "DefaultShip.nmx");
+        public static string DefaultShipFile = Path.Combine(Config.Path, "Image", "DefaultShip");
 
         /// <summary>
         /// Folder of the user-defined import and export formats (ends with a separator).

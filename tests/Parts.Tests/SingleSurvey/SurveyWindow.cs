@@ -32,12 +32,12 @@ namespace Parts.Tests.SingleSurvey
 
         public SurveyWindow(Action<HCollector.FunctionClass.HiMaxTask> setup = null, Action<SingleDisplayConfig> settings = null, bool plugDongle = true, bool topLevel = false)
         {
+            // The window reads the ship's outline from <program>\Image\<contour>: the template ship.
+            Project.Task.BoatShape.ContourName = @"..\Template\DefaultShip.nmx";
             if (setup != null)
                 setup(Project.Task);
             if (plugDongle)
                 DongleRecords.PlugSuperDog(DongleRecords.SuperDogRecord(7, 0xFF, (byte)(DateTime.Now.Year - 2000 + 1), 12, 31));
-            // The window reads the ship's outline from <program>\Image\<contour>: the template ship.
-            Project.Task.BoatShape.ContourName = @"..\Template\DefaultShip.nmx";
             SingleDisplayConfig config = new SingleDisplayConfig();
             config.displayFilePath = display.File("DisplayConfig.ini");
             if (settings != null)

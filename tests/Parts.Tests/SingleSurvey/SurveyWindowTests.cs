@@ -2,6 +2,8 @@ using System.Linq;
 using System.Windows.Forms;
 using Collector;
 using ControlLib;
+using Parts.Tests.SCollectorFunctionClass;
+using SCollector.FunctionClass;
 using Parts.Tests.UIComponents;
 using SingleSurveyLib;
 using SurveyLib;
@@ -23,6 +25,26 @@ namespace Parts.Tests.SingleSurvey
                 Assert.Contains(viewer.Layers, l => l is GridLayer);
                 Assert.Contains(viewer.Layers, l => l is PLineLayer);
                 Assert.NotNull(window.Survey);
+            }
+        }
+
+        /// <summary>
+        /// A project made new names its ship after the template, and the window finds that outline (a missing
+        /// one is only told in a message box, answered here).
+        /// </summary>
+        [Fact]
+        public void NewProjectsShipOutlineIsLoaded()
+        {
+            using (TempFolder folder = new TempFolder())
+            using (Dialogs.AnswerMessageBoxes(DialogResult.OK))
+            {
+                Assert.True(new SingleHiMaxTask().CreateNewProject(folder.Path, "P1"));
+                string contour = new SingleHiMaxTask().CreateFromFile(folder.File("P1.hmx")).BoatShape.ContourName;
+                using (SurveyWindow window = new SurveyWindow(task => task.BoatShape.ContourName = contour))
+                {
+                    ShipLayer ship = SurveyWindow.Field<LayerViewer>(window.Form, "chartLayersViewer").Layers.OfType<ShipLayer>().Single();
+                    Assert.NotNull(SurveyWindow.Field<HCollector.DataSturct.BoatObject[]>(ship, "boatObjects"));
+                }
             }
         }
 
