@@ -2,7 +2,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Collector;
 using ControlLib;
-using Parts.Tests.SCollectorFunctionClass;
 using SCollector.FunctionClass;
 using Parts.Tests.UIComponents;
 using SingleSurveyLib;

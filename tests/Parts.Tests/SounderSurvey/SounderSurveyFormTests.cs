@@ -25,7 +25,7 @@ namespace Parts.Tests.SounderSurvey
         /// recording on the line named in the dialog, the second pauses the open line, the third resumes it.
         /// </summary>
         [Fact]
-        public void SounderWindowsF1HotKeyStartsAndStopsRecording()
+        public void SounderWindowsF1HotKeyStartsPausesAndResumesRecording()
         {
             using (SurveyProject project = new SurveyProject())
             using (DongleRecords dongle = new DongleRecords())
