@@ -416,11 +416,13 @@ namespace RalreDor.Controls
 
         /// <summary>
         /// Called by the download worker once the patches are checked and the product is closed: the
-        /// check timer's next tick (on the form's thread) starts the install worker.
+        /// check timer's next tick (on the form's thread) starts the install worker. The download worker
+        /// ends by itself after showing the status, so the install start must not abort it on the way.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void fBGfMxsFlG()
         {
+            _thread = null;
             CheckTimer.Tag = CloseTimerAction.Execute;
             Invoke(new EventHandler(OnStartTimer));
         }

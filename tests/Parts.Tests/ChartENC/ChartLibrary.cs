@@ -8,6 +8,7 @@ using System.Text;
 using System.Windows.Forms;
 using Collector;
 using Mariner;
+using Parts.Tests.UIComponents;
 using RegisterRelateLib;
 using S57FileDataBase;
 
@@ -26,7 +27,7 @@ namespace Parts.Tests.ChartENC
 
         internal readonly TempFolder Temp = new TempFolder();
         readonly string savedLibrary = MapManager.LibraryFolder;
-        readonly Timer dialogs = new Timer();
+        readonly Timer dialogs;
         public readonly List<string> Messages = new List<string>();
         public readonly Queue<string> Files = new Queue<string>();
         public DialogResult MessageAnswer = DialogResult.OK;
@@ -34,9 +35,11 @@ namespace Parts.Tests.ChartENC
         public ChartLibrary()
         {
             MapManager.LibraryFolder = Temp.File("ENC");
-            dialogs.Interval = 30;
-            dialogs.Tick += (s, e) => AnswerDialogs();
-            dialogs.Start();
+            dialogs = UiDriver.Watch(() =>
+            {
+                AnswerDialogs();
+                return false;
+            });
         }
 
         public virtual void Dispose()
@@ -52,7 +55,7 @@ namespace Parts.Tests.ChartENC
             {
                 if (!form.Visible)
                     continue;
-                if (form.GetType().Name == "MessageBoxForm")
+                if (UiDriver.IsMessageBox(form))
                 {
                     Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
                     form.DialogResult = MessageAnswer;

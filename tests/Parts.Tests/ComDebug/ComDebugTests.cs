@@ -62,18 +62,7 @@ namespace Parts.Tests.ComDebug
         /// </summary>
         internal static void OnShown<T>(Action<T> act) where T : Form
         {
-            var timer = new global::System.Windows.Forms.Timer { Interval = 30 };
-            timer.Tick += (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form != null)
-                {
-                    timer.Stop();
-                    timer.Dispose();
-                    act(form);
-                }
-            };
-            timer.Start();
+            UiDriver.WhenShown(act);
         }
 
         /// <summary>
@@ -164,13 +153,12 @@ namespace Parts.Tests.ComDebug
 
                 OnShown<FrmSmooth>(smooth =>
                 {
-                    // One fix a second, as a receiver sends them (the protocol keeps the newest of each kind).
+                    // One fix at a time, as a receiver sends them a second apart (the protocol keeps the newest of each kind).
                     for (int i = 0; i < 3; i++)
                     {
-                        Thread.Sleep(300);
                         receiver.Send(Frames.Nmea("GPGGA,12345" + i + ".00,3130.0000,N,12115.00" + (3 * i) + "0,E,4,12,0.8,10." + i + ",M,0.0,M,1.5,0001"));
+                        Assert.True(UiDriver.WaitFor(() => Field<Label>(smooth, "lblCount").Text == "Fixes: " + (i + 1)));
                     }
-                    Assert.True(UiDriver.WaitFor(() => Field<Label>(smooth, "lblCount").Text == "Fixes: 3"));
                     Click(smooth, "btnOK");
                 });
                 Click(panel, "btnFilt");
@@ -466,7 +454,8 @@ namespace Parts.Tests.ComDebug
                     });
                     Click(information, "btn_Register");
                     Assert.Equal("ABC123DEF456GHI789JKL000", Encoding.ASCII.GetString(receiver.Frame("ES")));
-                    Assert.Equal(2, receiver.BinaryFrames.Count(f => f.Key == "EQ"));
+                    // The end day is asked again once the dialog closes.
+                    Assert.True(UiDriver.WaitFor(() => receiver.BinaryFrames.Count(f => f.Key == "EQ") == 2));
 
                     Click(form, "BarButtonItemRoverSetting");
                     FrmRoverSetting_MB2 panel = Field<FrmRoverSetting_MB2>(form, "childForm");
@@ -482,7 +471,7 @@ namespace Parts.Tests.ComDebug
                     });
                     Click(panel, "btnRegisterRTX");
                     receiver.Line(l => l == "$JSECREGISTER98765432");
-                    Assert.Equal(2, receiver.Lines.Count(l => l == "$JSKREMAIN"));
+                    Assert.True(UiDriver.WaitFor(() => receiver.Lines.Count(l => l == "$JSKREMAIN") == 2));
                 }
                 finally
                 {

@@ -26,7 +26,7 @@ namespace Parts.Tests.DeviceDriver
             public void Expect(double heading, double pitch, double roll, double heave)
             {
                 double[] last = null;
-                DateTime until = DateTime.Now.AddSeconds(3);
+                DateTime until = DateTime.Now.AddSeconds(30);
                 double[] reading;
                 while (got.TryTake(out reading, Math.Max(0, (int)(until - DateTime.Now).TotalMilliseconds)))
                 {

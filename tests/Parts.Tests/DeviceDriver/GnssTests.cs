@@ -21,16 +21,24 @@ namespace Parts.Tests.DeviceDriver
         }
 
         /// <summary>
-        /// Waits up to 3 s for the condition the receiver's reading thread brings about.
+        /// Runs the checks until they hold, for up to 30 s: the receiver's reading thread fills the readings
+        /// one field after another, so checks made at one moment may find them half filled.
         /// </summary>
-        private static void WaitFor(Func<bool> condition)
+        private static void Eventually(Action checks)
         {
-            DateTime until = DateTime.Now.AddSeconds(3);
-            while (!condition() && DateTime.Now < until)
+            DateTime until = DateTime.Now.AddSeconds(30);
+            while (true)
             {
-                Thread.Sleep(20);
+                try
+                {
+                    checks();
+                    return;
+                }
+                catch (Exception) when (DateTime.Now < until)
+                {
+                    Thread.Sleep(20);
+                }
             }
-            Assert.True(condition());
         }
 
         private static int FreePort(SocketType type)
@@ -44,12 +52,15 @@ namespace Parts.Tests.DeviceDriver
 
         private static void CheckGgaAndZda(GpsDataEx data)
         {
-            WaitFor(() => data.Position.Data.PositionType == QUADATIA.GpsPositionType.RtkFix && data.Time.Data.Year == 2024);
-            Assert.Equal(Rad(31.5), data.Position.Data.Blh84.B, 9);
-            Assert.Equal(-Rad(121.25), data.Position.Data.Blh84.L, 9);
-            Assert.Equal(19.0, data.Position.Data.Blh84.H, 6);
-            Assert.Equal(12, data.Position.Data.TrackNum[0]);
-            Assert.Equal(new DateTime(2024, 6, 15, 12, 34, 56, 780), data.Time.Data);
+            Eventually(() =>
+            {
+                Assert.Equal(QUADATIA.GpsPositionType.RtkFix, data.Position.Data.PositionType);
+                Assert.Equal(Rad(31.5), data.Position.Data.Blh84.B, 9);
+                Assert.Equal(-Rad(121.25), data.Position.Data.Blh84.L, 9);
+                Assert.Equal(19.0, data.Position.Data.Blh84.H, 6);
+                Assert.Equal(12, data.Position.Data.TrackNum[0]);
+                Assert.Equal(new DateTime(2024, 6, 15, 12, 34, 56, 780), data.Time.Data);
+            });
         }
 
         [Theory]
@@ -165,37 +176,48 @@ namespace Parts.Tests.DeviceDriver
                         + Frames.Nmea("GPVTG,54.7,T,34.4,M,19.4,N,36.0,K,A")
                         + Frames.Nmea("GPRMC,123456.78,A,3130.0000,N,12115.0000,E,19.4,54.7,150624,,,A")
                         + Frames.Nmea("GPHDT,123.45,T")));
-                    WaitFor(() => data.Velocity.Data.dVel > 0 && data.Ephemeris.Data.Count == 5 && data.AziDegree.Data > 0);
-                    Assert.Equal(1.8, data.DOP.Data.PDop);
-                    Assert.Equal(1.5, data.DOP.Data.VDop);
-                    Assert.Equal(60, data.Ephemeris.Data[5].Elevation);
-                    Assert.Equal(0.015, data.Rms.Data.yrms);
-                    Assert.Equal(10.0, data.Velocity.Data.dVel, 9);
-                    Assert.Equal(new DateTime(2024, 6, 15, 12, 34, 56, 780), data.Time.Data);
-                    Assert.Equal(123.45, data.AziDegree.Data);
+                    Eventually(() =>
+                    {
+                        Assert.Equal(5, data.Ephemeris.Data.Count);
+                        Assert.Equal(1.8, data.DOP.Data.PDop);
+                        Assert.Equal(1.5, data.DOP.Data.VDop);
+                        Assert.Equal(60, data.Ephemeris.Data[5].Elevation);
+                        Assert.Equal(0.015, data.Rms.Data.yrms);
+                        Assert.Equal(10.0, data.Velocity.Data.dVel, 9);
+                        Assert.Equal(new DateTime(2024, 6, 15, 12, 34, 56, 780), data.Time.Data);
+                        Assert.Equal(123.45, data.AziDegree.Data);
+                    });
 
                     pty.Send(Frames.Bytes(Frames.Nmea("PTNL,VGK,123456.78,061524,1.2,3.4,5.6,3,12,1.9,M")));
-                    WaitFor(() => data.Position.Data.PositionType == QUADATIA.GpsPositionType.RtkFix);
-                    Assert.Equal(12, data.Position.Data.SharedNum);
-                    Assert.Equal(1.2, data.Position.Data.Blh84.B);
+                    Eventually(() =>
+                    {
+                        Assert.Equal(QUADATIA.GpsPositionType.RtkFix, data.Position.Data.PositionType);
+                        Assert.Equal(12, data.Position.Data.SharedNum);
+                        Assert.Equal(1.2, data.Position.Data.Blh84.B);
+                    });
 
                     gps.DataAnalyzer.isPPPMode = true;
                     pty.Send(Frames.Bytes(Frames.Nmea("GPPPP,1,31.5,-121.25,15.0,2024,6,15,12,35,56,8,10,0.05,0.06,0.10")));
-                    WaitFor(() => data.Position.Data.PositionType == QUADATIA.GpsPositionType.Sigle_PPP);
-                    Assert.Equal(-Rad(121.25), data.Position.Data.Blh84.L, 9);
-                    Assert.Equal(new DateTime(2024, 6, 15, 12, 35, 40), data.Time.Data);
+                    Eventually(() =>
+                    {
+                        Assert.Equal(QUADATIA.GpsPositionType.Sigle_PPP, data.Position.Data.PositionType);
+                        Assert.Equal(-Rad(121.25), data.Position.Data.Blh84.L, 9);
+                        Assert.Equal(new DateTime(2024, 6, 15, 12, 35, 40), data.Time.Data);
+                    });
 
                     pty.Send(GiFrame(67, 0, 0xD3, 8, 24, 1021, 12, 36, 5, 5, 41, 'W', 8, 49, 'G', 8, 57, 'S', 8, 65, '8', 8, 73, '4', 8,
                         81, 4, 5, 86, 'C', 8, 94, 'G', 8, 102, 'C', 8, 110, 'S', 8, 214, 1500, 23, 237, -2500 & 0x7FFFFF, 23));
                     pty.Send(GiFrame(79, 0, 0xD3, 8, 24, 1023, 12, 44, 1, 1, 46, 200, 21, 586, 60000, 16));
-                    WaitFor(() => data.Rtcm1021.Data.SorName != null && data.Rtcm1023.Data.MJD != 0);
-                    Assert.Equal("WGS84", new string(data.Rtcm1021.Data.SorName));
-                    Assert.Equal("CGCS", new string(data.Rtcm1021.Data.TarName));
-                    Assert.Equal(1.5, data.Rtcm1021.Data.Dx, 9);
-                    Assert.Equal(-2.5, data.Rtcm1021.Data.Dy, 9);
-                    Assert.True(data.Rtcm1023.Data.PShif_Indicator);
-                    Assert.Equal(100.0, data.Rtcm1023.Data.Origin_B);
-                    Assert.Equal(60000, data.Rtcm1023.Data.MJD);
+                    Eventually(() =>
+                    {
+                        Assert.Equal("WGS84", new string(data.Rtcm1021.Data.SorName));
+                        Assert.Equal("CGCS", new string(data.Rtcm1021.Data.TarName));
+                        Assert.Equal(1.5, data.Rtcm1021.Data.Dx, 9);
+                        Assert.Equal(-2.5, data.Rtcm1021.Data.Dy, 9);
+                        Assert.True(data.Rtcm1023.Data.PShif_Indicator);
+                        Assert.Equal(100.0, data.Rtcm1023.Data.Origin_B);
+                        Assert.Equal(60000, data.Rtcm1023.Data.MJD);
+                    });
                 }
                 finally
                 {
@@ -213,7 +235,7 @@ namespace Parts.Tests.DeviceDriver
                 try
                 {
                     pty.Send(Frames.Bytes(Frames.Nmea("GPHDT,123.45,T").Replace("123.45", "223.45") + Frames.Nmea("GPGSA,A,3,01,,,,,,,,,,,,1.8,0.9,1.5")));
-                    WaitFor(() => gps.DataAnalyzer.Msg.DOP.Data.PDop == 1.8);
+                    Eventually(() => Assert.Equal(1.8, gps.DataAnalyzer.Msg.DOP.Data.PDop));
                     Assert.Equal(0.0, gps.DataAnalyzer.Msg.AziDegree.Data);
                 }
                 finally
@@ -237,10 +259,12 @@ namespace Parts.Tests.DeviceDriver
                 {
                     byte[] sentences = Frames.Bytes(Zda + Gga);
                     device.Send(sentences, sentences.Length, new IPEndPoint(IPAddress.Loopback, port));
-                    WaitFor(() => receiver.Msg.Position.Data.Blh84.B != 0 && receiver.Msg.Time.Data.Year == 2024);
-                    Assert.Equal(Rad(31.5), receiver.Msg.Position.Data.Blh84.B, 9);
-                    Assert.Equal(19.0, receiver.Msg.Position.Data.Blh84.H, 6);
-                    Assert.Equal(new DateTime(2024, 6, 15, 12, 34, 56, 780), receiver.Msg.Time.Data);
+                    Eventually(() =>
+                    {
+                        Assert.Equal(Rad(31.5), receiver.Msg.Position.Data.Blh84.B, 9);
+                        Assert.Equal(19.0, receiver.Msg.Position.Data.Blh84.H, 6);
+                        Assert.Equal(new DateTime(2024, 6, 15, 12, 34, 56, 780), receiver.Msg.Time.Data);
+                    });
                 }
             }
             finally

@@ -5,6 +5,7 @@ using HCollector.DataSturct;
 using HCollector.FunctionClass;
 using MapImport;
 using Parts.Tests.SurveyLib;
+using Parts.Tests.UIComponents;
 using Xunit;
 using static Parts.Tests.UserTools.ToolHelpers;
 
@@ -105,19 +106,11 @@ namespace Parts.Tests.MapImport
         /// <summary>Picks the file in the next open-file dialog (Mono's own dialog window) once it shows.</summary>
         private static void AnswerFileDialog(string file)
         {
-            Timer timer = new Timer();
-            timer.Interval = 30;
-            timer.Tick += (s, e) =>
+            UiDriver.WhenShown<Form>(dialog =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
-                if (dialog == null)
-                    return;
-                timer.Stop();
-                timer.Dispose();
                 dialog.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).OrderBy(c => c.Top).First().Text = file;
                 dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
-            };
-            timer.Start();
+            }, UiDriver.IsFileDialog);
         }
     }
 }

@@ -21,20 +21,13 @@ namespace Parts.Tests.PlanLine
         /// <summary>Picks a file type and a file in the next file dialog (Mono's own dialog window) once it shows.</summary>
         private static void AnswerFileDialog(int filterIndex, string file)
         {
-            Timer timer = new Timer { Interval = 30 };
-            timer.Tick += (s, e) =>
+            UIComponents.UiDriver.WhenShown<Form>(dialog =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
-                if (dialog == null)
-                    return;
-                timer.Stop();
-                timer.Dispose();
                 ComboBox[] boxes = dialog.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).OrderBy(c => c.Top).ToArray();
                 boxes[1].SelectedIndex = filterIndex - 1;
                 boxes[0].Text = file;
                 dialog.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
-            };
-            timer.Start();
+            }, UIComponents.UiDriver.IsFileDialog);
         }
 
         private static PointXY BL(double x, double y)

@@ -26,21 +26,21 @@ namespace Parts.Tests.PlanLine
         public readonly LayerViewer Viewer;
         public int Messages;
         private readonly DisplayConfig oldDisplay = HiMaxSys.CurrentDisplayConfig;
-        private readonly Timer messageGuard = new Timer { Interval = 30 };
+        private readonly Timer messageGuard;
 
         /// <summary>Opens the window as the survey window does (over the layer surveyLayer makes, once the project is open) or as its container does.</summary>
         public PlanLineWindow(Func<PLineLayer> surveyLayer = null, Action<SurveyProject> before = null)
         {
             HiMaxSys.CurrentDisplayConfig = new SingleDisplayConfig();
-            messageGuard.Tick += (s, e) =>
+            messageGuard = UiDriver.Watch(() =>
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(UiDriver.IsMessageBox).ToList())
                 {
                     Messages++;
                     box.Close();
                 }
-            };
-            messageGuard.Start();
+                return false;
+            });
             if (before != null)
                 before(Project);
             Form = surveyLayer == null ? new PlanLineMainForm() : new PlanLineMainForm(surveyLayer());
@@ -135,7 +135,6 @@ namespace Parts.Tests.PlanLine
         {
             Form.Close();
             Application.DoEvents();
-            messageGuard.Stop();
             messageGuard.Dispose();
             HiMaxSys.CurrentDisplayConfig = oldDisplay;
             Project.Dispose();

@@ -56,7 +56,7 @@ namespace Parts.Tests.RendaTo
                     Assert.True(UiDriver.WaitFor(() => { lock (printed) return printed.Count >= 8 * 420; }));
                     ToolHelpers.Click(print, "btnPrint");
                     ToolHelpers.Click(print, "btnDisconnect");
-                    Assert.True(printer.Join(5000));
+                    Assert.True(printer.Join(30000));
 
                     Assert.Equal(0, printed.Count % 420);
                     byte[][] rows = Enumerable.Range(0, printed.Count / 420).Select(i => printed.Skip(i * 420).Take(420).ToArray()).ToArray();

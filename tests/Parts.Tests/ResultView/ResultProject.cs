@@ -110,19 +110,11 @@ namespace Parts.Tests.ResultView
         /// <summary>Types the file into the next file dialog (Mono's own dialog window) once it shows, and saves.</summary>
         public static void AnswerFileDialog(string file)
         {
-            Timer timer = new Timer();
-            timer.Interval = 30;
-            timer.Tick += (s, e) =>
+            UiDriver.WhenShown<Form>(dialog =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
-                if (dialog == null)
-                    return;
-                timer.Stop();
-                timer.Dispose();
                 dialog.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).OrderBy(c => c.Top).First().Text = file;
                 dialog.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
-            };
-            timer.Start();
+            }, UiDriver.IsFileDialog);
         }
 
         public void Dispose()

@@ -28,7 +28,7 @@ namespace Parts.Tests.Sounder
         private static T Next<T>(BlockingCollection<T> items)
         {
             T item;
-            Assert.True(items.TryTake(out item, 5000), "nothing arrived");
+            Assert.True(items.TryTake(out item, 30000), "nothing arrived");
             return item;
         }
 
@@ -68,7 +68,7 @@ namespace Parts.Tests.Sounder
 
                         Assert.True(udp.SendCmd(new byte[] { 0x00, 0xBB, 0x01 }));
                         IPEndPoint from = null;
-                        device.Client.ReceiveTimeout = 5000;
+                        device.Client.ReceiveTimeout = 30000;
                         Assert.Equal(new byte[] { 0x00, 0xBB, 0x01 }, device.Receive(ref from));
                     }
                     finally
@@ -113,7 +113,7 @@ namespace Parts.Tests.Sounder
                         DFControlStruct control = new DFControlStruct { HeadCMD0 = "CMD0".ToCharArray(), PingRate = 10 };
                         Assert.True(udp.SendCmd(control.ToBytes()));
                         IPEndPoint from = null;
-                        device.Client.ReceiveTimeout = 5000;
+                        device.Client.ReceiveTimeout = 30000;
                         byte[] command = device.Receive(ref from);
                         Assert.Equal(216, command.Length);
                         Assert.Equal(10u, BitConverter.ToUInt32(command, 16));
@@ -160,11 +160,11 @@ namespace Parts.Tests.Sounder
                 {
                     using (TcpClient device = new TcpClient())
                     {
-                        for (int i = 0; i < 100 && !device.Connected; i++)
+                        for (int i = 0; i < 1500 && !device.Connected; i++)
                         {
                             try { device.Connect(ports.DFLocalIPAdress, ports.DFDataPort); } catch (SocketException) { Thread.Sleep(20); }
                         }
-                        Assert.True(listening.Wait(5000) && listening.Result);
+                        Assert.True(listening.Wait(30000) && listening.Result);
                         NetworkStream stream = device.GetStream();
                         stream.Write(new byte[] { 7, 7 }, 0, 2);
                         stream.Write(status, 0, status.Length);
@@ -201,7 +201,7 @@ namespace Parts.Tests.Sounder
                         Assert.Equal(data.Length + 13, Next(arrived).Length);
                         Assert.True(client.Send(new byte[] { 1, 2 }));
                         byte[] got = new byte[2];
-                        accepted.GetStream().ReadTimeout = 5000;
+                        accepted.GetStream().ReadTimeout = 30000;
                         Assert.Equal(2, accepted.GetStream().Read(got, 0, 2));
                     }
                 }

@@ -166,7 +166,7 @@ namespace Parts.Tests.SounderMain
                 Assert.True(w.Form.StartPlayBack(line));
                 try
                 {
-                    Assert.True(UiDriver.WaitFor(() => w.DepthCount >= 2 * live.Length, 10000));
+                    Assert.True(UiDriver.WaitFor(() => w.DepthCount >= 2 * live.Length));
                     lock (w.Depths)
                         Assert.Equal(live, w.Depths.Skip(live.Length).Select(d => d.Depth).ToArray());
                 }

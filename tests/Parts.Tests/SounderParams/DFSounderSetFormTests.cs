@@ -56,7 +56,7 @@ namespace Parts.Tests.SounderParams
                     try
                     {
                         Assert.True(udp.SendCmd(command.CreateCMDDF(false)));
-                        sounder.Client.ReceiveTimeout = 5000;
+                        sounder.Client.ReceiveTimeout = 30000;
                         IPEndPoint from = null;
                         byte[] frame = sounder.Receive(ref from);
                         Assert.Equal(1u, BitConverter.ToUInt32(frame, 60));

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using HCollector.DataSturct;
 using Parts.Tests.Sounder;
+using Parts.Tests.UIComponents;
 using Parts.Tests.UserTools;
 using QUADATIA.TalsaTec.SounderCollection;
 using SounderParams;
@@ -18,7 +19,7 @@ namespace Parts.Tests.SounderParams
     internal sealed class SettingsWindow : IDisposable
     {
         private readonly SounderSettings files = new SounderSettings();
-        private readonly Timer messageGuard = new Timer { Interval = 30 };
+        private readonly Timer messageGuard;
         private string message;
         public DFParamSetForm Window;
 
@@ -29,15 +30,15 @@ namespace Parts.Tests.SounderParams
             SounderConfig.DFControlCMD0.Range = 40;
             SounderConfig.DFControlCMD0.SoundSpeed = 14800;
             HiMaxSys.SoftwareType = software;
-            messageGuard.Tick += (s, e) =>
+            messageGuard = UiDriver.Watch(() =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(UiDriver.IsMessageBox).ToList())
                 {
                     message = "a message box showed";
                     form.Close();
                 }
-            };
-            messageGuard.Start();
+                return false;
+            });
         }
 
         /// <summary>Opens the window (again) and shows the editor of one of its tabs.</summary>
@@ -59,28 +60,19 @@ namespace Parts.Tests.SounderParams
         /// <summary>Does what the user does in the next dialog of type T once it shows (a modal dialog).</summary>
         public static void WhenShown<T>(Action<T> act) where T : Form
         {
-            Timer timer = new Timer { Interval = 30 };
-            timer.Tick += (s, e) =>
+            UiDriver.WhenShown<T>(dialog =>
             {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (dialog != null)
-                {
-                    timer.Stop();
-                    timer.Dispose();
-                    act(dialog);
-                    // A dialog the job failed to close is cancelled, so the test fails instead of waiting.
-                    if (dialog.DialogResult == DialogResult.None)
-                        dialog.Close();
-                }
-            };
-            timer.Start();
+                act(dialog);
+                // A dialog the job failed to close is cancelled, so the test fails instead of waiting.
+                if (dialog.DialogResult == DialogResult.None)
+                    dialog.Close();
+            });
         }
 
         public void Dispose()
         {
             if (Window != null)
                 Window.Close();
-            messageGuard.Stop();
             messageGuard.Dispose();
             HiMaxSys.SoftwareType = HiMaxType.SingleFrequency;
             files.Dispose();

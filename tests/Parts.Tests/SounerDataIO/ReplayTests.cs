@@ -46,7 +46,7 @@ namespace Parts.Tests.SounerDataIO
                 try
                 {
                     Label progress = form.Controls.OfType<Label>().Single();
-                    Assert.True(UiDriver.WaitFor(() => progress.Text == "Finished", 10000));
+                    Assert.True(UiDriver.WaitFor(() => progress.Text == "Finished"));
                     Assert.Equal(Count, played.Count);
                     for (int i = 0; i < Count; i++)
                     {
@@ -75,7 +75,7 @@ namespace Parts.Tests.SounerDataIO
                 try
                 {
                     Label progress = form.Controls.OfType<Label>().Single();
-                    Assert.True(UiDriver.WaitFor(() => progress.Text == "Finished", 10000));
+                    Assert.True(UiDriver.WaitFor(() => progress.Text == "Finished"));
                     form.PlayBackTick += (data, seek) => played.Add(data.RecordNumber);
                     form.MarkNumChanged += mark => marks.Add(mark);
 
@@ -89,7 +89,7 @@ namespace Parts.Tests.SounerDataIO
                         ToolHelpers.Click(dialog, "OKBtn");
                     });
                     ToolHelpers.Click(form, "PlayBackTypeBox");
-                    Assert.True(UiDriver.WaitFor(() => progress.Text == "Finished" && played.Count > 0, 10000));
+                    Assert.True(UiDriver.WaitFor(() => progress.Text == "Finished" && played.Count > 0));
                     Assert.Equal(Enumerable.Range(7, 10), played);
                     Assert.Equal(2, marks.First());
 
@@ -103,7 +103,7 @@ namespace Parts.Tests.SounerDataIO
                         ToolHelpers.Click(dialog, "OKBtn");
                     });
                     ToolHelpers.Click(form, "PlayBackTypeBox");
-                    Assert.True(UiDriver.WaitFor(() => progress.Text == "Finished" && played.Count > 0, 10000));
+                    Assert.True(UiDriver.WaitFor(() => progress.Text == "Finished" && played.Count > 0));
                     Assert.Equal(Enumerable.Range(11, 10), played);
                 }
                 finally

@@ -57,17 +57,7 @@ namespace Parts.Tests.SounerDataIO
         /// <summary>Runs act on the next window of type T once it shows (a modal dialog included).</summary>
         public static void WhenShown<T>(Action<T> act) where T : Form
         {
-            Timer timer = new Timer { Interval = 30 };
-            timer.Tick += (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form == null)
-                    return;
-                timer.Stop();
-                timer.Dispose();
-                act(form);
-            };
-            timer.Start();
+            UIComponents.UiDriver.WhenShown(act);
         }
     }
 }

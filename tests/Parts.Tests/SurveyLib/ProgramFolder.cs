@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Parts.Tests.SurveyLib
@@ -9,7 +10,9 @@ namespace Parts.Tests.SurveyLib
     /// Runs a static scenario of these tests in a process of its own started from the tests' output folder
     /// (ProgramFolderHost.exe), where Application.StartupPath is the folder of Parts.dll as for the survey
     /// program; the test host's own start folder is the SDK's. Another folder that holds ProgramFolderHost.exe
-    /// and the assemblies may be given.
+    /// and the assemblies may be given. The process has a home folder of its own, so that what other processes
+    /// leave in Mono's settings there (the folder file dialogs start in) doesn't reach it; one that hangs is
+    /// ended after ten minutes.
     /// </summary>
     internal static class ProgramFolder
     {
@@ -20,11 +23,19 @@ namespace Parts.Tests.SurveyLib
             start.WorkingDirectory = folder;
             start.UseShellExecute = false;
             start.RedirectStandardError = true;
-            using (Process process = Process.Start(start))
+            using (TempFolder home = new TempFolder())
             {
-                string errors = process.StandardError.ReadToEnd();
-                process.WaitForExit();
-                Assert.True(process.ExitCode == 0, errors);
+                start.EnvironmentVariables["HOME"] = home.Path;
+                using (Process process = Process.Start(start))
+                {
+                    Task<string> errors = process.StandardError.ReadToEndAsync();
+                    bool ended = process.WaitForExit(600000);
+                    if (!ended)
+                        process.Kill();
+                    process.WaitForExit();
+                    Assert.True(ended, "The scenario did not end within ten minutes.");
+                    Assert.True(process.ExitCode == 0, errors.Result);
+                }
             }
         }
     }

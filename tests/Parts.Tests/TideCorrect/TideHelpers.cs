@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Parts.Tests.UIComponents;
 using SCollector.FunctionClass;
 using TideCorrect.FunctionClass;
 using Xunit;
@@ -50,27 +51,10 @@ namespace Parts.Tests.TideCorrect
             return info.Points.Select(p => p.TideCorrect).ToArray();
         }
 
-        /// <summary>
-        /// Runs the action on the next dialog of type T once it shows (a modal dialog blocks the test's own code);
-        /// gives up after 20 s, so it never acts on a later test's dialog.
-        /// </summary>
+        /// <summary>Runs the action on the next dialog of type T once it shows (a modal dialog blocks the test's own code).</summary>
         public static void When<T>(Action<T> act, Func<T, bool> match = null) where T : Form
         {
-            DateTime end = DateTime.Now.AddSeconds(20);
-            Timer timer = new Timer();
-            timer.Interval = 30;
-            timer.Tick += (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f)));
-                if (form != null || DateTime.Now > end)
-                {
-                    timer.Stop();
-                    timer.Dispose();
-                    if (form != null)
-                        act(form);
-                }
-            };
-            timer.Start();
+            UiDriver.WhenShown(act, match);
         }
 
         /// <summary>Answers the next message box with OK once it shows.</summary>
@@ -80,7 +64,7 @@ namespace Parts.Tests.TideCorrect
             {
                 box.DialogResult = DialogResult.OK;
                 box.Close();
-            }, f => f.GetType().Name.Contains("MessageBox"));
+            }, UiDriver.IsMessageBox);
         }
     }
 }

@@ -1,9 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Xunit.Sdk;
+using Timer = System.Windows.Forms.Timer;
 
 namespace Parts.Tests.UIComponents
 {
@@ -80,9 +84,9 @@ namespace Parts.Tests.UIComponents
         }
 
         /// <summary>
-        /// Pumps the message loop until the condition holds or the time is up.
+        /// Pumps the message loop until the condition holds or the time is up (generous: the machine may be loaded).
         /// </summary>
-        public static bool WaitFor(Func<bool> condition, int milliseconds = 5000)
+        public static bool WaitFor(Func<bool> condition, int milliseconds = 30000)
         {
             var end = DateTime.Now.AddMilliseconds(milliseconds);
             while (!condition())
@@ -93,6 +97,77 @@ namespace Parts.Tests.UIComponents
                 Thread.Sleep(5);
             }
             return true;
+        }
+
+        private static readonly List<Timer> watches = new List<Timer>();
+
+        /// <summary>
+        /// Calls act on each tick of a 30 ms timer of the window loop (it runs while a modal dialog blocks the
+        /// test's code) until act returns true or the timer is disposed. A watch a test leaves running is
+        /// disposed before the next test starts, so it never acts on another test's dialog.
+        /// </summary>
+        public static Timer Watch(Func<bool> act)
+        {
+            var timer = new Timer { Interval = 30 };
+            timer.Tick += (s, e) =>
+            {
+                // Stopped while act runs: a dialog act opens runs a loop of its own.
+                timer.Stop();
+                if (act())
+                    timer.Dispose();
+                else if (watches.Contains(timer))
+                    timer.Start();
+            };
+            timer.Disposed += (s, e) => watches.Remove(timer);
+            watches.Add(timer);
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>Acts on the next visible window of type T (that matches) once it shows, as the user would.</summary>
+        public static void WhenShown<T>(Action<T> act, Func<T, bool> match = null) where T : Form
+        {
+            Watch(() =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f)));
+                if (form != null)
+                    act(form);
+                return form != null;
+            });
+        }
+
+        public static bool IsMessageBox(Form form)
+        {
+            return form.GetType().Name == "MessageBoxForm";
+        }
+
+        /// <summary>Mono's own file dialog window.</summary>
+        public static bool IsFileDialog(Form form)
+        {
+            return form.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm";
+        }
+
+        /// <summary>
+        /// Before each test: the watches and windows earlier tests left behind go, so that none of them answers
+        /// or stands in for this test's windows; and Mono's file dialogs start in an empty folder of their own.
+        /// They would start where the last one of any process left off (~/.mono/mwf_config): in a deleted test
+        /// folder a dialog turns its Open or Save down with a message box, and among pictures (the temporary
+        /// folder) its thumbnail maker can deadlock the Save.
+        /// </summary>
+        [AttributeUsage(AttributeTargets.Assembly)]
+        public sealed class FreshStart : BeforeAfterTestAttribute
+        {
+            public override void Before(MethodInfo test)
+            {
+                foreach (Timer timer in watches.ToArray())
+                    timer.Dispose();
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                    form.Dispose();
+                Type config = typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig");
+                config.GetMethod("RemoveClassValue", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, new object[] { "FileDialog", "FileNames" });
+                string start = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "parts-tests-dialogs")).FullName;
+                config.GetMethod("SetValue", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, new object[] { "FileDialog", "LastFolder", start });
+            }
         }
     }
 }

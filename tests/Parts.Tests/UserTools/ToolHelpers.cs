@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
+using Parts.Tests.UIComponents;
 using QUADATIA.CoordLib;
 
 namespace Parts.Tests.UserTools
@@ -55,28 +56,16 @@ namespace Parts.Tests.UserTools
 
         public static void AnswerMessageBox()
         {
-            Answer(f => f.GetType().Name.Contains("MessageBox"));
+            Answer(UiDriver.IsMessageBox);
         }
 
         private static void Answer(Func<Form, bool> match)
         {
-            Timer timer = new Timer();
-            timer.Interval = 30;
-            timer.Tick += (s, e) =>
+            UiDriver.WhenShown<Form>(form =>
             {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (match(form) && form.Visible)
-                    {
-                        timer.Stop();
-                        timer.Dispose();
-                        form.DialogResult = DialogResult.OK;
-                        form.Close();
-                        return;
-                    }
-                }
-            };
-            timer.Start();
+                form.DialogResult = DialogResult.OK;
+                form.Close();
+            }, match);
         }
     }
 }

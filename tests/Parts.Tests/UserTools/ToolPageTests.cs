@@ -9,6 +9,7 @@ using HCollector.Controls;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
 using Parts.Tests.DeviceDriver;
+using Parts.Tests.UIComponents;
 using QUADATIA.CoordLib;
 using UserTools;
 using Xunit;
@@ -101,15 +102,15 @@ namespace Parts.Tests.UserTools
                 + height.ToString("0.000", CultureInfo.InvariantCulture) + ",M,0.000,M,1.0,0001");
         }
 
-        /// <summary>Sends one fix and lets the form take it before the next one replaces the receiver's position.</summary>
-        private static void Send(PtyPair pty, string sentence)
+        /// <summary>
+        /// Sends one fix and waits until the receiver has handed it on (to the form first, then to the count of
+        /// fixes), before the next one replaces the receiver's position.
+        /// </summary>
+        private static void Send(PtyPair pty, string sentence, Func<int> fixes)
         {
+            int before = fixes();
             pty.Send(Frames.Bytes(sentence));
-            for (int i = 0; i < 4; i++)
-            {
-                Thread.Sleep(20);
-                Application.DoEvents();
-            }
+            Assert.True(UiDriver.WaitFor(() => fixes() > before));
         }
 
         [Fact]
@@ -131,6 +132,8 @@ namespace Parts.Tests.UserTools
                         Field<NumericUpDown>(form, "num_CurrentY").Value = 529000;
                         Field<NumericUpDown>(form, "num_CurrentH").Value = 10;
                         Click(form, "btn_DesignPoint");
+                        int fixes = 0;
+                        gps.DataAnalyzer.Msg.Position.GetNewData += p => Interlocked.Increment(ref fixes);
                         // Status 4 takes differential fixes only: the single fixes between them are left out.
                         double sumX = 0, sumY = 0, sumH = 0;
                         for (int i = 0; i < 10; i++)
@@ -140,16 +143,10 @@ namespace Parts.Tests.UserTools
                             sumX += x;
                             sumY += y;
                             sumH += h;
-                            Send(pty, Gga(lat, lon, height, 2));
-                            Send(pty, Gga(31, 115, 90, 1));
+                            Send(pty, Gga(lat, lon, height, 2), () => Volatile.Read(ref fixes));
+                            Send(pty, Gga(31, 115, 90, 1), () => Volatile.Read(ref fixes));
                         }
-                        DateTime until = DateTime.Now.AddSeconds(5);
-                        while (Field<Button>(form, "btn_Confirm").Enabled == false && DateTime.Now < until)
-                        {
-                            Application.DoEvents();
-                            Thread.Sleep(20);
-                        }
-                        Assert.True(Field<Button>(form, "btn_Confirm").Enabled);
+                        Assert.True(UiDriver.WaitFor(() => Field<Button>(form, "btn_Confirm").Enabled));
 
                         AnswerMessageBox();
                         Click(form, "btn_Confirm");
