@@ -5,21 +5,16 @@ using System.Threading;
 
 using Crom.Controls.Docking;
 using HCollector;
-using HCollector.ControlClass;
 using HCollector.DataSturct;
 using Survey;
 using Survey.Controls;
 using SCollector.FunctionClass;
-using SCollector.Plug;
 using SurveyLib;
 using PlanLine;
 using SingleSurveyLib;
 using SingleSurvey;
 using SingleSurvey.DataStruct;
-using Survey.DataStruct;
 using SingleSurvey.Controls;
-using QUADATIACore.Function.SysFile;
-using WindowAPI;
 using HCameraFuction;
 
 namespace SingleSurvey
@@ -92,7 +87,7 @@ namespace SingleSurvey
                 if (CatchPlanLine.Container == line)
                 {
                     CatchPlanLine = null;
-                    planLineLayer.SetCatchLine(CatchPlanLine);
+                    planLineLayer.CatchPlanLine = CatchPlanLine;
                 }
                 chartLayersViewer.Refresh();
             }
@@ -104,8 +99,8 @@ namespace SingleSurvey
         private void NextLine_Click(object sender, EventArgs e)
         {
             // The result is cast to Line, so a non-Line entry in the list throws here.
-            CatchPlanLine = (SurveyLib.Line)planLineLayer.Lines.GetNext(CatchPlanLine);
-            planLineLayer.SetCatchLine(CatchPlanLine);
+            CatchPlanLine = (SurveyLib.Line)planLineLayer.PlanManager.GetNextLine(CatchPlanLine);
+            planLineLayer.CatchPlanLine = CatchPlanLine;
             chartLayersViewer.Refresh();
         }
 
@@ -117,7 +112,7 @@ namespace SingleSurvey
             if (CatchPlanLine != null)
             {
                 CatchPlanLine.Reverse();
-                planLineLayer.SetCatchLine(CatchPlanLine);
+                planLineLayer.CatchPlanLine = CatchPlanLine;
                 chartLayersViewer.Refresh();
             }
         }
@@ -127,8 +122,8 @@ namespace SingleSurvey
         /// </summary>
         private void PreviousLine_Click(object sender, EventArgs e)
         {
-            CatchPlanLine = (SurveyLib.Line)planLineLayer.Lines.GetPrevious(CatchPlanLine);
-            planLineLayer.SetCatchLine(CatchPlanLine);
+            CatchPlanLine = (SurveyLib.Line)planLineLayer.PlanManager.GetPreLine(CatchPlanLine);
+            planLineLayer.CatchPlanLine = CatchPlanLine;
             chartLayersViewer.Refresh();
         }
 
@@ -145,9 +140,9 @@ namespace SingleSurvey
             // Visibility and grid style come from the display config rather than the button state,
             // so the config is expected to be updated before this event.
             gridLayer.Visible = HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.IsShowGrid;
-            gridLayer.GridCoordType = ((SingleDisplayConfig)HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig).RecordParam.ShowBLHGrid ? GridCoordType.Latlon : GridCoordType.XY;
-            gridLayer.GridDrawType = ((SingleDisplayConfig)HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig).RecordParam.ShowCrossGrid ? GridDrawType.Cross : GridDrawType.Lines;
-            gridLayer.UserUpdate();
+            gridLayer.CoordType = ((SingleDisplayConfig)HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig).RecordParam.ShowBLHGrid ? GridCoordType.Type_BLH : GridCoordType.Type_XYZ;
+            gridLayer.DrawType = ((SingleDisplayConfig)HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig).RecordParam.ShowCrossGrid ? GridDrawType.Type_Cross : GridDrawType.Type_Dot;
+            gridLayer.Invalidate();
             chartLayersViewer.UpdateLayers();
         }
 
@@ -160,7 +155,7 @@ namespace SingleSurvey
             if (alertInfo == null)
             {
                 // The window is created only when alert data is present.
-                if (SurveyInfo != null && SurveyInfo.Alert != null && SurveyInfo.Alert.Length > 0)
+                if (SurveyInfo != null && SurveyInfo.AlarmTexts != null && SurveyInfo.AlarmTexts.Length > 0)
                 {
                     alertInfo = new AlertInfo(SurveyInfo);
                     alertInfo.FormBorderStyle = FormBorderStyle.SizableToolWindow;
@@ -194,7 +189,7 @@ namespace SingleSurvey
         {
             if (surveyLineLayer != null)
             {
-                surveyLineLayer.UserUpdate();
+                surveyLineLayer.Invalidate();
                 chartLayersViewer.UpdateLayers();
             }
         }
@@ -208,18 +203,18 @@ namespace SingleSurvey
                 // Offsets are refreshed only on the portable system; elsewhere OffsetX and OffsetY
                 // keep their earlier values.
                 string datumPoint = SCollector.Plug.EventWatch.Singlton.get("RECEIVEALONGERROR") as string;
-                zX1r4NX5kq.getRecvDatumDatas(datumPoint);
+                deviceConfig.getRecvDatumDatas(datumPoint);
                 // Selection 1 or 2 picks which configured device position supplies the antenna
                 // offset; anything else clears it.
                 switch (getFWClickValue())
                 {
                     case 1:
-                        OffsetY = zX1r4NX5kq.cfgWork1.DevicePosy;
-                        OffsetX = zX1r4NX5kq.cfgWork1.DevicePosx;
+                        OffsetY = deviceConfig.cfgWork1.DevicePosy;
+                        OffsetX = deviceConfig.cfgWork1.DevicePosx;
                         break;
                     case 2:
-                        OffsetY = zX1r4NX5kq.cfgWork2.DevicePosy;
-                        OffsetX = zX1r4NX5kq.cfgWork2.DevicePosx;
+                        OffsetY = deviceConfig.cfgWork2.DevicePosy;
+                        OffsetX = deviceConfig.cfgWork2.DevicePosx;
                         break;
                     default:
                         OffsetY = 0;
@@ -229,13 +224,13 @@ namespace SingleSurvey
             }
             // The latest navigation args are kept for the draw handler, which reads the target
             // point and radius from them.
-            CwqrAopnkR = e;
+            userEventArgs = e;
             // Always unsubscribe first so repeated state changes never attach the drawing handler
             // twice; it is re-added only while navigation is open.
-            shipLayer.UserDraw -= new EventHandler(shipLayer_OnDrawShip);
-            if (CwqrAopnkR.IsOpen)
+            shipLayer.RedrawEvent -= new EventHandler(shipLayer_OnDrawShip);
+            if (userEventArgs.IsOpen)
             {
-                shipLayer.UserDraw += new EventHandler(shipLayer_OnDrawShip);
+                shipLayer.RedrawEvent += new EventHandler(shipLayer_OnDrawShip);
             }
         }
 
@@ -247,9 +242,9 @@ namespace SingleSurvey
             Graphics g = null;
             try
             {
-                g = Graphics.FromImage(shipLayer.Image);
-                dxjr65Q7v2 = SurveyInfo.Heading.Heading;
-                tLqrw9cn7B = (dxjr65Q7v2 / 180.0) * Math.PI;
+                g = Graphics.FromHdc(shipLayer.LayerDC);
+                offsetValue2 = SurveyInfo.Heading.Heading;
+                offsetValue3 = (offsetValue2 / 180.0) * Math.PI;
                 // Values 1 and 2 apply the offset picked in NavigationStateChange; 0 zeroes it,
                 // and any other value keeps the previous correction.
                 switch (getFWClickValue())
@@ -259,21 +254,21 @@ namespace SingleSurvey
                         // Rotates the antenna offset (OffsetX across, OffsetY along the bow) into
                         // map east/north by the heading; at heading 90°, OffsetX=2, OffsetY=0
                         // gives east +0 and north -2.
-                        bcwrxoaete = OffsetX * Math.Cos(tLqrw9cn7B) + OffsetY * Math.Sin(tLqrw9cn7B);
-                        r6IrPIbypf = OffsetY * Math.Cos(tLqrw9cn7B) - OffsetX * Math.Sin(tLqrw9cn7B);
+                        offsetValue4 = OffsetX * Math.Cos(offsetValue3) + OffsetY * Math.Sin(offsetValue3);
+                        offsetValue5 = OffsetY * Math.Cos(offsetValue3) - OffsetX * Math.Sin(offsetValue3);
                         break;
                     case 0:
-                        bcwrxoaete = 0;
-                        r6IrPIbypf = 0;
+                        offsetValue4 = 0;
+                        offsetValue5 = 0;
                         break;
                 }
                 Collector.PointXY point = new Collector.PointXY();
                 // The GPS position is projected to plane coordinates so the metric offset can be
                 // added, then projected back to latitude and longitude for the screen transform.
-                HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(SurveyInfo.GPS.Latitude, SurveyInfo.GPS.Longitude,
+                HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(SurveyInfo.Position.Latitude, SurveyInfo.Position.Longitude,
                     ref point.dNorth, ref point.dEast);
-                double y = point.dEast + bcwrxoaete;
-                double x = point.dNorth + r6IrPIbypf;
+                double y = point.dEast + offsetValue4;
+                double x = point.dNorth + offsetValue5;
                 Collector.PointXY shipBL = new Collector.PointXY();
                 HCollector.DataSturct.HiMaxSys.CurrentCoord.xytoBL(x, y, ref shipBL.dNorth, ref shipBL.dEast);
                 g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -284,19 +279,19 @@ namespace SingleSurvey
 
                 NaviInfo navinfo = new NaviInfo();
                 SingleSurvey.DataStruct.NaviRender.BoatHeading = SurveyInfo.Heading.Heading;
-                navinfo.shipPostion = chartLayersViewer.Transform.MapToScreen(new Collector.PointXY(shipBL.dNorth, shipBL.dEast));
+                navinfo.shipPostion = chartLayersViewer.CoordinateLayer.CoordToScreen(new Collector.PointXY(shipBL.dNorth, shipBL.dEast));
                 // When the corrected ship position falls outside the viewer, nothing is drawn; the
                 // finally block still disposes the graphics.
                 if (!isInChartLayerRenderView(navinfo.shipPostion))
                 {
                     return;
                 }
-                navinfo.naviPostion = chartLayersViewer.Transform.MapToScreen(new Collector.PointXY(CwqrAopnkR.TargetPoint.B, CwqrAopnkR.TargetPoint.L));
-                navinfo.screenR = chartLayersViewer.Transform.MapToScreenLength(new Collector.PointXY(CwqrAopnkR.TargetPoint.B, CwqrAopnkR.TargetPoint.L), CwqrAopnkR.Radius);
-                navinfo.distance = GetDistance(CwqrAopnkR.TargetPoint.B, CwqrAopnkR.TargetPoint.L, shipBL.dNorth, shipBL.dEast);
-                navinfo.angle = GetAzimuth(shipBL.dNorth, shipBL.dEast, CwqrAopnkR.TargetPoint.B, CwqrAopnkR.TargetPoint.L);
+                navinfo.naviPostion = chartLayersViewer.CoordinateLayer.CoordToScreen(new Collector.PointXY(userEventArgs.NavigationCoord.B, userEventArgs.NavigationCoord.L));
+                navinfo.screenR = chartLayersViewer.ScreenR(new Collector.PointXY(userEventArgs.NavigationCoord.B, userEventArgs.NavigationCoord.L), userEventArgs.Radius);
+                navinfo.distance = GetDistance(userEventArgs.NavigationCoord.B, userEventArgs.NavigationCoord.L, shipBL.dNorth, shipBL.dEast);
+                navinfo.angle = GetAzimuth(shipBL.dNorth, shipBL.dEast, userEventArgs.NavigationCoord.B, userEventArgs.NavigationCoord.L);
                 navinfo.time = GetSecond(navinfo.distance);
-                l4LrMKjcVT.Render(g, navinfo, chartLayersViewer.ClientRectangle);
+                naviRender.DrawSingleNavigationArea(g, navinfo, chartLayersViewer.ClientRectangle);
             }
             finally
             {
@@ -311,11 +306,11 @@ namespace SingleSurvey
         {
             int sec = 0;
             // A zero or negative speed yields 0 instead of dividing by zero.
-            if (SurveyInfo.GPS.Speed > 0)
+            if (SurveyInfo.Position.Speed > 0)
             {
                 // Whole seconds to the target at the current speed, truncated; 25 m at 2 m/s gives
                 // 12 s.
-                sec = (int)(number / SurveyInfo.GPS.Speed);
+                sec = (int)(number / SurveyInfo.Position.Speed);
             }
             else
             {
@@ -363,7 +358,7 @@ namespace SingleSurvey
         private void NorthType_Changed(object sender, EventArgs e)
         {
             double angle = 0;
-            if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == HCollector.DataSturct.NorthType.Azimuth)
+            if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == HCollector.DataSturct.NorthType.TrueNorth)
             {
                 // Degrees to radians; in azimuth north mode the chart rotates by the azimuth
                 // offset, otherwise it is reset to 0.

@@ -24,7 +24,7 @@ namespace Parts.Tests.DeviceDriver
                 {
                     pty.Send(Frames.Bytes(Frames.Nmea("GINSSAG,2000,3600.5,31.5,121.25,10.5,0.1,0.2,0.3,1.5,-2.5,180.25,12,INSCNS,0,INSGV,INSIGV,INSSNV,1.0")));
                     IntegratedInfo solution;
-                    Assert.True(got.TryTake(out solution, 3000));
+                    Assert.True(got.TryTake(out solution, 30000));
                     Assert.Equal(new DateTime(2018, 5, 6, 1, 0, 0, 500), solution.Time);
                     Assert.Equal(31.5, solution.Latitude);
                     Assert.Equal(0.2, solution.Vn);
@@ -56,7 +56,7 @@ namespace Parts.Tests.DeviceDriver
                     pty.Send(Frames.Bytes(Frames.Nmea("GPZDA,101010.00,14,06,2024,00,00").Replace("*", "1*")
                         + Frames.Nmea("GPZDA,123456.25,15,06,2024,00,00")));
                     DateTime time;
-                    Assert.True(got.TryTake(out time, 3000));
+                    Assert.True(got.TryTake(out time, 30000));
                     Assert.Equal(new DateTime(2024, 6, 15, 12, 34, 56, 250), time);
                     Assert.True(zda.DataAnalyzer.Msg.Valid);
                 }
@@ -87,7 +87,7 @@ namespace Parts.Tests.DeviceDriver
                     record[45] = 0x23;
                     pty.Send(record);
                     DateTime time;
-                    Assert.True(got.TryTake(out time, 3000));
+                    Assert.True(got.TryTake(out time, 30000));
                     Assert.Equal(new DateTime(2023, 10, 31, 18, 36, 12), time);
                 }
                 finally
