@@ -1,11 +1,13 @@
 using System;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using DeviceConnect;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
 using Parts.Tests.SurveyLib;
 using Parts.Tests.UIComponents;
+using Xunit;
 using static Parts.Tests.UserTools.ToolHelpers;
 
 namespace Parts.Tests.DeviceConnect
@@ -31,14 +33,17 @@ namespace Parts.Tests.DeviceConnect
         }
 
         /// <summary>
-        /// Selects the tab and gives the page it holds.
+        /// Selects the tab and gives the page it holds, once the page has loaded (its Load fills the lists and
+        /// selects the saved port: a port chosen before that would be reset).
         /// </summary>
         public T Page<T>(string tab) where T : Form
         {
             ConnectForm connect = Field<ConnectForm>(Main, "mConnectForm");
             Field<TabControl>(connect, "tbc_devs").SelectedTab = Field<TabPage>(connect, tab);
-            Application.DoEvents();
-            return (T)Field<Form>(connect, "CurrForm");
+            Form page = Field<Form>(connect, "CurrForm");
+            PropertyInfo loaded = typeof(Form).GetProperty("IsLoaded", BindingFlags.Instance | BindingFlags.NonPublic);
+            Assert.True(UiDriver.WaitFor(() => (bool)loaded.GetValue(page)));
+            return (T)page;
         }
 
         /// <summary>

@@ -148,25 +148,32 @@ namespace Parts.Tests.UIComponents
         }
 
         /// <summary>
-        /// Before each test: the watches and windows earlier tests left behind go, so that none of them answers
-        /// or stands in for this test's windows; and Mono's file dialogs start in an empty folder of their own.
-        /// They would start where the last one of any process left off (~/.mono/mwf_config): in a deleted test
-        /// folder a dialog turns its Open or Save down with a message box, and among pictures (the temporary
-        /// folder) its thumbnail maker can deadlock the Save.
+        /// Before each test: the watches and windows the last test left behind (alive when it ended and still
+        /// after its class was disposed) go, so that none of them answers or stands in for this test's windows;
+        /// what this test's class made in its constructor stays. Mono's file dialogs start in an empty folder of
+        /// their own: they would start where the last one of any process left off (~/.mono/mwf_config); in a
+        /// deleted test folder a dialog turns its Open or Save down with a message box, and among pictures (the
+        /// temporary folder) its thumbnail maker can deadlock the Save.
         /// </summary>
         [AttributeUsage(AttributeTargets.Assembly)]
         public sealed class FreshStart : BeforeAfterTestAttribute
         {
+            private static IDisposable[] leftovers = new IDisposable[0];
+
             public override void Before(MethodInfo test)
             {
-                foreach (Timer timer in watches.ToArray())
-                    timer.Dispose();
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-                    form.Dispose();
+                foreach (IDisposable leftover in leftovers)
+                    leftover.Dispose();
+                leftovers = new IDisposable[0];
                 Type config = typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig");
                 config.GetMethod("RemoveClassValue", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, new object[] { "FileDialog", "FileNames" });
                 string start = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "parts-tests-dialogs")).FullName;
                 config.GetMethod("SetValue", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, new object[] { "FileDialog", "LastFolder", start });
+            }
+
+            public override void After(MethodInfo test)
+            {
+                leftovers = watches.Cast<IDisposable>().Concat(Application.OpenForms.Cast<Form>()).ToArray();
             }
         }
     }
