@@ -149,6 +149,8 @@ namespace Parts.Tests.DeviceConnect
                 }
                 finally
                 {
+                    // The window stays open while its data port is taken: the settings' port may be in use on this machine.
+                    Field<TextBox>(page, "textBoxDataPort").Text = FreeTcpPort().ToString();
                     main.Close();
                 }
             }
