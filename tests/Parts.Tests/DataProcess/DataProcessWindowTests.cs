@@ -160,7 +160,7 @@ namespace Parts.Tests.DataProcess
                     // Heading east, bow up 10°: the beam leans 10° east, of which the beam's half width (2.9°) is
                     // taken up; the transducer 2 m under the antenna lies 2 sin 10° m east of it.
                     window.Control<CheckBox>(window.Settings, "cbRPHState").Checked = true;
-                    UiDriver.WaitFor(() => window.Sampling.SamplingCls.ProcessDataList[0].DepthData.Depth[0] < 9.99, 20000);
+                    UiDriver.WaitFor(() => window.Sampling.SamplingCls.ProcessDataList[0].DepthData.Depth[0] < 9.99);
                     SingleRecord first = window.Sampling.SamplingCls.ProcessDataList[0].OriginalData;
                     double tilt = 7.1 * Math.PI / 180;
                     Assert.Equal(10 * Math.Cos(tilt), first.SampleDepthH, 3);
@@ -188,12 +188,12 @@ namespace Parts.Tests.DataProcess
                 SurveyData.Write(window.Record("L01"), 20);
                 window.Open();
                 ChartWindowForm chart = window.Chart;
-                Assert.True(UiDriver.WaitFor(() => chart.surveyLineManager.SurveyLines.Length == 2, 20000));
+                Assert.True(UiDriver.WaitFor(() => chart.surveyLineManager.SurveyLines.Length == 2));
                 Assert.Same(chart.surveyLineManager, window.Settings.surveyLineManager);
 
                 // The view takes in the lines (two northward lines 100 m apart, the longer 180 m).
                 LayerViewer viewer = Field<LayerViewer>(chart, "chartLayersViewer");
-                Assert.True(UiDriver.WaitFor(() => chart.surveyLineLayer != null && viewer.Layers.Contains(chart.surveyLineLayer), 20000));
+                Assert.True(UiDriver.WaitFor(() => chart.surveyLineLayer != null && viewer.Layers.Contains(chart.surveyLineLayer)));
                 AreaRect lines = chart.surveyLineManager.TotalRect;
                 PointXY centre = viewer.CoordinateLayer.ScreenToCoord(viewer.ClientCenter);
                 Assert.Equal(lines.CenterPoint.dNorth, centre.dNorth, 4);

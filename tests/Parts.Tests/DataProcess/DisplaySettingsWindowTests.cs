@@ -25,7 +25,7 @@ namespace Parts.Tests.DataProcess
                 SurveyData.Write(Path.Combine(data, "A.svy"), 20);
                 window.Open();
                 ChartWindowForm chart = window.Chart;
-                Assert.True(UiDriver.WaitFor(() => chart.surveyLineLayer != null, 20000));
+                Assert.True(UiDriver.WaitFor(() => chart.surveyLineLayer != null));
 
                 // Another colour mode of the record display settings reaches the chart's line layer.
                 RecordColorMode before = chart.surveyLineLayer.CurrentDisplayParams.ColorMode;
@@ -48,7 +48,7 @@ namespace Parts.Tests.DataProcess
             {
                 window.Open();
                 ChartWindowForm chart = window.Chart;
-                Assert.True(UiDriver.WaitFor(() => chart.surveyLineLayer != null, 20000));
+                Assert.True(UiDriver.WaitFor(() => chart.surveyLineLayer != null));
 
                 // The gradient editor shows in the colour panel; its max depth is handed on to the chart's line layer.
                 double max = chart.surveyLineLayer.CurrentDisplayParams.MaxDepth + 25;
@@ -73,7 +73,7 @@ namespace Parts.Tests.DataProcess
             {
                 window.Open();
                 ChartWindowForm chart = window.Chart;
-                Assert.True(UiDriver.WaitFor(() => chart.surveyLineLayer != null, 20000));
+                Assert.True(UiDriver.WaitFor(() => chart.surveyLineLayer != null));
 
                 // A range typed into the colour table is handed on; text that is no number puts the last value back.
                 object shown = null;

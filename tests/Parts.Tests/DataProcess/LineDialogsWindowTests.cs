@@ -27,7 +27,7 @@ namespace Parts.Tests.DataProcess
                 window.Open();
                 ChartWindowForm chart = window.Chart;
                 LayerViewer viewer = Field<LayerViewer>(chart, "chartLayersViewer");
-                Assert.True(UiDriver.WaitFor(() => chart.surveyLineLayer != null && chart.surveyLineManager.SurveyLines.Length == 2, 20000));
+                Assert.True(UiDriver.WaitFor(() => chart.surveyLineLayer != null && chart.surveyLineManager.SurveyLines.Length == 2));
 
                 // The line list: going to line B centres the chart on it; hiding line A hides it on the chart.
                 When<global::SingleSurvey.Controls.SurveyFilesFrm>(list =>

@@ -47,7 +47,7 @@ namespace Parts.Tests.DataProcess
             Container = new DataProcessFormContainer();
             Container.Show(OwnerForm);
             int files = Directory.GetFiles(RecordFolder, "*.mapr").Length;
-            UiDriver.WaitFor(() => Files.Items.Count == files, 20000);
+            UiDriver.WaitFor(() => Files.Items.Count == files);
         }
 
         public SamplingForm Sampling { get { return Field<SamplingForm>(Container, "samplingForm"); } }
@@ -64,7 +64,7 @@ namespace Parts.Tests.DataProcess
             ListViewItem item = Files.Items.Cast<ListViewItem>().First(i => i.Text == name);
             item.Selected = true;
             Control<Button>(Settings, "btnOpenFile").PerformClick();
-            if (!UiDriver.WaitFor(() => Sampling.SamplingCls.CurrentFile != null && Sampling.SamplingCls.CurrentFile.FileName == name && Depth.DepthData.Length > 0, 20000))
+            if (!UiDriver.WaitFor(() => Sampling.SamplingCls.CurrentFile != null && Sampling.SamplingCls.CurrentFile.FileName == name && Depth.DepthData.Length > 0))
                 throw new TimeoutException(name + " didn't open: selected " + Files.SelectedIndices.Count + ", current " + (Sampling.SamplingCls.CurrentFile == null ? "none" : Sampling.SamplingCls.CurrentFile.FileName) + ", soundings " + Depth.DepthData.Length + ", read " + Sampling.SamplingCls.ProcessDataList.Length);
         }
 

@@ -58,7 +58,7 @@ namespace Parts.Tests.Launcher
                 launcher.Show();
                 window.Container = Open<DataProcessFormContainer>(launcher);
                 Assert.False(launcher.Visible);
-                Assert.True(UiDriver.WaitFor(() => window.Files.Items.Count == 1, 20000));
+                Assert.True(UiDriver.WaitFor(() => window.Files.Items.Count == 1));
                 window.OpenFile("L01");
                 Assert.Equal(40, window.Depth.DepthData.Length);
                 window.Container.Close();
