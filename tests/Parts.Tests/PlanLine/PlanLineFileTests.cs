@@ -29,20 +29,13 @@ namespace Parts.Tests.PlanLine
             typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig")
                 .GetMethod("SetValue", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
                 .Invoke(null, new object[] { "FileDialog", "LastFolder", Path.GetDirectoryName(file) });
-            Timer timer = new Timer { Interval = 30 };
-            timer.Tick += (s, e) =>
+            UIComponents.UiDriver.WhenShown<Form>(dialog =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
-                if (dialog == null)
-                    return;
-                timer.Stop();
-                timer.Dispose();
                 ComboBox[] boxes = dialog.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).OrderBy(c => c.Top).ToArray();
                 boxes[1].SelectedIndex = filterIndex - 1;
                 boxes[0].Text = file;
                 dialog.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
-            };
-            timer.Start();
+            }, UIComponents.UiDriver.IsFileDialog);
         }
 
         private static PointXY BL(double x, double y)

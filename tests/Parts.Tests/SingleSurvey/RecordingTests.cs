@@ -77,10 +77,10 @@ namespace Parts.Tests.SingleSurvey
                 task.RecordParam.DistanceInterval = 20;
             }))
             {
-                Assert.True(UiDriver.WaitFor(() => window.Info.GpsOpened && window.Info.SounderOpened, 20000));
-                Assert.True(UiDriver.WaitFor(() => window.Info.GpsOpened, 20000));
+                Assert.True(UiDriver.WaitFor(() => window.Info.GpsOpened && window.Info.SounderOpened));
+                Assert.True(UiDriver.WaitFor(() => window.Info.GpsOpened));
                 StartRecording(window, "L1");
-                Assert.True(UiDriver.WaitFor(() => window.Info.Recording, 20000));
+                Assert.True(UiDriver.WaitFor(() => window.Info.Recording));
                 // A fix every 300 ms with two soundings between fixes (the window shows at most one
                 // fix every 100 ms).
                 for (int n = 0; n < 12; n++)
@@ -92,9 +92,9 @@ namespace Parts.Tests.SingleSurvey
                     sounder.Send(Frames.Bytes(Dbt(12.05 + 0.1 * n)));
                     Pace(100);
                 }
-                Assert.True(UiDriver.WaitFor(() => window.Info.RecordCount >= 10, 10000), "records " + window.Info.RecordCount + " track " + SurveyWindow.Field<bool>(window.Form, "trackRecordMode") + " sounder " + window.Info.SounderOpened + " last " + SurveyWindow.Field<GPSInfo>(window.Form, "lastPositionInfo") + " rec " + window.Info.Recording + " q " + window.Info.Position.Quality + " line " + window.Info.SurveyLineName);
+                Assert.True(UiDriver.WaitFor(() => window.Info.RecordCount >= 10), "records " + window.Info.RecordCount + " track " + SurveyWindow.Field<bool>(window.Form, "trackRecordMode") + " sounder " + window.Info.SounderOpened + " last " + SurveyWindow.Field<GPSInfo>(window.Form, "lastPositionInfo") + " rec " + window.Info.Recording + " q " + window.Info.Position.Quality + " line " + window.Info.SurveyLineName);
                 StopRecording(window);
-                Assert.True(UiDriver.WaitFor(() => !window.Info.Recording, 20000));
+                Assert.True(UiDriver.WaitFor(() => !window.Info.Recording));
 
                 string file = Path.Combine(Path.GetDirectoryName(window.Project.Folder.File("P7.hmx")), "Data", "L1.svy");
                 Assert.True(File.Exists(file));
