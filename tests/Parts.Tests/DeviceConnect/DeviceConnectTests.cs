@@ -137,7 +137,7 @@ namespace Parts.Tests.DeviceConnect
                                 + (11.5 + i / 10.0).ToString("0.0") + ",M,8.5,M,1.5,0001")));
                         }
                     }).Start();
-                    Assert.True(UiDriver.WaitFor(() => Field<Button>(level, "btnOk").Enabled, 10000));
+                    Assert.True(UiDriver.WaitFor(() => Field<Button>(level, "btnOk").Enabled));
                     Click(level, "btnOk");
                 });
                 Field<RadioButton>(gnss, "rdoWaterLevel").PerformClick();

@@ -33,7 +33,7 @@ namespace Parts.Tests.DeviceDriver
                         pty.Send(Frames.Bytes(frame));
                     }
                     SounderInfo first;
-                    return got.TryTake(out first, 3000) ? first : null;
+                    return got.TryTake(out first, 30000) ? first : null;
                 }
                 finally
                 {

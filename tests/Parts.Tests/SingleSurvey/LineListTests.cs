@@ -88,7 +88,7 @@ namespace Parts.Tests.SingleSurvey
                     Dialogs.AnswerMessageBox(DialogResult.OK);
                     SurveyWindow.Field<Button>(export, "btnExport").PerformClick();
                     string file = Path.Combine(folder, "A.txt");
-                    Assert.True(UiDriver.WaitFor(() => File.Exists(file) && File.ReadAllLines(file).Length == 11, 20000));
+                    Assert.True(UiDriver.WaitFor(() => File.Exists(file) && File.ReadAllLines(file).Length == 11));
                     string[] lines = File.ReadAllLines(file);
                     Assert.Equal("North,Depth H", lines[0]);
                     Assert.Equal("3320000.000,12.000", lines[1]);

@@ -18,7 +18,7 @@ namespace Parts.Tests.SingleSurvey
             using (SurveyWindow window = new SurveyWindow())
             {
                 LayerViewer viewer = SurveyWindow.Field<LayerViewer>(window.Form, "chartLayersViewer");
-                Assert.True(UiDriver.WaitFor(() => window.DogEnabled == true, 20000));
+                Assert.True(UiDriver.WaitFor(() => window.DogEnabled == true));
                 Assert.Contains(viewer.Layers, l => l is SurveyLineLayer);
                 Assert.Contains(viewer.Layers, l => l is ShipLayer);
                 Assert.Contains(viewer.Layers, l => l is GridLayer);
