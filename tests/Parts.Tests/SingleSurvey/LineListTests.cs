@@ -100,33 +100,12 @@ namespace Parts.Tests.SingleSurvey
         /// <summary>Gives the next file dialog (Mono's own dialog window) a file name and saves.</summary>
         internal static void AnswerSaveDialog(string file)
         {
-            // A click the dialog misses on a loaded machine is made again while it shows; after 20 s it is
-            // cancelled, so the test fails instead of waiting.
-            Timer timer = new Timer { Interval = 300 };
-            int started = Environment.TickCount;
-            bool seen = false;
-            timer.Tick += (s, e) =>
+            Dialogs.Answer(f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm", dialog =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm" && f.Visible);
-                bool late = Environment.TickCount - started > 20000;
-                if ((dialog == null && (seen || late)) || (dialog != null && late))
-                {
-                    timer.Stop();
-                    timer.Dispose();
-                    if (dialog != null)
-                    {
-                        dialog.DialogResult = DialogResult.Cancel;
-                        dialog.Close();
-                    }
-                    return;
-                }
-                if (dialog == null)
-                    return;
-                seen = true;
                 dialog.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).OrderBy(c => c.Top).First().Text = file;
-                dialog.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
-            };
-            timer.Start();
+                Button save = dialog.Controls.OfType<Button>().First(b => b.Text == "Save");
+                dialog.BeginInvoke(new MethodInvoker(save.PerformClick));
+            }, DialogResult.None);
         }
 
         [Fact]
