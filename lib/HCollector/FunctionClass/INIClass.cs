@@ -10,10 +10,12 @@ namespace HCollector.FunctionClass
     /// behaviour of the Windows profile functions: the file is read on every call, section and key names
     /// match without regard to case, a missing key reads as the default (empty), and a write creates the
     /// file, the section or the key as needed. A write with no section or key name does nothing.
-    /// Files are written in UTF-8.
+    /// Files are written in UTF-8. As the profile functions do, reads and writes of one process take turns,
+    /// so that a read-modify-write never reads a file another thread is rewriting.
     /// </summary>
     public class INIClass
     {
+        private static readonly object turn = new object();
         private string path;
 
         public INIClass(string INIPath)
@@ -32,7 +34,11 @@ namespace HCollector.FunctionClass
             {
                 return defaultValue;
             }
-            string[] lines = File.ReadAllLines(path, Encoding.UTF8);
+            string[] lines;
+            lock (turn)
+            {
+                lines = File.ReadAllLines(path, Encoding.UTF8);
+            }
             int start = FindSection(lines, section);
             if (start < 0)
             {
@@ -60,39 +66,42 @@ namespace HCollector.FunctionClass
             {
                 return;
             }
-            List<string> lines = File.Exists(path) ? new List<string>(File.ReadAllLines(path, Encoding.UTF8)) : new List<string>();
-            string entry = key + "=" + (value ?? "");
-            int start = FindSection(lines.ToArray(), section);
-            if (start < 0)
+            lock (turn)
             {
-                lines.Add("[" + section + "]");
-                lines.Add(entry);
-            }
-            else
-            {
-                int end = start + 1;
-                bool found = false;
-                for (; end < lines.Count && !IsSection(lines[end]); end++)
+                List<string> lines = File.Exists(path) ? new List<string>(File.ReadAllLines(path, Encoding.UTF8)) : new List<string>();
+                string entry = key + "=" + (value ?? "");
+                int start = FindSection(lines.ToArray(), section);
+                if (start < 0)
                 {
-                    string old;
-                    if (MatchKey(lines[end], key, out old))
+                    lines.Add("[" + section + "]");
+                    lines.Add(entry);
+                }
+                else
+                {
+                    int end = start + 1;
+                    bool found = false;
+                    for (; end < lines.Count && !IsSection(lines[end]); end++)
                     {
-                        lines[end] = entry;
-                        found = true;
-                        break;
+                        string old;
+                        if (MatchKey(lines[end], key, out old))
+                        {
+                            lines[end] = entry;
+                            found = true;
+                            break;
+                        }
+                    }
+                    if (!found)
+                    {
+                        // After the section's last entry, before any blank lines that close it.
+                        while (end > start + 1 && lines[end - 1].Trim().Length == 0)
+                        {
+                            end--;
+                        }
+                        lines.Insert(end, entry);
                     }
                 }
-                if (!found)
-                {
-                    // After the section's last entry, before any blank lines that close it.
-                    while (end > start + 1 && lines[end - 1].Trim().Length == 0)
-                    {
-                        end--;
-                    }
-                    lines.Insert(end, entry);
-                }
+                File.WriteAllLines(path, lines.ToArray(), new UTF8Encoding(false));
             }
-            File.WriteAllLines(path, lines.ToArray(), new UTF8Encoding(false));
         }
 
         public void WriteString(string section, string key, string value)

@@ -90,6 +90,7 @@ namespace Parts.Tests.DataCorrect
                 Assert.True(ProjectMapFileEx.WriteTempFile(Path.Combine(temp, "go.txt"), Run(0, 0, 0, 0, 2, 501, depth).ToArray()));
                 Assert.True(ProjectMapFileEx.WriteTempFile(Path.Combine(temp, "back.txt"), Run(100, 0, 100, 0, -2, 501, depth).ToArray()));
                 double sent = double.NaN;
+                using (UIComponents.UiDriver.PostsToThisThread())
                 using (BaseSection window = new BaseSection())
                 {
                     window.SendDelay += d => sent = d;

@@ -84,6 +84,49 @@ namespace Parts.Tests.UIComponents
         }
 
         /// <summary>
+        /// Until disposed, what a BackgroundWorker of this thread's windows reports comes back to this thread, as in
+        /// the program. Mono's own context posts to the thread that first made one, and xunit moves tests
+        /// between threads: there the worker's end never reached the test's window.
+        /// </summary>
+        public static IDisposable PostsToThisThread()
+        {
+            return new ThisThread();
+        }
+
+        private sealed class ThisThread : SynchronizationContext, IDisposable
+        {
+            private readonly SynchronizationContext previous = SynchronizationContext.Current;
+            private readonly Control target = new Control();
+
+            public ThisThread()
+            {
+                target.CreateControl();
+                SetSynchronizationContext(this);
+            }
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                target.BeginInvoke(d, state);
+            }
+
+            public override void Send(SendOrPostCallback d, object state)
+            {
+                target.Invoke(d, state);
+            }
+
+            public override SynchronizationContext CreateCopy()
+            {
+                return this;
+            }
+
+            public void Dispose()
+            {
+                SetSynchronizationContext(previous);
+                target.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Pumps the message loop until the condition holds or the time is up (generous: the machine may be loaded).
         /// </summary>
         public static bool WaitFor(Func<bool> condition, int milliseconds = 30000)
