@@ -264,18 +264,11 @@ namespace SingleSurvey.Controls
             {
                 var aliveDataGridViewRow = new DataGridViewRow();
                 dataGridView1.Rows.Add(aliveDataGridViewRow);
-                // Only the newest alert, row 0, gets the larger 12-point font.
+                // Only the newest alert, row 0, gets the larger 12-point font. The row's style keeps the font
+                // and measures and draws with it, so it stays undisposed.
                 if (rowIndex == 0)
                 {
-                    Font dataGridViewBoldFont = new Font("微软雅黑", 12, FontStyle.Regular);
-                    try
-                    {
-                        dataGridView1.Rows[0].DefaultCellStyle.Font = dataGridViewBoldFont;
-                    }
-                    finally
-                    {
-                        dataGridViewBoldFont?.Dispose();
-                    }
+                    dataGridView1.Rows[0].DefaultCellStyle.Font = new Font("微软雅黑", 12, FontStyle.Regular);
                 }
                 // The row colour comes from AlertColor, so clearing a highlight means setting that
                 // entry to White and refreshing.

@@ -3,6 +3,7 @@ using HCollector.DataSturct;
 using Parts.Tests.DeviceDriver;
 using Parts.Tests.UIComponents;
 using SingleSurvey.Controls;
+using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
 
 namespace Parts.Tests.SingleSurvey
@@ -46,7 +47,7 @@ namespace Parts.Tests.SingleSurvey
                 Assert.True(UiDriver.WaitFor(() => window.Info.GpsOpened && window.Info.SounderOpened && window.Info.AssistDeviceOpened, 20000));
                 AlertInfo list = null;
                 // Fixes 5.5 m apart a second (limit 1 m/s), depths of 12 m (limit 15 m), roll 2.25 and pitch -1.5 degrees (limits 2 and 1); the window
-                // passes its alarms on at most every 5 s, the alarm list opens on the first.
+                // passes its alarms on at most every 5 s, the alarm list opens (floating) on the first.
                 for (int n = 0; n < 60 && (list == null || !list.AlertContent.Contains("Speed far over the limit") || !list.AlertContent.Contains("Shallow water") || !list.AlertContent.Contains("Roll over the limit")); n++)
                 {
                     gnss.Send(Frames.Bytes(DifferentialGga(n)));
@@ -61,6 +62,9 @@ namespace Parts.Tests.SingleSurvey
                     }
                 }
                 Assert.NotNull(list);
+                // The list floats over the dock panel, one row an alarm.
+                Assert.Equal(DockState.Float, list.DockState);
+                Assert.Equal(list.AlertContent.Count, SurveyWindow.Field<DataGridView>(list, "dataGridView1").Rows.Count);
                 Assert.Contains("No RTK fixed solution", list.AlertContent);
                 Assert.Contains("Shallow water", list.AlertContent);
                 Assert.Contains("Speed far over the limit", list.AlertContent);
