@@ -93,6 +93,8 @@ namespace Parts.Tests.SingleSurvey
                     Assert.Equal("North,Depth H", lines[0]);
                     Assert.Equal("3320000.000,12.000", lines[1]);
                     Assert.Equal("3320049.500,12.900", lines[10]);
+                    // The export thread tells the window it is done; the window stays until it has.
+                    Assert.True(UiDriver.WaitFor(() => !SurveyWindow.Field<bool>(export, "isExporting")));
                 }
             }
         }
