@@ -196,15 +196,25 @@ namespace Parts.Tests.UIComponents
         /// what this test's class made in its constructor stays. Mono's file dialogs start in an empty folder of
         /// their own: they would start where the last one of any process left off (~/.mono/mwf_config); in a
         /// deleted test folder a dialog turns its Open or Save down with a message box, and among pictures (the
-        /// temporary folder) its thumbnail maker can deadlock the Save.
+        /// temporary folder) its thumbnail maker can deadlock the Save. An exception in a window's message
+        /// handling is written out, as a program's handler would: without a handler Mono ends the window loop
+        /// (Application.Exit), which closes the windows of whatever test runs next.
         /// </summary>
         [AttributeUsage(AttributeTargets.Assembly)]
         public sealed class FreshStart : BeforeAfterTestAttribute
         {
             private static IDisposable[] leftovers = new IDisposable[0];
 
+            [ThreadStatic]
+            private static bool handled;
+
             public override void Before(MethodInfo test)
             {
+                if (!handled)
+                {
+                    handled = true;
+                    Application.ThreadException += (s, e) => Console.Error.WriteLine("Window message handling threw: " + e.Exception);
+                }
                 foreach (IDisposable leftover in leftovers)
                     leftover.Dispose();
                 leftovers = new IDisposable[0];
