@@ -73,6 +73,15 @@ namespace SCollector.FunctionClass
                 singleHiMaxTask.ProjectCoord.DamName = name;
                 singleHiMaxTask.BoatShape.ContourName = Path.GetFileNameWithoutExtension(HiMaxSys.DefaultShipFile);
                 File.Copy(HiMaxSys.DefaultShipFile, directory + "\\船型\\" + singleHiMaxTask.BoatShape.ContourName + ".nmx", true);
+                // The sounder settings shipped beside the program (SounderSettings), which the sounder windows
+                // read from the project folder only.
+                string settings = Path.Combine(HiMaxSys.Config.Path, "SounderSettings");
+                foreach (string file in Directory.GetFiles(settings, "*", SearchOption.AllDirectories))
+                {
+                    string target = directory + file.Substring(settings.Length);
+                    Directory.CreateDirectory(Path.GetDirectoryName(target));
+                    File.Copy(file, target, true);
+                }
             }
             catch
             {

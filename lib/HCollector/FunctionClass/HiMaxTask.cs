@@ -96,13 +96,17 @@ namespace HCollector.FunctionClass
         }
 
         /// <summary>
-        /// Creates the project directory with its dam ("大坝") and ship ("船型") folders.
+        /// Creates the project directory with its dam ("大坝") and ship ("船型") folders, and the empty folders
+        /// that windows list without creating them: MapDB (tide correction), TideTimeSerialCorrect (its
+        /// composite page), Result (height correction), Point (a new tide station), Temp (latency profiles).
         /// </summary>
         public void CreateProjectDirectory(string directory)
         {
             Directory.CreateDirectory(directory);
-            Directory.CreateDirectory(Path.Combine(directory, "大坝"));
-            Directory.CreateDirectory(Path.Combine(directory, "船型"));
+            foreach (string folder in new string[] { "大坝", "船型", "MapDB", "TideTimeSerialCorrect", "Result", "Point", "Temp" })
+            {
+                Directory.CreateDirectory(Path.Combine(directory, folder));
+            }
         }
 
         private static double ReadDouble(INIClass ini, string section, string key, double defaultValue)

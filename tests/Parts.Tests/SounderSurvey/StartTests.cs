@@ -11,19 +11,18 @@ namespace Parts.Tests.SounderSurvey
     public class StartTests
     {
         /// <summary>
-        /// SounderSurvey.exe started as the user starts it, on a new project (no devices set: the window runs
-        /// its simulation): the survey window loads the project (its marks file appears there), shows and runs
-        /// on without a crash report.
+        /// SounderSurvey.exe started as the user starts it, on a project file that doesn't exist yet: it makes
+        /// the new project there (no devices set: the window runs its simulation), the survey window loads it
+        /// (its marks file appears there), shows and runs on without a crash report.
         /// </summary>
         [Fact]
-        public void ProgramOpensTheSurveyWindowOnTheProjectItIsGiven()
+        public void ProgramMakesTheNewProjectItIsGivenAndOpensTheSurveyWindowOnIt()
         {
             string folder = AppDomain.CurrentDomain.BaseDirectory;
             string reports = Path.Combine(folder, "troubleShoot");
             using (TempFolder project = new TempFolder())
             {
-                string file = Path.Combine(project.Path, "P1.hmx");
-                Assert.True(new SingleHiMaxTask().CreateNewProject(project.Path, "P1"));
+                string file = Path.Combine(project.Path, "P1", "P1.hmx");
                 string[] before = Directory.Exists(reports) ? Directory.GetFiles(reports) : new string[0];
 
                 ProcessStartInfo start = new ProcessStartInfo("mono", "SounderSurvey.exe \"" + file + "\"");
@@ -34,7 +33,8 @@ namespace Parts.Tests.SounderSurvey
                 {
                     try
                     {
-                        Assert.True(UiDriver.WaitFor(() => program.HasExited || File.Exists(Path.Combine(project.Path, "MarkPoint.cm")), 60000));
+                        Assert.True(UiDriver.WaitFor(() => program.HasExited || File.Exists(Path.Combine(project.Path, "P1", "MarkPoint.cm")), 60000));
+                        Assert.Equal("P1", new SingleHiMaxTask().CreateFromFile(file).ProjectCoord.DamName);
                         // The window shows after it has loaded; a failure there ends the program with a report.
                         Assert.False(UiDriver.WaitFor(() => program.HasExited, 3000), "the program ended");
                         Assert.Equal(before, Directory.Exists(reports) ? Directory.GetFiles(reports) : new string[0]);
