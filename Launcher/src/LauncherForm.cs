@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace Launcher
@@ -7,7 +8,9 @@ namespace Launcher
     /// <summary>
     /// Lists the windows that no other window of the suite opens and opens the chosen one with itself as
     /// Owner, hiding itself while that window shows. The containers tell their Owner with message 0x720
-    /// when their hosted window closes; for the other windows their own closing brings this one back.
+    /// when their hosted window closes; for the other windows their own closing brings this one back. An
+    /// exception in a window's message handling (a window that throws while it opens) is shown in a message box
+    /// and the start stays: without a handler Mono ends the window loop.
     /// </summary>
     public class LauncherForm : Form
     {
@@ -18,11 +21,17 @@ namespace Launcher
         {
             public string Name;
             public Func<Form> Create;
+            /// <summary>
+            /// The window closes its Owner, as the host made for it, to close itself (ChartForm, UserToolsForm):
+            /// it opens without one, or its closing would end the start.
+            /// </summary>
+            public bool ClosesOwner;
 
-            public WindowEntry(string name, Func<Form> create)
+            public WindowEntry(string name, Func<Form> create, bool closesOwner = false)
             {
                 this.Name = name;
                 this.Create = create;
+                this.ClosesOwner = closesOwner;
             }
         }
 
@@ -37,13 +46,13 @@ namespace Launcher
             new WindowEntry("Latency from crossings (BaseCrossPoint)", () => new DataCorrect.DelayCorrect.BaseCrossPoint()),
             new WindowEntry("Tide correction (TideCorrectForm)", () => new TideCorrect.TideCorrectForm()),
             new WindowEntry("Tide correction, new (NewTideCorrectFm)", () => new TideCorrect.NewTideCorrectFm()),
-            new WindowEntry("Charts (ChartForm)", () => new ChartENC.ChartForm()),
+            new WindowEntry("Charts (ChartForm)", () => new ChartENC.ChartForm(), true),
             new WindowEntry("Device connection (ConnectMainForm)", () => new DeviceConnect.ConnectMainForm()),
             new WindowEntry("Network sounder connection (EConnectMainForm)", () => new DeviceConnectE.EConnectMainForm()),
             new WindowEntry("Receiver debugging (GpsComDebugMainForm)", () => new ComDebug.GpsComDebugMainForm()),
             new WindowEntry("Sounder settings (FormSounderSet)", () => new SounderParams.FormSounderSet()),
             new WindowEntry("Dual-frequency sounder settings (DFParamSetForm)", () => new SounderParams.DFParamSetForm()),
-            new WindowEntry("User tools (UserToolsForm)", () => new UserTools.UserToolsForm()),
+            new WindowEntry("User tools (UserToolsForm)", () => new UserTools.UserToolsForm(), true),
             new WindowEntry("Registration (FrmRegisterBW)", () => new Register.FrmRegisterBW()),
         };
 
@@ -58,29 +67,52 @@ namespace Launcher
                 this.windowList.Items.Add(entry.Name);
             }
             this.windowList.SelectedIndex = 0;
+            Application.ThreadException += new ThreadExceptionEventHandler(this.Window_ThreadException);
         }
 
         /// <summary>
-        /// Opens the window at the index of the list with this window as its Owner; this one hides once that
-        /// window shows.
+        /// Opens the window at the index of the list with this window as its Owner (but for one that closes its
+        /// Owner); this one hides once that window shows.
         /// </summary>
         internal Form OpenWindow(int index)
         {
             Form window = Windows[index].Create();
             window.Shown += new EventHandler(this.Window_Shown);
             window.FormClosed += new FormClosedEventHandler(this.Window_FormClosed);
-            window.Show(this);
+            if (Windows[index].ClosesOwner)
+            {
+                window.Show();
+            }
+            else
+            {
+                window.Show(this);
+            }
             return window;
         }
 
         private void Window_Shown(object sender, EventArgs e)
         {
-            this.Hide();
+            // A window that closed while it loaded (ChartForm without a licence) is shown no more.
+            if (!((Form)sender).IsDisposed)
+            {
+                this.Hide();
+            }
         }
 
         private void Window_FormClosed(object sender, FormClosedEventArgs e)
         {
             this.Show();
+        }
+
+        private void Window_ThreadException(object sender, ThreadExceptionEventArgs e)
+        {
+            MessageBox.Show(e.Exception.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            Application.ThreadException -= new ThreadExceptionEventHandler(this.Window_ThreadException);
+            base.Dispose(disposing);
         }
 
         protected override void WndProc(ref Message m)

@@ -7,6 +7,8 @@ using Parts.Tests.ResultView;
 using Parts.Tests.UIComponents;
 using ResultView;
 using DataCorrect;
+using ChartENC;
+using TideCorrect;
 using Xunit;
 using static Parts.Tests.UserTools.ToolHelpers;
 
@@ -15,12 +17,18 @@ namespace Parts.Tests.Launcher
     public class LauncherTests
     {
         /// <summary>Chooses the list entry of the window class and presses Open.</summary>
-        internal static T Open<T>(LauncherForm launcher) where T : Form
+        internal static void Choose<T>(LauncherForm launcher) where T : Form
         {
             ListBox list = Field<ListBox>(launcher, "windowList");
             list.SelectedIndex = list.Items.Cast<string>().ToList().FindIndex(n => n.EndsWith("(" + typeof(T).Name + ")"));
             Click(launcher, "openButton");
             Application.DoEvents();
+        }
+
+        /// <summary>Chooses the window and returns it, opened with the start as its Owner.</summary>
+        internal static T Open<T>(LauncherForm launcher) where T : Form
+        {
+            Choose<T>(launcher);
             return launcher.OwnedForms.OfType<T>().Single();
         }
 
@@ -62,6 +70,56 @@ namespace Parts.Tests.Launcher
                 window.OpenFile("L01");
                 Assert.Equal(40, window.Depth.DepthData.Length);
                 window.Container.Close();
+                Assert.True(launcher.Visible);
+            }
+        }
+
+        [Fact]
+        public void OnANewProjectTheTideAndHeightWindowsFindTheFoldersTheyList()
+        {
+            using (NewProject project = new NewProject())
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                launcher.Show();
+                TideCorrectForm tide = Open<TideCorrectForm>(launcher);
+                // The correction page lists the tide-corrected results.
+                Field<TabControl>(tide, "xTabControl").SelectedIndex = 2;
+                Application.DoEvents();
+                Assert.IsType<CompositeForm>(Field<Form>(tide, "SetLastTopLevelForm"));
+                tide.Close();
+                Open<HeightCorrectFrm>(launcher).Close();
+                Assert.Empty(project.Messages);
+            }
+        }
+
+        [Fact]
+        public void AWindowThatThrowsWhileItOpensIsReportedAndTheStartOpensTheNext()
+        {
+            using (NewProject project = new NewProject())
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                launcher.Show();
+                // Its Load lists files by a hidden (empty) pattern, which Mono's GetFiles refuses.
+                Open<DelayCorrectFrm>(launcher).Close();
+                Assert.NotEmpty(Assert.Single(project.Messages));
+                Assert.True(launcher.Visible);
+                Open<HeightCorrectFrm>(launcher).Close();
+                Assert.True(launcher.Visible);
+            }
+        }
+
+        [Fact]
+        public void ChartsWithoutALicenceSaySoAndCloseWhileTheStartStays()
+        {
+            using (NewProject project = new NewProject())
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                launcher.Show();
+                // The chart window closes its Owner to close itself.
+                Choose<ChartForm>(launcher);
+                Assert.Equal(new[] { "No licence dongle found." }, project.Messages);
+                Assert.True(Application.OpenForms.OfType<ChartForm>().All(f => f.IsDisposed));
+                Assert.False(launcher.IsDisposed);
                 Assert.True(launcher.Visible);
             }
         }
