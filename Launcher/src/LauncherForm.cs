@@ -1,7 +1,10 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Threading;
 using System.Windows.Forms;
+using HCollector.DataSturct;
+using QUADATIA.TalsaTec.SounderCollection;
 
 namespace Launcher
 {
@@ -50,8 +53,8 @@ namespace Launcher
             new WindowEntry("Device connection (ConnectMainForm)", () => new DeviceConnect.ConnectMainForm()),
             new WindowEntry("Network sounder connection (EConnectMainForm)", () => new DeviceConnectE.EConnectMainForm()),
             new WindowEntry("Receiver debugging (GpsComDebugMainForm)", () => new ComDebug.GpsComDebugMainForm()),
-            new WindowEntry("Sounder settings (FormSounderSet)", () => new SounderParams.FormSounderSet()),
-            new WindowEntry("Dual-frequency sounder settings (DFParamSetForm)", () => new SounderParams.DFParamSetForm()),
+            new WindowEntry("Sounder settings (FormSounderSet)", () => WithSounderSettings(() => new SounderParams.FormSounderSet())),
+            new WindowEntry("Dual-frequency sounder settings (DFParamSetForm)", () => WithSounderSettings(() => new SounderParams.DFParamSetForm())),
             new WindowEntry("User tools (UserToolsForm)", () => new UserTools.UserToolsForm(), true),
             new WindowEntry("Registration (FrmRegisterBW)", () => new Register.FrmRegisterBW()),
         };
@@ -68,6 +71,21 @@ namespace Launcher
             }
             this.windowList.SelectedIndex = 0;
             Application.ThreadException += new ThreadExceptionEventHandler(this.Window_ThreadException);
+        }
+
+        /// <summary>
+        /// Creates a sounder settings window once the project's sounder settings are loaded from the project
+        /// folder, and saves them there when it closes, as the survey program's sounder windows do (they load
+        /// them when they open, the dual-frequency one and then SounderForm, which saves them when it closes).
+        /// </summary>
+        private static Form WithSounderSettings(Func<Form> create)
+        {
+            string folder = Path.GetDirectoryName(HiMaxSys.CurrentProjectPath);
+            SounderConfig.DFLoadParam(folder);
+            SounderConfig.LoadParam(folder);
+            Form window = create();
+            window.FormClosed += (sender, e) => SounderConfig.SaveParam(folder);
+            return window;
         }
 
         /// <summary>

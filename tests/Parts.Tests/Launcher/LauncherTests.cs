@@ -8,6 +8,8 @@ using Parts.Tests.UIComponents;
 using ResultView;
 using DataCorrect;
 using ChartENC;
+using QUADATIA.TalsaTec.SounderCollection;
+using SounderParams;
 using TideCorrect;
 using Xunit;
 using static Parts.Tests.UserTools.ToolHelpers;
@@ -121,6 +123,29 @@ namespace Parts.Tests.Launcher
                 Assert.True(Application.OpenForms.OfType<ChartForm>().All(f => f.IsDisposed));
                 Assert.False(launcher.IsDisposed);
                 Assert.True(launcher.Visible);
+            }
+        }
+
+        [Fact]
+        public void TheSounderSettingsWindowsShowTheNewProjectsSettingsAndReadBackWhatOneSaved()
+        {
+            using (NewProject project = new NewProject())
+            using (LauncherForm launcher = new LauncherForm())
+            {
+                launcher.Show();
+                FormSounderSet single = Open<FormSounderSet>(launcher);
+                // The velocity profiler's type.
+                Field<ComboBox>(single, "comboSounderVName").SelectedIndex = 2;
+                single.Close();
+                SounderConfig.Ports.SounderVName = 0;
+
+                DFParamSetForm dual = Open<DFParamSetForm>(launcher);
+                TabPage page = Field<TabPage>(dual, "VelocityTab");
+                Field<TabControl>(dual, "tabControl1").SelectedTab = page;
+                Application.DoEvents();
+                Assert.Equal(2, Field<ComboBox>(page.Controls.OfType<DFVelocitySetForm>().Single(), "comboBoxSvpType").SelectedIndex);
+                dual.Close();
+                Assert.Empty(project.Messages);
             }
         }
     }

@@ -130,14 +130,16 @@ namespace QUADATIA.TalsaTec.SounderCollection
         private UInt32 _PingRate; public UInt32 PingRate { get { return _PingRate; } set { bool flag = _PingRate != value; if (!flag) return; this._PingRate = value; if (ParamChange != null) { ParamChange(); } } }
         /// <summary>
         /// The change test runs on the raw value before 0 is replaced by 14800. So when the stored
-        /// value is 14800, assigning 0 stores 14800 again and still raises ParamChange, every time.
+        /// value is 14800, assigning 0 stores 14800 again and still raises ParamChange, every time. A new
+        /// struct holds 14800 too, so no zero speed reaches the settings window (its velocity box starts at 1200).
         /// </summary>
-        private UInt32 _SoundSpeed;  public UInt32 SoundSpeed { get { return _SoundSpeed; } set { bool flag = _SoundSpeed != value; if (!flag) return; this._SoundSpeed = value == 0 ? 14800 : value;  if (ParamChange != null) ParamChange(); } }
+        private UInt32 _SoundSpeed = 14800;  public UInt32 SoundSpeed { get { return _SoundSpeed; } set { bool flag = _SoundSpeed != value; if (!flag) return; this._SoundSpeed = value == 0 ? 14800 : value;  if (ParamChange != null) ParamChange(); } }
         /// <summary>
         /// Same order as SoundSpeed: assigning 0 stores 40, and raises ParamChange each time unless
-        /// the stored value is already 0.
+        /// the stored value is already 0. A new struct holds 40 too, so no zero range reaches the settings
+        /// window (its ping rate divides by it).
         /// </summary>
-        private UInt32 _Range; public UInt32 Range { get { return _Range; } set { bool flag = _Range != value; if (!flag) return; this._Range = value == 0 ? 40 : value;  if (ParamChange != null) ParamChange(); } }
+        private UInt32 _Range = 40; public UInt32 Range { get { return _Range; } set { bool flag = _Range != value; if (!flag) return; this._Range = value == 0 ? 40 : value;  if (ParamChange != null) ParamChange(); } }
         private UInt32 _ValidRange; public UInt32 ValidRange { get { return _ValidRange; } set { bool flag = _ValidRange != value; if (!flag) return; this._ValidRange = value; if (ParamChange != null) ParamChange(); } }
         private UInt32 _TrackGateRatio; public UInt32 TrackGateRatio { get { return _TrackGateRatio; } set { bool flag = _TrackGateRatio != value; if (!flag) return; this._TrackGateRatio = value;  if (ParamChange != null) ParamChange(); } }
         private UInt32 _ShallowWaterAlarm; public UInt32 ShallowWaterAlarm { get { return _ShallowWaterAlarm; } set { bool flag = _ShallowWaterAlarm != value; if (!flag) return; this._ShallowWaterAlarm = value; if (ParamChange != null) ParamChange();; } }
