@@ -85,8 +85,10 @@ namespace Parts.Tests.UIComponents
 
         /// <summary>
         /// Until disposed, what a BackgroundWorker of this thread's windows reports comes back to this thread, as in
-        /// the program. Mono's own context posts to the thread that first made one, and xunit moves tests
-        /// between threads: there the worker's end never reached the test's window.
+        /// the program. Mono's own context posts to the thread that made the first control of the process (a test
+        /// may run a program's Main on a thread of its own, and the classes run in a random order): there the
+        /// worker's end never reached the test's window. A control made meanwhile would put Mono's context back
+        /// (AutoInstall), so that is off until then.
         /// </summary>
         public static IDisposable PostsToThisThread()
         {
@@ -101,6 +103,7 @@ namespace Parts.Tests.UIComponents
             public ThisThread()
             {
                 target.CreateControl();
+                WindowsFormsSynchronizationContext.AutoInstall = false;
                 SetSynchronizationContext(this);
             }
 
@@ -121,6 +124,7 @@ namespace Parts.Tests.UIComponents
 
             public void Dispose()
             {
+                WindowsFormsSynchronizationContext.AutoInstall = true;
                 SetSynchronizationContext(previous);
                 target.Dispose();
             }
