@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Threading;
 
 namespace Parts.Tests.DeviceDriver
 {
@@ -22,10 +21,11 @@ namespace Parts.Tests.DeviceDriver
             Device = folder.File("device");
             string peerPath = folder.File("peer");
             socat = Process.Start(new ProcessStartInfo("socat",
-                "pty,raw,echo=0,link=" + Device + " pty,raw,echo=0,link=" + peerPath) { UseShellExecute = false });
-            for (int i = 0; i < 100 && !(File.Exists(Device) && File.Exists(peerPath)); i++)
+                "-d -d pty,raw,echo=0,link=" + Device + " pty,raw,echo=0,link=" + peerPath) { UseShellExecute = false, RedirectStandardError = true });
+            // socat says when both ends are open (their links made) and it starts passing bytes; on an error it ends.
+            string said;
+            while ((said = socat.StandardError.ReadLine()) != null && !said.Contains("starting data transfer loop"))
             {
-                Thread.Sleep(20);
             }
             peer = new FileStream(peerPath, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
         }
