@@ -115,8 +115,7 @@ namespace HCollector.FunctionClass
         }
 
         /// <summary>
-        /// The file's lines, or null when there is no file. Not File.Exists: under load Mono's answer to it can be
-        /// a passing "no" for a file that is there, and a write would then start the file afresh.
+        /// The file's lines, or null when there is no file.
         /// </summary>
         private string[] ReadLines()
         {

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.IO.Ports;
+using System.Threading;
 
 namespace QUADATIA.CommunicationLibrary
 {
@@ -17,6 +18,7 @@ namespace QUADATIA.CommunicationLibrary
         private FileStream tty;
         private IAsyncResult pendingRead;
         private byte[] pendingBuffer;
+        private readonly object reading = new object();
 
         public bool IsOpen
         {
@@ -85,11 +87,24 @@ namespace QUADATIA.CommunicationLibrary
                 {
                     _innerComm.Close();
                 }
-                if (tty != null)
+                lock (reading)
                 {
-                    tty.Dispose();
-                    tty = null;
-                    pendingRead = null;
+                    if (tty != null)
+                    {
+                        // A read still pending keeps the terminal until it ends: closed under it, the handle goes to
+                        // the next file opened, and the read (started late or restarted) takes that file's bytes.
+                        FileStream closing = tty;
+                        if (pendingRead != null)
+                        {
+                            ThreadPool.RegisterWaitForSingleObject(pendingRead.AsyncWaitHandle, (state, timedOut) => closing.Dispose(), null, -1, true);
+                        }
+                        else
+                        {
+                            closing.Dispose();
+                        }
+                        tty = null;
+                        pendingRead = null;
+                    }
                 }
             }
             catch (Exception)
@@ -99,24 +114,27 @@ namespace QUADATIA.CommunicationLibrary
 
         public int Read(byte[] buffer, int offset, int count)
         {
-            if (tty != null)
+            lock (reading)
             {
-                // A read of a terminal blocks until bytes come; it is left pending between calls so each call
-                // waits at most 100 ms.
-                if (pendingRead == null)
+                if (tty != null)
                 {
-                    pendingBuffer = new byte[count];
-                    pendingRead = tty.BeginRead(pendingBuffer, 0, count, null, null);
+                    // A read of a terminal blocks until bytes come; it is left pending between calls so each call
+                    // waits at most 100 ms.
+                    if (pendingRead == null)
+                    {
+                        pendingBuffer = new byte[count];
+                        pendingRead = tty.BeginRead(pendingBuffer, 0, count, null, null);
+                    }
+                    if (!pendingRead.AsyncWaitHandle.WaitOne(100))
+                    {
+                        return 0;
+                    }
+                    IAsyncResult done = pendingRead;
+                    pendingRead = null;
+                    int got = tty.EndRead(done);
+                    Array.Copy(pendingBuffer, 0, buffer, offset, got);
+                    return got;
                 }
-                if (!pendingRead.AsyncWaitHandle.WaitOne(100))
-                {
-                    return 0;
-                }
-                IAsyncResult done = pendingRead;
-                pendingRead = null;
-                int got = tty.EndRead(done);
-                Array.Copy(pendingBuffer, 0, buffer, offset, got);
-                return got;
             }
             try
             {
