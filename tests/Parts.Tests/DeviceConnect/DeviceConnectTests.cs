@@ -128,15 +128,13 @@ namespace Parts.Tests.DeviceConnect
                 {
                     Field<NumericUpDown>(level, "numOffset").Value = 0.45m;
                     Click(level, "btnStart");
-                    new Thread(() =>
+                    // A fix goes once the form shows the one before: the receiver keeps only the last fix of a read.
+                    for (int i = 0; i < 10; i++)
                     {
-                        for (int i = 0; i < 10; i++)
-                        {
-                            Thread.Sleep(150);
-                            pty.Send(Frames.Bytes(Frames.Nmea("GPGGA,12345" + i + ".00,3130.0000,N,12115.0000,E,4,12,0.8,"
-                                + (11.5 + i / 10.0).ToString("0.0") + ",M,8.5,M,1.5,0001")));
-                        }
-                    }).Start();
+                        pty.Send(Frames.Bytes(Frames.Nmea("GPGGA,12345" + i + ".00,3130.0000,N,12115.0000,E,4,12,0.8,"
+                            + (11.5 + i / 10.0).ToString("0.0") + ",M,8.5,M,1.5,0001")));
+                        Assert.True(Shows(level, "txtCurrentHeight", (20 + i / 10.0).ToString("0.000")));
+                    }
                     Assert.True(UiDriver.WaitFor(() => Field<Button>(level, "btnOk").Enabled));
                     Click(level, "btnOk");
                 });
