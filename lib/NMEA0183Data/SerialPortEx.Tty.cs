@@ -41,7 +41,7 @@ namespace NMEA0183Data
             try
             {
                 int count;
-                while ((count = port.Read(buffer, 0, buffer.Length)) > 0)
+                while ((count = port.Read(buffer, 0, buffer.Length)) > 0 && tty == port)
                 {
                     lock (ttyReceived)
                     {
@@ -52,7 +52,11 @@ namespace NMEA0183Data
             }
             catch (Exception)
             {
-                // The stream was closed.
+                // The terminal went away.
+            }
+            finally
+            {
+                port.Dispose();
             }
         }
 
@@ -77,13 +81,13 @@ namespace NMEA0183Data
             return true;
         }
 
+        /// <summary>
+        /// The reader closes the terminal once its read ends: closed under a read, the handle would go to the next
+        /// file opened, and the read would take that file's bytes.
+        /// </summary>
         private void CloseTty()
         {
-            if (tty != null)
-            {
-                tty.Dispose();
-                tty = null;
-            }
+            tty = null;
         }
     }
 }
