@@ -3,13 +3,16 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
+using DFAutoControl;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
 using Parts.Tests.Sounder;
 using Parts.Tests.UserTools;
 using QUADATIA.TalsaTec.SounderCollection;
 using SounderMain;
+using Xunit;
 
 namespace Parts.Tests.SounderMain
 {
@@ -96,10 +99,15 @@ namespace Parts.Tests.SounderMain
         public void Dispose()
         {
             Form.Close();
-            // The DataTrans mode's data thread polls forever; nothing in the form stops it.
-            Field<Thread>("dataProcessThread")?.Abort();
+            // The DataTrans mode's data thread polls until its processor's flag is cleared, which nothing in the form
+            // does: the flag is cleared here and the thread waited for (aborted as it spun in its lock, it took Mono down).
+            Thread processing = Field<Thread>("dataProcessThread");
+            if (processing != null)
+                typeof(DFAutoMain).GetField("mDoProcess", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Field<DFAutoMain>("autoController"), false);
+            bool ended = processing == null || processing.Join(30000);
             Form.Dispose();
             Settings.Dispose();
+            Assert.True(ended, "The DataTrans data thread did not end.");
         }
     }
 }
