@@ -33,7 +33,7 @@ namespace SingleSurvey
             #region 数据处理线程
 
             // The processing timer and worker are stopped and the wait handle is signalled before
-            // the thread is aborted, so a worker blocked on the handle wakes up rather than
+            // the thread is stopped, so a worker blocked on the handle wakes up and ends rather than
             // staying parked during shutdown.
             timer1.Enabled = false;
             timer2.Stop();
@@ -42,10 +42,13 @@ namespace SingleSurvey
             if (workerThread != null)
             {
                 // Abort can throw if the thread is already finished or in a state that rejects it;
-                // the exception is swallowed so device release below still runs.
+                // the exception is swallowed so device release below still runs. The woken worker is
+                // waited for and only one still busy (in an Invoke) is aborted: under Mono an abort
+                // that reaches a thread as it ends brings the process down.
                 try
                 {
-                    workerThread.Abort();
+                    if (!workerThread.Join(1000))
+                        workerThread.Abort();
                 }
                 catch
                 {
