@@ -110,9 +110,12 @@ namespace DataProcess
 			this.surveyLineManager.LoadRecordData();
 			// Invoke needs a window handle. If the form's handle is not yet created, the layers
 			// are never built on the UI thread, and chartViewerLayer and proMapLayer stay null for
-			// the rest of this method.
+			// the rest of this method. The call is posted and waited for, as Invoke does from
+			// another thread: Mono raises this docked form's Load while it makes the window and
+			// records the window's thread only after that, and an Invoke coming first ran the
+			// layers' setup here, beside the UI thread.
 			if (this.IsHandleCreated)
-				this.Invoke(new EventHandler(this.ApplyLayerSettings));
+				this.EndInvoke(this.BeginInvoke(new EventHandler(this.ApplyLayerSettings)));
             //地图数据
 			string s="";
 			// The map data is loaded only when this function check passes; s is filled by the

@@ -398,10 +398,13 @@ namespace DataProcess
 
             // Results are built on the background thread and only pushed to the controls through
             // Invoke. If the handle is not yet created when the scan ends, the list is left empty
-            // and the picker keeps its default.
+            // and the picker keeps its default. The push is posted and waited for, as Invoke does
+            // from another thread: Mono raises this docked form's Load (which starts this thread)
+            // while it makes the window and records the window's thread only after that, and an
+            // Invoke coming first filled the list here, beside the UI thread.
             if (this.IsHandleCreated)
             {
-                this.Invoke(new EventHandler(delegate
+                this.EndInvoke(this.BeginInvoke(new EventHandler(delegate
                 {
                     for (int j = 0; j < m_count; j++)
                     {
@@ -444,7 +447,7 @@ namespace DataProcess
                             }
                         }
                     }
-                }));
+                })));
             }
 
             // The list is sorted in a second Invoke, after all items are added. The sorter set in
