@@ -30,14 +30,14 @@ namespace HCollector.FunctionClass
 
         public string ReadString(string section, string key, string defaultValue)
         {
-            if (string.IsNullOrEmpty(section) || string.IsNullOrEmpty(key))
+            if (string.IsNullOrEmpty(section) || string.IsNullOrEmpty(key) || !File.Exists(path))
             {
                 return defaultValue;
             }
-            string[] lines = ReadLines();
-            if (lines == null)
+            string[] lines;
+            lock (turn)
             {
-                return defaultValue;
+                lines = File.ReadAllLines(path, Encoding.UTF8);
             }
             int start = FindSection(lines, section);
             if (start < 0)
@@ -68,7 +68,7 @@ namespace HCollector.FunctionClass
             }
             lock (turn)
             {
-                List<string> lines = new List<string>(ReadLines() ?? new string[0]);
+                List<string> lines = File.Exists(path) ? new List<string>(File.ReadAllLines(path, Encoding.UTF8)) : new List<string>();
                 string entry = key + "=" + (value ?? "");
                 int start = FindSection(lines.ToArray(), section);
                 if (start < 0)
@@ -112,28 +112,6 @@ namespace HCollector.FunctionClass
         public void IniWriteValue(string section, string key, string value)
         {
             WriteValue(section, key, value);
-        }
-
-        /// <summary>
-        /// The file's lines, or null when there is no file.
-        /// </summary>
-        private string[] ReadLines()
-        {
-            lock (turn)
-            {
-                try
-                {
-                    return File.ReadAllLines(path, Encoding.UTF8);
-                }
-                catch (FileNotFoundException)
-                {
-                    return null;
-                }
-                catch (DirectoryNotFoundException)
-                {
-                    return null;
-                }
-            }
         }
 
         private static bool IsSection(string line)
