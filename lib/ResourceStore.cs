@@ -1,5 +1,5 @@
 /// <summary>
-/// The hidden string tables of 033_BriveBex (exception and best-practice messages, the trace configuration
+/// The hidden string tables of BriveBex (exception and best-practice messages, the trace configuration
 /// type and method names, the settings section and keys). Their text is not decoded: every entry is empty.
 /// </summary>
 internal static class ResourceStore

@@ -1,5 +1,5 @@
 /// <summary>
-/// The hidden string table of 039_UserTools (number patterns of App.Formatting.NumberFormatter, labels and
+/// The hidden string table of UserTools (number patterns of App.Formatting.NumberFormatter, labels and
 /// formats of CalcPointMove and CoordTransfer). Its text is not rebuilt: every entry returns no text.
 /// </summary>
 internal sealed partial class StringResources

@@ -1,7 +1,7 @@
 namespace C9wAwDALWfgu6CvaAw
 {
     /// <summary>
-    /// The hidden string table of 038's plan-line drawing windows (CommonLineSetForm, DrawPLContainer): their
+    /// The hidden string table of Survey's plan-line drawing windows (CommonLineSetForm, DrawPLContainer): their
     /// resource names and texts. Its text is not rebuilt: every entry returns no text.
     /// </summary>
     internal static class mMXZEXs4JtisEj5TPW

@@ -3,7 +3,7 @@ using System.Drawing;
 
 namespace Collector
 {
-    // The names the map window (038 BaseForm) reaches a layer and its view by; each stands for the layer's own member.
+    // The names the map window (Survey BaseForm) reaches a layer and its view by; each stands for the layer's own member.
     public partial class ChartLayer
     {
         /// <summary>Raised when an edit moves what the layer shows.</summary>

@@ -4,7 +4,7 @@ using System.Drawing;
 namespace Collector
 {
     /// <summary>
-    /// A layer's properties as the layer list's property window (022 FrmPropertyLayer) edits them in a
+    /// A layer's properties as the layer list's property window (SingleSurvey FrmPropertyLayer) edits them in a
     /// property grid: its name, the colour that stays transparent (DefaultColor) and whether it is shown
     /// (ShowState). The window reports a change by the property's name.
     /// </summary>

@@ -5,7 +5,7 @@ using Collector;
 
 namespace ControlLib
 {
-    // What the survey window (022 SurveyMainForm, LayersForm) asks of the viewer.
+    // What the survey window (SingleSurvey SurveyMainForm, LayersForm) asks of the viewer.
     public partial class LayerViewer
     {
         /// <summary>A handler run each time the viewer has drawn its layers.</summary>

@@ -4,7 +4,7 @@ using Collector;
 
 namespace ControlLib
 {
-    // The names the map window (038 BaseForm) reaches the viewer by; each stands for the viewer's own member.
+    // The names the map window (Survey BaseForm) reaches the viewer by; each stands for the viewer's own member.
     public partial class LayerViewer
     {
         /// <summary>Raised when the operation changes to another one.</summary>

@@ -14,7 +14,7 @@ using SCollector.FunctionClass;
 namespace DataProcess
 {
     /// <summary>
-    /// The one-line forwarders that 003's sampling window, depth chart and chart drawer call by name (their
+    /// The one-line forwarders that DataProcess's sampling window, depth chart and chart drawer call by name (their
     /// files import them with "using static"); a class that declares a member of the same name uses its own.
     /// The entries under the hidden tables (tool tip, legend and message texts) return no text.
     /// </summary>

@@ -1,7 +1,7 @@
 namespace LocalizedText
 {
     /// <summary>
-    /// The hidden string table of the sounder settings dialogs (029): the resource keys and control names
+    /// The hidden string table of the sounder settings dialogs (SounderParams): the resource keys and control names
     /// of FormSounderSet, VelocitySetForm, DFTVGForm and VelocityCount, the firmware-information texts and
     /// the gate password of DFSounderSetForm. Its text is not decoded here: every entry is empty.
     /// </summary>

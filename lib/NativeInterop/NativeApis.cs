@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace NativeInterop
 {
     /// <summary>
-    /// The Windows CE kernel functions (coredll) that 033's threads and event handles call: events, waits,
+    /// The Windows CE kernel functions (coredll) that BriveBex's threads and event handles call: events, waits,
     /// handles and thread control.
     /// </summary>
     internal static class NativeApis

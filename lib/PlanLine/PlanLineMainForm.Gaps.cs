@@ -32,7 +32,7 @@ namespace PlanLine
         /// <summary>
         /// Starts the tool of a line kind: a new line of that kind (its type is the tool) and its set form, shown
         /// by the window. Points clicked on the chart go to the form, the form's points show on the layout layer,
-        /// and the form saves the line when it closes (PlanDrawForm), which adds it to the plan lines. (038's
+        /// and the form saves the line when it closes (PlanDrawForm), which adds it to the plan lines. (Survey's
         /// DrawPLContainer, the form's host in the draw-line tool, can't be built: its hidden table.)
         /// </summary>
         protected void ShowLineLayouForm(DrawLineOperation operation)
@@ -186,7 +186,7 @@ namespace PlanLine
             return CloseCurrentToolForm();
         }
 
-        /// <summary>What the window set up: the background map's drawing thread, the watch on the plan lines (022's window keeps them).</summary>
+        /// <summary>What the window set up: the background map's drawing thread, the watch on the plan lines (SingleSurvey's window keeps them).</summary>
         private void ReleaseResources()
         {
             if (planLineLayerData != null)
@@ -195,7 +195,7 @@ namespace PlanLine
                 PlanLineLayer.Dispose();
         }
 
-        /// <summary>The plan-line layer on this window's chart: over the lines of the layer 022's window passes in (its manager), else over a manager of the window's own.</summary>
+        /// <summary>The plan-line layer on this window's chart: over the lines of the layer SingleSurvey's window passes in (its manager), else over a manager of the window's own.</summary>
         private static void jhKIPQX3Ek4dMamHHgm(PlanLineMainForm form)
         {
             form.planLineLayerData = form.planLineLayer != null ? form.planLineLayer.PlanManager : new PLManager();

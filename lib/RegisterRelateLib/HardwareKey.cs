@@ -3,7 +3,7 @@ using System;
 namespace RegisterRelateLib
 {
     /// <summary>
-    /// HardwareKey's other half (021 holds the rest; CRegister and DogInfo name it CDog): opening the
+    /// HardwareKey's other half (RegisterRelateLib holds the rest; CRegister and DogInfo name it CDog): opening the
     /// GrandDog dongle, reading and writing its data file, and its number and hardware id.
     /// </summary>
     public partial class HardwareKey

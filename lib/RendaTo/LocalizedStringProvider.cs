@@ -1,7 +1,7 @@
 namespace RendaTo
 {
     /// <summary>
-    /// The hidden string table of 017 (the device-path prefix, the mark text's replacement pair and the
+    /// The hidden string table of RendaTo (the device-path prefix, the mark text's replacement pair and the
     /// print button's resource keys). Its text is not decoded here: every entry is empty.
     /// </summary>
     internal static class LocalizedStringProvider

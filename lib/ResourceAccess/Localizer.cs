@@ -1,7 +1,7 @@
 namespace ResourceAccess
 {
     /// <summary>
-    /// A hidden string table of the shared controls (002). Its text is not decoded here: every entry is empty.
+    /// A hidden string table of the shared controls (UIComponents). Its text is not decoded here: every entry is empty.
     /// </summary>
     internal static class Localizer
     {

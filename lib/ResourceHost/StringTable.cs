@@ -11,7 +11,7 @@ namespace ResourceHost
             return null;
         }
 
-        /// <summary>032's entries (tide folders, file extensions, parse pieces, layout keys): empty.</summary>
+        /// <summary>TideCorrect's entries (tide folders, file extensions, parse pieces, layout keys): empty.</summary>
         internal static string elxUlfH1cb(int id)
         {
             return "";

@@ -1,7 +1,7 @@
 namespace ResourceKeys
 {
     /// <summary>
-    /// The hidden string table of 028 (SounderForm.GetResourceString, DFSounderForm.GetLocalizedText,
+    /// The hidden string table of SounderMain (SounderForm.GetResourceString, DFSounderForm.GetLocalizedText,
     /// MarkLineParser, the Ex forms and SounderMain.Properties.Resources): resource keys and captions of the
     /// sounder windows, the mark keyword, parts of the depth-output sentences, number formats, .sod names,
     /// the DataTrans fallback address, DFSounderForm's port name and registry keys. Its text is not decoded

@@ -1,7 +1,7 @@
 namespace ResourceLookup
 {
     /// <summary>
-    /// The hidden string table of 007_ChartENC (S57Form's control and resource keys, the catalogue and file
+    /// The hidden string table of ChartENC (S57Form's control and resource keys, the catalogue and file
     /// name patterns, log separators; CJ63Form's download folders). Its text is not decoded here: every
     /// entry is empty.
     /// </summary>

@@ -1,7 +1,7 @@
 namespace S1RVFxExk9PZMSsZ13
 {
     /// <summary>
-    /// A hidden string table of 013's crossing-point viewer (BaseCrossPoint: its data folder, file
+    /// A hidden string table of DataCorrect's crossing-point viewer (BaseCrossPoint: its data folder, file
     /// filter and path pieces). Not decoded: every entry is empty.
     /// </summary>
     internal static class tqcXSvkU6a8ksD8RY8

@@ -15,7 +15,7 @@ namespace SingleSurvey
 {
     /// <summary>
     /// The device forwarders InitDevices (SurveyMainForm.3.cs) calls under obfuscated names, each onto the
-    /// member of 005's DeviceManager or factories it stands for, and the second heading receiver's handler.
+    /// member of DeviceDriver's DeviceManager or factories it stands for, and the second heading receiver's handler.
     /// </summary>
     public partial class SurveyMainForm
     {

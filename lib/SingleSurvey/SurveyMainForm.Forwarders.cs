@@ -69,7 +69,7 @@ namespace SingleSurvey
         private static object kiAnYNCa6KOMrRrvKJc(object display) { return ((DisplayConfig)display).CurrentLayoutName; }
         private static bool x3wDo9C543qiR2DKkXZ(HCollector.FunctionClass.LayoutPersistor persistor, string file) { return persistor.LoadLayout(file); }
 
-        /// <summary>The layers the chart holds besides the map: the cursors, then the plan-line layer (038 BaseForm).</summary>
+        /// <summary>The layers the chart holds besides the map: the cursors, then the plan-line layer (Survey BaseForm).</summary>
         private void AddLayers()
         {
             CallInitViewerCursor(this);

@@ -11,8 +11,8 @@ using SurveyLib;
 namespace SingleSurvey
 {
     /// <summary>
-    /// The plan-line tools of the survey window: the plan-line editor (020 PlanLineMainForm) opened over the
-    /// window's plan lines, 038's free drawing, and the line tools of the layout menu (channel, area, parallel,
+    /// The plan-line tools of the survey window: the plan-line editor (PlanLine PlanLineMainForm) opened over the
+    /// window's plan lines, Survey's free drawing, and the line tools of the layout menu (channel, area, parallel,
     /// vertical, sector, semicircle), each a new line of its kind with its set form, its points shown on the
     /// layout layer (SurveyMainForm.DrawBL.cs), saved with the plan lines when the form reports it.
     /// </summary>
@@ -29,7 +29,7 @@ namespace SingleSurvey
         private static void RefreshLayerData(PLManager manager) { manager.Load(); }
         private static void RefreshLayersViewer(LayerViewer viewer) { viewer.Refresh(); }
 
-        /// <summary>038's free drawing of a plan line (BaseForm's draw-line button).</summary>
+        /// <summary>Survey's free drawing of a plan line (BaseForm's draw-line button).</summary>
         private void OpenDrawLineForm(object form, object sender, EventArgs e)
         {
             base.toolStripButtonDrawLine_Click(sender, e);

@@ -45,7 +45,7 @@ namespace SingleSurvey
         private double CalculateDistance(double b1, double l1, double b2, double l2) { return Distance(b1, l1, b2, l2); }
         private static double CalculateDistance(double x, double y, double x1, double y1, double x2, double y2) { return PointToLineDistance(x, y, x1, y1, x2, y2); }
 
-        /// <summary>The line list's "go to": the chart fits the chosen line's extent, as 003's chart window does.</summary>
+        /// <summary>The line list's "go to": the chart fits the chosen line's extent, as DataProcess's chart window does.</summary>
         private void SurveyFilesFrm_GotoSurveyLineChanged(AreaRect rect) { chartLayersViewer.ZoomView(rect); }
     }
 }

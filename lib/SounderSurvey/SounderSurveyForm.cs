@@ -6,7 +6,7 @@ using SounderMain;
 namespace SounderSurvey
 {
     /// <summary>
-    /// The sounder survey window: the survey window (022) joined to the sounder window (028). The container
+    /// The sounder survey window: the survey window (SingleSurvey) joined to the sounder window (SounderMain). The container
     /// passes it the arrow and function keys, and the sounder window its depths, waves and commands and the
     /// hot keys pressed there (WM_HOTKEY, ids 101-112 for F1-F12).
     /// </summary>

@@ -1,7 +1,7 @@
 namespace SounderSurvey
 {
     /// <summary>
-    /// The hidden string table of 030_SounderSurvey (the sounder settings file, its section, key and
+    /// The hidden string table of SounderSurvey (the sounder settings file, its section, key and
     /// dual-frequency values, the culture of the panel widths, the container's control names and title). Its
     /// text is not rebuilt: every entry returns no text.
     /// </summary>

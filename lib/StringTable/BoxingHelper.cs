@@ -1,7 +1,7 @@
 namespace StringTable
 {
     /// <summary>
-    /// The hidden string table that 006_DXFReader reads its DXF section names, entity names and group codes
+    /// The hidden string table that DXFReader reads its DXF section names, entity names and group codes
     /// from (directly and through LookupString, ResolveString and ResolveToken). Its text is not rebuilt:
     /// every entry returns no text, so the steps that compare or write these strings find nothing.
     /// </summary>

@@ -5,7 +5,7 @@ using Collector;
 
 namespace SurveyLib
 {
-    // The names the map window (038 BaseForm, MarkForm) reaches the marks by: the pieces of BaseForm name one
+    // The names the map window (Survey BaseForm, MarkForm) reaches the marks by: the pieces of BaseForm name one
     // member in several ways; each name here stands for the mark's own member.
 
     public abstract partial class Mark

@@ -10,7 +10,7 @@ namespace SurveyLib
     /// Records a survey line: the record file of the line being recorded (curSurveyFile, a .svy file in
     /// the project's data folder &lt;project folder&gt;\Data) and what the devices deliver while recording:
     /// fixes, headings and attitude as they come, and each sounding as a record placed at the last fix.
-    /// The products' managers (023 SingleSurveyLineManager) derive from it, name and split the lines and
+    /// The products' managers (SingleSurveyLib SingleSurveyLineManager) derive from it, name and split the lines and
     /// read them back (LoadRecordData).
     /// </summary>
     public class SurveyLineManager

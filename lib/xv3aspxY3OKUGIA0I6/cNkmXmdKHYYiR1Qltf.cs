@@ -1,7 +1,7 @@
 namespace xv3aspxY3OKUGIA0I6
 {
     /// <summary>
-    /// The hidden string table of 012_QUADATIACoordSetCE (read through CoordSetCE.GetString01 to 33).
+    /// The hidden string table of QUADATIA.CoordSetCE (read through CoordSetCE.GetString01 to 33).
     /// Its text is not rebuilt: every entry returns no text.
     /// </summary>
     internal static class cNkmXmdKHYYiR1Qltf

@@ -1,5 +1,5 @@
 /*
- * Stand-in for libALkplBathymetryTc_cbb, the native solver that 003's SamplingClass hands each sounding for its
+ * Stand-in for libALkplBathymetryTc_cbb, the native solver that DataProcess's SamplingClass hands each sounding for its
  * attitude correction; the library can't be had. It does the correction it is handed: the beam of the single-beam
  * transducer, pointing down in the transducer's frame, is turned by the transducer's mounting angles and then by
  * the vessel's pitch, roll and heading; the transducer itself lies at the lever arm from the GNSS antenna, turned

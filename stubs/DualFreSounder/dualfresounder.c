@@ -1,6 +1,6 @@
 /*
  * Stand-in for DualFreSounder, the sounder maker's native bottom-detection library of the dual-frequency
- * sounder (016's DFDataCalculate.DataExecute), which can't be had. It does the detection itself from the
+ * sounder (DFAutoControl's DFDataCalculate.DataExecute), which can't be had. It does the detection itself from the
  * samples it is given: per channel it turns the samples into amplitudes and depths, skips the blind zone,
  * looks for the bottom return inside the tracking gate around the last bottom (or after the blind zone
  * when there is none, or nothing in the gate) as the first sample that reaches the threshold share of the

@@ -1,5 +1,5 @@
 // Stand-in for GMap.NET (a map control showing online map tiles; not served here), with only the members
-// 030's map window calls. A renderer of online tiles is not rebuilt and nothing is fetched: the control keeps
+// SounderSurvey's map window calls. A renderer of online tiles is not rebuilt and nothing is fetched: the control keeps
 // its position, zoom, overlays and markers, turns a point of the control into latitude and longitude (Web
 // Mercator, 256-pixel tiles), pans by dragging and zooms by the wheel, and draws its background, the markers
 // and the centre cross. The tile cache is a folder (CacheLocation); a .gmdb export is a zip of that folder,

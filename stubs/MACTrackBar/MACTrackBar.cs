@@ -1,4 +1,4 @@
-// Stand-in for XComponent.SliderBar.MACTrackBar, the third-party horizontal slider of 009's replay windows
+// Stand-in for XComponent.SliderBar.MACTrackBar, the third-party horizontal slider of SounerDataIO's replay windows
 // (the library is not served here). It holds the members those windows set, draws the track line and the
 // tracker in their colours, and a press or drag on it moves Value and raises Scroll.
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for Windows Management Instrumentation (System.Management), which Mono does not implement: the
-// query of the USB printer's hub (Win32_USBHub) that 017's USBPrintControl.Open builds the printer's device
+// query of the USB printer's hub (Win32_USBHub) that RendaTo's USBPrintControl.Open builds the printer's device
 // path from. It answers as a machine with one USB root hub, "USB\ROOT_HUB\0"; the device path formed from
 // it, "USB#ROOT_HUB#0#{a5dcbf10-6530-11d2-901f-00c04fb951ed}" in the working folder, is the printer's
 // device: where it exists a printer is connected; a FIFO there, read by whoever plays the printer, takes

@@ -1,5 +1,5 @@
 /*
- * Stand-in for NavFlag.dll, a vendor's native library that 031_SurveyLib (SurveyLib.NavFlag) imports.
+ * Stand-in for NavFlag.dll, a vendor's native library that SurveyLib (SurveyLib.NavFlag) imports.
  * Mono maps "NavFlag.dll" to this library (libnavflag.so, beside Parts.dll) with the dllmap in
  * stubs/win32/win32stub.dllmap.
  *   - DrawNavMark, the renderer of the navigation-aid symbols, draws nothing (a plain stand-in);

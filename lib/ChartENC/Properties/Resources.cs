@@ -5,7 +5,7 @@ using System.Resources;
 namespace ChartENC.Properties
 {
     /// <summary>
-    /// Resources of 007_ChartENC: the readable entries come from Properties/Resources.resx beside the part;
+    /// Resources of ChartENC: the readable entries come from Properties/Resources.resx beside the part;
     /// the images are blank; the entries under obfuscated names are a hidden table and return no text.
     /// </summary>
     internal class Resources

@@ -5,7 +5,7 @@ using System.Resources;
 namespace ComDebug.Properties
 {
     /// <summary>
-    /// Resources of 011_ComDebug: the readable entries (messages, solution names, the beacon receiver's
+    /// Resources of ComDebug: the readable entries (messages, solution names, the beacon receiver's
     /// command parts) come from Properties/Resources.resx beside the part; the images are blank; the
     /// entries under obfuscated names are a hidden table and give no text (or no image).
     /// </summary>

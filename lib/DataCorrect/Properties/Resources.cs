@@ -5,7 +5,7 @@ using System.Resources;
 namespace DataCorrect.Properties
 {
     /// <summary>
-    /// Resources of 013_DataCorrect: the readable entries come from Properties/Resources.resx beside
+    /// Resources of DataCorrect: the readable entries come from Properties/Resources.resx beside
     /// the part; the entries under obfuscated names (the latency window's paths, file extensions,
     /// captions and messages) are a hidden table and return no text. Images are blank.
     /// </summary>

@@ -5,7 +5,7 @@ using System.Resources;
 namespace DataProcess.Properties
 {
     /// <summary>
-    /// Resources of 003_DataProcess: the readable entries come from Properties/Resources.resx beside the part; the
+    /// Resources of DataProcess: the readable entries come from Properties/Resources.resx beside the part; the
     /// entries under obfuscated names (loading and message texts, the fix quality captions, the status label's
     /// caption, the sampling window's toolbar pictures) are a hidden table and return no text and no picture.
     /// The help button's picture is blank.

@@ -5,7 +5,7 @@ using System.Resources;
 namespace DeviceConnect.Properties
 {
     /// <summary>
-    /// Resources of 014_DeviceConnect: the readable entries come from Properties/Resources.resx beside the part;
+    /// Resources of DeviceConnect: the readable entries come from Properties/Resources.resx beside the part;
     /// the images are blank; the entries under obfuscated names are a hidden table and give no text.
     /// </summary>
     internal class Resources

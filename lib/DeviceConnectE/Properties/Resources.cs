@@ -1,7 +1,7 @@
 namespace DeviceConnectE.Properties
 {
     /// <summary>
-    /// Resources of 015_DeviceConnectE: its entries stand under obfuscated names (the message and caption
+    /// Resources of DeviceConnectE: its entries stand under obfuscated names (the message and caption
     /// when the data port is in use, the message when an address or port doesn't parse), a hidden table
     /// that gives no text.
     /// </summary>

@@ -7,7 +7,7 @@ using HCollector.DataSturct;
 namespace HCollector.Controls
 {
     /// <summary>
-    /// The latitude/longitude box of 002 (ControlLib.CoordTextBox) driven by the project's CoordUnits:
+    /// The latitude/longitude box of UIComponents (ControlLib.CoordTextBox) driven by the project's CoordUnits:
     /// Degree, DegreeMinute and DegreeMinSec are its DD, DM and DMS forms; NumberOnly makes it a plain number
     /// box (for plane coordinates), where Value is the number typed.
     /// </summary>

@@ -18,7 +18,7 @@ namespace HCollector.DataSturct
 
     /// <summary>
     /// The values of the survey status panel (DisplayConfig.Condition), one ConditionPara a value; the
-    /// panel finds them by field name (the names of 022's AllInfo).
+    /// panel finds them by field name (the names of SingleSurvey's AllInfo).
     /// </summary>
     public class ConfigCondition
     {

@@ -4,7 +4,7 @@ using System.Resources;
 namespace IntelligentProcess.Properties
 {
     /// <summary>
-    /// Resources of 019_IntelligentProcess: ConfigPath (the settings file's name) comes from Properties/Resources.resx
+    /// Resources of IntelligentProcess: ConfigPath (the settings file's name) comes from Properties/Resources.resx
     /// beside the part; the entries under obfuscated names (the settings summary's captions, the method and option
     /// names, the messages) are a hidden table and return no text.
     /// </summary>

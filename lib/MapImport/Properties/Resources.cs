@@ -5,7 +5,7 @@ using System.Resources;
 namespace MapImport.Properties
 {
     /// <summary>
-    /// Resources of 008_MapImport: the readable entries (the depth-format dialog's texts) come from
+    /// Resources of MapImport: the readable entries (the depth-format dialog's texts) come from
     /// Properties/Resources.resx beside the part; the entries under obfuscated names are a hidden table and
     /// return no text (or no image).
     /// </summary>

@@ -5,7 +5,7 @@ using System.Resources;
 namespace PlanLine.Properties
 {
     /// <summary>
-    /// Resources of 020_PlanLine: the texts come from Properties/Resources.resx beside the part; the images
+    /// Resources of PlanLine: the texts come from Properties/Resources.resx beside the part; the images
     /// (button icons, the toolbar's button background) are blank; the entries under obfuscated names are a
     /// hidden table and return no text.
     /// </summary>

@@ -5,7 +5,7 @@ using System.Resources;
 namespace RalreDor.Properties
 {
     /// <summary>
-    /// Resources of 010_RalreDor: the readable texts come from Properties/Resources.resx beside the part; the
+    /// Resources of RalreDor: the readable texts come from Properties/Resources.resx beside the part; the
     /// images are blank; the entries under obfuscated names are a hidden table and return no text (or no image).
     /// </summary>
     internal class Resources

@@ -5,7 +5,7 @@ using System.Resources;
 namespace ResultView.Properties
 {
     /// <summary>
-    /// Resources of 035_ResultView: the readable entries come from Properties/Resources.resx beside the part;
+    /// Resources of ResultView: the readable entries come from Properties/Resources.resx beside the part;
     /// the entries under obfuscated names are a hidden table and return no text (or no image).
     /// </summary>
     internal class Resources

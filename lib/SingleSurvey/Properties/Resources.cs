@@ -6,7 +6,7 @@ using System.Resources;
 namespace SingleSurvey.Properties
 {
     /// <summary>
-    /// Resources of 022_SingleSurvey: the texts come from Properties/Resources.resx beside the part; the images
+    /// Resources of SingleSurvey: the texts come from Properties/Resources.resx beside the part; the images
     /// (tool bar icons, status pictures) are blank; the entries under obfuscated names are a hidden table: no
     /// text, no picture, no sound.
     /// </summary>

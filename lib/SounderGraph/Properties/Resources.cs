@@ -1,7 +1,7 @@
 namespace SounderGraph.Properties
 {
     /// <summary>
-    /// Resources of 027_SounderGraph1WaveImage: its three entries (the depth text's prefix and its metre
+    /// Resources of SounderGraph: its three entries (the depth text's prefix and its metre
     /// and foot suffixes) stand under obfuscated names, a hidden table: they hold no text.
     /// </summary>
     internal class Resources

@@ -1,7 +1,7 @@
 namespace SounderMain.Properties
 {
     /// <summary>
-    /// Two entries of 028's Resources under obfuscated names (the metre and foot suffixes of the depth
+    /// Two entries of SounderMain's Resources under obfuscated names (the metre and foot suffixes of the depth
     /// text): a hidden table. Their text is not decoded here: both are empty.
     /// </summary>
     internal partial class Resources

@@ -5,7 +5,7 @@ using System.Resources;
 namespace SounderParams.Properties
 {
     /// <summary>
-    /// Resources of 029_SounderParams: the readable entries come from Properties/Resources.resx beside the
+    /// Resources of SounderParams: the readable entries come from Properties/Resources.resx beside the
     /// part; the entries under obfuscated names (GetResourceA to E, GetDefault, KHaEm7sI2a, the close
     /// button's image cRuEY52Ewq) are a hidden table and return no text (or no image).
     /// </summary>

@@ -3,7 +3,7 @@ using System.Resources;
 
 namespace SounderSurvey.Properties
 {
-    /// <summary>Resources of 030_SounderSurvey: the texts come from src/Properties/Resources.resx beside the part.</summary>
+    /// <summary>Resources of SounderSurvey: the texts come from src/Properties/Resources.resx beside the part.</summary>
     internal class Resources
     {
         private static ResourceManager resourceMan;

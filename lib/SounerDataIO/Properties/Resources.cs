@@ -5,7 +5,7 @@ using System.Resources;
 namespace SounerDataIO.Properties
 {
     /// <summary>
-    /// Resources of 009_SounerDataIO: the texts come from SounerDataIO/Properties/Resources.resx beside the
+    /// Resources of SounerDataIO: the texts come from SounerDataIO/Properties/Resources.resx beside the
     /// part; the button images are blank (the buttons carry their captions from the windows' .resx).
     /// </summary>
     internal class Resources

@@ -7,7 +7,7 @@ using HCollector.DataSturct;
 namespace Survey.Controls
 {
     /// <summary>
-    /// The survey parameters page of the survey window's parameter window (022 ParamsForm, first tab): how a
+    /// The survey parameters page of the survey window's parameter window (SingleSurvey ParamsForm, first tab): how a
     /// line is recorded (the project's RecordParam: least fix quality, automatic mark spacing, position and
     /// PPS delays, file size), when a line file is split (the display settings' FileLimitParam) and the
     /// automatic recording on a plan line (AutoOnline). Both are saved when the page closes.

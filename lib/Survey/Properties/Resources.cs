@@ -5,7 +5,7 @@ using System.Resources;
 namespace Survey.Properties
 {
     /// <summary>
-    /// Resources of 038_Survey: the texts come from Properties/Resources.resx beside the part; the images
+    /// Resources of Survey: the texts come from Properties/Resources.resx beside the part; the images
     /// (toolbar icons, cursor pictures) are blank; the entries under obfuscated names are a hidden table and
     /// return no text (Fpf8abwvx3: no image).
     /// </summary>

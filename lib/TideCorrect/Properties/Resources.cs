@@ -5,7 +5,7 @@ using System.Resources;
 namespace TideCorrect.Properties
 {
     /// <summary>
-    /// Resources of 032_TideCorrect: the readable entries come from Properties/Resources.resx beside
+    /// Resources of TideCorrect: the readable entries come from Properties/Resources.resx beside
     /// the part (CoefficientGrid is the co-tidal grid of the two-station method, rows "C,B,L"); the
     /// entries under obfuscated names are a hidden table and return no text. Images are blank.
     /// </summary>

@@ -5,7 +5,7 @@ using System.Resources;
 namespace UserTools.Properties
 {
     /// <summary>
-    /// Resources of 039_UserTools: the readable entries come from Properties/Resources.resx beside the part
+    /// Resources of UserTools: the readable entries come from Properties/Resources.resx beside the part
     /// (CalcSeven takes the names of its controls from them); the images are blank; the entries under
     /// obfuscated names are a hidden table and return no text (or no image).
     /// </summary>

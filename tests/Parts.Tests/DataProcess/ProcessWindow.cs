@@ -12,7 +12,7 @@ using static Parts.Tests.Survey.MapWindow;
 namespace Parts.Tests.DataProcess
 {
     /// <summary>
-    /// 003's data processing window as its launcher opens it: a project in a temp folder (P7/P7.hmx, so the sampling
+    /// DataProcess's data processing window as its launcher opens it: a project in a temp folder (P7/P7.hmx, so the sampling
     /// folders P7Sampling_Profiles.pročId and P7Sampling_Point.pročId lie inside the temp folder too), the container
     /// shown with an owner that counts the close message it is sent. Dispose closes both and puts HiMaxSys back.
     /// </summary>

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Parts.Tests.ResultView
 {
-    /// <summary>Exports as the batch processing (019) makes them: OutPutResultFile of a new ResultFileManagerForm.</summary>
+    /// <summary>Exports as the batch processing (IntelligentProcess) makes them: OutPutResultFile of a new ResultFileManagerForm.</summary>
     public class ExportTests
     {
         private static string R(double value)

@@ -15,7 +15,7 @@ using SCollector.FunctionClass;
 namespace Parts.Tests.ResultView
 {
     /// <summary>
-    /// An open project (SurveyProject) with result files in its Result folder, written with 036's writer, and
+    /// An open project (SurveyProject) with result files in its Result folder, written with SCollector.FunctionClass's writer, and
     /// the display settings in a temp file. The soundings lie on a grid around 30°N 120°E (20 m apart unless
     /// said); the depth grows by 0.025 m a metre to the north and 0.0025 m a metre to the east. Open shows the result window
     /// the way the survey program does: its container, with an owner.

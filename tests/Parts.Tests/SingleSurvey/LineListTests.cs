@@ -126,7 +126,7 @@ namespace Parts.Tests.SingleSurvey
                     AnswerSaveDialog(dxf);
                     SurveyWindow.Field<Button>(export, "button1").PerformClick();
                 }
-                // 006's writer writes its entity names and group codes from a hidden table (blank
+                // DXFReader's writer writes its entity names and group codes from a hidden table (blank
                 // lines); the polyline's own name and its vertices' plane coordinates are its own.
                 string[] text = File.ReadAllLines(dxf);
                 Assert.Single(text, l => l == "LWPOLYLINE");

@@ -15,7 +15,7 @@ using WeifenLuo.WinFormsUI.Docking;
 namespace Parts.Tests.SingleSurvey
 {
     /// <summary>
-    /// 022's survey window as its container opens it (SurveyMainForm(bool) as a document of a themed DockPanel,
+    /// SingleSurvey's survey window as its container opens it (SurveyMainForm(bool) as a document of a themed DockPanel,
     /// its survey, dongle and yaw events taken, the windows it sends floated), in a project of its own with a plugged dongle and display
     /// settings in a temp file. Dispose closes it and puts the old settings back.
     /// </summary>
@@ -51,7 +51,7 @@ namespace Parts.Tests.SingleSurvey
             Form.SurveyEvent += info => Survey = info;
             Form.DogEvent += enabled => DogEnabled = enabled;
             Form.YawEvent += yaw => { };
-            // The windows it hands on (the alarm list, the camera preview) float over the panel as 030's container shows them.
+            // The windows it hands on (the alarm list, the camera preview) float over the panel as SounderSurvey's container shows them.
             Form.SendDockForm += (sender, e) =>
             {
                 DockContent content = (DockContent)sender;

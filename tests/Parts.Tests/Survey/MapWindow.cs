@@ -13,7 +13,7 @@ using WeifenLuo.WinFormsUI.Docking;
 namespace Parts.Tests.Survey
 {
     /// <summary>
-    /// 038's map window as the survey windows build on it: the chart, marks and plan lines set up, the tool
+    /// Survey's map window as the survey windows build on it: the chart, marks and plan lines set up, the tool
     /// buttons on its tool bar, shown as a document of a themed DockPanel. The display settings go to a temp
     /// file and come back on Dispose.
     /// </summary>

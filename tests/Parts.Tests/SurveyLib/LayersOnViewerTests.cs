@@ -22,7 +22,7 @@ namespace Parts.Tests.SurveyLib
             HiMaxSys.CurrentDisplayConfig = new SingleDisplayConfig();
             using (SurveyProject project = new SurveyProject())
             {
-                // The viewer as 038's form builds it.
+                // The viewer as Survey's form builds it.
                 LayerViewer viewer = new LayerViewer();
                 viewer.Operation = Operation.Selection;
                 viewer.Layers = new ChartLayer[0];

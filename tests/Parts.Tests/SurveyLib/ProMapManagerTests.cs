@@ -14,7 +14,7 @@ namespace Parts.Tests.SurveyLib
         {
             using (SurveyProject project = new SurveyProject())
             {
-                // A sounding file imported as 008 does: DAT read, DEP written into the project's ShowingInfo folder.
+                // A sounding file imported as MapImport does: DAT read, DEP written into the project's ShowingInfo folder.
                 string dat = project.Folder.File("soundings.dat");
                 using (StreamWriter writer = new StreamWriter(dat))
                 {

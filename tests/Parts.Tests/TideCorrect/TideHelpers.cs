@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Parts.Tests.TideCorrect
 {
-    /// <summary>What the tide tests share: stations made in memory, result files written with 036's writer, dialogs answered.</summary>
+    /// <summary>What the tide tests share: stations made in memory, result files written with SCollector.FunctionClass's writer, dialogs answered.</summary>
     internal static class TideHelpers
     {
         public static readonly DateTime SurveyDay = new DateTime(2024, 5, 6);

@@ -15,7 +15,7 @@ namespace Parts.Tests.WindowsAPI
     {
         private class OwnerForm : Form
         {
-            // WM_HOTKEY, the sub-window closed message and 011's language message.
+            // WM_HOTKEY, the sub-window closed message and ComDebug's language message.
             private static readonly int[] Watched = { 0x312, 0x720, 0x6BC };
             public readonly List<(int Msg, int WParam, int LParam, int Thread)> Seen = new List<(int, int, int, int)>();
 
@@ -31,7 +31,7 @@ namespace Parts.Tests.WindowsAPI
             }
         }
 
-        // user32 SetParent as 028's sounder forms and 030's container import it; this assembly has no dllmap,
+        // user32 SetParent as SounderMain's sounder forms and SounderSurvey's container import it; this assembly has no dllmap,
         // so it names the stand-in itself.
         [DllImport("libwin32stub.so")]
         private static extern IntPtr SetParent(IntPtr Child, IntPtr Parent);

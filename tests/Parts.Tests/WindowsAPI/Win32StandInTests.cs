@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Parts.Tests.WindowsAPI
 {
-    // 040's wrappers through Mono's dllmap into the native stand-in for gdi32, user32 and kernel32.
+    // WindowsAPI's wrappers through Mono's dllmap into the native stand-in for gdi32, user32 and kernel32.
     public class Win32StandInTests
     {
         [Fact]

@@ -4,7 +4,7 @@ using System.Resources;
 namespace QUADATIA.CoordSetCE.Properties
 {
     /// <summary>
-    /// Resources of 012_QUADATIACoordSetCE: the readable entries come from Properties/Resources.resx
+    /// Resources of QUADATIA.CoordSetCE: the readable entries come from Properties/Resources.resx
     /// beside the part; the entries under obfuscated names are a hidden table and return no text.
     /// </summary>
     internal class Resources

@@ -2,7 +2,7 @@ using System;
 
 namespace BriveBex.IO.Serial.GPS
 {
-    // What a GPS receiver reports and its link goes through. The GPS class of 033 holds only its state
+    // What a GPS receiver reports and its link goes through. The GPS class of BriveBex holds only its state
     // fields and event signatures: these types stand there without members, for nothing reads or builds them.
 
     /// <summary>The state of the link to the receiver.</summary>
