@@ -13,8 +13,8 @@ using static SounderMain.SounderForm;
 namespace SounderMain
 {
     /// <summary>
-    /// The helpers and handlers DFSounderForm calls that no part holds, in the style of DFSounderForm.13-15
-    /// (targets passed as object and cast inside). SounderForm takes the shared ones from here.
+    /// The helpers and handlers DFSounderForm calls that no part holds, in the style of DFSounderForm.CallHelpers,
+    /// EchoDisplayHelpers and CommandHelpers (targets passed as object and cast inside). SounderForm takes the shared ones from here.
     /// </summary>
     public partial class DFSounderForm : SkinForm
     {

@@ -13,7 +13,7 @@ namespace SounderMain
 {
     /// <summary>
     /// The one-line helpers SounderForm calls that no part holds (the others come from DFSounderForm), in
-    /// the style of SounderForm.15: targets are passed as object and cast inside; and the set-up of the
+    /// the style of SounderForm.CallHelpers: targets are passed as object and cast inside; and the set-up of the
     /// objects the window's jobs use.
     /// </summary>
     public partial class SounderForm : SkinForm
