@@ -16,13 +16,13 @@ namespace QUADATIA.TalsaTec.SounderCollection
         /// <summary>
         /// The model name: read from the settings file's SetUp section, written into SaveParam's file.
         /// </summary>
-        static string fbZiJeHaRU;
+        static string modelName;
 
         /// <summary>
         /// The settings file's name (under Setting\ for LoadParam), also put between the folder and the
         /// file names that SaveParam and DFSaveParam write.
         /// </summary>
-        static string NVkiwBXnCK;
+        static string settingsFileName;
 
         /// <summary>
         /// Reads DFPorts from one section of SounderParam.ini, the way ReadPortsParam does, under the
@@ -81,7 +81,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
         /// </summary>
         private static void LoadInstrumentSetup(string filePath)
         {
-            string path = Path.GetFullPath(filePath + NVkiwBXnCK + "InstrumentSetup.INI");
+            string path = Path.GetFullPath(filePath + settingsFileName + "InstrumentSetup.INI");
             if (!File.Exists(path))
             {
                 return;

@@ -54,8 +54,8 @@ namespace QUADATIA.TalsaTec.SounderCollection
             CreateDirectory(directory);
             // The same path expression is given to the INI object on the next line, so this call
             // and the writes that follow act on one file.
-            WriteAllText(Concat(filePath, GetString(812), NVkiwBXnCK), "");
-            iniclass = new HCollector.FunctionClass.INIClass((string)Concat(filePath, GetString(812), NVkiwBXnCK));
+            WriteAllText(Concat(filePath, GetString(812), settingsFileName), "");
+            iniclass = new HCollector.FunctionClass.INIClass((string)Concat(filePath, GetString(812), settingsFileName));
             // The time stamp takes the current local time once, so all of its parts come from the
             // same instant.
             DateTime now = GetNow();
@@ -75,7 +75,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
             });
             // These two header keys go first, into the same section, before the setting sections
             // are written.
-            WriteIniValue(iniclass, GetString(818), GetString(834), fbZiJeHaRU);
+            WriteIniValue(iniclass, GetString(818), GetString(834), modelName);
             WriteIniValue(iniclass, GetString(818), GetString(3232), timeStamp);
             // Each following call writes one named section. They are independent of each other,
             // but a failure in one leaves the sections after it unwritten.

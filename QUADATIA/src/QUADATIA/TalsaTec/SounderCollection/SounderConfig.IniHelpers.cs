@@ -55,9 +55,9 @@ namespace QUADATIA.TalsaTec.SounderCollection
 
             UsvIP = "192.168.2.2";
 
-            fbZiJeHaRU = "QUADATIA 多波束换能器阵USB通讯设备";
+            modelName = "QUADATIA 多波束换能器阵USB通讯设备";
 
-            NVkiwBXnCK = "USB Serial Port";
+            settingsFileName = "USB Serial Port";
         }
 
         #region 添加函数格式段
@@ -173,7 +173,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string GetString(int b)
         {
-            return R1XgaUMBQLI3OrHa4Z.vpY0MuPnXuuwWW672r.mbOYhx87Pc(b);
+            return SounderConfigStrings.Get(b);
         }
 
         /// <summary>

@@ -52,15 +52,15 @@ namespace QUADATIA.TalsaTec.SounderCollection
             INIClass Config;
             // Returns false only when the settings file is missing. Once the file is found, the
             // result is true unless a section loader throws.
-            if (!File.Exists(Path.Combine(filePath, "Setting", NVkiwBXnCK)))
+            if (!File.Exists(Path.Combine(filePath, "Setting", settingsFileName)))
             {
                 return flag;
             }
-            strFilePath = Path.Combine(filePath, "Setting", NVkiwBXnCK);
+            strFilePath = Path.Combine(filePath, "Setting", settingsFileName);
             Config = new INIClass(strFilePath);
             // The SetUp model name is read before the sections so that it is in place even if a
             // later section throws.
-            fbZiJeHaRU = (string)Config.ReadString("SetUp", "Model");
+            modelName = Config.ReadString("SetUp", "Model");
             LoadShowConfig(Config, "ShowSet");
             LoadColorConfig(Config, "ColorSet");
             PhaseFConfig(Config, "PortSet");

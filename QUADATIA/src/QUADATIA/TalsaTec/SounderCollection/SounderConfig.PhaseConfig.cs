@@ -203,9 +203,9 @@ namespace QUADATIA.TalsaTec.SounderCollection
             dir_info.Create();
             // Writing empty text truncates any earlier setup file before the section writes. Keys
             // dropped from the save code therefore do not linger from a previous run.
-            File.WriteAllText(Path.GetFullPath(filePath + NVkiwBXnCK + "InstrumentSetup.INI"), "");
+            File.WriteAllText(Path.GetFullPath(filePath + settingsFileName + "InstrumentSetup.INI"), "");
             HCollector.FunctionClass.INIClass iniFile;
-            iniFile = new HCollector.FunctionClass.INIClass(Path.GetFullPath(filePath + NVkiwBXnCK+ "InstrumentSetup.INI"));
+            iniFile = new HCollector.FunctionClass.INIClass(Path.GetFullPath(filePath + settingsFileName+ "InstrumentSetup.INI"));
             // Each save call writes its own section into the same file. Reloading depends on these
             // section names matching the ones passed to the Phase loaders.
             SounderConfig.StatusParamSave(iniFile, filePath);
@@ -232,7 +232,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
             eDateString[6] = (aDateTime.Second).ToString();
             DateString = String.Concat(eDateString);
             iniFile.IniWriteValue("DATETIME", "Current", DateString);
-            iniFile.IniWriteValue("STATION", "Humidity", fbZiJeHaRU);
+            iniFile.IniWriteValue("STATION", "Humidity", modelName);
             // This always returns true; failures in the file calls surface as exceptions instead.
             return (true);
         }
