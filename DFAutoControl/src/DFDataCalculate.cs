@@ -305,7 +305,7 @@ namespace DFAutoControl
                 // the fields are joined with the separator.
                 if (reserveL.Length > 7)
                 {
-                    string separator = (string)dpHZt1sn5tnNw9M1xw.ResourceLookup.Ngdkj2ctih(1326);
+                    string separator = (string)ResourceLookup.Get(1326);
                     SounderConfig.DFControlCMD0.Algorithm = int.Parse(reserveL.Substring(4, 2)).ToString() + separator
                         + int.Parse(reserveL.Substring(6, 1)).ToString() + separator
                         + int.Parse(reserveL.Substring(7, 1)).ToString();
@@ -341,7 +341,7 @@ namespace DFAutoControl
                 string reserveH = refacp.ReserveL1.ToString();
                 if (reserveH.Length > 7)
                 {
-                    string separator = (string)dpHZt1sn5tnNw9M1xw.ResourceLookup.Ngdkj2ctih(1326);
+                    string separator = (string)ResourceLookup.Get(1326);
                     SounderConfig.DFControlCMD0.Algorithm = int.Parse(reserveH.Substring(4, 2)).ToString() + separator
                         + int.Parse(reserveH.Substring(6, 1)).ToString() + separator
                         + int.Parse(reserveH.Substring(7, 1)).ToString();

@@ -1,4 +1,4 @@
-namespace dpHZt1sn5tnNw9M1xw
+namespace DFAutoControl
 {
     /// <summary>
     /// The hidden string table DFDataCalculate reads the separator of the bottom-detection algorithm's
@@ -7,7 +7,7 @@ namespace dpHZt1sn5tnNw9M1xw
     /// </summary>
     internal static class ResourceLookup
     {
-        internal static object Ngdkj2ctih(int index)
+        internal static object Get(int index)
         {
             return null;
         }
