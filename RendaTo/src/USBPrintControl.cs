@@ -612,7 +612,7 @@ namespace RendaTo
 
         private static string GetResourceString(int id)
         {
-            return (string)LocalizedStringProvider.aED9N25fffc8jlAZQQ.nbH4KHVi5h(id);
+            return (string)LocalizedStringProvider.ControlStrings.Get(id);
         }
         #endregion
         #region

@@ -6,9 +6,9 @@ namespace RendaTo
     /// </summary>
     internal static class LocalizedStringProvider
     {
-        internal static class aED9N25fffc8jlAZQQ
+        internal static class ControlStrings
         {
-            internal static object nbH4KHVi5h(int id)
+            internal static object Get(int id)
             {
                 return "";
             }
