@@ -114,12 +114,12 @@ namespace SounderMain
 
         internal static object GetResourceTwo()
         {
-            return Properties.Resources.lternJK5vn();
+            return Properties.Resources.MeterSuffix();
         }
 
         internal static object GetResourceThree()
         {
-            return Properties.Resources.G2Mree5FAd();
+            return Properties.Resources.FootSuffix();
         }
 
         internal static void SetControlText(object control, object text)

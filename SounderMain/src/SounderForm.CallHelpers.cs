@@ -415,12 +415,12 @@ namespace SounderMain
 
         internal static object GetSecondResourceObject()
         {
-            return SounderMain.Properties.Resources.lternJK5vn();
+            return SounderMain.Properties.Resources.MeterSuffix();
         }
 
         internal static object GetThirdResourceObject()
         {
-            return SounderMain.Properties.Resources.G2Mree5FAd();
+            return SounderMain.Properties.Resources.FootSuffix();
         }
 
         internal static void SetControlText(object control, object text)
