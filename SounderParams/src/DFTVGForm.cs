@@ -332,7 +332,7 @@ namespace SounderParams
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 		internal static string GetResourceString(int id)
 		{
-			return (string)LocalizedText.LocalizedStrings.WmOT5Yeop5(id);
+			return LocalizedText.LocalizedStrings.GetText(id);
 		}
 	}
 }

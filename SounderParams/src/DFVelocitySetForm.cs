@@ -150,7 +150,7 @@ namespace SounderParams
 		{
 			if (!this.LoadSettings())
 			{
-				System.Windows.Forms.MessageBox.Show(SounderParams.Properties.Resources.KHaEm7sI2a());
+				System.Windows.Forms.MessageBox.Show(SounderParams.Properties.Resources.GetLoadFailedMessage());
 			}
 			// Scales child controls by how far the form's size has moved from the size captured in
 			// the constructor. For example, a width of 800 grown to 1000 gives a factor of 1.25.

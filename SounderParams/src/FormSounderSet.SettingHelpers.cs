@@ -324,7 +324,7 @@ namespace SounderParams
 
         internal static object GetResourceObject()
         {
-            return Resources.cRuEY52Ewq();
+            return Resources.GetPictureBoxImage();
         }
 
         internal static void SetPictureImage(object e, object o)

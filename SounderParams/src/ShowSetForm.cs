@@ -625,7 +625,7 @@ public class ShowSetForm : SkinForm
         // values.
         if (!InitData())
         {
-            MessageBox.Show(Resources.KHaEm7sI2a());
+            MessageBox.Show(Resources.GetLoadFailedMessage());
         }
     }
 

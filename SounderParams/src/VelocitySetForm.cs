@@ -134,7 +134,7 @@ namespace SounderParams
         {
             if (!this.LoadSettings())
             {
-                MessageBox.Show((string) Properties.Resources.KHaEm7sI2a());
+                MessageBox.Show(Properties.Resources.GetLoadFailedMessage());
             }
             // AutoScaleMode is None, so scaling is manual. For example, designed at 400×300 and
             // opened at 600×300, the factors are 1.5 and 1.0.
@@ -479,7 +479,7 @@ namespace SounderParams
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string GetResourceString(int id)
         {
-            return (string) LocalizedText.LocalizedStrings.WmOT5Yeop5(id);
+            return LocalizedText.LocalizedStrings.GetText(id);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace LocalizedText
             return string.Empty;
         }
 
-        internal static string WmOT5Yeop5(int id)
+        internal static string GetText(int id)
         {
             return GetString(id);
         }

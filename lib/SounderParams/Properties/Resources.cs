@@ -6,8 +6,8 @@ namespace SounderParams.Properties
 {
     /// <summary>
     /// Resources of SounderParams: the readable entries come from Properties/Resources.resx beside the
-    /// part; the entries under obfuscated names (GetResourceA to E, GetDefault, KHaEm7sI2a, the close
-    /// button's image cRuEY52Ewq) are a hidden table and return no text (or no image).
+    /// part; the hidden entries (GetResourceA to E, GetDefault, the load-failure message GetLoadFailedMessage,
+    /// FormSounderSet's pictureBox image GetPictureBoxImage) are a hidden table and return no text (or no image).
     /// </summary>
     internal class Resources
     {
@@ -43,8 +43,8 @@ namespace SounderParams.Properties
 
         internal static string GetDefault() { return string.Empty; }
 
-        internal static string KHaEm7sI2a() { return string.Empty; }
+        internal static string GetLoadFailedMessage() { return string.Empty; }
 
-        internal static Image cRuEY52Ewq() { return null; }
+        internal static Image GetPictureBoxImage() { return null; }
     }
 }

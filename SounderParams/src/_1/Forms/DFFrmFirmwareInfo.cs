@@ -56,7 +56,7 @@ namespace SounderParams._1.Forms
 
 		internal static string GetLocalizedText(int id)
 		{
-			return (string)LocalizedText.LocalizedStrings.WmOT5Yeop5(id);
+			return LocalizedText.LocalizedStrings.GetText(id);
 		}
 	}
 }
