@@ -179,18 +179,18 @@ namespace SounderGraph._1.WaveImage
         protected void DrawDepthText(nint hdc, WaveData data)
         {
             var Str = new StringBuilder();
-            Str.Append(Properties.Resources.MiBwjXgwU);
+            Str.Append(Properties.Resources.DepthPrefix);
             if (RulerUnit == Unit.Meter)
             {
                 // Depths are held in hundredths of a metre. In feet mode they are multiplied by
                 // 3.281, so 1000 becomes 32.81 ft.
                 Str.Append(((double)data.DepthOutput / 100).ToString("0.00"));
-                Str.Append(Properties.Resources.qk9rWr8Ye);
+                Str.Append(Properties.Resources.MeterSuffix);
             }
             else
             {
                 Str.Append((data.DepthOutput * 3.281 / 100).ToString("0.00"));
-                Str.Append(Properties.Resources.iybP3SLdw);
+                Str.Append(Properties.Resources.FootSuffix);
             }
             if (data.DepthValid)
             {
