@@ -75,7 +75,7 @@ namespace SounderMain
         private void OnThemeButtonClick(object sender, EventArgs e)
         {
            
-               ioFormButton.ToolTipText = ioFormButton.Checked ? LanguageHelper.Control_vhn0AZPXlZ_Click_11 : LanguageHelper.Control_vhn0AZPXlZ_Click_12;
+               ioFormButton.ToolTipText = ioFormButton.Checked ? LanguageHelper.AutoRangeOnToolTip : LanguageHelper.AutoRangeOffToolTip;
 
                 // While adaption is on, the range combo is disabled so the user cannot pick a
                 // range manually at the same time.
