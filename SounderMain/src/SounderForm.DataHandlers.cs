@@ -478,7 +478,7 @@ namespace SounderMain
         {
             // Returns the resource string for the given index; the mark check in ApplyMarkString
             // compares against index 2058.
-            return ResourceKeys.ResourceStrings.NSxuOnwQvk(resourceIndex);
+            return ResourceKeys.ResourceStrings.Get(resourceIndex);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

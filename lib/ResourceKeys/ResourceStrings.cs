@@ -9,7 +9,7 @@ namespace ResourceKeys
     /// </summary>
     internal static class ResourceStrings
     {
-        internal static object NSxuOnwQvk(int id)
+        internal static object Get(int id)
         {
             return "";
         }

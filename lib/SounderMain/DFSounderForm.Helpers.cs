@@ -18,7 +18,7 @@ namespace SounderMain
     /// </summary>
     public partial class DFSounderForm : SkinForm
     {
-        internal static string GetLocalizedText(int id) { return (string)ResourceKeys.ResourceStrings.NSxuOnwQvk(id); }
+        internal static string GetLocalizedText(int id) { return (string)ResourceKeys.ResourceStrings.Get(id); }
         internal static double AbsoluteValue(double value) { return Math.Abs(value); }
 
         internal static void SetEchoRulerLayerRect(object display, Rectangle rect) { ((EchoDisplay)display).RectLayerRuler = rect; }

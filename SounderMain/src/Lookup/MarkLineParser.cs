@@ -74,7 +74,7 @@ namespace Lookup
 
 		internal static string LookupString(int index)
 		{
-			return (string)ResourceKeys.ResourceStrings.NSxuOnwQvk(index);
+			return (string)ResourceKeys.ResourceStrings.Get(index);
 		}
 	}
 }

@@ -144,7 +144,7 @@ namespace SounderMain.Properties {
         }
         
         internal static string GetResourceKey(int id) {
-            return (string)ResourceKeys.ResourceStrings.NSxuOnwQvk(id);
+            return (string)ResourceKeys.ResourceStrings.Get(id);
         }
     }
 }

@@ -88,7 +88,7 @@ namespace SounderMain._1.DFForms
 
 		private static string GetResourceString(int id)
 		{
-			return (string)global::ResourceKeys.ResourceStrings.NSxuOnwQvk(id);
+			return (string)global::ResourceKeys.ResourceStrings.Get(id);
 		}
 
 		private void InitializeComponent()

@@ -91,7 +91,7 @@ namespace SounderMain._1.Forms
         /// </summary>
         private static string GetResourceText(int id)
         {
-            return (string)ResourceKeys.ResourceStrings.NSxuOnwQvk(id);
+            return (string)ResourceKeys.ResourceStrings.Get(id);
         }
 
         private void InitializeComponent()
