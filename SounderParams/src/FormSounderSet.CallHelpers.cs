@@ -591,7 +591,7 @@ namespace SounderParams
             return Environment.NewLine;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static string FormatInteger(int id)
+        internal static string GetLocalizedString(int id)
         {
             // Returns the localized string stored under id, not a formatted number.
             return LocalizedText.LocalizedStrings.GetString(id);

@@ -186,44 +186,44 @@ namespace SounderParams
             // 
             // pictureBox
             // 
-            resources.ApplyResources(pictureBox, FormatInteger(8440));
+            resources.ApplyResources(pictureBox, GetLocalizedString(8440));
             pictureBox.BackColor = System.Drawing.Color.Transparent;
             pictureBox.Cursor = System.Windows.Forms.Cursors.Hand;
             pictureBox.Image = (System.Drawing.Image)GetResourceObject();
-            pictureBox.Name = FormatInteger(8440);
+            pictureBox.Name = GetLocalizedString(8440);
             pictureBox.TabStop = false;
             pictureBox.Click += new System.EventHandler(this.OnFormLoad);
             // 
             // tabControl
             // 
-            resources.ApplyResources(this.tabControl, FormatInteger(8018));
+            resources.ApplyResources(this.tabControl, GetLocalizedString(8018));
             this.tabControl.Controls.Add(this.tabSounder);
             this.tabControl.Controls.Add(this.tabMark);
             this.tabControl.Controls.Add(this.tabPorts);
             this.tabControl.Controls.Add(this.tabVelocity);
             this.tabControl.Controls.Add(this.tabShow);
-            this.tabControl.Name = FormatInteger(8018);
+            this.tabControl.Name = GetLocalizedString(8018);
             this.tabControl.SelectedIndex = 0;
             this.tabControl.SelectedIndexChanged += new System.EventHandler(this.OnTabSelectedIndexChanged);
             // 
             // tabSounder
             // 
-            resources.ApplyResources(this.tabSounder, FormatInteger(8454));
+            resources.ApplyResources(this.tabSounder, GetLocalizedString(8454));
             this.tabSounder.Controls.Add(this.panelSounder);
-            this.tabSounder.Name = FormatInteger(8454);
+            this.tabSounder.Name = GetLocalizedString(8454);
             this.tabSounder.UseVisualStyleBackColor = true;
             // 
             // panelSounder
             // 
-            resources.ApplyResources(this.panelSounder, FormatInteger(16));
+            resources.ApplyResources(this.panelSounder, GetLocalizedString(16));
             this.panelSounder.BackColor = System.Drawing.SystemColors.ButtonShadow;
             this.panelSounder.Controls.Add(this.groupBoxCatch);
             this.panelSounder.Controls.Add(this.panelColor);
-            this.panelSounder.Name = FormatInteger(16);
+            this.panelSounder.Name = GetLocalizedString(16);
             // 
             // groupBoxCatch
             // 
-            resources.ApplyResources(this.groupBoxCatch, FormatInteger(1726));
+            resources.ApplyResources(this.groupBoxCatch, GetLocalizedString(1726));
             this.groupBoxCatch.BackColor = System.Drawing.SystemColors.ButtonShadow;
             this.groupBoxCatch.Controls.Add(this.comboShowMode);
             this.groupBoxCatch.Controls.Add(this.labelColor);
@@ -245,43 +245,43 @@ namespace SounderParams
             this.groupBoxCatch.Controls.Add(this.checkMaxPulse);
             this.groupBoxCatch.Controls.Add(this.comboPulseWidth);
             this.groupBoxCatch.Controls.Add(this.labelCatch);
-            this.groupBoxCatch.Name = FormatInteger(1726);
+            this.groupBoxCatch.Name = GetLocalizedString(1726);
             this.groupBoxCatch.TabStop = false;
             // 
             // comboShowMode
             // 
-            resources.ApplyResources(this.comboShowMode, FormatInteger(738));
+            resources.ApplyResources(this.comboShowMode, GetLocalizedString(738));
             this.comboShowMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboShowMode.FormattingEnabled = true;
             this.comboShowMode.Items.AddRange(new object[] {
-            resources.GetString(FormatInteger(772)),
-            resources.GetString(FormatInteger(818))});
-            this.comboShowMode.Name = FormatInteger(738);
+            resources.GetString(GetLocalizedString(772)),
+            resources.GetString(GetLocalizedString(818))});
+            this.comboShowMode.Name = GetLocalizedString(738);
             this.comboShowMode.SelectedIndexChanged += new System.EventHandler(this.OnShowSettingChanged);
             // 
             // labelColor
             // 
-            resources.ApplyResources(this.labelColor, FormatInteger(866));
-            this.labelColor.Name = FormatInteger(866);
+            resources.ApplyResources(this.labelColor, GetLocalizedString(866));
+            this.labelColor.Name = GetLocalizedString(866);
             // 
             // labelMarkA
             // 
-            resources.ApplyResources(this.labelMarkA, FormatInteger(8474));
-            this.labelMarkA.Name = FormatInteger(8474);
+            resources.ApplyResources(this.labelMarkA, GetLocalizedString(8474));
+            this.labelMarkA.Name = GetLocalizedString(8474);
             // 
             // labelMarkD
             // 
-            resources.ApplyResources(this.labelMarkD, FormatInteger(8492));
-            this.labelMarkD.Name = FormatInteger(8492);
+            resources.ApplyResources(this.labelMarkD, GetLocalizedString(8492));
+            this.labelMarkD.Name = GetLocalizedString(8492);
             // 
             // labelMarkB
             // 
-            resources.ApplyResources(this.labelMarkB, FormatInteger(8510));
-            this.labelMarkB.Name = FormatInteger(8510);
+            resources.ApplyResources(this.labelMarkB, GetLocalizedString(8510));
+            this.labelMarkB.Name = GetLocalizedString(8510);
             // 
             // numericGainMin
             // 
-            resources.ApplyResources(this.numericGainMin, FormatInteger(8528));
+            resources.ApplyResources(this.numericGainMin, GetLocalizedString(8528));
             this.numericGainMin.DecimalPlaces = 1;
             this.numericGainMin.Increment = new decimal(new int[] {
             1,
@@ -293,7 +293,7 @@ namespace SounderParams
             0,
             0,
             0});
-            this.numericGainMin.Name = FormatInteger(8528);
+            this.numericGainMin.Name = GetLocalizedString(8528);
             this.numericGainMin.Value = new decimal(new int[] {
             1,
             0,
@@ -303,28 +303,28 @@ namespace SounderParams
             // 
             // comboFrequency
             // 
-            resources.ApplyResources(this.comboFrequency, FormatInteger(2070));
+            resources.ApplyResources(this.comboFrequency, GetLocalizedString(2070));
             this.comboFrequency.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboFrequency.FormattingEnabled = true;
             this.comboFrequency.Items.AddRange(new object[] {
-            resources.GetString(FormatInteger(2026)),
-            resources.GetString(FormatInteger(7100))});
-            this.comboFrequency.Name = FormatInteger(2070);
+            resources.GetString(GetLocalizedString(2026)),
+            resources.GetString(GetLocalizedString(7100))});
+            this.comboFrequency.Name = GetLocalizedString(2070);
             this.comboFrequency.SelectedIndexChanged += new System.EventHandler(this.OnSounderModeChanged);
             // 
             // labelFrequency
             // 
-            resources.ApplyResources(this.labelFrequency, FormatInteger(174));
-            this.labelFrequency.Name = FormatInteger(174);
+            resources.ApplyResources(this.labelFrequency, GetLocalizedString(174));
+            this.labelFrequency.Name = GetLocalizedString(174);
             // 
             // labelBedTerrain
             // 
-            resources.ApplyResources(this.labelBedTerrain, FormatInteger(3498));
-            this.labelBedTerrain.Name = FormatInteger(3498);
+            resources.ApplyResources(this.labelBedTerrain, GetLocalizedString(3498));
+            this.labelBedTerrain.Name = GetLocalizedString(3498);
             // 
             // catchUpDown
             // 
-            resources.ApplyResources(this.catchUpDown, FormatInteger(8562));
+            resources.ApplyResources(this.catchUpDown, GetLocalizedString(8562));
             this.catchUpDown.DecimalPlaces = 1;
             this.catchUpDown.Increment = new decimal(new int[] {
             1,
@@ -341,7 +341,7 @@ namespace SounderParams
             0,
             0,
             65536});
-            this.catchUpDown.Name = FormatInteger(8562);
+            this.catchUpDown.Name = GetLocalizedString(8562);
             this.catchUpDown.Value = new decimal(new int[] {
             1,
             0,
@@ -351,29 +351,29 @@ namespace SounderParams
             // 
             // labelLowCatch
             // 
-            resources.ApplyResources(this.labelLowCatch, FormatInteger(158));
-            this.labelLowCatch.Name = FormatInteger(158);
+            resources.ApplyResources(this.labelLowCatch, GetLocalizedString(158));
+            this.labelLowCatch.Name = GetLocalizedString(158);
             // 
             // comboLowCatch
             // 
-            resources.ApplyResources(this.comboLowCatch, FormatInteger(2220));
+            resources.ApplyResources(this.comboLowCatch, GetLocalizedString(2220));
             this.comboLowCatch.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboLowCatch.FormattingEnabled = true;
             this.comboLowCatch.Items.AddRange(new object[] {
-            resources.GetString(FormatInteger(2102)),
-            resources.GetString(FormatInteger(2140)),
-            resources.GetString(FormatInteger(2180))});
-            this.comboLowCatch.Name = FormatInteger(2220);
+            resources.GetString(GetLocalizedString(2102)),
+            resources.GetString(GetLocalizedString(2140)),
+            resources.GetString(GetLocalizedString(2180))});
+            this.comboLowCatch.Name = GetLocalizedString(2220);
             this.comboLowCatch.SelectedIndexChanged += new System.EventHandler(this.OnLowCatchChanged);
             // 
             // labelVelocity
             // 
-            resources.ApplyResources(this.labelVelocity, FormatInteger(3166));
-            this.labelVelocity.Name = FormatInteger(3166);
+            resources.ApplyResources(this.labelVelocity, GetLocalizedString(3166));
+            this.labelVelocity.Name = GetLocalizedString(3166);
             // 
             // numericGainPercent
             // 
-            resources.ApplyResources(this.numericGainPercent, FormatInteger(8598));
+            resources.ApplyResources(this.numericGainPercent, GetLocalizedString(8598));
             this.numericGainPercent.DecimalPlaces = 1;
             this.numericGainPercent.Increment = new decimal(new int[] {
             1,
@@ -390,7 +390,7 @@ namespace SounderParams
             0,
             0,
             0});
-            this.numericGainPercent.Name = FormatInteger(8598);
+            this.numericGainPercent.Name = GetLocalizedString(8598);
             this.numericGainPercent.Value = new decimal(new int[] {
             2,
             0,
@@ -400,85 +400,85 @@ namespace SounderParams
             // 
             // labelGain
             // 
-            resources.ApplyResources(this.labelGain, FormatInteger(3428));
-            this.labelGain.Name = FormatInteger(3428);
+            resources.ApplyResources(this.labelGain, GetLocalizedString(3428));
+            this.labelGain.Name = GetLocalizedString(3428);
             // 
             // bedTerrainCombo
             // 
-            resources.ApplyResources(this.bedTerrainCombo, FormatInteger(2376));
+            resources.ApplyResources(this.bedTerrainCombo, GetLocalizedString(2376));
             this.bedTerrainCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.bedTerrainCombo.FormattingEnabled = true;
             this.bedTerrainCombo.Items.AddRange(new object[] {
-            resources.GetString(FormatInteger(2246)),
-            resources.GetString(FormatInteger(2288)),
-            resources.GetString(FormatInteger(2332))});
-            this.bedTerrainCombo.Name = FormatInteger(2376);
+            resources.GetString(GetLocalizedString(2246)),
+            resources.GetString(GetLocalizedString(2288)),
+            resources.GetString(GetLocalizedString(2332))});
+            this.bedTerrainCombo.Name = GetLocalizedString(2376);
             this.bedTerrainCombo.SelectedIndexChanged += new System.EventHandler(this.OnBedTerrainChanged);
             // 
             // labelPulse
             // 
-            resources.ApplyResources(this.labelPulse, FormatInteger(142));
-            this.labelPulse.Name = FormatInteger(142);
+            resources.ApplyResources(this.labelPulse, GetLocalizedString(142));
+            this.labelPulse.Name = GetLocalizedString(142);
             // 
             // checkMaxPulse
             // 
-            resources.ApplyResources(this.checkMaxPulse, FormatInteger(2406));
-            this.checkMaxPulse.Name = FormatInteger(2406);
+            resources.ApplyResources(this.checkMaxPulse, GetLocalizedString(2406));
+            this.checkMaxPulse.Name = GetLocalizedString(2406);
             this.checkMaxPulse.UseVisualStyleBackColor = true;
             this.checkMaxPulse.CheckedChanged += new System.EventHandler(this.OnMaxPulseChanged);
             // 
             // comboPulseWidth
             // 
-            resources.ApplyResources(this.comboPulseWidth, FormatInteger(2630));
+            resources.ApplyResources(this.comboPulseWidth, GetLocalizedString(2630));
             this.comboPulseWidth.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboPulseWidth.FormattingEnabled = true;
             this.comboPulseWidth.Items.AddRange(new object[] {
-            resources.GetString(FormatInteger(2432)),
-            resources.GetString(FormatInteger(2470)),
-            resources.GetString(FormatInteger(2510)),
-            resources.GetString(FormatInteger(2550)),
-            resources.GetString(FormatInteger(2590))});
-            this.comboPulseWidth.Name = FormatInteger(2630);
+            resources.GetString(GetLocalizedString(2432)),
+            resources.GetString(GetLocalizedString(2470)),
+            resources.GetString(GetLocalizedString(2510)),
+            resources.GetString(GetLocalizedString(2550)),
+            resources.GetString(GetLocalizedString(2590))});
+            this.comboPulseWidth.Name = GetLocalizedString(2630);
             this.comboPulseWidth.SelectedIndexChanged += new System.EventHandler(this.OnPulseWidthChanged);
             // 
             // labelCatch
             // 
-            resources.ApplyResources(this.labelCatch, FormatInteger(204));
-            this.labelCatch.Name = FormatInteger(204);
+            resources.ApplyResources(this.labelCatch, GetLocalizedString(204));
+            this.labelCatch.Name = GetLocalizedString(204);
             // 
             // panelColor
             // 
-            resources.ApplyResources(this.panelColor, FormatInteger(2656));
+            resources.ApplyResources(this.panelColor, GetLocalizedString(2656));
             this.panelColor.Controls.Add(this.groupBoxDepth);
             this.panelColor.Controls.Add(this.groupBoxRange);
-            this.panelColor.Name = FormatInteger(2656);
+            this.panelColor.Name = GetLocalizedString(2656);
             // 
             // groupBoxDepth
             // 
-            resources.ApplyResources(this.groupBoxDepth, FormatInteger(2674));
+            resources.ApplyResources(this.groupBoxDepth, GetLocalizedString(2674));
             this.groupBoxDepth.BackColor = System.Drawing.SystemColors.ButtonShadow;
             this.groupBoxDepth.Controls.Add(this.labelMarkE);
             this.groupBoxDepth.Controls.Add(this.buttonDepthApply);
             this.groupBoxDepth.Controls.Add(this.gainUpDown);
             this.groupBoxDepth.Controls.Add(this.labelDepth);
-            this.groupBoxDepth.Name = FormatInteger(2674);
+            this.groupBoxDepth.Name = GetLocalizedString(2674);
             this.groupBoxDepth.TabStop = false;
             // 
             // labelMarkE
             // 
-            resources.ApplyResources(this.labelMarkE, FormatInteger(2696));
-            this.labelMarkE.Name = FormatInteger(2696);
+            resources.ApplyResources(this.labelMarkE, GetLocalizedString(2696));
+            this.labelMarkE.Name = GetLocalizedString(2696);
             // 
             // buttonDepthApply
             // 
-            resources.ApplyResources(this.buttonDepthApply, FormatInteger(2714));
-            this.buttonDepthApply.Name = FormatInteger(2714);
+            resources.ApplyResources(this.buttonDepthApply, GetLocalizedString(2714));
+            this.buttonDepthApply.Name = GetLocalizedString(2714);
             this.buttonDepthApply.UseVisualStyleBackColor = true;
             this.buttonDepthApply.Click += new System.EventHandler(this.OnEditSounderClick);
             // 
             // gainUpDown
             // 
-            resources.ApplyResources(this.gainUpDown, FormatInteger(2732));
+            resources.ApplyResources(this.gainUpDown, GetLocalizedString(2732));
             this.gainUpDown.DecimalPlaces = 1;
             this.gainUpDown.Maximum = new decimal(new int[] {
             750,
@@ -490,7 +490,7 @@ namespace SounderParams
             0,
             0,
             0});
-            this.gainUpDown.Name = FormatInteger(2732);
+            this.gainUpDown.Name = GetLocalizedString(2732);
             this.gainUpDown.Value = new decimal(new int[] {
             220,
             0,
@@ -500,35 +500,35 @@ namespace SounderParams
             // 
             // labelDepth
             // 
-            resources.ApplyResources(this.labelDepth, FormatInteger(80));
-            this.labelDepth.Name = FormatInteger(80);
+            resources.ApplyResources(this.labelDepth, GetLocalizedString(80));
+            this.labelDepth.Name = GetLocalizedString(80);
             // 
             // groupBoxRange
             // 
-            resources.ApplyResources(this.groupBoxRange, FormatInteger(2766));
+            resources.ApplyResources(this.groupBoxRange, GetLocalizedString(2766));
             this.groupBoxRange.BackColor = System.Drawing.SystemColors.ButtonShadow;
             this.groupBoxRange.Controls.Add(this.labelMarkC);
             this.groupBoxRange.Controls.Add(this.buttonRange);
             this.groupBoxRange.Controls.Add(this.numericRangeMin);
             this.groupBoxRange.Controls.Add(this.labelRangeMin);
-            this.groupBoxRange.Name = FormatInteger(2766);
+            this.groupBoxRange.Name = GetLocalizedString(2766);
             this.groupBoxRange.TabStop = false;
             // 
             // labelMarkC
             // 
-            resources.ApplyResources(this.labelMarkC, FormatInteger(2788));
-            this.labelMarkC.Name = FormatInteger(2788);
+            resources.ApplyResources(this.labelMarkC, GetLocalizedString(2788));
+            this.labelMarkC.Name = GetLocalizedString(2788);
             // 
             // buttonRange
             // 
-            resources.ApplyResources(this.buttonRange, FormatInteger(2806));
-            this.buttonRange.Name = FormatInteger(2806);
+            resources.ApplyResources(this.buttonRange, GetLocalizedString(2806));
+            this.buttonRange.Name = GetLocalizedString(2806);
             this.buttonRange.UseVisualStyleBackColor = true;
             this.buttonRange.Click += new System.EventHandler(this.OnOpenSounderDialog);
             // 
             // numericRangeMin
             // 
-            resources.ApplyResources(this.numericRangeMin, FormatInteger(2824));
+            resources.ApplyResources(this.numericRangeMin, GetLocalizedString(2824));
             this.numericRangeMin.DecimalPlaces = 1;
             this.numericRangeMin.Maximum = new decimal(new int[] {
             50,
@@ -540,7 +540,7 @@ namespace SounderParams
             0,
             0,
             0});
-            this.numericRangeMin.Name = FormatInteger(2824);
+            this.numericRangeMin.Name = GetLocalizedString(2824);
             this.numericRangeMin.Value = new decimal(new int[] {
             20,
             0,
@@ -550,27 +550,27 @@ namespace SounderParams
             // 
             // labelRangeMin
             // 
-            resources.ApplyResources(this.labelRangeMin, FormatInteger(300));
-            this.labelRangeMin.Name = FormatInteger(300);
+            resources.ApplyResources(this.labelRangeMin, GetLocalizedString(300));
+            this.labelRangeMin.Name = GetLocalizedString(300);
             // 
             // tabMark
             // 
-            resources.ApplyResources(this.tabMark, FormatInteger(8636));
+            resources.ApplyResources(this.tabMark, GetLocalizedString(8636));
             this.tabMark.Controls.Add(this.panelMark);
-            this.tabMark.Name = FormatInteger(8636);
+            this.tabMark.Name = GetLocalizedString(8636);
             this.tabMark.UseVisualStyleBackColor = true;
             // 
             // panelMark
             // 
-            resources.ApplyResources(this.panelMark, FormatInteger(696));
+            resources.ApplyResources(this.panelMark, GetLocalizedString(696));
             this.panelMark.BackColor = System.Drawing.SystemColors.ButtonShadow;
             this.panelMark.Controls.Add(this.groupBoxShowB);
             this.panelMark.Controls.Add(this.groupBoxShowA);
-            this.panelMark.Name = FormatInteger(696);
+            this.panelMark.Name = GetLocalizedString(696);
             // 
             // groupBoxShowB
             // 
-            resources.ApplyResources(this.groupBoxShowB, FormatInteger(718));
+            resources.ApplyResources(this.groupBoxShowB, GetLocalizedString(718));
             this.groupBoxShowB.BackColor = System.Drawing.SystemColors.ButtonShadow;
             this.groupBoxShowB.Controls.Add(this.checkPulseF);
             this.groupBoxShowB.Controls.Add(this.gridColorLabel);
@@ -584,96 +584,96 @@ namespace SounderParams
             this.groupBoxShowB.Controls.Add(this.checkShowOptionA);
             this.groupBoxShowB.Controls.Add(this.labelShowMode);
             this.groupBoxShowB.Controls.Add(this.checkShowOptionB);
-            this.groupBoxShowB.Name = FormatInteger(718);
+            this.groupBoxShowB.Name = GetLocalizedString(718);
             this.groupBoxShowB.TabStop = false;
             // 
             // checkPulseF
             // 
-            resources.ApplyResources(this.checkPulseF, FormatInteger(1072));
-            this.checkPulseF.Name = FormatInteger(1072);
+            resources.ApplyResources(this.checkPulseF, GetLocalizedString(1072));
+            this.checkPulseF.Name = GetLocalizedString(1072);
             this.checkPulseF.UseVisualStyleBackColor = true;
             this.checkPulseF.CheckedChanged += new System.EventHandler(this.OnShowOptionChecked);
             // 
             // gridColorLabel
             // 
-            resources.ApplyResources(this.gridColorLabel, FormatInteger(1100));
+            resources.ApplyResources(this.gridColorLabel, GetLocalizedString(1100));
             this.gridColorLabel.BackColor = GetRedColor();
-            this.gridColorLabel.Name = FormatInteger(1100);
+            this.gridColorLabel.Name = GetLocalizedString(1100);
             this.gridColorLabel.Click += new System.EventHandler(this.OnGridColorPick);
             // 
             // checkPulseB
             // 
-            resources.ApplyResources(this.checkPulseB, FormatInteger(1118));
-            this.checkPulseB.Name = FormatInteger(1118);
+            resources.ApplyResources(this.checkPulseB, GetLocalizedString(1118));
+            this.checkPulseB.Name = GetLocalizedString(1118);
             this.checkPulseB.UseVisualStyleBackColor = true;
             this.checkPulseB.CheckedChanged += new System.EventHandler(this.OnShowOptionChecked);
             // 
             // bottomColorLabel
             // 
-            resources.ApplyResources(this.bottomColorLabel, FormatInteger(1158));
+            resources.ApplyResources(this.bottomColorLabel, GetLocalizedString(1158));
             this.bottomColorLabel.BackColor = System.Drawing.Color.Black;
-            this.bottomColorLabel.Name = FormatInteger(1158);
+            this.bottomColorLabel.Name = GetLocalizedString(1158);
             this.bottomColorLabel.Click += new System.EventHandler(this.OnBottomColorPick);
             // 
             // checkPulseA
             // 
-            resources.ApplyResources(this.checkPulseA, FormatInteger(1188));
-            this.checkPulseA.Name = FormatInteger(1188);
+            resources.ApplyResources(this.checkPulseA, GetLocalizedString(1188));
+            this.checkPulseA.Name = GetLocalizedString(1188);
             this.checkPulseA.UseVisualStyleBackColor = true;
             this.checkPulseA.CheckedChanged += new System.EventHandler(this.OnShowOptionChecked);
             // 
             // trackColorLabel
             // 
-            resources.ApplyResources(this.trackColorLabel, FormatInteger(1218));
+            resources.ApplyResources(this.trackColorLabel, GetLocalizedString(1218));
             this.trackColorLabel.BackColor = System.Drawing.Color.Gray;
-            this.trackColorLabel.Name = FormatInteger(1218);
+            this.trackColorLabel.Name = GetLocalizedString(1218);
             this.trackColorLabel.Click += new System.EventHandler(this.OnBackColorPick);
             // 
             // checkMarkA
             // 
-            resources.ApplyResources(this.checkMarkA, FormatInteger(1238));
-            this.checkMarkA.Name = FormatInteger(1238);
+            resources.ApplyResources(this.checkMarkA, GetLocalizedString(1238));
+            this.checkMarkA.Name = GetLocalizedString(1238);
             this.checkMarkA.UseVisualStyleBackColor = true;
             this.checkMarkA.CheckedChanged += new System.EventHandler(this.OnShowOptionChecked);
             // 
             // labelMarkDepth
             // 
-            resources.ApplyResources(this.labelMarkDepth, FormatInteger(1268));
+            resources.ApplyResources(this.labelMarkDepth, GetLocalizedString(1268));
             this.labelMarkDepth.BackColor = System.Drawing.Color.Brown;
-            this.labelMarkDepth.Name = FormatInteger(1268);
+            this.labelMarkDepth.Name = GetLocalizedString(1268);
             this.labelMarkDepth.Click += new System.EventHandler(this.OnTextColorPick);
             // 
             // labelShowDepth
             // 
-            resources.ApplyResources(this.labelShowDepth, FormatInteger(1288));
+            resources.ApplyResources(this.labelShowDepth, GetLocalizedString(1288));
             this.labelShowDepth.BackColor = GetRedColor();
-            this.labelShowDepth.Name = FormatInteger(1288);
+            this.labelShowDepth.Name = GetLocalizedString(1288);
             this.labelShowDepth.Click += new System.EventHandler(this.OnShowColorPick);
             // 
             // checkShowOptionA
             // 
-            resources.ApplyResources(this.checkShowOptionA, FormatInteger(1306));
-            this.checkShowOptionA.Name = FormatInteger(1306);
+            resources.ApplyResources(this.checkShowOptionA, GetLocalizedString(1306));
+            this.checkShowOptionA.Name = GetLocalizedString(1306);
             this.checkShowOptionA.UseVisualStyleBackColor = true;
             this.checkShowOptionA.CheckedChanged += new System.EventHandler(this.OnShowOptionChecked);
             // 
             // labelShowMode
             // 
-            resources.ApplyResources(this.labelShowMode, FormatInteger(1342));
+            resources.ApplyResources(this.labelShowMode, GetLocalizedString(1342));
             this.labelShowMode.BackColor = System.Drawing.Color.DarkGreen;
-            this.labelShowMode.Name = FormatInteger(1342);
+            this.labelShowMode.Name = GetLocalizedString(1342);
             this.labelShowMode.Click += new System.EventHandler(this.OnLineColorPick);
             // 
             // checkShowOptionB
             // 
-            resources.ApplyResources(this.checkShowOptionB, FormatInteger(1362));
-            this.checkShowOptionB.Name = FormatInteger(1362);
+            resources.ApplyResources(this.checkShowOptionB, GetLocalizedString(1362));
+            this.checkShowOptionB.Name = GetLocalizedString(1362);
             this.checkShowOptionB.UseVisualStyleBackColor = true;
             this.checkShowOptionB.CheckedChanged += new System.EventHandler(this.OnShowOptionChecked);
             // 
             // groupBoxShowA
             // 
-            resources.ApplyResources(this.groupBoxShowA, FormatInteger(1392));
+            resources.ApplyResources(this.groupBoxShowA, GetLocalizedString(1392));
             this.groupBoxShowA.BackColor = System.Drawing.SystemColors.ButtonShadow;
             this.groupBoxShowA.Controls.Add(this.buttonPulseB);
             this.groupBoxShowA.Controls.Add(this.colorBarBox);
@@ -681,64 +681,64 @@ namespace SounderParams
             this.groupBoxShowA.Controls.Add(this.colorModeCombo);
             this.groupBoxShowA.Controls.Add(this.buttonMarkA);
             this.groupBoxShowA.Controls.Add(this.buttonMarkB);
-            this.groupBoxShowA.Name = FormatInteger(1392);
+            this.groupBoxShowA.Name = GetLocalizedString(1392);
             this.groupBoxShowA.TabStop = false;
             // 
             // buttonPulseB
             // 
-            resources.ApplyResources(this.buttonPulseB, FormatInteger(1430));
-            this.buttonPulseB.Name = FormatInteger(1430);
+            resources.ApplyResources(this.buttonPulseB, GetLocalizedString(1430));
+            this.buttonPulseB.Name = GetLocalizedString(1430);
             this.buttonPulseB.UseVisualStyleBackColor = true;
             this.buttonPulseB.Click += new System.EventHandler(this.OnColorModeChanged);
             // 
             // colorBarBox
             // 
-            resources.ApplyResources(this.colorBarBox, FormatInteger(1452));
-            this.colorBarBox.Name = FormatInteger(1452);
+            resources.ApplyResources(this.colorBarBox, GetLocalizedString(1452));
+            this.colorBarBox.Name = GetLocalizedString(1452);
             this.colorBarBox.TabStop = false;
             this.colorBarBox.Paint += new System.Windows.Forms.PaintEventHandler(this.OnColorBarPaint);
             this.colorBarBox.MouseClick += new System.Windows.Forms.MouseEventHandler(this.OnColorBarMouseDown);
             // 
             // labelMarkF
             // 
-            resources.ApplyResources(this.labelMarkF, FormatInteger(1474));
-            this.labelMarkF.Name = FormatInteger(1474);
+            resources.ApplyResources(this.labelMarkF, GetLocalizedString(1474));
+            this.labelMarkF.Name = GetLocalizedString(1474);
             // 
             // colorModeCombo
             // 
-            resources.ApplyResources(this.colorModeCombo, FormatInteger(1492));
+            resources.ApplyResources(this.colorModeCombo, GetLocalizedString(1492));
             this.colorModeCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.colorModeCombo.FormattingEnabled = true;
             this.colorModeCombo.Items.AddRange(new object[] {
-            resources.GetString(FormatInteger(1524)),
-            resources.GetString(FormatInteger(1568))});
-            this.colorModeCombo.Name = FormatInteger(1492);
+            resources.GetString(GetLocalizedString(1524)),
+            resources.GetString(GetLocalizedString(1568))});
+            this.colorModeCombo.Name = GetLocalizedString(1492);
             this.colorModeCombo.SelectedIndexChanged += new System.EventHandler(this.HandleColorModeChanged);
             // 
             // buttonMarkA
             // 
-            resources.ApplyResources(this.buttonMarkA, FormatInteger(1660));
-            this.buttonMarkA.Name = FormatInteger(1660);
+            resources.ApplyResources(this.buttonMarkA, GetLocalizedString(1660));
+            this.buttonMarkA.Name = GetLocalizedString(1660);
             this.buttonMarkA.UseVisualStyleBackColor = true;
             this.buttonMarkA.Click += new System.EventHandler(this.OnFirstColorChanged);
             // 
             // buttonMarkB
             // 
-            resources.ApplyResources(this.buttonMarkB, FormatInteger(1678));
-            this.buttonMarkB.Name = FormatInteger(1678);
+            resources.ApplyResources(this.buttonMarkB, GetLocalizedString(1678));
+            this.buttonMarkB.Name = GetLocalizedString(1678);
             this.buttonMarkB.UseVisualStyleBackColor = true;
             this.buttonMarkB.Click += new System.EventHandler(this.OnColorResetClicked);
             // 
             // tabPorts
             // 
-            resources.ApplyResources(this.tabPorts, FormatInteger(8656));
+            resources.ApplyResources(this.tabPorts, GetLocalizedString(8656));
             this.tabPorts.BackColor = System.Drawing.SystemColors.ButtonShadow;
             this.tabPorts.Controls.Add(this.groupBoxPorts);
-            this.tabPorts.Name = FormatInteger(8656);
+            this.tabPorts.Name = GetLocalizedString(8656);
             // 
             // groupBoxPorts
             // 
-            resources.ApplyResources(this.groupBoxPorts, FormatInteger(32));
+            resources.ApplyResources(this.groupBoxPorts, GetLocalizedString(32));
             this.groupBoxPorts.BackColor = System.Drawing.SystemColors.ButtonShadow;
             this.groupBoxPorts.Controls.Add(this.checkMarkC);
             this.groupBoxPorts.Controls.Add(this.labelPortB);
@@ -751,101 +751,101 @@ namespace SounderParams
             this.groupBoxPorts.Controls.Add(this.checkVelocityC);
             this.groupBoxPorts.Controls.Add(this.checkVelocityA);
             this.groupBoxPorts.Controls.Add(this.checkVelocityB);
-            this.groupBoxPorts.Name = FormatInteger(32);
+            this.groupBoxPorts.Name = GetLocalizedString(32);
             this.groupBoxPorts.TabStop = false;
             // 
             // checkMarkC
             // 
-            resources.ApplyResources(this.checkMarkC, FormatInteger(340));
-            this.checkMarkC.Name = FormatInteger(340);
+            resources.ApplyResources(this.checkMarkC, GetLocalizedString(340));
+            this.checkMarkC.Name = GetLocalizedString(340);
             this.checkMarkC.UseVisualStyleBackColor = true;
             this.checkMarkC.CheckedChanged += new System.EventHandler(this.OnMarkFontChanged);
             // 
             // labelPortB
             // 
-            resources.ApplyResources(this.labelPortB, FormatInteger(376));
+            resources.ApplyResources(this.labelPortB, GetLocalizedString(376));
             this.labelPortB.BackColor = System.Drawing.Color.Blue;
-            this.labelPortB.Name = FormatInteger(376);
+            this.labelPortB.Name = GetLocalizedString(376);
             this.labelPortB.Click += new System.EventHandler(this.OnMarkSetApplied);
             // 
             // buttonPulseA
             // 
-            resources.ApplyResources(this.buttonPulseA, FormatInteger(404));
-            this.buttonPulseA.Name = FormatInteger(404);
+            resources.ApplyResources(this.buttonPulseA, GetLocalizedString(404));
+            this.buttonPulseA.Name = GetLocalizedString(404);
             this.buttonPulseA.UseVisualStyleBackColor = true;
             this.buttonPulseA.Click += new System.EventHandler(this.OnMarkFontButtonClicked);
             // 
             // labelMarkMode
             // 
-            resources.ApplyResources(this.labelMarkMode, FormatInteger(422));
+            resources.ApplyResources(this.labelMarkMode, GetLocalizedString(422));
             this.labelMarkMode.BackColor = System.Drawing.Color.Blue;
-            this.labelMarkMode.Name = FormatInteger(422);
+            this.labelMarkMode.Name = GetLocalizedString(422);
             this.labelMarkMode.Click += new System.EventHandler(this.OnMarkColorPicked);
             // 
             // checkMarkB
             // 
-            resources.ApplyResources(this.checkMarkB, FormatInteger(440));
-            this.checkMarkB.Name = FormatInteger(440);
+            resources.ApplyResources(this.checkMarkB, GetLocalizedString(440));
+            this.checkMarkB.Name = GetLocalizedString(440);
             this.checkMarkB.UseVisualStyleBackColor = true;
             this.checkMarkB.CheckedChanged += new System.EventHandler(this.OnMarkOptionChanged);
             // 
             // labelPortA
             // 
-            resources.ApplyResources(this.labelPortA, FormatInteger(468));
-            this.labelPortA.Name = FormatInteger(468);
+            resources.ApplyResources(this.labelPortA, GetLocalizedString(468));
+            this.labelPortA.Name = GetLocalizedString(468);
             // 
             // textMarkName
             // 
-            resources.ApplyResources(this.textMarkName, FormatInteger(486));
-            this.textMarkName.Name = FormatInteger(486);
+            resources.ApplyResources(this.textMarkName, GetLocalizedString(486));
+            this.textMarkName.Name = GetLocalizedString(486);
             this.textMarkName.TextChanged += new System.EventHandler(this.OnMarkSizeChanged);
             // 
             // checkMarkD
             // 
-            resources.ApplyResources(this.checkMarkD, FormatInteger(502));
-            this.checkMarkD.Name = FormatInteger(502);
+            resources.ApplyResources(this.checkMarkD, GetLocalizedString(502));
+            this.checkMarkD.Name = GetLocalizedString(502);
             this.checkMarkD.UseVisualStyleBackColor = true;
             this.checkMarkD.CheckedChanged += new System.EventHandler(this.OnMarkOptionChanged);
             // 
             // checkVelocityC
             // 
-            resources.ApplyResources(this.checkVelocityC, FormatInteger(530));
-            this.checkVelocityC.Name = FormatInteger(530);
+            resources.ApplyResources(this.checkVelocityC, GetLocalizedString(530));
+            this.checkVelocityC.Name = GetLocalizedString(530);
             this.checkVelocityC.UseVisualStyleBackColor = true;
             this.checkVelocityC.CheckedChanged += new System.EventHandler(this.OnMarkOptionChanged);
             // 
             // checkVelocityA
             // 
-            resources.ApplyResources(this.checkVelocityA, FormatInteger(566));
-            this.checkVelocityA.Name = FormatInteger(566);
+            resources.ApplyResources(this.checkVelocityA, GetLocalizedString(566));
+            this.checkVelocityA.Name = GetLocalizedString(566);
             this.checkVelocityA.UseVisualStyleBackColor = true;
             this.checkVelocityA.CheckedChanged += new System.EventHandler(this.OnMarkOptionChanged);
             // 
             // checkVelocityB
             // 
-            resources.ApplyResources(this.checkVelocityB, FormatInteger(594));
-            this.checkVelocityB.Name = FormatInteger(594);
+            resources.ApplyResources(this.checkVelocityB, GetLocalizedString(594));
+            this.checkVelocityB.Name = GetLocalizedString(594);
             this.checkVelocityB.UseVisualStyleBackColor = true;
             this.checkVelocityB.CheckedChanged += new System.EventHandler(this.OnMarkOptionChanged);
             // 
             // tabVelocity
             // 
-            resources.ApplyResources(this.tabVelocity, FormatInteger(8676));
+            resources.ApplyResources(this.tabVelocity, GetLocalizedString(8676));
             this.tabVelocity.Controls.Add(this.panelPulse);
-            this.tabVelocity.Name = FormatInteger(8676);
+            this.tabVelocity.Name = GetLocalizedString(8676);
             this.tabVelocity.UseVisualStyleBackColor = true;
             // 
             // panelPulse
             // 
-            resources.ApplyResources(this.panelPulse, FormatInteger(3654));
+            resources.ApplyResources(this.panelPulse, GetLocalizedString(3654));
             this.panelPulse.BackColor = System.Drawing.SystemColors.ButtonShadow;
             this.panelPulse.Controls.Add(this.groupBoxVelocity);
             this.panelPulse.Controls.Add(this.panelPorts);
-            this.panelPulse.Name = FormatInteger(3654);
+            this.panelPulse.Name = GetLocalizedString(3654);
             // 
             // groupBoxVelocity
             // 
-            resources.ApplyResources(this.groupBoxVelocity, FormatInteger(3972));
+            resources.ApplyResources(this.groupBoxVelocity, GetLocalizedString(3972));
             this.groupBoxVelocity.BackColor = System.Drawing.SystemColors.ButtonShadow;
             this.groupBoxVelocity.Controls.Add(this.comboPortsType);
             this.groupBoxVelocity.Controls.Add(this.comboSounderVName);
@@ -853,93 +853,93 @@ namespace SounderParams
             this.groupBoxVelocity.Controls.Add(this.labelPortsType);
             this.groupBoxVelocity.Controls.Add(this.comboPortsName);
             this.groupBoxVelocity.Controls.Add(this.labelVelocityUnit);
-            this.groupBoxVelocity.Name = FormatInteger(3972);
+            this.groupBoxVelocity.Name = GetLocalizedString(3972);
             this.groupBoxVelocity.TabStop = false;
             // 
             // comboPortsType
             // 
-            resources.ApplyResources(this.comboPortsType, FormatInteger(4648));
+            resources.ApplyResources(this.comboPortsType, GetLocalizedString(4648));
             this.comboPortsType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboPortsType.FormattingEnabled = true;
             this.comboPortsType.Items.AddRange(new object[] {
-            resources.GetString(FormatInteger(3998)),
-            resources.GetString(FormatInteger(4042)),
-            resources.GetString(FormatInteger(4088)),
-            resources.GetString(FormatInteger(4134)),
-            resources.GetString(FormatInteger(4180)),
-            resources.GetString(FormatInteger(4226)),
-            resources.GetString(FormatInteger(4272)),
-            resources.GetString(FormatInteger(4318)),
-            resources.GetString(FormatInteger(4364)),
-            resources.GetString(FormatInteger(4410)),
-            resources.GetString(FormatInteger(4456)),
-            resources.GetString(FormatInteger(4504)),
-            resources.GetString(FormatInteger(4552)),
-            resources.GetString(FormatInteger(4600))});
-            this.comboPortsType.Name = FormatInteger(4648);
+            resources.GetString(GetLocalizedString(3998)),
+            resources.GetString(GetLocalizedString(4042)),
+            resources.GetString(GetLocalizedString(4088)),
+            resources.GetString(GetLocalizedString(4134)),
+            resources.GetString(GetLocalizedString(4180)),
+            resources.GetString(GetLocalizedString(4226)),
+            resources.GetString(GetLocalizedString(4272)),
+            resources.GetString(GetLocalizedString(4318)),
+            resources.GetString(GetLocalizedString(4364)),
+            resources.GetString(GetLocalizedString(4410)),
+            resources.GetString(GetLocalizedString(4456)),
+            resources.GetString(GetLocalizedString(4504)),
+            resources.GetString(GetLocalizedString(4552)),
+            resources.GetString(GetLocalizedString(4600))});
+            this.comboPortsType.Name = GetLocalizedString(4648);
             this.comboPortsType.SelectedIndexChanged += new System.EventHandler(this.OnPortValueChanged);
             // 
             // comboSounderVName
             // 
-            resources.ApplyResources(this.comboSounderVName, FormatInteger(4894));
+            resources.ApplyResources(this.comboSounderVName, GetLocalizedString(4894));
             this.comboSounderVName.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboSounderVName.FormattingEnabled = true;
             this.comboSounderVName.Items.AddRange(new object[] {
-            resources.GetString(FormatInteger(4680)),
-            resources.GetString(FormatInteger(4714)),
-            resources.GetString(FormatInteger(4750)),
-            resources.GetString(FormatInteger(4786)),
-            resources.GetString(FormatInteger(4822)),
-            resources.GetString(FormatInteger(4858))});
-            this.comboSounderVName.Name = FormatInteger(4894);
+            resources.GetString(GetLocalizedString(4680)),
+            resources.GetString(GetLocalizedString(4714)),
+            resources.GetString(GetLocalizedString(4750)),
+            resources.GetString(GetLocalizedString(4786)),
+            resources.GetString(GetLocalizedString(4822)),
+            resources.GetString(GetLocalizedString(4858))});
+            this.comboSounderVName.Name = GetLocalizedString(4894);
             this.comboSounderVName.SelectedIndexChanged += new System.EventHandler(this.OnPortTypeChanged);
             // 
             // labelPortsName
             // 
-            resources.ApplyResources(this.labelPortsName, FormatInteger(3148));
-            this.labelPortsName.Name = FormatInteger(3148);
+            resources.ApplyResources(this.labelPortsName, GetLocalizedString(3148));
+            this.labelPortsName.Name = GetLocalizedString(3148);
             // 
             // labelPortsType
             // 
-            resources.ApplyResources(this.labelPortsType, FormatInteger(3332));
-            this.labelPortsType.Name = FormatInteger(3332);
+            resources.ApplyResources(this.labelPortsType, GetLocalizedString(3332));
+            this.labelPortsType.Name = GetLocalizedString(3332);
             // 
             // comboPortsName
             // 
-            resources.ApplyResources(this.comboPortsName, FormatInteger(5350));
+            resources.ApplyResources(this.comboPortsName, GetLocalizedString(5350));
             this.comboPortsName.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboPortsName.FormattingEnabled = true;
             this.comboPortsName.Items.AddRange(new object[] {
-            resources.GetString(FormatInteger(4916)),
-            resources.GetString(FormatInteger(4950)),
-            resources.GetString(FormatInteger(4986)),
-            resources.GetString(FormatInteger(5022)),
-            resources.GetString(FormatInteger(5058)),
-            resources.GetString(FormatInteger(5094)),
-            resources.GetString(FormatInteger(5130)),
-            resources.GetString(FormatInteger(5166)),
-            resources.GetString(FormatInteger(5202)),
-            resources.GetString(FormatInteger(5238)),
-            resources.GetString(FormatInteger(5274)),
-            resources.GetString(FormatInteger(5312))});
-            this.comboPortsName.Name = FormatInteger(5350);
+            resources.GetString(GetLocalizedString(4916)),
+            resources.GetString(GetLocalizedString(4950)),
+            resources.GetString(GetLocalizedString(4986)),
+            resources.GetString(GetLocalizedString(5022)),
+            resources.GetString(GetLocalizedString(5058)),
+            resources.GetString(GetLocalizedString(5094)),
+            resources.GetString(GetLocalizedString(5130)),
+            resources.GetString(GetLocalizedString(5166)),
+            resources.GetString(GetLocalizedString(5202)),
+            resources.GetString(GetLocalizedString(5238)),
+            resources.GetString(GetLocalizedString(5274)),
+            resources.GetString(GetLocalizedString(5312))});
+            this.comboPortsName.Name = GetLocalizedString(5350);
             this.comboPortsName.SelectedIndexChanged += new System.EventHandler(this.OnPortSettingChanged);
             // 
             // labelVelocityUnit
             // 
-            resources.ApplyResources(this.labelVelocityUnit, FormatInteger(3350));
-            this.labelVelocityUnit.Name = FormatInteger(3350);
+            resources.ApplyResources(this.labelVelocityUnit, GetLocalizedString(3350));
+            this.labelVelocityUnit.Name = GetLocalizedString(3350);
             // 
             // panelPorts
             // 
-            resources.ApplyResources(this.panelPorts, FormatInteger(620));
+            resources.ApplyResources(this.panelPorts, GetLocalizedString(620));
             this.panelPorts.Controls.Add(this.groupBoxPortSelect);
             this.panelPorts.Controls.Add(this.groupBoxPulse);
-            this.panelPorts.Name = FormatInteger(620);
+            this.panelPorts.Name = GetLocalizedString(620);
             // 
             // groupBoxPortSelect
             // 
-            resources.ApplyResources(this.groupBoxPortSelect, FormatInteger(3676));
+            resources.ApplyResources(this.groupBoxPortSelect, GetLocalizedString(3676));
             this.groupBoxPortSelect.BackColor = System.Drawing.SystemColors.ButtonShadow;
             this.groupBoxPortSelect.Controls.Add(this.comboUnitMode);
             this.groupBoxPortSelect.Controls.Add(this.labelUnitE);
@@ -956,38 +956,38 @@ namespace SounderParams
             this.groupBoxPortSelect.Controls.Add(this.numericSpeedB);
             this.groupBoxPortSelect.Controls.Add(this.labelSpeedB);
             this.groupBoxPortSelect.Controls.Add(this.labelSpeedA);
-            this.groupBoxPortSelect.Name = FormatInteger(3676);
+            this.groupBoxPortSelect.Name = GetLocalizedString(3676);
             this.groupBoxPortSelect.TabStop = false;
             // 
             // comboUnitMode
             // 
-            resources.ApplyResources(this.comboUnitMode, FormatInteger(3798));
+            resources.ApplyResources(this.comboUnitMode, GetLocalizedString(3798));
             this.comboUnitMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboUnitMode.FormattingEnabled = true;
             this.comboUnitMode.Items.AddRange(new object[] {
-            resources.GetString(FormatInteger(3712)),
-            resources.GetString(FormatInteger(3754))});
-            this.comboUnitMode.Name = FormatInteger(3798);
+            resources.GetString(GetLocalizedString(3712)),
+            resources.GetString(GetLocalizedString(3754))});
+            this.comboUnitMode.Name = GetLocalizedString(3798);
             this.comboUnitMode.SelectedIndexChanged += new System.EventHandler(this.OnFlagOptionsChanged);
             // 
             // labelUnitE
             // 
-            resources.ApplyResources(this.labelUnitE, FormatInteger(3828));
-            this.labelUnitE.Name = FormatInteger(3828);
+            resources.ApplyResources(this.labelUnitE, GetLocalizedString(3828));
+            this.labelUnitE.Name = GetLocalizedString(3828);
             // 
             // labelUnitC
             // 
-            resources.ApplyResources(this.labelUnitC, FormatInteger(8696));
-            this.labelUnitC.Name = FormatInteger(8696);
+            resources.ApplyResources(this.labelUnitC, GetLocalizedString(8696));
+            this.labelUnitC.Name = GetLocalizedString(8696);
             // 
             // labelUnitD
             // 
-            resources.ApplyResources(this.labelUnitD, FormatInteger(8714));
-            this.labelUnitD.Name = FormatInteger(8714);
+            resources.ApplyResources(this.labelUnitD, GetLocalizedString(8714));
+            this.labelUnitD.Name = GetLocalizedString(8714);
             // 
             // numericUnitB
             // 
-            resources.ApplyResources(this.numericUnitB, FormatInteger(8732));
+            resources.ApplyResources(this.numericUnitB, GetLocalizedString(8732));
             this.numericUnitB.DecimalPlaces = 2;
             this.numericUnitB.Increment = new decimal(new int[] {
             1,
@@ -1004,7 +1004,7 @@ namespace SounderParams
             0,
             0,
             0});
-            this.numericUnitB.Name = FormatInteger(8732);
+            this.numericUnitB.Name = GetLocalizedString(8732);
             this.numericUnitB.Value = new decimal(new int[] {
             52,
             0,
@@ -1013,7 +1013,7 @@ namespace SounderParams
             // 
             // numericUnitA
             // 
-            resources.ApplyResources(this.numericUnitA, FormatInteger(8776));
+            resources.ApplyResources(this.numericUnitA, GetLocalizedString(8776));
             this.numericUnitA.DecimalPlaces = 2;
             this.numericUnitA.Increment = new decimal(new int[] {
             1,
@@ -1025,7 +1025,7 @@ namespace SounderParams
             0,
             0,
             0});
-            this.numericUnitA.Name = FormatInteger(8776);
+            this.numericUnitA.Name = GetLocalizedString(8776);
             this.numericUnitA.Value = new decimal(new int[] {
             5,
             0,
@@ -1034,34 +1034,34 @@ namespace SounderParams
             // 
             // labelUnitA
             // 
-            resources.ApplyResources(this.labelUnitA, FormatInteger(8814));
-            this.labelUnitA.Name = FormatInteger(8814);
+            resources.ApplyResources(this.labelUnitA, GetLocalizedString(8814));
+            this.labelUnitA.Name = GetLocalizedString(8814);
             // 
             // labelUnitB
             // 
-            resources.ApplyResources(this.labelUnitB, FormatInteger(8832));
-            this.labelUnitB.Name = FormatInteger(8832);
+            resources.ApplyResources(this.labelUnitB, GetLocalizedString(8832));
+            this.labelUnitB.Name = GetLocalizedString(8832);
             // 
             // buttonVelocityA
             // 
-            resources.ApplyResources(this.buttonVelocityA, FormatInteger(3568));
-            this.buttonVelocityA.Name = FormatInteger(3568);
+            resources.ApplyResources(this.buttonVelocityA, GetLocalizedString(3568));
+            this.buttonVelocityA.Name = GetLocalizedString(3568);
             this.buttonVelocityA.UseVisualStyleBackColor = true;
             this.buttonVelocityA.Click += new System.EventHandler(this.OnSounderValuesApplied);
             // 
             // labelVelocityA
             // 
-            resources.ApplyResources(this.labelVelocityA, FormatInteger(3846));
-            this.labelVelocityA.Name = FormatInteger(3846);
+            resources.ApplyResources(this.labelVelocityA, GetLocalizedString(3846));
+            this.labelVelocityA.Name = GetLocalizedString(3846);
             // 
             // labelVelocityB
             // 
-            resources.ApplyResources(this.labelVelocityB, FormatInteger(3864));
-            this.labelVelocityB.Name = FormatInteger(3864);
+            resources.ApplyResources(this.labelVelocityB, GetLocalizedString(3864));
+            this.labelVelocityB.Name = GetLocalizedString(3864);
             // 
             // numericSpeedA
             // 
-            resources.ApplyResources(this.numericSpeedA, FormatInteger(3882));
+            resources.ApplyResources(this.numericSpeedA, GetLocalizedString(3882));
             this.numericSpeedA.DecimalPlaces = 2;
             this.numericSpeedA.Increment = new decimal(new int[] {
             1,
@@ -1073,7 +1073,7 @@ namespace SounderParams
             0,
             0,
             0});
-            this.numericSpeedA.Name = FormatInteger(3882);
+            this.numericSpeedA.Name = GetLocalizedString(3882);
             this.numericSpeedA.Value = new decimal(new int[] {
             1,
             0,
@@ -1082,7 +1082,7 @@ namespace SounderParams
             // 
             // numericSpeedB
             // 
-            resources.ApplyResources(this.numericSpeedB, FormatInteger(3916));
+            resources.ApplyResources(this.numericSpeedB, GetLocalizedString(3916));
             this.numericSpeedB.DecimalPlaces = 1;
             this.numericSpeedB.Increment = new decimal(new int[] {
             1,
@@ -1099,7 +1099,7 @@ namespace SounderParams
             0,
             0,
             -2147483648});
-            this.numericSpeedB.Name = FormatInteger(3916);
+            this.numericSpeedB.Name = GetLocalizedString(3916);
             this.numericSpeedB.Value = new decimal(new int[] {
             20,
             0,
@@ -1108,17 +1108,17 @@ namespace SounderParams
             // 
             // labelSpeedB
             // 
-            resources.ApplyResources(this.labelSpeedB, FormatInteger(3936));
-            this.labelSpeedB.Name = FormatInteger(3936);
+            resources.ApplyResources(this.labelSpeedB, GetLocalizedString(3936));
+            this.labelSpeedB.Name = GetLocalizedString(3936);
             // 
             // labelSpeedA
             // 
-            resources.ApplyResources(this.labelSpeedA, FormatInteger(3954));
-            this.labelSpeedA.Name = FormatInteger(3954);
+            resources.ApplyResources(this.labelSpeedA, GetLocalizedString(3954));
+            this.labelSpeedA.Name = GetLocalizedString(3954);
             // 
             // groupBoxPulse
             // 
-            resources.ApplyResources(this.groupBoxPulse, FormatInteger(5372));
+            resources.ApplyResources(this.groupBoxPulse, GetLocalizedString(5372));
             this.groupBoxPulse.BackColor = System.Drawing.SystemColors.ButtonShadow;
             this.groupBoxPulse.Controls.Add(this.labelPortC);
             this.groupBoxPulse.Controls.Add(this.buttonVelocityB);
@@ -1126,29 +1126,29 @@ namespace SounderParams
             this.groupBoxPulse.Controls.Add(this.numericVelocityMax);
             this.groupBoxPulse.Controls.Add(this.comboVelocityFrom);
             this.groupBoxPulse.Controls.Add(this.labelVelocityMax);
-            this.groupBoxPulse.Name = FormatInteger(5372);
+            this.groupBoxPulse.Name = GetLocalizedString(5372);
             this.groupBoxPulse.TabStop = false;
             // 
             // labelPortC
             // 
-            resources.ApplyResources(this.labelPortC, FormatInteger(5478));
-            this.labelPortC.Name = FormatInteger(5478);
+            resources.ApplyResources(this.labelPortC, GetLocalizedString(5478));
+            this.labelPortC.Name = GetLocalizedString(5478);
             // 
             // buttonVelocityB
             // 
-            resources.ApplyResources(this.buttonVelocityB, FormatInteger(5488));
-            this.buttonVelocityB.Name = FormatInteger(5488);
+            resources.ApplyResources(this.buttonVelocityB, GetLocalizedString(5488));
+            this.buttonVelocityB.Name = GetLocalizedString(5488);
             this.buttonVelocityB.UseVisualStyleBackColor = true;
             this.buttonVelocityB.Click += new System.EventHandler(this.OnDefaultSounderSetClicked);
             // 
             // labelVelocityC
             // 
-            resources.ApplyResources(this.labelVelocityC, FormatInteger(5512));
-            this.labelVelocityC.Name = FormatInteger(5512);
+            resources.ApplyResources(this.labelVelocityC, GetLocalizedString(5512));
+            this.labelVelocityC.Name = GetLocalizedString(5512);
             // 
             // numericVelocityMax
             // 
-            resources.ApplyResources(this.numericVelocityMax, FormatInteger(5530));
+            resources.ApplyResources(this.numericVelocityMax, GetLocalizedString(5530));
             this.numericVelocityMax.DecimalPlaces = 1;
             this.numericVelocityMax.Increment = new decimal(new int[] {
             1,
@@ -1165,7 +1165,7 @@ namespace SounderParams
             0,
             0,
             0});
-            this.numericVelocityMax.Name = FormatInteger(5530);
+            this.numericVelocityMax.Name = GetLocalizedString(5530);
             this.numericVelocityMax.Value = new decimal(new int[] {
             1480,
             0,
@@ -1175,37 +1175,37 @@ namespace SounderParams
             // 
             // comboVelocityFrom
             // 
-            resources.ApplyResources(this.comboVelocityFrom, FormatInteger(5660));
+            resources.ApplyResources(this.comboVelocityFrom, GetLocalizedString(5660));
             this.comboVelocityFrom.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboVelocityFrom.FormattingEnabled = true;
             this.comboVelocityFrom.Items.AddRange(new object[] {
-            resources.GetString(FormatInteger(5550)),
-            resources.GetString(FormatInteger(5604))});
-            this.comboVelocityFrom.Name = FormatInteger(5660);
+            resources.GetString(GetLocalizedString(5550)),
+            resources.GetString(GetLocalizedString(5604))});
+            this.comboVelocityFrom.Name = GetLocalizedString(5660);
             this.comboVelocityFrom.SelectedIndexChanged += new System.EventHandler(this.OnVelocitySourceChanged);
             // 
             // labelVelocityMax
             // 
-            resources.ApplyResources(this.labelVelocityMax, FormatInteger(3368));
-            this.labelVelocityMax.Name = FormatInteger(3368);
+            resources.ApplyResources(this.labelVelocityMax, GetLocalizedString(3368));
+            this.labelVelocityMax.Name = GetLocalizedString(3368);
             // 
             // tabShow
             // 
-            resources.ApplyResources(this.tabShow, FormatInteger(8850));
+            resources.ApplyResources(this.tabShow, GetLocalizedString(8850));
             this.tabShow.Controls.Add(this.panelShow);
-            this.tabShow.Name = FormatInteger(8850);
+            this.tabShow.Name = GetLocalizedString(8850);
             this.tabShow.UseVisualStyleBackColor = true;
             // 
             // panelShow
             // 
-            resources.ApplyResources(this.panelShow, FormatInteger(8870));
+            resources.ApplyResources(this.panelShow, GetLocalizedString(8870));
             this.panelShow.BackColor = System.Drawing.SystemColors.ButtonShadow;
             this.panelShow.Controls.Add(this.groupBoxUnit);
-            this.panelShow.Name = FormatInteger(8870);
+            this.panelShow.Name = GetLocalizedString(8870);
             // 
             // groupBoxUnit
             // 
-            resources.ApplyResources(this.groupBoxUnit, FormatInteger(3096));
+            resources.ApplyResources(this.groupBoxUnit, GetLocalizedString(3096));
             this.groupBoxUnit.BackColor = System.Drawing.SystemColors.ButtonShadow;
             this.groupBoxUnit.Controls.Add(this.depthUpDown);
             this.groupBoxUnit.Controls.Add(this.labelPulseWidth);
@@ -1220,12 +1220,12 @@ namespace SounderParams
             this.groupBoxUnit.Controls.Add(this.labelRangeUnit);
             this.groupBoxUnit.Controls.Add(this.numericMaxRange);
             this.groupBoxUnit.Controls.Add(this.lowerLimitUpDown);
-            this.groupBoxUnit.Name = FormatInteger(3096);
+            this.groupBoxUnit.Name = GetLocalizedString(3096);
             this.groupBoxUnit.TabStop = false;
             // 
             // depthUpDown
             // 
-            resources.ApplyResources(this.depthUpDown, FormatInteger(1868));
+            resources.ApplyResources(this.depthUpDown, GetLocalizedString(1868));
             this.depthUpDown.DecimalPlaces = 2;
             this.depthUpDown.Increment = new decimal(new int[] {
             1,
@@ -1237,7 +1237,7 @@ namespace SounderParams
             0,
             0,
             0});
-            this.depthUpDown.Name = FormatInteger(1868);
+            this.depthUpDown.Name = GetLocalizedString(1868);
             this.depthUpDown.Value = new decimal(new int[] {
             1,
             0,
@@ -1247,39 +1247,39 @@ namespace SounderParams
             // 
             // labelPulseWidth
             // 
-            resources.ApplyResources(this.labelPulseWidth, FormatInteger(1892));
-            this.labelPulseWidth.Name = FormatInteger(1892);
+            resources.ApplyResources(this.labelPulseWidth, GetLocalizedString(1892));
+            this.labelPulseWidth.Name = GetLocalizedString(1892);
             // 
             // comboUnit
             // 
-            resources.ApplyResources(this.comboUnit, FormatInteger(1984));
+            resources.ApplyResources(this.comboUnit, GetLocalizedString(1984));
             this.comboUnit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboUnit.FormattingEnabled = true;
             this.comboUnit.Items.AddRange(new object[] {
-            resources.GetString(FormatInteger(1910)),
-            resources.GetString(FormatInteger(1946))});
-            this.comboUnit.Name = FormatInteger(1984);
+            resources.GetString(GetLocalizedString(1910)),
+            resources.GetString(GetLocalizedString(1946))});
+            this.comboUnit.Name = GetLocalizedString(1984);
             this.comboUnit.SelectedIndexChanged += new System.EventHandler(this.OnUnitSelectionChanged);
             // 
             // labelPulseF
             // 
-            resources.ApplyResources(this.labelPulseF, FormatInteger(8894));
-            this.labelPulseF.Name = FormatInteger(8894);
+            resources.ApplyResources(this.labelPulseF, GetLocalizedString(8894));
+            this.labelPulseF.Name = GetLocalizedString(8894);
             // 
             // labelSounderFlag
             // 
-            resources.ApplyResources(this.labelSounderFlag, FormatInteger(2008));
-            this.labelSounderFlag.Name = FormatInteger(2008);
+            resources.ApplyResources(this.labelSounderFlag, GetLocalizedString(2008));
+            this.labelSounderFlag.Name = GetLocalizedString(2008);
             // 
             // maxDepthUpDown
             // 
-            resources.ApplyResources(this.maxDepthUpDown, FormatInteger(8912));
+            resources.ApplyResources(this.maxDepthUpDown, GetLocalizedString(8912));
             this.maxDepthUpDown.Maximum = new decimal(new int[] {
             1000,
             0,
             0,
             0});
-            this.maxDepthUpDown.Name = FormatInteger(8912);
+            this.maxDepthUpDown.Name = GetLocalizedString(8912);
             this.maxDepthUpDown.Value = new decimal(new int[] {
             20,
             0,
@@ -1288,39 +1288,39 @@ namespace SounderParams
             // 
             // checkSounderFlag
             // 
-            resources.ApplyResources(this.checkSounderFlag, FormatInteger(8948));
-            this.checkSounderFlag.Name = FormatInteger(8948);
+            resources.ApplyResources(this.checkSounderFlag, GetLocalizedString(8948));
+            this.checkSounderFlag.Name = GetLocalizedString(8948);
             this.checkSounderFlag.UseVisualStyleBackColor = true;
             this.checkSounderFlag.CheckedChanged += new System.EventHandler(this.OnEnableCheckChanged);
             // 
             // minDepthUpDown
             // 
-            resources.ApplyResources(this.minDepthUpDown, FormatInteger(8976));
+            resources.ApplyResources(this.minDepthUpDown, GetLocalizedString(8976));
             this.minDepthUpDown.Maximum = new decimal(new int[] {
             960,
             0,
             0,
             0});
-            this.minDepthUpDown.Name = FormatInteger(8976);
+            this.minDepthUpDown.Name = GetLocalizedString(8976);
             // 
             // labelDepthMin
             // 
-            resources.ApplyResources(this.labelDepthMin, FormatInteger(9012));
-            this.labelDepthMin.Name = FormatInteger(9012);
+            resources.ApplyResources(this.labelDepthMin, GetLocalizedString(9012));
+            this.labelDepthMin.Name = GetLocalizedString(9012);
             // 
             // labelDepthMax
             // 
-            resources.ApplyResources(this.labelDepthMax, FormatInteger(1812));
-            this.labelDepthMax.Name = FormatInteger(1812);
+            resources.ApplyResources(this.labelDepthMax, GetLocalizedString(1812));
+            this.labelDepthMax.Name = GetLocalizedString(1812);
             // 
             // labelRangeUnit
             // 
-            resources.ApplyResources(this.labelRangeUnit, FormatInteger(9030));
-            this.labelRangeUnit.Name = FormatInteger(9030);
+            resources.ApplyResources(this.labelRangeUnit, GetLocalizedString(9030));
+            this.labelRangeUnit.Name = GetLocalizedString(9030);
             // 
             // numericMaxRange
             // 
-            resources.ApplyResources(this.numericMaxRange, FormatInteger(9048));
+            resources.ApplyResources(this.numericMaxRange, GetLocalizedString(9048));
             this.numericMaxRange.DecimalPlaces = 2;
             this.numericMaxRange.Increment = new decimal(new int[] {
             1,
@@ -1332,7 +1332,7 @@ namespace SounderParams
             0,
             0,
             0});
-            this.numericMaxRange.Name = FormatInteger(9048);
+            this.numericMaxRange.Name = GetLocalizedString(9048);
             this.numericMaxRange.Value = new decimal(new int[] {
             100,
             0,
@@ -1341,7 +1341,7 @@ namespace SounderParams
             // 
             // lowerLimitUpDown
             // 
-            resources.ApplyResources(this.lowerLimitUpDown, FormatInteger(1830));
+            resources.ApplyResources(this.lowerLimitUpDown, GetLocalizedString(1830));
             this.lowerLimitUpDown.DecimalPlaces = 2;
             this.lowerLimitUpDown.Increment = new decimal(new int[] {
             1,
@@ -1353,7 +1353,7 @@ namespace SounderParams
             0,
             0,
             0});
-            this.lowerLimitUpDown.Name = FormatInteger(1830);
+            this.lowerLimitUpDown.Name = GetLocalizedString(1830);
             this.lowerLimitUpDown.Value = new decimal(new int[] {
             3,
             0,
@@ -1362,19 +1362,19 @@ namespace SounderParams
             // 
             // panelMain
             // 
-            resources.ApplyResources(this.panelMain, FormatInteger(8002));
+            resources.ApplyResources(this.panelMain, GetLocalizedString(8002));
             this.panelMain.Controls.Add(pictureBox);
             this.panelMain.Controls.Add(this.tabControl);
-            this.panelMain.Name = FormatInteger(8002);
+            this.panelMain.Name = GetLocalizedString(8002);
             // 
             // FormSounderSet
             // 
-            resources.ApplyResources(this, FormatInteger(636));
+            resources.ApplyResources(this, GetLocalizedString(636));
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.SystemColors.ButtonShadow;
             this.Controls.Add(this.panelMain);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-            this.Name = FormatInteger(9086);
+            this.Name = GetLocalizedString(9086);
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.OnFormClosed);
