@@ -42,126 +42,126 @@ namespace SounderMain
             return Environment.TickCount;
         }
 
-        internal static uint GetSounderChannelModel(object object_0)
+        internal static uint GetSounderChannelModel(object controlStruct)
         {
-            return ((DFControlStruct)object_0).SounderChannelModle;
+            return ((DFControlStruct)controlStruct).SounderChannelModle;
         }
 
-        internal static int GetWaveRecordNumber(object object_0)
+        internal static int GetWaveRecordNumber(object wave)
         {
-            return ((WaveData)object_0).RecordNumber;
+            return ((WaveData)wave).RecordNumber;
         }
 
-        internal static int GetWaveDepthOutput(object object_0)
+        internal static int GetWaveDepthOutput(object wave)
         {
-            return ((WaveData)object_0).DepthOutput;
+            return ((WaveData)wave).DepthOutput;
         }
 
-        internal static bool IsWaveDepthValid(object object_0)
+        internal static bool IsWaveDepthValid(object wave)
         {
-            return ((WaveData)object_0).DepthValid;
+            return ((WaveData)wave).DepthValid;
         }
 
         /// <summary>
         /// Math.Abs throws OverflowException for Int32.MinValue, because +2147483648 does not fit
         /// in an int.
         /// </summary>
-        internal static int AbsoluteValue(int int_0)
+        internal static int AbsoluteValue(int value)
         {
-            return Math.Abs(int_0);
+            return Math.Abs(value);
         }
 
         /// <summary>
         /// BitConverter emits bytes in the machine's byte order, little-endian on x86, so 1 becomes
         /// 01 00 00 00.
         /// </summary>
-        internal static object IntToBytes(int int_0)
+        internal static object IntToBytes(int value)
         {
-            return BitConverter.GetBytes(int_0);
+            return BitConverter.GetBytes(value);
         }
 
-        internal static double GetSounderVelocity(object object_0)
+        internal static double GetSounderVelocity(object param)
         {
-            return ((SounderParam)object_0).SounderVelocity;
+            return ((SounderParam)param).SounderVelocity;
         }
 
         /// <summary>
         /// Double.Parse uses the current culture, so "1.5" fails or changes value where the comma
         /// is the decimal separator; it throws on null, empty or malformed text.
         /// </summary>
-        internal static double ParseDouble(object object_0)
+        internal static double ParseDouble(object text)
         {
-            return Double.Parse((string)object_0);
+            return Double.Parse((string)text);
         }
 
         /// <summary>
         /// Produces 8 bytes in IEEE 754 layout, in the same machine byte order as IntToBytes.
         /// </summary>
-        internal static object DoubleToBytes(double double_0)
+        internal static object DoubleToBytes(double value)
         {
-            return BitConverter.GetBytes(double_0);
+            return BitConverter.GetBytes(value);
         }
 
-        internal static object ListToByteArray(object object_0)
+        internal static object ListToByteArray(object bytes)
         {
-            return ((List<byte>)object_0).ToArray();
+            return ((List<byte>)bytes).ToArray();
         }
 
-        internal static bool IsHD680Model(object object_0)
+        internal static bool IsHD680Model(object controlStruct)
         {
-            return ((DFControlStruct)object_0).IsHD680;
+            return ((DFControlStruct)controlStruct).IsHD680;
         }
 
         /// <summary>
         /// Runs the handler synchronously on the calling thread; a null delegate throws
         /// NullReferenceException.
         /// </summary>
-        internal static void RaiseDepthReceived(object object_0, object object_1, object object_2)
+        internal static void RaiseDepthReceived(object handler, object info, object data)
         {
-            ((DepthRecievedHandler)object_0).Invoke((SounderInfo)object_1, (byte[])object_2);
+            ((DepthRecievedHandler)handler).Invoke((SounderInfo)info, (byte[])data);
         }
 
-        internal static SounderModle GetSounderModel(object object_0)
+        internal static SounderModle GetSounderModel(object param)
         {
-            return ((DFSounderParam)object_0).SounderM;
+            return ((DFSounderParam)param).SounderM;
         }
 
-        internal static bool IsOutputEnabled(object object_0)
+        internal static bool IsOutputEnabled(object outputParam)
         {
-            return ((OutputParam)object_0).EnableOutput;
+            return ((OutputParam)outputParam).EnableOutput;
         }
 
-        internal static bool IsPortOpen(object object_0)
+        internal static bool IsPortOpen(object port)
         {
-            return ((SerialPortEx)object_0).IsOpen;
+            return ((SerialPortEx)port).IsOpen;
         }
 
-        internal static object GetPortName(object object_0)
+        internal static object GetPortName(object outputParam)
         {
-            return ((OutputParam)object_0).PortName;
+            return ((OutputParam)outputParam).PortName;
         }
 
-        internal static int GetBaudRate(object object_0)
+        internal static int GetBaudRate(object outputParam)
         {
-            return ((OutputParam)object_0).BaundRate;
+            return ((OutputParam)outputParam).BaundRate;
         }
 
         /// <summary>
         /// Returns whether the open succeeded rather than throwing, so the result must be checked
         /// before attaching handlers or writing.
         /// </summary>
-        internal static bool OpenPort(object object_0, object object_1, int int_0)
+        internal static bool OpenPort(object port, object portName, int baudRate)
         {
-            return ((SerialPortEx)object_0).Open((string)object_1, int_0);
+            return ((SerialPortEx)port).Open((string)portName, baudRate);
         }
 
         /// <summary>
         /// Attach only after a successful open and detach with RemoveMarkDataHandler before
         /// closing, otherwise a closed port keeps the handler alive.
         /// </summary>
-        internal static void AddMarkDataHandler(object object_0, object object_1)
+        internal static void AddMarkDataHandler(object port, object handler)
         {
-            ((SerialPortEx)object_0).MarkData += (SerialPortEx.MarkDataEventHandler)object_1;
+            ((SerialPortEx)port).MarkData += (SerialPortEx.MarkDataEventHandler)handler;
         }
 
         internal static object GetArtResource()
@@ -174,85 +174,85 @@ namespace SounderMain
             return Resources.LocalizedString26();
         }
 
-        internal static DialogResult ShowMessageBox(object object_0, object object_1, MessageBoxButtons messageBoxButtons_0, MessageBoxIcon messageBoxIcon_0, MessageBoxDefaultButton messageBoxDefaultButton_0, MessageBoxOptions messageBoxOptions_0)
+        internal static DialogResult ShowMessageBox(object text, object caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton, MessageBoxOptions options)
         {
-            return MessageBox.Show((string)object_0, (string)object_1, messageBoxButtons_0, messageBoxIcon_0, messageBoxDefaultButton_0, messageBoxOptions_0);
+            return MessageBox.Show((string)text, (string)caption, buttons, icon, defaultButton, options);
         }
 
-        internal static void SetOutputEnabled(object object_0, bool bool_0)
+        internal static void SetOutputEnabled(object outputParam, bool value)
         {
-            ((OutputParam)object_0).EnableOutput = bool_0;
+            ((OutputParam)outputParam).EnableOutput = value;
         }
 
-        internal static void RemoveMarkDataHandler(object object_0, object object_1)
+        internal static void RemoveMarkDataHandler(object port, object handler)
         {
-            ((SerialPortEx)object_0).MarkData -= (SerialPortEx.MarkDataEventHandler)object_1;
+            ((SerialPortEx)port).MarkData -= (SerialPortEx.MarkDataEventHandler)handler;
         }
 
-        internal static void ClosePort(object object_0)
+        internal static void ClosePort(object port)
         {
-            ((SerialPortEx)object_0).Close();
+            ((SerialPortEx)port).Close();
         }
 
-        internal static int GetOutputFormat(object object_0)
+        internal static int GetOutputFormat(object outputParam)
         {
-            return ((OutputParam)object_0).OutputFormat;
+            return ((OutputParam)outputParam).OutputFormat;
         }
 
-        internal static bool WritePortString(object object_0, object object_1)
+        internal static bool WritePortString(object port, object text)
         {
-            return ((SerialPortEx)object_0).Write((string)object_1);
+            return ((SerialPortEx)port).Write((string)text);
         }
 
         /// <summary>
         /// Dispose should follow Close and the handler removals; the instance cannot be reopened
         /// afterwards.
         /// </summary>
-        internal static void DisposePort(object object_0)
+        internal static void DisposePort(object port)
         {
-            ((SerialPortEx)object_0).Dispose();
+            ((SerialPortEx)port).Dispose();
         }
 
         /// <summary>
         /// Removing a handler that was never added does nothing, so this is safe to repeat.
         /// </summary>
-        internal static void RemoveOutputParamChangedHandler(object object_0, object object_1)
+        internal static void RemoveOutputParamChangedHandler(object outputParam, object handler)
         {
-            ((OutputParam)object_0).OutputParamChanged -= (OutputParam.OutputParamChangedHandler)object_1;
+            ((OutputParam)outputParam).OutputParamChanged -= (OutputParam.OutputParamChangedHandler)handler;
         }
 
-        internal static object AppendText(object object_0, object object_1)
+        internal static object AppendText(object builder, object text)
         {
-            return ((StringBuilder)object_0).Append((string)object_1);
+            return ((StringBuilder)builder).Append((string)text);
         }
 
-        internal static double GetDraft(object object_0)
+        internal static double GetDraft(object param)
         {
-            return ((SounderParam)object_0).Draft;
+            return ((SounderParam)param).Draft;
         }
 
-        internal static object ConcatStrings(object object_0, object object_1)
+        internal static object ConcatStrings(object first, object second)
         {
-            return String.Concat((string)object_0, (string)object_1);
+            return String.Concat((string)first, (string)second);
         }
 
-        internal static int GetOutputMode(object object_0)
+        internal static int GetOutputMode(object outputParam)
         {
-            return ((OutputParam)object_0).OutputMode;
+            return ((OutputParam)outputParam).OutputMode;
         }
 
-        internal static object StringToCharArray(object object_0)
+        internal static object StringToCharArray(object text)
         {
-            return ((String)object_0).ToCharArray();
+            return ((String)text).ToCharArray();
         }
 
         /// <summary>
         /// Empty entries are kept, so "a,,b" split on ',' gives three items with an empty middle
         /// one.
         /// </summary>
-        internal static object SplitString(object object_0, object object_1)
+        internal static object SplitString(object text, object separators)
         {
-            return ((String)object_0).Split((char[])object_1);
+            return ((String)text).Split((char[])separators);
         }
 
         /// <summary>
@@ -264,36 +264,36 @@ namespace SounderMain
             return Encoding.Default;
         }
 
-        internal static object EncodeToBytes(object object_0, object object_1)
+        internal static object EncodeToBytes(object encoding, object text)
         {
-            return ((Encoding)object_0).GetBytes((string)object_1);
+            return ((Encoding)encoding).GetBytes((string)text);
         }
 
         /// <summary>
         /// The radix must be 2, 8, 10 or 16, otherwise ArgumentException; e.g. byte 10 with radix 2
         /// gives "1010", with no leading zeros.
         /// </summary>
-        internal static object ByteToRadixString(Byte byte_0, int int_0)
+        internal static object ByteToRadixString(Byte value, int toBase)
         {
-            return Convert.ToString(byte_0, int_0);
+            return Convert.ToString(value, toBase);
         }
 
-        internal static int GetStringLength(object object_0)
+        internal static int GetStringLength(object text)
         {
-            return ((String)object_0).Length;
+            return ((String)text).Length;
         }
 
         /// <summary>
         /// Throws IndexOutOfRangeException when the index is negative or not below GetStringLength.
         /// </summary>
-        internal static char GetCharAt(object object_0, int int_0)
+        internal static char GetCharAt(object text, int index)
         {
-            return ((String)object_0)[int_0];
+            return ((String)text)[index];
         }
 
-        internal static object GetDataPath(object object_0)
+        internal static object GetDataPath(object record)
         {
-            return ((SounderDataRecord)object_0).DataPath;
+            return ((SounderDataRecord)record).DataPath;
         }
 
         internal static object GetThirdResource()
@@ -301,39 +301,39 @@ namespace SounderMain
             return Resources.LocalizedString25();
         }
 
-        internal static void SetOutputString(object object_0, object object_1)
+        internal static void SetOutputString(object printer, object text)
         {
-            ((USBPrintControl)object_0).OutputStr = (string)object_1;
+            ((USBPrintControl)printer).OutputStr = (string)text;
         }
 
-        internal static object GetFilePath(object object_0)
+        internal static object GetFilePath(object ioForm)
         {
-            return ((DFDataIOForm)object_0).FilePath;
+            return ((DFDataIOForm)ioForm).FilePath;
         }
 
         /// <summary>
         /// SetStyle is protected, so it can only be reached through this class.
         /// </summary>
-        internal static void SetControlStyle(object object_0, ControlStyles controlStyles_0, bool bool_0)
+        internal static void SetControlStyle(object form, ControlStyles flag, bool value)
         {
-            ((DFSounderForm)object_0).SetStyle(controlStyles_0, bool_0);
+            ((DFSounderForm)form).SetStyle(flag, value);
         }
 
         /// <summary>
         /// OpenSubKey returns null when the key is absent, and opens it read-only.
         /// </summary>
-        internal static object OpenRegistrySubKey(object object_0, object object_1)
+        internal static object OpenRegistrySubKey(object key, object name)
         {
-            return ((RegistryKey)object_0).OpenSubKey((string)object_1);
+            return ((RegistryKey)key).OpenSubKey((string)name);
         }
 
         /// <summary>
         /// GetValue returns null for a missing value name, and otherwise the stored object, which
         /// the caller must cast to its actual type.
         /// </summary>
-        internal static object GetRegistryValue(object object_0, object object_1)
+        internal static object GetRegistryValue(object key, object name)
         {
-            return ((RegistryKey)object_0).GetValue((string)object_1);
+            return ((RegistryKey)key).GetValue((string)name);
         }
 
         /// <summary>
@@ -345,59 +345,59 @@ namespace SounderMain
             return SerialPort.GetPortNames();
         }
 
-        internal static bool StringContains(object object_0, object object_1)
+        internal static bool StringContains(object text, object value)
         {
-            return ((String)object_0).Contains((string)object_1);
+            return ((String)text).Contains((string)value);
         }
 
         /// <summary>
         /// Throws FormatException on non-numeric text and OverflowException outside Int32 range,
         /// e.g. "3000000000".
         /// </summary>
-        internal static int ParseInt(object object_0)
+        internal static int ParseInt(object text)
         {
-            return int.Parse((string)object_0);
+            return int.Parse((string)text);
         }
 
         /// <summary>
         /// The baud rate may be set before or after opening; on an open port the driver applies it
         /// immediately.
         /// </summary>
-        internal static void SetBaudRate(object object_0, int int_0)
+        internal static void SetBaudRate(object port, int baudRate)
         {
-            ((System.IO.Ports.SerialPort)object_0).BaudRate = int_0;
+            ((System.IO.Ports.SerialPort)port).BaudRate = baudRate;
         }
 
         /// <summary>
         /// DataReceived is raised on a thread-pool thread, not the UI thread; handlers must marshal
         /// to the form before touching controls.
         /// </summary>
-        internal static void AddDataReceivedHandler(object object_0, object object_1)
+        internal static void AddDataReceivedHandler(object port, object handler)
         {
-            ((System.IO.Ports.SerialPort)object_0).DataReceived += (System.IO.Ports.SerialDataReceivedEventHandler)object_1;
+            ((System.IO.Ports.SerialPort)port).DataReceived += (System.IO.Ports.SerialDataReceivedEventHandler)handler;
         }
 
         /// <summary>
         /// Throws UnauthorizedAccessException when another process holds the port and IOException
         /// when the port does not exist.
         /// </summary>
-        internal static void OpenSerialPort(object object_0)
+        internal static void OpenSerialPort(object port)
         {
-            ((System.IO.Ports.SerialPort)object_0).Open();
+            ((System.IO.Ports.SerialPort)port).Open();
         }
 
-        internal static void SetItemVisible(object object_0, bool bool_0)
+        internal static void SetItemVisible(object item, bool value)
         {
-            ((ToolStripItem)object_0).Visible = bool_0;
+            ((ToolStripItem)item).Visible = value;
         }
 
         /// <summary>
         /// Returns whatever is buffered at the moment, which may be a partial line; the rest
         /// arrives in later DataReceived events, so callers must reassemble sentences.
         /// </summary>
-        internal static object ReadExistingData(object object_0)
+        internal static object ReadExistingData(object port)
         {
-            return ((System.IO.Ports.SerialPort)object_0).ReadExisting();
+            return ((System.IO.Ports.SerialPort)port).ReadExisting();
         }
 
         /// <summary>
@@ -408,18 +408,18 @@ namespace SounderMain
             return Encoding.ASCII;
         }
 
-        internal static object IntToString(int int_0)
+        internal static object IntToString(int value)
         {
-            return Convert.ToString(int_0);
+            return Convert.ToString(value);
         }
 
         /// <summary>
         /// Reading Handle forces the window handle to be created if it does not yet exist, and must
         /// be done on the thread that owns the control.
         /// </summary>
-        internal static IntPtr GetControlHandle2(object object_0)
+        internal static IntPtr GetControlHandle2(object control)
         {
-            return ((Control)object_0).Handle;
+            return ((Control)control).Handle;
         }
 
         /// <summary>
@@ -427,18 +427,18 @@ namespace SounderMain
         /// processed it; calling this from a non-UI thread while the UI thread waits on that thread
         /// can deadlock.
         /// </summary>
-        internal static int SendWindowMessage(IntPtr intptr_0, UInt32 uint_0, Int32 int_0, Int32 int_1)
+        internal static int SendWindowMessage(IntPtr hWnd, UInt32 msg, Int32 wParam, Int32 lParam)
         {
-            return WindowsAPI.WinAPI.SendMessage(intptr_0, uint_0, int_0, int_1);
+            return WindowsAPI.WinAPI.SendMessage(hWnd, msg, wParam, lParam);
         }
 
         /// <summary>
         /// Handle creation is lazy; a form that is still loading or is being disposed reports false
         /// here.
         /// </summary>
-        internal static bool IsControlHandleCreated(object object_0)
+        internal static bool IsControlHandleCreated(object control)
         {
-            return ((Control)object_0).IsHandleCreated;
+            return ((Control)control).IsHandleCreated;
         }
 
         /// <summary>
@@ -446,84 +446,84 @@ namespace SounderMain
         /// control's handle has not been created, so callers should check IsControlHandleCreated
         /// first.
         /// </summary>
-        internal static object BeginInvokeDelegate(object object_0, object object_1)
+        internal static object BeginInvokeDelegate(object control, object method)
         {
-            return ((Control)object_0).BeginInvoke((Delegate)object_1);
+            return ((Control)control).BeginInvoke((Delegate)method);
         }
 
-        internal static Color GetSurveyToolColor(object object_0)
+        internal static Color GetSurveyToolColor(object theme)
         {
-            return ((ThemeStyle)object_0).SurveryToolcolor;
+            return ((ThemeStyle)theme).SurveryToolcolor;
         }
 
-        internal static void SetBackColor(object object_0, Color color_0)
+        internal static void SetBackColor(object control, Color color)
         {
-            ((Control)object_0).BackColor = color_0;
+            ((Control)control).BackColor = color;
         }
 
-        internal static Color GetTextForeColor(object object_0)
+        internal static Color GetTextForeColor(object theme)
         {
-            return ((ThemeStyle)object_0).Text_forecolor;
+            return ((ThemeStyle)theme).Text_forecolor;
         }
 
-        internal static void SetForeColor(object object_0, Color color_0)
+        internal static void SetForeColor(object control, Color color)
         {
-            ((Control)object_0).ForeColor = color_0;
+            ((Control)control).ForeColor = color;
         }
 
-        internal static void SetToolStripBackColor(object object_0, Color color_0)
+        internal static void SetToolStripBackColor(object toolStrip, Color color)
         {
-            ((ToolStrip)object_0).BackColor = color_0;
+            ((ToolStrip)toolStrip).BackColor = color;
         }
 
-        internal static object GetToolStripItems(object object_0)
+        internal static object GetToolStripItems(object toolStrip)
         {
-            return ((ToolStrip)object_0).Items;
+            return ((ToolStrip)toolStrip).Items;
         }
 
-        internal static void SetToolStripItemBackColor(object object_0, Color color_0)
+        internal static void SetToolStripItemBackColor(object item, Color color)
         {
-            ((ToolStripItem)object_0).BackColor = color_0;
+            ((ToolStripItem)item).BackColor = color;
         }
 
-        internal static void SetToolStripItemForeColor(object object_0, Color color_0)
+        internal static void SetToolStripItemForeColor(object item, Color color)
         {
-            ((ToolStripItem)object_0).ForeColor = color_0;
+            ((ToolStripItem)item).ForeColor = color;
         }
 
-        internal static Color GetSurveyColor(object object_0)
+        internal static Color GetSurveyColor(object theme)
         {
-            return ((ThemeStyle)object_0).Suverycolor;
+            return ((ThemeStyle)theme).Suverycolor;
         }
 
-        internal static void SetEchoBackRulerColor(object object_0, Color color_0)
+        internal static void SetEchoBackRulerColor(object display, Color color)
         {
-            ((EchoDisplay)object_0).BackMapColorRuler = color_0;
+            ((EchoDisplay)display).BackMapColorRuler = color;
         }
 
-        internal static void SetEchoRulerTextColor(object object_0, Color color_0)
+        internal static void SetEchoRulerTextColor(object display, Color color)
         {
-            ((EchoDisplay)object_0).RulerTextColor = color_0;
+            ((EchoDisplay)display).RulerTextColor = color;
         }
 
-        internal static void SetEchoRulerScaleColor(object object_0, Color color_0)
+        internal static void SetEchoRulerScaleColor(object display, Color color)
         {
-            ((EchoDisplay)object_0).RulerScaleColor = color_0;
+            ((EchoDisplay)display).RulerScaleColor = color;
         }
 
-        internal static void SetEchoBackWaveColor(object object_0, Color color_0)
+        internal static void SetEchoBackWaveColor(object display, Color color)
         {
-            ((EchoDisplay)object_0).BackMapColorWave = color_0;
+            ((EchoDisplay)display).BackMapColorWave = color;
         }
 
-        internal static object GetOverflowButton(object object_0)
+        internal static object GetOverflowButton(object toolStrip)
         {
-            return ((ToolStrip)object_0).OverflowButton;
+            return ((ToolStrip)toolStrip).OverflowButton;
         }
 
-        internal static object GetDropDown(object object_0)
+        internal static object GetDropDown(object item)
         {
-            return ((ToolStripDropDownItem)object_0).DropDown;
+            return ((ToolStripDropDownItem)item).DropDown;
         }
 
         internal static object GetCurrentProjectPath()
@@ -531,82 +531,82 @@ namespace SounderMain
             return HiMaxSys.CurrentProjectPath;
         }
 
-        internal static object GetDirectoryPath(object object_0)
+        internal static object GetDirectoryPath(object path)
         {
             // Returns null for a root path and throws on an empty string.
-            return System.IO.Path.GetDirectoryName((string)object_0);
+            return System.IO.Path.GetDirectoryName((string)path);
         }
 
         /// <summary>
         /// Loads the sounder settings from the given file path; the return value tells whether
         /// loading succeeded.
         /// </summary>
-        internal static bool LoadParam(object object_0)
+        internal static bool LoadParam(object path)
         {
-            return SounderConfig.DFLoadParam((string)object_0);
+            return SounderConfig.DFLoadParam((string)path);
         }
 
         /// <summary>
         /// Tick runs on the UI thread; adding the same handler twice makes it run twice per tick.
         /// </summary>
-        internal static void AddTimerTickHandler(object object_0, object object_1)
+        internal static void AddTimerTickHandler(object timer, object handler)
         {
-            ((Timer)object_0).Tick += (EventHandler)object_1;
+            ((Timer)timer).Tick += (EventHandler)handler;
         }
 
         /// <summary>
         /// The interval must be greater than zero, otherwise ArgumentOutOfRangeException.
         /// </summary>
-        internal static void SetTimerInterval(object object_0, int int_0)
+        internal static void SetTimerInterval(object timer, int interval)
         {
-            ((Timer)object_0).Interval = int_0;
+            ((Timer)timer).Interval = interval;
         }
 
-        internal static void StartTimer(object object_0)
+        internal static void StartTimer(object timer)
         {
-            ((Timer)object_0).Start();
+            ((Timer)timer).Start();
         }
 
         /// <summary>
         /// PerformClick does nothing when the item is disabled.
         /// </summary>
-        internal static void PerformItemClick(object object_0)
+        internal static void PerformItemClick(object item)
         {
-            ((ToolStripItem)object_0).PerformClick();
+            ((ToolStripItem)item).PerformClick();
         }
 
-        internal static void SetItemEnabled(object object_0, bool bool_0)
+        internal static void SetItemEnabled(object item, bool value)
         {
-            ((ToolStripItem)object_0).Enabled = bool_0;
+            ((ToolStripItem)item).Enabled = value;
         }
 
-        internal static Range GetRulerRange(object object_0)
+        internal static Range GetRulerRange(object param)
         {
-            return ((DFSounderParam)object_0).RulerRange;
+            return ((DFSounderParam)param).RulerRange;
         }
 
-        internal static void SetItemText(object object_0, object object_1)
+        internal static void SetItemText(object item, object text)
         {
-            ((ToolStripItem)object_0).Text = (string)object_1;
+            ((ToolStripItem)item).Text = (string)text;
         }
 
-        internal static UInt32 GetPingRate(object object_0)
+        internal static UInt32 GetPingRate(object controlStruct)
         {
-            return ((DFControlStruct)object_0).PingRate;
+            return ((DFControlStruct)controlStruct).PingRate;
         }
 
         /// <summary>
         /// Setting Handled to true stops the mouse-wheel event from passing on to the parent
         /// control.
         /// </summary>
-        internal static void SetMouseEventHandled(object object_0, bool bool_0)
+        internal static void SetMouseEventHandled(object args, bool value)
         {
-            ((HandledMouseEventArgs)object_0).Handled = bool_0;
+            ((HandledMouseEventArgs)args).Handled = value;
         }
 
-        internal static UInt32 GetPowerHigh(object object_0)
+        internal static UInt32 GetPowerHigh(object controlStruct)
         {
-            return ((DFControlStruct)object_0).PowerH;
+            return ((DFControlStruct)controlStruct).PowerH;
         }
 
         internal static object GetFourthResource()
@@ -614,29 +614,29 @@ namespace SounderMain
             return Resources.LocalizedString11();
         }
 
-        internal static void SetStatusCapText(object object_0, object object_1)
+        internal static void SetStatusCapText(object label, object text)
         {
-            ((DFStautusLabel)object_0).CapText = (string)object_1;
+            ((DFStautusLabel)label).CapText = (string)text;
         }
 
-        internal static void SetStatusToolTipText(object object_0, object object_1)
+        internal static void SetStatusToolTipText(object label, object text)
         {
-            ((DFStautusLabel)object_0).ToolTipText = (string)object_1;
+            ((DFStautusLabel)label).ToolTipText = (string)text;
         }
 
-        internal static void SetStatusValue(object object_0, double double_0)
+        internal static void SetStatusValue(object label, double value)
         {
-            ((DFStautusLabel)object_0).Value = double_0;
+            ((DFStautusLabel)label).Value = value;
         }
 
-        internal static void SetStatusIsAuto(object object_0, bool bool_0)
+        internal static void SetStatusIsAuto(object label, bool value)
         {
-            ((DFStautusLabel)object_0).IsAuto = bool_0;
+            ((DFStautusLabel)label).IsAuto = value;
         }
 
-        internal static UInt32 GetGainTvHigh(object object_0)
+        internal static UInt32 GetGainTvHigh(object controlStruct)
         {
-            return ((DFControlStruct)object_0).GainTVGBH;
+            return ((DFControlStruct)controlStruct).GainTVGBH;
         }
 
         internal static object GetFifthResource()
@@ -644,24 +644,24 @@ namespace SounderMain
             return Resources.LocalizedString10();
         }
 
-        internal static UInt32 GetPowerLow(object object_0)
+        internal static UInt32 GetPowerLow(object controlStruct)
         {
-            return ((DFControlStruct)object_0).PowerL;
+            return ((DFControlStruct)controlStruct).PowerL;
         }
 
-        internal static UInt32 GetGainTvLow(object object_0)
+        internal static UInt32 GetGainTvLow(object controlStruct)
         {
-            return ((DFControlStruct)object_0).GainTVGBL;
+            return ((DFControlStruct)controlStruct).GainTVGBL;
         }
 
-        internal static uint GetRange(object object_0)
+        internal static uint GetRange(object controlStruct)
         {
-            return ((DFControlStruct)object_0).Range;
+            return ((DFControlStruct)controlStruct).Range;
         }
 
-        internal static int GetThresholdHigh(object object_0)
+        internal static int GetThresholdHigh(object autoParam)
         {
-            return ((DFAutoControlParam)object_0).ThresholdH;
+            return ((DFAutoControlParam)autoParam).ThresholdH;
         }
 
         internal static object GetSixthResource()
@@ -669,33 +669,33 @@ namespace SounderMain
             return Resources.LocalizedString12();
         }
 
-        internal static int GetThresholdLow(object object_0)
+        internal static int GetThresholdLow(object autoParam)
         {
-            return ((DFAutoControlParam)object_0).ThresholdL;
+            return ((DFAutoControlParam)autoParam).ThresholdL;
         }
 
-        internal static bool IsAutoRange(object object_0)
+        internal static bool IsAutoRange(object param)
         {
-            return ((DFSounderParam)object_0).IsAutoRange;
+            return ((DFSounderParam)param).IsAutoRange;
         }
 
-        internal static void SetControlCommand(object object_0, uint uint_0)
+        internal static void SetControlCommand(object controlStruct, uint command)
         {
-            ((DFControlStruct)object_0).ControlCommand = uint_0;
+            ((DFControlStruct)controlStruct).ControlCommand = command;
         }
 
         /// <summary>
         /// Thread.Abort raises ThreadAbortException inside the target thread at an arbitrary point;
         /// any finally blocks there still run.
         /// </summary>
-        internal static void AbortThread(object object_0)
+        internal static void AbortThread(object thread)
         {
-            ((System.Threading.Thread)object_0).Abort();
+            ((System.Threading.Thread)thread).Abort();
         }
 
-        internal static int GetTrackRecordCount(object object_0)
+        internal static int GetTrackRecordCount(object records)
         {
-            return ((List<TrackRecord>)object_0).Count;
+            return ((List<TrackRecord>)records).Count;
         }
     }
 }
