@@ -75,7 +75,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
 
     public partial class AutoControlParam
     {
-        // H_AutoControl / L_AutoControl sections of InstrumentSetup.INI (SounderConfig.PhaseAConfig, PhaseBConfig).
+        // H_AutoControl / L_AutoControl sections of InstrumentSetup.INI (SounderConfig.LoadHighAutoConfig, LoadLowAutoConfig).
         public int AutoPowerValueH;
         public int AutoGainValueH;
         public int AutoThresholdValueH;
@@ -87,7 +87,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
 
     public partial class DFParams
     {
-        // DFParams section of InstrumentSetup.INI (SounderConfig.PhaseDConfig).
+        // DFParams section of InstrumentSetup.INI (SounderConfig.LoadDFAutoConfig).
         public SounderParam.PulseModle AutoPulseModle;
         public SounderParam.PulseModle ManualPulseModle;
         public int AutoGainValueManualH;
@@ -112,7 +112,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
 
     public partial class MarkParam
     {
-        // MarkSet section of InstrumentSetup.INI and Mark section of SounderParam.ini (SounderConfig.PhaseEConfig).
+        // MarkSet section of InstrumentSetup.INI and Mark section of SounderParam.ini (SounderConfig.LoadMarkConfig).
         public bool DrawTransducerDepthFlag;
         public Color SoundingLineColor;
         public Color DesignDepthLineColor;
@@ -126,7 +126,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
 
     public partial class PortsParam
     {
-        // Ports section of InstrumentSetup.INI and PortSet section of the settings file (SounderConfig.PhaseFConfig).
+        // Ports section of InstrumentSetup.INI and PortSet section of the settings file (SounderConfig.LoadPortsConfig).
         public DataProvideMode DataProvideMode;
         public bool isDeviceConnected;
     }
@@ -167,7 +167,7 @@ namespace SounderCollection.DataStructs
 {
     public partial class OutputParam
     {
-        // Outputprm section of InstrumentSetup.INI and Output section of SounderParam.ini (SounderConfig.PhaseGConfig).
+        // Outputprm section of InstrumentSetup.INI and Output section of SounderParam.ini (SounderConfig.LoadOutputConfig).
         public string UserInputedLineName;
         public int OutputFileType;
         public int OutputDataType;

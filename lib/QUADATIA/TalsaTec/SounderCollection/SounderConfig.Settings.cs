@@ -87,12 +87,12 @@ namespace QUADATIA.TalsaTec.SounderCollection
                 return;
             }
             INIClass iniFile = new INIClass(path);
-            PhaseDConfig(iniFile, "DFParams");
-            PhaseAConfig(iniFile, "H_AutoControl");
-            PhaseBConfig(iniFile, "L_AutoControl");
-            PhaseFConfig(iniFile, "Ports");
-            PhaseEConfig(iniFile, "MarkSet");
-            PhaseGConfig(iniFile, "Outputprm");
+            LoadDFAutoConfig(iniFile, "DFParams");
+            LoadHighAutoConfig(iniFile, "H_AutoControl");
+            LoadLowAutoConfig(iniFile, "L_AutoControl");
+            LoadPortsConfig(iniFile, "Ports");
+            LoadMarkConfig(iniFile, "MarkSet");
+            LoadOutputConfig(iniFile, "Outputprm");
         }
 
         /// <summary>
@@ -105,7 +105,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
         }
 
         /// <summary>
-        /// Writes the dual-frequency auto control settings that PhaseDConfig reads.
+        /// Writes the dual-frequency auto control settings that LoadDFAutoConfig reads.
         /// </summary>
         private static bool ControllerParamSave(INIClass ini, string section, DFParams param)
         {
@@ -140,8 +140,8 @@ namespace QUADATIA.TalsaTec.SounderCollection
         }
 
         /// <summary>
-        /// Writes one channel's auto control settings: H_AutoControl under the keys PhaseAConfig reads,
-        /// L_AutoControl under those PhaseBConfig reads.
+        /// Writes one channel's auto control settings: H_AutoControl under the keys LoadHighAutoConfig reads,
+        /// L_AutoControl under those LoadLowAutoConfig reads.
         /// </summary>
         private static bool ControllerParamSave(INIClass ini, string section, AutoControlParam param)
         {
@@ -156,7 +156,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
         }
 
         /// <summary>
-        /// Writes the ports that PhaseFConfig reads.
+        /// Writes the ports that LoadPortsConfig reads.
         /// </summary>
         private static bool PortsParamSave(INIClass ini, string section, PortsParam param)
         {
@@ -172,7 +172,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
         }
 
         /// <summary>
-        /// Writes the mark settings that PhaseEConfig reads.
+        /// Writes the mark settings that LoadMarkConfig reads.
         /// </summary>
         private static bool MarkParamSave(INIClass ini, string section, MarkParam param)
         {
@@ -189,7 +189,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
         }
 
         /// <summary>
-        /// Writes the output settings that PhaseGConfig reads.
+        /// Writes the output settings that LoadOutputConfig reads.
         /// </summary>
         private static bool OutputparamSave(INIClass ini, string section, global::SounderCollection.DataStructs.OutputParam param)
         {

@@ -63,7 +63,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
             modelName = Config.ReadString("SetUp", "Model");
             LoadShowConfig(Config, "ShowSet");
             LoadColorConfig(Config, "ColorSet");
-            PhaseFConfig(Config, "PortSet");
+            LoadPortsConfig(Config, "PortSet");
             // GpsSet, TideSet and RecordSet have no settings object in the sounder model; their loaders
             // exist nowhere, so those sections are not read.
             LoadSounderConfig(Config, "SounderSet");

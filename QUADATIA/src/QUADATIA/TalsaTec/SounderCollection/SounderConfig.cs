@@ -67,8 +67,8 @@ namespace QUADATIA.TalsaTec.SounderCollection
             LoadDFPortsParam(iNIClass, "DFPorts");
             LoadShowConfig(iNIClass, "Show");
             LoadColorConfig(iNIClass, "Color");
-            PhaseEConfig(iNIClass, "Mark");
-            PhaseGConfig(iNIClass, "Output");
+            LoadMarkConfig(iNIClass, "Mark");
+            LoadOutputConfig(iNIClass, "Output");
             return true;
         }
 

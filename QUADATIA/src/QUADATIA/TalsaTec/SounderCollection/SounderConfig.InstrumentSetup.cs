@@ -15,10 +15,10 @@ namespace QUADATIA.TalsaTec.SounderCollection
     #region 
     public static partial class SounderConfig
     {
-        #region PhaseAConfig
+        #region LoadHighAutoConfig
         //自动增益设置
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static bool PhaseAConfig(object oIniFile, object secName)
+        private static bool LoadHighAutoConfig(object oIniFile, object secName)
         {
             // Convert.ToBoolean on a string accepts only "True" or "False" in any case; "0", "1"
             // or an empty value throws FormatException. A missing key that comes back as null
@@ -38,13 +38,13 @@ namespace QUADATIA.TalsaTec.SounderCollection
         }
         #endregion
 
-        #region PhaseBConfig
+        #region LoadLowAutoConfig
         /// <summary>
         /// This loads the low-frequency section the same way as the high-frequency one. The key
         /// names differ, so each section must use its own spelling.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static bool PhaseBConfig(object oIniFile, object secName)
+        private static bool LoadLowAutoConfig(object oIniFile, object secName)
         {
             bool result = false;
             // The value must be stored as True/False text to parse; the 0/1 in the note below
@@ -60,9 +60,9 @@ namespace QUADATIA.TalsaTec.SounderCollection
         }
         #endregion
 
-        #region PhaseDConfig
+        #region LoadDFAutoConfig
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static bool PhaseDConfig(object oIniFile, object secName)
+        private static bool LoadDFAutoConfig(object oIniFile, object secName)
         {
             bool result = false;
             DF_AutoControl.IsAutoPowerH = Convert.ToBoolean(((HCollector.FunctionClass.INIClass)oIniFile).IniReadValue((string)secName, "IsAutoPowerH"));
@@ -102,9 +102,9 @@ namespace QUADATIA.TalsaTec.SounderCollection
         }
         #endregion
 
-        #region PhaseEConfig
+        #region LoadMarkConfig
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static bool PhaseEConfig(object oIniFile, object secName)
+        private static bool LoadMarkConfig(object oIniFile, object secName)
         {
             // If any read fails, the empty catch keeps the properties already assigned with their
             // new values. The rest keep whatever they held before. The method reports success
@@ -133,9 +133,9 @@ namespace QUADATIA.TalsaTec.SounderCollection
         }
         #endregion
 
-        #region PhaseFConfig
+        #region LoadPortsConfig
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static bool PhaseFConfig(object oIniFile, object secName)
+        private static bool LoadPortsConfig(object oIniFile, object secName)
         {
             bool result = false;
             // These three reads sit outside the try, so a bad value here throws to the caller and
@@ -168,9 +168,9 @@ namespace QUADATIA.TalsaTec.SounderCollection
         }
         #endregion
 
-        #region PhaseGConfig
+        #region LoadOutputConfig
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static bool PhaseGConfig(object oIniFile, object secName)
+        private static bool LoadOutputConfig(object oIniFile, object secName)
         {
             bool result = false;
             // Only the save flag below has a fallback; a bad OutputFileType or OutputDataType
@@ -207,7 +207,7 @@ namespace QUADATIA.TalsaTec.SounderCollection
             HCollector.FunctionClass.INIClass iniFile;
             iniFile = new HCollector.FunctionClass.INIClass(Path.GetFullPath(filePath + settingsFileName+ "InstrumentSetup.INI"));
             // Each save call writes its own section into the same file. Reloading depends on these
-            // section names matching the ones passed to the Phase loaders.
+            // section names matching the ones passed to the section loaders.
             SounderConfig.StatusParamSave(iniFile, filePath);
             SounderConfig.ControllerParamSave(iniFile, "DFParams", DF_AutoControl);
             SounderConfig.ControllerParamSave(iniFile, "H_AutoControl", H_AutoControl);
