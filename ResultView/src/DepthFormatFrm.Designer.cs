@@ -82,32 +82,32 @@ namespace ResultView
             //
             // labelFormat
             //
-            resources.ApplyResources(this.labelFormat, HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(426));
-            this.labelFormat.Name = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(426);
+            resources.ApplyResources(this.labelFormat, DepthFormatStrings.Get(426));
+            this.labelFormat.Name = DepthFormatStrings.Get(426);
             //
             // comboFormat
             //
-            resources.ApplyResources(this.comboFormat, HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(442));
+            resources.ApplyResources(this.comboFormat, DepthFormatStrings.Get(442));
             this.comboFormat.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboFormat.FormattingEnabled = true;
             this.comboFormat.Items.AddRange(new object[]
             {
-                resources.GetString(HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(474)),
-                resources.GetString(HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(518)),
-                resources.GetString(HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(564)),
-                resources.GetString(HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(610)),
-                resources.GetString(HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(656)),
-                resources.GetString(HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(702)),
-                resources.GetString(HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(748)),
-                resources.GetString(HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(794))
+                resources.GetString(DepthFormatStrings.Get(474)),
+                resources.GetString(DepthFormatStrings.Get(518)),
+                resources.GetString(DepthFormatStrings.Get(564)),
+                resources.GetString(DepthFormatStrings.Get(610)),
+                resources.GetString(DepthFormatStrings.Get(656)),
+                resources.GetString(DepthFormatStrings.Get(702)),
+                resources.GetString(DepthFormatStrings.Get(748)),
+                resources.GetString(DepthFormatStrings.Get(794))
             });
-            this.comboFormat.Name = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(442);
+            this.comboFormat.Name = DepthFormatStrings.Get(442);
             this.comboFormat.SelectedIndexChanged += new System.EventHandler(this.comboFormat_SelectedIndexChanged);
             this.comboFormat.Leave += new System.EventHandler(this.comboFormat_Leave);
             //
             // groupCustom
             //
-            resources.ApplyResources(this.groupCustom, HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(840));
+            resources.ApplyResources(this.groupCustom, DepthFormatStrings.Get(840));
             this.groupCustom.Controls.Add(this.textSeparator);
             this.groupCustom.Controls.Add(this.comboSeparator);
             this.groupCustom.Controls.Add(this.labelSeparator);
@@ -117,164 +117,164 @@ namespace ResultView
             this.groupCustom.Controls.Add(this.buttonAdd);
             this.groupCustom.Controls.Add(this.listSelected);
             this.groupCustom.Controls.Add(this.listAvailable);
-            this.groupCustom.Name = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(840);
+            this.groupCustom.Name = DepthFormatStrings.Get(840);
             this.groupCustom.TabStop = false;
             //
             // textSeparator
             //
-            resources.ApplyResources(this.textSeparator, HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(868));
-            this.textSeparator.Name = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(868);
+            resources.ApplyResources(this.textSeparator, DepthFormatStrings.Get(868));
+            this.textSeparator.Name = DepthFormatStrings.Get(868);
             //
             // comboSeparator
             //
-            resources.ApplyResources(this.comboSeparator, HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(904));
+            resources.ApplyResources(this.comboSeparator, DepthFormatStrings.Get(904));
             this.comboSeparator.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboSeparator.FormattingEnabled = true;
-            this.comboSeparator.Name = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(904);
+            this.comboSeparator.Name = DepthFormatStrings.Get(904);
             this.comboSeparator.SelectedIndexChanged += new System.EventHandler(this.comboSeparator_SelectedIndexChanged);
             //
             // labelSeparator
             //
-            resources.ApplyResources(this.labelSeparator, HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(942));
-            this.labelSeparator.Name = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(942);
+            resources.ApplyResources(this.labelSeparator, DepthFormatStrings.Get(942));
+            this.labelSeparator.Name = DepthFormatStrings.Get(942);
             //
             // buttonDown
             //
-            resources.ApplyResources(this.buttonDown, HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(958));
-            this.buttonDown.Name = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(958);
+            resources.ApplyResources(this.buttonDown, DepthFormatStrings.Get(958));
+            this.buttonDown.Name = DepthFormatStrings.Get(958);
             this.buttonDown.UseVisualStyleBackColor = true;
             this.buttonDown.Click += new System.EventHandler(this.buttonDown_Click);
             //
             // buttonUp
             //
-            resources.ApplyResources(this.buttonUp, HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(982));
-            this.buttonUp.Name = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(982);
+            resources.ApplyResources(this.buttonUp, DepthFormatStrings.Get(982));
+            this.buttonUp.Name = DepthFormatStrings.Get(982);
             this.buttonUp.UseVisualStyleBackColor = true;
             this.buttonUp.Click += new System.EventHandler(this.buttonUp_Click);
             //
             // buttonRemove
             //
-            resources.ApplyResources(this.buttonRemove, HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1002));
-            this.buttonRemove.Name = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1002);
+            resources.ApplyResources(this.buttonRemove, DepthFormatStrings.Get(1002));
+            this.buttonRemove.Name = DepthFormatStrings.Get(1002);
             this.buttonRemove.UseVisualStyleBackColor = true;
             this.buttonRemove.Click += new System.EventHandler(this.buttonRemove_Click);
             //
             // buttonAdd
             //
-            resources.ApplyResources(this.buttonAdd, HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1030));
-            this.buttonAdd.Name = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1030);
+            resources.ApplyResources(this.buttonAdd, DepthFormatStrings.Get(1030));
+            this.buttonAdd.Name = DepthFormatStrings.Get(1030);
             this.buttonAdd.UseVisualStyleBackColor = true;
             this.buttonAdd.Click += new System.EventHandler(this.buttonAdd_Click);
             //
             // listSelected
             //
-            resources.ApplyResources(this.listSelected, HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1052));
+            resources.ApplyResources(this.listSelected, DepthFormatStrings.Get(1052));
             this.listSelected.FormattingEnabled = true;
-            this.listSelected.Name = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1052);
+            this.listSelected.Name = DepthFormatStrings.Get(1052);
             this.listSelected.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
             this.listSelected.DoubleClick += new System.EventHandler(this.listSelected_DoubleClick);
             //
             // listAvailable
             //
-            resources.ApplyResources(this.listAvailable, HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1078));
+            resources.ApplyResources(this.listAvailable, DepthFormatStrings.Get(1078));
             this.listAvailable.FormattingEnabled = true;
-            this.listAvailable.Name = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1078);
+            this.listAvailable.Name = DepthFormatStrings.Get(1078);
             this.listAvailable.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
             this.listAvailable.DoubleClick += new System.EventHandler(this.listAvailable_DoubleClick);
             //
             // buttonDelete
             //
-            resources.ApplyResources(this.buttonDelete, HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1104));
-            this.buttonDelete.Name = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1104);
+            resources.ApplyResources(this.buttonDelete, DepthFormatStrings.Get(1104));
+            this.buttonDelete.Name = DepthFormatStrings.Get(1104);
             this.buttonDelete.UseVisualStyleBackColor = true;
             this.buttonDelete.Click += new System.EventHandler(this.buttonDelete_Click);
             //
             // labelPath
             //
-            resources.ApplyResources(this.labelPath, HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1126));
-            this.labelPath.Name = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1126);
+            resources.ApplyResources(this.labelPath, DepthFormatStrings.Get(1126));
+            this.labelPath.Name = DepthFormatStrings.Get(1126);
             //
             // textPath
             //
-            resources.ApplyResources(this.textPath, HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1142));
-            this.textPath.Name = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1142);
+            resources.ApplyResources(this.textPath, DepthFormatStrings.Get(1142));
+            this.textPath.Name = DepthFormatStrings.Get(1142);
             this.textPath.ReadOnly = true;
             //
             // buttonBrowse
             //
-            resources.ApplyResources(this.buttonBrowse, HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1170));
-            this.buttonBrowse.Name = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1170);
+            resources.ApplyResources(this.buttonBrowse, DepthFormatStrings.Get(1170));
+            this.buttonBrowse.Name = DepthFormatStrings.Get(1170);
             this.buttonBrowse.UseVisualStyleBackColor = true;
             this.buttonBrowse.Click += new System.EventHandler(this.buttonBrowse_Click);
             //
             // buttonOK
             //
-            resources.ApplyResources(this.buttonOK, HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1198));
-            this.buttonOK.Name = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1198);
+            resources.ApplyResources(this.buttonOK, DepthFormatStrings.Get(1198));
+            this.buttonOK.Name = DepthFormatStrings.Get(1198);
             this.buttonOK.UseVisualStyleBackColor = true;
             this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
             //
             // buttonCancel
             //
-            resources.ApplyResources(this.buttonCancel, HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1218));
-            this.buttonCancel.Name = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1218);
+            resources.ApplyResources(this.buttonCancel, DepthFormatStrings.Get(1218));
+            this.buttonCancel.Name = DepthFormatStrings.Get(1218);
             this.buttonCancel.UseVisualStyleBackColor = true;
             this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
             //
             // checkCombine
             //
-            resources.ApplyResources(this.checkCombine, HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1246));
+            resources.ApplyResources(this.checkCombine, DepthFormatStrings.Get(1246));
             this.checkCombine.Checked = true;
             this.checkCombine.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.checkCombine.Name = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1246);
+            this.checkCombine.Name = DepthFormatStrings.Get(1246);
             this.checkCombine.UseVisualStyleBackColor = true;
             this.checkCombine.CheckedChanged += new System.EventHandler(this.checkCombine_CheckedChanged);
             //
             // checkSaveFormat
             //
-            resources.ApplyResources(this.checkSaveFormat, HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1278));
-            this.checkSaveFormat.Name = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1278);
+            resources.ApplyResources(this.checkSaveFormat, DepthFormatStrings.Get(1278));
+            this.checkSaveFormat.Name = DepthFormatStrings.Get(1278);
             this.checkSaveFormat.UseVisualStyleBackColor = true;
             this.checkSaveFormat.CheckedChanged += new System.EventHandler(this.checkSaveFormat_CheckedChanged);
             //
             // labelDescription
             //
-            resources.ApplyResources(this.labelDescription, HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1306));
-            this.labelDescription.Name = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1306);
+            resources.ApplyResources(this.labelDescription, DepthFormatStrings.Get(1306));
+            this.labelDescription.Name = DepthFormatStrings.Get(1306);
             //
             // textDescription
             //
-            resources.ApplyResources(this.textDescription, HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1322));
+            resources.ApplyResources(this.textDescription, DepthFormatStrings.Get(1322));
             this.textDescription.BackColor = System.Drawing.SystemColors.Control;
             this.textDescription.ForeColor = System.Drawing.Color.Red;
-            this.textDescription.Name = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1322);
+            this.textDescription.Name = DepthFormatStrings.Get(1322);
             //
             // groupData
             //
-            resources.ApplyResources(this.groupData, HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1352));
+            resources.ApplyResources(this.groupData, DepthFormatStrings.Get(1352));
             this.groupData.Controls.Add(this.radioLow);
             this.groupData.Controls.Add(this.radioHigh);
-            this.groupData.Name = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1352);
+            this.groupData.Name = DepthFormatStrings.Get(1352);
             this.groupData.TabStop = false;
             //
             // radioLow
             //
-            resources.ApplyResources(this.radioLow, HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1374));
-            this.radioLow.Name = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1374);
+            resources.ApplyResources(this.radioLow, DepthFormatStrings.Get(1374));
+            this.radioLow.Name = DepthFormatStrings.Get(1374);
             this.radioLow.UseVisualStyleBackColor = true;
             //
             // radioHigh
             //
-            resources.ApplyResources(this.radioHigh, HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1400));
+            resources.ApplyResources(this.radioHigh, DepthFormatStrings.Get(1400));
             this.radioHigh.Checked = true;
-            this.radioHigh.Name = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1400);
+            this.radioHigh.Name = DepthFormatStrings.Get(1400);
             this.radioHigh.TabStop = true;
             this.radioHigh.UseVisualStyleBackColor = true;
             this.radioHigh.CheckedChanged += new System.EventHandler(this.radioHigh_CheckedChanged);
             //
             // DepthFormatFrm
             //
-            resources.ApplyResources(this, HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1428));
+            resources.ApplyResources(this, DepthFormatStrings.Get(1428));
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.Controls.Add(this.groupData);
             this.Controls.Add(this.textDescription);
@@ -293,7 +293,7 @@ namespace ResultView
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(1442);
+            this.Name = DepthFormatStrings.Get(1442);
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.TopMost = true;

@@ -52,7 +52,7 @@ namespace ResultView
             InitializeComponent();
             // The config file lives beside the executable, so every user of this installation
             // shares the same saved layouts.
-            this.configPath = Application.StartupPath + HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(0);
+            this.configPath = Application.StartupPath + DepthFormatStrings.Get(0);
         }
 		
         private void DepthFormatFrm_Load(object sender, System.EventArgs e)
@@ -94,7 +94,7 @@ namespace ResultView
             separators = new HCollector.DataSturct.ComboxItem[]{
                 new HCollector.DataSturct.ComboxItem(',', ResultView.Properties.Resources.DILCLRK5He()),
                 new HCollector.DataSturct.ComboxItem(' ', ResultView.Properties.Resources.XMnQvoN6i9()),
-                new HCollector.DataSturct.ComboxItem('\t', HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(44)),
+                new HCollector.DataSturct.ComboxItem('\t', DepthFormatStrings.Get(44)),
                 new HCollector.DataSturct.ComboxItem('\0', ResultView.Properties.Resources.C24Q4KmmMo())
             };
             this.comboSeparator.Items.AddRange(separators);
@@ -113,12 +113,12 @@ namespace ResultView
                         // layout, and the name is everything after the first character. A line
                         // ending with the marker closes it, and the rest of that line is the
                         // separator. Any other line is a comma list of OutPutDepthAttr names.
-                        if (buf.StartsWith(HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(54)))
+                        if (buf.StartsWith(DepthFormatStrings.Get(54)))
                         {
                             format = new CustomFormat();
                             format.CustomName = buf.Substring(1, (buf.Length - 1));
                         }
-                        else if (buf.EndsWith(HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(54)))
+                        else if (buf.EndsWith(DepthFormatStrings.Get(54)))
                         {
                             format.Separator = buf.Remove(buf.Length - 1);
                             // A layout with an empty name is read but never added, so it can't be
@@ -164,7 +164,7 @@ namespace ResultView
 				// stays last and saved layouts take indices from 7 up, in file order.
 				foreach (CustomFormat custom in this.data)
 				{
-				    this.comboFormat.Items.Insert(this.comboFormat.Items.Count - 1, new HCollector.DataSturct.ComboxItem(HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(60), custom.CustomName));
+				    this.comboFormat.Items.Insert(this.comboFormat.Items.Count - 1, new HCollector.DataSturct.ComboxItem(DepthFormatStrings.Get(60), custom.CustomName));
 				}
             }
             catch {}
@@ -359,28 +359,28 @@ namespace ResultView
                 switch (this.comboFormat.SelectedIndex)
                 {
                     case 0:
-                        Dlg.Filter = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(88);
+                        Dlg.Filter = DepthFormatStrings.Get(88);
                         break;
                     case 1:
-                        Dlg.Filter = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(126);
+                        Dlg.Filter = DepthFormatStrings.Get(126);
                         break;
                     case 2:
-                        Dlg.Filter = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(168);
+                        Dlg.Filter = DepthFormatStrings.Get(168);
                         break;
                     case 3:
-                        Dlg.Filter = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(206);
+                        Dlg.Filter = DepthFormatStrings.Get(206);
                         break;
                     case 4:
-                        Dlg.Filter = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(244);
+                        Dlg.Filter = DepthFormatStrings.Get(244);
                         break;
                     case 5:
-                        Dlg.Filter = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(282);
+                        Dlg.Filter = DepthFormatStrings.Get(282);
                         break;
                     case 6:
-                        Dlg.Filter = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(320);
+                        Dlg.Filter = DepthFormatStrings.Get(320);
                         break;
                     default:
-                        Dlg.Filter = HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(382);
+                        Dlg.Filter = DepthFormatStrings.Get(382);
                         break;
                 }
                 if (Dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
@@ -487,14 +487,14 @@ namespace ResultView
                         // the attribute names each followed by a trailing separator, then the
                         // separator character followed by the marker. The loader relies on exactly
                         // this shape.
-                        SW.WriteLine(HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(54) + format.CustomName);
+                        SW.WriteLine(DepthFormatStrings.Get(54) + format.CustomName);
                         string buf = "";
                         foreach (OutPutDepthAttr attr in format.FormatList)
                         {
-                            buf = buf + attr.ToString() + HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(420);
+                            buf = buf + attr.ToString() + DepthFormatStrings.Get(420);
                         }
                         SW.WriteLine(buf);
-                        SW.WriteLine(format.Separator.ToCharArray()[0].ToString() + HBeGoNgrm7DpIJqhIV.pOQqTyinEa0Caxw0sp.V1fiePuKe3(54));
+                        SW.WriteLine(format.Separator.ToCharArray()[0].ToString() + DepthFormatStrings.Get(54));
                     }
                 }
             }

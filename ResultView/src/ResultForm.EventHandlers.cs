@@ -40,7 +40,7 @@ namespace ResultView
             {
                 // Raw points are hidden as soon as any contour output is shown, so they do not
                 // clutter it.
-                if (!lwn5X8o0pu.IsContourLineShown && !lwn5X8o0pu.IsFillRegionShown && !lwn5X8o0pu.IsMarkMessageShown)
+                if (!contourLayer.IsContourLineShown && !contourLayer.IsFillRegionShown && !contourLayer.IsMarkMessageShown)
                 {
                     DrawVertices(gfx);
                 }
@@ -53,7 +53,7 @@ namespace ResultView
 
             // Both layers are marked as holding content so that the viewer composes them.
             pointLayer.IsNull = false;
-            lwn5X8o0pu.IsNull = false;
+            contourLayer.IsNull = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -120,7 +120,7 @@ namespace ResultView
                 {
                     this.Invoke(new EventHandler(delegate
                     {
-                        lwn5X8o0pu.Invalidate();
+                        contourLayer.Invalidate();
                         // A zero width or zero height area cannot be zoomed to, for example with a
                         // single point or with points on one line.
                         if (this.dataArea.Height != 0d && this.dataArea.Width != 0d)
@@ -157,7 +157,7 @@ namespace ResultView
                     triangulation.AddARecord(vertex);
                 }
                 triangulation.Triangulate();
-                lwn5X8o0pu.TraceContourLine(triangulation, step);
+                contourLayer.TraceContourLine(triangulation, step);
             }
         }
 
@@ -203,10 +203,10 @@ namespace ResultView
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ResultFileManagerForm_CountourParameterChanged(CountourParameter parameter)
         {
-            lwn5X8o0pu.IsContourLineShown = parameter.EnableDrawContour;
-            lwn5X8o0pu.IsFillRegionShown = parameter.EnableFillRegion;
-            lwn5X8o0pu.IsMarkMessageShown = parameter.EnableDrawMark;
-            lwn5X8o0pu.Invalidate();
+            contourLayer.IsContourLineShown = parameter.EnableDrawContour;
+            contourLayer.IsFillRegionShown = parameter.EnableFillRegion;
+            contourLayer.IsMarkMessageShown = parameter.EnableDrawMark;
+            contourLayer.Invalidate();
             this.chartLayersViewer.Invalidate();
             this.chartLayersViewer.Focus();
         }
@@ -248,8 +248,8 @@ namespace ResultView
                 // section and the mode goes back to Pan.
                 if (chartLayersViewer.CurrentOperation == Operation.DrawSectionLine)
                 {
-                    sectionManager.Add(Dvt5eAhHYr.CurrLine.ToArray());
-                    Dvt5eAhHYr.Invalidate();
+                    sectionManager.Add(sectionLayer.CurrLine.ToArray());
+                    sectionLayer.Invalidate();
                     chartLayersViewer.Invalidate();
                     chartLayersViewer.Focus();
                 }
@@ -262,7 +262,7 @@ namespace ResultView
                     // Left clicks add vertices to the section line being drawn, in map
                     // coordinates.
                     PointXY point = chartLayersViewer.CoordinateLayer.ScreenToCoord(e.Location);
-                    Dvt5eAhHYr.CurrLine.Add(point);
+                    sectionLayer.CurrLine.Add(point);
                 }
                 else if (chartLayersViewer.CurrentOperation == Operation.SelectSection && sectionManager.Select(e.Location))
                 {
@@ -272,7 +272,7 @@ namespace ResultView
                     {
                         sectionSettingHorizon.CenterSection = sectionManager.CurrSection as SectionBaseStruct;
                     }
-                    Dvt5eAhHYr.Invalidate();
+                    sectionLayer.Invalidate();
                 }
                 chartLayersViewer.Invalidate();
                 chartLayersViewer.Focus();
@@ -398,13 +398,13 @@ namespace ResultView
             {
                 return;
             }
-            if (Dvt5eAhHYr.CurrLine.Count <= 0 || chartLayersViewer.CursorLayer.Tag == null)
+            if (sectionLayer.CurrLine.Count <= 0 || chartLayersViewer.CursorLayer.Tag == null)
             {
                 return;
             }
 
             chartLayersViewer.CursorLayer.IsNull = false;
-            Point lastPoint = chartLayersViewer.CoordinateLayer.CoordToScreen(Dvt5eAhHYr.CurrLine[Dvt5eAhHYr.CurrLine.Count - 1]);
+            Point lastPoint = chartLayersViewer.CoordinateLayer.CoordToScreen(sectionLayer.CurrLine[sectionLayer.CurrLine.Count - 1]);
             Point cursorPoint = chartLayersViewer.CoordinateLayer.CoordToScreen((PointXY)chartLayersViewer.CursorLayer.Tag);
             Graphics gfx = Graphics.FromHdc(chartLayersViewer.CursorLayer.LayerDC);
             try
@@ -521,7 +521,7 @@ namespace ResultView
         {
             // Starts a new empty line; points are added by left clicks and the line is finished
             // with a right click.
-            Dvt5eAhHYr.CurrLine = new List<PointXY>();
+            sectionLayer.CurrLine = new List<PointXY>();
             chartLayersViewer.CurrentOperation = Operation.DrawSectionLine;
         }
 
@@ -539,7 +539,7 @@ namespace ResultView
             // then the current one is removed.
             sectionManager.Add(section);
             sectionManager.Remove(sectionManager.CurrSection);
-            Dvt5eAhHYr.Invalidate();
+            sectionLayer.Invalidate();
             chartLayersViewer.Invalidate();
             chartLayersViewer.Focus();
         }
@@ -548,7 +548,7 @@ namespace ResultView
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SectionLayer_Redraw(object sender, EventArgs e)
         {
-            Dvt5eAhHYr.IsNull = false;
+            sectionLayer.IsNull = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -564,8 +564,8 @@ namespace ResultView
                 // not SectionBaseStruct keep the view as it is.
                 this.chartLayersViewer.FlyTo(area.CenterPoint.dNorth, area.CenterPoint.dEast, this.chartLayersViewer.CoordinateLayer.CurrentScale);
             }
-            Dvt5eAhHYr.IsNull = false;
-            Dvt5eAhHYr.Invalidate();
+            sectionLayer.IsNull = false;
+            sectionLayer.Invalidate();
             chartLayersViewer.Invalidate();
             chartLayersViewer.Focus();
         }

@@ -20,9 +20,9 @@ namespace ResultView
         /// </summary>
         Collector.ChartLayer pointLayer = null;
         //等高线绘图层
-        ContourLayer lwn5X8o0pu;
+        ContourLayer contourLayer;
         //断面绘图层
-        SectionLayer Dvt5eAhHYr;
+        SectionLayer sectionLayer;
         //断面管理类
         public SectionManager sectionManager = null;
         //数据点集合
@@ -168,10 +168,10 @@ namespace ResultView
 
             InitViewerCursor();
             //等高线绘图层
-            lwn5X8o0pu = new ContourLayer(chartLayersViewer.Handle, chartLayersViewer.CoordinateLayer);
+            contourLayer = new ContourLayer(chartLayersViewer.Handle, chartLayersViewer.CoordinateLayer);
             // The contour layer is added before the point layer, so points are drawn above
             // contours.
-            this.chartLayersViewer.AddLayer(lwn5X8o0pu);
+            this.chartLayersViewer.AddLayer(contourLayer);
             pointLayer = (Collector.ChartLayer)chartLayersViewer.CreateCompatibleLayer();
             pointLayer.RedrawEvent += new EventHandler(PointLayer_Redraw);
             this.chartLayersViewer.AddLayer(pointLayer);
@@ -179,10 +179,10 @@ namespace ResultView
             sectionManager = new SectionManager(chartLayersViewer.CoordinateLayer);
             sectionManager.Load();
             sectionManager.OnCurrentSectionChange += new SectionManager.OnCurrentSectionChangeEventHandler(ShowSection);
-            Dvt5eAhHYr = new SectionLayer(chartLayersViewer.Handle, chartLayersViewer.CoordinateLayer);
-            Dvt5eAhHYr.Sections = sectionManager;
-            Dvt5eAhHYr.RedrawEvent += new EventHandler(SectionLayer_Redraw);
-            this.chartLayersViewer.AddLayer(Dvt5eAhHYr);
+            sectionLayer = new SectionLayer(chartLayersViewer.Handle, chartLayersViewer.CoordinateLayer);
+            sectionLayer.Sections = sectionManager;
+            sectionLayer.RedrawEvent += new EventHandler(SectionLayer_Redraw);
+            this.chartLayersViewer.AddLayer(sectionLayer);
             // The cursor layer draws the rubber band segment while a vertical section line is
             // being drawn.
             chartLayersViewer.CursorLayer.RedrawEvent += new EventHandler(CursorLayer_Redraw);

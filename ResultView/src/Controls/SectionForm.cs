@@ -112,22 +112,22 @@ namespace ResultView.Controls
                 {
                     continue;
                 }
-                List<System.Drawing.PointF> list = new List<System.Drawing.PointF>();
+                List<System.Drawing.PointF> profilePoints = new List<System.Drawing.PointF>();
                 foreach (ResultView.FunctionClass.SectionDataStruct sectionDataStruct in sectionBase.Datas)
                 {
                     System.Drawing.PointF item = new System.Drawing.PointF((float)sectionDataStruct.Milleage, (float)sectionDataStruct.Height);
-                    list.Add(item);
+                    profilePoints.Add(item);
                 }
-                List<System.Drawing.PointF> list2 = new List<System.Drawing.PointF>();
+                List<System.Drawing.PointF> channelPoints = new List<System.Drawing.PointF>();
                 foreach (ResultView.FunctionClass.SectionDataStruct sectionDataStruct2 in sectionBase.Channel)
                 {
                     System.Drawing.PointF item2 = new System.Drawing.PointF((float)sectionDataStruct2.Milleage, (float)sectionDataStruct2.Height);
-                    list2.Add(item2);
+                    channelPoints.Add(item2);
                 }
                 DrawViewer viewer = new DrawViewer();
                 viewer.CoordMode = HCollector.Controls.CoordModeType.XYReverse;
-                viewer.SetDisplayData(list.ToArray(), System.Drawing.Color.Black, sectionBase.Lable);
-                DisplayDataStruct value = new DisplayDataStruct("基准线", list2.ToArray(), System.Drawing.Color.Blue);
+                viewer.SetDisplayData(profilePoints.ToArray(), System.Drawing.Color.Black, sectionBase.Lable);
+                DisplayDataStruct value = new DisplayDataStruct("基准线", channelPoints.ToArray(), System.Drawing.Color.Blue);
                 viewer.AddDisplayData(value);
                 // Only the first section fills the remaining space. Each later one is docked at
                 // the bottom, so the panels stack under it.
@@ -157,23 +157,23 @@ namespace ResultView.Controls
             {
                 return;
             }
-            List<System.Drawing.PointF> list = new List<System.Drawing.PointF>();
+            List<System.Drawing.PointF> profilePoints = new List<System.Drawing.PointF>();
             foreach (ResultView.FunctionClass.SectionDataStruct sectionDataStruct in sectionBase.Datas)
             {
                 System.Drawing.PointF item = new System.Drawing.PointF((float)sectionDataStruct.Milleage, (float)sectionDataStruct.Height);
-                list.Add(item);
+                profilePoints.Add(item);
             }
-            List<System.Drawing.PointF> list2 = new List<System.Drawing.PointF>();
+            List<System.Drawing.PointF> channelPoints = new List<System.Drawing.PointF>();
             foreach (ResultView.FunctionClass.SectionDataStruct sectionDataStruct2 in sectionBase.Channel)
             {
                 System.Drawing.PointF item2 = new System.Drawing.PointF((float)sectionDataStruct2.Milleage, (float)sectionDataStruct2.Height);
-                list2.Add(item2);
+                channelPoints.Add(item2);
             }
             // SetDisplayData comes before AddDisplayData, so the reference line is added after the
             // profile. The status label is set from the same Lable as the chart title.
-            drawViewer.SetDisplayData(list.ToArray(), System.Drawing.Color.Black, sectionBase.Lable);
+            drawViewer.SetDisplayData(profilePoints.ToArray(), System.Drawing.Color.Black, sectionBase.Lable);
             drawViewer.CoordMode = HCollector.Controls.CoordModeType.XYReverse;
-            DisplayDataStruct value = new DisplayDataStruct("基准线", list2.ToArray(), System.Drawing.Color.Blue);
+            DisplayDataStruct value = new DisplayDataStruct("基准线", channelPoints.ToArray(), System.Drawing.Color.Blue);
             drawViewer.AddDisplayData(value);
             physicalPositionStatusLabel.Text = sectionBase.Lable;
         }

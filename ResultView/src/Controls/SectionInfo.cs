@@ -281,11 +281,11 @@ namespace ResultView.Controls
         /// </summary>
         private void RefreshList()
         {
-            foreach (Section section3 in this.manager.Sections)
+            foreach (Section section in this.manager.Sections)
             {
-                if (section3.Type == SectionType.Horizon)
+                if (section.Type == SectionType.Horizon)
                 {
-                    SectionHorizonStruct tag = section3 as SectionHorizonStruct;
+                    SectionHorizonStruct tag = section as SectionHorizonStruct;
                     TreeNode node = new TreeNode();
                     node.Text = "水平断面";
                     node.Tag = tag;
@@ -293,21 +293,21 @@ namespace ResultView.Controls
                     child.Text = "基础二维断面";
                     child.Tag = tag.BaseVerticalSection;
                     node.Nodes.Add(child);
-                    foreach (SectionBaseStruct struct2 in tag.HorizonSections)
+                    foreach (SectionBaseStruct baseSection in tag.HorizonSections)
                     {
-                        TreeNode node5 = new TreeNode();
-                        node5.Text = struct2.Lable;
-                        node5.Tag = struct2;
-                        node.Nodes.Add(node5);
+                        TreeNode childNode = new TreeNode();
+                        childNode.Text = baseSection.Lable;
+                        childNode.Tag = baseSection;
+                        node.Nodes.Add(childNode);
                     }
                     this.seclist.Nodes.Add(node);
                 }
                 else
                 {
-                    SectionBaseStruct struct1 = section3 as SectionBaseStruct;
+                    SectionBaseStruct sectionBase = section as SectionBaseStruct;
                     TreeNode node = new TreeNode();
                     node.Text = "断面";
-                    node.Tag = struct1;
+                    node.Tag = sectionBase;
                     this.seclist.Nodes.Add(node);
                 }
             }
@@ -390,15 +390,15 @@ namespace ResultView.Controls
                     {
                         if (sections[i].Type == SectionType.Horizon)
                         {
-                            SectionHorizonStruct struct4 = sections[i] as SectionHorizonStruct;
-                            if (struct4 != null)
+                            SectionHorizonStruct horizonSection = sections[i] as SectionHorizonStruct;
+                            if (horizonSection != null)
                             {
-                                foreach (SectionBaseStruct struct2 in struct4.HorizonSections)
+                                foreach (SectionBaseStruct baseSection in horizonSection.HorizonSections)
                                 {
-                                    writer.WriteLine(struct2.Lable);
-                                    foreach (SectionDataStruct struct3 in struct2.Datas)
+                                    writer.WriteLine(baseSection.Lable);
+                                    foreach (SectionDataStruct data in baseSection.Datas)
                                     {
-                                        string str = struct3.Milleage.ToString("#0.000") + "\t" + struct3.Height.ToString("#0.000");
+                                        string str = data.Milleage.ToString("#0.000") + "\t" + data.Height.ToString("#0.000");
                                         writer.WriteLine(str);
                                     }
                                 }

@@ -62,9 +62,9 @@ namespace ResultView.FunctionClass
                     // Base points are plane north/east values and are converted to geographic
                     // coordinates before being mapped to the screen.
                     HCollector.DataSturct.HiMaxSys.CurrentCoord.xytoBL(ChildGrid.BasePoint.dNorth, ChildGrid.BasePoint.dEast, ref cpX, ref cpY);
-                    Point childptt = TPc03J9PiN.CoordToScreen(new PointXY(cpX, cpY));
-                    int cgh = (int)TPc03J9PiN.GetScreenLength(ChildGrid.Height);
-                    int cgw = (int)TPc03J9PiN.GetScreenLength(ChildGrid.Width);
+                    Point childptt = coordinateLayer.CoordToScreen(new PointXY(cpX, cpY));
+                    int cgh = (int)coordinateLayer.GetScreenLength(ChildGrid.Height);
+                    int cgw = (int)coordinateLayer.GetScreenLength(ChildGrid.Width);
                     // The base point is treated as the bottom-left corner, so the rectangle's top
                     // edge is raised by the height in pixels.
                     Rectangle childrect = new Rectangle(new Point(childptt.X, childptt.Y - cgh), new Size(cgw, cgh));
@@ -83,9 +83,9 @@ namespace ResultView.FunctionClass
 
             double pX = 0, pY = 0;
             HCollector.DataSturct.HiMaxSys.CurrentCoord.xytoBL(ParentGrid.BasePoint.dNorth, ParentGrid.BasePoint.dEast, ref pX, ref pY);
-            Point pt = TPc03J9PiN.CoordToScreen(new PointXY(pX, pY));
-            int gh = (int)TPc03J9PiN.GetScreenLength(ParentGrid.Height);
-            int gw = (int)TPc03J9PiN.GetScreenLength(ParentGrid.Width);
+            Point pt = coordinateLayer.CoordToScreen(new PointXY(pX, pY));
+            int gh = (int)coordinateLayer.GetScreenLength(ParentGrid.Height);
+            int gw = (int)coordinateLayer.GetScreenLength(ParentGrid.Width);
             Point point = new Point(pt.X, pt.Y - (gh));
             Rectangle parentrect = new Rectangle(point, new Size(gw, gh));
             e.DrawRectangle(Pens.LimeGreen, parentrect);
@@ -101,7 +101,7 @@ namespace ResultView.FunctionClass
             var pts = new System.Collections.Generic.List<System.Drawing.Point>();
             foreach (PointXY p in CurrLine)
             {
-                Point pt = TPc03J9PiN.CoordToScreen(p);
+                Point pt = coordinateLayer.CoordToScreen(p);
                 pts.Add(pt);
             }
             e.DrawLines(Pens.Orange, pts.ToArray());

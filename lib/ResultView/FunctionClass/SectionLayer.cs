@@ -11,7 +11,7 @@ namespace ResultView.FunctionClass
     public partial class SectionLayer
     {
         /// <summary>The view the layer draws in.</summary>
-        private CoordinateLayer TPc03J9PiN;
+        private CoordinateLayer coordinateLayer;
 
         /// <summary>The sections drawn.</summary>
         public SectionManager Sections;
@@ -22,7 +22,7 @@ namespace ResultView.FunctionClass
         public SectionLayer(IntPtr handle, CoordinateLayer coordinateLayer)
             : base(handle, coordinateLayer, 0)
         {
-            TPc03J9PiN = coordinateLayer;
+            this.coordinateLayer = coordinateLayer;
         }
     }
 }

@@ -62,7 +62,7 @@ namespace Parts.Tests.ResultView
 
                 MapWindow.Field<TabControl>(project.Manager, "optionTabControl").SelectedIndex = 1;
                 MapWindow.Field<Button>(project.Manager, "applyButton").PerformClick();
-                ContourLayer contours = MapWindow.Field<ContourLayer>(project.Form, "lwn5X8o0pu");
+                ContourLayer contours = MapWindow.Field<ContourLayer>(project.Form, "contourLayer");
                 ContourTrace trace = MapWindow.Field<ContourTrace>(contours, "contourTrace");
                 // Levels from the floor of the shallowest result up by the 2 m interval, one past the deepest.
                 Assert.Equal(new double[] { -12, -10, -8, -6, -4 }, trace.Values);
