@@ -958,7 +958,7 @@ namespace SurveyLib
 
     private static string GetString(int id)
     {
-      return (string) wxpyoOkaupREcDMAaV.AohEGCVAb9VynadZCi.x60C88e0Q1(id);
+      return (string) ProMapStrings.Get(id);
     }
   }
 }

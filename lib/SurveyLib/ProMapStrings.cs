@@ -1,12 +1,12 @@
-namespace wxpyoOkaupREcDMAaV
+namespace SurveyLib
 {
     /// <summary>
     /// SurveyLib's hidden string table (ProMapLayer's font names, number formats and text separators). Its text
     /// is not decoded: every entry gives no text.
     /// </summary>
-    internal static class AohEGCVAb9VynadZCi
+    internal static class ProMapStrings
     {
-        internal static object x60C88e0Q1(int id)
+        internal static object Get(int id)
         {
             return "";
         }
