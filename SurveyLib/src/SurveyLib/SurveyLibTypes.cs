@@ -24,7 +24,7 @@ namespace SurveyLib
         BaseLine,
         None,
         AreaLine,
-        // The names the plan-line kinds (020) write and draw; values are saved as ints, so the ones above keep
+        // The names the plan-line kinds (PlanLine) write and draw; values are saved as ints, so the ones above keep
         // theirs. The renderers draw under another name what the models write: those names share a value.
         vline,
         cline,
@@ -120,7 +120,7 @@ namespace SurveyLib
         setorStartAngle,
         setorEndAngle,
         sectorCenter,
-        // The names the plan-line kinds (020) press their handles under. The base class's whole-line drag
+        // The names the plan-line kinds (PlanLine) press their handles under. The base class's whole-line drag
         // (lineObject) and vertex drag (baseLineCoord) go on under the kinds' names for them.
         pressParallLeftWidth,
         pressParallRightWidth,
