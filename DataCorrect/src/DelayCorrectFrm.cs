@@ -8,7 +8,6 @@ using Collector;
 using DataCorrect.DelayCorrect;
 using HCollector.Controls;
 using HCollector.DataSturct;
-using KmNg5TWakfqZBmmhLk;
 using SCollector.FunctionClass;
 
 namespace DataCorrect
@@ -203,7 +202,7 @@ namespace DataCorrect
 				points.AddRange(tempPoints);
 			}
 			SetProgress(20);
-			List<AZ6FG91JnOttvvHrEV> crossings = new List<AZ6FG91JnOttvvHrEV>();
+			List<TrackCrossing> crossings = new List<TrackCrossing>();
 			for (int first = 0; first < points.Count - 1; first++)
 			{
 				if (cancelRequested)
@@ -244,9 +243,9 @@ namespace DataCorrect
 					{
 						continue;
 					}
-					AZ6FG91JnOttvvHrEV crossing = new AZ6FG91JnOttvvHrEV();
-					crossing.rTsdORcwV2 = first;
-					crossing.BAGdgJOIrc = second;
+					TrackCrossing crossing = new TrackCrossing();
+					crossing.FirstSegment = first;
+					crossing.SecondSegment = second;
 					crossings.Add(crossing);
 				}
 			}
@@ -271,7 +270,7 @@ namespace DataCorrect
 						// Bit k records that endpoint k found a correction within 2 s at this
 						// shift. Only crossings with all four bits set (15) add to the score.
 						byte found = 0;
-						int[] indices = new int[] { crossings[c].rTsdORcwV2, crossings[c].rTsdORcwV2 + 1, crossings[c].BAGdgJOIrc, crossings[c].BAGdgJOIrc + 1 };
+						int[] indices = new int[] { crossings[c].FirstSegment, crossings[c].FirstSegment + 1, crossings[c].SecondSegment, crossings[c].SecondSegment + 1 };
 						double[] corrections = new double[indices.Length];
 						for (int k = 0; k < indices.Length; k++)
 						{

@@ -38,7 +38,7 @@ namespace MapImport
 
         private static string GetLocalizedString(int index)
         {
-            return (string)InaESYoqDhumSkA635.ss1yh9YKNyW09b6Icw.bdpK6YTQkQ(index);
+            return (string)DepthFormatStrings.Get(index);
         }
 
         /// <summary>

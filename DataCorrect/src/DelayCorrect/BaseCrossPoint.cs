@@ -232,7 +232,7 @@ namespace DataCorrect.DelayCorrect
 
             // The data folder is fixed once, when the form is built, as the folder holding the
             // current project file plus a suffix. Later project changes do not move it.
-            this.FDataPath = Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + S1RVFxExk9PZMSsZ13.tqcXSvkU6a8ksD8RY8.f4RWVlQT6p(0);
+            this.FDataPath = Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + CrossPointStrings.Get(0);
         }
 
 
@@ -271,7 +271,7 @@ namespace DataCorrect.DelayCorrect
         {
             List<string> path = new List<string>();
             DirectoryInfo dInfo = new DirectoryInfo(this.FDataPath);
-            FileInfo[] fInfos = dInfo.GetFiles(S1RVFxExk9PZMSsZ13.tqcXSvkU6a8ksD8RY8.f4RWVlQT6p(630));
+            FileInfo[] fInfos = dInfo.GetFiles(CrossPointStrings.Get(630));
             foreach (FileInfo fInfo in fInfos)
             {
                 // Names are kept without their extension. LoadSeismicFile adds the pieces back to
@@ -340,7 +340,7 @@ namespace DataCorrect.DelayCorrect
         {
             // The path is the data folder, a joining piece, the bare line name and a trailing
             // piece. It has to point at the same files that the listing filter found.
-            return ProjectMapFileEx.ReadTempFile(this.FDataPath + S1RVFxExk9PZMSsZ13.tqcXSvkU6a8ksD8RY8.f4RWVlQT6p(1232) + fileName + S1RVFxExk9PZMSsZ13.tqcXSvkU6a8ksD8RY8.f4RWVlQT6p(1238));
+            return ProjectMapFileEx.ReadTempFile(this.FDataPath + CrossPointStrings.Get(1232) + fileName + CrossPointStrings.Get(1238));
         }
     }
 }
