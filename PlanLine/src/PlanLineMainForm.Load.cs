@@ -16,28 +16,28 @@ namespace PlanLine
     {
         private void InitializeForm()
         {
-            IVxPF39u7yDRbsh0gRk(this);
+            ApplyThemeOnChange(this);
         }
 
         private void PlanLineMainForm_Load(object sender, EventArgs e)
         {
-            wBRYBa9voAT0A2CsnyU(this);
-            vdfrPq98RjydAGZltji(toolStripButtonZoomAll, new EventHandler(AreaReset_Click));
-            AQdBkj9UAOdCfE6ePdB(this);
+            ApplyThemeOnRefresh(this);
+            AddClickHandler(toolStripButtonZoomAll, new EventHandler(AreaReset_Click));
+            InitToolStripOf(this);
             #region 地图
-            PlanLineLayer = new SurveyLib.ProMapLayer(nsftGZ9zUKEOoNUarpa(chartLayersViewer), (Collector.CoordinateLayer)chartLayersViewer.CoordinateLayer, proMapLayerData);
+            PlanLineLayer = new SurveyLib.ProMapLayer(GetMemoryGraph(chartLayersViewer), (Collector.CoordinateLayer)chartLayersViewer.CoordinateLayer, proMapLayerData);
             chartLayersViewer.AddLayer(PlanLineLayer);
             #endregion
-            jhKIPQX3Ek4dMamHHgm(this);
+            SetUpPlanLineLayer(this);
             // The plan manager's save event is hooked in the next steps, after the plan line layer
             // data is passed in.
-            znq7KtXWuZaNKdKeuTk(planLineLayerData);
-            U22dN0XLVenOQpEemGB(planLineLayer.PlanManager, true);
-            owwOdcXjLLcfvfcBeXT(planLineLayer.PlanManager, new EventHandler(PlanManager_SaveEvent));
+            LoadPlanLines(planLineLayerData);
+            SetEnableRedo(planLineLayer.PlanManager, true);
+            AddSaveHandler(planLineLayer.PlanManager, new EventHandler(PlanManager_SaveEvent));
 
             // The grid layer is added after the map layer, so it follows it in the viewer's layer
             // order.
-            SurveyLib.GridLayer gridLayer = new SurveyLib.GridLayer(nsftGZ9zUKEOoNUarpa(chartLayersViewer), (Collector.CoordinateLayer)chartLayersViewer.CoordinateLayer);
+            SurveyLib.GridLayer gridLayer = new SurveyLib.GridLayer(GetMemoryGraph(chartLayersViewer), (Collector.CoordinateLayer)chartLayersViewer.CoordinateLayer);
             chartLayersViewer.AddLayer(gridLayer);
             ((Collector.CoordinateLayer)chartLayersViewer.CoordinateLayer).MinScale = 20;
 
@@ -49,11 +49,11 @@ namespace PlanLine
                 azimuth = azimuthOffset / 180d * Math.PI;
             }
 
-            Collector.PointXY center = dySHW20RnaXVi6OVfyw(chartLayersViewer.CoordinateLayer, VbhfXHXycY15DSVl3MR(chartLayersViewer));
+            Collector.PointXY center = ChartScreenToCoord(chartLayersViewer.CoordinateLayer, GetClientCenter(chartLayersViewer));
             Collector.PointXY target = center;
             // Converts the central meridian from radians to degrees so it can be compared with the
             // view centre's east value, which is treated as degrees here.
-            double centralMeridian = ((QUADATIADatumPar)iDPHQ3XpRo3xvEnVkYs(HiMaxSys.CurrentCoord)).PPs.Lo / Math.PI * 180d;
+            double centralMeridian = ((QUADATIADatumPar)GetDatumPar(HiMaxSys.CurrentCoord)).PPs.Lo / Math.PI * 180d;
             // If the view centre lies more than 3 degrees either side of the central meridian,
             // only the east value is moved onto the meridian; the north value is kept. For
             // example, with a meridian of 117 the accepted range is 114 to 120.
@@ -61,7 +61,7 @@ namespace PlanLine
             {
                 target.dEast = centralMeridian;
             }
-            wGyHhRX0g3fgG8yuEe9(chartLayersViewer, target.dNorth, target.dEast, ICiTGp07m1OgaIY4Pub(chartLayersViewer.CoordinateLayer), azimuth);
+            FlyViewerTo(chartLayersViewer, target.dNorth, target.dEast, GetLayerScale(chartLayersViewer.CoordinateLayer), azimuth);
         }
 
         private void ThemeStyle_Changed(object sender, EventArgs e)
@@ -72,7 +72,7 @@ namespace PlanLine
         private void ThemeStyle_Refresh(object sender, EventArgs e)
         {
             ThemeSet();
-            i4IMpF2pLx7KSgt5PW5(chartLayersViewer);
+            RefreshViewer(chartLayersViewer);
         }
     }
 }

@@ -30,8 +30,8 @@ namespace PlanLine
         {
             // Save follows NeedSave and discard follows CanUndo, so both buttons match the manager
             // state after every save event.
-            E3Bnp24Laq.Enabled = planLineLayer.PlanManager.NeedSave;
-            UCCnCAihn2.Enabled = planLineLayer.PlanManager.CanUndo;
+            toolStripButtonSave.Enabled = planLineLayer.PlanManager.NeedSave;
+            toolStripButtonUndo.Enabled = planLineLayer.PlanManager.CanUndo;
             // The buttons are refreshed before this check, so they stay correct even when no
             // survey is open and no redraw happens.
             if (IsSurveyOpen == false)

@@ -18,9 +18,9 @@ namespace PlanLine
         private ToolStripButton CBx_ShowLabel;
         private ToolStripButton DeleteAllBtn;
         /// <summary>Saves the plan lines (enabled while they differ from the saved state).</summary>
-        private ToolStripButton E3Bnp24Laq;
+        private ToolStripButton toolStripButtonSave;
         /// <summary>Goes back to the state saved before the last one.</summary>
-        private ToolStripButton UCCnCAihn2;
+        private ToolStripButton toolStripButtonUndo;
         private ToolStripButton toolStripButtonRedo;
         private ToolStripButton toolStripButtonBoxDelete;
 
@@ -45,8 +45,8 @@ namespace PlanLine
             this.CtBtn_SavePlanline = new ToolStripButton();
             this.CBx_ShowPlanLine = new ToolStripButton();
             this.CBx_ShowLabel = new ToolStripButton();
-            this.E3Bnp24Laq = new ToolStripButton();
-            this.UCCnCAihn2 = new ToolStripButton();
+            this.toolStripButtonSave = new ToolStripButton();
+            this.toolStripButtonUndo = new ToolStripButton();
             this.toolStripButtonRedo = new ToolStripButton();
             this.contextMenuStrip1.SuspendLayout();
             this.toolStrip1.SuspendLayout();
@@ -98,12 +98,12 @@ namespace PlanLine
             InitItem(this.CBx_ShowLabel, "CBx_ShowLabel", "Numbers");
             this.CBx_ShowLabel.CheckOnClick = true;
             this.CBx_ShowLabel.CheckedChanged += new System.EventHandler(this.CBx_ShowLabel_CheckedChanged);
-            InitItem(this.E3Bnp24Laq, "E3Bnp24Laq", "Save");
-            this.E3Bnp24Laq.Enabled = false;
-            this.E3Bnp24Laq.Click += new System.EventHandler(this.SaveButton_Click);
-            InitItem(this.UCCnCAihn2, "UCCnCAihn2", "Undo");
-            this.UCCnCAihn2.Enabled = false;
-            this.UCCnCAihn2.Click += new System.EventHandler(this.UndoButton_Click);
+            InitItem(this.toolStripButtonSave, "toolStripButtonSave", "Save");
+            this.toolStripButtonSave.Enabled = false;
+            this.toolStripButtonSave.Click += new System.EventHandler(this.SaveButton_Click);
+            InitItem(this.toolStripButtonUndo, "toolStripButtonUndo", "Undo");
+            this.toolStripButtonUndo.Enabled = false;
+            this.toolStripButtonUndo.Click += new System.EventHandler(this.UndoButton_Click);
             InitItem(this.toolStripButtonRedo, "toolStripButtonRedo", "Redo");
             this.toolStripButtonRedo.Click += new System.EventHandler(this.RedoButton_Click);
             this.toolStrip1.Items.AddRange(new ToolStripItem[] {
@@ -118,15 +118,15 @@ namespace PlanLine
             this.CtBtn_SavePlanline,
             this.CBx_ShowPlanLine,
             this.CBx_ShowLabel,
-            this.E3Bnp24Laq,
-            this.UCCnCAihn2,
+            this.toolStripButtonSave,
+            this.toolStripButtonUndo,
             this.toolStripButtonRedo});
             // 
             // chartLayersViewer: selecting, editing and the line tools' points
             // 
             this.chartLayersViewer.MouseDown += new MouseEventHandler(this.chartLayersViewer_MouseDown);
-            this.chartLayersViewer.MouseMove += new MouseEventHandler(this.FaPnm8xeKD);
-            this.chartLayersViewer.MouseUp += new MouseEventHandler(this.YZGn2e6cCG);
+            this.chartLayersViewer.MouseMove += new MouseEventHandler(this.chartLayersViewer_MouseMove);
+            this.chartLayersViewer.MouseUp += new MouseEventHandler(this.chartLayersViewer_MouseUp);
             this.chartLayersViewer.OperationChanged += new System.EventHandler(this.chartLayersViewer_LineEditEnded);
             // 
             // PlanLineMainForm

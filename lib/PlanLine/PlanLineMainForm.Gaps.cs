@@ -196,29 +196,29 @@ namespace PlanLine
         }
 
         /// <summary>The plan-line layer on this window's chart: over the lines of the layer SingleSurvey's window passes in (its manager), else over a manager of the window's own.</summary>
-        private static void jhKIPQX3Ek4dMamHHgm(PlanLineMainForm form)
+        private static void SetUpPlanLineLayer(PlanLineMainForm form)
         {
             form.planLineLayerData = form.planLineLayer != null ? form.planLineLayer.PlanManager : new PLManager();
             form.PlanLineLayerInit();
         }
 
         /// <summary>The plan lines kept with the project.</summary>
-        private static void znq7KtXWuZaNKdKeuTk(PLManager manager)
+        private static void LoadPlanLines(PLManager manager)
         {
             manager.Load();
         }
 
-        private static void IVxPF39u7yDRbsh0gRk(PlanLineMainForm form) { form.ThemeSet(); }
-        private static void wBRYBa9voAT0A2CsnyU(PlanLineMainForm form) { form.ThemeSet(); }
-        private static void AQdBkj9UAOdCfE6ePdB(PlanLineMainForm form) { form.InitToolStrip(); }
-        private static void vdfrPq98RjydAGZltji(ToolStripItem item, EventHandler handler) { item.Click += handler; }
-        private static void owwOdcXjLLcfvfcBeXT(PLManager manager, EventHandler handler) { manager.SaveEvent += handler; }
-        private static void U22dN0XLVenOQpEemGB(PLManager manager, bool enable) { manager.EnableRedo = enable; }
-        private static IntPtr nsftGZ9zUKEOoNUarpa(LayerViewer viewer) { return viewer.MemoryGraph; }
-        private static Point VbhfXHXycY15DSVl3MR(LayerViewer viewer) { return viewer.ClientCenter; }
-        private static double ICiTGp07m1OgaIY4Pub(CoordinateLayer layer) { return layer.Scale; }
-        private static QUADATIADatumPar iDPHQ3XpRo3xvEnVkYs(CoordConvert coord) { return coord.DatumPar; }
-        private static void wGyHhRX0g3fgG8yuEe9(LayerViewer viewer, double B, double L, double scale, double angle) { viewer.FlyTo(B, L, scale, angle); }
+        private static void ApplyThemeOnChange(PlanLineMainForm form) { form.ThemeSet(); }
+        private static void ApplyThemeOnRefresh(PlanLineMainForm form) { form.ThemeSet(); }
+        private static void InitToolStripOf(PlanLineMainForm form) { form.InitToolStrip(); }
+        private static void AddClickHandler(ToolStripItem item, EventHandler handler) { item.Click += handler; }
+        private static void AddSaveHandler(PLManager manager, EventHandler handler) { manager.SaveEvent += handler; }
+        private static void SetEnableRedo(PLManager manager, bool enable) { manager.EnableRedo = enable; }
+        private static IntPtr GetMemoryGraph(LayerViewer viewer) { return viewer.MemoryGraph; }
+        private static Point GetClientCenter(LayerViewer viewer) { return viewer.ClientCenter; }
+        private static double GetLayerScale(CoordinateLayer layer) { return layer.Scale; }
+        private static QUADATIADatumPar GetDatumPar(CoordConvert coord) { return coord.DatumPar; }
+        private static void FlyViewerTo(LayerViewer viewer, double B, double L, double scale, double angle) { viewer.FlyTo(B, L, scale, angle); }
 
         #endregion
 
@@ -241,51 +241,51 @@ namespace PlanLine
 
         #endregion
 
-        #region The chart's mouse (.6, .7)
+        #region The chart's mouse (.BoxSelection, .MouseDown)
 
         private static PointXY ConvertClickToChart(LayerViewer viewer, MouseEventArgs e) { return viewer.CoordinateLayer.ScreenToCoord(e.Location); }
-        private static int TXKHDsSO9ftU7EPddwf(MouseEventArgs e) { return e.X; }
-        private static int JCMONpSVqTx0pr0opLV(MouseEventArgs e) { return e.Y; }
-        private static Point zF1FIuS6F8EC4tPPERd(MouseEventArgs e) { return e.Location; }
-        private static MouseButtons HK32F5SPL7GM7vvRoKf(MouseEventArgs e) { return e.Button; }
-        private static int S39PcrS1kbFRNMirQLH() { return Environment.TickCount; }
-        private static CoordinateLayer FYxFxlpmRJTxB8fW0Jl(LayerViewer viewer) { return viewer.CoordinateLayer; }
+        private static int GetMouseX(MouseEventArgs e) { return e.X; }
+        private static int GetMouseY(MouseEventArgs e) { return e.Y; }
+        private static Point GetMouseLocation(MouseEventArgs e) { return e.Location; }
+        private static MouseButtons GetMouseButton(MouseEventArgs e) { return e.Button; }
+        private static int CurrentTickCount() { return Environment.TickCount; }
+        private static CoordinateLayer ViewerCoordinateLayer(LayerViewer viewer) { return viewer.CoordinateLayer; }
         /// <summary>The layer whose Tag holds the selection box's corners: the coordinate layer.</summary>
-        private static CoordinateLayer KETwlspkmvmQkVEHxS5(LayerViewer viewer) { return viewer.CoordinateLayer; }
-        private static PointXY dySHW20RnaXVi6OVfyw(CoordinateLayer layer, Point pt) { return layer.ScreenToCoord(pt); }
-        private static Point FZK2supDMS8I3pu2TCG(CoordinateLayer layer, PointXY pos) { return layer.CoordToScreen(pos); }
-        private static Operation vyr5q1p31fabq4mtrrC(LayerViewer viewer) { return viewer.Operation; }
-        private static void bQ1XdupWirqqo4AI2jL(LayerViewer viewer, Operation operation) { viewer.SetOperation(operation); }
+        private static CoordinateLayer GetSelectionBoxLayer(LayerViewer viewer) { return viewer.CoordinateLayer; }
+        private static PointXY ChartScreenToCoord(CoordinateLayer layer, Point pt) { return layer.ScreenToCoord(pt); }
+        private static Point ChartCoordToScreen(CoordinateLayer layer, PointXY pos) { return layer.CoordToScreen(pos); }
+        private static Operation GetOperation(LayerViewer viewer) { return viewer.Operation; }
+        private static void SetViewerOperation(LayerViewer viewer, Operation operation) { viewer.SetOperation(operation); }
         /// <summary>The chart is drawn again (a line just selected shows its handles), the selection box on it.</summary>
-        private static void wowlo6pnsIKf4bTO1Pa(LayerViewer viewer) { viewer.Refresh(); viewer.ChartMouseMove(); }
-        private static void i4IMpF2pLx7KSgt5PW5(LayerViewer viewer) { viewer.Refresh(); }
-        private static void V4aLttpOQ3EZC6y1Wfw(LayerViewer viewer) { viewer.Invalidate(); }
-        private static bool APYt1xSZqQuoDFjRhYy(LayerViewer viewer) { return viewer.IsDisposed; }
-        private static Point n6UHVu0rpx4OtCeSjS8(LayerViewer viewer, Point pt) { return viewer.PointToScreen(pt); }
-        private static int efTmC8SNWkeSInZvHqN(int a, int b) { return Math.Min(a, b); }
-        private static PLManager NrMt2epjW7Z8sYKsact(PLineLayer layer) { return layer.PlanManager; }
-        private static BaseLine[] jT34Q6274DqSp6RCFkY(PLManager manager) { return manager.BaseLines; }
-        private static void lRkn4ISlCQO5SXsrMSO(PLManager manager, BaseLine line) { manager.ReComputeLines(line); }
-        private static void W0ZlZaSwUS61TP4G8yV(PLManager manager, BaseLine line) { manager.Remove(line); }
-        private static void XqCL6Y0ljP6rctYGdRm(PLManager manager) { manager.Save(); }
-        private static int NCEsmGSYJnkoOctay2c(BaseLine line) { return line.LineCount; }
-        private static Line rjniTKS5b88a73Vw8xw(BaseLine line, int index) { return line[index]; }
-        private static PointXY[] Qr06TN0wkIjKUOYetj3(Line line) { return line.LinePoints; }
-        private static bool XkOocT0GQmXCDMDqkeR(PointXY[] points, PointXY[] ring) { return PLChecker.AnyPointInside(points, ring); }
-        private static BaseLine[] HKSjvvS4SpTCUBtTpBy(List<BaseLine> lines) { return lines.ToArray(); }
-        private static Line[] pYLd2nScUgxpqDRuYEU(PLineLayer layer, Rectangle rect, BaseLine[] lines) { return layer.CatchLinesInRectangle(rect, lines); }
-        private static Line[] wvHi66SdkD6b3mw12f2(PLineLayer layer, PointXY[] ring, BaseLine[] lines) { return layer.CatchLinesCrossWithRectangle(ring, lines); }
-        private static BaseLine[] vXhghFSFib8oSWi3eLl(PLineLayer layer, Rectangle rect) { return layer.CatchBaseLines(rect); }
-        private static void SZCt1xpAwK4ogsNxDSc(PLineLayer layer) { layer.Refresh(); }
-        private static bool Od8wsfSBFVFYOEI26es(BaseLine line, PointXY pos) { return line.MouseMoveS(pos); }
-        private static bool MkoLDSSnMgSrYyioe5I(BaseLine line, PointXY pos) { return line.MouseUpS(pos); }
+        private static void RefreshWithSelectionBox(LayerViewer viewer) { viewer.Refresh(); viewer.ChartMouseMove(); }
+        private static void RefreshViewer(LayerViewer viewer) { viewer.Refresh(); }
+        private static void InvalidateViewer(LayerViewer viewer) { viewer.Invalidate(); }
+        private static bool IsViewerDisposed(LayerViewer viewer) { return viewer.IsDisposed; }
+        private static Point ViewerPointToScreen(LayerViewer viewer, Point pt) { return viewer.PointToScreen(pt); }
+        private static int MinInt(int a, int b) { return Math.Min(a, b); }
+        private static PLManager GetPlanManager(PLineLayer layer) { return layer.PlanManager; }
+        private static BaseLine[] GetBaseLines(PLManager manager) { return manager.BaseLines; }
+        private static void ReComputeManagerLines(PLManager manager, BaseLine line) { manager.ReComputeLines(line); }
+        private static void RemoveBaseLine(PLManager manager, BaseLine line) { manager.Remove(line); }
+        private static void SavePlanManager(PLManager manager) { manager.Save(); }
+        private static int GetLineCount(BaseLine line) { return line.LineCount; }
+        private static Line GetLineAt(BaseLine line, int index) { return line[index]; }
+        private static PointXY[] GetLinePoints(Line line) { return line.LinePoints; }
+        private static bool AnyPointInside(PointXY[] points, PointXY[] ring) { return PLChecker.AnyPointInside(points, ring); }
+        private static BaseLine[] ToBaseLineArray(List<BaseLine> lines) { return lines.ToArray(); }
+        private static Line[] CatchLinesInRectangle(PLineLayer layer, Rectangle rect, BaseLine[] lines) { return layer.CatchLinesInRectangle(rect, lines); }
+        private static Line[] CatchLinesCrossWithRectangle(PLineLayer layer, PointXY[] ring, BaseLine[] lines) { return layer.CatchLinesCrossWithRectangle(ring, lines); }
+        private static BaseLine[] CatchBaseLinesIn(PLineLayer layer, Rectangle rect) { return layer.CatchBaseLines(rect); }
+        private static void RefreshPlanLineLayer(PLineLayer layer) { layer.Refresh(); }
+        private static bool BaseLineMouseMove(BaseLine line, PointXY pos) { return line.MouseMoveS(pos); }
+        private static bool BaseLineMouseUp(BaseLine line, PointXY pos) { return line.MouseUpS(pos); }
         /// <summary>A move in the delete and add operations (the mark tools'): the cursor layer follows.</summary>
-        private static void oty6q5SGBcbWpjdNiVN(PlanLineMainForm form, PointXY pos) { form.chartLayersViewer.ChartMouseMove(); }
-        private static void D6fqxmSeIJ6la3mmO9a(PlanLineMainForm form, PointXY pos) { form.chartLayersViewer.ChartMouseMove(); }
+        private static void DeleteOperationMouseMove(PlanLineMainForm form, PointXY pos) { form.chartLayersViewer.ChartMouseMove(); }
+        private static void AddOperationMouseMove(PlanLineMainForm form, PointXY pos) { form.chartLayersViewer.ChartMouseMove(); }
         /// <summary>Every move: the status bar shows the position.</summary>
-        private static void TK5qwxSt2y1QcMgYPRQ(PlanLineMainForm form, PointXY pos) { form.UpdateCursorCoord(pos); }
+        private static void ShowCursorPosition(PlanLineMainForm form, PointXY pos) { form.UpdateCursorCoord(pos); }
         /// <summary>The middle button is let go: the operation's cursor comes back (a press shows the pan cursor).</summary>
-        private static void nEsuIpSCgLLaJxAY7ea(PlanLineMainForm form) { form.UpdateViewerCursor(); }
+        private static void RestoreViewerCursor(PlanLineMainForm form) { form.UpdateViewerCursor(); }
 
         #endregion
     }

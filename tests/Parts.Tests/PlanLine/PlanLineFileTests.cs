@@ -215,7 +215,7 @@ namespace Parts.Tests.PlanLine
             {
                 window.AddLine(new Point(100, 100), new Point(200, 100));
                 window.AddLine(new Point(100, 300), new Point(200, 300));
-                ToolStripButton undo = window.Field<ToolStripButton>("UCCnCAihn2");
+                ToolStripButton undo = window.Field<ToolStripButton>("toolStripButtonUndo");
                 Assert.True(undo.Enabled);
                 undo.PerformClick();
                 Assert.Equal(1, window.Manager.BaseLinesCount);
