@@ -194,11 +194,11 @@ namespace ChartENC
                         }
                         catch (Exception e)
                         {
-                            throw new Exception(Properties.Resources.b9td5lekSn() + ResourceLookup.ResourceStrings.KJRHgSNiVB(1400) + e.Message);
+                            throw new Exception(Properties.Resources.b9td5lekSn() + ResourceLookup.ResourceStrings.GetEntry(1400) + e.Message);
                         }
                         WebClient web = new WebClient();
-                        string varDir = Application.StartupPath + ResourceLookup.ResourceStrings.KJRHgSNiVB(1406);
-                        string varUnzipDir = varDir + ResourceLookup.ResourceStrings.KJRHgSNiVB(1428);
+                        string varDir = Application.StartupPath + ResourceLookup.ResourceStrings.GetEntry(1406);
+                        string varUnzipDir = varDir + ResourceLookup.ResourceStrings.GetEntry(1428);
                         if (!System.IO.Directory.Exists(varDir)) System.IO.Directory.CreateDirectory(varDir);
                         if (Directory.Exists(varUnzipDir)) Directory.Delete(varUnzipDir, true);
                         System.IO.Directory.CreateDirectory(varUnzipDir);
@@ -206,7 +206,7 @@ namespace ChartENC
                         string varDirFull = Path.GetFullPath(varDir).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                         if (!Path.GetFullPath(varTempFile).StartsWith(varDirFull, StringComparison.OrdinalIgnoreCase))
                         {
-                            throw new Exception(Properties.Resources.dG9do9tMxG() + ResourceLookup.ResourceStrings.KJRHgSNiVB(1400) + varInfo.MapCode);
+                            throw new Exception(Properties.Resources.dG9do9tMxG() + ResourceLookup.ResourceStrings.GetEntry(1400) + varInfo.MapCode);
                         }
                         try
                         {
@@ -215,7 +215,7 @@ namespace ChartENC
                         catch
                         {
                             if (!System.IO.File.Exists(varTempFile)){
-                                throw new Exception(Properties.Resources.dG9do9tMxG() + ResourceLookup.ResourceStrings.KJRHgSNiVB(1400) + varResult);
+                                throw new Exception(Properties.Resources.dG9do9tMxG() + ResourceLookup.ResourceStrings.GetEntry(1400) + varResult);
                             }
                         }
                         compression.ZipClass.UnZipFile(varTempFile, varUnzipDir);
@@ -240,7 +240,7 @@ namespace ChartENC
                         }
                         else
                         {
-                            throw new Exception(Properties.Resources.S5tH4WJ966() + ResourceLookup.ResourceStrings.KJRHgSNiVB(1400) + Properties.Resources.KiddeQF1lw());
+                            throw new Exception(Properties.Resources.S5tH4WJ966() + ResourceLookup.ResourceStrings.GetEntry(1400) + Properties.Resources.KiddeQF1lw());
                         }
                     }
                     catch (Exception e)

@@ -30,7 +30,7 @@ namespace ChartENC
 
         private static string LookupString(int id)
         {
-            return (string)ResourceLookup.ResourceStrings.KJRHgSNiVB(id);
+            return (string)ResourceLookup.ResourceStrings.GetEntry(id);
         }
 
         #region form closing event

@@ -7,7 +7,7 @@ namespace ResourceLookup
     /// </summary>
     internal static class ResourceStrings
     {
-        internal static object KJRHgSNiVB(int index)
+        internal static object GetEntry(int index)
         {
             return string.Empty;
         }
