@@ -24,8 +24,8 @@ namespace PlanLine {
       if (GetOperation(chartLayersViewer) == Operation.Pointer) {  //选择线状态
         // The layer's Tag holds the drag box corners in chart coordinates: the press point first,
         // then the current point. Null or empty means no box is being dragged.
-        if (((ChartLayer)GetSelectionBoxLayer(chartLayersViewer)).Tag != null) {
-          var points = (List<PointXY>)((ChartLayer)GetSelectionBoxLayer(chartLayersViewer)).Tag;
+        if (GetSelectionBoxLayer(chartLayersViewer).Tag != null) {
+          var points = (List<PointXY>)GetSelectionBoxLayer(chartLayersViewer).Tag;
           if (points.Count > 0) {
             // The first move adds a second point. Later moves overwrite that second point, so the
             // list never grows past two.
@@ -69,8 +69,8 @@ namespace PlanLine {
       }
       if (GetMouseButton(e) != MouseButtons.Left) return;
       if (GetOperation(chartLayersViewer) == Operation.Pointer) {  //选择线状态
-        if (((ChartLayer)GetSelectionBoxLayer(chartLayersViewer)).Tag == null) return;
-        var p = (List<PointXY>)((ChartLayer)GetSelectionBoxLayer(chartLayersViewer)).Tag;
+        if (GetSelectionBoxLayer(chartLayersViewer).Tag == null) return;
+        var p = (List<PointXY>)GetSelectionBoxLayer(chartLayersViewer).Tag;
         if (p.Count > 0) {
           var psFrist = ChartCoordToScreen(ViewerCoordinateLayer(chartLayersViewer), p[0]);
           // A release within 5 pixels of the press point on both axes counts as a click rather
@@ -96,7 +96,7 @@ namespace PlanLine {
               // earlier line, which then goes into edit mode again.
               if (editBaseLine != null) {  //选中了线形
                 editBaseLine.Selected = true;
-                editBaseLine.coordLayer = (CoordinateLayer)ViewerCoordinateLayer(chartLayersViewer);
+                editBaseLine.coordLayer = ViewerCoordinateLayer(chartLayersViewer);
                 SetViewerOperation(chartLayersViewer, Operation.Edit);
               }
             }
@@ -114,7 +114,7 @@ namespace PlanLine {
               // A box needs both corners. A release with no mouse move after the press selects
               // nothing.
               if (p.Count >= 2) {
-                var allLines = (BaseLine[])GetBaseLines(GetPlanManager(planLineLayer));
+                var allLines = GetBaseLines(GetPlanManager(planLineLayer));
                 // These are the two drag corners expanded into a closed five-point ring, with the
                 // first corner repeated to close it. For example, (10,20) and (30,40) give
                 // (10,20),(10,40),(30,40),(30,20),(10,20).
@@ -135,23 +135,23 @@ namespace PlanLine {
                     }
                   }
                 }
-                baseLines = (BaseLine[])ToBaseLineArray(insideLines);
+                baseLines = ToBaseLineArray(insideLines);
                 Line[] lines;
                 // Dragging left to right uses the rectangle test in screen pixels. Dragging right
                 // to left uses the polygon built from the chart corners instead.
                 if (psFrist.X < GetMouseX(e)) {
-                  lines = (Line[])CatchLinesInRectangle(planLineLayer, rect, baseLines);
+                  lines = CatchLinesInRectangle(planLineLayer, rect, baseLines);
                 } else {
-                  lines = (Line[])CatchLinesCrossWithRectangle(planLineLayer, chartPoints, baseLines);
+                  lines = CatchLinesCrossWithRectangle(planLineLayer, chartPoints, baseLines);
                 }
                 if (RevisionAction != null)
                   RevisionAction(lines);//通知主窗口拾取线段
               }
             } else if (SelectedMode == AreaSelectedMode.Delete) {  //删除线状态
               if (psFrist.X < GetMouseX(e)) {
-                baseLines = (BaseLine[])CatchBaseLinesIn(planLineLayer, rect);
+                baseLines = CatchBaseLinesIn(planLineLayer, rect);
               } else if (p.Count >= 2) {
-                var allLines = (BaseLine[])GetBaseLines(GetPlanManager(planLineLayer));
+                var allLines = GetBaseLines(GetPlanManager(planLineLayer));
                 PointXY[] chartPoints = new PointXY[] {
                   new PointXY(p[0].dNorth, p[0].dEast),
                   new PointXY(p[0].dNorth, p[1].dEast),
@@ -167,7 +167,7 @@ namespace PlanLine {
                     }
                   }
                 }
-                baseLines = (BaseLine[])ToBaseLineArray(insideLines);
+                baseLines = ToBaseLineArray(insideLines);
               }
               // The lines in the box are highlighted before the confirmation dialog, so the user
               // can see what would be deleted.
@@ -200,7 +200,7 @@ namespace PlanLine {
             }
           }
         }
-        ((ChartLayer)GetSelectionBoxLayer(chartLayersViewer)).Tag = null;  //清空坐标层的临时存储空间
+        GetSelectionBoxLayer(chartLayersViewer).Tag = null;  //清空坐标层的临时存储空间
         RefreshWithSelectionBox(chartLayersViewer);
       } else if (GetOperation(chartLayersViewer) == Operation.Edit) {  //编辑选中的线
         if (editBaseLine != null) {

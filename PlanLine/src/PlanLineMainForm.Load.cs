@@ -25,7 +25,7 @@ namespace PlanLine
             AddClickHandler(toolStripButtonZoomAll, new EventHandler(AreaReset_Click));
             InitToolStripOf(this);
             #region 地图
-            PlanLineLayer = new SurveyLib.ProMapLayer(GetMemoryGraph(chartLayersViewer), (Collector.CoordinateLayer)chartLayersViewer.CoordinateLayer, proMapLayerData);
+            PlanLineLayer = new SurveyLib.ProMapLayer(GetMemoryGraph(chartLayersViewer), chartLayersViewer.CoordinateLayer, proMapLayerData);
             chartLayersViewer.AddLayer(PlanLineLayer);
             #endregion
             SetUpPlanLineLayer(this);
@@ -37,7 +37,7 @@ namespace PlanLine
 
             // The grid layer is added after the map layer, so it follows it in the viewer's layer
             // order.
-            SurveyLib.GridLayer gridLayer = new SurveyLib.GridLayer(GetMemoryGraph(chartLayersViewer), (Collector.CoordinateLayer)chartLayersViewer.CoordinateLayer);
+            SurveyLib.GridLayer gridLayer = new SurveyLib.GridLayer(GetMemoryGraph(chartLayersViewer), chartLayersViewer.CoordinateLayer);
             chartLayersViewer.AddLayer(gridLayer);
             ((Collector.CoordinateLayer)chartLayersViewer.CoordinateLayer).MinScale = 20;
 
@@ -53,7 +53,7 @@ namespace PlanLine
             Collector.PointXY target = center;
             // Converts the central meridian from radians to degrees so it can be compared with the
             // view centre's east value, which is treated as degrees here.
-            double centralMeridian = ((QUADATIADatumPar)GetDatumPar(HiMaxSys.CurrentCoord)).PPs.Lo / Math.PI * 180d;
+            double centralMeridian = GetDatumPar(HiMaxSys.CurrentCoord).PPs.Lo / Math.PI * 180d;
             // If the view centre lies more than 3 degrees either side of the central meridian,
             // only the east value is moved onto the meridian; the north value is kept. For
             // example, with a meridian of 117 the accepted range is 114 to 120.
