@@ -20,7 +20,7 @@ namespace PlanLine
 
             this.ChartMapInit();
 
-            // The plan lines (the layer 022's window passes in, or the window's own) are loaded and
+            // The plan lines (the layer SingleSurvey's window passes in, or the window's own) are loaded and
             // watched in PlanLineMainForm_Load.
         }
     }

@@ -16,8 +16,8 @@ namespace PlanLine
 {
     /// <summary>
     /// What the pieces of the plan-line window use and no piece holds: the line tools' start, the helpers they
-    /// call by name, the handlers of the buttons no piece wires, and the one-line forwarders they call under
-    /// obfuscated names (each does what its callers need, by the member it forwards to).
+    /// call by name, the handlers of the buttons no piece wires, and the one-line forwarders they call (each
+    /// does what its callers need, by the member it forwards to).
     /// </summary>
     public partial class PlanLineMainForm
     {

@@ -30,7 +30,7 @@ namespace DataCorrect.Controls
         /// double值類型
         /// </summary>
         DataDouble,
-        /// <summary>Heights (003's sampling editor).</summary>
+        /// <summary>Heights (DataProcess's sampling editor).</summary>
         Height
     }
 }
