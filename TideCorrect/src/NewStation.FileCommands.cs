@@ -50,7 +50,7 @@ namespace TideCorrect
             }
             // The station's file lives in the data folder, named after the station plus the suffix
             // from resource 2068.
-            TideFile stationData = new TideFile(Path.Combine(this.dataFolder, editStationFrm.StationName + (string)GetStationById(2068)));
+            TideFile stationData = new TideFile(Path.Combine(this.dataFolder, editStationFrm.StationName + (string)GetResourceString(2068)));
             stationData.StationName = editStationFrm.StationName;
             stationData.X = editStationFrm.dNorth;
             stationData.Y = editStationFrm.dEast;
@@ -78,15 +78,15 @@ namespace TideCorrect
             string filter = "";
             if (HiMaxSys.SoftwareTypeDsg == HiMaxSysDsg.SingleBeam)
             {
-                filter = (string)GetStationById(2114);
+                filter = (string)GetResourceString(2114);
             }
             else if (HiMaxSys.SoftwareTypeDsg == HiMaxSysDsg.MultiBeam)
             {
-                filter = (string)GetStationById(2306);
+                filter = (string)GetResourceString(2306);
             }
             else
             {
-                filter = (string)GetStationById(2506);
+                filter = (string)GetResourceString(2506);
             }
             fileDialog.Filter = filter;
             if (fileDialog.ShowDialog() == DialogResult.OK)
@@ -116,7 +116,7 @@ namespace TideCorrect
                 string str = string.Empty;
                 double x = 0d;
                 double y = 0d;
-                bool isNewStation = ts.Text == (string)GetStationById(2702);
+                bool isNewStation = ts.Text == (string)GetResourceString(2702);
                 if (isNewStation)
                 {
                     // A HiMAX file is read without a name or coordinates up front. For the other
@@ -161,7 +161,7 @@ namespace TideCorrect
                     }
                     // The file name is rebuilt from the final station name, so the data is stored
                     // under the data folder no matter where it was loaded from.
-                    tempTideFile.ResetFilePath(Path.Combine(this.dataFolder, tempTideFile.StationName + (string)GetStationById(2068)));
+                    tempTideFile.ResetFilePath(Path.Combine(this.dataFolder, tempTideFile.StationName + (string)GetResourceString(2068)));
                     this.currentFile = tempTideFile;
                     if (isNewStation)
                     {
@@ -177,7 +177,7 @@ namespace TideCorrect
                         string[] s = new string[3] {
                             (string)ConvertDateTime(td.TideDataTime),
                             (string)FormatDateTime(td.TideDataTime),
-                            td.Tide.ToString((string)GetStationById(2080))
+                            td.Tide.ToString((string)GetResourceString(2080))
                         };
                         int rowIndex = this.dataGrid.Rows.Add(s);
                         this.dataGrid.Rows[rowIndex].Tag = td;
@@ -226,7 +226,7 @@ namespace TideCorrect
         private void ImportTideFile(object sender, EventArgs e)
         {
             OpenFileDialog fileDialog = new OpenFileDialog();
-            fileDialog.Filter = (string)GetStationById(2722);
+            fileDialog.Filter = (string)GetResourceString(2722);
             if (fileDialog.ShowDialog() != DialogResult.OK)
             {
                 return;
@@ -257,7 +257,7 @@ namespace TideCorrect
             TideFile tempTideFile = new TideFile(fileDialog.FileName);
             // Imported records take a fixed name from resource 2884 and zero coordinates, because
             // only their data is used.
-            if (tempTideFile.ReadFile(deFileType, (string)GetStationById(2884), 0d, 0d))
+            if (tempTideFile.ReadFile(deFileType, (string)GetResourceString(2884), 0d, 0d))
             {
                 for (int index = 0; index < tempTideFile.TideData.Length; index++)
                 {
@@ -265,7 +265,7 @@ namespace TideCorrect
                     string[] s = new string[3];
                     s[0] = (string)ConvertDateTime(td.TideDataTime);
                     s[1] = (string)FormatDateTime(td.TideDataTime);
-                    s[2] = td.Tide.ToString((string)GetStationById(2080));
+                    s[2] = td.Tide.ToString((string)GetResourceString(2080));
                     int num = this.dataGrid.Rows.Add(s);
                     this.dataGrid.Rows[num].Tag = td;
                 }
@@ -291,7 +291,7 @@ namespace TideCorrect
                 return;
             }
             SaveFileDialog fileDialog = new SaveFileDialog();
-            fileDialog.Filter = (string)GetStationById(2902);
+            fileDialog.Filter = (string)GetResourceString(2902);
             if (fileDialog.ShowDialog() != DialogResult.OK)
             {
                 return;

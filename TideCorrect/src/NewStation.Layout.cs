@@ -103,14 +103,14 @@ namespace TideCorrect
 			// 
 			// stationGroup
 			// 
-			resources.ApplyResources(this.stationGroup, (string)GetStationById(2996));
+			resources.ApplyResources(this.stationGroup, (string)GetResourceString(2996));
 			this.stationGroup.Controls.Add(this.dtgvStation);
-			this.stationGroup.Name = (string)GetStationById(2996);
+			this.stationGroup.Name = (string)GetResourceString(2996);
 			this.stationGroup.TabStop = false;
 			// 
 			// dtgvStation
 			// 
-			resources.ApplyResources(this.dtgvStation, (string)GetStationById(3018));
+			resources.ApplyResources(this.dtgvStation, (string)GetResourceString(3018));
 			this.dtgvStation.AllowUserToDeleteRows = false;
 			this.dtgvStation.AllowUserToResizeColumns = false;
 			this.dtgvStation.AllowUserToResizeRows = false;
@@ -124,7 +124,7 @@ namespace TideCorrect
 				this.stationYColumn
 			});
 			this.dtgvStation.MultiSelect = false;
-			this.dtgvStation.Name = (string)GetStationById(3018);
+			this.dtgvStation.Name = (string)GetResourceString(3018);
 			this.dtgvStation.ReadOnly = true;
 			this.dtgvStation.RowHeadersVisible = false;
 			this.dtgvStation.RowTemplate.Height = 23;
@@ -149,31 +149,31 @@ namespace TideCorrect
 			// 
 			// stationNameColumn
 			// 
-			dataGridViewCellStyle.Font = new Font((string)GetStationById(2094), 9f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+			dataGridViewCellStyle.Font = new Font((string)GetResourceString(2094), 9f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
 			this.stationNameColumn.DefaultCellStyle = dataGridViewCellStyle;
-			resources.ApplyResources(this.stationNameColumn, (string)GetStationById(3044));
-			this.stationNameColumn.Name = (string)GetStationById(3044);
+			resources.ApplyResources(this.stationNameColumn, (string)GetResourceString(3044));
+			this.stationNameColumn.Name = (string)GetResourceString(3044);
 			this.stationNameColumn.ReadOnly = true;
 			// 
 			// stationXColumn
 			// 
 			dataGridViewCellStyle2.NullValue = null;
 			this.stationXColumn.DefaultCellStyle = dataGridViewCellStyle2;
-			resources.ApplyResources(this.stationXColumn, (string)GetStationById(3100));
-			this.stationXColumn.Name = (string)GetStationById(3100);
+			resources.ApplyResources(this.stationXColumn, (string)GetResourceString(3100));
+			this.stationXColumn.Name = (string)GetResourceString(3100);
 			this.stationXColumn.ReadOnly = true;
 			// 
 			// stationYColumn
 			// 
-			dataGridViewCellStyle3.Font = new Font((string)GetStationById(2094), 9f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+			dataGridViewCellStyle3.Font = new Font((string)GetResourceString(2094), 9f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
 			this.stationYColumn.DefaultCellStyle = dataGridViewCellStyle3;
-			resources.ApplyResources(this.stationYColumn, (string)GetStationById(3156));
-			this.stationYColumn.Name = (string)GetStationById(3156);
+			resources.ApplyResources(this.stationYColumn, (string)GetResourceString(3156));
+			this.stationYColumn.Name = (string)GetResourceString(3156);
 			this.stationYColumn.ReadOnly = true;
 			// 
 			// stationMenu
 			// 
-			resources.ApplyResources(this.stationMenu, (string)GetStationById(3212));
+			resources.ApplyResources(this.stationMenu, (string)GetResourceString(3212));
 			this.stationMenu.Items.AddRange(new ToolStripItem[]
 			{
 				this.helpMenuItemUpdate,
@@ -182,24 +182,24 @@ namespace TideCorrect
 				this.fileMenuItemClose,
 				this.helpMenuItemAbout
 			});
-			this.stationMenu.Name = (string)GetStationById(3212);
+			this.stationMenu.Name = (string)GetResourceString(3212);
 			// 
 			// helpMenuItemUpdate
 			// 
-			resources.ApplyResources(this.helpMenuItemUpdate, (string)GetStationById(3250));
-			this.helpMenuItemUpdate.Name = (string)GetStationById(3250);
+			resources.ApplyResources(this.helpMenuItemUpdate, (string)GetResourceString(3250));
+			this.helpMenuItemUpdate.Name = (string)GetResourceString(3250);
 			this.helpMenuItemUpdate.Click += new EventHandler(this.AddStationClick);
 			// 
 			// selectMenuItem
 			// 
-			resources.ApplyResources(this.selectMenuItem, (string)GetStationById(3272));
-			this.selectMenuItem.Name = (string)GetStationById(3272);
+			resources.ApplyResources(this.selectMenuItem, (string)GetResourceString(3272));
+			this.selectMenuItem.Name = (string)GetResourceString(3272);
 			this.selectMenuItem.Click += new EventHandler(this.OnRowSelected);
 			// 
 			// fileMenuItemSave
 			// 
-			resources.ApplyResources(this.fileMenuItemSave, (string)GetStationById(3290));
-			this.fileMenuItemSave.Name = (string)GetStationById(3290);
+			resources.ApplyResources(this.fileMenuItemSave, (string)GetResourceString(3290));
+			this.fileMenuItemSave.Name = (string)GetResourceString(3290);
 			// Several menu items share handlers. The save item here, the second context item and
 			// the first export sub item all call RefreshTideGrid, and the close, delete and exit
 			// items all call GenerateTideSeries. Changing one handler changes all of them.
@@ -207,27 +207,27 @@ namespace TideCorrect
 			// 
 			// fileMenuItemClose
 			// 
-			resources.ApplyResources(this.fileMenuItemClose, (string)GetStationById(3318));
-			this.fileMenuItemClose.Name = (string)GetStationById(3318);
+			resources.ApplyResources(this.fileMenuItemClose, (string)GetResourceString(3318));
+			this.fileMenuItemClose.Name = (string)GetResourceString(3318);
 			this.fileMenuItemClose.Click += new EventHandler(this.GenerateTideSeries);
 			// 
 			// helpMenuItemAbout
 			// 
-			resources.ApplyResources(this.helpMenuItemAbout, (string)GetStationById(3354));
-			this.helpMenuItemAbout.Name = (string)GetStationById(3354);
+			resources.ApplyResources(this.helpMenuItemAbout, (string)GetResourceString(3354));
+			this.helpMenuItemAbout.Name = (string)GetResourceString(3354);
 			this.helpMenuItemAbout.Click += new EventHandler(this.ImportTideFile);
 			// 
 			// chartGroup
 			// 
-			resources.ApplyResources(this.chartGroup, (string)GetStationById(3386));
+			resources.ApplyResources(this.chartGroup, (string)GetResourceString(3386));
 			this.chartGroup.Controls.Add(this.tideChart);
 			this.chartGroup.Controls.Add(this.previewBox);
-			this.chartGroup.Name = (string)GetStationById(3386);
+			this.chartGroup.Name = (string)GetResourceString(3386);
 			this.chartGroup.TabStop = false;
 			// 
 			// tideChart
 			// 
-			resources.ApplyResources(this.tideChart, (string)GetStationById(3408));
+			resources.ApplyResources(this.tideChart, (string)GetResourceString(3408));
 			chartArea.AxisX.MajorGrid.LineColor = Color.DarkGray;
 			chartArea.AxisX.MajorGrid.LineDashStyle = ChartDashStyle.DashDotDot;
 			chartArea.AxisY.MajorGrid.LineColor = Color.DarkGray;
@@ -237,26 +237,26 @@ namespace TideCorrect
 			// The chart area name is also assigned to each series' ChartArea below. All four
 			// series must use the same key as this area, or they are bound to an area that does
 			// not exist.
-			chartArea.Name = (string)GetStationById(3424);
+			chartArea.Name = (string)GetResourceString(3424);
 			this.tideChart.ChartAreas.Add(chartArea);
-			this.tideChart.Name = (string)GetStationById(3408);
+			this.tideChart.Name = (string)GetResourceString(3408);
 			// The four series are added in order, and each is a pair: a default line series
 			// followed by a red point series. Code that reaches series by index depends on this
 			// order.
-			series.ChartArea = (string)GetStationById(3424);
-			series.Name = (string)GetStationById(3448);
-			series2.ChartArea = (string)GetStationById(3424);
+			series.ChartArea = (string)GetResourceString(3424);
+			series.Name = (string)GetResourceString(3448);
+			series2.ChartArea = (string)GetResourceString(3424);
 			// Point type with a red colour marks individual readings on top of the line series
 			// added just before it.
 			series2.ChartType = SeriesChartType.Point;
 			series2.Color = Color.Red;
-			series2.Name = (string)GetStationById(3466);
-			series3.ChartArea = (string)GetStationById(3424);
-			series3.Name = (string)GetStationById(3484);
-			series4.ChartArea = (string)GetStationById(3424);
+			series2.Name = (string)GetResourceString(3466);
+			series3.ChartArea = (string)GetResourceString(3424);
+			series3.Name = (string)GetResourceString(3484);
+			series4.ChartArea = (string)GetResourceString(3424);
 			series4.ChartType = SeriesChartType.Point;
 			series4.Color = Color.Red;
-			series4.Name = (string)GetStationById(3502);
+			series4.Name = (string)GetResourceString(3502);
 			this.tideChart.Series.Add(series);
 			this.tideChart.Series.Add(series2);
 			this.tideChart.Series.Add(series3);
@@ -265,42 +265,42 @@ namespace TideCorrect
 			// 
 			// previewBox
 			// 
-			resources.ApplyResources(this.previewBox, (string)GetStationById(3520));
-			this.previewBox.Name = (string)GetStationById(3520);
+			resources.ApplyResources(this.previewBox, (string)GetResourceString(3520));
+			this.previewBox.Name = (string)GetResourceString(3520);
 			this.previewBox.TabStop = false;
 			// 
 			// statusStrip
 			// 
-			resources.ApplyResources(this.statusStrip, (string)GetStationById(282));
+			resources.ApplyResources(this.statusStrip, (string)GetResourceString(282));
 			this.statusStrip.Items.AddRange(new ToolStripItem[]
 			{
 				this.progressBar,
 				this.statusLabel
 			});
-			this.statusStrip.Name = (string)GetStationById(282);
+			this.statusStrip.Name = (string)GetResourceString(282);
 			// 
 			// progressBar
 			// 
-			resources.ApplyResources(this.progressBar, (string)GetStationById(3546));
-			this.progressBar.Name = (string)GetStationById(3546);
+			resources.ApplyResources(this.progressBar, (string)GetResourceString(3546));
+			this.progressBar.Name = (string)GetResourceString(3546);
 			// 
 			// statusLabel
 			// 
-			resources.ApplyResources(this.statusLabel, (string)GetStationById(310));
+			resources.ApplyResources(this.statusLabel, (string)GetResourceString(310));
 			this.statusLabel.AutoToolTip = true;
 			this.statusLabel.BackColor = Color.Transparent;
-			this.statusLabel.Name = (string)GetStationById(310);
+			this.statusLabel.Name = (string)GetResourceString(310);
 			// 
 			// tideDataGroup
 			// 
-			resources.ApplyResources(this.tideDataGroup, (string)GetStationById(3574));
+			resources.ApplyResources(this.tideDataGroup, (string)GetResourceString(3574));
 			this.tideDataGroup.Controls.Add(this.dataGrid);
-			this.tideDataGroup.Name = (string)GetStationById(3574);
+			this.tideDataGroup.Name = (string)GetResourceString(3574);
 			this.tideDataGroup.TabStop = false;
 			// 
 			// dataGrid
 			// 
-			resources.ApplyResources(this.dataGrid, (string)GetStationById(3596));
+			resources.ApplyResources(this.dataGrid, (string)GetResourceString(3596));
 			this.dataGrid.AllowUserToAddRows = false;
 			this.dataGrid.AllowUserToDeleteRows = false;
 			this.dataGrid.AllowUserToOrderColumns = true;
@@ -318,7 +318,7 @@ namespace TideCorrect
 			// Attaching the context menu to the grid lets it open on right click; the Opening
 			// handler can cancel it, for example when no row applies.
 			this.dataGrid.ContextMenuStrip = this.gridContextMenu;
-			this.dataGrid.Name = (string)GetStationById(3596);
+			this.dataGrid.Name = (string)GetResourceString(3596);
 			this.dataGrid.ReadOnly = true;
 			this.dataGrid.RowTemplate.Height = 23;
 			this.dataGrid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
@@ -336,27 +336,27 @@ namespace TideCorrect
 			// 
 			// tideDateColumn
 			// 
-			dataGridViewCellStyle4.Font = new Font((string)GetStationById(2094), 9f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+			dataGridViewCellStyle4.Font = new Font((string)GetResourceString(2094), 9f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
 			this.tideDateColumn.DefaultCellStyle = dataGridViewCellStyle4;
-			resources.ApplyResources(this.tideDateColumn, (string)GetStationById(3624));
-			this.tideDateColumn.Name = (string)GetStationById(3624);
+			resources.ApplyResources(this.tideDateColumn, (string)GetResourceString(3624));
+			this.tideDateColumn.Name = (string)GetResourceString(3624);
 			this.tideDateColumn.ReadOnly = true;
 			// 
 			// tideHourColumn
 			// 
-			resources.ApplyResources(this.tideHourColumn, (string)GetStationById(3642));
-			this.tideHourColumn.Name = (string)GetStationById(3642);
+			resources.ApplyResources(this.tideHourColumn, (string)GetResourceString(3642));
+			this.tideHourColumn.Name = (string)GetResourceString(3642);
 			this.tideHourColumn.ReadOnly = true;
 			// 
 			// tideLevelColumn
 			// 
-			resources.ApplyResources(this.tideLevelColumn, (string)GetStationById(3660));
-			this.tideLevelColumn.Name = (string)GetStationById(3660);
+			resources.ApplyResources(this.tideLevelColumn, (string)GetResourceString(3660));
+			this.tideLevelColumn.Name = (string)GetResourceString(3660);
 			this.tideLevelColumn.ReadOnly = true;
 			// 
 			// gridContextMenu
 			// 
-			resources.ApplyResources(this.gridContextMenu, (string)GetStationById(1848));
+			resources.ApplyResources(this.gridContextMenu, (string)GetResourceString(1848));
 			this.gridContextMenu.Items.AddRange(new ToolStripItem[]
 			{
 				this.newMenuItem,
@@ -365,72 +365,72 @@ namespace TideCorrect
 				this.moveUpMenuItem,
 				this.deleteMenuItem
 			});
-			this.gridContextMenu.Name = (string)GetStationById(1848);
+			this.gridContextMenu.Name = (string)GetResourceString(1848);
 			this.gridContextMenu.Opening += new CancelEventHandler(this.ContextMenuOpening);
 			// 
 			// newMenuItem
 			// 
-			resources.ApplyResources(this.newMenuItem, (string)GetStationById(1924));
-			this.newMenuItem.Name = (string)GetStationById(1924);
+			resources.ApplyResources(this.newMenuItem, (string)GetResourceString(1924));
+			this.newMenuItem.Name = (string)GetResourceString(1924);
 			this.newMenuItem.Click += new EventHandler(this.ClearTidesClick);
 			// 
 			// editMenuItem2
 			// 
-			resources.ApplyResources(this.editMenuItem2, (string)GetStationById(3678));
-			this.editMenuItem2.Name = (string)GetStationById(3678);
+			resources.ApplyResources(this.editMenuItem2, (string)GetResourceString(3678));
+			this.editMenuItem2.Name = (string)GetResourceString(3678);
 			this.editMenuItem2.Click += new EventHandler(this.RefreshTideGrid);
 			// 
 			// addMenuItem
 			// 
-			resources.ApplyResources(this.addMenuItem, (string)GetStationById(3708));
-			this.addMenuItem.Name = (string)GetStationById(3708);
+			resources.ApplyResources(this.addMenuItem, (string)GetResourceString(3708));
+			this.addMenuItem.Name = (string)GetResourceString(3708);
 			this.addMenuItem.Click += new EventHandler(this.OnOpenFileClick);
 			// 
 			// moveUpMenuItem
 			// 
-			resources.ApplyResources(this.moveUpMenuItem, (string)GetStationById(3730));
-			this.moveUpMenuItem.Name = (string)GetStationById(3730);
+			resources.ApplyResources(this.moveUpMenuItem, (string)GetResourceString(3730));
+			this.moveUpMenuItem.Name = (string)GetResourceString(3730);
 			this.moveUpMenuItem.Click += new EventHandler(this.OnSaveFileClick);
 			// 
 			// deleteMenuItem
 			// 
-			resources.ApplyResources(this.deleteMenuItem, (string)GetStationById(3754));
-			this.deleteMenuItem.Name = (string)GetStationById(3754);
+			resources.ApplyResources(this.deleteMenuItem, (string)GetResourceString(3754));
+			this.deleteMenuItem.Name = (string)GetResourceString(3754);
 			this.deleteMenuItem.Click += new EventHandler(this.GenerateTideSeries);
 			// 
 			// chartSplitter
 			// 
-			resources.ApplyResources(this.chartSplitter, (string)GetStationById(1948));
-			this.chartSplitter.Name = (string)GetStationById(1948);
+			resources.ApplyResources(this.chartSplitter, (string)GetResourceString(1948));
+			this.chartSplitter.Name = (string)GetResourceString(1948);
 			this.chartSplitter.TabStop = false;
 			// 
 			// chartPanel
 			// 
-			resources.ApplyResources(this.chartPanel, (string)GetStationById(18));
+			resources.ApplyResources(this.chartPanel, (string)GetResourceString(18));
 			// Child order in the panel sets docking priority: the last control added is docked
 			// first. Moving the splitter out of its place between the two panels stops it from
 			// resizing them.
 			this.chartPanel.Controls.Add(this.stationPanel);
 			this.chartPanel.Controls.Add(this.chartSplitter);
 			this.chartPanel.Controls.Add(this.tideDataPanel);
-			this.chartPanel.Name = (string)GetStationById(18);
+			this.chartPanel.Name = (string)GetResourceString(18);
 			// 
 			// stationPanel
 			// 
-			resources.ApplyResources(this.stationPanel, (string)GetStationById(3778));
+			resources.ApplyResources(this.stationPanel, (string)GetResourceString(3778));
 			this.stationPanel.Controls.Add(this.tideDataGroup);
-			this.stationPanel.Name = (string)GetStationById(3778);
+			this.stationPanel.Name = (string)GetResourceString(3778);
 			// 
 			// tideDataPanel
 			// 
-			resources.ApplyResources(this.tideDataPanel, (string)GetStationById(3794));
+			resources.ApplyResources(this.tideDataPanel, (string)GetResourceString(3794));
 			this.tideDataPanel.Controls.Add(this.stationGroup);
 			this.tideDataPanel.Controls.Add(this.editGroupBox);
-			this.tideDataPanel.Name = (string)GetStationById(3794);
+			this.tideDataPanel.Name = (string)GetResourceString(3794);
 			// 
 			// editGroupBox
 			// 
-			resources.ApplyResources(this.editGroupBox, (string)GetStationById(1646));
+			resources.ApplyResources(this.editGroupBox, (string)GetResourceString(1646));
 			this.editGroupBox.Controls.Add(this.offsetMinutesUpDown);
 			this.editGroupBox.Controls.Add(this.autoSaveCheckBox);
 			this.editGroupBox.Controls.Add(this.refreshButton);
@@ -441,34 +441,34 @@ namespace TideCorrect
 			this.editGroupBox.Controls.Add(this.stationLabel);
 			this.editGroupBox.Controls.Add(this.endLabel);
 			this.editGroupBox.Controls.Add(this.startLabel);
-			this.editGroupBox.Name = (string)GetStationById(1646);
+			this.editGroupBox.Name = (string)GetResourceString(1646);
 			this.editGroupBox.TabStop = false;
 			// 
 			// offsetMinutesUpDown
 			// 
-			resources.ApplyResources(this.offsetMinutesUpDown, (string)GetStationById(3810));
-			this.offsetMinutesUpDown.Name = (string)GetStationById(3810);
+			resources.ApplyResources(this.offsetMinutesUpDown, (string)GetResourceString(3810));
+			this.offsetMinutesUpDown.Name = (string)GetResourceString(3810);
 			// The decimal is built from its four int parts: low 30, middle 0, high 0, flags 0,
 			// giving a positive 30 with no scale. The default is therefore 30.
 			this.offsetMinutesUpDown.Value = new decimal(new int[] { 30, 0, 0, 0 });
 			// 
 			// autoSaveCheckBox
 			// 
-			resources.ApplyResources(this.autoSaveCheckBox, (string)GetStationById(3838));
-			this.autoSaveCheckBox.Name = (string)GetStationById(3838);
+			resources.ApplyResources(this.autoSaveCheckBox, (string)GetResourceString(3838));
+			this.autoSaveCheckBox.Name = (string)GetResourceString(3838);
 			this.autoSaveCheckBox.UseVisualStyleBackColor = true;
 			this.autoSaveCheckBox.CheckedChanged += new EventHandler(this.OnOffsetCheckChanged);
 			// 
 			// refreshButton
 			// 
-			resources.ApplyResources(this.refreshButton, (string)GetStationById(3860));
-			this.refreshButton.Name = (string)GetStationById(3860);
+			resources.ApplyResources(this.refreshButton, (string)GetResourceString(3860));
+			this.refreshButton.Name = (string)GetResourceString(3860);
 			this.refreshButton.UseVisualStyleBackColor = true;
 			this.refreshButton.Click += new EventHandler(this.OnSelectedRowChanged);
 			// 
 			// offsetUpDown
 			// 
-			resources.ApplyResources(this.offsetUpDown, (string)GetStationById(3884));
+			resources.ApplyResources(this.offsetUpDown, (string)GetResourceString(3884));
 			this.offsetUpDown.DecimalPlaces = 3;
 			// This upper bound is paired with the negative Minimum below, keeping the offset range
 			// symmetric around zero.
@@ -476,47 +476,47 @@ namespace TideCorrect
 			// The flags word int.MinValue sets only the sign bit, so this is -10000, mirroring the
 			// Maximum of 10000. With three decimal places the box accepts -10000.000 to 10000.000.
 			this.offsetUpDown.Minimum = new decimal(new int[] { 10000, 0, 0, int.MinValue });
-			this.offsetUpDown.Name = (string)GetStationById(3884);
+			this.offsetUpDown.Name = (string)GetResourceString(3884);
 			// 
 			// endDatePicker
 			// 
-			resources.ApplyResources(this.endDatePicker, (string)GetStationById(3916));
+			resources.ApplyResources(this.endDatePicker, (string)GetResourceString(3916));
 			this.endDatePicker.AllowDrop = true;
 			this.endDatePicker.Format = DateTimePickerFormat.Time;
-			this.endDatePicker.Name = (string)GetStationById(3916);
+			this.endDatePicker.Name = (string)GetResourceString(3916);
 			this.endDatePicker.ShowUpDown = true;
 			// 
 			// datePicker
 			// 
-			resources.ApplyResources(this.datePicker, (string)GetStationById(3950));
+			resources.ApplyResources(this.datePicker, (string)GetResourceString(3950));
 			this.datePicker.Format = DateTimePickerFormat.Custom;
-			this.datePicker.Name = (string)GetStationById(3950);
+			this.datePicker.Name = (string)GetResourceString(3950);
 			// 
 			// actionButton
 			// 
-			resources.ApplyResources(this.actionButton, (string)GetStationById(3984));
-			this.actionButton.Name = (string)GetStationById(3984);
+			resources.ApplyResources(this.actionButton, (string)GetResourceString(3984));
+			this.actionButton.Name = (string)GetResourceString(3984);
 			this.actionButton.UseVisualStyleBackColor = true;
 			this.actionButton.Click += new EventHandler(this.RefreshSelectedRow);
 			// 
 			// stationLabel
 			// 
-			resources.ApplyResources(this.stationLabel, (string)GetStationById(1224));
-			this.stationLabel.Name = (string)GetStationById(1224);
+			resources.ApplyResources(this.stationLabel, (string)GetResourceString(1224));
+			this.stationLabel.Name = (string)GetResourceString(1224);
 			// 
 			// endLabel
 			// 
-			resources.ApplyResources(this.endLabel, (string)GetStationById(4016));
-			this.endLabel.Name = (string)GetStationById(4016);
+			resources.ApplyResources(this.endLabel, (string)GetResourceString(4016));
+			this.endLabel.Name = (string)GetResourceString(4016);
 			// 
 			// startLabel
 			// 
-			resources.ApplyResources(this.startLabel, (string)GetStationById(4032));
-			this.startLabel.Name = (string)GetStationById(4032);
+			resources.ApplyResources(this.startLabel, (string)GetResourceString(4032));
+			this.startLabel.Name = (string)GetResourceString(4032);
 			// 
 			// mainMenu
 			// 
-			resources.ApplyResources(this.mainMenu, (string)GetStationById(4048));
+			resources.ApplyResources(this.mainMenu, (string)GetResourceString(4048));
 			this.mainMenu.Items.AddRange(new ToolStripItem[]
 			{
 				this.fileMenuItemOpen,
@@ -524,56 +524,56 @@ namespace TideCorrect
 				this.editMenuItem,
 				this.exportMenuItem
 			});
-			this.mainMenu.Name = (string)GetStationById(4048);
+			this.mainMenu.Name = (string)GetResourceString(4048);
 			// 
 			// fileMenuItemOpen
 			// 
-			resources.ApplyResources(this.fileMenuItemOpen, (string)GetStationById(4072));
-			this.fileMenuItemOpen.Name = (string)GetStationById(4072);
+			resources.ApplyResources(this.fileMenuItemOpen, (string)GetResourceString(4072));
+			this.fileMenuItemOpen.Name = (string)GetResourceString(4072);
 			this.fileMenuItemOpen.Click += new EventHandler(this.OnAddStationClick);
 			// 
 			// fileMenuItem
 			// 
-			resources.ApplyResources(this.fileMenuItem, (string)GetStationById(2702));
-			this.fileMenuItem.Name = (string)GetStationById(2702);
+			resources.ApplyResources(this.fileMenuItem, (string)GetResourceString(2702));
+			this.fileMenuItem.Name = (string)GetResourceString(2702);
 			this.fileMenuItem.Click += new EventHandler(this.OnOpenFileClick);
 			// 
 			// editMenuItem
 			// 
-			resources.ApplyResources(this.editMenuItem, (string)GetStationById(4090));
-			this.editMenuItem.Name = (string)GetStationById(4090);
+			resources.ApplyResources(this.editMenuItem, (string)GetResourceString(4090));
+			this.editMenuItem.Name = (string)GetResourceString(4090);
 			this.editMenuItem.Click += new EventHandler(this.OnSaveFileClick);
 			// 
 			// exportMenuItem
 			// 
-			resources.ApplyResources(this.exportMenuItem, (string)GetStationById(4116));
+			resources.ApplyResources(this.exportMenuItem, (string)GetResourceString(4116));
 			this.exportMenuItem.DropDownItems.AddRange(new ToolStripItem[]
 			{
 				this.saveMenuItem,
 				this.exitMenuItem
 			});
-			this.exportMenuItem.Name = (string)GetStationById(4116);
+			this.exportMenuItem.Name = (string)GetResourceString(4116);
 			// 
 			// saveMenuItem
 			// 
-			resources.ApplyResources(this.saveMenuItem, (string)GetStationById(4142));
-			this.saveMenuItem.Name = (string)GetStationById(4142);
+			resources.ApplyResources(this.saveMenuItem, (string)GetResourceString(4142));
+			this.saveMenuItem.Name = (string)GetResourceString(4142);
 			this.saveMenuItem.Click += new EventHandler(this.RefreshTideGrid);
 			// 
 			// exitMenuItem
 			// 
-			resources.ApplyResources(this.exitMenuItem, (string)GetStationById(4170));
-			this.exitMenuItem.Name = (string)GetStationById(4170);
+			resources.ApplyResources(this.exitMenuItem, (string)GetResourceString(4170));
+			this.exitMenuItem.Name = (string)GetResourceString(4170);
 			this.exitMenuItem.Click += new EventHandler(this.GenerateTideSeries);
 			// 
 			// contentPanel
 			// 
-			resources.ApplyResources(this.contentPanel, (string)GetStationById(4200));
+			resources.ApplyResources(this.contentPanel, (string)GetResourceString(4200));
 			// The chart group is added before the chart panel, so the panel docks first and the
 			// chart group takes the space that is left.
 			this.contentPanel.Controls.Add(this.chartGroup);
 			this.contentPanel.Controls.Add(this.chartPanel);
-			this.contentPanel.Name = (string)GetStationById(4200);
+			this.contentPanel.Name = (string)GetResourceString(4200);
 			// 
 			// loadWorker
 			// 
@@ -582,7 +582,7 @@ namespace TideCorrect
 			// 
 			// NewStation
 			// 
-			resources.ApplyResources(this, (string)GetStationById(808));
+			resources.ApplyResources(this, (string)GetResourceString(808));
 			// Automatic scaling is turned off, so the sizes from the resources are used as they
 			// are at any DPI or font setting.
 			this.AutoScaleMode = AutoScaleMode.None;
@@ -594,7 +594,7 @@ namespace TideCorrect
 			// Setting MainMenuStrip makes this strip the form's main menu, so keyboard menu access
 			// and MDI merging go through it.
 			this.MainMenuStrip = this.mainMenu;
-			this.Name = (string)GetStationById(4216);
+			this.Name = (string)GetResourceString(4216);
 			this.FormClosed += new FormClosedEventHandler(this.OnFormClosed);
 			// The station grid is filled on Shown rather than in the constructor, so the window is
 			// already visible while the data loads.

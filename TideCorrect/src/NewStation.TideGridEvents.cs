@@ -48,7 +48,7 @@ namespace TideCorrect
                     string[] cells = new string[3];
                     cells[0] = (string)ConvertDateTime(td.TideDataTime);
                     cells[1] = (string)FormatDateTime(td.TideDataTime);
-                    cells[2] = td.Tide.ToString((string)GetStationById(2080));
+                    cells[2] = td.Tide.ToString((string)GetResourceString(2080));
                     int index = selectedRow.Index;
                     // Clearing every selection first keeps SelectedRows[0] pointing at the new row
                     // afterwards.
@@ -69,7 +69,7 @@ namespace TideCorrect
                 string[] cells = new string[3];
                 cells[0] = (string)ConvertDateTime(td.TideDataTime);
                 cells[1] = (string)FormatDateTime(td.TideDataTime);
-                cells[2] = td.Tide.ToString((string)GetStationById(2080));
+                cells[2] = td.Tide.ToString((string)GetResourceString(2080));
                 int index = dataGrid.Rows.Add(cells);
                 dataGrid.Rows[index].Selected = true;
                 dataGrid.Rows[index].Tag = td;
@@ -105,7 +105,7 @@ namespace TideCorrect
                 cells = new string[3];
                 cells[0] = (string)ConvertDateTime(td.TideDataTime);
                 cells[1] = (string)FormatDateTime(td.TideDataTime);
-                cells[2] = td.Tide.ToString((string)GetStationById(2080));
+                cells[2] = td.Tide.ToString((string)GetResourceString(2080));
                 int index = dataGrid.Rows.Add(cells);
                 dataGrid.Rows[index].Tag = td;
                 // A fresh TideData is built for each row because each row's Tag holds its own
@@ -148,7 +148,7 @@ namespace TideCorrect
                 }
                 catch
                 {
-                    cells[2].Value = td.Tide.ToString((string)GetStationById(2080));
+                    cells[2].Value = td.Tide.ToString((string)GetResourceString(2080));
                 }
             }
             // Range and chart info are recomputed after every edit, including reverted ones.
@@ -196,7 +196,7 @@ namespace TideCorrect
                 {
                     // The stored date and time texts are joined with a separator before parsing;
                     // any failure is swallowed and the series is cleared.
-                    DateTime time = ParseDateTime(string.Concat(dr.Cells[0].Value.ToString(), GetStationById(2108), dr.Cells[1].Value.ToString()));
+                    DateTime time = ParseDateTime(string.Concat(dr.Cells[0].Value.ToString(), GetResourceString(2108), dr.Cells[1].Value.ToString()));
                     double d = ParseDouble(dr.Cells[2].Value.ToString());
                     tideTimes.Add(time);
                     levels.Add(d);
@@ -273,7 +273,7 @@ namespace TideCorrect
             {
                 // Indexer order here is [column, row] in DataGridView, so rowindex is passed as
                 // the column argument.
-                if (!System.Text.RegularExpressions.Regex.IsMatch(dtgvStation[rowindex, columnindex].Value.ToString().Trim(), (string)GetStationById(2942)))
+                if (!System.Text.RegularExpressions.Regex.IsMatch(dtgvStation[rowindex, columnindex].Value.ToString().Trim(), (string)GetResourceString(2942)))
                 {
                     ShowMessage(GetInvalidInputMessage());
                 }

@@ -148,7 +148,7 @@ namespace TideCorrect
             BuildStationLayout();
             // The data folder is created up front so later file writes under it do not fail on a
             // missing directory.
-            dataFolder = Path.GetDirectoryName((string)GetProjectPath()) + GetStationById(1444);
+            dataFolder = Path.GetDirectoryName((string)GetProjectPath()) + GetResourceString(1444);
             if (!Directory.Exists(dataFolder))
             {
                 Directory.CreateDirectory(dataFolder);
@@ -200,7 +200,7 @@ namespace TideCorrect
 
         private DateTime ReadSurveyDate()
         {
-            string text2 = Path.GetDirectoryName((string)GetProjectPath()) + GetStationById(2012);
+            string text2 = Path.GetDirectoryName((string)GetProjectPath()) + GetResourceString(2012);
             FileInfo[] files = new DirectoryInfo(text2).GetFiles("*.bin");
             string text = "";
             for (int i = 0; i < files.Length; i++)
@@ -287,7 +287,7 @@ namespace TideCorrect
                         // clash on the third row gets the number 3 appended. The local text still
                         // holds the name as it was before the suffix, and the file path and
                         // StationName below are built from it.
-                        cell.Value = string.Concat(cell.Value?.ToString(), GetStationById(2042), (dtgvStation.CurrentRow.Index + 1).ToString());
+                        cell.Value = string.Concat(cell.Value?.ToString(), GetResourceString(2042), (dtgvStation.CurrentRow.Index + 1).ToString());
                     }
                 }
                 // Each station keeps its tide record in its own .dat file named after the station,

@@ -8,7 +8,7 @@ namespace TideCorrect
         /// The station editor's hidden string table (the tide folder, file extension, number and
         /// date formats, file filters, layout keys): not decoded, every entry is empty.
         /// </summary>
-        internal static object GetStationById(int id)
+        internal static object GetResourceString(int id)
         {
             return ResourceHost.StringTable.elxUlfH1cb(id);
         }
