@@ -107,17 +107,17 @@ namespace SounderMain
             return ((WaveData)wave).Threshold;
         }
 
-        internal static object GetResourceOne()
+        internal static object GetDepthPrefix()
         {
-            return Properties.Resources.LocalizedString06();
+            return Properties.Resources.DepthPrefix();
         }
 
-        internal static object GetResourceTwo()
+        internal static object GetMeterSuffix()
         {
             return Properties.Resources.MeterSuffix();
         }
 
-        internal static object GetResourceThree()
+        internal static object GetFootSuffix()
         {
             return Properties.Resources.FootSuffix();
         }

@@ -222,18 +222,18 @@ namespace SounderMain
         protected void UpdateDepthText(WaveData data)
         {
             var sb = new StringBuilder();
-            sb.Append(GetResourceOne());
+            sb.Append(GetDepthPrefix());
             // Depth output is in centimetres. Example: 1234 shows as 12.34 m, or as 1234 * 3.281 /
             // 100 = 40.49 ft.
             if (GetParamRulerUnit(SounderConfig.DFSounderSet) == Unit.Meter)
             {
                 sb.Append((GetWaveDepthOutput(data) / 100d).ToString("f2"));
-                sb.Append(GetResourceTwo());
+                sb.Append(GetMeterSuffix());
             }
             else
             {
                 sb.Append((GetWaveDepthOutput(data) * 3.281 / 100d).ToString("f2"));
-                sb.Append(GetResourceThree());
+                sb.Append(GetFootSuffix());
             }
             if (!IsWaveDepthValid(data))
             {

@@ -408,17 +408,17 @@ namespace SounderMain
         /// These three return localized resource strings as object; callers cast them to string,
         /// for example for ConcatStrings or SetControlText.
         /// </summary>
-        internal static object GetFirstResourceObject()
+        internal static object GetDepthPrefix()
         {
-            return SounderMain.Properties.Resources.LocalizedString06();
+            return SounderMain.Properties.Resources.DepthPrefix();
         }
 
-        internal static object GetSecondResourceObject()
+        internal static object GetMeterSuffix()
         {
             return SounderMain.Properties.Resources.MeterSuffix();
         }
 
-        internal static object GetThirdResourceObject()
+        internal static object GetFootSuffix()
         {
             return SounderMain.Properties.Resources.FootSuffix();
         }

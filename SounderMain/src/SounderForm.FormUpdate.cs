@@ -263,19 +263,19 @@ namespace SounderMain
         protected void UpdateDepthText(WaveData data)
         {
             StringBuilder dMsg = new StringBuilder();
-            dMsg.Append(GetFirstResourceObject());
+            dMsg.Append(GetDepthPrefix());
 
             if (GetSounderRulerUnit(SounderConfig.SounderSet) == Unit.Meter)
             {
                 dMsg.Append((GetDepthOutput(data) / 100.0).ToString((string)GetResourceString(42)));
-                dMsg.Append(GetSecondResourceObject());
+                dMsg.Append(GetMeterSuffix());
             }
             else
             {
                 // Feet are centimetres divided by 100 and multiplied by 3.281; 1000 cm gives
                 // 32.81.
                 dMsg.Append((GetDepthOutput(data) * 3.281 / 100.0).ToString((string)GetResourceString(42)));
-                dMsg.Append(GetThirdResourceObject());
+                dMsg.Append(GetFootSuffix());
             }
 
             // An invalid depth is still shown, with an extra suffix appended.

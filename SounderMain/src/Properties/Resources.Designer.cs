@@ -51,7 +51,7 @@ namespace SounderMain.Properties {
             return ResourceManager.GetString(GetResourceKey(4084), resourceCulture);
         }
         
-        internal static string LocalizedString06() {
+        internal static string DepthPrefix() {
             return ResourceManager.GetString(GetResourceKey(4120), resourceCulture);
         }
         
