@@ -169,9 +169,9 @@ namespace SounderMain
             return Resources.LocalizedString18();
         }
 
-        internal static object GetSecondResource()
+        internal static object GetMessageCaption()
         {
-            return Resources.LocalizedString26();
+            return Resources.MessageCaption();
         }
 
         internal static DialogResult ShowMessageBox(object text, object caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton, MessageBoxOptions options)
@@ -296,9 +296,9 @@ namespace SounderMain
             return ((SounderDataRecord)record).DataPath;
         }
 
-        internal static object GetThirdResource()
+        internal static object GetLineNamePrefix()
         {
-            return Resources.LocalizedString25();
+            return Resources.LineNamePrefix();
         }
 
         internal static void SetOutputString(object printer, object text)
@@ -609,9 +609,9 @@ namespace SounderMain
             return ((DFControlStruct)controlStruct).PowerH;
         }
 
-        internal static object GetFourthResource()
+        internal static object GetPowerCaption()
         {
-            return Resources.LocalizedString11();
+            return Resources.PowerCaption();
         }
 
         internal static void SetStatusCapText(object label, object text)
@@ -639,9 +639,9 @@ namespace SounderMain
             return ((DFControlStruct)controlStruct).GainTVGBH;
         }
 
-        internal static object GetFifthResource()
+        internal static object GetGainCaption()
         {
-            return Resources.LocalizedString10();
+            return Resources.GainCaption();
         }
 
         internal static UInt32 GetPowerLow(object controlStruct)
@@ -664,9 +664,9 @@ namespace SounderMain
             return ((DFAutoControlParam)autoParam).ThresholdH;
         }
 
-        internal static object GetSixthResource()
+        internal static object GetThresholdCaption()
         {
-            return Resources.LocalizedString12();
+            return Resources.ThresholdCaption();
         }
 
         internal static int GetThresholdLow(object autoParam)

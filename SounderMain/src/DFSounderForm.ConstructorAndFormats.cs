@@ -319,7 +319,7 @@ namespace SounderMain
                     // Splitting on both '\' and '.' makes the second-to-last piece the file name
                     // without its extension, so "D:\data\line01.rec" gives "line01".
                     string[] pathList = sounderRecord.DataPath.Split(new char[] { '\\', '.' });//该记录的原始路径
-                    string recordOutputPath = GetThirdResource() + pathList[pathList.Length - 2];
+                    string recordOutputPath = GetLineNamePrefix() + pathList[pathList.Length - 2];
                     SetOutputString(highEchoDisplay.printDataFusion, recordOutputPath);
                     return;
                 }
@@ -333,7 +333,7 @@ namespace SounderMain
                 string[] savePathList = ioForm.FilePath.Split(new char[] { '\\', '.' });
                 // This takes the third piece from the end, so "D:\proj\run\x.dat" gives "run", the
                 // folder that holds the file.
-                string saveOutputPath = GetThirdResource() + savePathList[savePathList.Length - 3];
+                string saveOutputPath = GetLineNamePrefix() + savePathList[savePathList.Length - 3];
                 SetOutputString(highEchoDisplay.printDataFusion, saveOutputPath);
             }
         }

@@ -304,7 +304,7 @@ namespace SounderMain
                 }
                 else
                 {
-                    ShowMessageBox(GetArtResource(), GetSecondResource(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                    ShowMessageBox(GetArtResource(), GetMessageCaption(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
                     // If the port fails to open, output is turned off in the configuration so the
                     // setting reflects that no port is open.
                     SetOutputEnabled(QUADATIA.TalsaTec.SounderCollection.SounderConfig.Outputprm, false);

@@ -183,26 +183,26 @@ namespace SounderMain
             // The displayed power is the stored value minus 185, so a stored 200 shows as 15; gain
             // and threshold are shown as stored.
             value = (int)GetPowerHigh(QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFControlCMD0) - 185;
-            SetStatusCapText(channel1BottomLabel, GetFourthResource());
-            SetStatusToolTipText(channel1BottomLabel, GetFourthResource());
+            SetStatusCapText(channel1BottomLabel, GetPowerCaption());
+            SetStatusToolTipText(channel1BottomLabel, GetPowerCaption());
             SetStatusValue(channel1BottomLabel, value);
             SetStatusIsAuto(channel1BottomLabel, true);
 
             value = (int)GetGainTvHigh(QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFControlCMD0);
-            SetStatusCapText(channel1TopLabel, GetFifthResource());
-            SetStatusToolTipText(channel1TopLabel, GetFifthResource());
+            SetStatusCapText(channel1TopLabel, GetGainCaption());
+            SetStatusToolTipText(channel1TopLabel, GetGainCaption());
             SetStatusValue(channel1TopLabel, value);
             SetStatusIsAuto(channel1TopLabel, true);
 
             value = (int)GetPowerLow(QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFControlCMD0) - 185;
-            SetStatusCapText(channel2BottomLabel, GetFourthResource());
-            SetStatusToolTipText(channel2BottomLabel, GetFourthResource());
+            SetStatusCapText(channel2BottomLabel, GetPowerCaption());
+            SetStatusToolTipText(channel2BottomLabel, GetPowerCaption());
             SetStatusValue(channel2BottomLabel, value);
             SetStatusIsAuto(channel2BottomLabel, true);
 
             value = (int)GetGainTvLow(QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFControlCMD0);
-            SetStatusCapText(autoGainLabel, GetFifthResource());
-            SetStatusToolTipText(autoGainLabel, GetFifthResource());
+            SetStatusCapText(autoGainLabel, GetGainCaption());
+            SetStatusToolTipText(autoGainLabel, GetGainCaption());
             SetStatusValue(autoGainLabel, value);
             SetStatusIsAuto(autoGainLabel, true);
 
@@ -210,14 +210,14 @@ namespace SounderMain
 
             value = GetThresholdHigh(QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFAutoControl);
             SetStatusValue(channel2MiddleLabel, value);
-            SetStatusCapText(channel2MiddleLabel, GetSixthResource());
-            SetStatusToolTipText(channel2MiddleLabel, GetSixthResource());
+            SetStatusCapText(channel2MiddleLabel, GetThresholdCaption());
+            SetStatusToolTipText(channel2MiddleLabel, GetThresholdCaption());
             SetStatusIsAuto(channel2MiddleLabel, true);
 
             value = GetThresholdLow(QUADATIA.TalsaTec.SounderCollection.SounderConfig.DFAutoControl);
             SetStatusValue(channel2ThresholdLabel, value);
-            SetStatusCapText(channel2ThresholdLabel, GetSixthResource());
-            SetStatusToolTipText(channel2ThresholdLabel, GetSixthResource());
+            SetStatusCapText(channel2ThresholdLabel, GetThresholdCaption());
+            SetStatusToolTipText(channel2ThresholdLabel, GetThresholdCaption());
             SetStatusIsAuto(channel2ThresholdLabel, true);
 
             // When the ruler range is automatic, clicking the button brings the display into step

@@ -311,7 +311,7 @@ namespace SounderMain
             // timer and initial command are all skipped.
             if (!StartUdp(dfUdpServer))
             {
-                ShowMessageBox(GetResourceFour(), GetSecondResource(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                ShowMessageBox(GetResourceFour(), GetMessageCaption(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
                 return;
             }
 

@@ -188,7 +188,7 @@ namespace SounderMain
             }
             else
             {
-                MessageBox.Show(LanguageHelper.Control_RefreshPrview_PrintData5, Convert.ToString(GetSecondResource()),
+                MessageBox.Show(LanguageHelper.Control_RefreshPrview_PrintData5, Convert.ToString(GetMessageCaption()),
                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1,
                     MessageBoxOptions.DefaultDesktopOnly);
             }

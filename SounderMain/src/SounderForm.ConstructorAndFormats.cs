@@ -113,7 +113,7 @@ namespace SounderMain
                         // "line01". A string with no separator throws here.
                         pathes = sounderRecord.ToString().Split('\\', '.');
 
-                        sFileName = GetThirdResource() + pathes[pathes.Length - 2];
+                        sFileName = GetLineNamePrefix() + pathes[pathes.Length - 2];
                         SetOutputString(echoDisplay.printDataFusion, sFileName);
                         return;
                     }
@@ -124,7 +124,7 @@ namespace SounderMain
                         // carry two dot-separated suffixes after the file name.
                         pathes = ioForm.ToString().Split('\\', '.');
 
-                        sFileName = GetThirdResource() + pathes[pathes.Length - 3];
+                        sFileName = GetLineNamePrefix() + pathes[pathes.Length - 3];
                         SetOutputString(echoDisplay.printDataFusion, sFileName);
                         return;
                     }

@@ -245,7 +245,7 @@ namespace SounderMain
             // the sounder status is left unchanged; only a successful listen sets it to Pause.
             if (!ListenTcp(this.TCPServer))
             {
-                ShowMessageBox(GetResourceFour(), GetSecondResource(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                ShowMessageBox(GetResourceFour(), GetMessageCaption(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
                 return;
             }
             this.CurrentSounderStatus = SounderCollection._3.FunctionClass.SounderStatus.Sounding;

@@ -51,18 +51,18 @@ namespace SounderMain
             #region all
             // The top three labels show the H_AutoControl settings and the bottom three show
             // L_AutoControl. Each pair uses the same caption resource.
-            ShowAutoState(autoPowerLabel, GetFourthResource(),
+            ShowAutoState(autoPowerLabel, GetPowerCaption(),
                 GetAutoControlPower(SounderConfig.H_AutoControl), SounderConfig.H_AutoControl.IsAutoPower);
-            ShowAutoState(autoGainLabel, GetFifthResource(),
+            ShowAutoState(autoGainLabel, GetGainCaption(),
                 GetAutoControlGain(SounderConfig.H_AutoControl), SounderConfig.H_AutoControl.IsAutoGain);
-            ShowAutoState(autoThresholdLabel, GetSixthResource(),
+            ShowAutoState(autoThresholdLabel, GetThresholdCaption(),
                 GetAutoControlThreshold(SounderConfig.H_AutoControl), SounderConfig.H_AutoControl.IsAutoThreshold);
 
-            ShowAutoState(bottomThirdLabel, GetFourthResource(),
+            ShowAutoState(bottomThirdLabel, GetPowerCaption(),
                 GetAutoControlPower(SounderConfig.L_AutoControl), SounderConfig.L_AutoControl.IsAutoPower);
-            ShowAutoState(bottomSecondLabel, GetFifthResource(),
+            ShowAutoState(bottomSecondLabel, GetGainCaption(),
                 GetAutoControlGain(SounderConfig.L_AutoControl), SounderConfig.L_AutoControl.IsAutoGain);
-            ShowAutoState(bottomFirstLabel, GetSixthResource(),
+            ShowAutoState(bottomFirstLabel, GetThresholdCaption(),
                 GetAutoControlThreshold(SounderConfig.L_AutoControl), SounderConfig.L_AutoControl.IsAutoThreshold);
             #endregion
         }

@@ -272,7 +272,7 @@ namespace SounderMain
             {
                 // When the USB printer cannot be opened the status is left unchanged and the print
                 // form is not marked connected.
-                System.Windows.Forms.MessageBox.Show(GetPrimaryResource(), (string)GetSecondResource(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                System.Windows.Forms.MessageBox.Show(GetPrimaryResource(), (string)GetMessageCaption(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
                 return;
             }
 

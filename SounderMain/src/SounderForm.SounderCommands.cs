@@ -262,7 +262,7 @@ namespace SounderMain
             }
             else
             {
-                ShowMessageBox(GetResourceFour(), GetSecondResource(), MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                ShowMessageBox(GetResourceFour(), GetMessageCaption(), MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
             }
             // This sets idleTimeoutMs even when the socket failed to start, so SendCmdToSounder
             // always has a range value.

@@ -63,7 +63,7 @@ namespace SounderMain
         {
             if (!ListenTcp(dfTCPServer))
             {
-                ShowMessageBox(GetResourceFour(), GetSecondResource(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                ShowMessageBox(GetResourceFour(), GetMessageCaption(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
             }
         }
 
@@ -78,7 +78,7 @@ namespace SounderMain
                 case ConnectCMD.Connect:
                     if (!OpenPrinter(highEchoDisplay.printDataFusion))
                     {
-                        ShowMessageBox(GetResourceObject3(), GetSecondResource(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                        ShowMessageBox(GetResourceObject3(), GetMessageCaption(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
                         return;
                     }
                     SetPrintFormIsConnect(printForm, true);

@@ -67,15 +67,15 @@ namespace SounderMain.Properties {
             return ResourceManager.GetString(GetResourceKey(4198), resourceCulture);
         }
         
-        internal static string LocalizedString10() {
+        internal static string GainCaption() {
             return ResourceManager.GetString(GetResourceKey(4234), resourceCulture);
         }
         
-        internal static string LocalizedString11() {
+        internal static string PowerCaption() {
             return ResourceManager.GetString(GetResourceKey(4270), resourceCulture);
         }
         
-        internal static string LocalizedString12() {
+        internal static string ThresholdCaption() {
             return ResourceManager.GetString(GetResourceKey(4308), resourceCulture);
         }
         
@@ -127,11 +127,11 @@ namespace SounderMain.Properties {
             return ResourceManager.GetString(GetResourceKey(4736), resourceCulture);
         }
         
-        internal static string LocalizedString25() {
+        internal static string LineNamePrefix() {
             return ResourceManager.GetString(GetResourceKey(4778), resourceCulture);
         }
         
-        internal static string LocalizedString26() {
+        internal static string MessageCaption() {
             return ResourceManager.GetString(GetResourceKey(4822), resourceCulture);
         }
         
