@@ -13,12 +13,12 @@ using static SounderMain.SounderForm;
 namespace SounderMain
 {
     /// <summary>
-    /// The helpers and handlers DFSounderForm calls that no part holds, in the style of DFSounderForm.13-15
-    /// (targets passed as object and cast inside). SounderForm takes the shared ones from here.
+    /// The helpers and handlers DFSounderForm calls that no part holds, in the style of DFSounderForm.CallHelpers,
+    /// EchoDisplayHelpers and CommandHelpers (targets passed as object and cast inside). SounderForm takes the shared ones from here.
     /// </summary>
     public partial class DFSounderForm : SkinForm
     {
-        internal static string GetLocalizedText(int id) { return (string)ResourceKeys.ResourceStrings.NSxuOnwQvk(id); }
+        internal static string GetLocalizedText(int id) { return (string)ResourceKeys.ResourceStrings.Get(id); }
         internal static double AbsoluteValue(double value) { return Math.Abs(value); }
 
         internal static void SetEchoRulerLayerRect(object display, Rectangle rect) { ((EchoDisplay)display).RectLayerRuler = rect; }

@@ -107,19 +107,19 @@ namespace SounderMain
             return ((WaveData)wave).Threshold;
         }
 
-        internal static object GetResourceOne()
+        internal static object GetDepthPrefix()
         {
-            return Properties.Resources.LocalizedString06();
+            return Properties.Resources.DepthPrefix();
         }
 
-        internal static object GetResourceTwo()
+        internal static object GetMeterSuffix()
         {
-            return Properties.Resources.lternJK5vn();
+            return Properties.Resources.MeterSuffix();
         }
 
-        internal static object GetResourceThree()
+        internal static object GetFootSuffix()
         {
-            return Properties.Resources.G2Mree5FAd();
+            return Properties.Resources.FootSuffix();
         }
 
         internal static void SetControlText(object control, object text)
