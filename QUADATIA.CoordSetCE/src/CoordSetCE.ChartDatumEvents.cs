@@ -11,34 +11,34 @@ namespace QUADATIA.CoordSetCE
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void EllipseComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (Wm4H9QeVVK.Checked) { datumPar.expandmethod = ExpandMethod.四参数; }
-            else if (Oo8HbsCv53.Checked) { datumPar.expandmethod = ExpandMethod.GAUSSDIRECT; }
-            else if (GvTHlME2lZ.Checked) { datumPar.expandmethod = ExpandMethod.直接变换; }
-            else if (zG3HrlKjYA.Checked) { datumPar.expandmethod = (ExpandMethod)(-1); }
+            if (rbExpandFourPara.Checked) { datumPar.expandmethod = ExpandMethod.四参数; }
+            else if (rbExpandGaussDirect.Checked) { datumPar.expandmethod = ExpandMethod.GAUSSDIRECT; }
+            else if (rbExpandDirect.Checked) { datumPar.expandmethod = ExpandMethod.直接变换; }
+            else if (rbExpandNone.Checked) { datumPar.expandmethod = (ExpandMethod)(-1); }
             IsSaved = false;
         }
 	    [MethodImpl(MethodImplOptions.NoInlining)]
 	    private void ExpandMethod_SelectedIndexChanged(object sender, EventArgs e)
 	    {
-	        if (Wm4H9QeVVK.Checked)
+	        if (rbExpandFourPara.Checked)
 	        {
 	            datumPar.expandmethod = ExpandMethod.四参数;
 	        }
 	        else
 	        {
-	            if (Oo8HbsCv53.Checked)
+	            if (rbExpandGaussDirect.Checked)
 	            {
 	                datumPar.expandmethod = ExpandMethod.GAUSSDIRECT;
 	            }
 	            else
 	            {
-	                if (GvTHlME2lZ.Checked)
+	                if (rbExpandDirect.Checked)
 	                {
 	                    datumPar.expandmethod = ExpandMethod.直接变换;
 	                }
 	                else
 	                {
-	                    if (zG3HrlKjYA.Checked)
+	                    if (rbExpandNone.Checked)
 	                    {
 	                        datumPar.expandmethod = (ExpandMethod)(-1);
 	                    }
@@ -51,25 +51,25 @@ namespace QUADATIA.CoordSetCE
 	    [MethodImpl(MethodImplOptions.NoInlining)]
 	    private void ChartDatumSavePath_CheckedChanged(object sender, EventArgs e)
         {
-	        if (Wm4H9QeVVK.Checked)
+	        if (rbExpandFourPara.Checked)
 	        {
 	            datumPar.expandmethod = ExpandMethod.四参数;
 	        }
 	        else
 	        {
-	            if (Oo8HbsCv53.Checked)
+	            if (rbExpandGaussDirect.Checked)
 	            {
 	                datumPar.expandmethod = ExpandMethod.GAUSSDIRECT;
 	            }
 	            else
 	            {
-	                if (GvTHlME2lZ.Checked)
+	                if (rbExpandDirect.Checked)
 	                {
 	                    datumPar.expandmethod = ExpandMethod.直接变换;
 	                }
 	                else
 	                {
-	                    if (zG3HrlKjYA.Checked)
+	                    if (rbExpandNone.Checked)
 	                    {
 	                        datumPar.expandmethod = (ExpandMethod)(-1);
 	                    }
@@ -88,9 +88,9 @@ namespace QUADATIA.CoordSetCE
         {
 	        // SelectedIndex is -1 when the selection is cleared; SelectedItem would then be null,
 	        // so nothing is stored.
-	        if (rMPHQX2KYW.SelectedIndex != -1)
+	        if (cmbBGridFile.SelectedIndex != -1)
 	        {
-	            datumPar.BGridFile = rMPHQX2KYW.SelectedItem.ToString();
+	            datumPar.BGridFile = cmbBGridFile.SelectedItem.ToString();
 	            IsSaved = false;
 	        }
 	    }
@@ -98,9 +98,9 @@ namespace QUADATIA.CoordSetCE
 	    private void Lgrids_SelectedIndexChanged(object sender, EventArgs e)
 	    {
 	        // Same guard as the B grid list: a cleared selection leaves the stored file unchanged.
-	        if (v9kHRU43dU.SelectedIndex != -1)
+	        if (cmbLGridFile.SelectedIndex != -1)
 	        {
-	            datumPar.LGridFile = v9kHRU43dU.SelectedItem.ToString();
+	            datumPar.LGridFile = cmbLGridFile.SelectedItem.ToString();
 	            IsSaved = false;
 	        }
 	    }
@@ -109,9 +109,9 @@ namespace QUADATIA.CoordSetCE
 	    {
 	        // The chosen name is copied into the second text box and the field first, so they
 	        // match the file actually loaded.
-	        fvfHHZu2Nb.Text = WpAHCFXDxj.Text;
-	        pkUSdo0c7y = fvfHHZu2Nb.Text;
-	        string filePath = GeoPath + Path.DirectorySeparatorChar + pkUSdo0c7y;
+	        txtDatumName.Text = txtDatumFile.Text;
+	        pickedDatumName = txtDatumName.Text;
+	        string filePath = GeoPath + Path.DirectorySeparatorChar + pickedDatumName;
 
 	        if (!LoadDamFile(filePath))
 	        {
@@ -121,8 +121,8 @@ namespace QUADATIA.CoordSetCE
 
 	        // Listeners are notified only after a successful load and before the display is
 	        // refreshed.
-	        if (cQWSax5LmC != null)
-	            cQWSax5LmC(sender, e);
+	        if (DatumLoaded != null)
+	            DatumLoaded(sender, e);
 	        ShowDatum();
 	    }
 	    [MethodImpl(MethodImplOptions.NoInlining)]
@@ -297,9 +297,9 @@ namespace QUADATIA.CoordSetCE
 	                        }
 	                        while (!sr.EndOfStream);
 
-	                        AGFHcWKdt3.Text = TruckPoint.dx.ToString("");
-	                        cLQHGrmM6g.Text = TruckPoint.dy.ToString("");
-	                        L94HEKxPVH.Text = TruckPoint.dh.ToString("");
+	                        txtTruckDx.Text = TruckPoint.dx.ToString("");
+	                        txtTruckDy.Text = TruckPoint.dy.ToString("");
+	                        txtTruckDh.Text = TruckPoint.dh.ToString("");
 	                    }
 	                }
 	                finally
@@ -320,7 +320,7 @@ namespace QUADATIA.CoordSetCE
 	    {
 	        // The index is reset to -1 before the refresh calls run. The calls keep this order,
 	        // with oncLSkkG2 run both before and after the last two.
-	        pNrSgYyP4P = -1;
+	        lastEditRow = -1;
 	        LW6sZ6kVA();
 	        oncLSkkG2();
 	        Ikt71DHuL();
@@ -379,21 +379,21 @@ namespace QUADATIA.CoordSetCE
 	    [MethodImpl(MethodImplOptions.NoInlining)]
 	    private void PassIDDirectMouseWheel(object sender, MouseEventArgs e)
 	    {
-	        if (giRSvNkFkX.SelectionStart >= giRSvNkFkX.Text.Length)
+	        if (txtEditBox.SelectionStart >= txtEditBox.Text.Length)
 	        {
-	            giRSvNkFkX.SelectionStart = giRSvNkFkX.Text.Length - 1;
-	            giRSvNkFkX.SelectionLength = 1;
+	            txtEditBox.SelectionStart = txtEditBox.Text.Length - 1;
+	            txtEditBox.SelectionLength = 1;
 	            return;
 	        }
 
-	        giRSvNkFkX.SelectionLength = 1;
+	        txtEditBox.SelectionLength = 1;
 
 	        // When the selected character matches, the selection steps one place right so it lands
 	        // on an editable position.
-	        if (giRSvNkFkX.SelectedText == "" || giRSvNkFkX.SelectedText == "" || giRSvNkFkX.SelectedText == "")
+	        if (txtEditBox.SelectedText == "" || txtEditBox.SelectedText == "" || txtEditBox.SelectedText == "")
 	        {
-	            giRSvNkFkX.SelectionStart = giRSvNkFkX.SelectionStart + 1;
-	            giRSvNkFkX.SelectionLength = 1;
+	            txtEditBox.SelectionStart = txtEditBox.SelectionStart + 1;
+	            txtEditBox.SelectionLength = 1;
 	        }
 	    }
 	    [MethodImpl(MethodImplOptions.NoInlining)]
@@ -405,19 +405,19 @@ namespace QUADATIA.CoordSetCE
 	        // Right at 9 goes to 0.
 	        if (e.KeyCode == Keys.Left)
 	        {
-	            seldex = giRSvNkFkX.SelectionStart - 1;
+	            seldex = txtEditBox.SelectionStart - 1;
 	            if (seldex < 0)
 	            {
-	                seldex += giRSvNkFkX.Text.Length;
+	                seldex += txtEditBox.Text.Length;
 	            }
 
-	            giRSvNkFkX.SelectionStart = seldex;
+	            txtEditBox.SelectionStart = seldex;
 
 	            // If the caret lands on a matching character, it takes one more step in the same
 	            // direction.
-	            if (giRSvNkFkX.SelectedText == "" || giRSvNkFkX.SelectedText == "")
+	            if (txtEditBox.SelectedText == "" || txtEditBox.SelectedText == "")
 	            {
-	                giRSvNkFkX.SelectionStart = giRSvNkFkX.SelectionStart - 1;
+	                txtEditBox.SelectionStart = txtEditBox.SelectionStart - 1;
 	            }
 
 	            // Marking the key handled stops the TextBox from also moving the caret itself.
@@ -425,17 +425,17 @@ namespace QUADATIA.CoordSetCE
 	        }
 	        else if (e.KeyCode == Keys.Right)
 	        {
-	            seldex = giRSvNkFkX.SelectionStart + 1;
-	            if (seldex >= giRSvNkFkX.Text.Length)
+	            seldex = txtEditBox.SelectionStart + 1;
+	            if (seldex >= txtEditBox.Text.Length)
 	            {
-	                seldex -= giRSvNkFkX.Text.Length;
+	                seldex -= txtEditBox.Text.Length;
 	            }
 
-	            giRSvNkFkX.SelectionStart = seldex;
+	            txtEditBox.SelectionStart = seldex;
 
-	            if (giRSvNkFkX.SelectedText == "" || giRSvNkFkX.SelectedText == "")
+	            if (txtEditBox.SelectedText == "" || txtEditBox.SelectedText == "")
 	            {
-	                giRSvNkFkX.SelectionStart = giRSvNkFkX.SelectionStart + 1;
+	                txtEditBox.SelectionStart = txtEditBox.SelectionStart + 1;
 	            }
 
 	            e.Handled = true;

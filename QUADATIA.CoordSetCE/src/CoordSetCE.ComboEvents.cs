@@ -17,12 +17,12 @@ namespace QUADATIA.CoordSetCE
             ListViewItem lviAdd, lviNorth, lviEath;
 
             Ikt71DHuL();
-            giRSvNkFkX.Visible = false;
-            eRDHSjk12c.Visible = false;
+            txtEditBox.Visible = false;
+            cmbEditBox.Visible = false;
             // The list is cleared before rows are re-added, so reselecting a projection replaces
             // its parameter rows instead of appending to them. New items are built on every call
             // because a ListViewItem already held by a list cannot be added again.
-            ClZSNaMOaB.Items.Clear();
+            lvProjection.Items.Clear();
 
             // Every parameter row is built up front. Each projection case then picks its subset,
             // and the order of the Add calls is the order the rows appear.
@@ -58,64 +58,64 @@ namespace QUADATIA.CoordSetCE
             // The combo's item order must match Coord.ProjectionEnum exactly, because the index is
             // cast directly. An index of -1 (nothing selected) matches no case and falls through
             // to default.
-            P = (Coord.ProjectionEnum)z9LSGUydxD.SelectedIndex;
+            P = (Coord.ProjectionEnum)cmbProjection.SelectedIndex;
             switch (P)
             {
                 case Coord.ProjectionEnum.prjTransverseMercator:
                 case Coord.ProjectionEnum.prjUTM:
                 case Coord.ProjectionEnum.prjGaussKruger:
-                    ClZSNaMOaB.Items.Add(lviLo);
-                    ClZSNaMOaB.Items.Add(lviFN);
-                    ClZSNaMOaB.Items.Add(lviFE);
-                    ClZSNaMOaB.Items.Add(lviPh);
-                    ClZSNaMOaB.Items.Add(lviBc);
-                    ClZSNaMOaB.Items.Add(lviK0);
+                    lvProjection.Items.Add(lviLo);
+                    lvProjection.Items.Add(lviFN);
+                    lvProjection.Items.Add(lviFE);
+                    lvProjection.Items.Add(lviPh);
+                    lvProjection.Items.Add(lviBc);
+                    lvProjection.Items.Add(lviK0);
                     break;
                 case Coord.ProjectionEnum.prjTransverseMercatorOrigin:
-                    ClZSNaMOaB.Items.Add(lviLo);
-                    ClZSNaMOaB.Items.Add(lviFN);
-                    ClZSNaMOaB.Items.Add(lviFE);
-                    ClZSNaMOaB.Items.Add(lviPh);
-                    ClZSNaMOaB.Items.Add(lviBo);
-                    ClZSNaMOaB.Items.Add(lviBc);
-                    ClZSNaMOaB.Items.Add(lviK0);
+                    lvProjection.Items.Add(lviLo);
+                    lvProjection.Items.Add(lviFN);
+                    lvProjection.Items.Add(lviFE);
+                    lvProjection.Items.Add(lviPh);
+                    lvProjection.Items.Add(lviBo);
+                    lvProjection.Items.Add(lviBc);
+                    lvProjection.Items.Add(lviK0);
                     break;
                 case Coord.ProjectionEnum.prjMeractor:
                 case Coord.ProjectionEnum.prjMercatorSphere:
-                    ClZSNaMOaB.Items.Add(lviLo);
-                    ClZSNaMOaB.Items.Add(lviFN);
-                    ClZSNaMOaB.Items.Add(lviFE);
-                    ClZSNaMOaB.Items.Add(lviBc);
-                    ClZSNaMOaB.Items.Add(lviK0);
+                    lvProjection.Items.Add(lviLo);
+                    lvProjection.Items.Add(lviFN);
+                    lvProjection.Items.Add(lviFE);
+                    lvProjection.Items.Add(lviBc);
+                    lvProjection.Items.Add(lviK0);
                     break;
                 case Coord.ProjectionEnum.prjStereo70:
                 case Coord.ProjectionEnum.prjPolarStereographic:
                 case Coord.ProjectionEnum.prjObliqueStereographic:
                 case Coord.ProjectionEnum.prjCassini:
-                    ClZSNaMOaB.Items.Add(lviLo);
-                    ClZSNaMOaB.Items.Add(lviFN);
-                    ClZSNaMOaB.Items.Add(lviFE);
-                    ClZSNaMOaB.Items.Add(lviBo);
-                    ClZSNaMOaB.Items.Add(lviK0);
+                    lvProjection.Items.Add(lviLo);
+                    lvProjection.Items.Add(lviFN);
+                    lvProjection.Items.Add(lviFE);
+                    lvProjection.Items.Add(lviBo);
+                    lvProjection.Items.Add(lviK0);
                     break;
                 case Coord.ProjectionEnum.prjLambertConformalConic:
-                    ClZSNaMOaB.Items.Add(lviLo);
-                    ClZSNaMOaB.Items.Add(lviFN);
-                    ClZSNaMOaB.Items.Add(lviFE);
-                    ClZSNaMOaB.Items.Add(lviBo);
-                    ClZSNaMOaB.Items.Add(lviA1);
-                    ClZSNaMOaB.Items.Add(lviA2);
-                    ClZSNaMOaB.Items.Add(lviK0);
+                    lvProjection.Items.Add(lviLo);
+                    lvProjection.Items.Add(lviFN);
+                    lvProjection.Items.Add(lviFE);
+                    lvProjection.Items.Add(lviBo);
+                    lvProjection.Items.Add(lviA1);
+                    lvProjection.Items.Add(lviA2);
+                    lvProjection.Items.Add(lviK0);
                     break;
                 case Coord.ProjectionEnum.prjHotineObliqueMercator:
                 case Coord.ProjectionEnum.prjHotineObliqueMercatorAzimuth:
-                    ClZSNaMOaB.Items.Add(lviLo);
-                    ClZSNaMOaB.Items.Add(lviFN);
-                    ClZSNaMOaB.Items.Add(lviFE);
-                    ClZSNaMOaB.Items.Add(lviBo);
-                    ClZSNaMOaB.Items.Add(lviK0);
-                    ClZSNaMOaB.Items.Add(lviB1);
-                    ClZSNaMOaB.Items.Add(lviB2);
+                    lvProjection.Items.Add(lviLo);
+                    lvProjection.Items.Add(lviFN);
+                    lvProjection.Items.Add(lviFE);
+                    lvProjection.Items.Add(lviBo);
+                    lvProjection.Items.Add(lviK0);
+                    lvProjection.Items.Add(lviB1);
+                    lvProjection.Items.Add(lviB2);
                     break;
                 // Projections not listed here get only the three rows that every projection shows.
                 default:
@@ -123,11 +123,11 @@ namespace QUADATIA.CoordSetCE
             }
             // These three rows are appended for every projection, including unlisted ones, so they
             // always come last.
-            ClZSNaMOaB.Items.Add(lviAdd);
-            ClZSNaMOaB.Items.Add(lviNorth);
-            ClZSNaMOaB.Items.Add(lviEath);
-            EB0eUTRRv6QvVUQwusA(ClZSNaMOaB);
-            hfbEYHRSdPDBqhCjEtM(datumPar, z9LSGUydxD.SelectedIndex);
+            lvProjection.Items.Add(lviAdd);
+            lvProjection.Items.Add(lviNorth);
+            lvProjection.Items.Add(lviEath);
+            EB0eUTRRv6QvVUQwusA(lvProjection);
+            hfbEYHRSdPDBqhCjEtM(datumPar, cmbProjection.SelectedIndex);
             // SelectedIndexChanged also fires when SelectedIndex is set from code, so loading
             // settings into the combo marks them unsaved too.
             this.IsSaved = false;
@@ -137,39 +137,39 @@ namespace QUADATIA.CoordSetCE
         private void cmbTransMode_SelectedIndexChanged(object e, EventArgs o)
         {
             Coord.ConvertEnum FG;
-            OFWL44RJ9NqCNLKH6VD(cJsH1Yetud);
-            skNvk7RH085wSkuBZOO(flFHwMfdU9);
+            OFWL44RJ9NqCNLKH6VD(ctlSevenEditor);
+            skNvk7RH085wSkuBZOO(ctlPolyRegressionEditor);
             // Both editors are hidden first, so at most one is visible afterwards. Methods that
             // match no case leave both hidden.
-            cJsH1Yetud.Visible = false;
-            flFHwMfdU9.Visible = false;
+            ctlSevenEditor.Visible = false;
+            ctlPolyRegressionEditor.Visible = false;
             // The combo's item order must match Coord.ConvertEnum, because the index is cast
             // directly.
-            FG = (Coord.ConvertEnum)XYqSctUhxP.SelectedIndex;
+            FG = (Coord.ConvertEnum)cmbTransMode.SelectedIndex;
             switch (FG)
             {
                 case Coord.ConvertEnum.CONVERT_MAPFIT_PLANE:
-                    flFHwMfdU9.Visible = true;
+                    ctlPolyRegressionEditor.Visible = true;
                     // The editor is handed datumPar's own regression object, so it should be set
                     // before the editor is refreshed by the following call.
-                    flFHwMfdU9.PolyRegression = datumPar.PolyRegression;
-                    lIQ9nTRqmgwpmlB8Imq(flFHwMfdU9);
+                    ctlPolyRegressionEditor.PolyRegression = datumPar.PolyRegression;
+                    lIQ9nTRqmgwpmlB8Imq(ctlPolyRegressionEditor);
                     break;
                 case Coord.ConvertEnum.CONVERT_BURSA:
                 case Coord.ConvertEnum.CONVERT_7ParaST:
                 case Coord.ConvertEnum.CONVERT_7ParaTS:
-                    cJsH1Yetud.Visible = true;
+                    ctlSevenEditor.Visible = true;
                     // The seven-parameter editor gets datumPar.SPs before it is refreshed, as with
                     // the regression editor.
-                    cJsH1Yetud.SPara7 = datumPar.SPs;
-                    Kap7AqRyQmkoVu97vG2(cJsH1Yetud);
+                    ctlSevenEditor.SPara7 = datumPar.SPs;
+                    Kap7AqRyQmkoVu97vG2(ctlSevenEditor);
                     break;
                 default:
                     break;
             }
             // TransMode is stored even when no editor matched, so any selected method, with or
             // without an editor, is kept in the settings.
-            this.datumPar.TransMode = (Coord.ConvertEnum)XYqSctUhxP.SelectedIndex;
+            this.datumPar.TransMode = (Coord.ConvertEnum)cmbTransMode.SelectedIndex;
             // Any change of transformation method marks the settings unsaved, whether the user or
             // code changed it.
             this.IsSaved = false;

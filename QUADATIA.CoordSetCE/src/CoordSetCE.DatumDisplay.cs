@@ -20,16 +20,16 @@ namespace QUADATIA.CoordSetCE
             int i;
             int j;
 
-            G4bSVLcjyt.Enabled = false;
-            UwKSJjt1it.Enabled = false;
-            giRSvNkFkX.Enabled = false;
-            eRDHSjk12c.Enabled = false;
-            G4bSVLcjyt.Text = "";
-            UwKSJjt1it.Text = "";
-            giRSvNkFkX.Text = "";
-            AGFHcWKdt3.Text = TruckPoint.dx.ToString();
-            cLQHGrmM6g.Text = TruckPoint.dy.ToString();
-            L94HEKxPVH.Text = TruckPoint.dh.ToString();
+            txtHeightEdit.Enabled = false;
+            txtPlaneEdit.Enabled = false;
+            txtEditBox.Enabled = false;
+            cmbEditBox.Enabled = false;
+            txtHeightEdit.Text = "";
+            txtPlaneEdit.Text = "";
+            txtEditBox.Text = "";
+            txtTruckDx.Text = TruckPoint.dx.ToString();
+            txtTruckDy.Text = TruckPoint.dy.ToString();
+            txtTruckDh.Text = TruckPoint.dh.ToString();
             try
             {
                 if (datumPar.nVersion >= 17)
@@ -38,8 +38,8 @@ namespace QUADATIA.CoordSetCE
                     {
                         // Files without both ellipsoid names are shown through the stored indexes,
                         // which must be in range for these combo boxes or the setter throws.
-                        fcLS5VUBug.SelectedIndex = (int)datumPar.EllipserIndex;
-                        hm6SyGgTdZ.SelectedIndex = (int)datumPar.LocalEllipserIndex;
+                        cmbSourceEllipsoid.SelectedIndex = (int)datumPar.EllipserIndex;
+                        cmbLocalEllipsoid.SelectedIndex = (int)datumPar.LocalEllipserIndex;
                     }
                     else
                     {
@@ -73,7 +73,7 @@ namespace QUADATIA.CoordSetCE
                             }
                             list.Add(ell);
                             tempPar.pEllipser = list.ToArray();
-                            fcLS5VUBug.SelectedIndex = 2;
+                            cmbSourceEllipsoid.SelectedIndex = 2;
                         }
                         // The name comparison keeps a custom ellipsoid used as both source and
                         // local from being appended twice.
@@ -90,30 +90,30 @@ namespace QUADATIA.CoordSetCE
                             }
                             list.Add(ell);
                             tempPar.pEllipser = list.ToArray();
-                            hm6SyGgTdZ.SelectedIndex = 0;
+                            cmbLocalEllipsoid.SelectedIndex = 0;
                         }
                         // The lists are rebuilt from the whole ellipsoid array, so the selections
                         // made just above are replaced by the name search below. If a name occurs
                         // more than once, the last match wins.
-                        fcLS5VUBug.Items.Clear();
-                        hm6SyGgTdZ.Items.Clear();
+                        cmbSourceEllipsoid.Items.Clear();
+                        cmbLocalEllipsoid.Items.Clear();
                         for (int ii = 0; ii < tempPar.pEllipser.Length; ii++)
                         {
-                            fcLS5VUBug.Items.Add(tempPar.pEllipser[ii].EllipserName);
-                            hm6SyGgTdZ.Items.Add(tempPar.pEllipser[ii].EllipserName);
+                            cmbSourceEllipsoid.Items.Add(tempPar.pEllipser[ii].EllipserName);
+                            cmbLocalEllipsoid.Items.Add(tempPar.pEllipser[ii].EllipserName);
                         }
-                        for (int k = 0; k < fcLS5VUBug.Items.Count; k++)
+                        for (int k = 0; k < cmbSourceEllipsoid.Items.Count; k++)
                         {
-                            if (datumPar.SourceEllipsoid == fcLS5VUBug.Items[k].ToString())
+                            if (datumPar.SourceEllipsoid == cmbSourceEllipsoid.Items[k].ToString())
                             {
-                                fcLS5VUBug.SelectedIndex = k;
+                                cmbSourceEllipsoid.SelectedIndex = k;
                             }
                         }
-                        for (int k = 0; k < hm6SyGgTdZ.Items.Count; k++)
+                        for (int k = 0; k < cmbLocalEllipsoid.Items.Count; k++)
                         {
-                            if (datumPar.LocalEllipsoid == hm6SyGgTdZ.Items[k].ToString())
+                            if (datumPar.LocalEllipsoid == cmbLocalEllipsoid.Items[k].ToString())
                             {
-                                hm6SyGgTdZ.SelectedIndex = k;
+                                cmbLocalEllipsoid.SelectedIndex = k;
                             }
                         }
                     }
@@ -121,43 +121,43 @@ namespace QUADATIA.CoordSetCE
                 // Setting SelectedIndex to the value it already holds raises no
                 // SelectedIndexChanged event, so the handler is called directly to refresh the
                 // datum fields.
-                if (z9LSGUydxD.SelectedIndex == DatumPara2Index(datumPar))
+                if (cmbProjection.SelectedIndex == DatumPara2Index(datumPar))
                 {
                     EventArgs e = new EventArgs();
                     comboBox5_SelectedIndexChanged(this, e);
                 }
                 else
                 {
-                    z9LSGUydxD.SelectedIndex = DatumPara2Index(datumPar);
+                    cmbProjection.SelectedIndex = DatumPara2Index(datumPar);
                 }
-                XYqSctUhxP.SelectedIndex = ApproxMethodPara2Index(datumPar);
+                cmbTransMode.SelectedIndex = ApproxMethodPara2Index(datumPar);
                 ApproxMethodSetVisable();
-                bPjSn0pW7P.SelectedIndex = ProjectionPara2Index(datumPar);
+                cmbPlaneMode.SelectedIndex = ProjectionPara2Index(datumPar);
                 ProjectionSetVisiable();
                 // The date-time method list is only matched when projection index 3 is selected. A
                 // value with no match falls back to the first entry.
-                if (bPjSn0pW7P.SelectedIndex == 3)
+                if (cmbPlaneMode.SelectedIndex == 3)
                 {
                     bool bFlag = false;
-                    for (int k = 0; k < JBPS0DX2YG.Items.Count; k++)
+                    for (int k = 0; k < cmbXYGridFile.Items.Count; k++)
                     {
-                        if (JBPS0DX2YG.Items[k].ToString() == DateTimeMethodPara2Index(datumPar))
+                        if (cmbXYGridFile.Items[k].ToString() == DateTimeMethodPara2Index(datumPar))
                         {
-                            JBPS0DX2YG.SelectedIndex = k;
+                            cmbXYGridFile.SelectedIndex = k;
                             bFlag = true;
                             break;
                         }
                     }
-                    if (!bFlag) JBPS0DX2YG.SelectedIndex = 0;
+                    if (!bFlag) cmbXYGridFile.SelectedIndex = 0;
 
                 }
-                UqlSUPldNn.SelectedIndex = XYPara2Index(datumPar);
+                cmbHeightType.SelectedIndex = XYPara2Index(datumPar);
                 // The handler is called directly because the new index may equal the old one, in
                 // which case no event would fire.
                 EventArgs eChange = new EventArgs();
                 comboBox7_SelectedIndexChanged(this, eChange);
-                V46SfZ5EhM.SelectedIndex = HeightPara2Index(datumPar);
-                V46SfZ5EhM.Refresh();
+                cmbHFix.SelectedIndex = HeightPara2Index(datumPar);
+                cmbHFix.Refresh();
                 HeightSetVisiable();
                 // The read-only state is taken from the file attributes only when the file exists.
                 // If it is missing, the current state is left as it is.
@@ -189,92 +189,92 @@ namespace QUADATIA.CoordSetCE
             }
             // These settings are applied after the try block, so an exception here is not caught
             // by this method.
-            fvfHHZu2Nb.Text = DatumName;
+            txtDatumName.Text = DatumName;
             if (datumPar.helmertformula == 0)
-                jFLHDBdQmX.Checked = true;
+                rbHelmert0.Checked = true;
             else
-                HobHWrdm9F.Checked = true;
+                rbHelmert1.Checked = true;
             if (datumPar.e2formula == 0)
-                qiBHpvdPEV.Checked = true;
+                rbE2Formula0.Checked = true;
             else
-                SXOHKQDQqM.Checked = true;
+                rbE2Formula1.Checked = true;
             if (datumPar.processingmode == 0)
-                iwQHP07vv3.Checked = false;
+                chkProcessingMode.Checked = false;
             else
-                iwQHP07vv3.Checked = true;
+                chkProcessingMode.Checked = true;
             if (datumPar.IsEncrypted != 0)
-                LNkHXf6UG5.Checked = true;
+                chkEncrypted.Checked = true;
             else
-                LNkHXf6UG5.Checked = false;
+                chkEncrypted.Checked = false;
             if (datumPar.IsEnable2ndXYGrid != 0)
-                iXpHLj1STd.Checked = true;
+                chkXYGrid2.Checked = true;
             else
-                iXpHLj1STd.Checked = false;
+                chkXYGrid2.Checked = false;
             if (datumPar.IsEnableBGrid != 0)
-                udSHeIw1pf.Checked = true;
+                chkBGrid.Checked = true;
             else
-                udSHeIw1pf.Checked = false;
+                chkBGrid.Checked = false;
             if (datumPar.IsEnableLGrid != 0)
-                RoHHobgNjN.Checked = true;
+                chkLGrid.Checked = true;
             else
-                RoHHobgNjN.Checked = false;
+                chkLGrid.Checked = false;
             // An empty grid file name leaves that list's selection as it was. A name not in the
             // list selects entry 0, so each list needs at least one item.
             if (datumPar.XYGridFile2 != "")
             {
                 bool flag = false;
-                foreach (String si in LBmHYlo3RX.Items)
+                foreach (String si in cmbXYGridFile2.Items)
                 {
                     if (si.CompareTo(datumPar.XYGridFile2) == 0)
                     {
-                        LBmHYlo3RX.SelectedItem = datumPar.XYGridFile2;
+                        cmbXYGridFile2.SelectedItem = datumPar.XYGridFile2;
                         flag = true;
                         break;
                     }
                 }
                 if (!flag)
-                    LBmHYlo3RX.SelectedIndex = 0;
+                    cmbXYGridFile2.SelectedIndex = 0;
             }
             if (datumPar.BGridFile != "")
             {
                 bool flag = false;
-                foreach (String si in rMPHQX2KYW.Items)
+                foreach (String si in cmbBGridFile.Items)
                 {
                     if (si.CompareTo(datumPar.BGridFile) == 0)
                     {
-                        rMPHQX2KYW.SelectedItem = datumPar.BGridFile;
+                        cmbBGridFile.SelectedItem = datumPar.BGridFile;
                         flag = true;
                         break;
                     }
                 }
                 if (!flag)
-                    rMPHQX2KYW.SelectedIndex = 0;
+                    cmbBGridFile.SelectedIndex = 0;
             }
             if (datumPar.LGridFile != "")
             {
                 bool flag = false;
-                foreach (String si in v9kHRU43dU.Items)
+                foreach (String si in cmbLGridFile.Items)
                 {
                     if (si.CompareTo(datumPar.LGridFile) == 0)
                     {
-                        v9kHRU43dU.SelectedItem = datumPar.LGridFile;
+                        cmbLGridFile.SelectedItem = datumPar.LGridFile;
                         flag = true;
                         break;
                     }
                 }
                 if (!flag)
-                    v9kHRU43dU.SelectedIndex = 0;
+                    cmbLGridFile.SelectedIndex = 0;
             }
             // An expand method matching none of these values leaves every radio button as it was.
             // A value of -1 checks the last option.
             if (datumPar.expandmethod == ExpandMethod.CEModeInternalWedgeMethod1Normal)
-                Wm4H9QeVVK.Checked = true;
+                rbExpandFourPara.Checked = true;
             else if (datumPar.expandmethod == ExpandMethod.CEModeInternalWedgeMethod3Normal)
-                Oo8HbsCv53.Checked = true;
+                rbExpandGaussDirect.Checked = true;
             else if (datumPar.expandmethod == ExpandMethod.CEModeInternalWedgeMethod2Normal)
-                GvTHlME2lZ.Checked = true;
+                rbExpandDirect.Checked = true;
             else if ((int)datumPar.expandmethod == -1)
-                zG3HrlKjYA.Checked = true;
+                rbExpandNone.Checked = true;
             return true;
         }
 

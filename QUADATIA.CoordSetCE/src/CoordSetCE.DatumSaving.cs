@@ -21,30 +21,30 @@ namespace QUADATIA.CoordSetCE
 			
 			// This flag is cleared at the start and set again only on an illegal name or a
 			// cancelled overwrite, so after the call it tells whether the save stopped early.
-			yb4SYAhQFG = false ;
+			saveStopped = false ;
 
 			try
 			{
 				EnterValue() ;
 
 				//名称检核
-				if (!IsDatumNameLegal(fvfHHZu2Nb.Text.Trim()))
+				if (!IsDatumNameLegal(txtDatumName.Text.Trim()))
 				{
 					MessageBox.Show("椭球名称" + "\r\n\r\n" +
 						"椭球名不能全为空格！", "提示") ;
-					yb4SYAhQFG = true ;
+					saveStopped = true ;
 					return false ;
 				}
 
 				//生成指定椭球参数文件流
-				string DatumLongName = fvfHHZu2Nb.Text.Trim() ;
+				string DatumLongName = txtDatumName.Text.Trim() ;
 
 				string strFilePath = GeoPath + @"\" + DatumLongName + ".geo" ;
 
 				//确定名称重复时询问修改参数
 				if (File.Exists(strFilePath) && IsReadOnlyDatumName == false)
 				{
-					cT3SLB55Vn = false ;
+					overwriteCancelled = false ;
 
 					DialogResult dr = MessageBox.Show(DatumLongName + "\r\n" + 
 						"该坐标系统已经存在" + "\r\n\r\n" + 
@@ -54,8 +54,8 @@ namespace QUADATIA.CoordSetCE
 
 					if (dr == DialogResult.Cancel)
 					{
-						yb4SYAhQFG = true ;
-						cT3SLB55Vn = true ;
+						saveStopped = true ;
+						overwriteCancelled = true ;
 						// Cancelling the overwrite returns true but leaves the file unwritten and
 						// IsSaved unchanged. A caller cannot tell this case from a real save by
 						// the return value alone.
@@ -83,7 +83,7 @@ namespace QUADATIA.CoordSetCE
 						MessageBoxDefaultButton.Button1) ;
 				}
 
-				DatumName = fvfHHZu2Nb.Text.Trim() ;
+				DatumName = txtDatumName.Text.Trim() ;
 
 				//考虑一个椭球对应多个坐标系统情况
 				if (!string.IsNullOrEmpty(ProjPath) && Directory.Exists(ProjPath) && ProjPath != GeoPath)
@@ -117,7 +117,7 @@ namespace QUADATIA.CoordSetCE
 			try
 			{
 				//名称检核
-				if (!IsDatumNameLegal(fvfHHZu2Nb.Text.Trim()))
+				if (!IsDatumNameLegal(txtDatumName.Text.Trim()))
 				{
 					MessageBox.Show("椭球名称" + "\r\n\r\n" +
 						"椭球名不能全为空格！", "提示") ;
@@ -125,7 +125,7 @@ namespace QUADATIA.CoordSetCE
 				}
 
 				//生成指定椭球参数文件流
-				string DatumLongName = fvfHHZu2Nb.Text.Trim() ;
+				string DatumLongName = txtDatumName.Text.Trim() ;
 
 				string strFilePath = GeoPath + @"\" + DatumLongName + ".geo" ;
 
@@ -146,7 +146,7 @@ namespace QUADATIA.CoordSetCE
 					return false;
 				}
 
-				DatumName = fvfHHZu2Nb.Text.Trim();
+				DatumName = txtDatumName.Text.Trim();
 
 				//考虑一个椭球对应多个坐标系统情况
 				if (!string.IsNullOrEmpty(ProjPath) && Directory.Exists(ProjPath))
@@ -362,13 +362,13 @@ namespace QUADATIA.CoordSetCE
 			// The ellipsoid parameters are set before the source name is stored, and the axis and
 			// flattening boxes are filled from tempPar's table by the same text. A name missing
 			// from that table would throw here.
-			datumPar.SetSourceEllipsoidPar(fcLS5VUBug.Text) ;
+			datumPar.SetSourceEllipsoidPar(cmbSourceEllipsoid.Text) ;
 
 			//椭球改变标志
-			datumPar.SourceEllipsoid = (string)fcLS5VUBug.SelectedItem ;
+			datumPar.SourceEllipsoid = (string)cmbSourceEllipsoid.SelectedItem ;
 
-			this.c1YSE6AeYF.Text = tempPar.pEllipser[fcLS5VUBug.Text].a.ToString() ;
-			this.I2KSt7jZJq.Text = tempPar.pEllipser[fcLS5VUBug.Text].f.ToString() ;
+			this.txtSourceAxis.Text = tempPar.pEllipser[cmbSourceEllipsoid.Text].a.ToString() ;
+			this.txtSourceOblate.Text = tempPar.pEllipser[cmbSourceEllipsoid.Text].f.ToString() ;
 
 			// Changing an ellipsoid marks the settings unsaved until a save sets IsSaved again.
 			IsSaved = false ;
@@ -377,13 +377,13 @@ namespace QUADATIA.CoordSetCE
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void comboLocalDatumType_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			datumPar.SetLocalEllipsoidPar(hm6SyGgTdZ.Text) ;
+			datumPar.SetLocalEllipsoidPar(cmbLocalEllipsoid.Text) ;
 
 			//椭球改变标志
-			datumPar.LocalEllipsoid = (string)hm6SyGgTdZ.SelectedItem;
+			datumPar.LocalEllipsoid = (string)cmbLocalEllipsoid.SelectedItem;
 
-			this.EsOSR1809s.Text = tempPar.pEllipser[hm6SyGgTdZ.Text].a.ToString() ;
-			this.kMfSeIGDt8.Text = tempPar.pEllipser[hm6SyGgTdZ.Text].f.ToString() ;
+			this.txtLocalAxis.Text = tempPar.pEllipser[cmbLocalEllipsoid.Text].a.ToString() ;
+			this.txtLocalOblate.Text = tempPar.pEllipser[cmbLocalEllipsoid.Text].f.ToString() ;
 
 			IsSaved = false ;
 		}

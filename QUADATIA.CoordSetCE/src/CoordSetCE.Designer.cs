@@ -9,67 +9,67 @@ namespace QUADATIA.CoordSetCE
     
     private void ShowConvertPara()
     {
-      switch ((Coord.ConvertEnum) XYqSctUhxP.SelectedIndex)
+      switch ((Coord.ConvertEnum) cmbTransMode.SelectedIndex)
       {
         case Coord.ConvertEnum.Without:
           break;
         case Coord.ConvertEnum.Bursa:
         case Coord.ConvertEnum.Molodensky:
         case Coord.ConvertEnum.FourPara:
-          cJsH1Yetud.SPara7 = datumPar.SPs;
-          cJsH1Yetud.Show2UI();
+          ctlSevenEditor.SPara7 = datumPar.SPs;
+          ctlSevenEditor.Show2UI();
           break;
         case Coord.ConvertEnum.PolyRegression:
-          flFHwMfdU9.PolyRegression = datumPar.PolyRegression;
-          flFHwMfdU9.Show2UI();
+          ctlPolyRegressionEditor.PolyRegression = datumPar.PolyRegression;
+          ctlPolyRegressionEditor.Show2UI();
           break;
       }
     }
     
     private void ShowPlanePara()
     {
-      this.jp0SBByASw.Visible = false;
-      this.AEuH58HAFm.Visible = false;
-      this.ariSuIdwHA.Visible = false;
-      this.JBPS0DX2YG.Visible = false;
-      switch ((Coord.PaneEnum) bPjSn0pW7P.SelectedIndex)
+      this.lvPlanePar.Visible = false;
+      this.ctlPolyFitEditor.Visible = false;
+      this.lblXYGrid.Visible = false;
+      this.cmbXYGridFile.Visible = false;
+      switch ((Coord.PaneEnum) cmbPlaneMode.SelectedIndex)
       {
         case Coord.PaneEnum.Without:
           break;
         case Coord.PaneEnum.FourPara:
-          this.jp0SBByASw.Items[0].SubItems[1].Text = this.datumPar.FPs.DX.ToString();
-          this.jp0SBByASw.Items[1].SubItems[1].Text = this.datumPar.FPs.DY.ToString();
-          this.jp0SBByASw.Items[2].SubItems[1].Text = this.datumPar.FPs.szT;
-          this.jp0SBByASw.Items[3].SubItems[1].Text = this.datumPar.FPs.K.ToString();
-          this.jp0SBByASw.Visible = true;
+          this.lvPlanePar.Items[0].SubItems[1].Text = this.datumPar.FPs.DX.ToString();
+          this.lvPlanePar.Items[1].SubItems[1].Text = this.datumPar.FPs.DY.ToString();
+          this.lvPlanePar.Items[2].SubItems[1].Text = this.datumPar.FPs.szT;
+          this.lvPlanePar.Items[3].SubItems[1].Text = this.datumPar.FPs.K.ToString();
+          this.lvPlanePar.Visible = true;
           break;
         case Coord.PaneEnum.TFourPara:
-          this.jp0SBByASw.Items[0].SubItems[1].Text = this.datumPar.TFPs.DX.ToString();
-          this.jp0SBByASw.Items[1].SubItems[1].Text = this.datumPar.TFPs.DY.ToString();
-          this.jp0SBByASw.Items[2].SubItems[1].Text = this.datumPar.TFPs.szT;
-          this.jp0SBByASw.Items[3].SubItems[1].Text = this.datumPar.TFPs.K.ToString();
-          this.jp0SBByASw.Items[4].SubItems[1].Text = this.datumPar.TFPs.X0.ToString();
-          this.jp0SBByASw.Items[5].SubItems[1].Text = this.datumPar.TFPs.Y0.ToString();
-          this.jp0SBByASw.Visible = true;
+          this.lvPlanePar.Items[0].SubItems[1].Text = this.datumPar.TFPs.DX.ToString();
+          this.lvPlanePar.Items[1].SubItems[1].Text = this.datumPar.TFPs.DY.ToString();
+          this.lvPlanePar.Items[2].SubItems[1].Text = this.datumPar.TFPs.szT;
+          this.lvPlanePar.Items[3].SubItems[1].Text = this.datumPar.TFPs.K.ToString();
+          this.lvPlanePar.Items[4].SubItems[1].Text = this.datumPar.TFPs.X0.ToString();
+          this.lvPlanePar.Items[5].SubItems[1].Text = this.datumPar.TFPs.Y0.ToString();
+          this.lvPlanePar.Visible = true;
           break;
         case Coord.PaneEnum.XYGrid:
-          this.jp0SBByASw.Visible = true;
-          this.ariSuIdwHA.Visible = true;
-          this.JBPS0DX2YG.Visible = true;
+          this.lvPlanePar.Visible = true;
+          this.lblXYGrid.Visible = true;
+          this.cmbXYGridFile.Visible = true;
           break;
         case Coord.PaneEnum.FFourPara:
-          this.jp0SBByASw.Items[0].SubItems[1].Text = this.datumPar.FFPs.DX.ToString();
-          this.jp0SBByASw.Items[1].SubItems[1].Text = this.datumPar.FFPs.DY.ToString();
-          this.jp0SBByASw.Items[2].SubItems[1].Text = this.datumPar.FFPs.szT;
-          this.jp0SBByASw.Items[3].SubItems[1].Text = this.datumPar.FFPs.K.ToString();
-          this.jp0SBByASw.Items[4].SubItems[1].Text = this.datumPar.FFPs.X0.ToString();
-          this.jp0SBByASw.Items[5].SubItems[1].Text = this.datumPar.FFPs.Y0.ToString();
-          this.jp0SBByASw.Visible = true;
+          this.lvPlanePar.Items[0].SubItems[1].Text = this.datumPar.FFPs.DX.ToString();
+          this.lvPlanePar.Items[1].SubItems[1].Text = this.datumPar.FFPs.DY.ToString();
+          this.lvPlanePar.Items[2].SubItems[1].Text = this.datumPar.FFPs.szT;
+          this.lvPlanePar.Items[3].SubItems[1].Text = this.datumPar.FFPs.K.ToString();
+          this.lvPlanePar.Items[4].SubItems[1].Text = this.datumPar.FFPs.X0.ToString();
+          this.lvPlanePar.Items[5].SubItems[1].Text = this.datumPar.FFPs.Y0.ToString();
+          this.lvPlanePar.Visible = true;
           break;
         case Coord.PaneEnum.PolyFit:
-          this.AEuH58HAFm.PolyFit = this.datumPar.PolyFit;
-          this.AEuH58HAFm.Show2UI();
-          this.AEuH58HAFm.Visible = true;
+          this.ctlPolyFitEditor.PolyFit = this.datumPar.PolyFit;
+          this.ctlPolyFitEditor.Show2UI();
+          this.ctlPolyFitEditor.Visible = true;
           break;
       }
     }
@@ -78,31 +78,31 @@ namespace QUADATIA.CoordSetCE
     {
       try
       {
-        if (this.UqlSUPldNn.SelectedIndex != 1)
+        if (this.cmbHeightType.SelectedIndex != 1)
           return;
-        switch ((Coord.HFixEnum) this.V46SfZ5EhM.SelectedIndex)
+        switch ((Coord.HFixEnum) this.cmbHFix.SelectedIndex)
         {
           case Coord.HFixEnum.Constant:
-            if (this.tS1SOhhuHw.Items.Count > 0)
-              this.tS1SOhhuHw.Items[0].SubItems[1].Text = this.datumPar.HPs.A.ToString();
+            if (this.lvHeightPar.Items.Count > 0)
+              this.lvHeightPar.Items[0].SubItems[1].Text = this.datumPar.HPs.A.ToString();
             break;
           case Coord.HFixEnum.Plane:
-            if (this.tS1SOhhuHw.Items.Count > 0)
+            if (this.lvHeightPar.Items.Count > 0)
             {
-              this.tS1SOhhuHw.Items[0].SubItems[1].Text = this.datumPar.HPs.A.ToString();
-              this.tS1SOhhuHw.Items[1].SubItems[1].Text = this.datumPar.HPs.B.ToString();
-              this.tS1SOhhuHw.Items[2].SubItems[1].Text = this.datumPar.HPs.C.ToString();
+              this.lvHeightPar.Items[0].SubItems[1].Text = this.datumPar.HPs.A.ToString();
+              this.lvHeightPar.Items[1].SubItems[1].Text = this.datumPar.HPs.B.ToString();
+              this.lvHeightPar.Items[2].SubItems[1].Text = this.datumPar.HPs.C.ToString();
             }
             break;
           case Coord.HFixEnum.Surface:
-            if (this.tS1SOhhuHw.Items.Count > 0)
+            if (this.lvHeightPar.Items.Count > 0)
             {
-              this.tS1SOhhuHw.Items[0].SubItems[1].Text = this.datumPar.HPs.A.ToString();
-              this.tS1SOhhuHw.Items[1].SubItems[1].Text = this.datumPar.HPs.B.ToString();
-              this.tS1SOhhuHw.Items[2].SubItems[1].Text = this.datumPar.HPs.C.ToString();
-              this.tS1SOhhuHw.Items[3].SubItems[1].Text = this.datumPar.HPs.D.ToString();
-              this.tS1SOhhuHw.Items[4].SubItems[1].Text = this.datumPar.HPs.E.ToString();
-              this.tS1SOhhuHw.Items[5].SubItems[1].Text = this.datumPar.HPs.F.ToString();
+              this.lvHeightPar.Items[0].SubItems[1].Text = this.datumPar.HPs.A.ToString();
+              this.lvHeightPar.Items[1].SubItems[1].Text = this.datumPar.HPs.B.ToString();
+              this.lvHeightPar.Items[2].SubItems[1].Text = this.datumPar.HPs.C.ToString();
+              this.lvHeightPar.Items[3].SubItems[1].Text = this.datumPar.HPs.D.ToString();
+              this.lvHeightPar.Items[4].SubItems[1].Text = this.datumPar.HPs.E.ToString();
+              this.lvHeightPar.Items[5].SubItems[1].Text = this.datumPar.HPs.F.ToString();
             }
             break;
         }
@@ -114,43 +114,43 @@ namespace QUADATIA.CoordSetCE
     
     private void ShowXYGridPara()
     {
-      this.jp0SBByASw.Items[0].SubItems[1].Text = this.datumPar.pXYGrid.XZero.ToString();
-      this.jp0SBByASw.Items[1].SubItems[1].Text = this.datumPar.pXYGrid.a.ToString();
-      this.jp0SBByASw.Items[2].SubItems[1].Text = this.datumPar.pXYGrid.c.ToString();
-      this.jp0SBByASw.Items[3].SubItems[1].Text = this.datumPar.pXYGrid.b.ToString();
-      this.jp0SBByASw.Items[4].SubItems[1].Text = this.datumPar.pXYGrid.d0.ToString();
-      this.jp0SBByASw.Items[5].SubItems[1].Text = this.datumPar.pXYGrid.f.ToString();
-      this.jp0SBByASw.Items[6].SubItems[1].Text = this.datumPar.pXYGrid.dXInRad.ToString();
-      this.jp0SBByASw.Items[7].SubItems[1].Text = this.datumPar.pXYGrid.dDegOffset.ToString();
-      this.jp0SBByASw.Items[8].SubItems[1].Text = this.datumPar.pXYGrid.dPreScale.ToString();
-      this.jp0SBByASw.Refresh();
+      this.lvPlanePar.Items[0].SubItems[1].Text = this.datumPar.pXYGrid.XZero.ToString();
+      this.lvPlanePar.Items[1].SubItems[1].Text = this.datumPar.pXYGrid.a.ToString();
+      this.lvPlanePar.Items[2].SubItems[1].Text = this.datumPar.pXYGrid.c.ToString();
+      this.lvPlanePar.Items[3].SubItems[1].Text = this.datumPar.pXYGrid.b.ToString();
+      this.lvPlanePar.Items[4].SubItems[1].Text = this.datumPar.pXYGrid.d0.ToString();
+      this.lvPlanePar.Items[5].SubItems[1].Text = this.datumPar.pXYGrid.f.ToString();
+      this.lvPlanePar.Items[6].SubItems[1].Text = this.datumPar.pXYGrid.dXInRad.ToString();
+      this.lvPlanePar.Items[7].SubItems[1].Text = this.datumPar.pXYGrid.dDegOffset.ToString();
+      this.lvPlanePar.Items[8].SubItems[1].Text = this.datumPar.pXYGrid.dPreScale.ToString();
+      this.lvPlanePar.Refresh();
     }
     
     private void ShowHFixGridPara()
     {
-      this.tS1SOhhuHw.Items[0].SubItems[1].Text = this.datumPar.pHFixGrid.XZero.ToString();
-      this.tS1SOhhuHw.Items[1].SubItems[1].Text = this.datumPar.pHFixGrid.a.ToString();
-      this.tS1SOhhuHw.Items[2].SubItems[1].Text = this.datumPar.pHFixGrid.c.ToString();
-      this.tS1SOhhuHw.Items[3].SubItems[1].Text = this.datumPar.pHFixGrid.b.ToString();
-      this.tS1SOhhuHw.Items[4].SubItems[1].Text = this.datumPar.pHFixGrid.h0.ToString();
-      this.tS1SOhhuHw.Items[5].SubItems[1].Text = this.datumPar.pHFixGrid.f.ToString();
-      this.tS1SOhhuHw.Items[6].SubItems[1].Text = this.datumPar.pHFixGrid.dXInRad.ToString();
-      this.tS1SOhhuHw.Items[7].SubItems[1].Text = this.datumPar.pHFixGrid.dDegOffset.ToString();
-      this.tS1SOhhuHw.Items[8].SubItems[1].Text = this.datumPar.pHFixGrid.dPreScale.ToString();
-      this.tS1SOhhuHw.Refresh();
+      this.lvHeightPar.Items[0].SubItems[1].Text = this.datumPar.pHFixGrid.XZero.ToString();
+      this.lvHeightPar.Items[1].SubItems[1].Text = this.datumPar.pHFixGrid.a.ToString();
+      this.lvHeightPar.Items[2].SubItems[1].Text = this.datumPar.pHFixGrid.c.ToString();
+      this.lvHeightPar.Items[3].SubItems[1].Text = this.datumPar.pHFixGrid.b.ToString();
+      this.lvHeightPar.Items[4].SubItems[1].Text = this.datumPar.pHFixGrid.h0.ToString();
+      this.lvHeightPar.Items[5].SubItems[1].Text = this.datumPar.pHFixGrid.f.ToString();
+      this.lvHeightPar.Items[6].SubItems[1].Text = this.datumPar.pHFixGrid.dXInRad.ToString();
+      this.lvHeightPar.Items[7].SubItems[1].Text = this.datumPar.pHFixGrid.dDegOffset.ToString();
+      this.lvHeightPar.Items[8].SubItems[1].Text = this.datumPar.pHFixGrid.dPreScale.ToString();
+      this.lvHeightPar.Refresh();
     }
     
     private void DatumMenuItem_Click(object e, EventArgs o)
     {
       MenuItem menuItem = e as MenuItem;
-      this.pkUSdo0c7y = (string) menuItem.Tag;
-      if (!this.ReadDatum(this.pkUSdo0c7y))
+      this.pickedDatumName = (string) menuItem.Tag;
+      if (!this.ReadDatum(this.pickedDatumName))
         return;
       this.ShowDatum();
       this.IsSaved = false;
-      if (this.cQWSax5LmC == null)
+      if (this.DatumLoaded == null)
         return;
-      this.cQWSax5LmC(e, o);
+      this.DatumLoaded(e, o);
     }
     
     private void IgnoreEvent(object e, EventArgs o)
@@ -159,9 +159,9 @@ namespace QUADATIA.CoordSetCE
     
     private void XYGridFile2_SelectedIndexChanged(object e, EventArgs o)
     {
-      if (this.LBmHYlo3RX.SelectedIndex == -1)
+      if (this.cmbXYGridFile2.SelectedIndex == -1)
         return;
-      this.datumPar.XYGridFile2 = this.LBmHYlo3RX.SelectedItem.ToString();
+      this.datumPar.XYGridFile2 = this.cmbXYGridFile2.SelectedItem.ToString();
       this.IsSaved = false;
     }
   }

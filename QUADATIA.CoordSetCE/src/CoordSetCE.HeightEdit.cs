@@ -14,113 +14,113 @@ namespace QUADATIA.CoordSetCE
         {
             // Runs on every edit-end path, so a call with the editor already hidden does nothing
             // and cannot write a stale value a second time.
-            if (!G4bSVLcjyt.Visible)
+            if (!txtHeightEdit.Visible)
                 return;
             // An empty box leaves the editor showing and the parameter unchanged, so clearing the
             // text never stores a value.
-            if (G4bSVLcjyt.Text == "")
+            if (txtHeightEdit.Text == "")
                 return;
 
             // Each branch handles one tab selection, and the first also needs a non-zero
             // sub-selection; any other combination leaves the editor visible and writes nothing.
-            if (UqlSUPldNn.SelectedIndex == 1 && V46SfZ5EhM.SelectedIndex != 0)
+            if (cmbHeightType.SelectedIndex == 1 && cmbHFix.SelectedIndex != 0)
             {
                 // Hidden before the index check, so an out-of-range row still closes the editor
                 // without writing anything.
-                G4bSVLcjyt.Visible = false;
-                if (adwSsq4Jmb < 0 || adwSsq4Jmb >= tS1SOhhuHw.Items.Count)
+                txtHeightEdit.Visible = false;
+                if (heightEditRow < 0 || heightEditRow >= lvHeightPar.Items.Count)
                     return;
                 // Rows are matched by their displayed caption, so a renamed caption drops into no
                 // case; the list cell below still shows the typed text and the settings are still
                 // marked unsaved.
-                switch (tS1SOhhuHw.Items[adwSsq4Jmb].SubItems[0].Text)
+                switch (lvHeightPar.Items[heightEditRow].SubItems[0].Text)
                 {
                     case "东北天系":
-                        datumPar.HPs.F = bcQwyM4EJ(G4bSVLcjyt.Text);
+                        datumPar.HPs.F = bcQwyM4EJ(txtHeightEdit.Text);
                         break;
                     case "北东天系":
-                        datumPar.HPs.A = bcQwyM4EJ(G4bSVLcjyt.Text);
+                        datumPar.HPs.A = bcQwyM4EJ(txtHeightEdit.Text);
                         break;
                     case "天北东系":
-                        datumPar.HPs.B = bcQwyM4EJ(G4bSVLcjyt.Text);
+                        datumPar.HPs.B = bcQwyM4EJ(txtHeightEdit.Text);
                         break;
                     case "水平方位角":
-                        datumPar.HPs.C = bcQwyM4EJ(G4bSVLcjyt.Text);
+                        datumPar.HPs.C = bcQwyM4EJ(txtHeightEdit.Text);
                         break;
                     case "极北东系":
-                        datumPar.HPs.D = bcQwyM4EJ(G4bSVLcjyt.Text);
+                        datumPar.HPs.D = bcQwyM4EJ(txtHeightEdit.Text);
                         break;
                     case "北东地系":
-                        datumPar.HPs.E = bcQwyM4EJ(G4bSVLcjyt.Text);
+                        datumPar.HPs.E = bcQwyM4EJ(txtHeightEdit.Text);
                         break;
                     case "东北":
-                        datumPar.HPs.X0 = bcQwyM4EJ(G4bSVLcjyt.Text);
+                        datumPar.HPs.X0 = bcQwyM4EJ(txtHeightEdit.Text);
                         break;
                     case "正北":
-                        datumPar.HPs.Y0 = bcQwyM4EJ(G4bSVLcjyt.Text);
+                        datumPar.HPs.Y0 = bcQwyM4EJ(txtHeightEdit.Text);
                         break;
                 }
                 // Column 1 gets the raw typed text, not the value bcQwyM4EJ returns, so the list
                 // can differ from the stored parameter.
-                tS1SOhhuHw.Items[adwSsq4Jmb].SubItems[1].Text = G4bSVLcjyt.Text;
-                G4bSVLcjyt.Visible = false;
+                lvHeightPar.Items[heightEditRow].SubItems[1].Text = txtHeightEdit.Text;
+                txtHeightEdit.Visible = false;
                 // Every handled edit marks the settings unsaved, even when the text matches no
                 // parameter.
                 IsSaved = false;
             }
-            else if (UqlSUPldNn.SelectedIndex == 2)
+            else if (cmbHeightType.SelectedIndex == 2)
             {
-                G4bSVLcjyt.Visible = false;
-                if (adwSsq4Jmb < 0 || adwSsq4Jmb >= tS1SOhhuHw.Items.Count)
+                txtHeightEdit.Visible = false;
+                if (heightEditRow < 0 || heightEditRow >= lvHeightPar.Items.Count)
                     return;
-                switch (tS1SOhhuHw.Items[adwSsq4Jmb].SubItems[0].Text)
+                switch (lvHeightPar.Items[heightEditRow].SubItems[0].Text)
                 {
                     case "曲率半径(东北)":
-                        datumPar.THPs.H0 = bcQwyM4EJ(G4bSVLcjyt.Text);
+                        datumPar.THPs.H0 = bcQwyM4EJ(txtHeightEdit.Text);
                         break;
                     case "纯放位恒差":
-                        datumPar.THPs.Kb = bcQwyM4EJ(G4bSVLcjyt.Text);
+                        datumPar.THPs.Kb = bcQwyM4EJ(txtHeightEdit.Text);
                         break;
                     case "纯方位偏角":
-                        datumPar.THPs.Kl = bcQwyM4EJ(G4bSVLcjyt.Text);
+                        datumPar.THPs.Kl = bcQwyM4EJ(txtHeightEdit.Text);
                         break;
                     case "本地真北":
-                        datumPar.THPs.N0 = bcQwyM4EJ(G4bSVLcjyt.Text);
+                        datumPar.THPs.N0 = bcQwyM4EJ(txtHeightEdit.Text);
                         break;
                     case "本地东北":
-                        datumPar.THPs.E0 = bcQwyM4EJ(G4bSVLcjyt.Text);
+                        datumPar.THPs.E0 = bcQwyM4EJ(txtHeightEdit.Text);
                         break;
                 }
-                tS1SOhhuHw.Items[adwSsq4Jmb].SubItems[1].Text = G4bSVLcjyt.Text;
-                G4bSVLcjyt.Visible = false;
+                lvHeightPar.Items[heightEditRow].SubItems[1].Text = txtHeightEdit.Text;
+                txtHeightEdit.Visible = false;
                 IsSaved = false;
             }
-            else if (UqlSUPldNn.SelectedIndex == 4)
+            else if (cmbHeightType.SelectedIndex == 4)
             {
-                G4bSVLcjyt.Visible = false;
-                if (adwSsq4Jmb < 0 || adwSsq4Jmb >= tS1SOhhuHw.Items.Count)
+                txtHeightEdit.Visible = false;
+                if (heightEditRow < 0 || heightEditRow >= lvHeightPar.Items.Count)
                     return;
-                switch (tS1SOhhuHw.Items[adwSsq4Jmb].SubItems[0].Text)
+                switch (lvHeightPar.Items[heightEditRow].SubItems[0].Text)
                 {
                     case "曲率半径(正北)":
-                        datumPar.FHPs.H0 = bcQwyM4EJ(G4bSVLcjyt.Text);
+                        datumPar.FHPs.H0 = bcQwyM4EJ(txtHeightEdit.Text);
                         break;
                     case "纯放位恒差":
-                        datumPar.FHPs.Kb = bcQwyM4EJ(G4bSVLcjyt.Text);
+                        datumPar.FHPs.Kb = bcQwyM4EJ(txtHeightEdit.Text);
                         break;
                     case "纯方位偏角":
-                        datumPar.FHPs.Kl = bcQwyM4EJ(G4bSVLcjyt.Text);
+                        datumPar.FHPs.Kl = bcQwyM4EJ(txtHeightEdit.Text);
                         break;
                     // These two are stored as the raw string, without passing through bcQwyM4EJ.
                     case "子午圈曲率半径":
-                        datumPar.FHPs.szB0 = G4bSVLcjyt.Text;
+                        datumPar.FHPs.szB0 = txtHeightEdit.Text;
                         break;
                     case "原点经度":
-                        datumPar.FHPs.szL0 = G4bSVLcjyt.Text;
+                        datumPar.FHPs.szL0 = txtHeightEdit.Text;
                         break;
                 }
-                tS1SOhhuHw.Items[adwSsq4Jmb].SubItems[1].Text = G4bSVLcjyt.Text;
-                G4bSVLcjyt.Visible = false;
+                lvHeightPar.Items[heightEditRow].SubItems[1].Text = txtHeightEdit.Text;
+                txtHeightEdit.Visible = false;
                 IsSaved = false;
             }
         }

@@ -18,114 +18,114 @@ namespace QUADATIA.CoordSetCE
             // and the editor stays hidden.
             try
             {
-                // Page 1 is handled only when V46SfZ5EhM is not at index 0. Pages 2 and 4 have no
+                // Page 1 is handled only when cmbHFix is not at index 0. Pages 2 and 4 have no
                 // such condition.
-                if (UqlSUPldNn.SelectedIndex == 1 && V46SfZ5EhM.SelectedIndex != 0)
+                if (cmbHeightType.SelectedIndex == 1 && cmbHFix.SelectedIndex != 0)
                 {
                     // A ListView raises SelectedIndexChanged twice on a row change: first with
                     // nothing selected, then with the new row. The value is written back on the
                     // first call and the editor is shown on the second.
-                    G4bSVLcjyt.Visible = false;
+                    txtHeightEdit.Visible = false;
                     if (IsEditFinished())
                     {
-                        if (G4bSVLcjyt.Text == "")
+                        if (txtHeightEdit.Text == "")
                         {
-                            G4bSVLcjyt.Text = "";
+                            txtHeightEdit.Text = "";
                         }
-                        string name = tS1SOhhuHw.Items[pNrSgYyP4P].SubItems[0].Text;
+                        string name = lvHeightPar.Items[lastEditRow].SubItems[0].Text;
                         if (name == "")
                         {
-                            datumPar.HPs.A = ParseValue(G4bSVLcjyt.Text);
+                            datumPar.HPs.A = ParseValue(txtHeightEdit.Text);
                         }
                         else if (name == "")
                         {
-                            datumPar.HPs.B = ParseValue(G4bSVLcjyt.Text);
+                            datumPar.HPs.B = ParseValue(txtHeightEdit.Text);
                         }
                         else if (name == "")
                         {
-                            datumPar.HPs.C = ParseValue(G4bSVLcjyt.Text);
+                            datumPar.HPs.C = ParseValue(txtHeightEdit.Text);
                         }
                         else if (name == "")
                         {
-                            datumPar.HPs.D = ParseValue(G4bSVLcjyt.Text);
+                            datumPar.HPs.D = ParseValue(txtHeightEdit.Text);
                         }
                         else if (name == "")
                         {
-                            datumPar.HPs.E = ParseValue(G4bSVLcjyt.Text);
+                            datumPar.HPs.E = ParseValue(txtHeightEdit.Text);
                         }
                         else if (name == "")
                         {
-                            datumPar.HPs.F = ParseValue(G4bSVLcjyt.Text);
+                            datumPar.HPs.F = ParseValue(txtHeightEdit.Text);
                         }
                         else if (name == "")
                         {
-                            datumPar.HPs.X0 = ParseValue(G4bSVLcjyt.Text);
+                            datumPar.HPs.X0 = ParseValue(txtHeightEdit.Text);
                         }
                         else if (name == "")
                         {
-                            datumPar.HPs.Y0 = ParseValue(G4bSVLcjyt.Text);
+                            datumPar.HPs.Y0 = ParseValue(txtHeightEdit.Text);
                         }
                         CommitEdit();
                     }
                     ShowEditorAtSelection();
                 }
-                else if (UqlSUPldNn.SelectedIndex == 2)
+                else if (cmbHeightType.SelectedIndex == 2)
                 {
-                    G4bSVLcjyt.Visible = false;
+                    txtHeightEdit.Visible = false;
                     if (IsEditFinished())
                     {
-                        string name = tS1SOhhuHw.Items[pNrSgYyP4P].SubItems[0].Text;
+                        string name = lvHeightPar.Items[lastEditRow].SubItems[0].Text;
                         if (name == "")
                         {
-                            datumPar.THPs.H0 = ParseValue(G4bSVLcjyt.Text);
+                            datumPar.THPs.H0 = ParseValue(txtHeightEdit.Text);
                         }
                         else if (name == "")
                         {
-                            datumPar.THPs.Kb = ParseValue(G4bSVLcjyt.Text);
+                            datumPar.THPs.Kb = ParseValue(txtHeightEdit.Text);
                         }
                         else if (name == "")
                         {
-                            datumPar.THPs.Kl = ParseValue(G4bSVLcjyt.Text);
+                            datumPar.THPs.Kl = ParseValue(txtHeightEdit.Text);
                         }
                         else if (name == "")
                         {
-                            datumPar.THPs.N0 = ParseValue(G4bSVLcjyt.Text);
+                            datumPar.THPs.N0 = ParseValue(txtHeightEdit.Text);
                         }
                         else if (name == "")
                         {
-                            datumPar.THPs.E0 = ParseValue(G4bSVLcjyt.Text);
+                            datumPar.THPs.E0 = ParseValue(txtHeightEdit.Text);
                         }
                         CommitEdit();
                     }
                     ShowEditorAtSelection();
                 }
-                else if (UqlSUPldNn.SelectedIndex == 4)
+                else if (cmbHeightType.SelectedIndex == 4)
                 {
-                    G4bSVLcjyt.Visible = false;
+                    txtHeightEdit.Visible = false;
                     if (IsEditFinished())
                     {
-                        string name = tS1SOhhuHw.Items[pNrSgYyP4P].SubItems[0].Text;
+                        string name = lvHeightPar.Items[lastEditRow].SubItems[0].Text;
                         if (name == "")
                         {
-                            datumPar.FHPs.H0 = ParseValue(G4bSVLcjyt.Text);
+                            datumPar.FHPs.H0 = ParseValue(txtHeightEdit.Text);
                         }
                         else if (name == "")
                         {
-                            datumPar.FHPs.Kb = ParseValue(G4bSVLcjyt.Text);
+                            datumPar.FHPs.Kb = ParseValue(txtHeightEdit.Text);
                         }
                         else if (name == "")
                         {
-                            datumPar.FHPs.Kl = ParseValue(G4bSVLcjyt.Text);
+                            datumPar.FHPs.Kl = ParseValue(txtHeightEdit.Text);
                         }
                         else if (name == "")
                         {
                             // This is stored as raw text, not parsed, so any string is accepted
                             // here.
-                            datumPar.FHPs.szB0 = G4bSVLcjyt.Text;
+                            datumPar.FHPs.szB0 = txtHeightEdit.Text;
                         }
                         else if (name == "")
                         {
-                            datumPar.FHPs.szL0 = G4bSVLcjyt.Text;
+                            datumPar.FHPs.szL0 = txtHeightEdit.Text;
                         }
                         CommitEdit();
                     }
@@ -135,7 +135,7 @@ namespace QUADATIA.CoordSetCE
                 {
                     // On any other page the editor is only hidden. Nothing is written back to the
                     // list or the model.
-                    G4bSVLcjyt.Visible = false;
+                    txtHeightEdit.Visible = false;
                 }
             }
             catch
@@ -147,20 +147,20 @@ namespace QUADATIA.CoordSetCE
         /// <summary>上一编辑行有效且当前无选中行时返回true</summary>
         private bool IsEditFinished()
         {
-            // pNrSgYyP4P is the row last shown in the editor. The bounds check guards against the
+            // lastEditRow is the row last shown in the editor. The bounds check guards against the
             // list having been refilled with fewer rows since then.
-            return pNrSgYyP4P >= 0
-                && pNrSgYyP4P < tS1SOhhuHw.Items.Count
-                && tS1SOhhuHw.SelectedIndices.Count == 0;
+            return lastEditRow >= 0
+                && lastEditRow < lvHeightPar.Items.Count
+                && lvHeightPar.SelectedIndices.Count == 0;
         }
 
         /// <summary>把编辑框内容写回列表并隐藏编辑框</summary>
         private void CommitEdit()
         {
             // Column 0 holds the parameter name and column 1 its value.
-            tS1SOhhuHw.Items[pNrSgYyP4P].SubItems[1].Text = G4bSVLcjyt.Text;
-            G4bSVLcjyt.Text = "";
-            G4bSVLcjyt.Visible = false;
+            lvHeightPar.Items[lastEditRow].SubItems[1].Text = txtHeightEdit.Text;
+            txtHeightEdit.Text = "";
+            txtHeightEdit.Visible = false;
             // Every commit marks the settings unsaved, even if the text did not change.
             IsSaved = false;
         }
@@ -170,32 +170,32 @@ namespace QUADATIA.CoordSetCE
         {
             // This is the deselect half of a row change, so the editor stays hidden until the next
             // call.
-            if (tS1SOhhuHw.SelectedIndices.Count <= 0)
+            if (lvHeightPar.SelectedIndices.Count <= 0)
             {
                 return;
             }
-            G4bSVLcjyt.Visible = true;
-            int index = tS1SOhhuHw.SelectedIndices[0];
+            txtHeightEdit.Visible = true;
+            int index = lvHeightPar.SelectedIndices[0];
             // The editor is 5 pixels narrower than the value column so it fits inside it.
-            G4bSVLcjyt.Width = tS1SOhhuHw.Columns[1].Width - 5;
+            txtHeightEdit.Width = lvHeightPar.Columns[1].Width - 5;
             // The position is relative to the list's parent. For example, a list at (10,20) with
             // column 0 100 wide and a row at Y=30 puts the editor at (117,54).
-            G4bSVLcjyt.Location = new Point(
-                tS1SOhhuHw.Location.X + tS1SOhhuHw.Columns[0].Width + 7,
-                tS1SOhhuHw.Location.Y + tS1SOhhuHw.Items[index].Bounds.Location.Y + 4);
-            G4bSVLcjyt.Text = tS1SOhhuHw.Items[index].SubItems[1].Text;
+            txtHeightEdit.Location = new Point(
+                lvHeightPar.Location.X + lvHeightPar.Columns[0].Width + 7,
+                lvHeightPar.Location.Y + lvHeightPar.Items[index].Bounds.Location.Y + 4);
+            txtHeightEdit.Text = lvHeightPar.Items[index].SubItems[1].Text;
             // This records which row the editor belongs to, for the write-back on the next
             // deselect.
-            pNrSgYyP4P = index;
-            adwSsq4Jmb = index;
+            lastEditRow = index;
+            heightEditRow = index;
         }
 
         private void CoordSetCE_VisibleChanged(object o, EventArgs e)
         {
             // The null check avoids a NullReferenceException when no handler is attached.
-            if (XcuSH4cuLq != null)
+            if (VisibilityChanged != null)
             {
-                XcuSH4cuLq(this, new EventArgs());
+                VisibilityChanged(this, new EventArgs());
             }            
         }
    }

@@ -8,12 +8,12 @@ namespace QUADATIA.CoordSetCE
     // 覆盖基类中的Dispose函数
     protected override void Dispose(bool disposing)
     {
-      // Only the managed w8WSX0IVSd is released on explicit disposal.
+      // Only the managed components container is released on explicit disposal.
       if (disposing)
       {
-        if (w8WSX0IVSd != null)
+        if (components != null)
         {
-          w8WSX0IVSd.Dispose();
+          components.Dispose();
         }
       }
       base.Dispose(disposing);
@@ -23,25 +23,25 @@ namespace QUADATIA.CoordSetCE
     // 设置txtEditBox坐标信息改变事件响应函数
     private void txtEditBox_TextChanged(object sender, EventArgs e)
     {
-      int pos = giRSvNkFkX.SelectionStart;
-      while (pos < giRSvNkFkX.Text.Length)
+      int pos = txtEditBox.SelectionStart;
+      while (pos < txtEditBox.Text.Length)
       {
-        char c = giRSvNkFkX.Text[pos];
+        char c = txtEditBox.Text[pos];
         // Only uppercase 'E' counts as an exponent marker.
         if ((c >= '0' && c <= '9') || c == 'E')
         {
-          giRSvNkFkX.SelectionStart = pos;
-          giRSvNkFkX.SelectionLength = 1;
+          txtEditBox.SelectionStart = pos;
+          txtEditBox.SelectionLength = 1;
           break;
         }
         pos++;
       }
       // Reached when the scan finds no digit or 'E' at or after the caret, or the text is empty,
       // wrapping the one-character selection back to the start.
-      if (giRSvNkFkX.SelectionStart >= giRSvNkFkX.Text.Length)
+      if (txtEditBox.SelectionStart >= txtEditBox.Text.Length)
       {
-        giRSvNkFkX.SelectionStart = 0;
-        giRSvNkFkX.SelectionLength = 1;
+        txtEditBox.SelectionStart = 0;
+        txtEditBox.SelectionLength = 1;
       }
     }
 

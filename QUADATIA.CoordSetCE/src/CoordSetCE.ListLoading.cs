@@ -16,18 +16,18 @@ namespace QUADATIA.CoordSetCE
         {
             // Selecting any other tab leaves the embedded form as it is; it is only rebuilt when
             // its own tab is chosen.
-            if (WHJSMMUV84.SelectedTab != fm4HFc2LeV)
+            if (tabControl.SelectedTab != pageTide)
             {
                 return;
             }
-            if (MQqSxGNrqv != null)
+            if (tideForm != null)
             {
-                MQqSxGNrqv.Close();
-                MQqSxGNrqv = null;
+                tideForm.Close();
+                tideForm = null;
             }
             // Only one embedded form is kept: the old one is closed first so its handler and
             // window are released, then the tab page is emptied before the new form goes in.
-            fm4HFc2LeV.Controls.Clear();
+            pageTide.Controls.Clear();
             // A new form is built on every visit to the tab, seeded with the current chart datum
             // height, so it always shows the latest value.
             ctl.RTKTide tide = new ctl.RTKTide(ChartDatumHeight);
@@ -37,9 +37,9 @@ namespace QUADATIA.CoordSetCE
             tide.TopLevel = false;
             tide.Dock = DockStyle.Fill;
             tide.FormBorderStyle = FormBorderStyle.None;
-            MQqSxGNrqv = tide;
-            fm4HFc2LeV.Controls.Add(MQqSxGNrqv);
-            MQqSxGNrqv.Show();
+            tideForm = tide;
+            pageTide.Controls.Add(tideForm);
+            tideForm.Show();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -67,79 +67,79 @@ namespace QUADATIA.CoordSetCE
         private void SetReadOnly(bool readOnly)
         {
             buttonSave.Enabled = !readOnly;
-            fcLS5VUBug.Enabled = !readOnly;
-            hm6SyGgTdZ.Enabled = !readOnly;
-            z9LSGUydxD.Enabled = !readOnly;
-            XYqSctUhxP.Enabled = !readOnly;
-            bPjSn0pW7P.Enabled = !readOnly;
-            UqlSUPldNn.Enabled = !readOnly;
-            V46SfZ5EhM.Enabled = !readOnly;
-            JBPS0DX2YG.Enabled = !readOnly;
-            AjUSZRSD9e.Enabled = !readOnly;
-            ClZSNaMOaB.Enabled = !readOnly;
-            tS1SOhhuHw.Enabled = !readOnly;
-            jp0SBByASw.Enabled = !readOnly;
-            EsOSR1809s.Enabled = !readOnly;
-            kMfSeIGDt8.Enabled = !readOnly;
-            c1YSE6AeYF.Enabled = !readOnly;
-            I2KSt7jZJq.Enabled = !readOnly;
-            G4bSVLcjyt.Enabled = !readOnly;
-            giRSvNkFkX.Enabled = !readOnly;
-            UwKSJjt1it.Enabled = !readOnly;
+            cmbSourceEllipsoid.Enabled = !readOnly;
+            cmbLocalEllipsoid.Enabled = !readOnly;
+            cmbProjection.Enabled = !readOnly;
+            cmbTransMode.Enabled = !readOnly;
+            cmbPlaneMode.Enabled = !readOnly;
+            cmbHeightType.Enabled = !readOnly;
+            cmbHFix.Enabled = !readOnly;
+            cmbXYGridFile.Enabled = !readOnly;
+            cmbHFixGridFile.Enabled = !readOnly;
+            lvProjection.Enabled = !readOnly;
+            lvHeightPar.Enabled = !readOnly;
+            lvPlanePar.Enabled = !readOnly;
+            txtLocalAxis.Enabled = !readOnly;
+            txtLocalOblate.Enabled = !readOnly;
+            txtSourceAxis.Enabled = !readOnly;
+            txtSourceOblate.Enabled = !readOnly;
+            txtHeightEdit.Enabled = !readOnly;
+            txtEditBox.Enabled = !readOnly;
+            txtPlaneEdit.Enabled = !readOnly;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadEllipsoidList()
         {
-            z9LSGUydxD.BeginUpdate();
-            z9LSGUydxD.Items.Clear();
-            z9LSGUydxD.Items.Add("");
-            z9LSGUydxD.Items.Add("");
-            z9LSGUydxD.Items.Add("");
-            z9LSGUydxD.Items.Add("");
-            z9LSGUydxD.Items.Add("");
-            z9LSGUydxD.Items.Add("");
-            z9LSGUydxD.Items.Add("");
-            z9LSGUydxD.Items.Add("");
-            z9LSGUydxD.Items.Add("");
-            z9LSGUydxD.Items.Add("");
-            z9LSGUydxD.Items.Add("");
-            z9LSGUydxD.Items.Add("");
+            cmbProjection.BeginUpdate();
+            cmbProjection.Items.Clear();
+            cmbProjection.Items.Add("");
+            cmbProjection.Items.Add("");
+            cmbProjection.Items.Add("");
+            cmbProjection.Items.Add("");
+            cmbProjection.Items.Add("");
+            cmbProjection.Items.Add("");
+            cmbProjection.Items.Add("");
+            cmbProjection.Items.Add("");
+            cmbProjection.Items.Add("");
+            cmbProjection.Items.Add("");
+            cmbProjection.Items.Add("");
+            cmbProjection.Items.Add("");
             // The stored index must lie within the twelve entries added above, or setting
             // SelectedIndex throws.
-            z9LSGUydxD.SelectedIndex = datumPar.ToEllipse;
-            z9LSGUydxD.EndUpdate();
+            cmbProjection.SelectedIndex = datumPar.ToEllipse;
+            cmbProjection.EndUpdate();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadProjectionList()
         {
-            XYqSctUhxP.BeginUpdate();
-            XYqSctUhxP.Items.Clear();
-            XYqSctUhxP.Items.Add("");
-            XYqSctUhxP.Items.Add("");
-            XYqSctUhxP.Items.Add("");
-            XYqSctUhxP.Items.Add("");
-            XYqSctUhxP.Items.Add("");
+            cmbTransMode.BeginUpdate();
+            cmbTransMode.Items.Clear();
+            cmbTransMode.Items.Add("");
+            cmbTransMode.Items.Add("");
+            cmbTransMode.Items.Add("");
+            cmbTransMode.Items.Add("");
+            cmbTransMode.Items.Add("");
             // The stored projection number is used directly as an index into the five entries.
-            XYqSctUhxP.SelectedIndex = datumPar.NoProj;
-            XYqSctUhxP.EndUpdate();
+            cmbTransMode.SelectedIndex = datumPar.NoProj;
+            cmbTransMode.EndUpdate();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadFileLists()
         {
-            bPjSn0pW7P.BeginUpdate();
-            bPjSn0pW7P.Items.Clear();
-            bPjSn0pW7P.Items.Add("");
-            bPjSn0pW7P.Items.Add("");
-            bPjSn0pW7P.Items.Add("");
-            bPjSn0pW7P.Items.Add("");
-            bPjSn0pW7P.Items.Add("");
-            bPjSn0pW7P.Items.Add("");
+            cmbPlaneMode.BeginUpdate();
+            cmbPlaneMode.Items.Clear();
+            cmbPlaneMode.Items.Add("");
+            cmbPlaneMode.Items.Add("");
+            cmbPlaneMode.Items.Add("");
+            cmbPlaneMode.Items.Add("");
+            cmbPlaneMode.Items.Add("");
+            cmbPlaneMode.Items.Add("");
             // The height-fit mode indexes the six entries above and must stay in that range.
-            bPjSn0pW7P.SelectedIndex = datumPar.HeightFitMode;
-            bPjSn0pW7P.EndUpdate();
+            cmbPlaneMode.SelectedIndex = datumPar.HeightFitMode;
+            cmbPlaneMode.EndUpdate();
 
             DirectoryInfo directory = new DirectoryInfo(SysPath);
             FileInfo[] actFiles = directory.GetFiles("*.act");
@@ -147,94 +147,94 @@ namespace QUADATIA.CoordSetCE
             FileInfo[] gpfFiles = directory.GetFiles("*.gpf");
             FileInfo[] cofFiles = directory.GetFiles("*.cof");
 
-            JBPS0DX2YG.BeginUpdate();
-            JBPS0DX2YG.Items.Clear();
+            cmbXYGridFile.BeginUpdate();
+            cmbXYGridFile.Items.Clear();
             // The leading empty entry stands for "no file" and is what index 0 selects.
-            JBPS0DX2YG.Items.Add("");
+            cmbXYGridFile.Items.Add("");
             // Parameter files are listed grouped by extension in this fixed order, not sorted by
             // name across types.
             foreach (FileInfo file in pnfFiles)
             {
-                JBPS0DX2YG.Items.Add(file.Name);
+                cmbXYGridFile.Items.Add(file.Name);
             }
             foreach (FileInfo file in actFiles)
             {
-                JBPS0DX2YG.Items.Add(file.Name);
+                cmbXYGridFile.Items.Add(file.Name);
             }
             foreach (FileInfo file in gpfFiles)
             {
-                JBPS0DX2YG.Items.Add(file.Name);
+                cmbXYGridFile.Items.Add(file.Name);
             }
             foreach (FileInfo file in cofFiles)
             {
-                JBPS0DX2YG.Items.Add(file.Name);
+                cmbXYGridFile.Items.Add(file.Name);
             }
             // The list always holds at least the empty entry, so the first item is always
             // selected.
-            if (JBPS0DX2YG.Items.Count > 0)
+            if (cmbXYGridFile.Items.Count > 0)
             {
-                JBPS0DX2YG.SelectedIndex = 0;
+                cmbXYGridFile.SelectedIndex = 0;
             }
-            JBPS0DX2YG.EndUpdate();
+            cmbXYGridFile.EndUpdate();
 
-            LBmHYlo3RX.BeginUpdate();
-            rMPHQX2KYW.BeginUpdate();
-            v9kHRU43dU.BeginUpdate();
-            LBmHYlo3RX.Items.Clear();
-            rMPHQX2KYW.Items.Clear();
-            v9kHRU43dU.Items.Clear();
-            LBmHYlo3RX.Items.Add("");
-            rMPHQX2KYW.Items.Add("");
-            v9kHRU43dU.Items.Add("");
+            cmbXYGridFile2.BeginUpdate();
+            cmbBGridFile.BeginUpdate();
+            cmbLGridFile.BeginUpdate();
+            cmbXYGridFile2.Items.Clear();
+            cmbBGridFile.Items.Clear();
+            cmbLGridFile.Items.Clear();
+            cmbXYGridFile2.Items.Add("");
+            cmbBGridFile.Items.Add("");
+            cmbLGridFile.Items.Add("");
             // Only .cof files are offered as grid correction files for all three grids.
             foreach (FileInfo file in cofFiles)
             {
-                LBmHYlo3RX.Items.Add(file.Name);
-                rMPHQX2KYW.Items.Add(file.Name);
-                v9kHRU43dU.Items.Add(file.Name);
+                cmbXYGridFile2.Items.Add(file.Name);
+                cmbBGridFile.Items.Add(file.Name);
+                cmbLGridFile.Items.Add(file.Name);
             }
 
             // With only the empty entry there is nothing to choose, so the selection is left
             // unset.
-            if (LBmHYlo3RX.Items.Count >= 2)
+            if (cmbXYGridFile2.Items.Count >= 2)
             {
                 if (datumPar.XYGridFile2 != "")
                 {
                     // If the stored name is no longer in the folder, assigning SelectedItem leaves
                     // the combo without a selection.
-                    LBmHYlo3RX.SelectedItem = datumPar.XYGridFile2;
+                    cmbXYGridFile2.SelectedItem = datumPar.XYGridFile2;
                 }
                 else
                 {
-                    LBmHYlo3RX.SelectedIndex = 0;
+                    cmbXYGridFile2.SelectedIndex = 0;
                 }
             }
-            if (rMPHQX2KYW.Items.Count >= 2)
+            if (cmbBGridFile.Items.Count >= 2)
             {
                 if (datumPar.BGridFile != "")
                 {
-                    rMPHQX2KYW.SelectedItem = datumPar.BGridFile;
+                    cmbBGridFile.SelectedItem = datumPar.BGridFile;
                 }
                 else
                 {
-                    rMPHQX2KYW.SelectedIndex = 0;
+                    cmbBGridFile.SelectedIndex = 0;
                 }
             }
-            if (v9kHRU43dU.Items.Count >= 2)
+            if (cmbLGridFile.Items.Count >= 2)
             {
                 if (datumPar.LGridFile != "")
                 {
-                    v9kHRU43dU.SelectedItem = datumPar.LGridFile;
+                    cmbLGridFile.SelectedItem = datumPar.LGridFile;
                 }
                 else
                 {
-                    v9kHRU43dU.SelectedIndex = 0;
+                    cmbLGridFile.SelectedIndex = 0;
                 }
             }
 
-            LBmHYlo3RX.EndUpdate();
-            rMPHQX2KYW.EndUpdate();
-            v9kHRU43dU.EndUpdate();
+            cmbXYGridFile2.EndUpdate();
+            cmbBGridFile.EndUpdate();
+            cmbLGridFile.EndUpdate();
         }
     }
 }

@@ -7,7 +7,7 @@ namespace QUADATIA.CoordSetCE
 	{
 		/// <summary>
 		/// Handles a selection change in the parameter list. It first commits the value pending in
-		/// the inline box to the row remembered in pNrSgYyP4P, then moves the box over the newly
+		/// the inline box to the row remembered in lastEditRow, then moves the box over the newly
 		/// selected row.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -15,133 +15,133 @@ namespace QUADATIA.CoordSetCE
 		{
 			try
 			{
-				int mode = bPjSn0pW7P.SelectedIndex;
+				int mode = cmbPlaneMode.SelectedIndex;
 				// Mode 3 has no editable rows, so the box is only hidden and nothing is written.
 				if (mode == 3)
 				{
-					UwKSJjt1it.Visible = false;
+					txtPlaneEdit.Visible = false;
 					return;
 				}
 				if (mode != 1 && mode != 2 && mode != 4)
 				{
 					return;
 				}
-				UwKSJjt1it.Visible = false;
+				txtPlaneEdit.Visible = false;
 				// The commit runs only while no row is selected. The remembered row must still be
 				// in range, which guards against a list that shrank since it was stored.
-				if (pNrSgYyP4P >= 0 && pNrSgYyP4P < jp0SBByASw.Items.Count && jp0SBByASw.SelectedIndices.Count == 0)
+				if (lastEditRow >= 0 && lastEditRow < lvPlanePar.Items.Count && lvPlanePar.SelectedIndices.Count == 0)
 				{
 					string rowName;
 					if (mode == 1)
 					{
 						// In mode 1 an empty entry is replaced by the default text before it is
 						// stored. Modes 2 and 4 store the text as typed.
-						if (UwKSJjt1it.Text == "")
+						if (txtPlaneEdit.Text == "")
 						{
-							UwKSJjt1it.Text = DefaultEntryText();
+							txtPlaneEdit.Text = DefaultEntryText();
 						}
-						rowName = jp0SBByASw.Items[pNrSgYyP4P].SubItems[0].Text;
+						rowName = lvPlanePar.Items[lastEditRow].SubItems[0].Text;
 						if (rowName == FPsDXName())
 						{
-							datumPar.FPs.DX = ParseValue(UwKSJjt1it.Text);
+							datumPar.FPs.DX = ParseValue(txtPlaneEdit.Text);
 						}
 						else if (rowName == FPsDYName())
 						{
-							datumPar.FPs.DY = ParseValue(UwKSJjt1it.Text);
+							datumPar.FPs.DY = ParseValue(txtPlaneEdit.Text);
 						}
 						else if (rowName == FPsKName())
 						{
-							datumPar.FPs.K = ParseValue(UwKSJjt1it.Text);
+							datumPar.FPs.K = ParseValue(txtPlaneEdit.Text);
 						}
 						else if (rowName == FPsSzTName())
 						{
-							datumPar.FPs.szT = UwKSJjt1it.Text;
+							datumPar.FPs.szT = txtPlaneEdit.Text;
 						}
 					}
 					else if (mode == 2)
 					{
-						rowName = jp0SBByASw.Items[pNrSgYyP4P].SubItems[0].Text;
+						rowName = lvPlanePar.Items[lastEditRow].SubItems[0].Text;
 						if (rowName == DXName())
 						{
-							datumPar.TFPs.DX = ParseValue(UwKSJjt1it.Text);
+							datumPar.TFPs.DX = ParseValue(txtPlaneEdit.Text);
 						}
 						else if (rowName == DYName())
 						{
-							datumPar.TFPs.DY = ParseValue(UwKSJjt1it.Text);
+							datumPar.TFPs.DY = ParseValue(txtPlaneEdit.Text);
 						}
 						else if (rowName == KName())
 						{
-							datumPar.TFPs.K = ParseValue(UwKSJjt1it.Text);
+							datumPar.TFPs.K = ParseValue(txtPlaneEdit.Text);
 						}
 						else if (rowName == SzTName())
 						{
-							CheckInput(1, UwKSJjt1it.Text, true);
-							datumPar.TFPs.szT = UwKSJjt1it.Text;
+							CheckInput(1, txtPlaneEdit.Text, true);
+							datumPar.TFPs.szT = txtPlaneEdit.Text;
 						}
 						else if (rowName == X0Name())
 						{
-							datumPar.TFPs.X0 = ParseValue(UwKSJjt1it.Text);
+							datumPar.TFPs.X0 = ParseValue(txtPlaneEdit.Text);
 						}
 						else if (rowName == Y0Name())
 						{
-							datumPar.TFPs.Y0 = ParseValue(UwKSJjt1it.Text);
+							datumPar.TFPs.Y0 = ParseValue(txtPlaneEdit.Text);
 						}
 					}
 					else
 					{
-						rowName = jp0SBByASw.Items[pNrSgYyP4P].SubItems[0].Text;
+						rowName = lvPlanePar.Items[lastEditRow].SubItems[0].Text;
 						if (rowName == DXName())
 						{
-							datumPar.FFPs.DX = ParseValue(UwKSJjt1it.Text);
+							datumPar.FFPs.DX = ParseValue(txtPlaneEdit.Text);
 						}
 						else if (rowName == DYName())
 						{
-							datumPar.FFPs.DY = ParseValue(UwKSJjt1it.Text);
+							datumPar.FFPs.DY = ParseValue(txtPlaneEdit.Text);
 						}
 						else if (rowName == KName())
 						{
-							datumPar.FFPs.K = ParseValue(UwKSJjt1it.Text);
+							datumPar.FFPs.K = ParseValue(txtPlaneEdit.Text);
 						}
 						else if (rowName == SzTName())
 						{
-							CheckInput(1, UwKSJjt1it.Text, true);
-							datumPar.FFPs.szT = UwKSJjt1it.Text;
+							CheckInput(1, txtPlaneEdit.Text, true);
+							datumPar.FFPs.szT = txtPlaneEdit.Text;
 						}
 						else if (rowName == X0Name())
 						{
-							datumPar.FFPs.X0 = ParseValue(UwKSJjt1it.Text);
+							datumPar.FFPs.X0 = ParseValue(txtPlaneEdit.Text);
 						}
 						else if (rowName == Y0Name())
 						{
-							datumPar.FFPs.Y0 = ParseValue(UwKSJjt1it.Text);
+							datumPar.FFPs.Y0 = ParseValue(txtPlaneEdit.Text);
 						}
 					}
 					// The list cell is given the same text that was just parsed, so the row shows
 					// what was stored.
-					jp0SBByASw.Items[pNrSgYyP4P].SubItems[1].Text = UwKSJjt1it.Text;
-					UwKSJjt1it.Text = "";
-					UwKSJjt1it.Visible = false;
+					lvPlanePar.Items[lastEditRow].SubItems[1].Text = txtPlaneEdit.Text;
+					txtPlaneEdit.Text = "";
+					txtPlaneEdit.Visible = false;
 					// Any commit marks the settings as unsaved, even when the text did not change.
 					IsSaved = false;
 				}
-				if (jp0SBByASw.SelectedIndices.Count <= 0)
+				if (lvPlanePar.SelectedIndices.Count <= 0)
 				{
 					return;
 				}
-				UwKSJjt1it.Visible = true;
-				int selected = jp0SBByASw.SelectedIndices[0];
-				UwKSJjt1it.Width = jp0SBByASw.Columns[1].Width - 5;
-				Point location = jp0SBByASw.Location;
+				txtPlaneEdit.Visible = true;
+				int selected = lvPlanePar.SelectedIndices[0];
+				txtPlaneEdit.Width = lvPlanePar.Columns[1].Width - 5;
+				Point location = lvPlanePar.Location;
 				// The offsets of 7 and 4 pixels place the box inside the second column of the
 				// selected row, relative to the list's own location.
-				int x = location.X + jp0SBByASw.Columns[0].Width + 7;
-				location = jp0SBByASw.Location;
+				int x = location.X + lvPlanePar.Columns[0].Width + 7;
+				location = lvPlanePar.Location;
 				int y = location.Y;
-				Rectangle bounds = jp0SBByASw.Items[selected].Bounds;
-				UwKSJjt1it.Location = new Point(x, y + bounds.Y + 4);
-				UwKSJjt1it.Text = jp0SBByASw.Items[selected].SubItems[1].Text;
-				pNrSgYyP4P = selected;
-				j2gS7vsVxp = selected;
+				Rectangle bounds = lvPlanePar.Items[selected].Bounds;
+				txtPlaneEdit.Location = new Point(x, y + bounds.Y + 4);
+				txtPlaneEdit.Text = lvPlanePar.Items[selected].SubItems[1].Text;
+				lastEditRow = selected;
+				planeEditRow = selected;
 			}
 			catch
 			{

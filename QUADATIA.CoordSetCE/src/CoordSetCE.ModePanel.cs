@@ -10,25 +10,25 @@ namespace QUADATIA.CoordSetCE
         #region 初始化
 
         /// <summary>
-        /// Rebuilds the panel for the mode selected in bPjSn0pW7P; every mode-specific control is
+        /// Rebuilds the panel for the mode selected in cmbPlaneMode; every mode-specific control is
         /// hidden and the list emptied first, so only the chosen mode's controls end up shown.
         /// </summary>
         private void Initialize(object e, EventArgs o)
         {
             oERY5UHWk();
 
-            jp0SBByASw.Visible = false;
-            AEuH58HAFm.Visible = false;
-            ariSuIdwHA.Visible = false;
-            JBPS0DX2YG.Visible = false;
-            jp0SBByASw.Items.Clear();
-            UwKSJjt1it.Visible = false;
-            UwKSJjt1it.Text = "";
+            lvPlanePar.Visible = false;
+            ctlPolyFitEditor.Visible = false;
+            lblXYGrid.Visible = false;
+            cmbXYGridFile.Visible = false;
+            lvPlanePar.Items.Clear();
+            txtPlaneEdit.Visible = false;
+            txtPlaneEdit.Text = "";
 
-            // The selected index is cast straight to Coord.PaneEnum, so the order of bPjSn0pW7P's
+            // The selected index is cast straight to Coord.PaneEnum, so the order of cmbPlaneMode's
             // items must match the enum's order; an index with no matching case falls to default
             // and leaves every panel hidden.
-            switch ((Coord.PaneEnum)bPjSn0pW7P.SelectedIndex)
+            switch ((Coord.PaneEnum)cmbPlaneMode.SelectedIndex)
             {
                 case Coord.PaneEnum.FourPara:
                     {
@@ -44,13 +44,13 @@ namespace QUADATIA.CoordSetCE
                         ListViewItem lviT = new ListViewItem(NDFourT);
                         lviT.SubItems.Add(datumPar.FPs.szT);
 
-                        jp0SBByASw.Items.Add(lviDX);
-                        jp0SBByASw.Items.Add(lviDY);
+                        lvPlanePar.Items.Add(lviDX);
+                        lvPlanePar.Items.Add(lviDY);
                         // Rows are added in a different order than they are built: the NDFourT row
                         // comes before the NDFourK row.
-                        jp0SBByASw.Items.Add(lviT);
-                        jp0SBByASw.Items.Add(lviK);
-                        jp0SBByASw.Visible = true;
+                        lvPlanePar.Items.Add(lviT);
+                        lvPlanePar.Items.Add(lviK);
+                        lvPlanePar.Visible = true;
                         break;
                     }
                 case Coord.PaneEnum.TFourPara:
@@ -73,15 +73,15 @@ namespace QUADATIA.CoordSetCE
                         ListViewItem lviY0 = new ListViewItem(NDy0);
                         lviY0.SubItems.Add(datumPar.TFPs.Y0.ToString());
 
-                        jp0SBByASw.Items.Add(lviDX);
-                        jp0SBByASw.Items.Add(lviDY);
+                        lvPlanePar.Items.Add(lviDX);
+                        lvPlanePar.Items.Add(lviDY);
                         // As in the four-parameter case, the NDKEY row is listed before the scale
                         // row, followed by the two origin rows.
-                        jp0SBByASw.Items.Add(lviT);
-                        jp0SBByASw.Items.Add(lviK);
-                        jp0SBByASw.Items.Add(lviX0);
-                        jp0SBByASw.Items.Add(lviY0);
-                        jp0SBByASw.Visible = true;
+                        lvPlanePar.Items.Add(lviT);
+                        lvPlanePar.Items.Add(lviK);
+                        lvPlanePar.Items.Add(lviX0);
+                        lvPlanePar.Items.Add(lviY0);
+                        lvPlanePar.Visible = true;
                         break;
                     }
                 case Coord.PaneEnum.HFixGrid:
@@ -113,27 +113,27 @@ namespace QUADATIA.CoordSetCE
                         ListViewItem lviCols = new ListViewItem(NDCols);
                         lviCols.SubItems.Add(datumPar.pHFixGrid.Cols.ToString());
 
-                        jp0SBByASw.Items.Add(lviFile);
-                        jp0SBByASw.Items.Add(lviMinB);
-                        jp0SBByASw.Items.Add(lviMaxB);
-                        jp0SBByASw.Items.Add(lviMinL);
-                        jp0SBByASw.Items.Add(lviMaxL);
+                        lvPlanePar.Items.Add(lviFile);
+                        lvPlanePar.Items.Add(lviMinB);
+                        lvPlanePar.Items.Add(lviMaxB);
+                        lvPlanePar.Items.Add(lviMinL);
+                        lvPlanePar.Items.Add(lviMaxL);
                         // Rows and columns are listed ahead of the step sizes even though the
                         // steps are built first.
-                        jp0SBByASw.Items.Add(lviRows);
-                        jp0SBByASw.Items.Add(lviCols);
-                        jp0SBByASw.Items.Add(lviStepB);
-                        jp0SBByASw.Items.Add(lviStepL);
+                        lvPlanePar.Items.Add(lviRows);
+                        lvPlanePar.Items.Add(lviCols);
+                        lvPlanePar.Items.Add(lviStepB);
+                        lvPlanePar.Items.Add(lviStepL);
 
-                        // Only the first entry of JBPS0DX2YG is selected, and only when the list
+                        // Only the first entry of cmbXYGridFile is selected, and only when the list
                         // is non-empty; an empty list keeps its current selection instead of
                         // throwing on index 0.
-                        if (JBPS0DX2YG.Items.Count > 0)
-                            JBPS0DX2YG.SelectedIndex = 0;
+                        if (cmbXYGridFile.Items.Count > 0)
+                            cmbXYGridFile.SelectedIndex = 0;
 
-                        jp0SBByASw.Visible = true;
-                        ariSuIdwHA.Visible = true;
-                        JBPS0DX2YG.Visible = true;
+                        lvPlanePar.Visible = true;
+                        lblXYGrid.Visible = true;
+                        cmbXYGridFile.Visible = true;
                         break;
                     }
                 case Coord.PaneEnum.FFourPara:
@@ -156,22 +156,22 @@ namespace QUADATIA.CoordSetCE
                         ListViewItem lviY0 = new ListViewItem(NDy0);
                         lviY0.SubItems.Add(datumPar.FFPs.Y0.ToString());
 
-                        jp0SBByASw.Items.Add(lviDX);
-                        jp0SBByASw.Items.Add(lviDY);
-                        jp0SBByASw.Items.Add(lviT);
-                        jp0SBByASw.Items.Add(lviK);
-                        jp0SBByASw.Items.Add(lviX0);
-                        jp0SBByASw.Items.Add(lviY0);
-                        jp0SBByASw.Visible = true;
+                        lvPlanePar.Items.Add(lviDX);
+                        lvPlanePar.Items.Add(lviDY);
+                        lvPlanePar.Items.Add(lviT);
+                        lvPlanePar.Items.Add(lviK);
+                        lvPlanePar.Items.Add(lviX0);
+                        lvPlanePar.Items.Add(lviY0);
+                        lvPlanePar.Visible = true;
                         break;
                     }
                 case Coord.PaneEnum.PolyFit:
                     {
                         // The polynomial fit editor gets datumPar.PolyFit and must refresh with
                         // UpdateView before it is shown, since it does not use the shared list.
-                        AEuH58HAFm.PolyFit = datumPar.PolyFit;
-                        AEuH58HAFm.Show2UI();
-                        AEuH58HAFm.Visible = true;
+                        ctlPolyFitEditor.PolyFit = datumPar.PolyFit;
+                        ctlPolyFitEditor.Show2UI();
+                        ctlPolyFitEditor.Visible = true;
                         break;
                     }
                 default:
@@ -180,10 +180,10 @@ namespace QUADATIA.CoordSetCE
 
             // Runs for every mode, including PolyFit and default, where the list stays hidden and
             // empty.
-            jp0SBByASw.Refresh();
+            lvPlanePar.Refresh();
             // The selected mode is written back to datumPar on every call, even if the user
             // reselects the same mode.
-            datumPar.SetPane(bPjSn0pW7P.SelectedIndex);
+            datumPar.SetPane(cmbPlaneMode.SelectedIndex);
             // Any pass through here marks the settings unsaved, even if no value changed.
             this.IsSaved = false;
         }

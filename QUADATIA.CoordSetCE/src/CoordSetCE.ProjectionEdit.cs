@@ -14,13 +14,13 @@ namespace QUADATIA.CoordSetCE
         {
             int s;
 
-            if (UqlSUPldNn.SelectedIndex == 3)
+            if (cmbHeightType.SelectedIndex == 3)
             {
                 // Index 0 is treated as "no file": anything above it is loaded as a height-grid
                 // file name.
-                if (AjUSZRSD9e.SelectedIndex > 0)
+                if (cmbHFixGridFile.SelectedIndex > 0)
                 {
-                    datumPar.sEdIns = AjUSZRSD9e.SelectedItem.ToString();
+                    datumPar.sEdIns = cmbHFixGridFile.SelectedItem.ToString();
                     // The header is read into datumPar by ref, so the display refresh below must
                     // come after it.
                     DatumReader.GetHGridHead(SysPath, ref datumPar);
@@ -31,9 +31,9 @@ namespace QUADATIA.CoordSetCE
 
                 // With no file chosen, every value cell in the grid header list is blanked and the
                 // file name emptied, so no header from an earlier file is left showing.
-                for (s = 0; s < tS1SOhhuHw.Items.Count; s++)
+                for (s = 0; s < lvHeightPar.Items.Count; s++)
                 {
-                    tS1SOhhuHw.Items[s].SubItems[1].Text = "";
+                    lvHeightPar.Items[s].SubItems[1].Text = "";
                 }
                 datumPar.sEdIns = "";
                 this.IsSaved = false;
@@ -46,69 +46,69 @@ namespace QUADATIA.CoordSetCE
         /// </summary>
         private void CommitProjectionEdit()
         {
-            if (!giRSvNkFkX.Visible && !eRDHSjk12c.Visible)
+            if (!txtEditBox.Visible && !cmbEditBox.Visible)
             {
                 return;
             }
             // Guards against a stale or unset row index, such as after the list was cleared.
-            if (rxkSPgvn95 < 0 || rxkSPgvn95 >= ClZSNaMOaB.Items.Count)
+            if (projectionEditRow < 0 || projectionEditRow >= lvProjection.Items.Count)
             {
                 return;
             }
 
             // The row's caption decides which datumPar field receives the value, so captions must
             // match these name functions exactly.
-            string name = ClZSNaMOaB.Items[rxkSPgvn95].SubItems[0].Text;
+            string name = lvProjection.Items[projectionEditRow].SubItems[0].Text;
 
             if (name == O8p6bNRKAQcDoW1IDF4())
             {
-                datumPar.PPs.szLo = giRSvNkFkX.Text;
+                datumPar.PPs.szLo = txtEditBox.Text;
             }
             else if (name == ktj7TnRYq4vBQrF1pT0())
             {
-                datumPar.PPs.szBo = giRSvNkFkX.Text;
+                datumPar.PPs.szBo = txtEditBox.Text;
             }
             else if (name == BveO9tRAgExxL8WosKZ())
             {
-                datumPar.PPs.szBc = giRSvNkFkX.Text;
+                datumPar.PPs.szBc = txtEditBox.Text;
             }
             else if (name == KWU9iERlIUKUV31h4A6())
             {
-                datumPar.PPs.NF = bcQwyM4EJ(giRSvNkFkX.Text);
+                datumPar.PPs.NF = bcQwyM4EJ(txtEditBox.Text);
             }
             else if (name == WxWMV9RbniRUmM3K1F0())
             {
-                datumPar.PPs.EF = bcQwyM4EJ(giRSvNkFkX.Text);
+                datumPar.PPs.EF = bcQwyM4EJ(txtEditBox.Text);
             }
             else if (name == DbFHc6R22n8QjBi896a())
             {
-                datumPar.PPs.Ko = bcQwyM4EJ(giRSvNkFkX.Text);
+                datumPar.PPs.Ko = bcQwyM4EJ(txtEditBox.Text);
             }
             else if (name == cB78SFRE6PyHgPu4xvH())
             {
-                datumPar.PPs.szB1 = giRSvNkFkX.Text;
+                datumPar.PPs.szB1 = txtEditBox.Text;
             }
             else if (name == g1qEEPRPdpjJ9fjPckL())
             {
-                datumPar.PPs.szB2 = giRSvNkFkX.Text;
+                datumPar.PPs.szB2 = txtEditBox.Text;
             }
             else if (name == zntCSMRg28SpoYMAZct())
             {
-                datumPar.PPs.szB1 = giRSvNkFkX.Text;
+                datumPar.PPs.szB1 = txtEditBox.Text;
             }
             else if (name == b9kDpHR59SmZOBvf7v8())
             {
-                datumPar.PPs.szB2 = giRSvNkFkX.Text;
+                datumPar.PPs.szB2 = txtEditBox.Text;
             }
             else if (name == yVR40WRWmLiDiOnPpmN())
             {
-                datumPar.PPs.PH = bcQwyM4EJ(giRSvNkFkX.Text);
+                datumPar.PPs.PH = bcQwyM4EJ(txtEditBox.Text);
             }
             else if (name == gFyUaeRDfWBFX954OMX())
             {
                 // Drop-down index 0 means yes; any other index, including none selected (-1),
                 // stores false.
-                if (eRDHSjk12c.SelectedIndex == 0)
+                if (cmbEditBox.SelectedIndex == 0)
                 {
                     datumPar.PPs.bAdd = true;
                 }
@@ -119,7 +119,7 @@ namespace QUADATIA.CoordSetCE
             }
             else if (name == TwB6itRrQOd9DTfYZ4E())
             {
-                if (eRDHSjk12c.SelectedIndex == 0)
+                if (cmbEditBox.SelectedIndex == 0)
                 {
                     datumPar.PPs.North = true;
                 }
@@ -130,7 +130,7 @@ namespace QUADATIA.CoordSetCE
             }
             else if (name == uacyTERFj1Z3hPxLdIW())
             {
-                if (eRDHSjk12c.SelectedIndex == 0)
+                if (cmbEditBox.SelectedIndex == 0)
                 {
                     datumPar.PPs.Eath = true;
                 }
@@ -154,34 +154,34 @@ namespace QUADATIA.CoordSetCE
                 || name == b9kDpHR59SmZOBvf7v8()
                 || name == yVR40WRWmLiDiOnPpmN())
             {
-                ClZSNaMOaB.Items[rxkSPgvn95].SubItems[1].Text = giRSvNkFkX.Text;
-                giRSvNkFkX.Text = "";
-                giRSvNkFkX.Visible = false;
+                lvProjection.Items[projectionEditRow].SubItems[1].Text = txtEditBox.Text;
+                txtEditBox.Text = "";
+                txtEditBox.Visible = false;
                 this.IsSaved = false;
             }
             else if (name == gFyUaeRDfWBFX954OMX()
                 || name == TwB6itRrQOd9DTfYZ4E()
                 || name == uacyTERFj1Z3hPxLdIW())
             {
-                ClZSNaMOaB.Items[rxkSPgvn95].SubItems[1].Text = eRDHSjk12c.Text;
-                eRDHSjk12c.Visible = false;
+                lvProjection.Items[projectionEditRow].SubItems[1].Text = cmbEditBox.Text;
+                cmbEditBox.Visible = false;
                 this.IsSaved = false;
             }
         }
 
         private void SaveEditors()
         {
-            OFWL44RJ9NqCNLKH6VD(cJsH1Yetud);
+            OFWL44RJ9NqCNLKH6VD(ctlSevenEditor);
 
             QUADATIADatumPar z = datumPar;
-            QUADATIASevenPar e = VNPbU8aTjLCHIx6SnNH(cJsH1Yetud);
+            QUADATIASevenPar e = VNPbU8aTjLCHIx6SnNH(ctlSevenEditor);
             // Clone stores an independent copy, so later edits to the grid-built object do not
             // reach datumPar.
             z.SPs = e.Clone();
 
-            skNvk7RH085wSkuBZOO(flFHwMfdU9);
+            skNvk7RH085wSkuBZOO(ctlPolyRegressionEditor);
 
-            datumPar.PolyRegression = wMjdbDaRyYPiROnmlAB(flFHwMfdU9).Clone();
+            datumPar.PolyRegression = wMjdbDaRyYPiROnmlAB(ctlPolyRegressionEditor).Clone();
         }
     }
 }

@@ -10,17 +10,17 @@ namespace QUADATIA.CoordSetCE
         {
             // BeginUpdate and EndUpdate wrap the refill so the list is redrawn once, not once per
             // added item.
-            UqlSUPldNn.BeginUpdate();
-            UqlSUPldNn.Items.Clear();
-            UqlSUPldNn.Items.Add(QUADATIA.CoordSetCE.Properties.Resources.unToRDaHB1tPFnpFLIW);
-            UqlSUPldNn.Items.Add(QUADATIA.CoordSetCE.Properties.Resources.t3xnRFazCW1AOjdUkr4);
-            UqlSUPldNn.Items.Add(QUADATIA.CoordSetCE.Properties.Resources.FCpjqWCT4Rx2rfnF57x);
-            UqlSUPldNn.Items.Add(QUADATIA.CoordSetCE.Properties.Resources.VO3PC1CRoQmAqkJ7dSY);
-            UqlSUPldNn.Items.Add(QUADATIA.CoordSetCE.Properties.Resources.JL7m3sCGcsiTi17vLoc);
+            cmbHeightType.BeginUpdate();
+            cmbHeightType.Items.Clear();
+            cmbHeightType.Items.Add(QUADATIA.CoordSetCE.Properties.Resources.unToRDaHB1tPFnpFLIW);
+            cmbHeightType.Items.Add(QUADATIA.CoordSetCE.Properties.Resources.t3xnRFazCW1AOjdUkr4);
+            cmbHeightType.Items.Add(QUADATIA.CoordSetCE.Properties.Resources.FCpjqWCT4Rx2rfnF57x);
+            cmbHeightType.Items.Add(QUADATIA.CoordSetCE.Properties.Resources.VO3PC1CRoQmAqkJ7dSY);
+            cmbHeightType.Items.Add(QUADATIA.CoordSetCE.Properties.Resources.JL7m3sCGcsiTi17vLoc);
             // The saved value is used directly as an index into the five entries above, so it must
             // lie between -1 and 4; anything outside that range throws.
-            UqlSUPldNn.SelectedIndex = datumPar.gKe0GSQeQWw;
-            UqlSUPldNn.EndUpdate();
+            cmbHeightType.SelectedIndex = datumPar.gKe0GSQeQWw;
+            cmbHeightType.EndUpdate();
             DirectoryInfo directory = new DirectoryInfo(SysPath);
             // Four file-name filters are looked up separately; each GetFiles call returns only the
             // files directly in SysPath that match its own filter, so the list is the union of
@@ -29,45 +29,45 @@ namespace QUADATIA.CoordSetCE
             FileInfo[] secondFiles = directory.GetFiles(QUADATIA.CoordSetCE.Properties.Resources.psHyYYQzxVY7D8l4oaL);
             FileInfo[] thirdFiles = directory.GetFiles(QUADATIA.CoordSetCE.Properties.Resources.FOpE57MSbSgp4ziOFeG);
             FileInfo[] fourthFiles = directory.GetFiles(QUADATIA.CoordSetCE.Properties.Resources.nanDhmg5oX3L0re5ld5);
-            AjUSZRSD9e.BeginUpdate();
-            AjUSZRSD9e.Items.Clear();
+            cmbHFixGridFile.BeginUpdate();
+            cmbHFixGridFile.Items.Clear();
             // The first entry is the same resource string used as the first fixed choice in the
             // other lists, so index 0 never names a file found on disk.
-            AjUSZRSD9e.Items.Add(QUADATIA.CoordSetCE.Properties.Resources.unToRDaHB1tPFnpFLIW);
+            cmbHFixGridFile.Items.Add(QUADATIA.CoordSetCE.Properties.Resources.unToRDaHB1tPFnpFLIW);
             // Matches of the second filter are added before matches of the first; entries keep the
             // order of these loops, not the order of the filters.
             foreach (var file in secondFiles)
             {
-                AjUSZRSD9e.Items.Add(file.Name);
+                cmbHFixGridFile.Items.Add(file.Name);
             }
             foreach (var file in firstFiles)
             {
-                AjUSZRSD9e.Items.Add(file.Name);
+                cmbHFixGridFile.Items.Add(file.Name);
             }
             foreach (var file in thirdFiles)
             {
-                AjUSZRSD9e.Items.Add(file.Name);
+                cmbHFixGridFile.Items.Add(file.Name);
             }
             foreach (var file in fourthFiles)
             {
-                AjUSZRSD9e.Items.Add(file.Name);
+                cmbHFixGridFile.Items.Add(file.Name);
             }
             // This check always passes, since the fixed first entry was just added, so the saved
             // choice is always applied.
-            if (AjUSZRSD9e.Items.Count > 0)
+            if (cmbHFixGridFile.Items.Count > 0)
             {
                 // A non-empty saved name is set through Text rather than SelectedIndex, so it is
                 // shown even if that file is no longer present in the folder.
                 if (datumPar.IaF04AQeeP2Eb4OiRm9 != "")
                 {
-                    AjUSZRSD9e.Text = datumPar.IaF04AQeeP2Eb4OiRm9;
+                    cmbHFixGridFile.Text = datumPar.IaF04AQeeP2Eb4OiRm9;
                 }
                 else
                 {
-                    AjUSZRSD9e.SelectedIndex = 0;
+                    cmbHFixGridFile.SelectedIndex = 0;
                 }
             }
-            AjUSZRSD9e.EndUpdate();
+            cmbHFixGridFile.EndUpdate();
         }
 
         /// <summary>
@@ -75,15 +75,15 @@ namespace QUADATIA.CoordSetCE
         /// </summary>
         private void LoadOptionList()
         {
-            V46SfZ5EhM.BeginUpdate();
-            V46SfZ5EhM.Items.Clear();
-            V46SfZ5EhM.Items.Add(QUADATIA.CoordSetCE.Properties.Resources.unToRDaHB1tPFnpFLIW);
-            V46SfZ5EhM.Items.Add(QUADATIA.CoordSetCE.Properties.Resources.bmJ13bCabxvrvIsbvgC);
-            V46SfZ5EhM.Items.Add(QUADATIA.CoordSetCE.Properties.Resources.kAq91nCCbb0JWmW0jHk);
-            V46SfZ5EhM.Items.Add(QUADATIA.CoordSetCE.Properties.Resources.tZRarfCw7qi4rbErLlV);
+            cmbHFix.BeginUpdate();
+            cmbHFix.Items.Clear();
+            cmbHFix.Items.Add(QUADATIA.CoordSetCE.Properties.Resources.unToRDaHB1tPFnpFLIW);
+            cmbHFix.Items.Add(QUADATIA.CoordSetCE.Properties.Resources.bmJ13bCabxvrvIsbvgC);
+            cmbHFix.Items.Add(QUADATIA.CoordSetCE.Properties.Resources.kAq91nCCbb0JWmW0jHk);
+            cmbHFix.Items.Add(QUADATIA.CoordSetCE.Properties.Resources.tZRarfCw7qi4rbErLlV);
             // The saved value must lie between -1 and 3 to match the four entries just added.
-            V46SfZ5EhM.SelectedIndex = datumPar.aqYuVTgQo8A;
-            V46SfZ5EhM.EndUpdate();
+            cmbHFix.SelectedIndex = datumPar.aqYuVTgQo8A;
+            cmbHFix.EndUpdate();
         }
 
         /// <summary>
@@ -94,7 +94,7 @@ namespace QUADATIA.CoordSetCE
         {
             // The selected position in the projection list is cast directly to the enum, so the
             // list entries must appear in the same order as the enum values.
-            QUADATIA.CoordLib.Coord.ProjectionEnum _ProjectionEnum = (QUADATIA.CoordLib.Coord.ProjectionEnum)z9LSGUydxD.SelectedIndex;
+            QUADATIA.CoordLib.Coord.ProjectionEnum _ProjectionEnum = (QUADATIA.CoordLib.Coord.ProjectionEnum)cmbProjection.SelectedIndex;
 
             switch (_ProjectionEnum)
             {
@@ -102,85 +102,85 @@ namespace QUADATIA.CoordSetCE
                 // held before.
                 case QUADATIA.CoordLib.Coord.ProjectionEnum.QUADATIA:
                     {
-                        ClZSNaMOaB.Items[0].SubItems[1].Text = datumPar.PPs.szLo;
+                        lvProjection.Items[0].SubItems[1].Text = datumPar.PPs.szLo;
                         break;
 
                     }
                 case QUADATIA.CoordLib.Coord.ProjectionEnum.L3:
                     {
-                        ClZSNaMOaB.Items[0].SubItems[1].Text = datumPar.PPs.szLo;
+                        lvProjection.Items[0].SubItems[1].Text = datumPar.PPs.szLo;
                         break;
 
                     }
                 case QUADATIA.CoordLib.Coord.ProjectionEnum.L6:
                     {
-                        ClZSNaMOaB.Items[0].SubItems[1].Text = datumPar.PPs.szLo;
-                        ClZSNaMOaB.Items[1].SubItems[1].Text = datumPar.PPs.NF.ToString();
-                        ClZSNaMOaB.Items[2].SubItems[1].Text = datumPar.PPs.EF.ToString();
-                        ClZSNaMOaB.Items[3].SubItems[1].Text = datumPar.PPs.PH.ToString();
+                        lvProjection.Items[0].SubItems[1].Text = datumPar.PPs.szLo;
+                        lvProjection.Items[1].SubItems[1].Text = datumPar.PPs.NF.ToString();
+                        lvProjection.Items[2].SubItems[1].Text = datumPar.PPs.EF.ToString();
+                        lvProjection.Items[3].SubItems[1].Text = datumPar.PPs.PH.ToString();
                         // In this case, GK6 and GK30 the fifth row shows szBc, while GK3 shows
                         // szBo.
-                        ClZSNaMOaB.Items[4].SubItems[1].Text = datumPar.PPs.szBc;
-                        ClZSNaMOaB.Items[5].SubItems[1].Text = datumPar.PPs.Ko.ToString();
+                        lvProjection.Items[4].SubItems[1].Text = datumPar.PPs.szBc;
+                        lvProjection.Items[5].SubItems[1].Text = datumPar.PPs.Ko.ToString();
                         break;
 
                     }
                 case QUADATIA.CoordLib.Coord.ProjectionEnum.GK3:
                     {
-                        ClZSNaMOaB.Items[0].SubItems[1].Text = datumPar.PPs.szLo;
-                        ClZSNaMOaB.Items[1].SubItems[1].Text = datumPar.PPs.NF.ToString();
-                        ClZSNaMOaB.Items[2].SubItems[1].Text = datumPar.PPs.EF.ToString();
-                        ClZSNaMOaB.Items[3].SubItems[1].Text = datumPar.PPs.PH.ToString();
-                        ClZSNaMOaB.Items[4].SubItems[1].Text = datumPar.PPs.szBo;
-                        ClZSNaMOaB.Items[5].SubItems[1].Text = datumPar.PPs.Ko.ToString();
+                        lvProjection.Items[0].SubItems[1].Text = datumPar.PPs.szLo;
+                        lvProjection.Items[1].SubItems[1].Text = datumPar.PPs.NF.ToString();
+                        lvProjection.Items[2].SubItems[1].Text = datumPar.PPs.EF.ToString();
+                        lvProjection.Items[3].SubItems[1].Text = datumPar.PPs.PH.ToString();
+                        lvProjection.Items[4].SubItems[1].Text = datumPar.PPs.szBo;
+                        lvProjection.Items[5].SubItems[1].Text = datumPar.PPs.Ko.ToString();
 
                         break;
                     }
                 case QUADATIA.CoordLib.Coord.ProjectionEnum.GK6:
                     {
-                        ClZSNaMOaB.Items[0].SubItems[1].Text = datumPar.PPs.szLo;
-                        ClZSNaMOaB.Items[1].SubItems[1].Text = datumPar.PPs.NF.ToString();
-                        ClZSNaMOaB.Items[2].SubItems[1].Text = datumPar.PPs.EF.ToString();
+                        lvProjection.Items[0].SubItems[1].Text = datumPar.PPs.szLo;
+                        lvProjection.Items[1].SubItems[1].Text = datumPar.PPs.NF.ToString();
+                        lvProjection.Items[2].SubItems[1].Text = datumPar.PPs.EF.ToString();
                         // GK6, GK30 and GK60 fill five rows, while L6 and GK3 fill six, so the
                         // scale factor Ko lands on a different row depending on the projection.
-                        ClZSNaMOaB.Items[3].SubItems[1].Text = datumPar.PPs.szBc;
-                        ClZSNaMOaB.Items[4].SubItems[1].Text = datumPar.PPs.Ko.ToString();
+                        lvProjection.Items[3].SubItems[1].Text = datumPar.PPs.szBc;
+                        lvProjection.Items[4].SubItems[1].Text = datumPar.PPs.Ko.ToString();
 
                         break;
 
                     }
                 case QUADATIA.CoordLib.Coord.ProjectionEnum.GK30:
                     {
-                        ClZSNaMOaB.Items[0].SubItems[1].Text = datumPar.PPs.szLo;
-                        ClZSNaMOaB.Items[1].SubItems[1].Text = datumPar.PPs.NF.ToString();
-                        ClZSNaMOaB.Items[2].SubItems[1].Text = datumPar.PPs.EF.ToString();
-                        ClZSNaMOaB.Items[3].SubItems[1].Text = datumPar.PPs.szBc;
-                        ClZSNaMOaB.Items[4].SubItems[1].Text = datumPar.PPs.Ko.ToString();
+                        lvProjection.Items[0].SubItems[1].Text = datumPar.PPs.szLo;
+                        lvProjection.Items[1].SubItems[1].Text = datumPar.PPs.NF.ToString();
+                        lvProjection.Items[2].SubItems[1].Text = datumPar.PPs.EF.ToString();
+                        lvProjection.Items[3].SubItems[1].Text = datumPar.PPs.szBc;
+                        lvProjection.Items[4].SubItems[1].Text = datumPar.PPs.Ko.ToString();
 
                         break;
                     }
                 case QUADATIA.CoordLib.Coord.ProjectionEnum.GK60:
                     {
-                        ClZSNaMOaB.Items[0].SubItems[1].Text = datumPar.PPs.szLo;
-                        ClZSNaMOaB.Items[1].SubItems[1].Text = datumPar.PPs.NF.ToString();
-                        ClZSNaMOaB.Items[2].SubItems[1].Text = datumPar.PPs.EF.ToString();
-                        ClZSNaMOaB.Items[3].SubItems[1].Text = datumPar.PPs.szBo;
-                        ClZSNaMOaB.Items[4].SubItems[1].Text = datumPar.PPs.Ko.ToString();
+                        lvProjection.Items[0].SubItems[1].Text = datumPar.PPs.szLo;
+                        lvProjection.Items[1].SubItems[1].Text = datumPar.PPs.NF.ToString();
+                        lvProjection.Items[2].SubItems[1].Text = datumPar.PPs.EF.ToString();
+                        lvProjection.Items[3].SubItems[1].Text = datumPar.PPs.szBo;
+                        lvProjection.Items[4].SubItems[1].Text = datumPar.PPs.Ko.ToString();
 
                         break;
 
                     }
                 case QUADATIA.CoordLib.Coord.ProjectionEnum.LCC:
                     {
-                        ClZSNaMOaB.Items[0].SubItems[1].Text = datumPar.PPs.szLo;
-                        ClZSNaMOaB.Items[1].SubItems[1].Text = datumPar.PPs.NF.ToString();
-                        ClZSNaMOaB.Items[2].SubItems[1].Text = datumPar.PPs.EF.ToString();
-                        ClZSNaMOaB.Items[3].SubItems[1].Text = datumPar.PPs.szBo;
+                        lvProjection.Items[0].SubItems[1].Text = datumPar.PPs.szLo;
+                        lvProjection.Items[1].SubItems[1].Text = datumPar.PPs.NF.ToString();
+                        lvProjection.Items[2].SubItems[1].Text = datumPar.PPs.EF.ToString();
+                        lvProjection.Items[3].SubItems[1].Text = datumPar.PPs.szBo;
                         // LCC is the only case that fills seven rows, adding szB1 and szB2 before
                         // Ko, so the table must already contain at least seven rows.
-                        ClZSNaMOaB.Items[4].SubItems[1].Text = datumPar.PPs.szB1;
-                        ClZSNaMOaB.Items[5].SubItems[1].Text = datumPar.PPs.szB2;
-                        ClZSNaMOaB.Items[6].SubItems[1].Text = datumPar.PPs.Ko.ToString();
+                        lvProjection.Items[4].SubItems[1].Text = datumPar.PPs.szB1;
+                        lvProjection.Items[5].SubItems[1].Text = datumPar.PPs.szB2;
+                        lvProjection.Items[6].SubItems[1].Text = datumPar.PPs.Ko.ToString();
 
                         break;
 
@@ -188,11 +188,11 @@ namespace QUADATIA.CoordSetCE
                 // A selected index of -1 or any value without a case leaves the table unchanged.
                 case QUADATIA.CoordLib.Coord.ProjectionEnum.UTM:
                     {
-                        ClZSNaMOaB.Items[0].SubItems[1].Text = datumPar.PPs.szLo;
-                        ClZSNaMOaB.Items[1].SubItems[1].Text = datumPar.PPs.NF.ToString();
-                        ClZSNaMOaB.Items[2].SubItems[1].Text = datumPar.PPs.EF.ToString();
-                        ClZSNaMOaB.Items[3].SubItems[1].Text = datumPar.PPs.szBo;
-                        ClZSNaMOaB.Items[4].SubItems[1].Text = datumPar.PPs.Ko.ToString();
+                        lvProjection.Items[0].SubItems[1].Text = datumPar.PPs.szLo;
+                        lvProjection.Items[1].SubItems[1].Text = datumPar.PPs.NF.ToString();
+                        lvProjection.Items[2].SubItems[1].Text = datumPar.PPs.EF.ToString();
+                        lvProjection.Items[3].SubItems[1].Text = datumPar.PPs.szBo;
+                        lvProjection.Items[4].SubItems[1].Text = datumPar.PPs.Ko.ToString();
 
                         break;
 

@@ -21,10 +21,10 @@ namespace QUADATIA.CoordSetCE
 
             // Both lists are suspended and cleared together, so they always show the same
             // ellipsoid set; EndUpdate runs even when the version check skips the fill.
-            fcLS5VUBug.BeginUpdate();
-            hm6SyGgTdZ.BeginUpdate();
-            fcLS5VUBug.Items.Clear();
-            hm6SyGgTdZ.Items.Clear();
+            cmbSourceEllipsoid.BeginUpdate();
+            cmbLocalEllipsoid.BeginUpdate();
+            cmbSourceEllipsoid.Items.Clear();
+            cmbLocalEllipsoid.Items.Clear();
             bSourceFound = false;
             bLocalFound = false;
 
@@ -84,18 +84,18 @@ namespace QUADATIA.CoordSetCE
                 //3.--------- 加载所有椭球并选中当前坐标椭球
                 for (i = 0; i < tempPar.pEllipser.Length; i++)
                 {
-                    fcLS5VUBug.Items.Add(tempPar.pEllipser[i].Elliper);
-                    hm6SyGgTdZ.Items.Add(tempPar.pEllipser[i].Elliper);
+                    cmbSourceEllipsoid.Items.Add(tempPar.pEllipser[i].Elliper);
+                    cmbLocalEllipsoid.Items.Add(tempPar.pEllipser[i].Elliper);
                 }
 
                 // Selection goes through FindEllipsoidName against the list items, so the text
                 // matches an entry just added above.
-                fcLS5VUBug.Text = DatumLib.FindEllipsoidName(fcLS5VUBug, datumPar.SourceEllipsoid);
-                hm6SyGgTdZ.Text = DatumLib.FindEllipsoidName(hm6SyGgTdZ, datumPar.LocalEllipsoid);
+                cmbSourceEllipsoid.Text = DatumLib.FindEllipsoidName(cmbSourceEllipsoid, datumPar.SourceEllipsoid);
+                cmbLocalEllipsoid.Text = DatumLib.FindEllipsoidName(cmbLocalEllipsoid, datumPar.LocalEllipsoid);
             }
 
-            fcLS5VUBug.EndUpdate();
-            hm6SyGgTdZ.EndUpdate();
+            cmbSourceEllipsoid.EndUpdate();
+            cmbLocalEllipsoid.EndUpdate();
         }
 
         /// <summary>

@@ -26,28 +26,28 @@ namespace QUADATIA.CoordSetCE
         private string sysPath = Application.StartupPath;
         private string projPath = "";
         /// <summary>Name of the system last picked from the menu or the file box.</summary>
-        private string pkUSdo0c7y = "";
+        private string pickedDatumName = "";
         /// <summary>Set while an overwrite question was answered with Cancel.</summary>
-        private bool cT3SLB55Vn;
+        private bool overwriteCancelled;
         /// <summary>Set when SaveDatumFromUI stopped early (illegal name or cancelled overwrite).</summary>
-        private bool yb4SYAhQFG;
+        private bool saveStopped;
         /// <summary>Row of the projection list being edited.</summary>
-        private int rxkSPgvn95 = -1;
+        private int projectionEditRow = -1;
         /// <summary>Row last shown in the plane or height list editor.</summary>
-        private int pNrSgYyP4P = -1;
+        private int lastEditRow = -1;
         /// <summary>Row of the plane list being edited.</summary>
-        private int j2gS7vsVxp = -1;
+        private int planeEditRow = -1;
         /// <summary>Row of the height list being edited.</summary>
-        private int adwSsq4Jmb = -1;
+        private int heightEditRow = -1;
         /// <summary>The form shown in the tide page.</summary>
-        private Form MQqSxGNrqv;
-        private IContainer w8WSX0IVSd;
+        private Form tideForm;
+        private IContainer components;
 
         /// <summary>Raised after a system has been loaded from the menu or the file box.</summary>
-        public event EventHandler cQWSax5LmC;
+        public event EventHandler DatumLoaded;
 
         /// <summary>Raised when the control is shown or hidden.</summary>
-        public event EventHandler XcuSH4cuLq;
+        public event EventHandler VisibilityChanged;
 
         // Captions of the plane parameter rows.
         private const string NDFourDX = "DX";
@@ -74,65 +74,65 @@ namespace QUADATIA.CoordSetCE
 
         #region Controls
 
-        private TabControl WHJSMMUV84;
+        private TabControl tabControl;
         private TabPage pageEllipsoid;
         private TabPage pageProjection;
         private TabPage pageTransform;
         private TabPage pagePlane;
         private TabPage pageHeight;
-        private TabPage fm4HFc2LeV;
-        private TextBox fvfHHZu2Nb;
-        private TextBox WpAHCFXDxj;
+        private TabPage pageTide;
+        private TextBox txtDatumName;
+        private TextBox txtDatumFile;
         private Button buttonRead;
         private Button buttonChooseCol;
         private Button buttonSave;
-        private TextBox AGFHcWKdt3;
-        private TextBox cLQHGrmM6g;
-        private TextBox L94HEKxPVH;
-        private ComboBox fcLS5VUBug;
-        private ComboBox hm6SyGgTdZ;
-        private TextBox c1YSE6AeYF;
-        private TextBox I2KSt7jZJq;
-        private TextBox EsOSR1809s;
-        private TextBox kMfSeIGDt8;
-        private ComboBox z9LSGUydxD;
-        private ListView ClZSNaMOaB;
-        private TextBox giRSvNkFkX;
-        private ComboBox eRDHSjk12c;
-        private ComboBox XYqSctUhxP;
-        private ctlParaSevenEditor cJsH1Yetud;
-        private ctlParaPolyRegressionEditor flFHwMfdU9;
+        private TextBox txtTruckDx;
+        private TextBox txtTruckDy;
+        private TextBox txtTruckDh;
+        private ComboBox cmbSourceEllipsoid;
+        private ComboBox cmbLocalEllipsoid;
+        private TextBox txtSourceAxis;
+        private TextBox txtSourceOblate;
+        private TextBox txtLocalAxis;
+        private TextBox txtLocalOblate;
+        private ComboBox cmbProjection;
+        private ListView lvProjection;
+        private TextBox txtEditBox;
+        private ComboBox cmbEditBox;
+        private ComboBox cmbTransMode;
+        private ctlParaSevenEditor ctlSevenEditor;
+        private ctlParaPolyRegressionEditor ctlPolyRegressionEditor;
         private GroupBox groupHelmert;
-        private RadioButton jFLHDBdQmX;
-        private RadioButton HobHWrdm9F;
+        private RadioButton rbHelmert0;
+        private RadioButton rbHelmert1;
         private GroupBox groupE2;
-        private RadioButton qiBHpvdPEV;
-        private RadioButton SXOHKQDQqM;
-        private CheckBox iwQHP07vv3;
-        private CheckBox LNkHXf6UG5;
-        private ComboBox bPjSn0pW7P;
-        private ListView jp0SBByASw;
-        private TextBox UwKSJjt1it;
-        private ctlParaPolyFitEditor AEuH58HAFm;
-        private Label ariSuIdwHA;
-        private ComboBox JBPS0DX2YG;
-        private ComboBox LBmHYlo3RX;
-        private ComboBox rMPHQX2KYW;
-        private ComboBox v9kHRU43dU;
-        private CheckBox iXpHLj1STd;
-        private CheckBox udSHeIw1pf;
-        private CheckBox RoHHobgNjN;
+        private RadioButton rbE2Formula0;
+        private RadioButton rbE2Formula1;
+        private CheckBox chkProcessingMode;
+        private CheckBox chkEncrypted;
+        private ComboBox cmbPlaneMode;
+        private ListView lvPlanePar;
+        private TextBox txtPlaneEdit;
+        private ctlParaPolyFitEditor ctlPolyFitEditor;
+        private Label lblXYGrid;
+        private ComboBox cmbXYGridFile;
+        private ComboBox cmbXYGridFile2;
+        private ComboBox cmbBGridFile;
+        private ComboBox cmbLGridFile;
+        private CheckBox chkXYGrid2;
+        private CheckBox chkBGrid;
+        private CheckBox chkLGrid;
         private GroupBox groupExpand;
-        private RadioButton Wm4H9QeVVK;
-        private RadioButton Oo8HbsCv53;
-        private RadioButton GvTHlME2lZ;
-        private RadioButton zG3HrlKjYA;
-        private ComboBox UqlSUPldNn;
-        private Label tPYSjMMlVp;
-        private ComboBox V46SfZ5EhM;
-        private ComboBox AjUSZRSD9e;
-        private ListView tS1SOhhuHw;
-        private TextBox G4bSVLcjyt;
+        private RadioButton rbExpandFourPara;
+        private RadioButton rbExpandGaussDirect;
+        private RadioButton rbExpandDirect;
+        private RadioButton rbExpandNone;
+        private ComboBox cmbHeightType;
+        private Label lblHFix;
+        private ComboBox cmbHFix;
+        private ComboBox cmbHFixGridFile;
+        private ListView lvHeightPar;
+        private TextBox txtHeightEdit;
 
         #endregion
 
@@ -217,9 +217,9 @@ namespace QUADATIA.CoordSetCE
                 // refuses an empty pattern, so the height grid file list stays empty.
             }
             LoadOptionList();
-            eRDHSjk12c.Items.Clear();
-            eRDHSjk12c.Items.Add(bool.TrueString);
-            eRDHSjk12c.Items.Add(bool.FalseString);
+            cmbEditBox.Items.Clear();
+            cmbEditBox.Items.Add(bool.TrueString);
+            cmbEditBox.Items.Add(bool.FalseString);
             if (szDatumName == "" || !LoadDatum(szDatumName))
             {
                 ShowDatum();
@@ -233,17 +233,17 @@ namespace QUADATIA.CoordSetCE
             LW6sZ6kVA();
             oncLSkkG2();
             SaveEditors();
-            AEuH58HAFm.SaveFromUI();
-            datumPar.helmertformula = HobHWrdm9F.Checked ? 1 : 0;
-            datumPar.e2formula = SXOHKQDQqM.Checked ? 1 : 0;
-            datumPar.processingmode = iwQHP07vv3.Checked ? 1 : 0;
-            datumPar.IsEncrypted = LNkHXf6UG5.Checked ? 1 : 0;
-            datumPar.IsEnable2ndXYGrid = iXpHLj1STd.Checked ? 1 : 0;
-            datumPar.IsEnableBGrid = udSHeIw1pf.Checked ? 1 : 0;
-            datumPar.IsEnableLGrid = RoHHobgNjN.Checked ? 1 : 0;
-            TruckPoint.dx = ToDouble(AGFHcWKdt3.Text);
-            TruckPoint.dy = ToDouble(cLQHGrmM6g.Text);
-            TruckPoint.dh = ToDouble(L94HEKxPVH.Text);
+            ctlPolyFitEditor.SaveFromUI();
+            datumPar.helmertformula = rbHelmert1.Checked ? 1 : 0;
+            datumPar.e2formula = rbE2Formula1.Checked ? 1 : 0;
+            datumPar.processingmode = chkProcessingMode.Checked ? 1 : 0;
+            datumPar.IsEncrypted = chkEncrypted.Checked ? 1 : 0;
+            datumPar.IsEnable2ndXYGrid = chkXYGrid2.Checked ? 1 : 0;
+            datumPar.IsEnableBGrid = chkBGrid.Checked ? 1 : 0;
+            datumPar.IsEnableLGrid = chkLGrid.Checked ? 1 : 0;
+            TruckPoint.dx = ToDouble(txtTruckDx.Text);
+            TruckPoint.dy = ToDouble(txtTruckDy.Text);
+            TruckPoint.dh = ToDouble(txtTruckDh.Text);
         }
 
         private static int DatumPara2Index(QUADATIADatumPar par)
@@ -279,10 +279,10 @@ namespace QUADATIA.CoordSetCE
         /// <summary>Points both transformation editors at the parameters shown, then shows the selected one.</summary>
         private void ApproxMethodSetVisable()
         {
-            cJsH1Yetud.SPara7 = datumPar.SPs;
-            cJsH1Yetud.Show2UI();
-            flFHwMfdU9.PolyRegression = datumPar.PolyRegression;
-            flFHwMfdU9.Show2UI();
+            ctlSevenEditor.SPara7 = datumPar.SPs;
+            ctlSevenEditor.Show2UI();
+            ctlPolyRegressionEditor.PolyRegression = datumPar.PolyRegression;
+            ctlPolyRegressionEditor.Show2UI();
             cmbTransMode_SelectedIndexChanged(this, EventArgs.Empty);
         }
 
@@ -330,22 +330,22 @@ namespace QUADATIA.CoordSetCE
         /// <summary>Hides the projection list editors.</summary>
         private void Ikt71DHuL()
         {
-            giRSvNkFkX.Visible = false;
-            eRDHSjk12c.Visible = false;
+            txtEditBox.Visible = false;
+            cmbEditBox.Visible = false;
         }
 
         /// <summary>Hides and clears the plane list editor.</summary>
         private void oERY5UHWk()
         {
-            UwKSJjt1it.Visible = false;
-            UwKSJjt1it.Text = "";
+            txtPlaneEdit.Visible = false;
+            txtPlaneEdit.Text = "";
         }
 
         /// <summary>Hides and clears the height list editor.</summary>
         private void ResetInput()
         {
-            G4bSVLcjyt.Visible = false;
-            G4bSVLcjyt.Text = "";
+            txtHeightEdit.Visible = false;
+            txtHeightEdit.Text = "";
         }
 
         /// <summary>Commits the projection list editor.</summary>
@@ -467,29 +467,29 @@ namespace QUADATIA.CoordSetCE
         private void ClZSNaMOaB_SelectedIndexChanged(object sender, EventArgs e)
         {
             CommitProjectionEdit();
-            if (ClZSNaMOaB.SelectedIndices.Count == 0)
+            if (lvProjection.SelectedIndices.Count == 0)
             {
                 return;
             }
-            rxkSPgvn95 = ClZSNaMOaB.SelectedIndices[0];
-            ListViewItem item = ClZSNaMOaB.Items[rxkSPgvn95];
-            Point location = new Point(ClZSNaMOaB.Location.X + ClZSNaMOaB.Columns[0].Width + 7, ClZSNaMOaB.Location.Y + item.Bounds.Y + 4);
+            projectionEditRow = lvProjection.SelectedIndices[0];
+            ListViewItem item = lvProjection.Items[projectionEditRow];
+            Point location = new Point(lvProjection.Location.X + lvProjection.Columns[0].Width + 7, lvProjection.Location.Y + item.Bounds.Y + 4);
             // The last three rows are the yes/no settings.
-            if (rxkSPgvn95 >= ClZSNaMOaB.Items.Count - 3)
+            if (projectionEditRow >= lvProjection.Items.Count - 3)
             {
-                eRDHSjk12c.Location = location;
-                eRDHSjk12c.Width = ClZSNaMOaB.Columns[1].Width - 5;
-                eRDHSjk12c.SelectedIndex = item.SubItems[1].Text == bool.TrueString ? 0 : 1;
-                eRDHSjk12c.Visible = true;
-                eRDHSjk12c.BringToFront();
+                cmbEditBox.Location = location;
+                cmbEditBox.Width = lvProjection.Columns[1].Width - 5;
+                cmbEditBox.SelectedIndex = item.SubItems[1].Text == bool.TrueString ? 0 : 1;
+                cmbEditBox.Visible = true;
+                cmbEditBox.BringToFront();
             }
             else
             {
-                giRSvNkFkX.Location = location;
-                giRSvNkFkX.Width = ClZSNaMOaB.Columns[1].Width - 5;
-                giRSvNkFkX.Text = item.SubItems[1].Text;
-                giRSvNkFkX.Visible = true;
-                giRSvNkFkX.BringToFront();
+                txtEditBox.Location = location;
+                txtEditBox.Width = lvProjection.Columns[1].Width - 5;
+                txtEditBox.Text = item.SubItems[1].Text;
+                txtEditBox.Visible = true;
+                txtEditBox.BringToFront();
             }
         }
 
@@ -545,179 +545,179 @@ namespace QUADATIA.CoordSetCE
 
         private void InitializeComponent()
         {
-            w8WSX0IVSd = new Container();
+            components = new Container();
             SuspendLayout();
 
-            fvfHHZu2Nb = Place(new TextBox(), "fvfHHZu2Nb", 70, 6, 150);
-            WpAHCFXDxj = Place(new TextBox(), "WpAHCFXDxj", 70, 32, 150);
+            txtDatumName = Place(new TextBox(), "txtDatumName", 70, 6, 150);
+            txtDatumFile = Place(new TextBox(), "txtDatumFile", 70, 32, 150);
             buttonRead = Place(new Button(), "buttonRead", 226, 31, 60);
             buttonRead.Text = "Read";
             buttonChooseCol = Place(new Button(), "buttonChooseCol", 290, 31, 60);
             buttonChooseCol.Text = "...";
             buttonSave = Place(new Button(), "buttonSave", 226, 5, 60);
             buttonSave.Text = "Save";
-            AGFHcWKdt3 = Place(new TextBox(), "AGFHcWKdt3", 70, 58, 90);
-            cLQHGrmM6g = Place(new TextBox(), "cLQHGrmM6g", 166, 58, 90);
-            L94HEKxPVH = Place(new TextBox(), "L94HEKxPVH", 262, 58, 90);
+            txtTruckDx = Place(new TextBox(), "txtTruckDx", 70, 58, 90);
+            txtTruckDy = Place(new TextBox(), "txtTruckDy", 166, 58, 90);
+            txtTruckDh = Place(new TextBox(), "txtTruckDh", 262, 58, 90);
 
-            WHJSMMUV84 = new TabControl();
-            WHJSMMUV84.Name = "WHJSMMUV84";
-            WHJSMMUV84.Location = new Point(4, 86);
-            WHJSMMUV84.Size = new Size(372, 330);
-            WHJSMMUV84.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            tabControl = new TabControl();
+            tabControl.Name = "tabControl";
+            tabControl.Location = new Point(4, 86);
+            tabControl.Size = new Size(372, 330);
+            tabControl.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             pageEllipsoid = new TabPage("Ellipsoid");
             pageProjection = new TabPage("Projection");
             pageTransform = new TabPage("Datum");
             pagePlane = new TabPage("Plane");
             pageHeight = new TabPage("Height");
-            fm4HFc2LeV = new TabPage("Tide");
-            WHJSMMUV84.TabPages.AddRange(new TabPage[] { pageEllipsoid, pageProjection, pageTransform, pagePlane, pageHeight, fm4HFc2LeV });
+            pageTide = new TabPage("Tide");
+            tabControl.TabPages.AddRange(new TabPage[] { pageEllipsoid, pageProjection, pageTransform, pagePlane, pageHeight, pageTide });
 
             // Ellipsoids
-            fcLS5VUBug = NewList("fcLS5VUBug", 90, 8, 160);
-            c1YSE6AeYF = Place(new TextBox(), "c1YSE6AeYF", 90, 36, 160);
-            I2KSt7jZJq = Place(new TextBox(), "I2KSt7jZJq", 90, 62, 160);
-            hm6SyGgTdZ = NewList("hm6SyGgTdZ", 90, 100, 160);
-            EsOSR1809s = Place(new TextBox(), "EsOSR1809s", 90, 128, 160);
-            kMfSeIGDt8 = Place(new TextBox(), "kMfSeIGDt8", 90, 154, 160);
-            c1YSE6AeYF.ReadOnly = I2KSt7jZJq.ReadOnly = EsOSR1809s.ReadOnly = kMfSeIGDt8.ReadOnly = true;
+            cmbSourceEllipsoid = NewList("cmbSourceEllipsoid", 90, 8, 160);
+            txtSourceAxis = Place(new TextBox(), "txtSourceAxis", 90, 36, 160);
+            txtSourceOblate = Place(new TextBox(), "txtSourceOblate", 90, 62, 160);
+            cmbLocalEllipsoid = NewList("cmbLocalEllipsoid", 90, 100, 160);
+            txtLocalAxis = Place(new TextBox(), "txtLocalAxis", 90, 128, 160);
+            txtLocalOblate = Place(new TextBox(), "txtLocalOblate", 90, 154, 160);
+            txtSourceAxis.ReadOnly = txtSourceOblate.ReadOnly = txtLocalAxis.ReadOnly = txtLocalOblate.ReadOnly = true;
             pageEllipsoid.Controls.AddRange(new Control[]
             {
-                NewLabel("Source", 8, 8), fcLS5VUBug, NewLabel("a", 8, 36), c1YSE6AeYF, NewLabel("1/f", 8, 62), I2KSt7jZJq,
-                NewLabel("Local", 8, 100), hm6SyGgTdZ, NewLabel("a", 8, 128), EsOSR1809s, NewLabel("1/f", 8, 154), kMfSeIGDt8
+                NewLabel("Source", 8, 8), cmbSourceEllipsoid, NewLabel("a", 8, 36), txtSourceAxis, NewLabel("1/f", 8, 62), txtSourceOblate,
+                NewLabel("Local", 8, 100), cmbLocalEllipsoid, NewLabel("a", 8, 128), txtLocalAxis, NewLabel("1/f", 8, 154), txtLocalOblate
             });
 
             // Projection
-            z9LSGUydxD = NewList("z9LSGUydxD", 8, 8, 330);
-            ClZSNaMOaB = NewParameterList("ClZSNaMOaB", new Point(8, 36));
-            giRSvNkFkX = Place(new TextBox(), "giRSvNkFkX", 0, 0, 180);
-            giRSvNkFkX.Visible = false;
-            eRDHSjk12c = NewList("eRDHSjk12c", 0, 0, 180);
-            eRDHSjk12c.Visible = false;
-            pageProjection.Controls.AddRange(new Control[] { giRSvNkFkX, eRDHSjk12c, z9LSGUydxD, ClZSNaMOaB });
+            cmbProjection = NewList("cmbProjection", 8, 8, 330);
+            lvProjection = NewParameterList("lvProjection", new Point(8, 36));
+            txtEditBox = Place(new TextBox(), "txtEditBox", 0, 0, 180);
+            txtEditBox.Visible = false;
+            cmbEditBox = NewList("cmbEditBox", 0, 0, 180);
+            cmbEditBox.Visible = false;
+            pageProjection.Controls.AddRange(new Control[] { txtEditBox, cmbEditBox, cmbProjection, lvProjection });
 
             // Datum transformation: the method's editor below the list, the options under the taller editor
-            XYqSctUhxP = NewList("XYqSctUhxP", 8, 8, 330);
-            cJsH1Yetud = new ctlParaSevenEditor();
-            cJsH1Yetud.Name = "cJsH1Yetud";
-            cJsH1Yetud.Location = new Point(8, 36);
-            cJsH1Yetud.Visible = false;
-            flFHwMfdU9 = new ctlParaPolyRegressionEditor();
-            flFHwMfdU9.Name = "flFHwMfdU9";
-            flFHwMfdU9.Location = new Point(8, 36);
-            flFHwMfdU9.Visible = false;
+            cmbTransMode = NewList("cmbTransMode", 8, 8, 330);
+            ctlSevenEditor = new ctlParaSevenEditor();
+            ctlSevenEditor.Name = "ctlSevenEditor";
+            ctlSevenEditor.Location = new Point(8, 36);
+            ctlSevenEditor.Visible = false;
+            ctlPolyRegressionEditor = new ctlParaPolyRegressionEditor();
+            ctlPolyRegressionEditor.Name = "ctlPolyRegressionEditor";
+            ctlPolyRegressionEditor.Location = new Point(8, 36);
+            ctlPolyRegressionEditor.Visible = false;
             groupHelmert = new GroupBox();
             groupHelmert.Location = new Point(8, 232);
             groupHelmert.Size = new Size(110, 64);
-            jFLHDBdQmX = Place(new RadioButton(), "jFLHDBdQmX", 6, 16, 90);
-            jFLHDBdQmX.Text = "Helmert 0";
-            HobHWrdm9F = Place(new RadioButton(), "HobHWrdm9F", 6, 38, 90);
-            HobHWrdm9F.Text = "Helmert 1";
-            groupHelmert.Controls.AddRange(new Control[] { jFLHDBdQmX, HobHWrdm9F });
+            rbHelmert0 = Place(new RadioButton(), "rbHelmert0", 6, 16, 90);
+            rbHelmert0.Text = "Helmert 0";
+            rbHelmert1 = Place(new RadioButton(), "rbHelmert1", 6, 38, 90);
+            rbHelmert1.Text = "Helmert 1";
+            groupHelmert.Controls.AddRange(new Control[] { rbHelmert0, rbHelmert1 });
             groupE2 = new GroupBox();
             groupE2.Location = new Point(124, 232);
             groupE2.Size = new Size(110, 64);
-            qiBHpvdPEV = Place(new RadioButton(), "qiBHpvdPEV", 6, 16, 90);
-            qiBHpvdPEV.Text = "e² 0";
-            SXOHKQDQqM = Place(new RadioButton(), "SXOHKQDQqM", 6, 38, 90);
-            SXOHKQDQqM.Text = "e² 1";
-            groupE2.Controls.AddRange(new Control[] { qiBHpvdPEV, SXOHKQDQqM });
-            iwQHP07vv3 = Place(new CheckBox(), "iwQHP07vv3", 240, 240, 110);
-            iwQHP07vv3.Text = "Processing";
-            LNkHXf6UG5 = Place(new CheckBox(), "LNkHXf6UG5", 240, 264, 110);
-            LNkHXf6UG5.Text = "Encrypted";
-            pageTransform.Controls.AddRange(new Control[] { XYqSctUhxP, cJsH1Yetud, flFHwMfdU9, groupHelmert, groupE2, iwQHP07vv3, LNkHXf6UG5 });
+            rbE2Formula0 = Place(new RadioButton(), "rbE2Formula0", 6, 16, 90);
+            rbE2Formula0.Text = "e² 0";
+            rbE2Formula1 = Place(new RadioButton(), "rbE2Formula1", 6, 38, 90);
+            rbE2Formula1.Text = "e² 1";
+            groupE2.Controls.AddRange(new Control[] { rbE2Formula0, rbE2Formula1 });
+            chkProcessingMode = Place(new CheckBox(), "chkProcessingMode", 240, 240, 110);
+            chkProcessingMode.Text = "Processing";
+            chkEncrypted = Place(new CheckBox(), "chkEncrypted", 240, 264, 110);
+            chkEncrypted.Text = "Encrypted";
+            pageTransform.Controls.AddRange(new Control[] { cmbTransMode, ctlSevenEditor, ctlPolyRegressionEditor, groupHelmert, groupE2, chkProcessingMode, chkEncrypted });
 
             // Plane correction
-            bPjSn0pW7P = NewList("bPjSn0pW7P", 8, 8, 330);
-            jp0SBByASw = NewParameterList("jp0SBByASw", new Point(8, 36));
-            jp0SBByASw.Height = 150;
-            UwKSJjt1it = Place(new TextBox(), "UwKSJjt1it", 0, 0, 180);
-            UwKSJjt1it.Visible = false;
-            AEuH58HAFm = new ctlParaPolyFitEditor();
-            AEuH58HAFm.Name = "AEuH58HAFm";
-            AEuH58HAFm.Location = new Point(8, 36);
-            AEuH58HAFm.Visible = false;
-            ariSuIdwHA = NewLabel("Grid", 8, 190);
-            ariSuIdwHA.Name = "ariSuIdwHA";
-            JBPS0DX2YG = NewList("JBPS0DX2YG", 60, 190, 278);
-            LBmHYlo3RX = NewList("LBmHYlo3RX", 60, 216, 150);
-            rMPHQX2KYW = NewList("rMPHQX2KYW", 60, 242, 150);
-            v9kHRU43dU = NewList("v9kHRU43dU", 60, 268, 150);
-            iXpHLj1STd = Place(new CheckBox(), "iXpHLj1STd", 8, 216, 50);
-            iXpHLj1STd.Text = "XY";
-            udSHeIw1pf = Place(new CheckBox(), "udSHeIw1pf", 8, 242, 50);
-            udSHeIw1pf.Text = "B";
-            RoHHobgNjN = Place(new CheckBox(), "RoHHobgNjN", 8, 268, 50);
-            RoHHobgNjN.Text = "L";
+            cmbPlaneMode = NewList("cmbPlaneMode", 8, 8, 330);
+            lvPlanePar = NewParameterList("lvPlanePar", new Point(8, 36));
+            lvPlanePar.Height = 150;
+            txtPlaneEdit = Place(new TextBox(), "txtPlaneEdit", 0, 0, 180);
+            txtPlaneEdit.Visible = false;
+            ctlPolyFitEditor = new ctlParaPolyFitEditor();
+            ctlPolyFitEditor.Name = "ctlPolyFitEditor";
+            ctlPolyFitEditor.Location = new Point(8, 36);
+            ctlPolyFitEditor.Visible = false;
+            lblXYGrid = NewLabel("Grid", 8, 190);
+            lblXYGrid.Name = "lblXYGrid";
+            cmbXYGridFile = NewList("cmbXYGridFile", 60, 190, 278);
+            cmbXYGridFile2 = NewList("cmbXYGridFile2", 60, 216, 150);
+            cmbBGridFile = NewList("cmbBGridFile", 60, 242, 150);
+            cmbLGridFile = NewList("cmbLGridFile", 60, 268, 150);
+            chkXYGrid2 = Place(new CheckBox(), "chkXYGrid2", 8, 216, 50);
+            chkXYGrid2.Text = "XY";
+            chkBGrid = Place(new CheckBox(), "chkBGrid", 8, 242, 50);
+            chkBGrid.Text = "B";
+            chkLGrid = Place(new CheckBox(), "chkLGrid", 8, 268, 50);
+            chkLGrid.Text = "L";
             groupExpand = new GroupBox();
             groupExpand.Location = new Point(216, 214);
             groupExpand.Size = new Size(130, 88);
-            Wm4H9QeVVK = Place(new RadioButton(), "Wm4H9QeVVK", 6, 14, 110);
-            Wm4H9QeVVK.Text = "Method 1";
-            GvTHlME2lZ = Place(new RadioButton(), "GvTHlME2lZ", 6, 31, 110);
-            GvTHlME2lZ.Text = "Method 2";
-            Oo8HbsCv53 = Place(new RadioButton(), "Oo8HbsCv53", 6, 48, 110);
-            Oo8HbsCv53.Text = "Method 3";
-            zG3HrlKjYA = Place(new RadioButton(), "zG3HrlKjYA", 6, 65, 110);
-            zG3HrlKjYA.Text = "None";
-            groupExpand.Controls.AddRange(new Control[] { Wm4H9QeVVK, GvTHlME2lZ, Oo8HbsCv53, zG3HrlKjYA });
+            rbExpandFourPara = Place(new RadioButton(), "rbExpandFourPara", 6, 14, 110);
+            rbExpandFourPara.Text = "Method 1";
+            rbExpandDirect = Place(new RadioButton(), "rbExpandDirect", 6, 31, 110);
+            rbExpandDirect.Text = "Method 2";
+            rbExpandGaussDirect = Place(new RadioButton(), "rbExpandGaussDirect", 6, 48, 110);
+            rbExpandGaussDirect.Text = "Method 3";
+            rbExpandNone = Place(new RadioButton(), "rbExpandNone", 6, 65, 110);
+            rbExpandNone.Text = "None";
+            groupExpand.Controls.AddRange(new Control[] { rbExpandFourPara, rbExpandDirect, rbExpandGaussDirect, rbExpandNone });
             pagePlane.Controls.AddRange(new Control[]
             {
-                UwKSJjt1it, bPjSn0pW7P, jp0SBByASw, AEuH58HAFm, ariSuIdwHA, JBPS0DX2YG, LBmHYlo3RX, rMPHQX2KYW, v9kHRU43dU,
-                iXpHLj1STd, udSHeIw1pf, RoHHobgNjN, groupExpand
+                txtPlaneEdit, cmbPlaneMode, lvPlanePar, ctlPolyFitEditor, lblXYGrid, cmbXYGridFile, cmbXYGridFile2, cmbBGridFile, cmbLGridFile,
+                chkXYGrid2, chkBGrid, chkLGrid, groupExpand
             });
 
             // Height
-            UqlSUPldNn = NewList("UqlSUPldNn", 8, 8, 330);
-            tPYSjMMlVp = NewLabel("Fitting", 8, 36);
-            tPYSjMMlVp.Name = "tPYSjMMlVp";
-            V46SfZ5EhM = NewList("V46SfZ5EhM", 70, 36, 268);
-            AjUSZRSD9e = NewList("AjUSZRSD9e", 70, 64, 268);
-            tS1SOhhuHw = NewParameterList("tS1SOhhuHw", new Point(8, 92));
-            tS1SOhhuHw.Height = 200;
-            G4bSVLcjyt = Place(new TextBox(), "G4bSVLcjyt", 0, 0, 180);
-            G4bSVLcjyt.Visible = false;
-            pageHeight.Controls.AddRange(new Control[] { G4bSVLcjyt, UqlSUPldNn, tPYSjMMlVp, V46SfZ5EhM, AjUSZRSD9e, tS1SOhhuHw });
+            cmbHeightType = NewList("cmbHeightType", 8, 8, 330);
+            lblHFix = NewLabel("Fitting", 8, 36);
+            lblHFix.Name = "lblHFix";
+            cmbHFix = NewList("cmbHFix", 70, 36, 268);
+            cmbHFixGridFile = NewList("cmbHFixGridFile", 70, 64, 268);
+            lvHeightPar = NewParameterList("lvHeightPar", new Point(8, 92));
+            lvHeightPar.Height = 200;
+            txtHeightEdit = Place(new TextBox(), "txtHeightEdit", 0, 0, 180);
+            txtHeightEdit.Visible = false;
+            pageHeight.Controls.AddRange(new Control[] { txtHeightEdit, cmbHeightType, lblHFix, cmbHFix, cmbHFixGridFile, lvHeightPar });
 
             Controls.AddRange(new Control[]
             {
-                NewLabel("Name", 4, 6), fvfHHZu2Nb, buttonSave, NewLabel("File", 4, 32), WpAHCFXDxj, buttonRead, buttonChooseCol,
-                NewLabel("dx/dy/dh", 4, 58), AGFHcWKdt3, cLQHGrmM6g, L94HEKxPVH, WHJSMMUV84
+                NewLabel("Name", 4, 6), txtDatumName, buttonSave, NewLabel("File", 4, 32), txtDatumFile, buttonRead, buttonChooseCol,
+                NewLabel("dx/dy/dh", 4, 58), txtTruckDx, txtTruckDy, txtTruckDh, tabControl
             });
             Name = "CoordSetCE";
             Size = new Size(380, 420);
 
-            fcLS5VUBug.SelectedIndexChanged += new EventHandler(comboSourceDatumType_SelectedIndexChanged);
-            hm6SyGgTdZ.SelectedIndexChanged += new EventHandler(comboLocalDatumType_SelectedIndexChanged);
-            z9LSGUydxD.SelectedIndexChanged += new EventHandler(cmbProjection_SelectedIndexChanged);
-            ClZSNaMOaB.SelectedIndexChanged += new EventHandler(ClZSNaMOaB_SelectedIndexChanged);
-            giRSvNkFkX.TextChanged += new EventHandler(txtEditBox_TextChanged);
-            giRSvNkFkX.KeyDown += new KeyEventHandler(PassIDDirectKeyDown);
-            giRSvNkFkX.MouseWheel += new MouseEventHandler(PassIDDirectMouseWheel);
-            XYqSctUhxP.SelectedIndexChanged += new EventHandler(cmbTransMode_SelectedIndexChanged);
-            jFLHDBdQmX.CheckedChanged += new EventHandler(LReferRadioButton_CheckedChanged);
-            qiBHpvdPEV.CheckedChanged += new EventHandler(LReferRadioButton_CheckedChanged);
-            bPjSn0pW7P.SelectedIndexChanged += new EventHandler(Initialize);
-            jp0SBByASw.SelectedIndexChanged += new EventHandler(ListView_SelectedIndexChanged);
-            JBPS0DX2YG.SelectedIndexChanged += new EventHandler(XYGridChanged);
-            LBmHYlo3RX.SelectedIndexChanged += new EventHandler(XYGridFile2_SelectedIndexChanged);
-            rMPHQX2KYW.SelectedIndexChanged += new EventHandler(Bgrids_SelectedIndexChanged);
-            v9kHRU43dU.SelectedIndexChanged += new EventHandler(Lgrids_SelectedIndexChanged);
-            Wm4H9QeVVK.CheckedChanged += new EventHandler(ExpandMethod_SelectedIndexChanged);
-            GvTHlME2lZ.CheckedChanged += new EventHandler(ExpandMethod_SelectedIndexChanged);
-            Oo8HbsCv53.CheckedChanged += new EventHandler(ExpandMethod_SelectedIndexChanged);
-            zG3HrlKjYA.CheckedChanged += new EventHandler(ExpandMethod_SelectedIndexChanged);
-            UqlSUPldNn.SelectedIndexChanged += new EventHandler(HighTypeChanged);
-            V46SfZ5EhM.SelectedIndexChanged += new EventHandler(HFixChanged);
-            AjUSZRSD9e.SelectedIndexChanged += new EventHandler(OnGridFileChanged);
-            tS1SOhhuHw.SelectedIndexChanged += new EventHandler(OnListSelectedIndexChanged);
-            WHJSMMUV84.SelectedIndexChanged += new EventHandler(tabControl_SelectedIndexChanged);
-            WHJSMMUV84.Selecting += new TabControlCancelEventHandler(TabControl1_Selected);
-            fvfHHZu2Nb.TextChanged += new EventHandler(ESaveTextBox_TextChanged);
-            AGFHcWKdt3.TextChanged += new EventHandler(TN_Sava_TextChanged);
-            cLQHGrmM6g.TextChanged += new EventHandler(TE_Save_TextChanged);
-            L94HEKxPVH.TextChanged += new EventHandler(TChartPoint_TextChanged);
+            cmbSourceEllipsoid.SelectedIndexChanged += new EventHandler(comboSourceDatumType_SelectedIndexChanged);
+            cmbLocalEllipsoid.SelectedIndexChanged += new EventHandler(comboLocalDatumType_SelectedIndexChanged);
+            cmbProjection.SelectedIndexChanged += new EventHandler(cmbProjection_SelectedIndexChanged);
+            lvProjection.SelectedIndexChanged += new EventHandler(ClZSNaMOaB_SelectedIndexChanged);
+            txtEditBox.TextChanged += new EventHandler(txtEditBox_TextChanged);
+            txtEditBox.KeyDown += new KeyEventHandler(PassIDDirectKeyDown);
+            txtEditBox.MouseWheel += new MouseEventHandler(PassIDDirectMouseWheel);
+            cmbTransMode.SelectedIndexChanged += new EventHandler(cmbTransMode_SelectedIndexChanged);
+            rbHelmert0.CheckedChanged += new EventHandler(LReferRadioButton_CheckedChanged);
+            rbE2Formula0.CheckedChanged += new EventHandler(LReferRadioButton_CheckedChanged);
+            cmbPlaneMode.SelectedIndexChanged += new EventHandler(Initialize);
+            lvPlanePar.SelectedIndexChanged += new EventHandler(ListView_SelectedIndexChanged);
+            cmbXYGridFile.SelectedIndexChanged += new EventHandler(XYGridChanged);
+            cmbXYGridFile2.SelectedIndexChanged += new EventHandler(XYGridFile2_SelectedIndexChanged);
+            cmbBGridFile.SelectedIndexChanged += new EventHandler(Bgrids_SelectedIndexChanged);
+            cmbLGridFile.SelectedIndexChanged += new EventHandler(Lgrids_SelectedIndexChanged);
+            rbExpandFourPara.CheckedChanged += new EventHandler(ExpandMethod_SelectedIndexChanged);
+            rbExpandDirect.CheckedChanged += new EventHandler(ExpandMethod_SelectedIndexChanged);
+            rbExpandGaussDirect.CheckedChanged += new EventHandler(ExpandMethod_SelectedIndexChanged);
+            rbExpandNone.CheckedChanged += new EventHandler(ExpandMethod_SelectedIndexChanged);
+            cmbHeightType.SelectedIndexChanged += new EventHandler(HighTypeChanged);
+            cmbHFix.SelectedIndexChanged += new EventHandler(HFixChanged);
+            cmbHFixGridFile.SelectedIndexChanged += new EventHandler(OnGridFileChanged);
+            lvHeightPar.SelectedIndexChanged += new EventHandler(OnListSelectedIndexChanged);
+            tabControl.SelectedIndexChanged += new EventHandler(tabControl_SelectedIndexChanged);
+            tabControl.Selecting += new TabControlCancelEventHandler(TabControl1_Selected);
+            txtDatumName.TextChanged += new EventHandler(ESaveTextBox_TextChanged);
+            txtTruckDx.TextChanged += new EventHandler(TN_Sava_TextChanged);
+            txtTruckDy.TextChanged += new EventHandler(TE_Save_TextChanged);
+            txtTruckDh.TextChanged += new EventHandler(TChartPoint_TextChanged);
             buttonRead.Click += new EventHandler(ReadDatumParButton_Click);
             buttonChooseCol.Click += new EventHandler(ChooseColFile_Click);
             buttonSave.Click += new EventHandler(buttonSave_Click);

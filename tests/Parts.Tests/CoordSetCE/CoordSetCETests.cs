@@ -73,28 +73,28 @@ namespace Parts.Tests.CoordSetCE
             CoordSetControl control = Open();
             Assert.True(control.LoadDamFile(path));
             Assert.True(control.ShowDatum());
-            Assert.Equal("Port", Get<TextBox>(control, "fvfHHZu2Nb").Text);
-            Assert.Equal("Beijing-54", Get<ComboBox>(control, "hm6SyGgTdZ").Text);
-            Assert.Equal(par.ProjModel, Get<ComboBox>(control, "z9LSGUydxD").SelectedIndex);
-            Assert.Equal("-15.5", Get<Control>(control, "cJsH1Yetud").Controls["txtDX"].Text);
-            Assert.Equal("1.25", Get<ListView>(control, "tS1SOhhuHw").Items[0].SubItems[1].Text);
-            Assert.Equal("-2.25", Get<TextBox>(control, "cLQHGrmM6g").Text);
+            Assert.Equal("Port", Get<TextBox>(control, "txtDatumName").Text);
+            Assert.Equal("Beijing-54", Get<ComboBox>(control, "cmbLocalEllipsoid").Text);
+            Assert.Equal(par.ProjModel, Get<ComboBox>(control, "cmbProjection").SelectedIndex);
+            Assert.Equal("-15.5", Get<Control>(control, "ctlSevenEditor").Controls["txtDX"].Text);
+            Assert.Equal("1.25", Get<ListView>(control, "lvHeightPar").Items[0].SubItems[1].Text);
+            Assert.Equal("-2.25", Get<TextBox>(control, "txtTruckDy").Text);
 
             // Edits: local ellipsoid, projection, the seven parameters' DX, the plane four parameters' DX
             // through the list's inline editor, height fitting by surface, the reference point.
-            Get<ComboBox>(control, "hm6SyGgTdZ").SelectedItem = "Xian-80";
-            Get<ComboBox>(control, "z9LSGUydxD").SelectedIndex = (int)Coord.ProjectionEnum.UTM;
-            Get<TabControl>(control, "WHJSMMUV84").SelectedIndex = 3;
+            Get<ComboBox>(control, "cmbLocalEllipsoid").SelectedItem = "Xian-80";
+            Get<ComboBox>(control, "cmbProjection").SelectedIndex = (int)Coord.ProjectionEnum.UTM;
+            Get<TabControl>(control, "tabControl").SelectedIndex = 3;
             Application.DoEvents();
-            Get<ComboBox>(control, "bPjSn0pW7P").SelectedIndex = (int)Coord.PaneEnum.FourPara;
-            ListView plane = Get<ListView>(control, "jp0SBByASw");
+            Get<ComboBox>(control, "cmbPlaneMode").SelectedIndex = (int)Coord.PaneEnum.FourPara;
+            ListView plane = Get<ListView>(control, "lvPlanePar");
             plane.Items[0].Selected = true;
-            Get<TextBox>(control, "UwKSJjt1it").Text = "12.5";
+            Get<TextBox>(control, "txtPlaneEdit").Text = "12.5";
             plane.Items[0].Selected = false;
-            Get<Control>(control, "cJsH1Yetud").Controls["txtDX"].Text = "-16";
-            Get<ComboBox>(control, "V46SfZ5EhM").SelectedIndex = (int)Coord.HFixEnum.Surface;
-            Get<TextBox>(control, "AGFHcWKdt3").Text = "3.5";
-            Get<TextBox>(control, "fvfHHZu2Nb").Text = "Edited";
+            Get<Control>(control, "ctlSevenEditor").Controls["txtDX"].Text = "-16";
+            Get<ComboBox>(control, "cmbHFix").SelectedIndex = (int)Coord.HFixEnum.Surface;
+            Get<TextBox>(control, "txtTruckDx").Text = "3.5";
+            Get<TextBox>(control, "txtDatumName").Text = "Edited";
             Assert.True(control.SaveDatumFromUI());
             Assert.True(control.IsSaved);
             Assert.True(control.SaveDatum(Path.Combine(dir, "Copy.dam")));
