@@ -319,13 +319,13 @@ namespace QUADATIA.CoordSetCE
 	    private void TabControl1_Selected(object sender, TabControlCancelEventArgs e)
 	    {
 	        // The index is reset to -1 before the refresh calls run. The calls keep this order,
-	        // with oncLSkkG2 run both before and after the last two.
+	        // with EndListEdits run both before and after the last two.
 	        lastEditRow = -1;
-	        LW6sZ6kVA();
-	        oncLSkkG2();
-	        Ikt71DHuL();
-	        oERY5UHWk();
-	        oncLSkkG2();
+	        EndProjectionEdit();
+	        EndListEdits();
+	        HideProjectionEditors();
+	        ResetPlaneInput();
+	        EndListEdits();
 	    }
 	    [MethodImpl(MethodImplOptions.NoInlining)]
 	    private void A_textBox_TextChanged(object sender, EventArgs e)

@@ -16,7 +16,7 @@ namespace QUADATIA.CoordSetCE
             ListViewItem lviA1, lviA2, lviB1, lviB2;
             ListViewItem lviAdd, lviNorth, lviEath;
 
-            Ikt71DHuL();
+            HideProjectionEditors();
             txtEditBox.Visible = false;
             cmbEditBox.Visible = false;
             // The list is cleared before rows are re-added, so reselecting a projection replaces
@@ -126,8 +126,8 @@ namespace QUADATIA.CoordSetCE
             lvProjection.Items.Add(lviAdd);
             lvProjection.Items.Add(lviNorth);
             lvProjection.Items.Add(lviEath);
-            EB0eUTRRv6QvVUQwusA(lvProjection);
-            hfbEYHRSdPDBqhCjEtM(datumPar, cmbProjection.SelectedIndex);
+            RefreshList(lvProjection);
+            SetProjModel(datumPar, cmbProjection.SelectedIndex);
             // SelectedIndexChanged also fires when SelectedIndex is set from code, so loading
             // settings into the combo marks them unsaved too.
             this.IsSaved = false;
@@ -137,8 +137,8 @@ namespace QUADATIA.CoordSetCE
         private void cmbTransMode_SelectedIndexChanged(object e, EventArgs o)
         {
             Coord.ConvertEnum FG;
-            OFWL44RJ9NqCNLKH6VD(ctlSevenEditor);
-            skNvk7RH085wSkuBZOO(ctlPolyRegressionEditor);
+            SaveSevenEditor(ctlSevenEditor);
+            SavePolyRegressionEditor(ctlPolyRegressionEditor);
             // Both editors are hidden first, so at most one is visible afterwards. Methods that
             // match no case leave both hidden.
             ctlSevenEditor.Visible = false;
@@ -153,7 +153,7 @@ namespace QUADATIA.CoordSetCE
                     // The editor is handed datumPar's own regression object, so it should be set
                     // before the editor is refreshed by the following call.
                     ctlPolyRegressionEditor.PolyRegression = datumPar.PolyRegression;
-                    lIQ9nTRqmgwpmlB8Imq(ctlPolyRegressionEditor);
+                    ShowPolyRegressionEditor(ctlPolyRegressionEditor);
                     break;
                 case Coord.ConvertEnum.CONVERT_BURSA:
                 case Coord.ConvertEnum.CONVERT_7ParaST:
@@ -162,7 +162,7 @@ namespace QUADATIA.CoordSetCE
                     // The seven-parameter editor gets datumPar.SPs before it is refreshed, as with
                     // the regression editor.
                     ctlSevenEditor.SPara7 = datumPar.SPs;
-                    Kap7AqRyQmkoVu97vG2(ctlSevenEditor);
+                    ShowSevenEditor(ctlSevenEditor);
                     break;
                 default:
                     break;

@@ -309,7 +309,7 @@ namespace QUADATIA.CoordSetCE
 			try
 			{
 				EnterValue();
-				if (dqhaqn2Kd())
+				if (HasLegalDatumName())
 				{
 					string strFilePath = GeoPath + @"\" + this.DatumName + @".geo";
 

@@ -36,31 +36,31 @@ namespace QUADATIA.CoordSetCE
                 switch (lvHeightPar.Items[heightEditRow].SubItems[0].Text)
                 {
                     case "东北天系":
-                        datumPar.HPs.F = bcQwyM4EJ(txtHeightEdit.Text);
+                        datumPar.HPs.F = ParseDouble(txtHeightEdit.Text);
                         break;
                     case "北东天系":
-                        datumPar.HPs.A = bcQwyM4EJ(txtHeightEdit.Text);
+                        datumPar.HPs.A = ParseDouble(txtHeightEdit.Text);
                         break;
                     case "天北东系":
-                        datumPar.HPs.B = bcQwyM4EJ(txtHeightEdit.Text);
+                        datumPar.HPs.B = ParseDouble(txtHeightEdit.Text);
                         break;
                     case "水平方位角":
-                        datumPar.HPs.C = bcQwyM4EJ(txtHeightEdit.Text);
+                        datumPar.HPs.C = ParseDouble(txtHeightEdit.Text);
                         break;
                     case "极北东系":
-                        datumPar.HPs.D = bcQwyM4EJ(txtHeightEdit.Text);
+                        datumPar.HPs.D = ParseDouble(txtHeightEdit.Text);
                         break;
                     case "北东地系":
-                        datumPar.HPs.E = bcQwyM4EJ(txtHeightEdit.Text);
+                        datumPar.HPs.E = ParseDouble(txtHeightEdit.Text);
                         break;
                     case "东北":
-                        datumPar.HPs.X0 = bcQwyM4EJ(txtHeightEdit.Text);
+                        datumPar.HPs.X0 = ParseDouble(txtHeightEdit.Text);
                         break;
                     case "正北":
-                        datumPar.HPs.Y0 = bcQwyM4EJ(txtHeightEdit.Text);
+                        datumPar.HPs.Y0 = ParseDouble(txtHeightEdit.Text);
                         break;
                 }
-                // Column 1 gets the raw typed text, not the value bcQwyM4EJ returns, so the list
+                // Column 1 gets the raw typed text, not the value ParseDouble returns, so the list
                 // can differ from the stored parameter.
                 lvHeightPar.Items[heightEditRow].SubItems[1].Text = txtHeightEdit.Text;
                 txtHeightEdit.Visible = false;
@@ -76,19 +76,19 @@ namespace QUADATIA.CoordSetCE
                 switch (lvHeightPar.Items[heightEditRow].SubItems[0].Text)
                 {
                     case "曲率半径(东北)":
-                        datumPar.THPs.H0 = bcQwyM4EJ(txtHeightEdit.Text);
+                        datumPar.THPs.H0 = ParseDouble(txtHeightEdit.Text);
                         break;
                     case "纯放位恒差":
-                        datumPar.THPs.Kb = bcQwyM4EJ(txtHeightEdit.Text);
+                        datumPar.THPs.Kb = ParseDouble(txtHeightEdit.Text);
                         break;
                     case "纯方位偏角":
-                        datumPar.THPs.Kl = bcQwyM4EJ(txtHeightEdit.Text);
+                        datumPar.THPs.Kl = ParseDouble(txtHeightEdit.Text);
                         break;
                     case "本地真北":
-                        datumPar.THPs.N0 = bcQwyM4EJ(txtHeightEdit.Text);
+                        datumPar.THPs.N0 = ParseDouble(txtHeightEdit.Text);
                         break;
                     case "本地东北":
-                        datumPar.THPs.E0 = bcQwyM4EJ(txtHeightEdit.Text);
+                        datumPar.THPs.E0 = ParseDouble(txtHeightEdit.Text);
                         break;
                 }
                 lvHeightPar.Items[heightEditRow].SubItems[1].Text = txtHeightEdit.Text;
@@ -103,15 +103,15 @@ namespace QUADATIA.CoordSetCE
                 switch (lvHeightPar.Items[heightEditRow].SubItems[0].Text)
                 {
                     case "曲率半径(正北)":
-                        datumPar.FHPs.H0 = bcQwyM4EJ(txtHeightEdit.Text);
+                        datumPar.FHPs.H0 = ParseDouble(txtHeightEdit.Text);
                         break;
                     case "纯放位恒差":
-                        datumPar.FHPs.Kb = bcQwyM4EJ(txtHeightEdit.Text);
+                        datumPar.FHPs.Kb = ParseDouble(txtHeightEdit.Text);
                         break;
                     case "纯方位偏角":
-                        datumPar.FHPs.Kl = bcQwyM4EJ(txtHeightEdit.Text);
+                        datumPar.FHPs.Kl = ParseDouble(txtHeightEdit.Text);
                         break;
-                    // These two are stored as the raw string, without passing through bcQwyM4EJ.
+                    // These two are stored as the raw string, without passing through ParseDouble.
                     case "子午圈曲率半径":
                         datumPar.FHPs.szB0 = txtHeightEdit.Text;
                         break;

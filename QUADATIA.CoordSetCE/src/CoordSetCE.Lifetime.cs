@@ -49,7 +49,7 @@ namespace QUADATIA.CoordSetCE
 
     private void CoordSetCE_Load(object sender, EventArgs e)
     {
-      LNKSqB8cu(string.Empty);
+      LoadListsAndDatum(string.Empty);
     }
   }
 }

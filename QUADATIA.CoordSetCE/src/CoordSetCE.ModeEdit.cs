@@ -28,13 +28,13 @@ namespace QUADATIA.CoordSetCE
         {
           ListViewItem item = this.lvPlanePar.Items[this.planeEditRow];
           string label = item.SubItems[0].Text;
-          if (label == MG6iwaRUkQdNV6GaG6w())
-            this.datumPar.FPs.DX = bcQwyM4EJ(this.txtPlaneEdit.Text);
-          else if (label == RTMq8dRjS4M2ARLWx3m())
-            this.datumPar.FPs.DY = bcQwyM4EJ(this.txtPlaneEdit.Text);
-          else if (label == l0XyPhR9mCrV2sy5Vha())
-            this.datumPar.FPs.K = bcQwyM4EJ(this.txtPlaneEdit.Text);
-          else if (label == xWRkQIR3WPQWSYf4LFy())
+          if (label == FPsDXCaption())
+            this.datumPar.FPs.DX = ParseDouble(this.txtPlaneEdit.Text);
+          else if (label == FPsDYCaption())
+            this.datumPar.FPs.DY = ParseDouble(this.txtPlaneEdit.Text);
+          else if (label == FPsKCaption())
+            this.datumPar.FPs.K = ParseDouble(this.txtPlaneEdit.Text);
+          else if (label == FPsSzTCaption())
             this.datumPar.FPs.szT = this.txtPlaneEdit.Text;
           // The row shows the raw typed text, not the converted value, and is updated even when
           // the label matches no parameter.
@@ -52,23 +52,23 @@ namespace QUADATIA.CoordSetCE
           return;
         ListViewItem item = this.lvPlanePar.Items[this.planeEditRow];
         string label = item.SubItems[0].Text;
-        if (label == IFkHMpRzInBRPFtckUZ())
-          this.datumPar.TFPs.DX = bcQwyM4EJ(this.txtPlaneEdit.Text);
-        else if (label == wTx0mMGTfX6H66G3PYA())
-          this.datumPar.TFPs.DY = bcQwyM4EJ(this.txtPlaneEdit.Text);
-        else if (label == T7PnEFGRCyhotlRVb0L())
-          this.datumPar.TFPs.K = bcQwyM4EJ(this.txtPlaneEdit.Text);
-        else if (label == Ecb7i5GG7TLeVUK71MF())
+        if (label == DXCaption())
+          this.datumPar.TFPs.DX = ParseDouble(this.txtPlaneEdit.Text);
+        else if (label == DYCaption())
+          this.datumPar.TFPs.DY = ParseDouble(this.txtPlaneEdit.Text);
+        else if (label == KCaption())
+          this.datumPar.TFPs.K = ParseDouble(this.txtPlaneEdit.Text);
+        else if (label == SzTCaption())
         {
           // Runs before szT is assigned, so it sees the new text while the parameter set still
           // holds the old value.
-          beEvA0aGQqM7Eoug44w(1, this.txtPlaneEdit.Text, true);
+          ValidateInput(1, this.txtPlaneEdit.Text, true);
           this.datumPar.TFPs.szT = this.txtPlaneEdit.Text;
         }
-        else if (label == AsH2FGGaGAAQQwFNH29())
-          this.datumPar.TFPs.X0 = bcQwyM4EJ(this.txtPlaneEdit.Text);
-        else if (label == wBB5TJGCOXI0I8yFpDH())
-          this.datumPar.TFPs.Y0 = bcQwyM4EJ(this.txtPlaneEdit.Text);
+        else if (label == X0Caption())
+          this.datumPar.TFPs.X0 = ParseDouble(this.txtPlaneEdit.Text);
+        else if (label == Y0Caption())
+          this.datumPar.TFPs.Y0 = ParseDouble(this.txtPlaneEdit.Text);
         item.SubItems[1].Text = this.txtPlaneEdit.Text;
         this.txtPlaneEdit.Visible = false;
         this.IsSaved = false;
@@ -80,21 +80,21 @@ namespace QUADATIA.CoordSetCE
           return;
         ListViewItem item = this.lvPlanePar.Items[this.planeEditRow];
         string label = item.SubItems[0].Text;
-        if (label == IFkHMpRzInBRPFtckUZ())
-          this.datumPar.FFPs.DX = bcQwyM4EJ(this.txtPlaneEdit.Text);
-        else if (label == wTx0mMGTfX6H66G3PYA())
-          this.datumPar.FFPs.DY = bcQwyM4EJ(this.txtPlaneEdit.Text);
-        else if (label == T7PnEFGRCyhotlRVb0L())
-          this.datumPar.FFPs.K = bcQwyM4EJ(this.txtPlaneEdit.Text);
-        else if (label == Ecb7i5GG7TLeVUK71MF())
+        if (label == DXCaption())
+          this.datumPar.FFPs.DX = ParseDouble(this.txtPlaneEdit.Text);
+        else if (label == DYCaption())
+          this.datumPar.FFPs.DY = ParseDouble(this.txtPlaneEdit.Text);
+        else if (label == KCaption())
+          this.datumPar.FFPs.K = ParseDouble(this.txtPlaneEdit.Text);
+        else if (label == SzTCaption())
         {
-          beEvA0aGQqM7Eoug44w(1, this.txtPlaneEdit.Text, true);
+          ValidateInput(1, this.txtPlaneEdit.Text, true);
           this.datumPar.FFPs.szT = this.txtPlaneEdit.Text;
         }
-        else if (label == AsH2FGGaGAAQQwFNH29())
-          this.datumPar.FFPs.X0 = bcQwyM4EJ(this.txtPlaneEdit.Text);
-        else if (label == wBB5TJGCOXI0I8yFpDH())
-          this.datumPar.FFPs.Y0 = bcQwyM4EJ(this.txtPlaneEdit.Text);
+        else if (label == X0Caption())
+          this.datumPar.FFPs.X0 = ParseDouble(this.txtPlaneEdit.Text);
+        else if (label == Y0Caption())
+          this.datumPar.FFPs.Y0 = ParseDouble(this.txtPlaneEdit.Text);
         item.SubItems[1].Text = this.txtPlaneEdit.Text;
         this.txtPlaneEdit.Visible = false;
         this.IsSaved = false;

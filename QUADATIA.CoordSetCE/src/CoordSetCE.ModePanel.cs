@@ -15,7 +15,7 @@ namespace QUADATIA.CoordSetCE
         /// </summary>
         private void Initialize(object e, EventArgs o)
         {
-            oERY5UHWk();
+            ResetPlaneInput();
 
             lvPlanePar.Visible = false;
             ctlPolyFitEditor.Visible = false;

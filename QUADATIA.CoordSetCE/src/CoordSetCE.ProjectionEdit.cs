@@ -24,7 +24,7 @@ namespace QUADATIA.CoordSetCE
                     // The header is read into datumPar by ref, so the display refresh below must
                     // come after it.
                     DatumReader.GetHGridHead(SysPath, ref datumPar);
-                    UvpmVeedU();
+                    UpdateHFixGridInfo();
                     this.IsSaved = false;
                     return;
                 }
@@ -60,51 +60,51 @@ namespace QUADATIA.CoordSetCE
             // match these name functions exactly.
             string name = lvProjection.Items[projectionEditRow].SubItems[0].Text;
 
-            if (name == O8p6bNRKAQcDoW1IDF4())
+            if (name == LoCaption())
             {
                 datumPar.PPs.szLo = txtEditBox.Text;
             }
-            else if (name == ktj7TnRYq4vBQrF1pT0())
+            else if (name == BoCaption())
             {
                 datumPar.PPs.szBo = txtEditBox.Text;
             }
-            else if (name == BveO9tRAgExxL8WosKZ())
+            else if (name == BcCaption())
             {
                 datumPar.PPs.szBc = txtEditBox.Text;
             }
-            else if (name == KWU9iERlIUKUV31h4A6())
+            else if (name == NFCaption())
             {
-                datumPar.PPs.NF = bcQwyM4EJ(txtEditBox.Text);
+                datumPar.PPs.NF = ParseDouble(txtEditBox.Text);
             }
-            else if (name == WxWMV9RbniRUmM3K1F0())
+            else if (name == EFCaption())
             {
-                datumPar.PPs.EF = bcQwyM4EJ(txtEditBox.Text);
+                datumPar.PPs.EF = ParseDouble(txtEditBox.Text);
             }
-            else if (name == DbFHc6R22n8QjBi896a())
+            else if (name == KoCaption())
             {
-                datumPar.PPs.Ko = bcQwyM4EJ(txtEditBox.Text);
+                datumPar.PPs.Ko = ParseDouble(txtEditBox.Text);
             }
-            else if (name == cB78SFRE6PyHgPu4xvH())
-            {
-                datumPar.PPs.szB1 = txtEditBox.Text;
-            }
-            else if (name == g1qEEPRPdpjJ9fjPckL())
-            {
-                datumPar.PPs.szB2 = txtEditBox.Text;
-            }
-            else if (name == zntCSMRg28SpoYMAZct())
+            else if (name == B1Caption())
             {
                 datumPar.PPs.szB1 = txtEditBox.Text;
             }
-            else if (name == b9kDpHR59SmZOBvf7v8())
+            else if (name == B2Caption())
             {
                 datumPar.PPs.szB2 = txtEditBox.Text;
             }
-            else if (name == yVR40WRWmLiDiOnPpmN())
+            else if (name == B1AltCaption())
             {
-                datumPar.PPs.PH = bcQwyM4EJ(txtEditBox.Text);
+                datumPar.PPs.szB1 = txtEditBox.Text;
             }
-            else if (name == gFyUaeRDfWBFX954OMX())
+            else if (name == B2AltCaption())
+            {
+                datumPar.PPs.szB2 = txtEditBox.Text;
+            }
+            else if (name == PHCaption())
+            {
+                datumPar.PPs.PH = ParseDouble(txtEditBox.Text);
+            }
+            else if (name == AddCaption())
             {
                 // Drop-down index 0 means yes; any other index, including none selected (-1),
                 // stores false.
@@ -117,7 +117,7 @@ namespace QUADATIA.CoordSetCE
                     datumPar.PPs.bAdd = false;
                 }
             }
-            else if (name == TwB6itRrQOd9DTfYZ4E())
+            else if (name == NorthCaption())
             {
                 if (cmbEditBox.SelectedIndex == 0)
                 {
@@ -128,7 +128,7 @@ namespace QUADATIA.CoordSetCE
                     datumPar.PPs.North = false;
                 }
             }
-            else if (name == uacyTERFj1Z3hPxLdIW())
+            else if (name == EathCaption())
             {
                 if (cmbEditBox.SelectedIndex == 0)
                 {
@@ -142,26 +142,26 @@ namespace QUADATIA.CoordSetCE
 
             // Captions handled by the text box; only these copy its text into the row and clear
             // it.
-            if (name == O8p6bNRKAQcDoW1IDF4()
-                || name == ktj7TnRYq4vBQrF1pT0()
-                || name == BveO9tRAgExxL8WosKZ()
-                || name == KWU9iERlIUKUV31h4A6()
-                || name == WxWMV9RbniRUmM3K1F0()
-                || name == DbFHc6R22n8QjBi896a()
-                || name == cB78SFRE6PyHgPu4xvH()
-                || name == g1qEEPRPdpjJ9fjPckL()
-                || name == zntCSMRg28SpoYMAZct()
-                || name == b9kDpHR59SmZOBvf7v8()
-                || name == yVR40WRWmLiDiOnPpmN())
+            if (name == LoCaption()
+                || name == BoCaption()
+                || name == BcCaption()
+                || name == NFCaption()
+                || name == EFCaption()
+                || name == KoCaption()
+                || name == B1Caption()
+                || name == B2Caption()
+                || name == B1AltCaption()
+                || name == B2AltCaption()
+                || name == PHCaption())
             {
                 lvProjection.Items[projectionEditRow].SubItems[1].Text = txtEditBox.Text;
                 txtEditBox.Text = "";
                 txtEditBox.Visible = false;
                 this.IsSaved = false;
             }
-            else if (name == gFyUaeRDfWBFX954OMX()
-                || name == TwB6itRrQOd9DTfYZ4E()
-                || name == uacyTERFj1Z3hPxLdIW())
+            else if (name == AddCaption()
+                || name == NorthCaption()
+                || name == EathCaption())
             {
                 lvProjection.Items[projectionEditRow].SubItems[1].Text = cmbEditBox.Text;
                 cmbEditBox.Visible = false;
@@ -171,17 +171,17 @@ namespace QUADATIA.CoordSetCE
 
         private void SaveEditors()
         {
-            OFWL44RJ9NqCNLKH6VD(ctlSevenEditor);
+            SaveSevenEditor(ctlSevenEditor);
 
             QUADATIADatumPar z = datumPar;
-            QUADATIASevenPar e = VNPbU8aTjLCHIx6SnNH(ctlSevenEditor);
+            QUADATIASevenPar e = GetSevenPar(ctlSevenEditor);
             // Clone stores an independent copy, so later edits to the grid-built object do not
             // reach datumPar.
             z.SPs = e.Clone();
 
-            skNvk7RH085wSkuBZOO(ctlPolyRegressionEditor);
+            SavePolyRegressionEditor(ctlPolyRegressionEditor);
 
-            datumPar.PolyRegression = wMjdbDaRyYPiROnmlAB(ctlPolyRegressionEditor).Clone();
+            datumPar.PolyRegression = GetPolyRegression(ctlPolyRegressionEditor).Clone();
         }
     }
 }

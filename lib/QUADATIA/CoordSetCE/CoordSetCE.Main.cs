@@ -201,7 +201,7 @@ namespace QUADATIA.CoordSetCE
         #region Helpers the pieces call
 
         /// <summary>Fills the lists from the current parameters and shows the system named (or the current one).</summary>
-        private void LNKSqB8cu(string szDatumName)
+        private void LoadListsAndDatum(string szDatumName)
         {
             CoordSetCE_Load();
             LoadEllipsoidList();
@@ -230,8 +230,8 @@ namespace QUADATIA.CoordSetCE
         /// <summary>Takes what the editors hold into the parameters before saving.</summary>
         private void EnterValue()
         {
-            LW6sZ6kVA();
-            oncLSkkG2();
+            EndProjectionEdit();
+            EndListEdits();
             SaveEditors();
             ctlPolyFitEditor.SaveFromUI();
             datumPar.helmertformula = rbHelmert1.Checked ? 1 : 0;
@@ -322,20 +322,20 @@ namespace QUADATIA.CoordSetCE
         }
 
         /// <summary>Shows the header of the height grid file.</summary>
-        private void UvpmVeedU()
+        private void UpdateHFixGridInfo()
         {
             ShowHFixGridPara();
         }
 
         /// <summary>Hides the projection list editors.</summary>
-        private void Ikt71DHuL()
+        private void HideProjectionEditors()
         {
             txtEditBox.Visible = false;
             cmbEditBox.Visible = false;
         }
 
         /// <summary>Hides and clears the plane list editor.</summary>
-        private void oERY5UHWk()
+        private void ResetPlaneInput()
         {
             txtPlaneEdit.Visible = false;
             txtPlaneEdit.Text = "";
@@ -349,20 +349,20 @@ namespace QUADATIA.CoordSetCE
         }
 
         /// <summary>Commits the projection list editor.</summary>
-        private void LW6sZ6kVA()
+        private void EndProjectionEdit()
         {
             CommitProjectionEdit();
         }
 
         /// <summary>Commits the plane and height list editors.</summary>
-        private void oncLSkkG2()
+        private void EndListEdits()
         {
             ApplyEditedValue();
             lvDatumPar_endEdit();
         }
 
         /// <summary>A file can be written for the system only under a legal name.</summary>
-        private bool dqhaqn2Kd()
+        private bool HasLegalDatumName()
         {
             return IsDatumNameLegal(DatumName);
         }
@@ -424,44 +424,44 @@ namespace QUADATIA.CoordSetCE
         private static string X0Name() { return NDx0; }
         private static string Y0Name() { return NDy0; }
 
-        // Row captions of the projection and plane editors under their obfuscated names: a hidden
+        // Row captions of the projection and plane editors, named by the field each row edits: a hidden
         // table, no text.
-        private static string O8p6bNRKAQcDoW1IDF4() { return ""; }
-        private static string ktj7TnRYq4vBQrF1pT0() { return ""; }
-        private static string BveO9tRAgExxL8WosKZ() { return ""; }
-        private static string KWU9iERlIUKUV31h4A6() { return ""; }
-        private static string WxWMV9RbniRUmM3K1F0() { return ""; }
-        private static string DbFHc6R22n8QjBi896a() { return ""; }
-        private static string cB78SFRE6PyHgPu4xvH() { return ""; }
-        private static string g1qEEPRPdpjJ9fjPckL() { return ""; }
-        private static string zntCSMRg28SpoYMAZct() { return ""; }
-        private static string b9kDpHR59SmZOBvf7v8() { return ""; }
-        private static string yVR40WRWmLiDiOnPpmN() { return ""; }
-        private static string gFyUaeRDfWBFX954OMX() { return ""; }
-        private static string TwB6itRrQOd9DTfYZ4E() { return ""; }
-        private static string uacyTERFj1Z3hPxLdIW() { return ""; }
-        private static string MG6iwaRUkQdNV6GaG6w() { return ""; }
-        private static string RTMq8dRjS4M2ARLWx3m() { return ""; }
-        private static string l0XyPhR9mCrV2sy5Vha() { return ""; }
-        private static string xWRkQIR3WPQWSYf4LFy() { return ""; }
-        private static string IFkHMpRzInBRPFtckUZ() { return ""; }
-        private static string wTx0mMGTfX6H66G3PYA() { return ""; }
-        private static string T7PnEFGRCyhotlRVb0L() { return ""; }
-        private static string Ecb7i5GG7TLeVUK71MF() { return ""; }
-        private static string AsH2FGGaGAAQQwFNH29() { return ""; }
-        private static string wBB5TJGCOXI0I8yFpDH() { return ""; }
+        private static string LoCaption() { return ""; }
+        private static string BoCaption() { return ""; }
+        private static string BcCaption() { return ""; }
+        private static string NFCaption() { return ""; }
+        private static string EFCaption() { return ""; }
+        private static string KoCaption() { return ""; }
+        private static string B1Caption() { return ""; }
+        private static string B2Caption() { return ""; }
+        private static string B1AltCaption() { return ""; }
+        private static string B2AltCaption() { return ""; }
+        private static string PHCaption() { return ""; }
+        private static string AddCaption() { return ""; }
+        private static string NorthCaption() { return ""; }
+        private static string EathCaption() { return ""; }
+        private static string FPsDXCaption() { return ""; }
+        private static string FPsDYCaption() { return ""; }
+        private static string FPsKCaption() { return ""; }
+        private static string FPsSzTCaption() { return ""; }
+        private static string DXCaption() { return ""; }
+        private static string DYCaption() { return ""; }
+        private static string KCaption() { return ""; }
+        private static string SzTCaption() { return ""; }
+        private static string X0Caption() { return ""; }
+        private static string Y0Caption() { return ""; }
 
         // Call forwarders under the names the pieces use.
-        internal static double bcQwyM4EJ(object text) { return double.Parse((string)text); }
-        internal static void EB0eUTRRv6QvVUQwusA(object listView) { ((ListView)listView).Refresh(); }
-        internal static void hfbEYHRSdPDBqhCjEtM(object par, int projection) { ((QUADATIADatumPar)par).ProjModel = projection; }
-        internal static void OFWL44RJ9NqCNLKH6VD(object editor) { ((ctlParaSevenEditor)editor).SaveFromUI(); }
-        internal static void Kap7AqRyQmkoVu97vG2(object editor) { ((ctlParaSevenEditor)editor).Show2UI(); }
-        internal static QUADATIASevenPar VNPbU8aTjLCHIx6SnNH(object editor) { return ((ctlParaSevenEditor)editor).SPara7; }
-        internal static void skNvk7RH085wSkuBZOO(object editor) { ((ctlParaPolyRegressionEditor)editor).SaveFromUI(); }
-        internal static void lIQ9nTRqmgwpmlB8Imq(object editor) { ((ctlParaPolyRegressionEditor)editor).Show2UI(); }
-        internal static ParaPolyRegression wMjdbDaRyYPiROnmlAB(object editor) { return ((ctlParaPolyRegressionEditor)editor).PolyRegression; }
-        private void beEvA0aGQqM7Eoug44w(int kind, string text, bool raise) { CheckInput(kind, text, raise); }
+        internal static double ParseDouble(object text) { return double.Parse((string)text); }
+        internal static void RefreshList(object listView) { ((ListView)listView).Refresh(); }
+        internal static void SetProjModel(object par, int projection) { ((QUADATIADatumPar)par).ProjModel = projection; }
+        internal static void SaveSevenEditor(object editor) { ((ctlParaSevenEditor)editor).SaveFromUI(); }
+        internal static void ShowSevenEditor(object editor) { ((ctlParaSevenEditor)editor).Show2UI(); }
+        internal static QUADATIASevenPar GetSevenPar(object editor) { return ((ctlParaSevenEditor)editor).SPara7; }
+        internal static void SavePolyRegressionEditor(object editor) { ((ctlParaPolyRegressionEditor)editor).SaveFromUI(); }
+        internal static void ShowPolyRegressionEditor(object editor) { ((ctlParaPolyRegressionEditor)editor).Show2UI(); }
+        internal static ParaPolyRegression GetPolyRegression(object editor) { return ((ctlParaPolyRegressionEditor)editor).PolyRegression; }
+        private void ValidateInput(int kind, string text, bool raise) { CheckInput(kind, text, raise); }
 
         /// <summary>Commits the projection row being edited, then opens the editor of the row now selected.</summary>
         private void ClZSNaMOaB_SelectedIndexChanged(object sender, EventArgs e)
