@@ -39,153 +39,153 @@ namespace QUADATIA.CoordSetCE
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString01()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.ufQDUSJinR();
+            return CoordSetCEStrings.String01();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString02()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.CNhDkn0EmX();
+            return CoordSetCEStrings.String02();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString03()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.EZAD4Mudf1();
+            return CoordSetCEStrings.String03();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString04()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.p6aDzEo9nu();
+            return CoordSetCEStrings.String04();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString05()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.Pc1WpM5kl4();
+            return CoordSetCEStrings.String05();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString06()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.RS7WWlgmPn();
+            return CoordSetCEStrings.String06();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString07()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.fClDvpAUsk();
+            return CoordSetCEStrings.String07();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString08()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.pjrDVc3uVj();
+            return CoordSetCEStrings.String08();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString09()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.TK7WxyBv9B();
+            return CoordSetCEStrings.String09();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString10()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.cWrWa0IEEd();
+            return CoordSetCEStrings.String10();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString11()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.xxHWSXKLPI();
+            return CoordSetCEStrings.String11();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString12()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.ek9Df8AHnr();
+            return CoordSetCEStrings.String12();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString13()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.P0LDN9KeuH();
+            return CoordSetCEStrings.String13();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString14()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.pNLxVeuoft();
+            return CoordSetCEStrings.String14();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString15()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.vNFdWMPZKC();
+            return CoordSetCEStrings.String15();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString16()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.kVEdpI1wey();
+            return CoordSetCEStrings.String16();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString17()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.uordgjW8jl();
+            return CoordSetCEStrings.String17();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString18()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.Hi2d7i8yi3();
+            return CoordSetCEStrings.String18();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString19()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.inkxzQBv6S();
+            return CoordSetCEStrings.String19();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString20()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.SAyDW1LDw7();
+            return CoordSetCEStrings.String20();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString21()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.sAPDasHSN8();
+            return CoordSetCEStrings.String21();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString22()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.lXTDSyJKP7();
+            return CoordSetCEStrings.String22();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString23()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.TmjDx0JNKu();
+            return CoordSetCEStrings.String23();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString24()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.Bovxo2J3xB();
+            return CoordSetCEStrings.String24();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString25()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.pbIxRYYpIa();
+            return CoordSetCEStrings.String25();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString26()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.eshx9Upry4();
+            return CoordSetCEStrings.String26();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString27()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.lF1xpkfbho();
+            return CoordSetCEStrings.String27();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString28()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.tG5xxNOpyO();
+            return CoordSetCEStrings.String28();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString29()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.MIpx5w6WHo();
+            return CoordSetCEStrings.String29();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString30()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.OGDxW6PmS9();
+            return CoordSetCEStrings.String30();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetMenuItemText(object menuItem)
@@ -195,7 +195,7 @@ namespace QUADATIA.CoordSetCE
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString31()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.qB9W3a5NPI();
+            return CoordSetCEStrings.String31();
         }
 
         /// <summary>
@@ -234,12 +234,12 @@ namespace QUADATIA.CoordSetCE
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString32()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.WjTWNd0WfM();
+            return CoordSetCEStrings.String32();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString33()
         {
-            return xv3aspxY3OKUGIA0I6.cNkmXmdKHYYiR1Qltf.qHQWfUOsiO();
+            return CoordSetCEStrings.String33();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object ReplaceText(object text, object oldValue, object newValue)

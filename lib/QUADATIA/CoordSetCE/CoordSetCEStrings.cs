@@ -1,172 +1,172 @@
-namespace xv3aspxY3OKUGIA0I6
+namespace QUADATIA.CoordSetCE
 {
     /// <summary>
     /// The hidden string table of QUADATIA.CoordSetCE (read through CoordSetCE.GetString01 to 33).
     /// Its text is not rebuilt: every entry returns no text.
     /// </summary>
-    internal static class cNkmXmdKHYYiR1Qltf
+    internal static class CoordSetCEStrings
     {
-        internal static object ufQDUSJinR()
+        internal static object String01()
         {
             return null;
         }
 
-        internal static object CNhDkn0EmX()
+        internal static object String02()
         {
             return null;
         }
 
-        internal static object EZAD4Mudf1()
+        internal static object String03()
         {
             return null;
         }
 
-        internal static object p6aDzEo9nu()
+        internal static object String04()
         {
             return null;
         }
 
-        internal static object Pc1WpM5kl4()
+        internal static object String05()
         {
             return null;
         }
 
-        internal static object RS7WWlgmPn()
+        internal static object String06()
         {
             return null;
         }
 
-        internal static object fClDvpAUsk()
+        internal static object String07()
         {
             return null;
         }
 
-        internal static object pjrDVc3uVj()
+        internal static object String08()
         {
             return null;
         }
 
-        internal static object TK7WxyBv9B()
+        internal static object String09()
         {
             return null;
         }
 
-        internal static object cWrWa0IEEd()
+        internal static object String10()
         {
             return null;
         }
 
-        internal static object xxHWSXKLPI()
+        internal static object String11()
         {
             return null;
         }
 
-        internal static object ek9Df8AHnr()
+        internal static object String12()
         {
             return null;
         }
 
-        internal static object P0LDN9KeuH()
+        internal static object String13()
         {
             return null;
         }
 
-        internal static object pNLxVeuoft()
+        internal static object String14()
         {
             return null;
         }
 
-        internal static object vNFdWMPZKC()
+        internal static object String15()
         {
             return null;
         }
 
-        internal static object kVEdpI1wey()
+        internal static object String16()
         {
             return null;
         }
 
-        internal static object uordgjW8jl()
+        internal static object String17()
         {
             return null;
         }
 
-        internal static object Hi2d7i8yi3()
+        internal static object String18()
         {
             return null;
         }
 
-        internal static object inkxzQBv6S()
+        internal static object String19()
         {
             return null;
         }
 
-        internal static object SAyDW1LDw7()
+        internal static object String20()
         {
             return null;
         }
 
-        internal static object sAPDasHSN8()
+        internal static object String21()
         {
             return null;
         }
 
-        internal static object lXTDSyJKP7()
+        internal static object String22()
         {
             return null;
         }
 
-        internal static object TmjDx0JNKu()
+        internal static object String23()
         {
             return null;
         }
 
-        internal static object Bovxo2J3xB()
+        internal static object String24()
         {
             return null;
         }
 
-        internal static object pbIxRYYpIa()
+        internal static object String25()
         {
             return null;
         }
 
-        internal static object eshx9Upry4()
+        internal static object String26()
         {
             return null;
         }
 
-        internal static object lF1xpkfbho()
+        internal static object String27()
         {
             return null;
         }
 
-        internal static object tG5xxNOpyO()
+        internal static object String28()
         {
             return null;
         }
 
-        internal static object MIpx5w6WHo()
+        internal static object String29()
         {
             return null;
         }
 
-        internal static object OGDxW6PmS9()
+        internal static object String30()
         {
             return null;
         }
 
-        internal static object qB9W3a5NPI()
+        internal static object String31()
         {
             return null;
         }
 
-        internal static object WjTWNd0WfM()
+        internal static object String32()
         {
             return null;
         }
 
-        internal static object qHQWfUOsiO()
+        internal static object String33()
         {
             return null;
         }
