@@ -38,8 +38,8 @@ namespace QUADATIA.CoordSetCE
                     {
                         // Files without both ellipsoid names are shown through the stored indexes,
                         // which must be in range for these combo boxes or the setter throws.
-                        cmbSourceEllipsoid.SelectedIndex = (int)datumPar.EllipserIndex;
-                        cmbLocalEllipsoid.SelectedIndex = (int)datumPar.LocalEllipserIndex;
+                        cmbSourceEllipsoid.SelectedIndex = datumPar.EllipserIndex;
+                        cmbLocalEllipsoid.SelectedIndex = datumPar.LocalEllipserIndex;
                     }
                     else
                     {
