@@ -14,26 +14,26 @@ namespace QUADATIA.CoordSetCE
         {
             int s;
 
-            if (UqlSUPldNn.SelectedIndex == 3)
+            if (cmbHeightType.SelectedIndex == 3)
             {
                 // Index 0 is treated as "no file": anything above it is loaded as a height-grid
                 // file name.
-                if (AjUSZRSD9e.SelectedIndex > 0)
+                if (cmbHFixGridFile.SelectedIndex > 0)
                 {
-                    datumPar.sEdIns = AjUSZRSD9e.SelectedItem.ToString();
+                    datumPar.sEdIns = cmbHFixGridFile.SelectedItem.ToString();
                     // The header is read into datumPar by ref, so the display refresh below must
                     // come after it.
                     DatumReader.GetHGridHead(SysPath, ref datumPar);
-                    UvpmVeedU();
+                    UpdateHFixGridInfo();
                     this.IsSaved = false;
                     return;
                 }
 
                 // With no file chosen, every value cell in the grid header list is blanked and the
                 // file name emptied, so no header from an earlier file is left showing.
-                for (s = 0; s < tS1SOhhuHw.Items.Count; s++)
+                for (s = 0; s < lvHeightPar.Items.Count; s++)
                 {
-                    tS1SOhhuHw.Items[s].SubItems[1].Text = "";
+                    lvHeightPar.Items[s].SubItems[1].Text = "";
                 }
                 datumPar.sEdIns = "";
                 this.IsSaved = false;
@@ -46,69 +46,69 @@ namespace QUADATIA.CoordSetCE
         /// </summary>
         private void CommitProjectionEdit()
         {
-            if (!giRSvNkFkX.Visible && !eRDHSjk12c.Visible)
+            if (!txtEditBox.Visible && !cmbEditBox.Visible)
             {
                 return;
             }
             // Guards against a stale or unset row index, such as after the list was cleared.
-            if (rxkSPgvn95 < 0 || rxkSPgvn95 >= ClZSNaMOaB.Items.Count)
+            if (projectionEditRow < 0 || projectionEditRow >= lvProjection.Items.Count)
             {
                 return;
             }
 
             // The row's caption decides which datumPar field receives the value, so captions must
             // match these name functions exactly.
-            string name = ClZSNaMOaB.Items[rxkSPgvn95].SubItems[0].Text;
+            string name = lvProjection.Items[projectionEditRow].SubItems[0].Text;
 
-            if (name == O8p6bNRKAQcDoW1IDF4())
+            if (name == LoCaption())
             {
-                datumPar.PPs.szLo = giRSvNkFkX.Text;
+                datumPar.PPs.szLo = txtEditBox.Text;
             }
-            else if (name == ktj7TnRYq4vBQrF1pT0())
+            else if (name == BoCaption())
             {
-                datumPar.PPs.szBo = giRSvNkFkX.Text;
+                datumPar.PPs.szBo = txtEditBox.Text;
             }
-            else if (name == BveO9tRAgExxL8WosKZ())
+            else if (name == BcCaption())
             {
-                datumPar.PPs.szBc = giRSvNkFkX.Text;
+                datumPar.PPs.szBc = txtEditBox.Text;
             }
-            else if (name == KWU9iERlIUKUV31h4A6())
+            else if (name == NFCaption())
             {
-                datumPar.PPs.NF = bcQwyM4EJ(giRSvNkFkX.Text);
+                datumPar.PPs.NF = ParseDouble(txtEditBox.Text);
             }
-            else if (name == WxWMV9RbniRUmM3K1F0())
+            else if (name == EFCaption())
             {
-                datumPar.PPs.EF = bcQwyM4EJ(giRSvNkFkX.Text);
+                datumPar.PPs.EF = ParseDouble(txtEditBox.Text);
             }
-            else if (name == DbFHc6R22n8QjBi896a())
+            else if (name == KoCaption())
             {
-                datumPar.PPs.Ko = bcQwyM4EJ(giRSvNkFkX.Text);
+                datumPar.PPs.Ko = ParseDouble(txtEditBox.Text);
             }
-            else if (name == cB78SFRE6PyHgPu4xvH())
+            else if (name == B1Caption())
             {
-                datumPar.PPs.szB1 = giRSvNkFkX.Text;
+                datumPar.PPs.szB1 = txtEditBox.Text;
             }
-            else if (name == g1qEEPRPdpjJ9fjPckL())
+            else if (name == B2Caption())
             {
-                datumPar.PPs.szB2 = giRSvNkFkX.Text;
+                datumPar.PPs.szB2 = txtEditBox.Text;
             }
-            else if (name == zntCSMRg28SpoYMAZct())
+            else if (name == B1AltCaption())
             {
-                datumPar.PPs.szB1 = giRSvNkFkX.Text;
+                datumPar.PPs.szB1 = txtEditBox.Text;
             }
-            else if (name == b9kDpHR59SmZOBvf7v8())
+            else if (name == B2AltCaption())
             {
-                datumPar.PPs.szB2 = giRSvNkFkX.Text;
+                datumPar.PPs.szB2 = txtEditBox.Text;
             }
-            else if (name == yVR40WRWmLiDiOnPpmN())
+            else if (name == PHCaption())
             {
-                datumPar.PPs.PH = bcQwyM4EJ(giRSvNkFkX.Text);
+                datumPar.PPs.PH = ParseDouble(txtEditBox.Text);
             }
-            else if (name == gFyUaeRDfWBFX954OMX())
+            else if (name == AddCaption())
             {
                 // Drop-down index 0 means yes; any other index, including none selected (-1),
                 // stores false.
-                if (eRDHSjk12c.SelectedIndex == 0)
+                if (cmbEditBox.SelectedIndex == 0)
                 {
                     datumPar.PPs.bAdd = true;
                 }
@@ -117,9 +117,9 @@ namespace QUADATIA.CoordSetCE
                     datumPar.PPs.bAdd = false;
                 }
             }
-            else if (name == TwB6itRrQOd9DTfYZ4E())
+            else if (name == NorthCaption())
             {
-                if (eRDHSjk12c.SelectedIndex == 0)
+                if (cmbEditBox.SelectedIndex == 0)
                 {
                     datumPar.PPs.North = true;
                 }
@@ -128,9 +128,9 @@ namespace QUADATIA.CoordSetCE
                     datumPar.PPs.North = false;
                 }
             }
-            else if (name == uacyTERFj1Z3hPxLdIW())
+            else if (name == EathCaption())
             {
-                if (eRDHSjk12c.SelectedIndex == 0)
+                if (cmbEditBox.SelectedIndex == 0)
                 {
                     datumPar.PPs.Eath = true;
                 }
@@ -142,46 +142,46 @@ namespace QUADATIA.CoordSetCE
 
             // Captions handled by the text box; only these copy its text into the row and clear
             // it.
-            if (name == O8p6bNRKAQcDoW1IDF4()
-                || name == ktj7TnRYq4vBQrF1pT0()
-                || name == BveO9tRAgExxL8WosKZ()
-                || name == KWU9iERlIUKUV31h4A6()
-                || name == WxWMV9RbniRUmM3K1F0()
-                || name == DbFHc6R22n8QjBi896a()
-                || name == cB78SFRE6PyHgPu4xvH()
-                || name == g1qEEPRPdpjJ9fjPckL()
-                || name == zntCSMRg28SpoYMAZct()
-                || name == b9kDpHR59SmZOBvf7v8()
-                || name == yVR40WRWmLiDiOnPpmN())
+            if (name == LoCaption()
+                || name == BoCaption()
+                || name == BcCaption()
+                || name == NFCaption()
+                || name == EFCaption()
+                || name == KoCaption()
+                || name == B1Caption()
+                || name == B2Caption()
+                || name == B1AltCaption()
+                || name == B2AltCaption()
+                || name == PHCaption())
             {
-                ClZSNaMOaB.Items[rxkSPgvn95].SubItems[1].Text = giRSvNkFkX.Text;
-                giRSvNkFkX.Text = "";
-                giRSvNkFkX.Visible = false;
+                lvProjection.Items[projectionEditRow].SubItems[1].Text = txtEditBox.Text;
+                txtEditBox.Text = "";
+                txtEditBox.Visible = false;
                 this.IsSaved = false;
             }
-            else if (name == gFyUaeRDfWBFX954OMX()
-                || name == TwB6itRrQOd9DTfYZ4E()
-                || name == uacyTERFj1Z3hPxLdIW())
+            else if (name == AddCaption()
+                || name == NorthCaption()
+                || name == EathCaption())
             {
-                ClZSNaMOaB.Items[rxkSPgvn95].SubItems[1].Text = eRDHSjk12c.Text;
-                eRDHSjk12c.Visible = false;
+                lvProjection.Items[projectionEditRow].SubItems[1].Text = cmbEditBox.Text;
+                cmbEditBox.Visible = false;
                 this.IsSaved = false;
             }
         }
 
         private void SaveEditors()
         {
-            OFWL44RJ9NqCNLKH6VD(cJsH1Yetud);
+            SaveSevenEditor(ctlSevenEditor);
 
             QUADATIADatumPar z = datumPar;
-            QUADATIASevenPar e = VNPbU8aTjLCHIx6SnNH(cJsH1Yetud);
+            QUADATIASevenPar e = GetSevenPar(ctlSevenEditor);
             // Clone stores an independent copy, so later edits to the grid-built object do not
             // reach datumPar.
             z.SPs = e.Clone();
 
-            skNvk7RH085wSkuBZOO(flFHwMfdU9);
+            SavePolyRegressionEditor(ctlPolyRegressionEditor);
 
-            datumPar.PolyRegression = wMjdbDaRyYPiROnmlAB(flFHwMfdU9).Clone();
+            datumPar.PolyRegression = GetPolyRegression(ctlPolyRegressionEditor).Clone();
         }
     }
 }
