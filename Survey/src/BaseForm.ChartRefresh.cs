@@ -25,9 +25,9 @@ namespace Survey
         {
             // The flag stays true only while the chart redraw runs; if the redraw throws, it is
             // never cleared, because there is no try/finally.
-            hgmkBIiOh1 = true;
-            Q9NTRBkCufPEWWXAIo2(SurveyInfo);
-            hgmkBIiOh1 = false;
+            chartRedrawing = true;
+            RefreshChartView(SurveyInfo);
+            chartRedrawing = false;
         }
 
         /// <summary>
@@ -38,12 +38,12 @@ namespace Survey
         private void ChartTimer_Tick(object sender, EventArgs e)
         {
             // Unlike the click handler, the timer handlers also record when the redraw finished.
-            hgmkBIiOh1 = true;
-            Q9NTRBkCufPEWWXAIo2(SurveyInfo);
+            chartRedrawing = true;
+            RefreshChartView(SurveyInfo);
             // Environment.TickCount is milliseconds since system start as an int and wraps after
             // about 24.9 days, so differences taken from it must allow for wrap-around.
-            QAykc8Esy0 = Environment.TickCount;
-            hgmkBIiOh1 = false;
+            lastChartRedrawTick = Environment.TickCount;
+            chartRedrawing = false;
         }
 
         /// <summary>
@@ -55,10 +55,10 @@ namespace Survey
         {
             // This flag and time belong to the overlay redraw and are separate from the chart
             // redraw's flag and time.
-            J0ukue3177 = true;
-            hNAic7kL3JD2XxLEVrC(SurveyInfo);
-            i3GkVmDN2M = Environment.TickCount;
-            J0ukue3177 = false;
+            overlayRedrawing = true;
+            UpdateOverlayToScreen(SurveyInfo);
+            lastOverlayRedrawTick = Environment.TickCount;
+            overlayRedrawing = false;
         }
 
         /// <summary>
@@ -68,10 +68,10 @@ namespace Survey
         /// <param name="e"></param>
         private void ChartRefresh_Tick(object sender, EventArgs e)
         {
-            hgmkBIiOh1 = true;
-            Q9NTRBkCufPEWWXAIo2(SurveyInfo);
-            QAykc8Esy0 = Environment.TickCount;
-            hgmkBIiOh1 = false;
+            chartRedrawing = true;
+            RefreshChartView(SurveyInfo);
+            lastChartRedrawTick = Environment.TickCount;
+            chartRedrawing = false;
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace Survey
         /// </summary>
         protected void UpdateViewerCursor()
         {
-            if (!Oq3kPOZkQS)
+            if (!cursorsCreated)
                 return;
             switch (chartLayersViewer.Operation)
             {
@@ -92,8 +92,8 @@ namespace Survey
             }
             // Raised after both the cursor and the hint text are set, so handlers see the finished
             // state.
-            if (I6ykjFdKHn != null)
-                I6ykjFdKHn(this, new EventArgs());
+            if (viewerCursorChangedHandler != null)
+                viewerCursorChangedHandler(this, new EventArgs());
         }
 
         /// <summary>

@@ -29,7 +29,7 @@ namespace Survey
                 // Lock-free add: retry the compare-exchange until no other thread replaced the
                 // delegate between the read and the write, so concurrent subscriptions are never
                 // lost.
-                EventHandler current = this.I6ykjFdKHn;
+                EventHandler current = this.viewerCursorChangedHandler;
 
                 EventHandler original;
 
@@ -37,7 +37,7 @@ namespace Survey
                 {
                     original = current;
 
-                    current = Interlocked.CompareExchange<EventHandler>(ref this.I6ykjFdKHn, (EventHandler)Delegate.Combine(original, value), original);
+                    current = Interlocked.CompareExchange<EventHandler>(ref this.viewerCursorChangedHandler, (EventHandler)Delegate.Combine(original, value), original);
                 }
                 while (current != original);
             }
@@ -46,7 +46,7 @@ namespace Survey
             {
                 // Same retry loop as add; Delegate.Remove on a handler that was never added leaves
                 // the list unchanged.
-                EventHandler current = this.I6ykjFdKHn;
+                EventHandler current = this.viewerCursorChangedHandler;
 
                 EventHandler original;
 
@@ -54,7 +54,7 @@ namespace Survey
                 {
                     original = current;
 
-                    current = Interlocked.CompareExchange<EventHandler>(ref this.I6ykjFdKHn, (EventHandler)Delegate.Remove(original, value), original);
+                    current = Interlocked.CompareExchange<EventHandler>(ref this.viewerCursorChangedHandler, (EventHandler)Delegate.Remove(original, value), original);
                 }
                 while (current != original);
             }
@@ -372,7 +372,7 @@ namespace Survey
         {
             // The flag ensures the cursors are built only once, until DisposeCursors releases
             // them.
-            if (!this.Oq3kPOZkQS)
+            if (!this.cursorsCreated)
             {
                 chartViewerCursor[0] = GetCatchCursor(Survey.Properties.Resources.line3_start_end, new Point(16, 16));
 
@@ -402,7 +402,7 @@ namespace Survey
 
                 chartViewerCursor[13] = GetCatchCursor(Survey.Properties.Resources.DecodeTarget, new Point(1, 1));
 
-                this.Oq3kPOZkQS = true;
+                this.cursorsCreated = true;
             }
 
             this.UpdateViewerCursor();
@@ -417,9 +417,9 @@ namespace Survey
             // 索引
             int i;
 
-            if (this.Oq3kPOZkQS)
+            if (this.cursorsCreated)
             {
-                this.Oq3kPOZkQS = false;
+                this.cursorsCreated = false;
 
                 // The viewer is switched to a default cursor before the custom cursors are
                 // destroyed, so it never keeps a handle that has been freed.

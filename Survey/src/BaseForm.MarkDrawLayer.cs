@@ -80,10 +80,10 @@ namespace Survey
         {
             // A fresh layer is created on every click and its Tag is left null. The layer's
             // Drawing handler and the search window's close handler work with this field.
-            JLikd9Q67P = (ChartLayer)chartLayersViewer.NewLayer();
-            JLikd9Q67P.RedrawEvent += new EventHandler(HighlightLayer_Paint);
-            JLikd9Q67P.Tag = null;
-            chartLayersViewer.InsertLayer(JLikd9Q67P);
+            highlightLayer = (ChartLayer)chartLayersViewer.NewLayer();
+            highlightLayer.RedrawEvent += new EventHandler(HighlightLayer_Paint);
+            highlightLayer.Tag = null;
+            chartLayersViewer.InsertLayer(highlightLayer);
             MapSearchForm formQue = new MapSearchForm((MapQue[])chartViewerLayer.GetChartByPoint(pos));
             formQue.QueResultSelectedEvent += FeatureSelected;
             formQue.Owner = chartLayersViewer.GetEncIndexFormByPos(pos);
@@ -104,7 +104,7 @@ namespace Survey
             addMark = new MarkPoint();
             // The new mark starts as a point. This matches markTp, so the casts in the mouse
             // handlers get the expected type.
-            cJSklgbfN0 = true;
+            useMarkPointCatch = true;
 
             //增加标绘面板消息调用
             fm.MarkTypeChanged += new MarkForm.MarkTypeChangedHandler(SetMarkType);

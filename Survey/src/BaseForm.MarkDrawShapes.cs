@@ -74,7 +74,7 @@ namespace Survey
 
         void MarkLineNodeMovePrepare(PointXY e, MarkLine h) {
             List<Mark> marks = (List<Mark>)markChartLayer.Tag;
-            if (cJSklgbfN0) CatchCtrl(ref e);
+            if (useMarkPointCatch) CatchCtrl(ref e);
             h.Nodes.Add(e);
             // A polyline joins the mark list once, when its second node makes it drawable. Later
             // clicks add nodes to the same object, which is already in the list.
@@ -85,7 +85,7 @@ namespace Survey
 
         void CurveNodeMovePrepare(PointXY e, MarkLine h) {
             List<Mark> marks = (List<Mark>)markChartLayer.Tag;
-            if (cJSklgbfN0) {//自动对齐
+            if (useMarkPointCatch) {//自动对齐
                 CatchCtrl(ref e);
             }
             h.Nodes.Add(e);
@@ -159,7 +159,7 @@ namespace Survey
                     // The snap ring is drawn only when snapping moved the point and the snapped
                     // point is not the node already placed last, so clicking there would add a new
                     // node.
-                    if (cJSklgbfN0 && CatchCtrl(ref e)
+                    if (useMarkPointCatch && CatchCtrl(ref e)
                         && (h.Nodes.Count == 0 || !e.Equals(h.Nodes[h.Nodes.Count - 1]))) {
                         Point pt = chartLayersViewer.CoordinateLayer.CoordinateToDevice(e);
                         Rectangle rec = new Rectangle(pt.X - 10, pt.Y - 10, 20, 20);

@@ -85,7 +85,7 @@ namespace Survey
 
         private void AdjustRExceptCornersLine(PointXY pos, MarkLine editMarkLn)
         {
-            switch (rFqkvHZreG)
+            switch (lineDragMode)
             {
                 case DragMode.Move: editMarkLn.SetCoor(0, pos); break;
                 // For round lines, coordinate 1 holds the radius in its first component, measured
@@ -121,7 +121,7 @@ namespace Survey
         private void AdjustRCornersRecArea(PointXY pos, Point beginPos, Point hPos, MarkArea editMarkAr)
         {
             Point startPos, endPos;
-            switch (oAGkCu52yU)
+            switch (rectDragMode)
             {
                 case DragMode.Move:
                     {//整体移动
@@ -193,7 +193,7 @@ namespace Survey
 
         private void AdjustRExceptCornersSctArea(PointXY pos, Point beginPos, Point hPos, MarkArea editMarkAr)
         {
-            switch (KmJkIPZJ8d)
+            switch (circleDragMode)
             {
                 case DragMode.Resize:
                     // Same radius layout as round lines: the distance from the centre to the

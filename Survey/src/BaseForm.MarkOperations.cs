@@ -314,7 +314,7 @@ namespace Survey
 
         private void setReformFlag(bool value)
         {
-            cJSklgbfN0 = value;
+            useMarkPointCatch = value;
         }
         #endregion
     }

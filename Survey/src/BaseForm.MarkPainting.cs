@@ -94,7 +94,7 @@ namespace Survey
                         if ((recs[0].Contains(p)) || (recs[1].Contains(p)) || (recs[2].Contains(p)) || (recs[3].Contains(p)))
                             return;
 
-                        rFqkvHZreG = DragMode.Resize;
+                        lineDragMode = DragMode.Resize;
 
                         g.DrawLine(pen, p0, p);
 
@@ -112,14 +112,14 @@ namespace Survey
                         if (rec.Contains(p))
                             return;
 
-                        rFqkvHZreG = DragMode.Move;
+                        lineDragMode = DragMode.Move;
 
                         g.DrawLine(pen, p0, p);
                     }
                     else
                     {
                         // A click that hits no handle clears the drag state.
-                        rFqkvHZreG = DragMode.None;
+                        lineDragMode = DragMode.None;
                     }
 
                     return;
@@ -212,22 +212,22 @@ namespace Survey
                                 // and 1 pairs with 3. The preview spans from the cursor to that
                                 // fixed corner.
                                 g.DrawRectangle(pen, CreateRect(p, ps2[2]));
-                                oAGkCu52yU = DragMode.Resize;
+                                rectDragMode = DragMode.Resize;
                             }
                             else if (recs2[1].Contains(pc))
                             {
                                 g.DrawRectangle(pen, CreateRect(p, ps2[3]));
-                                oAGkCu52yU = DragMode.Resize;
+                                rectDragMode = DragMode.Resize;
                             }
                             else if (recs2[2].Contains(pc))
                             {
                                 g.DrawRectangle(pen, CreateRect(p, ps2[0]));
-                                oAGkCu52yU = DragMode.Resize;
+                                rectDragMode = DragMode.Resize;
                             }
                             else if (recs2[3].Contains(pc))
                             {
                                 g.DrawRectangle(pen, CreateRect(p, ps2[1]));
-                                oAGkCu52yU = DragMode.Resize;
+                                rectDragMode = DragMode.Resize;
                             }
                             //移动中间
                             else if (rec5.Contains(pc))
@@ -237,13 +237,13 @@ namespace Survey
                                 if (rec5.Contains(p))
                                     return;
 
-                                oAGkCu52yU = DragMode.Move;
+                                rectDragMode = DragMode.Move;
 
                                 g.DrawLine(pen, ps2[4], p);
                             }
                             else
                             {
-                                oAGkCu52yU = DragMode.None;
+                                rectDragMode = DragMode.None;
                             }
 
                             return;
@@ -281,7 +281,7 @@ namespace Survey
                                 if ((recs[0].Contains(p)) || (recs[1].Contains(p)) || (recs[2].Contains(p)) || (recs[3].Contains(p)))
                                     return;
 
-                                KmJkIPZJ8d = DragMode.Resize;
+                                circleDragMode = DragMode.Resize;
 
                                 g.DrawLine(pen, center, p);
 
@@ -295,13 +295,13 @@ namespace Survey
                                 if (rec.Contains(p))
                                     return;
 
-                                KmJkIPZJ8d = DragMode.Move;
+                                circleDragMode = DragMode.Move;
 
                                 g.DrawLine(pen, center, p);
                             }
                             else
                             {
-                                rFqkvHZreG = DragMode.None;
+                                lineDragMode = DragMode.None;
                             }
 
                             return;

@@ -31,21 +31,21 @@ namespace Survey
 
 		protected void MeasureLayer_Init()
 		{
-			if (this.TpkkRvNYZL != null)
+			if (this.measureLayer != null)
 			{
-				this.chartLayersViewer.RemoveChartLayer(this.TpkkRvNYZL);
-				this.TpkkRvNYZL.Dispose();
-				this.TpkkRvNYZL = null;
+				this.chartLayersViewer.RemoveChartLayer(this.measureLayer);
+				this.measureLayer.Dispose();
+				this.measureLayer = null;
 			}
 			// Any previous measure layer is removed and disposed first so only one measure layer
 			// and one handler exist; Tag starts as one empty point list, which the drawing code
 			// indexes as list[0].
-			this.TpkkRvNYZL = (ChartLayer)this.chartLayersViewer.CreateChartLayer();
-			this.TpkkRvNYZL.RedrawEvent += this.MeasureLayer_OperationChanged;
+			this.measureLayer = (ChartLayer)this.chartLayersViewer.CreateChartLayer();
+			this.measureLayer.RedrawEvent += this.MeasureLayer_OperationChanged;
 			List<List<PointXY>> list = new List<List<PointXY>>();
 			list.Add(new List<PointXY>());
-			this.TpkkRvNYZL.Tag = list;
-			this.chartLayersViewer.AddChartLayer(this.TpkkRvNYZL);
+			this.measureLayer.Tag = list;
+			this.chartLayersViewer.AddChartLayer(this.measureLayer);
 			((ChartLayer)this.chartLayersViewer.GetCurrentChartLayer()).Tag = null;
 		}
 
@@ -56,9 +56,9 @@ namespace Survey
 
 		private void MeasureLayer_OperationChanged(object e, EventArgs h)
 		{
-			List<List<PointXY>> list = (List<List<PointXY>>)this.TpkkRvNYZL.Tag;
-			IntPtr dc = this.TpkkRvNYZL.GetMap_DC();
-			this.TpkkRvNYZL.SetMap_DC(false);
+			List<List<PointXY>> list = (List<List<PointXY>>)this.measureLayer.Tag;
+			IntPtr dc = this.measureLayer.GetMap_DC();
+			this.measureLayer.SetMap_DC(false);
 			// With no points nothing is drawn; with one point only its marker is drawn.
 			if (list[0].Count <= 1)
 			{
@@ -98,7 +98,7 @@ namespace Survey
 			RECT rect = default(RECT);
 			// Measures only: DT_CALCRECT (1024) grows rect to the text size from its zero origin
 			// and draws nothing.
-			GDI.DrawText(this.TpkkRvNYZL.GetMap_DC(), text, text.Length, ref rect, 1024);
+			GDI.DrawText(this.measureLayer.GetMap_DC(), text, text.Length, ref rect, 1024);
 			// The label goes on the side of the last point facing the reference position, 10 px
 			// away; when placed after the point, the measured width from origin zero is shifted
 			// rather than recomputed.
@@ -139,9 +139,9 @@ namespace Survey
 
 		protected void MeasureLayer_Dispose()
 		{
-			this.chartLayersViewer.RemoveChartLayer(this.TpkkRvNYZL);
-			this.TpkkRvNYZL.Dispose();
-			this.TpkkRvNYZL = null;
+			this.chartLayersViewer.RemoveChartLayer(this.measureLayer);
+			this.measureLayer.Dispose();
+			this.measureLayer = null;
 			this.chartLayersViewer.GetCurrentChartLayer().Refresh();
 			((ChartLayer)this.chartLayersViewer.GetCurrentChartLayer()).Tag = null;
 			this.chartLayersViewer.StatusBar_ResetMessageInfo();
@@ -161,7 +161,7 @@ namespace Survey
 
 		protected double Area()
 		{
-			List<List<PointXY>> list = (List<List<PointXY>>)this.TpkkRvNYZL.Tag;
+			List<List<PointXY>> list = (List<List<PointXY>>)this.measureLayer.Tag;
 			List<PointXY> list2 = new List<PointXY>();
 			list2.AddRange(list[0]);
 			// The current layer's Tag, when set, holds one extra point appended as the last

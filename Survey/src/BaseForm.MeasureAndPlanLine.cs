@@ -26,7 +26,7 @@ namespace Survey
         {
             // The Tag holds a list of polylines, and the last one is the line being measured. The
             // cursor line is only tracked once that line has a start point.
-            List<List<PointXY>> measurePoints = (List<List<PointXY>>)TpkkRvNYZL.Tag;
+            List<List<PointXY>> measurePoints = (List<List<PointXY>>)measureLayer.Tag;
             if (measurePoints[measurePoints.Count - 1].Count > 0)
             {
                 chartLayersViewer.CursorLayer.Tag = pos;
@@ -41,7 +41,7 @@ namespace Survey
         {
             // The rubber-band segment runs from the last committed point to the cursor position
             // stored in the cursor layer's Tag.
-            List<List<PointXY>> measurePoints = (List<List<PointXY>>)TpkkRvNYZL.Tag;
+            List<List<PointXY>> measurePoints = (List<List<PointXY>>)measureLayer.Tag;
             List<PointXY> linePoints = measurePoints[measurePoints.Count - 1];
             if (linePoints.Count > 0)
             {
@@ -208,14 +208,14 @@ namespace Survey
         /// <param name="pos"></param>
         protected void MeasureLayer_MouseDown(PointXY pos)
         {
-            List<List<PointXY>> measurePoints = (List<List<PointXY>>)TpkkRvNYZL.Tag;
+            List<List<PointXY>> measurePoints = (List<List<PointXY>>)measureLayer.Tag;
 
             // Only the previous finished line and the current one are kept. A new click drops the
             // oldest line and refreshes the layer to erase it.
             if (measurePoints.Count > 1)
             {
                 measurePoints.RemoveAt(0);
-                TpkkRvNYZL.Refresh();
+                measureLayer.Refresh();
             }
 
             List<PointXY> linePoints = measurePoints[measurePoints.Count - 1];
@@ -229,14 +229,14 @@ namespace Survey
                     return;
                 // The segment is drawn before the point is added, so the last point in the list is
                 // still the segment's start.
-                DrawMeasureLine(TpkkRvNYZL.MemoryGraph, linePoints[linePoints.Count - 1], pos);
+                DrawMeasureLine(measureLayer.MemoryGraph, linePoints[linePoints.Count - 1], pos);
             }
             else
             {
-                DrawPointLabel(TpkkRvNYZL.MemoryGraph, pos);
+                DrawPointLabel(measureLayer.MemoryGraph, pos);
             }
             linePoints.Add(pos);
-            TpkkRvNYZL.Redraw(false);
+            measureLayer.Redraw(false);
             chartLayersViewer.Invalidate();
         }
 
@@ -245,7 +245,7 @@ namespace Survey
         /// </summary>
         protected void MeasureLayer_MouseDoubleClick()
         {
-            List<List<PointXY>> measurePoints = (List<List<PointXY>>)TpkkRvNYZL.Tag;
+            List<List<PointXY>> measurePoints = (List<List<PointXY>>)measureLayer.Tag;
             // A double click finishes the line only if it has at least two points. Otherwise the
             // lone point is discarded and a fresh line starts.
             if (measurePoints[measurePoints.Count - 1].Count >= 2)
@@ -256,7 +256,7 @@ namespace Survey
             {
                 measurePoints[measurePoints.Count - 1] = new List<PointXY>();
             }
-            TpkkRvNYZL.Refresh();
+            measureLayer.Refresh();
             chartLayersViewer.CursorLayer.Refresh();
             chartLayersViewer.Invalidate();
         }

@@ -30,11 +30,11 @@ namespace Survey
             // centre, so each press changes the scale by a factor of two.
             if(e.KeyCode==Keys.Subtract)
             {
-                eUvQcaUNyPu86AduwJh(this.chartLayersViewer, Q6uot0UbQg8etTfDYMM(VCjQ7Jpq27fJ1HFm7d(this.chartLayersViewer)) * 2, TRqS9KMZYrrSQZJYH9e(this.chartLayersViewer));
+                ViewerZoomView(this.chartLayersViewer, GetCurrentScale(GetViewerCoordinateLayer(this.chartLayersViewer)) * 2, GetCenterPosition(this.chartLayersViewer));
             }
             else if(e.KeyCode==Keys.Add)
             {
-                eUvQcaUNyPu86AduwJh(this.chartLayersViewer, Q6uot0UbQg8etTfDYMM(VCjQ7Jpq27fJ1HFm7d(this.chartLayersViewer)) / 2, TRqS9KMZYrrSQZJYH9e(this.chartLayersViewer));
+                ViewerZoomView(this.chartLayersViewer, GetCurrentScale(GetViewerCoordinateLayer(this.chartLayersViewer)) / 2, GetCenterPosition(this.chartLayersViewer));
             }
         }
 
@@ -116,7 +116,7 @@ namespace Survey
                 }
                 prePoint = line[index - 1];
                 curPoint = line[index];
-                double lineAngle = yQVPMWMDw5aKlF6VDDW(Azimuth(prePoint.dNorth, prePoint.dEast, curPoint.dNorth, curPoint.dEast) - heading);
+                double lineAngle = AbsAngle(Azimuth(prePoint.dNorth, prePoint.dEast, curPoint.dNorth, curPoint.dEast) - heading);
                 // Fold the difference into 0..180: for example 350 minus 10 gives 340, then 160,
                 // so a line and its reverse give the same magnitude.
                 if (lineAngle > 360)
@@ -125,13 +125,13 @@ namespace Survey
                     lineAngle -= 180;
                 // A ratio outside 0..1 means the foot of the perpendicular falls beyond the
                 // segment, so the nearer end point is used instead.
-                double ratio = Nx39SqUZZA66dXxeaCQ(shipPosition, prePoint, curPoint);
+                double ratio = PerpendicularFootRatio(shipPosition, prePoint, curPoint);
                 if (ratio > 1)
                     nearPoint = curPoint;
                 else if (ratio < 0)
                     nearPoint = prePoint;
                 else
-                    nearPoint = TaGo9KUYRycqMHyTZiL(prePoint, curPoint, shipPosition);
+                    nearPoint = PerpendicularFoot(prePoint, curPoint, shipPosition);
                 // The side is taken from the bearing to the nearest point relative to heading: 0
                 // up to 180 is to the right, anything else to the left.
                 double shipAngle = Azimuth(shipPosition.dNorth, shipPosition.dEast, nearPoint.dNorth, nearPoint.dEast) - heading;
@@ -193,16 +193,16 @@ namespace Survey
                 // plHeading is written before any later failure, so it may be updated even when
                 // the method returns false.
                 plHeading = Azimuth(prePoint.dNorth, prePoint.dEast, curPoint.dNorth, curPoint.dEast);
-                double lineAngle = yQVPMWMDw5aKlF6VDDW(plHeading - heading);
+                double lineAngle = AbsAngle(plHeading - heading);
                 if (lineAngle > 360)
                     lineAngle -= 360;
                 if (lineAngle > 180)
                     lineAngle -= 180;
-                double ratio = Nx39SqUZZA66dXxeaCQ(shipPosition, prePoint, curPoint);
+                double ratio = PerpendicularFootRatio(shipPosition, prePoint, curPoint);
                 // The result of this call is not stored, so the side below is measured from the
                 // segment end point, not from the nearest point.
                 if (!(ratio > 1 || ratio < 0))
-                    TaGo9KUYRycqMHyTZiL(prePoint, curPoint, shipPosition);
+                    PerpendicularFoot(prePoint, curPoint, shipPosition);
                 // Here the side is the planned line bearing minus the bearing to curPoint, unlike
                 // the first overload, which measures against heading.
                 double shipAngle = plHeading - Azimuth(shipPosition.dNorth, shipPosition.dEast, curPoint.dNorth, curPoint.dEast);
@@ -233,10 +233,10 @@ namespace Survey
             // All three points are converted with a converter built from the ship's own easting,
             // so the distance is measured in one common plane.
             CoordConvert convert=new CoordConvert(point.dEast);
-            var shipPoint=Q2emouMNlRLsxREh1HL(convert, point.dNorth, point.dEast);
-            var linePoint1=Q2emouMNlRLsxREh1HL(convert, startPoint.dNorth, startPoint.dEast);
-            var linePoint2=Q2emouMNlRLsxREh1HL(convert, endPoint.dNorth, endPoint.dEast);
-            return sIIyjdU3gG7xJsEtH0M(shipPoint.dNorth, shipPoint.dEast, linePoint1.dNorth, linePoint1.dEast, linePoint2.dNorth, linePoint2.dEast);
+            var shipPoint=BlhToXy(convert, point.dNorth, point.dEast);
+            var linePoint1=BlhToXy(convert, startPoint.dNorth, startPoint.dEast);
+            var linePoint2=BlhToXy(convert, endPoint.dNorth, endPoint.dEast);
+            return DistancePointToSegment(shipPoint.dNorth, shipPoint.dEast, linePoint1.dNorth, linePoint1.dEast, linePoint2.dNorth, linePoint2.dEast);
         }
 
         /// <summary>
@@ -249,10 +249,10 @@ namespace Survey
         private double GetPointToLineDistance(PointXY point, PointXY startPoint, PointXY endPoint)
         {
             CoordConvert convert = new CoordConvert(point.dEast);
-            var shipPoint = Q2emouMNlRLsxREh1HL(convert, point.dNorth, point.dEast);
-            var linePoint1 = Q2emouMNlRLsxREh1HL(convert, startPoint.dNorth, startPoint.dEast);
-            var linePoint2 = Q2emouMNlRLsxREh1HL(convert, endPoint.dNorth, endPoint.dEast);
-            return sIIyjdU3gG7xJsEtH0M(shipPoint.dNorth, shipPoint.dEast, linePoint1.dNorth, linePoint1.dEast, linePoint2.dNorth, linePoint2.dEast);
+            var shipPoint = BlhToXy(convert, point.dNorth, point.dEast);
+            var linePoint1 = BlhToXy(convert, startPoint.dNorth, startPoint.dEast);
+            var linePoint2 = BlhToXy(convert, endPoint.dNorth, endPoint.dEast);
+            return DistancePointToSegment(shipPoint.dNorth, shipPoint.dEast, linePoint1.dNorth, linePoint1.dEast, linePoint2.dNorth, linePoint2.dEast);
         }
 
         /// <summary>

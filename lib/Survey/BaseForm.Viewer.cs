@@ -37,7 +37,7 @@ namespace Survey
             switch (toolOperation)
             {
                 case Operation.MeasureDistance:
-                    if (TpkkRvNYZL != null)
+                    if (measureLayer != null)
                         MeasureLayer_Dispose();
                     break;
                 case Operation.MarkPoint:
@@ -103,7 +103,7 @@ namespace Survey
             switch (chartLayersViewer.Operation)
             {
                 case Operation.MeasureDistance:
-                    if (TpkkRvNYZL != null)
+                    if (measureLayer != null)
                         MeasureLayer_MouseMove(pos);
                     break;
                 case Operation.MarkPoint:
@@ -146,7 +146,7 @@ namespace Survey
             switch (chartLayersViewer.Operation)
             {
                 case Operation.MeasureDistance:
-                    if (TpkkRvNYZL != null)
+                    if (measureLayer != null)
                         MeasureLayer_MouseDoubleClick();
                     break;
                 case Operation.MarkPoint:
@@ -165,7 +165,7 @@ namespace Survey
             switch (chartLayersViewer.Operation)
             {
                 case Operation.MeasureDistance:
-                    if (TpkkRvNYZL != null)
+                    if (measureLayer != null)
                         MeasureLayer_CursorRedraw();
                     break;
                 case Operation.MarkPoint:

@@ -14,30 +14,30 @@ using WindowsAPI;
 namespace Survey
 {
     /// <summary>
-    /// What the pieces of BaseForm use and no piece holds: the fields they name by their obfuscated names, and
+    /// What the pieces of BaseForm use and no piece holds: the fields they name, and
     /// the helpers and forwarders they call (each does what its callers need, by the readable member it forwards to).
     /// </summary>
     public partial class BaseForm
     {
         /// <summary>The measuring layer; its Tag holds the measured polylines.</summary>
-        private ChartLayer TpkkRvNYZL;
+        private ChartLayer measureLayer;
         /// <summary>The layer highlighting the feature chosen in the search window; its Tag holds the feature.</summary>
-        private ChartLayer JLikd9Q67P;
-        private DragMode oAGkCu52yU;
-        private DragMode rFqkvHZreG;
-        private DragMode KmJkIPZJ8d;
+        private ChartLayer highlightLayer;
+        private DragMode rectDragMode;
+        private DragMode lineDragMode;
+        private DragMode circleDragMode;
         /// <summary>Whether a new mark's nodes snap to the ends of other line marks.</summary>
-        private bool cJSklgbfN0;
+        private bool useMarkPointCatch;
         /// <summary>While the chart redraws.</summary>
-        private bool hgmkBIiOh1;
+        private bool chartRedrawing;
         /// <summary>While the overlay redraws.</summary>
-        private bool J0ukue3177;
+        private bool overlayRedrawing;
         /// <summary>When the chart and the overlay last redrew (Environment.TickCount).</summary>
-        private int QAykc8Esy0;
-        private int i3GkVmDN2M;
+        private int lastChartRedrawTick;
+        private int lastOverlayRedrawTick;
         /// <summary>Whether the viewer cursors are built.</summary>
-        private bool Oq3kPOZkQS;
-        private EventHandler I6ykjFdKHn;
+        private bool cursorsCreated;
+        private EventHandler viewerCursorChangedHandler;
 
         #region Chart engine
 
@@ -128,95 +128,95 @@ namespace Survey
             currentToolFormWidth = ClientRectangle.Width;
         }
 
-        private static MapParams nEfhENSnHmRc3OYTHa(Mariner.ParamGather gather)
+        private static MapParams GetMapParams(Mariner.ParamGather gather)
         {
             return gather.mapparams;
         }
 
-        private static void ehp5p4gvdQhGcb8AHB(Mariner.ParamGather gather, MapParams value)
+        private static void SetMapParams(Mariner.ParamGather gather, MapParams value)
         {
             gather.mapparams = value;
         }
 
-        private static void PrWNKQqMj2a12p0r71(Mariner.ParamGather gather)
+        private static void ApplyMapParams(Mariner.ParamGather gather)
         {
         }
 
-        private static void taX6qxu2b4WZPWHl0q(Mariner.ParamGather gather, Mariner.ParamGather.UpdateParamsHandler handler)
+        private static void AddApplyParamsHandler(Mariner.ParamGather gather, Mariner.ParamGather.UpdateParamsHandler handler)
         {
             gather.ApplyUpdataParams += handler;
         }
 
-        private static void KJjvujZFr8Sim5e9JA(EncViewer.ChartViewer viewer, MapInfo[] maps)
+        private static void ViewerLoadChart(EncViewer.ChartViewer viewer, MapInfo[] maps)
         {
             viewer.LoadChart(maps);
         }
 
-        private static void M1njUcYZGVYFhHVtZ3(ChartLayer layer, bool show)
+        private static void SetLayerVisible(ChartLayer layer, bool show)
         {
             layer.Visible = show;
         }
 
-        private static void l2mfJvWr3vJZUj4QPv(EncViewer.ChartViewer viewer, float value) { viewer.Deep_Contour = value; }
-        private static void aojl9fz1k1NEEpZpvv(EncViewer.ChartViewer viewer, bool value) { viewer.Two_shades = value; }
-        private static void i6l0GAtwP7CFMSZc4ZF(EncViewer.ChartViewer viewer, float value) { viewer.SafeDepth = value; }
-        private static void AD3VlQttRGxlDKhxdvX(EncViewer.ChartViewer viewer, bool value) { viewer.Lights_viewer = value; }
-        private static void IjFBjjthkr27T8ZVIdx(EncViewer.ChartViewer viewer, bool value) { viewer.Shallow_pattern = value; }
-        private static void GTWt5QtMOdLWpKPLDbj(EncViewer.ChartViewer viewer, SymbolShowStyle value) { viewer.ChartShowSyle = value; }
-        private static void Aw7FOltR9TCbb4RVxeu(EncViewer.ChartViewer viewer, ShowStandard value) { viewer.ChartShowStandard = value; }
-        private static void WbfpjrtUisQuCIw3m94(EncViewer.ChartViewer viewer, ColorMode value) { viewer.ColorDisplayMode = value; }
+        private static void SetDeepContour(EncViewer.ChartViewer viewer, float value) { viewer.Deep_Contour = value; }
+        private static void SetTwoShades(EncViewer.ChartViewer viewer, bool value) { viewer.Two_shades = value; }
+        private static void SetSafeDepth(EncViewer.ChartViewer viewer, float value) { viewer.SafeDepth = value; }
+        private static void SetLightsViewer(EncViewer.ChartViewer viewer, bool value) { viewer.Lights_viewer = value; }
+        private static void SetShallowPattern(EncViewer.ChartViewer viewer, bool value) { viewer.Shallow_pattern = value; }
+        private static void SetChartShowStyle(EncViewer.ChartViewer viewer, SymbolShowStyle value) { viewer.ChartShowSyle = value; }
+        private static void SetChartShowStandard(EncViewer.ChartViewer viewer, ShowStandard value) { viewer.ChartShowStandard = value; }
+        private static void SetColorDisplayMode(EncViewer.ChartViewer viewer, ColorMode value) { viewer.ColorDisplayMode = value; }
 
         #endregion
 
         #region Viewer, layers and windows
 
-        private static void rNjQqCtxHFlypCAaSsF(ChartLayer layer) { layer.Refresh(); }
-        private static void EqCBSZcSCYfZREPXLi(LayerViewer viewer) { viewer.Refresh(); }
-        private static void UW7pyRCU2jteJjyEHI(LayerViewer viewer, Operation operation) { viewer.Operation = operation; }
-        private static void Bsdky1L4JMGCNiYR2l(LayerViewer viewer, double b, double l, double scale) { viewer.FlyTo(b, l, scale); }
-        private static void dANxdQt5rA4c1uxNHHP(LayerViewer viewer, ChartLayer layer) { viewer.DeleteLayer(layer); }
-        private static void z0AFontGq4ieLiymBHa(ChartLayer layer) { layer.Dispose(); }
-        private static void AGqHLutmb7y1TjuVEnN(ChartLayer layer, bool update) { layer.Clear(update); }
-        private static IntPtr CyiPJAtBXX7Hve2jEcT(ChartLayer layer) { return layer.GetHdc(); }
-        private static CoordinateLayer VCjQ7Jpq27fJ1HFm7d(LayerViewer viewer) { return viewer.CoordinateLayer; }
-        private static Point cakS4vt8cVdXPB8aKd6(CoordinateLayer layer, PointXY pos) { return layer.CoordToScreen(pos); }
-        private static Rectangle jMsqcEt0M8HOhLgRG8Y(LayerViewer viewer) { return viewer.PixRectangle; }
-        private static double Q6uot0UbQg8etTfDYMM(CoordinateLayer layer) { return layer.CurrentScale; }
-        private static Point TRqS9KMZYrrSQZJYH9e(LayerViewer viewer) { return viewer.CenterPosition; }
-        private static void eUvQcaUNyPu86AduwJh(LayerViewer viewer, double scale, Point center) { viewer.ZoomView(scale, center); }
-        private static void VTPrxfOaSYOB3O4iaj(Form form, Form owner) { form.Owner = owner; }
-        private static void TUH60fiavqik82ZBay(Form form, Point location) { form.Location = location; }
-        private static Point egaqHOId8NN76IAiL0(Control control, Point point) { return control.PointToScreen(point); }
-        private static int TZacqWsvpmFlkgI7Xg(Form form) { return form.Height; }
-        private static void C6bikno5k4LH1AZPCF(Form form, int width) { form.Width = width; }
-        private static void YwH5RfyIRV3glewjb0(Form form, FormClosedEventHandler handler) { form.FormClosed += handler; }
-        private static void m85HM74bTVCLppjBMm(Form form) { form.Show(); }
+        private static void RefreshLayer(ChartLayer layer) { layer.Refresh(); }
+        private static void RefreshViewer(LayerViewer viewer) { viewer.Refresh(); }
+        private static void SetViewerOperation(LayerViewer viewer, Operation operation) { viewer.Operation = operation; }
+        private static void ViewerFlyTo(LayerViewer viewer, double b, double l, double scale) { viewer.FlyTo(b, l, scale); }
+        private static void ViewerDeleteLayer(LayerViewer viewer, ChartLayer layer) { viewer.DeleteLayer(layer); }
+        private static void DisposeLayer(ChartLayer layer) { layer.Dispose(); }
+        private static void ClearLayer(ChartLayer layer, bool update) { layer.Clear(update); }
+        private static IntPtr GetLayerHdc(ChartLayer layer) { return layer.GetHdc(); }
+        private static CoordinateLayer GetViewerCoordinateLayer(LayerViewer viewer) { return viewer.CoordinateLayer; }
+        private static Point LayerCoordToScreen(CoordinateLayer layer, PointXY pos) { return layer.CoordToScreen(pos); }
+        private static Rectangle GetPixRectangle(LayerViewer viewer) { return viewer.PixRectangle; }
+        private static double GetCurrentScale(CoordinateLayer layer) { return layer.CurrentScale; }
+        private static Point GetCenterPosition(LayerViewer viewer) { return viewer.CenterPosition; }
+        private static void ViewerZoomView(LayerViewer viewer, double scale, Point center) { viewer.ZoomView(scale, center); }
+        private static void SetFormOwner(Form form, Form owner) { form.Owner = owner; }
+        private static void SetFormLocation(Form form, Point location) { form.Location = location; }
+        private static Point ControlToScreen(Control control, Point point) { return control.PointToScreen(point); }
+        private static int GetFormHeight(Form form) { return form.Height; }
+        private static void SetFormWidth(Form form, int width) { form.Width = width; }
+        private static void AddFormClosedHandler(Form form, FormClosedEventHandler handler) { form.FormClosed += handler; }
+        private static void ShowForm(Form form) { form.Show(); }
 
         /// <summary>Redraws the chart for the survey state (ChartRefresh_Click, the chart timers).</summary>
-        private void Q9NTRBkCufPEWWXAIo2(BaseSurveyInfo info) { chartLayersViewer.Refresh(); }
+        private void RefreshChartView(BaseSurveyInfo info) { chartLayersViewer.Refresh(); }
 
         /// <summary>Shows the overlay again for the survey state (the overlay timer).</summary>
-        private void hNAic7kL3JD2XxLEVrC(BaseSurveyInfo info) { chartLayersViewer.UpdateToScreen(); }
+        private void UpdateOverlayToScreen(BaseSurveyInfo info) { chartLayersViewer.UpdateToScreen(); }
 
         #endregion
 
         #region Lists, points and GDI
 
-        private static int sUeVKetl3vCmuKHH62o(List<Point> list) { return list.Count; }
-        private static int DpJlCctrloAJPcBd60P(List<Point[]> list) { return list.Count; }
-        private static int dt2LqddPObAmPx3mIO(int value) { return Math.Abs(value); }
-        private static object p4uHoktdUoPFFGPobly(List<Point> list) { return list.ToArray(); }
-        private static void dgEgBXtK5pCCUPBv7Kb(List<Point> list) { list.Clear(); }
-        private static Point[][] HWrOVItVgdYesKvEpfx(List<Point[]> list) { return list.ToArray(); }
+        private static int GetPointCount(List<Point> list) { return list.Count; }
+        private static int GetRingCount(List<Point[]> list) { return list.Count; }
+        private static int IntAbs(int value) { return Math.Abs(value); }
+        private static object PointsToArray(List<Point> list) { return list.ToArray(); }
+        private static void ClearPointList(List<Point> list) { list.Clear(); }
+        private static Point[][] RingListToArray(List<Point[]> list) { return list.ToArray(); }
 
         /// <summary>The parts of a polyline that lie in the rectangle.</summary>
-        private static object A3rGFatvyEV14uDg8OW(object points, Rectangle rect)
+        private static object ClipPolylineToRect(object points, Rectangle rect)
         {
             return ChartLayer.PixPartPointsTranslate((Point[])points, rect);
         }
 
         /// <summary>The parts of each ring that lie in the rectangle.</summary>
-        private static object RDo2FBtbQwqx6RxNNYE(Point[][] rings, Rectangle rect)
+        private static object ClipRingsToRect(Point[][] rings, Rectangle rect)
         {
             List<Point[]> parts = new List<Point[]>();
             foreach (Point[] ring in rings)
@@ -224,34 +224,34 @@ namespace Survey
             return parts.ToArray();
         }
 
-        private static int quQMpLtN7fa2EfPtVe1(int r, int g, int b) { return GDI.RGB((byte)r, (byte)g, (byte)b); }
-        private static int WxVZkHtalGF1N440XTN(int style, int width, int color) { return GDI.CreatePen(style, width, color); }
-        private static int gZBTiNtXvridxMHxK7A(IntPtr hdc, int gdiObject) { return GDI.SelectObject(hdc, gdiObject); }
-        private static void fRuUZntDev4n1UcsDhi(IntPtr hdc, int x, int y) { GDI.MoveTo(hdc, x, y); }
-        private static void Yh3PejtnmA9jwFacbe3(IntPtr hdc, int x, int y) { GDI.LineTo(hdc, x, y); }
-        private static void JXq966tAcxbbUFHFv4c(int gdiObject) { GDI.DeleteObject(gdiObject); }
+        private static int GdiRgb(int r, int g, int b) { return GDI.RGB((byte)r, (byte)g, (byte)b); }
+        private static int GdiCreatePen(int style, int width, int color) { return GDI.CreatePen(style, width, color); }
+        private static int GdiSelectObject(IntPtr hdc, int gdiObject) { return GDI.SelectObject(hdc, gdiObject); }
+        private static void GdiMoveTo(IntPtr hdc, int x, int y) { GDI.MoveTo(hdc, x, y); }
+        private static void GdiLineTo(IntPtr hdc, int x, int y) { GDI.LineTo(hdc, x, y); }
+        private static void GdiDeleteObject(int gdiObject) { GDI.DeleteObject(gdiObject); }
 
         #endregion
 
         #region Plan-line offset geometry
 
-        private static PointXY Q2emouMNlRLsxREh1HL(CoordConvert convert, double b, double l)
+        private static PointXY BlhToXy(CoordConvert convert, double b, double l)
         {
             return convert.Blh2xy(b, l);
         }
 
-        private static double sIIyjdU3gG7xJsEtH0M(double x, double y, double x1, double y1, double x2, double y2)
+        private static double DistancePointToSegment(double x, double y, double x1, double y1, double x2, double y2)
         {
             return FunctionOfLine.msDistancePointToSegment(x, y, x1, y1, x2, y2);
         }
 
-        private static double yQVPMWMDw5aKlF6VDDW(double angle)
+        private static double AbsAngle(double angle)
         {
             return Math.Abs(angle);
         }
 
         /// <summary>Where the foot of the perpendicular from the point falls along the segment: 0 at its start, 1 at its end.</summary>
-        private static double Nx39SqUZZA66dXxeaCQ(PointXY point, PointXY start, PointXY end)
+        private static double PerpendicularFootRatio(PointXY point, PointXY start, PointXY end)
         {
             double dn = end.dNorth - start.dNorth;
             double de = end.dEast - start.dEast;
@@ -262,9 +262,9 @@ namespace Survey
         }
 
         /// <summary>The foot of the perpendicular from the point on the line through start and end.</summary>
-        private static PointXY TaGo9KUYRycqMHyTZiL(PointXY start, PointXY end, PointXY point)
+        private static PointXY PerpendicularFoot(PointXY start, PointXY end, PointXY point)
         {
-            double t = Nx39SqUZZA66dXxeaCQ(point, start, end);
+            double t = PerpendicularFootRatio(point, start, end);
             return new PointXY(start.dNorth + (end.dNorth - start.dNorth) * t, start.dEast + (end.dEast - start.dEast) * t);
         }
 

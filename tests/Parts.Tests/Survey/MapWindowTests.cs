@@ -119,7 +119,7 @@ namespace Parts.Tests.Survey
                 Assert.Equal(Operation.MeasureDistance, map.Viewer.Operation);
                 Click(map.Viewer, map.At(30.004, 120.004));
                 Click(map.Viewer, map.At(30.006, 120.006));
-                ChartLayer layer = MapWindow.Field<ChartLayer>(map, "TpkkRvNYZL");
+                ChartLayer layer = MapWindow.Field<ChartLayer>(map, "measureLayer");
                 List<PointXY> line = ((List<List<PointXY>>)layer.Tag)[0];
                 Assert.Equal(2, line.Count);
                 // About 286 m between the two clicks (0.002° north, 0.002° east at 30°N).
@@ -130,7 +130,7 @@ namespace Parts.Tests.Survey
                 DoubleClick(map.Viewer, map.At(30.006, 120.006));
                 Assert.Equal(2, ((List<List<PointXY>>)layer.Tag).Count);
                 map.PanButton.PerformClick();
-                Assert.Null(MapWindow.Field<ChartLayer>(map, "TpkkRvNYZL"));
+                Assert.Null(MapWindow.Field<ChartLayer>(map, "measureLayer"));
             }
         }
 
