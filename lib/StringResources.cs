@@ -10,9 +10,4 @@ internal sealed partial class StringResources
     {
         return "";
     }
-
-    internal string aFVwTsWd3P(int id)
-    {
-        return GetString(id);
-    }
 }

@@ -68,7 +68,7 @@ namespace UserTools
 			// stays open after the message.
 			if (this.textBox_ID.Text == string.Empty)
 			{
-				MessageBox.Show((string)UserTools.Properties.Resources.tC6xXYZaGe());
+				MessageBox.Show(UserTools.Properties.Resources.EmptyNameMessage());
 			}
 			else
 			{

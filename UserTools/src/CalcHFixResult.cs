@@ -176,7 +176,7 @@ namespace UserTools
 		/// </summary>
 		private static string GetResourceString(int id)
 		{
-			return (string)StringResources.Default.aFVwTsWd3P(id);
+			return StringResources.Default.GetString(id);
 		}
 	}
 }

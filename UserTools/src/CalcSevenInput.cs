@@ -163,7 +163,7 @@ namespace UserTools
             resources.ApplyResources(this.getPositionPictureBox, "ickfTrTSv");
             this.getPositionPictureBox.BackColor = System.Drawing.SystemColors.Window;
             this.getPositionPictureBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.getPositionPictureBox.Image = global::UserTools.Properties.Resources.EPFBd164y9;
+            this.getPositionPictureBox.Image = global::UserTools.Properties.Resources.GpsStateImage;
             this.getPositionPictureBox.Name = "ickfTrTSv";
             this.getPositionPictureBox.TabStop = false;
             this.getPositionPictureBox.Click += new System.EventHandler(this.GetPositionPictureBox_Click);
@@ -396,7 +396,7 @@ namespace UserTools
             }
             else
             {
-                MessageBox.Show(UserTools.Properties.Resources.tC6xXYZaGe());
+                MessageBox.Show(UserTools.Properties.Resources.EmptyNameMessage());
             }
         }
         #endregion
@@ -435,7 +435,7 @@ namespace UserTools
             }
             else
             {
-                MessageBox.Show(UserTools.Properties.Resources.FEUB8LJlmk);
+                MessageBox.Show(UserTools.Properties.Resources.NoGpsPositionMessage);
             }
             getPositionPictureBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
         }

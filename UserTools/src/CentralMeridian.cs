@@ -65,10 +65,10 @@ namespace UserTools
 
         private void InitializeMeridianKinds()
         {
-            this.meridianKinds.Add(Resources.YfoBwiIvgS, CentralMeridian.MeridianKind.G_K带投影坐标系3度分带);
-            this.meridianKinds.Add(Resources.nukBkhkvY3, CentralMeridian.MeridianKind.G_K带投影坐标系6度分带);
-            this.meridianKinds.Add(Resources.QV7Byn8XQ7, CentralMeridian.MeridianKind.自定义);
-            this.meridianKinds.Add(Resources.EGXxsaFcjP, CentralMeridian.MeridianKind.UTM投影坐标系);
+            this.meridianKinds.Add(Resources.MeridianKindGK3, CentralMeridian.MeridianKind.G_K带投影坐标系3度分带);
+            this.meridianKinds.Add(Resources.MeridianKindGK6, CentralMeridian.MeridianKind.G_K带投影坐标系6度分带);
+            this.meridianKinds.Add(Resources.MeridianKindCustom, CentralMeridian.MeridianKind.自定义);
+            this.meridianKinds.Add(Resources.MeridianKindUtm, CentralMeridian.MeridianKind.UTM投影坐标系);
         }
 
         protected override void OnLoad(EventArgs e)
@@ -151,7 +151,7 @@ namespace UserTools
                     return;
                 }
             }
-            MessageBox.Show(Resources.Av0x8NmW1e, Resources.HyQxoHr6xq);
+            MessageBox.Show(Resources.MeridianSetMessage, Resources.MeridianSetCaption);
         }
 
         protected override void OnClosing(CancelEventArgs e)
@@ -186,7 +186,7 @@ namespace UserTools
             }
             else
             {
-                MessageBox.Show(Resources.FEUB8LJlmk);
+                MessageBox.Show(Resources.NoGpsPositionMessage);
             }
             this.pctbGPSState.BorderStyle = BorderStyle.FixedSingle;
             // Computing is enabled even when no fix was read, so the value then used is whatever
@@ -238,7 +238,7 @@ namespace UserTools
             componentResourceManager.ApplyResources(this.pctbGPSState, "pctbGPSState");
             this.pctbGPSState.BackColor = SystemColors.Window;
             this.pctbGPSState.BorderStyle = BorderStyle.FixedSingle;
-            this.pctbGPSState.Image = Resources.EPFBd164y9;
+            this.pctbGPSState.Image = Resources.GpsStateImage;
             this.pctbGPSState.Name = "pctbGPSState";
             this.pctbGPSState.TabStop = false;
             this.pctbGPSState.Click += new EventHandler(this.pctbGPSState_Click);

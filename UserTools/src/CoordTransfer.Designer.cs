@@ -372,7 +372,7 @@ namespace UserTools
         {
             if (!ReadSourceCoord())
             {
-                MessageBox.Show(Properties.Resources.tNZBb1ac2t());
+                MessageBox.Show(Properties.Resources.InvalidCoordMessage());
                 return;
             }
             localPoint = new CoordState();
@@ -411,7 +411,7 @@ namespace UserTools
         {
             if (!ReadLocalCoord())
             {
-                MessageBox.Show(Properties.Resources.tNZBb1ac2t());
+                MessageBox.Show(Properties.Resources.InvalidCoordMessage());
                 return;
             }
             sourcePoint = new CoordState();
@@ -494,7 +494,7 @@ namespace UserTools
         }
         static string GetResourceString(int index)
         {
-            return StringResources.Default.aFVwTsWd3P(index);
+            return StringResources.Default.GetString(index);
         }
         /// <summary>
         /// 由大地坐标计算空间直角坐标和平面坐标。

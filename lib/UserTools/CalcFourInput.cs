@@ -48,7 +48,7 @@ namespace UserTools
             // An empty name keeps the dialog open, as in the other point dialogs.
             if (nameTextBox.Text == string.Empty)
             {
-                MessageBox.Show(Properties.Resources.tC6xXYZaGe());
+                MessageBox.Show(Properties.Resources.EmptyNameMessage());
                 return;
             }
             calcFour.Name = nameTextBox.Text;

@@ -344,7 +344,7 @@ namespace Survey.Controls {
             baseline.AddBasePoint(point);
         }
         private static string GetString(int id) {
-            return (string)C9wAwDALWfgu6CvaAw.mMXZEXs4JtisEj5TPW.IhGLCsGLsn(id);
+            return (string)PlanLineFormStrings.Get(id);
         }
     }
 }

@@ -361,7 +361,7 @@ namespace Survey.Controls
 
         private static string LoadString(int id)
         {
-            return (string)C9wAwDALWfgu6CvaAw.mMXZEXs4JtisEj5TPW.IhGLCsGLsn(id);
+            return (string)PlanLineFormStrings.Get(id);
         }
 
         private System.ComponentModel.IContainer components = null;

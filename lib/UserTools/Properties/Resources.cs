@@ -6,8 +6,9 @@ namespace UserTools.Properties
 {
     /// <summary>
     /// Resources of UserTools: the readable entries come from Properties/Resources.resx beside the part
-    /// (CalcSeven takes the names of its controls from them); the images are blank; the entries under
-    /// obfuscated names are a hidden table and return no text (or no image).
+    /// (CalcSeven takes the names of its controls from them); the images are blank; the entries below the
+    /// readable ones (MeridianKind*, the messages, GpsStateImage, HugeNumberText) are a hidden table and return
+    /// no text (or no image).
     /// </summary>
     internal class Resources
     {
@@ -31,7 +32,7 @@ namespace UserTools.Properties
 
         internal static Bitmap Line { get { return new Bitmap(16, 16); } }
 
-        internal static Bitmap EPFBd164y9 { get { return null; } }
+        internal static Bitmap GpsStateImage { get { return null; } }
 
         internal static string Seven { get { return ResourceManager.GetString("Seven", Culture); } }
         internal static string Three { get { return ResourceManager.GetString("Three", Culture); } }
@@ -104,16 +105,16 @@ namespace UserTools.Properties
         internal static string CollectStatus3 { get { return ResourceManager.GetString("CollectStatus3", Culture); } }
         internal static string CollectStatus4 { get { return ResourceManager.GetString("CollectStatus4", Culture); } }
 
-        internal static string Av0x8NmW1e { get { return ""; } }
-        internal static string EGXxsaFcjP { get { return ""; } }
-        internal static string FEUB8LJlmk { get { return ""; } }
-        internal static string HyQxoHr6xq { get { return ""; } }
-        internal static string QV7Byn8XQ7 { get { return ""; } }
-        internal static string YfoBwiIvgS { get { return ""; } }
-        internal static string nukBkhkvY3 { get { return ""; } }
+        internal static string MeridianSetMessage { get { return ""; } }
+        internal static string MeridianKindUtm { get { return ""; } }
+        internal static string NoGpsPositionMessage { get { return ""; } }
+        internal static string MeridianSetCaption { get { return ""; } }
+        internal static string MeridianKindCustom { get { return ""; } }
+        internal static string MeridianKindGK3 { get { return ""; } }
+        internal static string MeridianKindGK6 { get { return ""; } }
 
-        internal static string tC6xXYZaGe() { return ""; }
-        internal static string tNZBb1ac2t() { return ""; }
-        internal static string RmexrEaTKd() { return ""; }
+        internal static string EmptyNameMessage() { return ""; }
+        internal static string InvalidCoordMessage() { return ""; }
+        internal static string HugeNumberText() { return ""; }
     }
 }

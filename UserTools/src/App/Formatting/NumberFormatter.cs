@@ -56,7 +56,7 @@ namespace App.Formatting {
             return UserTools
                 .Properties
                 .Resources
-                .RmexrEaTKd();
+                .HugeNumberText();
         }
 
 
@@ -65,7 +65,7 @@ namespace App.Formatting {
         internal static object GetLocalizedString(int e) {
             return StringResources
                 .Default
-                .aFVwTsWd3P(
+                .GetString(
                     e);
         }
 
