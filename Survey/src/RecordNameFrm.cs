@@ -361,12 +361,12 @@ namespace Survey
             // characters, so the whole name is checked again.
             if (text.IndexOfAny(invalidFileNameChars) >= 0)
             {
-                MessageBox.Show(Survey.Properties.Resources.IT90FDij6L() + "");
+                MessageBox.Show(Survey.Properties.Resources.InvalidNameMessage() + "");
                 return;
             }
             if (System.IO.File.Exists(System.IO.Path.GetDirectoryName(HCollector.DataSturct.HiMaxSys.CurrentProjectPath) + "" + "" + text + ""))
             {
-                MessageBox.Show(Survey.Properties.Resources.YOUyc8XlDK());
+                MessageBox.Show(Survey.Properties.Resources.NameExistsMessage());
                 return;
             }
             HCollector.DataSturct.SurveyLineName surveyLineName = HCollector.DataSturct.HiMaxSys.ProjectTask.SurveyLineNameConfig;

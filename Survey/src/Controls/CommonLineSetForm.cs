@@ -143,7 +143,7 @@ namespace Survey.Controls {
             }
             // At least two vertices must remain, matching the minimum that Save accepts.
             if (dgvCoords.RowCount <= 2) {
-                System.Windows.Forms.MessageBox.Show((string)Survey.Properties.Resources.hoHGFVx8BL());
+                System.Windows.Forms.MessageBox.Show(Survey.Properties.Resources.LastTwoPointsMessage());
                 return;
             }
             // Removing the row goes through the bound list, so only the list currently shown loses

@@ -159,7 +159,7 @@ namespace Survey.Controls
             HiMaxSys.CurrentCoord.xytoBL(this.pos.dNorth, this.pos.dEast, ref num, ref num2);
             if (num > 90.0 || num < -90.0 || num2 > 180.0 || num2 < -180.0)
             {
-                MessageBox.Show((string)Survey.Properties.Resources.DPO0GRnB7Z(), (string)Survey.Properties.Resources.RJ3yuoVykj());
+                MessageBox.Show(Survey.Properties.Resources.CoordRangeMessage(), Survey.Properties.Resources.CoordRangeCaption());
                 return;
             }
             base.DialogResult = DialogResult.OK;
@@ -181,8 +181,8 @@ namespace Survey.Controls
             this.btnUnit.Visible = this.rbL.Checked;
             this.nudx.Visible = !this.rbL.Checked;
             this.nudy.Visible = !this.rbL.Checked;
-            this.lblB.Text = (string)(this.rbL.Checked ? Survey.Properties.Resources.QfMGP8Hb2I() : Survey.Properties.Resources.QO4395ITnq());
-            this.lblL.Text = (string)(this.rbL.Checked ? Survey.Properties.Resources.wli3Gw0FOj() : Survey.Properties.Resources.Eht023dARo());
+            this.lblB.Text = this.rbL.Checked ? Survey.Properties.Resources.BLabelText() : Survey.Properties.Resources.XLabelText();
+            this.lblL.Text = this.rbL.Checked ? Survey.Properties.Resources.LLabelText() : Survey.Properties.Resources.YLabelText();
             if (this.rbL.Checked)
             {
                 double num = 0.0;
@@ -325,7 +325,7 @@ namespace Survey.Controls
             this.rbXY.Name = "rbXY";
             this.rbXY.UseVisualStyleBackColor = true;
 
-            this.btnUnit.Image = (Image)global::Survey.Properties.Resources.Fpf8abwvx3();
+            this.btnUnit.Image = global::Survey.Properties.Resources.UnitButtonImage();
             resources.ApplyResources(this.btnUnit, "btnUnit");
             this.btnUnit.Name = "btnUnit";
             this.toolTip.SetToolTip(this.btnUnit, resources.GetString("btnUnit.ToolTip"));

@@ -254,7 +254,7 @@ namespace Survey.Controls
                 m_ChildForm.Height + this.tool_mark.Height);
             m_ChildForm.Size = new Size(
                 Math.Max(m_ChildForm.Width, this.tool_mark.Width), m_ChildForm.Height);
-            this.tb_cancle.Text = Survey.Properties.Resources.pOQyFTt2nS();
+            this.tb_cancle.Text = Survey.Properties.Resources.CollapseButtonText();
             isResume = true;
         }
 
@@ -262,7 +262,7 @@ namespace Survey.Controls
         {
             // Shrinks to MinimumSize, leaving only the toolbar visible.
             this.Size = this.MinimumSize;
-            this.tb_cancle.Text = Survey.Properties.Resources.qOxGaBTOvO();
+            this.tb_cancle.Text = Survey.Properties.Resources.ExpandButtonText();
             this.isResume = false;
         }
 

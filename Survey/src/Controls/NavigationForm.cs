@@ -114,7 +114,7 @@ namespace Survey.Controls
                 // picks until the pick button is pressed again.
                 this.isPick = false;
                 this.buttonPick.Enabled = false;
-                this.buttonPick.Text = Properties.Resources.Sm33rCI0Ax();
+                this.buttonPick.Text = Properties.Resources.PickButtonIdleText();
             }
             else
             {
@@ -159,7 +159,7 @@ namespace Survey.Controls
         private void buttonPick_Click(object sender, EventArgs e)
         {
             this.isPick = true;
-            this.buttonPick.Text = Properties.Resources.kKK3f06Rm6();
+            this.buttonPick.Text = Properties.Resources.PickButtonPickingText();
         }
 
         /// <summary>

@@ -6,8 +6,8 @@ namespace Survey.Properties
 {
     /// <summary>
     /// Resources of Survey: the texts come from Properties/Resources.resx beside the part; the images
-    /// (toolbar icons, cursor pictures) are blank; the entries under obfuscated names are a hidden table and
-    /// return no text (Fpf8abwvx3: no image).
+    /// (toolbar icons, cursor pictures) are blank; the entries read through methods (at the end) are a hidden
+    /// table and return no text (UnitButtonImage: no image).
     /// </summary>
     internal class Resources
     {
@@ -122,23 +122,23 @@ namespace Survey.Properties
         internal static Bitmap SwitchUnit { get { return new Bitmap(32, 32); } }
         internal static Bitmap DecodeTarget { get { return new Bitmap(32, 32); } }
 
-        internal static string DPO0GRnB7Z() { return string.Empty; }
-        internal static string Eht023dARo() { return string.Empty; }
+        internal static string CoordRangeMessage() { return string.Empty; }
+        internal static string YLabelText() { return string.Empty; }
         internal static string HQkyACx9FK() { return string.Empty; }
-        internal static string IT90FDij6L() { return string.Empty; }
-        internal static string QO4395ITnq() { return string.Empty; }
-        internal static string QfMGP8Hb2I() { return string.Empty; }
-        internal static string RJ3yuoVykj() { return string.Empty; }
+        internal static string InvalidNameMessage() { return string.Empty; }
+        internal static string XLabelText() { return string.Empty; }
+        internal static string BLabelText() { return string.Empty; }
+        internal static string CoordRangeCaption() { return string.Empty; }
         internal static string SKm0nyAA2H() { return string.Empty; }
-        internal static string Sm33rCI0Ax() { return string.Empty; }
-        internal static string YOUyc8XlDK() { return string.Empty; }
+        internal static string PickButtonIdleText() { return string.Empty; }
+        internal static string NameExistsMessage() { return string.Empty; }
         internal static string h5l0AZuRNA() { return string.Empty; }
-        internal static string hoHGFVx8BL() { return string.Empty; }
-        internal static string kKK3f06Rm6() { return string.Empty; }
+        internal static string LastTwoPointsMessage() { return string.Empty; }
+        internal static string PickButtonPickingText() { return string.Empty; }
         internal static string lTL3vuAAkg() { return string.Empty; }
-        internal static string pOQyFTt2nS() { return string.Empty; }
-        internal static string qOxGaBTOvO() { return string.Empty; }
-        internal static string wli3Gw0FOj() { return string.Empty; }
-        internal static Bitmap Fpf8abwvx3() { return null; }
+        internal static string CollapseButtonText() { return string.Empty; }
+        internal static string ExpandButtonText() { return string.Empty; }
+        internal static string LLabelText() { return string.Empty; }
+        internal static Bitmap UnitButtonImage() { return null; }
     }
 }
