@@ -10,7 +10,7 @@ namespace DXFReader
     /// <summary>
     /// The small helpers the entity readers call: the hidden string table, string and number parsing, and the
     /// accessors of the entity objects (each takes the entity as object and casts it, like those in
-    /// DXFDataReader.7.cs).
+    /// DXFDataReader.Header.cs).
     /// </summary>
     public partial class DXFDataReader
     {
