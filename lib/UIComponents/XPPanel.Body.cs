@@ -17,58 +17,58 @@ namespace UIComponents
 		#region Defaults (set by the static constructor)
 
 		/// <summary>Padding of the caption text and of the text elements.</summary>
-		static Point V8rLjFfscG;
-		static Color MpWLosYEHg;
-		static Color nFwLlP1hZ1;
+		static Point defaultPadding;
+		static Color defaultCaptionStartColor;
+		static Color defaultCaptionEndColor;
 		/// <summary>Caption gradient.</summary>
-		static GradientColor qBoLEoujEu;
-		static Color ikTLrmX1U6;
-		static Color n8GLKjivp4;
+		static GradientColor defaultCaptionGradient;
+		static Color defaultPanelStartColor;
+		static Color defaultPanelEndColor;
 		/// <summary>Body gradient.</summary>
-		static GradientColor p4aLP5aoOa;
-		static Color WNOLZNQehB;
+		static GradientColor defaultPanelGradient;
+		static Color defaultCaptionTextColor;
 		/// <summary>Caption text.</summary>
-		static ColorPair POjLpMZMZ4;
-		static Color CGLLtQeujR;
+		static ColorPair defaultCaptionColor;
+		static Color defaultCaptionHotTextColor;
 		/// <summary>Caption text under the mouse.</summary>
-		static ColorPair FSRLOUeDRM;
+		static ColorPair defaultCaptionHotColor;
 		/// <summary>Outline of the body.</summary>
-		static Color EitL9pyG6t;
+		static Color defaultOutlineColor;
 		/// <summary>Caption text of a disabled panel.</summary>
-		static Color WKnLTwFr6E;
+		static Color defaultDisabledCaptionColor;
 		/// <summary>Caption font; null: the panel's font in bold.</summary>
-		static Font UEOLy0r2u6;
+		static Font defaultCaptionFont;
 		/// <summary>Image set of the caption images; null: none.</summary>
-		static ImageSet RuxLQXpi7B;
+		static ImageSet defaultImageSet;
 
 		#endregion
 
 		#region Fields
 
 		/// <summary>Animation timer; each tick runs AnimateExpand.</summary>
-		Timer ud2LVKYhvH = new Timer();
+		Timer animationTimer = new Timer();
 		/// <summary>Interval of the first animation tick, in milliseconds.</summary>
-		int xJNLNe5cBC = 50;
+		int animationInterval = 50;
 		/// <summary>Pixels the height moves by per tick.</summary>
-		int ANgiZKVPv3;
+		int animationStep;
 		/// <summary>Alpha of the fade.</summary>
-		int astipkJ3dd;
+		int animationAlpha;
 		/// <summary>Visibility of each child when the animation began.</summary>
-		Hashtable YD3itfJCeP = new Hashtable();
+		Hashtable childVisibility = new Hashtable();
 		XPPanelDrawState drawState = XPPanelDrawState.Normal;
 
 		/// <summary>The body: below the caption (its Top is the caption height), as high as the expanded panel.</summary>
-		Rectangle ku2iEYMZGT;
+		Rectangle bodyRect;
 		/// <summary>Body gradient.</summary>
-		GradientColor wMOLe32Rte = p4aLP5aoOa;
+		GradientColor panelGradient = defaultPanelGradient;
 		/// <summary>Outline of the body.</summary>
-		Color F6yi4Hl1t8 = EitL9pyG6t;
+		Color outlineColor = defaultOutlineColor;
 
 		string caption = string.Empty;
-		GradientColor captionGradient = qBoLEoujEu;
-		ColorPair captionColor = POjLpMZMZ4;
-		ColorPair captionHotColor = FSRLOUeDRM;
-		Font captionFont = UEOLy0r2u6;
+		GradientColor captionGradient = defaultCaptionGradient;
+		ColorPair captionColor = defaultCaptionColor;
+		ColorPair captionHotColor = defaultCaptionHotColor;
+		Font captionFont = defaultCaptionFont;
 		XPPanelState panelState = XPPanelState.Expanded;
 		int expandedHeight;
 		bool hot;
@@ -94,8 +94,8 @@ namespace UIComponents
 			SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
 			if (captionFont == null)
 				captionFont = new Font(Font, FontStyle.Bold);
-			captionImages.ImageSet = RuxLQXpi7B;
-			ud2LVKYhvH.Tick += new EventHandler(AnimateExpand);
+			captionImages.ImageSet = defaultImageSet;
+			animationTimer.Tick += new EventHandler(AnimateExpand);
 			textElements.Change += new EventHandler(TextElementsChanged);
 			textElements.ElementChange += new TextElementPropertyChangeEventHandler(TextElementsChanged);
 			captionImages.PropertyChange += new EventHandler(CaptionImagesChanged);
@@ -159,10 +159,10 @@ namespace UIComponents
 		[Category("Appearance"), Description("Gradient of the body")]
 		public GradientColor PanelGradient
 		{
-			get { return wMOLe32Rte; }
+			get { return panelGradient; }
 			set
 			{
-				wMOLe32Rte = value;
+				panelGradient = value;
 				PanelBrush = null;
 				Invalidate();
 				OnPropertyChange(XPPanelProperties.PanelGradientProperty);
@@ -172,10 +172,10 @@ namespace UIComponents
 		[Category("Appearance"), Description("Colour of the body's outline")]
 		public Color OutlineColor
 		{
-			get { return F6yi4Hl1t8; }
+			get { return outlineColor; }
 			set
 			{
-				F6yi4Hl1t8 = value;
+				outlineColor = value;
 				Invalidate();
 				OnPropertyChange(XPPanelProperties.OutlineColorProperty);
 			}
@@ -194,7 +194,7 @@ namespace UIComponents
 				if (panelState != value)
 				{
 					panelState = value;
-					Height = (value == XPPanelState.Expanded) ? expandedHeight : ku2iEYMZGT.Top;
+					Height = (value == XPPanelState.Expanded) ? expandedHeight : bodyRect.Top;
 					OnPanelStateChange();
 					OnPropertyChange(XPPanelProperties.PanelStateProperty);
 					Invalidate();
@@ -262,10 +262,10 @@ namespace UIComponents
 			{
 				if (panelBrush == null)
 				{
-					if (ku2iEYMZGT.Width > 0 && ku2iEYMZGT.Height > 0)
-						panelBrush = new LinearGradientBrush(ku2iEYMZGT, wMOLe32Rte.StartColor, wMOLe32Rte.EndColor, LinearGradientMode.Horizontal);
+					if (bodyRect.Width > 0 && bodyRect.Height > 0)
+						panelBrush = new LinearGradientBrush(bodyRect, panelGradient.StartColor, panelGradient.EndColor, LinearGradientMode.Horizontal);
 					else
-						panelBrush = new SolidBrush(wMOLe32Rte.StartColor);
+						panelBrush = new SolidBrush(panelGradient.StartColor);
 				}
 				return panelBrush;
 			}
@@ -288,7 +288,7 @@ namespace UIComponents
 			{
 				ImageSet images = captionImages.ImageSet;
 				int imageHeight = (images == null) ? 0 : images.Size.Height;
-				return Math.Max(CaptionFont.Height, imageHeight) + 2 * V8rLjFfscG.Y;
+				return Math.Max(CaptionFont.Height, imageHeight) + 2 * defaultPadding.Y;
 			}
 		}
 
@@ -350,7 +350,7 @@ namespace UIComponents
 		void UpdateBody()
 		{
 			int captionHeight = CaptionHeight;
-			ku2iEYMZGT = new Rectangle(0, captionHeight, Width, Math.Max(0, expandedHeight - captionHeight));
+			bodyRect = new Rectangle(0, captionHeight, Width, Math.Max(0, expandedHeight - captionHeight));
 			PanelBrush = null;
 			if (panelState == XPPanelState.Collapsed && !IsActive && Height != captionHeight)
 				Height = captionHeight;
@@ -366,7 +366,7 @@ namespace UIComponents
 
 		protected override void OnFontChanged(EventArgs e)
 		{
-			if (UEOLy0r2u6 == null)
+			if (defaultCaptionFont == null)
 			{
 				if (captionFont != null)
 					captionFont.Dispose();
@@ -378,7 +378,7 @@ namespace UIComponents
 
 		protected override void OnMouseMove(MouseEventArgs e)
 		{
-			SetHot(e.Y < ku2iEYMZGT.Top);
+			SetHot(e.Y < bodyRect.Top);
 			base.OnMouseMove(e);
 		}
 
@@ -393,7 +393,7 @@ namespace UIComponents
 		/// </summary>
 		protected override void OnMouseClick(MouseEventArgs e)
 		{
-			if (e.Button == MouseButtons.Left && e.Y < ku2iEYMZGT.Top)
+			if (e.Button == MouseButtons.Left && e.Y < bodyRect.Top)
 			{
 				if (panelState == XPPanelState.Expanded)
 					Collapse();
@@ -408,7 +408,7 @@ namespace UIComponents
 			if (hot != value)
 			{
 				hot = value;
-				Invalidate(new Rectangle(0, 0, Width, ku2iEYMZGT.Top));
+				Invalidate(new Rectangle(0, 0, Width, bodyRect.Top));
 			}
 		}
 
@@ -433,14 +433,14 @@ namespace UIComponents
 		{
 			base.OnPaint(e);
 			Graphics g = e.Graphics;
-			Rectangle captionRect = new Rectangle(0, 0, Width, ku2iEYMZGT.Top);
+			Rectangle captionRect = new Rectangle(0, 0, Width, bodyRect.Top);
 			if (captionRect.Width <= 0 || captionRect.Height <= 0)
 				return;
 
 			using (Brush brush = new LinearGradientBrush(captionRect, captionGradient.StartColor, captionGradient.EndColor, LinearGradientMode.Horizontal))
 				g.FillRectangle(brush, captionRect);
 
-			int textRight = Width - V8rLjFfscG.X;
+			int textRight = Width - defaultPadding.X;
 			Image image = captionImages.Image((int)panelState);
 			if (image != null)
 			{
@@ -449,20 +449,20 @@ namespace UIComponents
 			}
 
 			ColorPair colors = hot ? captionHotColor : captionColor;
-			Rectangle textRect = new Rectangle(V8rLjFfscG.X, 0, Math.Max(0, textRight - V8rLjFfscG.X), captionRect.Height);
+			Rectangle textRect = new Rectangle(defaultPadding.X, 0, Math.Max(0, textRight - defaultPadding.X), captionRect.Height);
 			if (!colors.BackColor.IsEmpty)
 			{
 				using (Brush brush = new SolidBrush(colors.BackColor))
 					g.FillRectangle(brush, textRect);
 			}
-			TextRenderer.DrawText(g, caption, CaptionFont, textRect, Enabled ? colors.ForeColor : WKnLTwFr6E,
+			TextRenderer.DrawText(g, caption, CaptionFont, textRect, Enabled ? colors.ForeColor : defaultDisabledCaptionColor,
 				TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis);
 
 			Rectangle body = new Rectangle(0, captionRect.Height, Width, Height - captionRect.Height);
 			if (body.Height <= 0)
 				return;
 			g.FillRectangle(PanelBrush, body);
-			using (Pen pen = new Pen(F6yi4Hl1t8))
+			using (Pen pen = new Pen(outlineColor))
 				g.DrawRectangle(pen, 0, body.Top, body.Width - 1, body.Height - 1);
 			DrawTextElements(g, body);
 		}
@@ -473,7 +473,7 @@ namespace UIComponents
 		/// </summary>
 		void DrawTextElements(Graphics g, Rectangle body)
 		{
-			int y = body.Top + V8rLjFfscG.Y;
+			int y = body.Top + defaultPadding.Y;
 			foreach (object item in textElements)
 			{
 				TextElement element = item as TextElement;
@@ -486,21 +486,21 @@ namespace UIComponents
 				string text = element.ToString();
 				Size textSize = TextRenderer.MeasureText(g, text, font);
 				int lineHeight = Math.Max(textSize.Height, image == null ? 0 : image.Height);
-				int x = body.Left + V8rLjFfscG.X + element.Indent;
+				int x = body.Left + defaultPadding.X + element.Indent;
 
 				Color back = element.BackColor;
 				if (!back.IsEmpty && back.A != 0)
 				{
 					using (Brush brush = new SolidBrush(back))
-						g.FillRectangle(brush, x, y, body.Right - V8rLjFfscG.X - x, lineHeight);
+						g.FillRectangle(brush, x, y, body.Right - defaultPadding.X - x, lineHeight);
 				}
 				if (image != null)
 				{
 					g.DrawImage(image, x, y, image.Width, image.Height);
-					x += image.Width + V8rLjFfscG.Y;
+					x += image.Width + defaultPadding.Y;
 				}
 				x += element.SpacingAdjustment.Width;
-				Rectangle textRect = new Rectangle(x, y, Math.Max(0, body.Right - V8rLjFfscG.X - x), lineHeight);
+				Rectangle textRect = new Rectangle(x, y, Math.Max(0, body.Right - defaultPadding.X - x), lineHeight);
 				TextRenderer.DrawText(g, text, font, textRect, color, AlignmentFlags(element.HorzAlign, element.VertAlign) | TextFormatFlags.SingleLine);
 				y += lineHeight + element.SpacingAdjustment.Height;
 			}
@@ -521,9 +521,9 @@ namespace UIComponents
 		{
 			if (disposing)
 			{
-				ud2LVKYhvH.Dispose();
+				animationTimer.Dispose();
 				PanelBrush = null;
-				if (captionFont != null && captionFont != UEOLy0r2u6)
+				if (captionFont != null && captionFont != defaultCaptionFont)
 					captionFont.Dispose();
 			}
 			base.Dispose(disposing);

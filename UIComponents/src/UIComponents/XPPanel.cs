@@ -20,11 +20,11 @@ namespace UIComponents
 			// UpdateChildPositions reads only its keys.
 			AnimateBegin();
 
-			ANgiZKVPv3 = 1;
-			astipkJ3dd = 5;
+			animationStep = 1;
+			animationAlpha = 5;
 
-			ud2LVKYhvH.Interval = xJNLNe5cBC;
-			ud2LVKYhvH.Enabled = true;
+			animationTimer.Interval = animationInterval;
+			animationTimer.Enabled = true;
 		} // StartAnimation
 
 		void AnimateBegin()
@@ -32,7 +32,7 @@ namespace UIComponents
 			IEnumerator ie;
 
 			// Record the visibility of each child control before animating
-			YD3itfJCeP.Clear();
+			childVisibility.Clear();
 
 			ie = this.Controls.GetEnumerator();
 			try
@@ -40,7 +40,7 @@ namespace UIComponents
 				while (ie.MoveNext())
 				{
 					Control c = (Control)ie.Current;
-					YD3itfJCeP[c] = c.Visible;
+					childVisibility[c] = c.Visible;
 				}
 			}
 			finally
@@ -56,7 +56,7 @@ namespace UIComponents
 		{
 			IEnumerator ie;
 
-			ie = YD3itfJCeP.Keys.GetEnumerator();
+			ie = childVisibility.Keys.GetEnumerator();
 			try
 			{
 				while (ie.MoveNext())
@@ -64,10 +64,10 @@ namespace UIComponents
 					Control c = (Control)ie.Current;
 
 					// Only controls that were visible when the animation began are shown again
-					if (!(bool)YD3itfJCeP[c])
+					if (!(bool)childVisibility[c])
 						continue;
 
-					if (c.Top + c.Height >= ku2iEYMZGT.Top)
+					if (c.Top + c.Height >= bodyRect.Top)
 					{
 						c.Visible = true;
 					} else
@@ -103,23 +103,23 @@ namespace UIComponents
 			XPPanelDrawState state;
 
 			// Speed up the animation with each step
-			if (ud2LVKYhvH.Interval > 10)
-				ud2LVKYhvH.Interval -= 10;
+			if (animationTimer.Interval > 10)
+				animationTimer.Interval -= 10;
 			else
-				ANgiZKVPv3 += 2;
+				animationStep += 2;
 
 			// Alpha climbs 5 per tick from 5 and stops at 250, because 250 + 5 is not below 255.
-			if (astipkJ3dd + 5 < 255)
-				astipkJ3dd += 5;
+			if (animationAlpha + 5 < 255)
+				animationAlpha += 5;
 
-			alpha = astipkJ3dd;
+			alpha = animationAlpha;
 			state = AnimateCheck();
 
 			if (state == XPPanelDrawState.Expanding)
 			{
 				// The height is never set past ExpandedHeight: the tick that would overshoot
 				// leaves Height as is, switches to Expanded and restores full alpha.
-				if (this.Height + ANgiZKVPv3 >= ExpandedHeight)
+				if (this.Height + animationStep >= ExpandedHeight)
 				{
 					alpha = 255;
 					PanelState = XPPanelState.Expanded;
@@ -127,13 +127,13 @@ namespace UIComponents
 				}
 				else
 				{
-					this.Height = this.Height + ANgiZKVPv3;
+					this.Height = this.Height + animationStep;
 					OnPanelStateChange();
 				}
 			}
 			else if (state == XPPanelDrawState.Collapsing)
 			{
-				if (this.Height - ANgiZKVPv3 <= ku2iEYMZGT.Top)
+				if (this.Height - animationStep <= bodyRect.Top)
 				{
 					alpha = 255;
 					PanelState = XPPanelState.Collapsed;
@@ -141,10 +141,10 @@ namespace UIComponents
 				}
 				else
 				{
-					this.Height = this.Height - ANgiZKVPv3;
+					this.Height = this.Height - animationStep;
 					// When collapsing the fade runs the other way, so children and header dim as
 					// the panel closes.
-					alpha = 255 - astipkJ3dd;
+					alpha = 255 - animationAlpha;
 					OnPanelStateChange();
 				}
 			}
@@ -153,16 +153,16 @@ namespace UIComponents
 
 			FadeChildStateImages(alpha);
 
-			wMOLe32Rte.StartColor = Multiply(alpha, wMOLe32Rte.StartColor);
-			wMOLe32Rte.EndColor = Multiply(alpha, wMOLe32Rte.EndColor);
+			panelGradient.StartColor = Multiply(alpha, panelGradient.StartColor);
+			panelGradient.EndColor = Multiply(alpha, panelGradient.EndColor);
 
 			this.PanelBrush = null;
-			F6yi4Hl1t8 = Multiply(alpha, F6yi4Hl1t8);
+			outlineColor = Multiply(alpha, outlineColor);
 
 			UpdateChildPositions();
 
 			if (!IsActive)
-				ud2LVKYhvH.Enabled = false;
+				animationTimer.Enabled = false;
 
 			Invalidate();
 		} // AnimateExpand
@@ -202,27 +202,27 @@ namespace UIComponents
 
 		static XPPanel()
 		{
-			V8rLjFfscG = new Point(8, 4);
+			defaultPadding = new Point(8, 4);
 
-			MpWLosYEHg = Color.White;
-			nFwLlP1hZ1 = Color.FromArgb(200,213,247);
-			qBoLEoujEu = new GradientColor(MpWLosYEHg, nFwLlP1hZ1);
+			defaultCaptionStartColor = Color.White;
+			defaultCaptionEndColor = Color.FromArgb(200,213,247);
+			defaultCaptionGradient = new GradientColor(defaultCaptionStartColor, defaultCaptionEndColor);
 
-			ikTLrmX1U6 = Color.FromArgb(214,223,247);
-			n8GLKjivp4 = Color.FromArgb(214,223,247);
-			p4aLP5aoOa = new GradientColor(ikTLrmX1U6, n8GLKjivp4);
+			defaultPanelStartColor = Color.FromArgb(214,223,247);
+			defaultPanelEndColor = Color.FromArgb(214,223,247);
+			defaultPanelGradient = new GradientColor(defaultPanelStartColor, defaultPanelEndColor);
 
-			WNOLZNQehB = Color.FromArgb(33,93,198);
-			POjLpMZMZ4 = new ColorPair(WNOLZNQehB, Color.Empty);
+			defaultCaptionTextColor = Color.FromArgb(33,93,198);
+			defaultCaptionColor = new ColorPair(defaultCaptionTextColor, Color.Empty);
 
-			CGLLtQeujR = Color.FromArgb(66, 142, 255);
-			FSRLOUeDRM = new ColorPair(CGLLtQeujR, Color.Empty);
+			defaultCaptionHotTextColor = Color.FromArgb(66, 142, 255);
+			defaultCaptionHotColor = new ColorPair(defaultCaptionHotTextColor, Color.Empty);
 
-			EitL9pyG6t = Color.White;
-			WKnLTwFr6E = Color.DarkGray;
+			defaultOutlineColor = Color.White;
+			defaultDisabledCaptionColor = Color.DarkGray;
 
-			UEOLy0r2u6 = null;
-			RuxLQXpi7B = null;
+			defaultCaptionFont = null;
+			defaultImageSet = null;
 		}
 	} // public class XPPanel : Panel
 	#endregion
