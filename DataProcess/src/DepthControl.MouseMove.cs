@@ -86,7 +86,7 @@ namespace DataProcess
                         // dotted outline.
                         SetPenDashPattern(pen, new float[2] { 1f, 1f });
 
-                        DrawFloatRectangle(g, pen, CiolWcUZw.X, CiolWcUZw.Y,
+                        DrawFloatRectangle(g, pen, dragBoxOrigin.X, dragBoxOrigin.Y,
                             GetMouseX(e) - dragStartX,
                             GetControlSize(depthDrawer).Height - GetChartRect(depthDrawer).Top);
                     }
@@ -192,7 +192,7 @@ namespace DataProcess
                     SetPenDashStyle(pen, DashStyle.Custom);
                     SetPenDashPattern(pen, new float[2] { 1f, 1f });
 
-                    DrawFloatRectangle(g, pen, CiolWcUZw.X, CiolWcUZw.Y,
+                    DrawFloatRectangle(g, pen, dragBoxOrigin.X, dragBoxOrigin.Y,
                         GetMouseX(e) - dragStartX,
                         GetControlSize(depthDrawer).Height - GetChartRect(depthDrawer).Top);
                 }

@@ -267,7 +267,7 @@ namespace DataProcess
                             this.depthBounds = new Rectangle();
                             this.depthBounds.X = ed.X;
                             this.depthBounds.Y = ed.Y;
-                            this.CiolWcUZw = new Point(ed.X - this.plotBounds.Left, this.plotBounds.Top);
+                            this.dragBoxOrigin = new Point(ed.X - this.plotBounds.Left, this.plotBounds.Top);
                         }
                         else if (this.HitTestDepthEdit(ed.Location, ref _index))
                         {

@@ -247,10 +247,10 @@ namespace DataProcess
             {
                 case SamplingEditModel.Nothing:
                     DrawEditedTrack(dc, 0, baseColor);
-                    DrawEditedTrack(dc, 1, bTuamENiEB);
+                    DrawEditedTrack(dc, 1, lowDepthColor);
                     break;
                 case SamplingEditModel.MoveLowDepth:
-                    DrawEditedTrack(dc, 1, bTuamENiEB);
+                    DrawEditedTrack(dc, 1, lowDepthColor);
                     break;
                 case SamplingEditModel.MoveHightDepth:
                     DrawEditedTrack(dc, 0, baseColor);
@@ -259,7 +259,7 @@ namespace DataProcess
                     break;
                 case SamplingEditModel.AddSamplline:
                     DrawEditedTrack(dc, 0, baseColor);
-                    DrawEditedTrack(dc, 1, bTuamENiEB);
+                    DrawEditedTrack(dc, 1, lowDepthColor);
                     break;
             }
             PaintDepthMarkers(dc);

@@ -110,7 +110,7 @@ namespace DataProcess
                         legendText = (string)GetResourceItem7();
                         break;
                     case 5:
-                        lineColor = bTuamENiEB;
+                        lineColor = lowDepthColor;
                         legendText = (string)GetResourceItem8();
                         break;
                     case 6:
@@ -333,7 +333,7 @@ namespace DataProcess
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object LookupText(int e)
         {
-            return Localization.StringTable.dRHk1O5SMl(e);
+            return Localization.StringTable.Get(e);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static System.Drawing.Color GetBlackColor()

@@ -139,7 +139,7 @@ namespace DataProcess
             // bitmap below; it is released and disposed once they are all made.
             object graphics = CreateControlGraphics(this);
             IntPtr hdc = GetGraphicsHdc(graphics);
-            USam0Kick0 = true;
+            initialized = true;
             rulerWidth = 40;
             statusText = "m";
             backColor2 = GetWhiteColor();
@@ -167,7 +167,7 @@ namespace DataProcess
             rulerRect = new Rectangle(0, 0, 1, 1);
             bitmapHandle = CreateCompatibleDc(hdc);
             leftMargin = CreateBitmapFor(hdc, rulerRect.Width, rulerRect.Height);
-            NenmUcclCG = SelectGdiObject(deviceContext, leftMargin);
+            oldScaleObject = SelectGdiObject(deviceContext, leftMargin);
             depthSegments = new List<DepthMarker>();
 
             backColor = GetWhiteColor();
@@ -178,7 +178,7 @@ namespace DataProcess
             baseColor = GetBlueColor();
             selectionColor = GetRedColor();
 
-            bTuamENiEB = GetBlackColor();
+            lowDepthColor = GetBlackColor();
             highColor = GetHotPinkColor();
             ClientArea = new Rectangle(0, 0, 1, 1);
 
@@ -261,7 +261,7 @@ namespace DataProcess
                 }
                 if (IsHandleNotEqual(bitmapHandle, IntPtr.Zero))
                 {
-                    SelectGdiObject(bitmapHandle, NenmUcclCG);
+                    SelectGdiObject(bitmapHandle, oldScaleObject);
                     DeleteDcHandle(bitmapHandle);
                     DeleteGdiObject(leftMargin);
                     bitmapHandle = IntPtr.Zero;
@@ -279,7 +279,7 @@ namespace DataProcess
                 SelectGdiObject(deviceContext, chartHeight);
                 DeleteDcHandle(deviceContext);
                 DeleteGdiObject(chartWidth);
-                SelectGdiObject(bitmapHandle, NenmUcclCG);
+                SelectGdiObject(bitmapHandle, oldScaleObject);
                 DeleteDcHandle(bitmapHandle);
                 DeleteGdiObject(leftMargin);
                 SelectGdiObject(cacheBitmap, dataLength);

@@ -247,7 +247,7 @@ namespace DataProcess
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string GetResourceString(int id)
         {
-            return Localization.StringTable.dRHk1O5SMl(id);
+            return Localization.StringTable.Get(id);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object ConcatStrings(object first, object second)

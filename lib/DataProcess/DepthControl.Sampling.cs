@@ -12,7 +12,7 @@ namespace DataProcess
     public partial class DepthControl
     {
         /// <summary>Where the drag box of the delete mode starts (chart coordinates).</summary>
-        private Point CiolWcUZw;
+        private Point dragBoxOrigin;
 
         private Point m_CursorLocation;
 

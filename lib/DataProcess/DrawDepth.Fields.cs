@@ -5,12 +5,12 @@ namespace DataProcess
     public partial class DrawDepth
     {
         /// <summary>The colour of the low-frequency depth curve.</summary>
-        private Color bTuamENiEB;
+        private Color lowDepthColor;
 
         /// <summary>Set when the drawer is built; nothing reads it.</summary>
-        private bool USam0Kick0;
+        private bool initialized;
 
         /// <summary>The object the scale bar's device context held before its bitmap was selected.</summary>
-        private int NenmUcclCG;
+        private int oldScaleObject;
     }
 }

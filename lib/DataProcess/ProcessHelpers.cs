@@ -50,7 +50,7 @@ namespace DataProcess
         }
 
         /// <summary>The control names, resource keys and number formats of the depth chart: a hidden table.</summary>
-        internal static string FormatDigits(int id) { return Localization.StringTable.dRHk1O5SMl(id); }
+        internal static string FormatDigits(int id) { return Localization.StringTable.Get(id); }
 
         internal static Rectangle GetChartRect(DrawDepth drawer) { return drawer.RectChart; }
         internal static int GetRulerWidth(DrawDepth drawer) { return drawer.RulerWidth; }

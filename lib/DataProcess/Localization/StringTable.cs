@@ -6,7 +6,7 @@ namespace DataProcess.Localization
     /// </summary>
     internal static class StringTable
     {
-        internal static string dRHk1O5SMl(int id)
+        internal static string Get(int id)
         {
             return "";
         }
