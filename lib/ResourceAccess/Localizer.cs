@@ -5,7 +5,7 @@ namespace ResourceAccess
     /// </summary>
     internal static class Localizer
     {
-        internal static object yZ18rpUnOd(int index)
+        internal static object Get(int index)
         {
             return string.Empty;
         }

@@ -430,5 +430,5 @@ public class CoordTextBox : TextBox
         text == GetResourceString(3582);
 
     internal static string GetResourceString(int id) =>
-        (string)ResourceAccess.Localizer.yZ18rpUnOd(id);
+        (string)ResourceAccess.Localizer.Get(id);
 }

@@ -198,7 +198,7 @@ namespace ControlLib
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetLocalizedString(int e)
 		{
-			return ResourceAccess.Localizer.yZ18rpUnOd(e);
+			return ResourceAccess.Localizer.Get(e);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

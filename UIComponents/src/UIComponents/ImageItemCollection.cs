@@ -25,7 +25,7 @@ namespace UIComponents {
 			// At least one slot is required; every slot starts as Undefined, so a new collection
 			// is empty.
 			if (numImages <= 0) {
-				throw new ArgumentException((string)ResourceAccess.Localizer.yZ18rpUnOd(896));
+				throw new ArgumentException((string)ResourceAccess.Localizer.Get(896));
 			}
 			indices = new int[numImages];
 			for (int i = 0; i < numImages; i++) {
