@@ -1417,7 +1417,7 @@ namespace DeviceDriver.GpsDriver
         /// </summary>
         internal static string GetText(int id)
         {
-            return (string)UZE6OSOlbbO7KZIdVG.KRUm4juse4XMWJwKYv.LHogtPR9Te(id);
+            return (string)GpsNetStrings.Get(id);
         }
     }
 }

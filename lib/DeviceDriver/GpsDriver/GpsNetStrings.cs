@@ -1,12 +1,12 @@
-namespace UZE6OSOlbbO7KZIdVG
+namespace DeviceDriver.GpsDriver
 {
     /// <summary>
     /// A hidden string table of the network GNSS driver (QuadatiaGpsNet.GetText). Its text is not decoded
     /// here: every entry is empty.
     /// </summary>
-    internal static class KRUm4juse4XMWJwKYv
+    internal static class GpsNetStrings
     {
-        internal static object LHogtPR9Te(int id)
+        internal static object Get(int id)
         {
             return string.Empty;
         }
