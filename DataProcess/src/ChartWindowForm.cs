@@ -284,7 +284,7 @@ namespace DataProcess
 			if (r == null)
 				toolStripStatusLabel1.Text = "";
 			else
-				toolStripStatusLabel1.Text = DataProcess.Properties.Resources.A2bqbJnnTA() + r.SureyLineName;
+				toolStripStatusLabel1.Text = DataProcess.Properties.Resources.SurveyLineCaption() + r.SureyLineName;
 		}
 
 		protected override void OnClosing(System.ComponentModel.CancelEventArgs e)

@@ -52,20 +52,20 @@ namespace DataProcess
 
                     // The default quality text is used for any GPS quality code other than 1, 2, 4
                     // or 5.
-                    string quality = Properties.Resources.DI0qM7AmDh();
+                    string quality = Properties.Resources.QualityOtherCaption();
                     switch ((int)depthData.OriginalData.GpsQuality)
                     {
                         case 1:
-                            quality = Properties.Resources.x0QJoMuhbV();
+                            quality = Properties.Resources.QualitySingleCaption();
                             break;
                         case 2:
-                            quality = Properties.Resources.qLnbGNFywm();
+                            quality = Properties.Resources.QualityDgpsCaption();
                             break;
                         case 4:
-                            quality = Properties.Resources.OXSbVRUcsj();
+                            quality = Properties.Resources.QualityFixedCaption();
                             break;
                         case 5:
-                            quality = Properties.Resources.l0lbXM6g3g();
+                            quality = Properties.Resources.QualityFloatCaption();
                             break;
                     }
                     HostForm.statusScaleLabel.Text = quality;

@@ -133,9 +133,9 @@ namespace DataProcess
             /// <summary>
             /// Raised through Invoke, so the message box is shown on the form's UI thread.
             /// </summary>
-            internal void ShowErrorMessage(object sender, EventArgs e)
+            internal void ShowSavedMessage(object sender, EventArgs e)
             {
-                MessageBox.Show((string)Properties.Resources.UsJqD0oS1s());
+                MessageBox.Show(Properties.Resources.SavedMessage());
             }
         }
 

@@ -334,7 +334,7 @@ namespace DataProcess
             }
             if (this.IsHandleCreated)
             {
-                InvokeOnControl(this, new EventHandler(HandlerHolder.Instance.ShowErrorMessage));
+                InvokeOnControl(this, new EventHandler(HandlerHolder.Instance.ShowSavedMessage));
             }
             // Success marks the data as saved, stores the result file name on the current file,
             // logs it and enables the grid button.

@@ -45,17 +45,17 @@ namespace DataProcess.Properties
         internal static string Text_recordInterval { get { return Get("Text_recordInterval"); } }
         internal static Bitmap HelpIcon { get { return new Bitmap(16, 16); } }
 
-        internal static string A2bqbJnnTA() { return ""; }
-        internal static string DI0qM7AmDh() { return ""; }
-        internal static string OXSbVRUcsj() { return ""; }
-        internal static string UsJqD0oS1s() { return ""; }
+        internal static string SurveyLineCaption() { return ""; }
+        internal static string QualityOtherCaption() { return ""; }
+        internal static string QualityFixedCaption() { return ""; }
+        internal static string SavedMessage() { return ""; }
         internal static string kmeqROmBrT() { return ""; }
-        internal static string l0lbXM6g3g() { return ""; }
+        internal static string QualityFloatCaption() { return ""; }
         internal static string lH0bRBbcDT() { return ""; }
         internal static string lq7qaopw9e() { return ""; }
-        internal static string qLnbGNFywm() { return ""; }
+        internal static string QualityDgpsCaption() { return ""; }
         internal static string rRtqOQYh6d() { return ""; }
-        internal static string x0QJoMuhbV() { return ""; }
+        internal static string QualitySingleCaption() { return ""; }
         internal static string GetDefaultResource() { return ""; }
         internal static string GetAlternateResource() { return ""; }
         internal static string GetTertiaryResource2() { return ""; }
