@@ -428,9 +428,9 @@ namespace DXFReader
             // A DXF file is a sequence of line pairs, group code first and value second. At end of
             // file ReadLine returns null, so Trim throws; DXFOpen's catch turns that into a false
             // result.
-            string string1 = dxfReader.ReadLine().Trim();
-            string string2 = dxfReader.ReadLine().Trim();
-            return new string[] { string1, string2 };
+            string code = dxfReader.ReadLine().Trim();
+            string value = dxfReader.ReadLine().Trim();
+            return new string[] { code, value };
         }
 
 

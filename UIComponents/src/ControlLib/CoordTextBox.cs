@@ -304,10 +304,10 @@ public class CoordTextBox : TextBox
                 {
                     try
                     {
-                        int num2 = int.Parse(Text.Substring(0, 2));
-                        double num3 = double.Parse(Text.Substring(3, 6));
+                        int degrees = int.Parse(Text.Substring(0, 2));
+                        double minutes = double.Parse(Text.Substring(3, 6));
                         // Degrees-minutes example: 12 and 30.500 give 12 + 30.5 / 60 = 12.508333.
-                        num = num2 + num3 / 60.0;
+                        num = degrees + minutes / 60.0;
                         if (Text.Substring(Text.Length - 1, 1).Equals(GetResourceString(3594)))
                             num = -num;
                     }
@@ -322,9 +322,9 @@ public class CoordTextBox : TextBox
                 {
                     try
                     {
-                        int num4 = int.Parse(Text.Substring(0, 3));
-                        double num5 = double.Parse(Text.Substring(4, 6));
-                        num = num4 + num5 / 60.0;
+                        int degrees = int.Parse(Text.Substring(0, 3));
+                        double minutes = double.Parse(Text.Substring(4, 6));
+                        num = degrees + minutes / 60.0;
                         if (Text.Substring(Text.Length - 1, 1).Equals(GetResourceString(3606)))
                             num = -num;
                     }
@@ -339,12 +339,12 @@ public class CoordTextBox : TextBox
                 {
                     try
                     {
-                        int num6 = int.Parse(Text.Substring(0, 2));
-                        double num7 = double.Parse(Text.Substring(3, 2));
-                        double num8 = double.Parse(Text.Substring(6, 5));
+                        int degrees = int.Parse(Text.Substring(0, 2));
+                        double minutes = double.Parse(Text.Substring(3, 2));
+                        double seconds = double.Parse(Text.Substring(6, 5));
                         // Degrees-minutes-seconds example: 12, 30 and 30.00 give 12 + 0.5 +
                         // 0.008333 = 12.508333.
-                        num = num6 + num7 / 60.0 + num8 / 3600.0;
+                        num = degrees + minutes / 60.0 + seconds / 3600.0;
                         if (Text.Substring(Text.Length - 1, 1).Equals(GetResourceString(3594)))
                             num = -num;
                     }
@@ -359,10 +359,10 @@ public class CoordTextBox : TextBox
                 {
                     try
                     {
-                        int num9 = int.Parse(Text.Substring(0, 3));
-                        double num10 = double.Parse(Text.Substring(4, 2));
-                        double num11 = double.Parse(Text.Substring(7, 5));
-                        num = num9 + num10 / 60.0 + num11 / 3600.0;
+                        int degrees = int.Parse(Text.Substring(0, 3));
+                        double minutes = double.Parse(Text.Substring(4, 2));
+                        double seconds = double.Parse(Text.Substring(7, 5));
+                        num = degrees + minutes / 60.0 + seconds / 3600.0;
                         if (Text.Substring(Text.Length - 1, 1).Equals(GetResourceString(3606)))
                             num = -num;
                     }
