@@ -31,7 +31,7 @@ namespace DataProcess
             // Wave points are built again inside DrawRuler, so this frame builds them twice.
             BuildWavePoints();
             // The ruler is drawn into its own off-screen context, and only then copied onto e.
-            DrawRuler(deviceContext);
+            DrawRuler(rulerDc);
             DrawMapBitmap(e);
         }
 
@@ -39,17 +39,17 @@ namespace DataProcess
         {
             // The label strip is redrawn into its bitmap context even when the scale is hidden;
             // the copy step checks IsShowScale.
-            DrawLabelMarks(bitmapHandle);
+            DrawLabelMarks(scaleDc);
             DrawScaleBitmap(e);
         }
 
         private void DrawMapBitmap(IntPtr e)
         {
-            if (deviceContext != IntPtr.Zero)
+            if (rulerDc != IntPtr.Zero)
             {
-                // 13369376 is the SRCCOPY raster operation, a plain pixel copy of the off-screen
+                // SRCCOPY is the raster operation of a plain pixel copy of the off-screen
                 // layer onto the target context.
-                CopyLayerPixels(e, rulerBounds.Left, rulerBounds.Top, rulerBounds.Width, rulerBounds.Height, deviceContext, 0, 0, 13369376);
+                CopyLayerPixels(e, rulerBounds.Left, rulerBounds.Top, rulerBounds.Width, rulerBounds.Height, rulerDc, 0, 0, WindowsAPI.GDI.SRCCOPY);
             }
         }
 
@@ -59,9 +59,9 @@ namespace DataProcess
             {
                 return;
             }
-            if (bitmapHandle != IntPtr.Zero)
+            if (scaleDc != IntPtr.Zero)
             {
-                CopyLayerPixels(e, rulerRect.Left, rulerRect.Top, rulerRect.Width, rulerRect.Height, bitmapHandle, 0, 0, 13369376);
+                CopyLayerPixels(e, rulerRect.Left, rulerRect.Top, rulerRect.Width, rulerRect.Height, scaleDc, 0, 0, WindowsAPI.GDI.SRCCOPY);
             }
         }
 
@@ -247,24 +247,24 @@ namespace DataProcess
         {
             // Each layer is redrawn only if its handle exists, because a handle may not have been
             // created yet.
-            if (cacheBitmap != IntPtr.Zero)
+            if (chartDc != IntPtr.Zero)
             {
-                PaintContent(cacheBitmap);
+                PaintContent(chartDc);
             }
-            if (deviceContext != IntPtr.Zero)
+            if (rulerDc != IntPtr.Zero)
             {
-                DrawRuler(deviceContext);
+                DrawRuler(rulerDc);
             }
-            if (bitmapHandle != IntPtr.Zero)
+            if (scaleDc != IntPtr.Zero)
             {
-                DrawLabelMarks(bitmapHandle);
+                DrawLabelMarks(scaleDc);
             }
             // The screen is refreshed before listeners are told, so handlers see the finished
             // chart.
             RefreshMap();
             if (chartRedrawHandler != null)
             {
-                RaiseRedraw(chartRedrawHandler, cacheBitmap);
+                RaiseRedraw(chartRedrawHandler, chartDc);
             }
         }
     }

@@ -20,21 +20,21 @@ namespace DataProcess
             // Each layer is copied only while its memory DC handle is non-zero; after HandleResize
             // the MB branch zeroes the handles, so painting after disposal draws nothing instead
             // of using deleted DCs.
-            if (IsHandleNotEqual(cacheBitmap, IntPtr.Zero))
+            if (IsHandleNotEqual(chartDc, IntPtr.Zero))
             {
                 // The raster-op value is passed unchanged to CopyLayerPixels for all three layers,
                 // so each layer is copied the same way onto the window.
-                CopyLayerPixels(hdc, ClientArea.Left, ClientArea.Top, ClientArea.Width, ClientArea.Height, cacheBitmap, 0, 0, 13369376);
+                CopyLayerPixels(hdc, ClientArea.Left, ClientArea.Top, ClientArea.Width, ClientArea.Height, chartDc, 0, 0, WindowsAPI.GDI.SRCCOPY);
             }
-            if (IsHandleNotEqual(deviceContext, IntPtr.Zero))
+            if (IsHandleNotEqual(rulerDc, IntPtr.Zero))
             {
-                CopyLayerPixels(hdc, rulerBounds.Left, rulerBounds.Top, rulerBounds.Width, rulerBounds.Height, deviceContext, 0, 0, 13369376);
+                CopyLayerPixels(hdc, rulerBounds.Left, rulerBounds.Top, rulerBounds.Width, rulerBounds.Height, rulerDc, 0, 0, WindowsAPI.GDI.SRCCOPY);
             }
             // The scale bar is copied only when IsShowScale is set, because LayoutComponents
             // resizes that layer only in that case and it may still be its 1x1 start-up size.
-            if (IsShowScale && IsHandleNotEqual(bitmapHandle, IntPtr.Zero))
+            if (IsShowScale && IsHandleNotEqual(scaleDc, IntPtr.Zero))
             {
-                CopyLayerPixels(hdc, rulerRect.Left, rulerRect.Top, rulerRect.Width, rulerRect.Height, bitmapHandle, 0, 0, 13369376);
+                CopyLayerPixels(hdc, rulerRect.Left, rulerRect.Top, rulerRect.Width, rulerRect.Height, scaleDc, 0, 0, WindowsAPI.GDI.SRCCOPY);
             }
         }
         #endregion
@@ -155,19 +155,19 @@ namespace DataProcess
             // Each layer starts at 1x1 so its DC has a bitmap selected from the start;
             // LayoutComponents replaces it with the real size on the first client-size change.
             rulerBounds = new Rectangle(0, 0, 1, 1);
-            deviceContext = CreateCompatibleDc(hdc);
-            chartWidth = CreateBitmapFor(hdc, rulerBounds.Width, rulerBounds.Height);
+            rulerDc = CreateCompatibleDc(hdc);
+            rulerBitmap = CreateBitmapFor(hdc, rulerBounds.Width, rulerBounds.Height);
             // The previously selected object is kept so it can be selected back before the DC is
             // deleted on disposal.
-            chartHeight = SelectGdiObject(deviceContext, chartWidth);
+            oldRulerObject = SelectGdiObject(rulerDc, rulerBitmap);
             marks = new List<DepthMarker>();
 
             IsShowScale = true;
             rulerHeight = 30;
             rulerRect = new Rectangle(0, 0, 1, 1);
-            bitmapHandle = CreateCompatibleDc(hdc);
-            leftMargin = CreateBitmapFor(hdc, rulerRect.Width, rulerRect.Height);
-            oldScaleObject = SelectGdiObject(deviceContext, leftMargin);
+            scaleDc = CreateCompatibleDc(hdc);
+            scaleBitmap = CreateBitmapFor(hdc, rulerRect.Width, rulerRect.Height);
+            oldScaleObject = SelectGdiObject(rulerDc, scaleBitmap);
             depthSegments = new List<DepthMarker>();
 
             backColor = GetWhiteColor();
@@ -182,9 +182,9 @@ namespace DataProcess
             highColor = GetHotPinkColor();
             ClientArea = new Rectangle(0, 0, 1, 1);
 
-            cacheBitmap = CreateCompatibleDc(hdc);
-            dataOffset = CreateBitmapFor(hdc, ClientArea.Width, ClientArea.Height);
-            dataLength = SelectGdiObject(cacheBitmap, dataOffset);
+            chartDc = CreateCompatibleDc(hdc);
+            chartBitmap = CreateBitmapFor(hdc, ClientArea.Width, ClientArea.Height);
+            oldChartObject = SelectGdiObject(chartDc, chartBitmap);
 
             IsShowLine = false;
 
@@ -250,41 +250,41 @@ namespace DataProcess
             // disposal, does not touch freed handles; the other branch frees them unconditionally.
             if (HiMaxSys.SoftwareType == HiMaxType.MB)
             {
-                if (IsHandleNotEqual(deviceContext, IntPtr.Zero))
+                if (IsHandleNotEqual(rulerDc, IntPtr.Zero))
                 {
                     // The original object is selected back first, because a bitmap still selected
                     // into a DC should not be deleted.
-                    SelectGdiObject(deviceContext, chartHeight);
-                    DeleteDcHandle(deviceContext);
-                    deviceContext = IntPtr.Zero;
-                    DeleteGdiObject(chartWidth);
+                    SelectGdiObject(rulerDc, oldRulerObject);
+                    DeleteDcHandle(rulerDc);
+                    rulerDc = IntPtr.Zero;
+                    DeleteGdiObject(rulerBitmap);
                 }
-                if (IsHandleNotEqual(bitmapHandle, IntPtr.Zero))
+                if (IsHandleNotEqual(scaleDc, IntPtr.Zero))
                 {
-                    SelectGdiObject(bitmapHandle, oldScaleObject);
-                    DeleteDcHandle(bitmapHandle);
-                    DeleteGdiObject(leftMargin);
-                    bitmapHandle = IntPtr.Zero;
+                    SelectGdiObject(scaleDc, oldScaleObject);
+                    DeleteDcHandle(scaleDc);
+                    DeleteGdiObject(scaleBitmap);
+                    scaleDc = IntPtr.Zero;
                 }
-                if (IsHandleNotEqual(cacheBitmap, IntPtr.Zero))
+                if (IsHandleNotEqual(chartDc, IntPtr.Zero))
                 {
-                    SelectGdiObject(cacheBitmap, dataLength);
-                    DeleteDcHandle(cacheBitmap);
-                    DeleteGdiObject(dataOffset);
-                    cacheBitmap = IntPtr.Zero;
+                    SelectGdiObject(chartDc, oldChartObject);
+                    DeleteDcHandle(chartDc);
+                    DeleteGdiObject(chartBitmap);
+                    chartDc = IntPtr.Zero;
                 }
             }
             else
             {
-                SelectGdiObject(deviceContext, chartHeight);
-                DeleteDcHandle(deviceContext);
-                DeleteGdiObject(chartWidth);
-                SelectGdiObject(bitmapHandle, oldScaleObject);
-                DeleteDcHandle(bitmapHandle);
-                DeleteGdiObject(leftMargin);
-                SelectGdiObject(cacheBitmap, dataLength);
-                DeleteDcHandle(cacheBitmap);
-                DeleteGdiObject(dataOffset);
+                SelectGdiObject(rulerDc, oldRulerObject);
+                DeleteDcHandle(rulerDc);
+                DeleteGdiObject(rulerBitmap);
+                SelectGdiObject(scaleDc, oldScaleObject);
+                DeleteDcHandle(scaleDc);
+                DeleteGdiObject(scaleBitmap);
+                SelectGdiObject(chartDc, oldChartObject);
+                DeleteDcHandle(chartDc);
+                DeleteGdiObject(chartBitmap);
             }
         }
 
@@ -312,10 +312,10 @@ namespace DataProcess
             // creation leaves the previous layer in use.
             if (bitmap != 0)
             {
-                SelectGdiObject(deviceContext, bitmap);
+                SelectGdiObject(rulerDc, bitmap);
                 if (HiMaxSys.SoftwareType == HiMaxType.MB)
                 {
-                    DrawRuler(deviceContext);
+                    DrawRuler(rulerDc);
                 }
                 else
                 {
@@ -323,8 +323,8 @@ namespace DataProcess
                 }
                 // The old bitmap is deleted only after the new one is selected, so the DC never
                 // holds a deleted bitmap.
-                DeleteGdiObject(chartWidth);
-                chartWidth = bitmap;
+                DeleteGdiObject(rulerBitmap);
+                rulerBitmap = bitmap;
             }
 
             //波形区域
@@ -338,17 +338,17 @@ namespace DataProcess
             bitmap = CreateBitmapFor(hdc, ClientArea.Width, ClientArea.Height);
             if (bitmap != 0)
             {
-                SelectGdiObject(cacheBitmap, bitmap);
+                SelectGdiObject(chartDc, bitmap);
                 if (HiMaxSys.SoftwareType == HiMaxType.MB)
                 {
-                    PaintContent(cacheBitmap);
+                    PaintContent(chartDc);
                 }
                 else
                 {
                     ReDrawDepMap();
                 }
-                DeleteGdiObject(dataOffset);
-                dataOffset = bitmap;
+                DeleteGdiObject(chartBitmap);
+                chartBitmap = bitmap;
             }
 
             //刻度尺区域
@@ -361,17 +361,17 @@ namespace DataProcess
                 bitmap = CreateBitmapFor(hdc, rulerRect.Width, rulerRect.Height);
                 if (bitmap != 0)
                 {
-                    SelectGdiObject(bitmapHandle, bitmap);
+                    SelectGdiObject(scaleDc, bitmap);
                     if (HiMaxSys.SoftwareType == HiMaxType.MB)
                     {
-                        DrawLabelMarks(bitmapHandle);
+                        DrawLabelMarks(scaleDc);
                     }
                     else
                     {
                         RedrawRulerS();
                     }
-                    DeleteGdiObject(leftMargin);
-                    leftMargin = bitmap;
+                    DeleteGdiObject(scaleBitmap);
+                    scaleBitmap = bitmap;
                 }
             }
             ReleaseGraphicsHdc(graphics, hdc);
@@ -383,9 +383,9 @@ namespace DataProcess
 
         private void DrawLayerBitmap(IntPtr hdc)
         {
-            if (IsHandleNotEqual(cacheBitmap, IntPtr.Zero))
+            if (IsHandleNotEqual(chartDc, IntPtr.Zero))
             {
-                CopyLayerPixels(hdc, ClientArea.Left, ClientArea.Top, ClientArea.Width, ClientArea.Height, cacheBitmap, 0, 0, 13369376);
+                CopyLayerPixels(hdc, ClientArea.Left, ClientArea.Top, ClientArea.Width, ClientArea.Height, chartDc, 0, 0, WindowsAPI.GDI.SRCCOPY);
             }
         }
 
@@ -403,7 +403,7 @@ namespace DataProcess
             // The content is rebuilt in the memory DC first and then copied to the screen, so the
             // window never shows a half-drawn layer.
             UpdateResultPoint();
-            PaintContent(cacheBitmap);
+            PaintContent(chartDc);
             DrawLayerBitmap(hdc);
         }
 
