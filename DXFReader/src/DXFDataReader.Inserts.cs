@@ -185,40 +185,40 @@ namespace DXFReader
             // Unlike inserts and attributes, a point takes no line type and does not resolve
             // colour on its layer key; both are set only when the entity ends.
             DXFPoint geometry = new DXFPoint();
-            string empty1 = "";
-            string empty2 = string.Empty;
+            string colorNumber = "";
+            string code = string.Empty;
             while (this.StringNotEquals(this.currentPair[1], this.LookupString(138)))
             {
                 this.currentPair = this.ReadCodeValuePair();
-                empty2 = this.currentPair[0];
-                if (this.StringEquals(empty2, this.LookupString(444)))
+                code = this.currentPair[0];
+                if (this.StringEquals(code, this.LookupString(444)))
                 {
                     this.SetLayerName(geometry, this.currentPair[1]);
                 }
-                else if (this.StringEquals(empty2, this.LookupString(450)))
+                else if (this.StringEquals(code, this.LookupString(450)))
                 {
                     ((PointD)this.GetPointPosition(geometry)).X = this.ParseDouble(this.currentPair[1]);
                 }
-                else if (this.StringEquals(empty2, this.LookupString(458)))
+                else if (this.StringEquals(code, this.LookupString(458)))
                 {
                     ((PointD)this.GetPointPosition(geometry)).Y = this.ParseDouble(this.currentPair[1]);
                 }
-                else if (this.StringEquals(empty2, this.LookupString(466)))
+                else if (this.StringEquals(code, this.LookupString(466)))
                 {
                     ((PointD)this.GetPointPosition(geometry)).Z = this.ParseDouble(this.currentPair[1]);
                 }
-                else if (this.StringEquals(empty2, this.LookupString(180)))
+                else if (this.StringEquals(code, this.LookupString(180)))
                 {
                     // The colour is only held here; it is resolved at the end, once the layer is
                     // known, so key order inside a point does not matter.
-                    empty1 = this.currentPair[1];
+                    colorNumber = this.currentPair[1];
                 }
-                else if (this.StringEquals(empty2, this.LookupString(174)))
+                else if (this.StringEquals(code, this.LookupString(174)))
                 {
                     // Layer and colour are resolved together at the entity end. If no colour key
                     // appeared, the empty string is passed, as for the layer-only case in the
                     // other readers.
-                    this.SetLayerColor(geometry, this.ResolveColor(empty1, (string)this.GetLayerName(geometry)));
+                    this.SetLayerColor(geometry, this.ResolveColor(colorNumber, (string)this.GetLayerName(geometry)));
                     this.points.Add(geometry);
                     return;
                 }
