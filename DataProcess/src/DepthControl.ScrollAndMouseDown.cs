@@ -26,7 +26,7 @@ namespace DataProcess
         {
             int lastRecord = 0;
             int firstRecord = 0;
-            Range range1;
+            Range range;
             // The record offset follows the scroll bar value and is read before the sampled
             // records are rebuilt.
             this.recordOffset = this.hScrollBar1.Value;
@@ -71,29 +71,29 @@ namespace DataProcess
                 // Pad the range by 10% of the observed spread on each side; with depths 12 to 22
                 // the spread is 10, giving 11 to 23.
                 double depthRadius = dMax - d;
-                range1 = new Range();
-                range1.Max = (float)(dMax + depthRadius * .1);
-                range1.Min = (float)(d - depthRadius * .1);
+                range = new Range();
+                range.Max = (float)(dMax + depthRadius * .1);
+                range.Min = (float)(d - depthRadius * .1);
                 // Enforce a minimum span of 5 depth units, split evenly: a fitted span of 3 (Min
                 // 10, Max 13) becomes Min 9, Max 14.
-                if (range1.Max - range1.Min < 5f)
+                if (range.Max - range.Min < 5f)
                 {
-                    double pad = 5f - (range1.Max - range1.Min);
-                    range1.Min -= (float)(pad / 2d);
-                    range1.Max += (float)(pad / 2d);
+                    double pad = 5f - (range.Max - range.Min);
+                    range.Min -= (float)(pad / 2d);
+                    range.Max += (float)(pad / 2d);
                 }
                 // Shift the whole range up rather than clip it, so the span is kept while Min is
                 // held at zero: Min -1, Max 4 becomes Min 0, Max 5.
-                if (range1.Min < 0f)
+                if (range.Min < 0f)
                 {
-                    range1.Max -= range1.Min;
-                    range1.Min = 0f;
+                    range.Max -= range.Min;
+                    range.Min = 0f;
                 }
                 // At the first scroll position the fitted range is discarded and the ruler returns
                 // to baseRange.
                 if (this.recordOffset == 0)
-                    range1 = this.baseRange;
-                this.RulerRange = range1;
+                    range = this.baseRange;
+                this.RulerRange = range;
             }
 
             // Draw by the change since the previous scroll event, not by the absolute position.

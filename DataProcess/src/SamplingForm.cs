@@ -198,9 +198,9 @@ namespace DataProcess
             // null, so every use of it must check for null first.
             if (IsStringDifferent(GetCurrentProjectPath(), string.Empty))
             {
-                string text = string.Concat(GetDirectoryOf(GetCurrentProjectPath()), "Sampling_Profiles.pročId");
-                string text2 = string.Concat(GetDirectoryOf(GetCurrentProjectPath()), "Sampling_Point.pročId");
-                this.samplingcls = new SamplingClass(text, text2);
+                string profilesPath = string.Concat(GetDirectoryOf(GetCurrentProjectPath()), "Sampling_Profiles.pročId");
+                string pointPath = string.Concat(GetDirectoryOf(GetCurrentProjectPath()), "Sampling_Point.pročId");
+                this.samplingcls = new SamplingClass(profilesPath, pointPath);
             }
             // Cruise builds hide the clear button and turn off the wave display in the depth
             // chart.
