@@ -92,8 +92,8 @@ namespace DeviceDriver
             else
             {
                 // Same cast rule as the Net branch: the setting must really be a GNSSDeviceNet.
-                GNSSDeviceNet set1 = (GNSSDeviceNet)(object)gpsSetting;
-                quadatiaGpsInstance.DeviceSetting = set1.remoteIPAddress + ":" + set1.remotePort;
+                GNSSDeviceNet netSetting = (GNSSDeviceNet)(object)gpsSetting;
+                quadatiaGpsInstance.DeviceSetting = netSetting.remoteIPAddress + ":" + netSetting.remotePort;
             }
 
             if (!quadatiaGpsInstance.Open())
@@ -371,9 +371,9 @@ namespace DeviceDriver
             }
             else if (comType == QuadatiaCommunication.NetClient)
             {
-                HeadingDeviceNet set1 = compassSetting;
+                HeadingDeviceNet netSetting = compassSetting;
                 // As in OpenQuadatiaCompass, only NetClient uses the remote pair.
-                quadatiaCompassInstance.DeviceSetting = set1.remoteIPAddress + ":" + set1.remotePort;
+                quadatiaCompassInstance.DeviceSetting = netSetting.remoteIPAddress + ":" + netSetting.remotePort;
             }
             else
             {

@@ -101,13 +101,13 @@ namespace DeviceDriver
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static UserDefinedParams ReadUserParams()
         {
-            string in_0 = HCollector.DataSturct.HiMaxSys.UserFormatDirectoy + "UserFormatDefine";
+            string userFormatPath = HCollector.DataSturct.HiMaxSys.UserFormatDirectoy + "UserFormatDefine";
             UserDefinedParams Param = new UserDefinedParams();
             try
             {
                 // OpenOrCreate makes a missing file empty instead of failing, so the first
                 // ReadByte throws and the defaults in Param are returned.
-                using (BinaryReader reader = new BinaryReader(new FileStream(in_0, FileMode.OpenOrCreate)))
+                using (BinaryReader reader = new BinaryReader(new FileStream(userFormatPath, FileMode.OpenOrCreate)))
                 {
                     // Each variable-length field is prefixed by a one-byte length, so name, head
                     // and end are each limited to 255 bytes.
@@ -160,7 +160,7 @@ namespace DeviceDriver
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void WriteUserParams(UserDefinedParams pam)
         {
-            string in_0 = HCollector.DataSturct.HiMaxSys.UserFormatDirectoy + "UserFormatDefine";
+            string userFormatPath = HCollector.DataSturct.HiMaxSys.UserFormatDirectoy + "UserFormatDefine";
             List<byte> buf = new List<byte>();
             byte[] names = Encoding.Unicode.GetBytes(pam.Name);
             // The cast keeps only the low byte, so a name over 127 characters (255 UTF-16 bytes)
@@ -191,7 +191,7 @@ namespace DeviceDriver
             buf.Add(pam._indexLowLenth);
             buf.Add(pam._lowError);
             // The whole file is replaced in one write.
-            File.WriteAllBytes(in_0, buf.ToArray());
+            File.WriteAllBytes(userFormatPath, buf.ToArray());
         }
         #endregion
     }
