@@ -96,7 +96,7 @@ namespace DataProcess
             Point LabelPos = new Point(First.X + 50, First.Y - 70);
 
             // It moves 250 px left when fewer than 250 px remain between the sample and the ruler.
-            if (GetControlWidth2(depthDrawer) - GetRulerWidth(depthDrawer) - First.X < 250)
+            if (GetControlWidth(depthDrawer) - GetRulerWidth(depthDrawer) - First.X < 250)
                 LabelPos.X -= 250;
 
             // It is lifted by another 100 px when the sample is within 100 px of the bottom.

@@ -20,7 +20,7 @@ namespace DataProcess
                 int DisWaterNum = 0;
                 // Visible time span as screen width divided by the time scale, plus one. For
                 // example, a 1000 px control with a 40 px ruler at scale 2 gives 481.
-                int pitscr = (int)((GetControlWidth2(depthDrawer) - GetRulerWidth(depthDrawer)) / GetTScale(depthDrawer)) + 1;
+                int pitscr = (int)((GetControlWidth(depthDrawer) - GetRulerWidth(depthDrawer)) / GetTScale(depthDrawer)) + 1;
                 recordOffset = GetScrollValue(hScrollBar1);
                 int pitwidth = 0;
                 if (pitscr > 1)
@@ -65,7 +65,7 @@ namespace DataProcess
             filteredData.Clear();
             waveData.Clear();
             int waveCount = editMode == SamplingEditModel.MoveLowDepth ? m_WaveDataL.Count : m_WaveDataH.Count;
-            int scrwidt = GetControlWidth2(depthDrawer) - GetRulerWidth(depthDrawer);
+            int scrwidt = GetControlWidth(depthDrawer) - GetRulerWidth(depthDrawer);
             recordOffset = GetScrollValue(hScrollBar1);
             // The width is clamped so GetRange does not read past the end of the wave list.
             if (waveCount <= recordOffset + scrwidt)
@@ -178,7 +178,7 @@ namespace DataProcess
             int count = filteredData.Count;
             // Clicks on the ruler strip or the 2 px next to it are rejected, and so is anything
             // below the control.
-            if (e.X >= GetControlWidth2(depthDrawer) - GetRulerWidth(depthDrawer) - 2)
+            if (e.X >= GetControlWidth(depthDrawer) - GetRulerWidth(depthDrawer) - 2)
             {
                 return false;
             }

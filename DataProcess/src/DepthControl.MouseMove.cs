@@ -214,7 +214,7 @@ namespace DataProcess
 
                 // The 2-pixel margin keeps a box that touches the depth ruler from counting as a
                 // selection.
-                if (rt.X + rt.Width >= GetControlWidth2(depthDrawer) - GetRulerWidth(depthDrawer) - 2)
+                if (rt.X + rt.Width >= GetControlWidth(depthDrawer) - GetRulerWidth(depthDrawer) - 2)
                     return false;
 
                 if (rt.Y + rt.Height >= ReadControlHeight(depthDrawer))
@@ -248,7 +248,7 @@ namespace DataProcess
             loop = GetProcessDataCount(filteredData);
             pChoice_id = new List<int>();
 
-            if (rt.X + rt.Width >= GetControlWidth2(depthDrawer) - GetRulerWidth(depthDrawer) - 2)
+            if (rt.X + rt.Width >= GetControlWidth(depthDrawer) - GetRulerWidth(depthDrawer) - 2)
                 return false;
 
             if (rt.Y + rt.Height >= ReadControlHeight(depthDrawer))

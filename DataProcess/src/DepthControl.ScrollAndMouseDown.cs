@@ -159,7 +159,7 @@ namespace DataProcess
             int count = filteredData.Count;
             // Clicks on the ruler strip at the right edge, or below the drawing height, are not
             // counted as hits.
-            if (pt.X >= GetControlWidth2(depthDrawer) - GetRulerWidth(depthDrawer) - 2)
+            if (pt.X >= GetControlWidth(depthDrawer) - GetRulerWidth(depthDrawer) - 2)
                 return false;
             if (pt.Y >= ReadControlHeight(depthDrawer))
                 return false;

@@ -74,7 +74,7 @@ namespace DataProcess
         internal static void FillWaveData(DrawDepth drawer, WaveData[] waves, int index) { drawer.GetData(waves, index); }
         internal static void FillProcessAndWaveData(DrawDepth drawer, ProcessData[] data, WaveData[] waves, int index) { drawer.GetData(data, waves, index); }
 
-        internal static int GetControlWidth2(Control control) { return control.Width; }
+        internal static int GetControlWidth(Control control) { return control.Width; }
         internal static int ReadControlHeight(Control control) { return control.Height; }
         internal static Size GetControlSize(Control control) { return control.Size; }
         internal static bool IsHandleReady(Control control) { return control.IsHandleCreated; }
