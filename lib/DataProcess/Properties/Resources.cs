@@ -6,7 +6,7 @@ namespace DataProcess.Properties
 {
     /// <summary>
     /// Resources of DataProcess: the readable entries come from Properties/Resources.resx beside the part; the
-    /// entries under obfuscated names (loading and message texts, the fix quality captions, the status label's
+    /// other entries (loading and message texts, the fix quality captions, the status label's
     /// caption, the sampling window's toolbar pictures) are a hidden table and return no text and no picture.
     /// The help button's picture is blank.
     /// </summary>
