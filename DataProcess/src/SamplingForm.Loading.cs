@@ -504,9 +504,9 @@ namespace DataProcess
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetPrimaryResource()
+        internal static object GetSmoothingText()
         {
-            return Resources.lq7qaopw9e();
+            return Resources.SmoothingText();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -546,9 +546,9 @@ namespace DataProcess
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetErrorResource()
+        internal static object GetReadingText()
         {
-            return Resources.kmeqROmBrT();
+            return Resources.ReadingText();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -48,7 +48,7 @@ namespace DataProcess
             }
             helper.isDefault = false;
             helper.load = new LoadingForm();
-            SetLoadingLabelText(helper.load, GetPrimaryResource());
+            SetLoadingLabelText(helper.load, GetSmoothingText());
             // The smoothing runs on a worker thread while the modal loading form blocks this form.
             // The worker is expected to close helper.load when it finishes.
             System.Threading.Thread th = new System.Threading.Thread(helper.ProcessEditAction);
@@ -116,7 +116,7 @@ namespace DataProcess
                 // the loading dialog.
                 o.readResult = this.samplingcls.ReadSurveydata(ParasSetForm.isRPHCorrect);
                 o.loadF = new LoadingForm();
-                SetLoadingLabelText(o.loadF, GetErrorResource());
+                SetLoadingLabelText(o.loadF, GetReadingText());
                 o.loadF.ShowInTaskbar = false;
                 Thread thread = new Thread(o.PollUntilReady);
                 thread.CurrentCulture = Thread.CurrentThread.CurrentCulture;

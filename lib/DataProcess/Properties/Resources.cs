@@ -49,10 +49,10 @@ namespace DataProcess.Properties
         internal static string QualityOtherCaption() { return ""; }
         internal static string QualityFixedCaption() { return ""; }
         internal static string SavedMessage() { return ""; }
-        internal static string kmeqROmBrT() { return ""; }
+        internal static string ReadingText() { return ""; }
         internal static string QualityFloatCaption() { return ""; }
         internal static string lH0bRBbcDT() { return ""; }
-        internal static string lq7qaopw9e() { return ""; }
+        internal static string SmoothingText() { return ""; }
         internal static string QualityDgpsCaption() { return ""; }
         internal static string rRtqOQYh6d() { return ""; }
         internal static string QualitySingleCaption() { return ""; }
