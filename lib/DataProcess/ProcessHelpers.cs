@@ -50,7 +50,7 @@ namespace DataProcess
         }
 
         /// <summary>The control names, resource keys and number formats of the depth chart: a hidden table.</summary>
-        internal static string FormatDigits(int id) { return Localization.StringTable.dRHk1O5SMl(id); }
+        internal static string FormatDigits(int id) { return Localization.StringTable.Get(id); }
 
         internal static Rectangle GetChartRect(DrawDepth drawer) { return drawer.RectChart; }
         internal static int GetRulerWidth(DrawDepth drawer) { return drawer.RulerWidth; }
@@ -74,7 +74,7 @@ namespace DataProcess
         internal static void FillWaveData(DrawDepth drawer, WaveData[] waves, int index) { drawer.GetData(waves, index); }
         internal static void FillProcessAndWaveData(DrawDepth drawer, ProcessData[] data, WaveData[] waves, int index) { drawer.GetData(data, waves, index); }
 
-        internal static int GetControlWidth2(Control control) { return control.Width; }
+        internal static int GetControlWidth(Control control) { return control.Width; }
         internal static int ReadControlHeight(Control control) { return control.Height; }
         internal static Size GetControlSize(Control control) { return control.Size; }
         internal static bool IsHandleReady(Control control) { return control.IsHandleCreated; }

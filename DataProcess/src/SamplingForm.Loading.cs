@@ -247,7 +247,7 @@ namespace DataProcess
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string GetResourceString(int id)
         {
-            return Localization.StringTable.dRHk1O5SMl(id);
+            return Localization.StringTable.Get(id);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object ConcatStrings(object first, object second)
@@ -504,9 +504,9 @@ namespace DataProcess
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetPrimaryResource()
+        internal static object GetSmoothingText()
         {
-            return Resources.lq7qaopw9e();
+            return Resources.SmoothingText();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -546,9 +546,9 @@ namespace DataProcess
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetErrorResource()
+        internal static object GetReadingText()
         {
-            return Resources.kmeqROmBrT();
+            return Resources.ReadingText();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
