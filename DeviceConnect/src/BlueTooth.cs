@@ -91,7 +91,7 @@ namespace DeviceConnect
 
  private static string LoadString(int id)
  {
-  return (string)eS0tAavGHW80ZZ9emN.W0ZP3NbSq0X0rAtClM.n9mK2VdZQi(id);
+  return (string)DeviceConnect.BlueToothStrings.Get(id);
  }
 
  private void BlueTooth_Load(object sender, EventArgs e)

@@ -68,7 +68,7 @@ namespace RalreDor.Controls
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             internal static object H53PaPjrANbiG22nqcR(int a)
             {
-                return GQg9Hai7INT4L5cSuT.pPtwDdDJplLYf0oXoe.Hvxw6so6L2(a);
+                return RalreDor.UpdaterStrings.Get(a);
             }
 
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

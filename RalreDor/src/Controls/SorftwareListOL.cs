@@ -24,7 +24,7 @@ namespace RalreDor.Controls
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string ReadString(int id)
         {
-            return (string)GQg9Hai7INT4L5cSuT.pPtwDdDJplLYf0oXoe.Hvxw6so6L2(id);
+            return RalreDor.UpdaterStrings.Get(id);
         }
 
         protected override void Dispose(bool disposing)

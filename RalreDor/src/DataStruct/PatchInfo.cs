@@ -79,7 +79,7 @@ namespace RalreDor.DataStruct
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetString(int id)
         {
-            return GQg9Hai7INT4L5cSuT.pPtwDdDJplLYf0oXoe.Hvxw6so6L2(id);
+            return RalreDor.UpdaterStrings.Get(id);
         }
     }
 }

@@ -66,7 +66,7 @@ namespace RalreDor.Function
 
         internal static string GetString(int id)
         {
-            return GQg9Hai7INT4L5cSuT.pPtwDdDJplLYf0oXoe.Hvxw6so6L2(id);
+            return RalreDor.UpdaterStrings.Get(id);
         }
     }
 }

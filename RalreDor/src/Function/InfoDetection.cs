@@ -225,7 +225,7 @@ namespace RalreDor.Function
         /// <returns>字符串</returns>
         private static string GetString(int id)
         {
-            return GQg9Hai7INT4L5cSuT.pPtwDdDJplLYf0oXoe.Hvxw6so6L2(id);
+            return RalreDor.UpdaterStrings.Get(id);
         }
         /// <summary>
         /// 获取exe文件程序图标

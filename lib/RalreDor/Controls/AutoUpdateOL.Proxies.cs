@@ -21,12 +21,12 @@ namespace RalreDor.Controls
         #region lost proxy methods
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string CFiF3EojQmhM5WI1Iq4(int a) {
-            return GQg9Hai7INT4L5cSuT.pPtwDdDJplLYf0oXoe.Hvxw6so6L2(a);
+            return RalreDor.UpdaterStrings.Get(a);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string QiI3L40igbH5tphecjv(int a) {
-            return GQg9Hai7INT4L5cSuT.pPtwDdDJplLYf0oXoe.Hvxw6so6L2(a);
+            return RalreDor.UpdaterStrings.Get(a);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

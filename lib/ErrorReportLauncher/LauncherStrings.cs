@@ -1,9 +1,9 @@
-namespace Yg35JDb5SyyXnbAiRv
+namespace ErrorReportLauncher
 {
     /// <summary>
     /// A hidden string table of the error-report launcher. Its text is not decoded here: every entry is empty.
     /// </summary>
-    internal static class PathUtil
+    internal static class LauncherStrings
     {
         internal static string GetString(int index)
         {

@@ -1,13 +1,13 @@
-namespace eS0tAavGHW80ZZ9emN
+namespace DeviceConnect
 {
     /// <summary>
     /// A hidden string table of the old Bluetooth dialog (BlueTooth.LoadString): the module's commands,
     /// the settings and device-list file names and their separators. Its text is not decoded here: every
     /// entry is empty.
     /// </summary>
-    internal static class W0ZP3NbSq0X0rAtClM
+    internal static class BlueToothStrings
     {
-        internal static object n9mK2VdZQi(int id)
+        internal static object Get(int id)
         {
             return string.Empty;
         }
