@@ -115,7 +115,7 @@ namespace ComDebug
 			}
 			if (this.IsOnlyQUADATIA)
 			{
-				this.txtApn.Text = StaticObject.smethod_9(180);
+				this.txtApn.Text = StaticObject.GetString(180);
 				this.txtApn.Enabled = false;
 				this.btnAdvanced.Enabled = false;
 				this.cmbServerType.SelectedIndex = 0;
@@ -181,7 +181,7 @@ namespace ComDebug
 				{
 					this.wirelessSetting.Server = WirelessSetting.ServerType.CORS;
 					// User name and password are joined into one string with a separator.
-					this.wirelessSetting.UserAndPassword = this.txtUserName.Text + StaticObject.smethod_9(15888) + this.txtPassword.Text;
+					this.wirelessSetting.UserAndPassword = this.txtUserName.Text + StaticObject.GetString(15888) + this.txtPassword.Text;
 					this.wirelessSetting.CorsNodeString = this.cmbCorsNode.Text;
 				}
 			}
@@ -214,12 +214,12 @@ namespace ComDebug
 				this.callPanel.Location = new Point(0, 0);
 				this.settingsPanel.Visible = true;
 				this.callPanel.Visible = false;
-				this.txtApn.Text = StaticObject.smethod_9(180);
+				this.txtApn.Text = StaticObject.GetString(180);
 				return;
 			}
 			this.settingsPanel.Visible = true;
 			this.callPanel.Visible = false;
-			this.txtApn.Text = StaticObject.smethod_9(15894);
+			this.txtApn.Text = StaticObject.GetString(15894);
 		}
 
 		private void cmbServerType_SelectedIndexChanged(object sender, EventArgs e)
@@ -281,7 +281,7 @@ namespace ComDebug
 
 		private bool IsAlternateGps()
 		{
-			return ((GpsPropertyEx)this.gps.QuadatiaCmd.Setting.GpsProperty).Deveice == StaticObject.smethod_9(3228) && (int)(this.gps.QuadatiaCmd.Setting.HardwareVersion * 10.0) == 100;
+			return ((GpsPropertyEx)this.gps.QuadatiaCmd.Setting.GpsProperty).Deveice == StaticObject.GetString(3228) && (int)(this.gps.QuadatiaCmd.Setting.HardwareVersion * 10.0) == 100;
 		}
 
 		private void btnRefreshCorsNode_Click(object sender, EventArgs e)

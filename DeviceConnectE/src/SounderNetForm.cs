@@ -473,7 +473,7 @@ namespace DeviceConnectE
 
         private static string GetResourceString(int id)
         {
-            return (string)ResourceLoader.P1I1pnXtOt(id);
+            return (string)ResourceLoader.GetString(id);
         }
     }
 }

@@ -6,7 +6,7 @@ namespace ComDebug
     /// </summary>
     internal static class StaticObject
     {
-        internal static string smethod_9(int index)
+        internal static string GetString(int index)
         {
             return string.Empty;
         }

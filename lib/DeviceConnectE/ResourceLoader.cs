@@ -7,7 +7,7 @@ namespace DeviceConnectE
     /// </summary>
     internal static class ResourceLoader
     {
-        internal static object P1I1pnXtOt(int id)
+        internal static object GetString(int id)
         {
             return string.Empty;
         }
