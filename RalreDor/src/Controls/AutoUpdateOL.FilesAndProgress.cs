@@ -21,8 +21,8 @@ namespace RalreDor.Controls
                 this.AppendLog(hUXek10SSwxwMPvaf9O());
                 string separator = CFiF3EojQmhM5WI1Iq4(5972);
                 string versionFileName = CFiF3EojQmhM5WI1Iq4(10208);
-                string historyFile = string.Concat(dWPrOtoUMyqI2Bv8WVO(), CFiF3EojQmhM5WI1Iq4(1356), UpdateCommFile.HIS_UPDATE_FILE_NAME);
-                string versionInfo = J7su1t0hViyJ0AKmkQp(UpdateInfoSys.Instance.CurStatus.MajorVersion, UpdateInfoSys.Instance.CurStatus.SecondVersion, UpdateInfoSys.Instance.NewwareVersion, UpdateInfoSys.Instance.UpgradePackSize, UpdateInfoSys.Instance.UpgradeNotes);
+                string historyFile = string.Concat(GetStartupPath(), CFiF3EojQmhM5WI1Iq4(1356), UpdateCommFile.HIS_UPDATE_FILE_NAME);
+                string versionInfo = GetArrangeUpdateInfo(UpdateInfoSys.Instance.CurStatus.MajorVersion, UpdateInfoSys.Instance.CurStatus.SecondVersion, UpdateInfoSys.Instance.NewwareVersion, UpdateInfoSys.Instance.UpgradePackSize, UpdateInfoSys.Instance.UpgradeNotes);
                 // If the history file exists, the record is appended after the existing content.
                 // Otherwise OpenOrCreate makes a new, empty file, so either branch leaves the
                 // write at the end.
@@ -36,13 +36,13 @@ namespace RalreDor.Controls
                 }
                 string dateText = DateTime.Now.ToString(string.Concat(CBPoLc0phW8oTaaCOtV(), QiI3L40igbH5tphecjv(1), vPA7tj0CTNrd83GwXYq()));
                 string dateLine = string.Concat(QiI3L40igbH5tphecjv(1), dateText, QiI3L40igbH5tphecjv(1));
-                string border = hfLVXF0dNA2EGIfx5v0(26);
+                string border = GetSplitLine(26);
                 string title = string.Concat(border, dateLine, border);
                 string record = string.Concat(new string[] { title, separator, versionInfo, separator, separator });
                 // The byte list is reused for both writes and cleared after each one, so the
                 // version-file write carries only versionInfo and not the history record again.
                 List<byte> list = new List<byte>();
-                list.AddRange(OPfZNY0RpFdKgMtVDlC(MxwqJG0578CuLAPB54o(), record));
+                list.AddRange(OPfZNY0RpFdKgMtVDlC(GetUtf8Encoding(), record));
                 fileStream.Write(list.ToArray(), 0, list.Count);
                 list.Clear();
                 fileStream.Flush();
@@ -51,7 +51,7 @@ namespace RalreDor.Controls
                 // call Close again on the closed stream.
                 fileStream.Close();
                 this.AppendLog(LFgZ7x0tMJbvbFUkDkF());
-                string versionFile = iE3mvSogHAqXAh3P6Ua(dWPrOtoUMyqI2Bv8WVO(), CFiF3EojQmhM5WI1Iq4(1356), versionFileName, eOJZV1ol1eE7e7tJ1vI(CFiF3EojQmhM5WI1Iq4(6682)));
+                string versionFile = ConcatTexts(GetStartupPath(), CFiF3EojQmhM5WI1Iq4(1356), versionFileName, ToLowerText(CFiF3EojQmhM5WI1Iq4(6682)));
                 if (File.Exists(versionFile))
                 {
                     File.Delete(versionFile);
@@ -71,50 +71,50 @@ namespace RalreDor.Controls
                     CFiF3EojQmhM5WI1Iq4(10232),
                     DateTime.Now.ToString(CFiF3EojQmhM5WI1Iq4(6322)),
                     CFiF3EojQmhM5WI1Iq4(10240),
-                    eOJZV1ol1eE7e7tJ1vI(CFiF3EojQmhM5WI1Iq4(6646))
+                    ToLowerText(CFiF3EojQmhM5WI1Iq4(6646))
                 });
                 string packageFile = string.Concat(UpdateInfoSys.Instance.CacheDirectory, CFiF3EojQmhM5WI1Iq4(1356), packageName);
                 if (File.Exists(packageFile))
                 {
                     File.Delete(packageFile);
                 }
-                string packageDirectory = c312e50sgGkoEQUooYP(packageFile, eOJZV1ol1eE7e7tJ1vI(CFiF3EojQmhM5WI1Iq4(6646)), string.Empty);
+                string packageDirectory = ReplaceText(packageFile, ToLowerText(CFiF3EojQmhM5WI1Iq4(6646)), string.Empty);
                 if (Directory.Exists(packageDirectory))
                 {
-                    maafEM0EwnIqPB2dC8o(packageDirectory);
+                    DeleteFolder(packageDirectory);
                 }
                 // The package folder is always recreated empty, so no leftovers from an earlier
                 // run end up in the package.
                 Directory.CreateDirectory(packageDirectory);
-                uOl2sx0lt7vjCV5NpKD(sourceDirectory, packageDirectory);
+                CopyDirectory(sourceDirectory, packageDirectory);
                 // The source folder is removed only after its content has been copied into the
                 // package folder. If the copy throws, the source stays in place.
                 if (Directory.Exists(sourceDirectory))
                 {
-                    maafEM0EwnIqPB2dC8o(sourceDirectory);
+                    DeleteFolder(sourceDirectory);
                 }
-                versionFile = iE3mvSogHAqXAh3P6Ua(packageDirectory, CFiF3EojQmhM5WI1Iq4(1356), versionFileName, eOJZV1ol1eE7e7tJ1vI(CFiF3EojQmhM5WI1Iq4(6682)));
+                versionFile = ConcatTexts(packageDirectory, CFiF3EojQmhM5WI1Iq4(1356), versionFileName, ToLowerText(CFiF3EojQmhM5WI1Iq4(6682)));
                 if (File.Exists(versionFile))
                 {
                     File.Delete(versionFile);
                 }
                 fileStream = new FileStream(versionFile, FileMode.Create);
-                list.AddRange(OPfZNY0RpFdKgMtVDlC(MxwqJG0578CuLAPB54o(), versionInfo));
+                list.AddRange(OPfZNY0RpFdKgMtVDlC(GetUtf8Encoding(), versionInfo));
                 fileStream.Write(list.ToArray(), 0, list.Count);
                 list.Clear();
                 fileStream.Flush();
                 fileStream.Close();
                 fileStream = null;
-                GA3Hg70ALgdUug6LaI8(packageDirectory, packageFile);
+                GenerateZipFileFromFolder(packageDirectory, packageFile);
                 // The folder is removed and the file renamed only when the packing step actually
                 // produced packageFile. Otherwise packageDirectory is left on disk.
                 if (File.Exists(packageFile))
                 {
                     if (Directory.Exists(packageDirectory))
                     {
-                        maafEM0EwnIqPB2dC8o(packageDirectory);
+                        DeleteFolder(packageDirectory);
                     }
-                    string finalFile = vpafXE0XyFqR0aZpNan(packageFile, eOJZV1ol1eE7e7tJ1vI(CFiF3EojQmhM5WI1Iq4(6192)));
+                    string finalFile = ChangeExtension(packageFile, ToLowerText(CFiF3EojQmhM5WI1Iq4(6192)));
                     // File.Move throws if the destination already exists, so an older file with
                     // the final name is deleted first.
                     if (File.Exists(finalFile))
@@ -131,7 +131,7 @@ namespace RalreDor.Controls
                 {
                     fileStream.Close();
                 }
-                YGFxWn00bXGoEv2Ksop(e);
+                WriteErrorLog(e);
             }
         }
 
@@ -154,41 +154,41 @@ namespace RalreDor.Controls
             int cachedCount = 0;
             for (int i = 0; i < num; i++)
             {
-                string text = rg9yw60wPVWD4BI6bXv(array[i]);
+                string text = GetDirectoryName(array[i]);
                 // Entries that fail this check are not copied, but they still advance the progress
                 // count below.
-                if (F0iukW0QZrUMCZ6srrB(text, sourceDirectory))
+                if (StartsWithText(text, sourceDirectory))
                 {
-                    if (dl4tCR0LjFOROF3GtvW(array[i]))
+                    if (IsUpdateFile(array[i]))
                     {
-                        string cacheRoot = tUSKQdokEht6imitCh3(UpdateInfoSys.Instance.CacheDirectory, CFiF3EojQmhM5WI1Iq4(10266));
+                        string cacheRoot = ConcatTexts(UpdateInfoSys.Instance.CacheDirectory, CFiF3EojQmhM5WI1Iq4(10266));
                         if (clearCacheRoot)
                         {
                             if (Directory.Exists(cacheRoot))
                             {
-                                s8AWsf0knMsNiTnmgRt(cacheRoot);
+                                DeleteFolder1(cacheRoot);
                             }
                             clearCacheRoot = false;
                         }
-                        string cacheDirectory = c312e50sgGkoEQUooYP(text, sourceDirectory, cacheRoot);
+                        string cacheDirectory = ReplaceText(text, sourceDirectory, cacheRoot);
                         if (!Directory.Exists(cacheDirectory))
                         {
                             Directory.CreateDirectory(cacheDirectory);
                         }
-                        AHGniO062nqnfVqLVTc(array[i], cacheDirectory);
+                        CopyFile(array[i], cacheDirectory);
                         cachedCount++;
                     }
                     else
                     {
-                        string text2 = c312e50sgGkoEQUooYP(text, sourceDirectory, targetDirectory);
+                        string text2 = ReplaceText(text, sourceDirectory, targetDirectory);
                         if (!Directory.Exists(text2))
                         {
                             Directory.CreateDirectory(text2);
                         }
-                        AHGniO062nqnfVqLVTc(array[i], text2);
+                        CopyFile(array[i], text2);
                     }
                 }
-                string fileName = c312e50sgGkoEQUooYP(array[i], sourceDirectory, string.Empty);
+                string fileName = ReplaceText(array[i], sourceDirectory, string.Empty);
                 // Progress is based on the entry count, not on bytes. For example, i = 0 and num =
                 // 4 give (1 / 4) * 100 = 25, and the last entry always gives 100.
                 float percent = (i + 1) * 1f / num * 100f;

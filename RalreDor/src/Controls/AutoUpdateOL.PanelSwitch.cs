@@ -7,9 +7,9 @@ namespace RalreDor.Controls
 	public partial class AutoUpdateOL : Form
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void gZefEgBlWQ()
+		private void ShowStatusPanel()
 		{
-			CheckStatus status = dB1A16oqPULHi29jFBA().CurStatus.CheckResult;
+			CheckStatus status = GetUpdateInfo().CurStatus.CheckResult;
 
 			// DownloadAbort shows the progress panel too, not the message panel.
 			bool showProgress = status == CheckStatus.DownloadAbort
@@ -22,10 +22,10 @@ namespace RalreDor.Controls
 			// listed above, including errors, falls through to the message panel.
 			bool showMessage = !showProgress && !showLatest && !showNewVersion;
 
-			dVM70XoQ2ElWnEbtB0j(PnlTitle, showMessage);
-			dVM70XoQ2ElWnEbtB0j(PnlHistory, showLatest);
-			dVM70XoQ2ElWnEbtB0j(PnlProgress, showProgress);
-			dVM70XoQ2ElWnEbtB0j(PnlContent, showNewVersion);
+			SetControlVisible(PnlTitle, showMessage);
+			SetControlVisible(PnlHistory, showLatest);
+			SetControlVisible(PnlProgress, showProgress);
+			SetControlVisible(PnlContent, showNewVersion);
 		}
 	}
 }

@@ -21,20 +21,20 @@ namespace RalreDor.Controls
             }
 
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal static object nsYaiSjKHoJSkpKQVUB()
+            internal static object GetUpdateInfo()
             {
                 return UpdateInfoSys.Instance;
             }
 
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal static int MS7bZFjwHEsxodCFtDy(object a)
+            internal static int GetPatchCount(object a)
             {
                 // Throws InvalidCastException if the argument is not a List<PatchInfo>.
                 return ((List<PatchInfo>)a).Count;
             }
 
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal static bool iaMW6OjQ4m4HhQPcC1H(object a, object e)
+            internal static bool TextEquals(object a, object e)
             {
                 return ((string)a).Equals((string)e);
             }
@@ -58,7 +58,7 @@ namespace RalreDor.Controls
             }
 
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal static object LKHdCljT1UW3yqSxQvK(object a)
+            internal static object ConcatObjects(object a)
             {
                 // Concatenates an object array, so each element is converted with its own
                 // ToString; the string[] overload below is used for pure strings.
@@ -72,19 +72,19 @@ namespace RalreDor.Controls
             }
 
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal static object pOfSw8jPx7lhyKUIL0T(object a)
+            internal static object ConcatTextArray(object a)
             {
                 return string.Concat((string[])a);
             }
 
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal static void t3LKfHjYG258DQKFfXp(object a, object e)
+            internal static void SetControlText(object a, object e)
             {
                 ((Control)a).Text = (string)e;
             }
 
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal static int g8gyNnjyaMJXlHRQZSE(object a)
+            internal static int GetProgressMaximum(object a)
             {
                 return ((ProgressBar)a).Maximum;
             }

@@ -28,57 +28,57 @@ namespace RalreDor.Controls
             string spacer = (string)QiI3L40igbH5tphecjv(1);
             // The branch is picked from this snapshot. The recursive call below reads the status
             // again, which is how the rewritten value takes effect.
-            CheckStatus status = ((UpdateInfoSys)dB1A16oqPULHi29jFBA()).CurStatus.CheckResult;
+            CheckStatus status = ((UpdateInfoSys)GetUpdateInfo()).CurStatus.CheckResult;
 
             // The version, package size and notes are rebuilt from PatchInfos every time this
             // state is shown, so they always match the current patch list.
             if (status == CheckStatus.FindANew)
             {
-                ((UpdateInfoSys)dB1A16oqPULHi29jFBA()).NewwareVersion = InfoArrange.GetLastVersionInfo(((UpdateInfoSys)dB1A16oqPULHi29jFBA()).PatchInfos);
-                ((UpdateInfoSys)dB1A16oqPULHi29jFBA()).UpgradePackSize = InfoArrange.GetUpgradeFileSummarySize(((UpdateInfoSys)dB1A16oqPULHi29jFBA()).PatchInfos);
-                ((UpdateInfoSys)dB1A16oqPULHi29jFBA()).UpgradeNotes = InfoArrange.GetUpgradeNoteInfos(((UpdateInfoSys)dB1A16oqPULHi29jFBA()).PatchInfos);
+                ((UpdateInfoSys)GetUpdateInfo()).NewwareVersion = InfoArrange.GetLastVersionInfo(((UpdateInfoSys)GetUpdateInfo()).PatchInfos);
+                ((UpdateInfoSys)GetUpdateInfo()).UpgradePackSize = InfoArrange.GetUpgradeFileSummarySize(((UpdateInfoSys)GetUpdateInfo()).PatchInfos);
+                ((UpdateInfoSys)GetUpdateInfo()).UpgradeNotes = InfoArrange.GetUpgradeNoteInfos(((UpdateInfoSys)GetUpdateInfo()).PatchInfos);
 
                 // A new version is shown only if all three values are usable: the version
                 // comparison passes, the size is above zero, and the notes are non-null and
                 // non-empty. If any one fails, the whole result is treated as an unknown error.
-                if (!atHwdQoPn8vtoA7FErZ(((UpdateInfoSys)dB1A16oqPULHi29jFBA()).NewwareVersion, defaultText)
-                    || ((UpdateInfoSys)dB1A16oqPULHi29jFBA()).UpgradePackSize <= 0L
-                    || ((UpdateInfoSys)dB1A16oqPULHi29jFBA()).UpgradeNotes == null
-                    || ((UpdateInfoSys)dB1A16oqPULHi29jFBA()).UpgradeNotes.Length == 0)
+                if (!TextDiffers(((UpdateInfoSys)GetUpdateInfo()).NewwareVersion, defaultText)
+                    || ((UpdateInfoSys)GetUpdateInfo()).UpgradePackSize <= 0L
+                    || ((UpdateInfoSys)GetUpdateInfo()).UpgradeNotes == null
+                    || ((UpdateInfoSys)GetUpdateInfo()).UpgradeNotes.Length == 0)
                 {
-                    WTKDG7on5sDLsgYVpYX(BtnDownload, false);
-                    ((UpdateInfoSys)dB1A16oqPULHi29jFBA()).CurStatus.CheckResult = CheckStatus.UnknowErr;
-                    gZefEgBlWQ();
+                    SetControlEnabled(BtnDownload, false);
+                    ((UpdateInfoSys)GetUpdateInfo()).CurStatus.CheckResult = CheckStatus.UnknowErr;
+                    ShowStatusPanel();
                     // This returns in the UnknowErr branch, which never calls this method again,
                     // so the recursion is at most one level deep.
                     RefreshStatusView();
                     return;
                 }
 
-                bw8NfdosDuu72IFDFFw(LbTip, rXUsKZ0y2Cc1F9U7ClL());
+                SetControlText(LbTip, rXUsKZ0y2Cc1F9U7ClL());
                 UpdateProcess(defaultText);
-                dVM70XoQ2ElWnEbtB0j(PctLogo, false);
-                WTKDG7on5sDLsgYVpYX(BtnDownload, true);
-                gZefEgBlWQ();
-                bw8NfdosDuu72IFDFFw(TxtUpdateContent, J7su1t0hViyJ0AKmkQp(
-                    ((UpdateInfoSys)dB1A16oqPULHi29jFBA()).CurStatus.MajorVersion,
-                    ((UpdateInfoSys)dB1A16oqPULHi29jFBA()).CurStatus.SecondVersion,
-                    ((UpdateInfoSys)dB1A16oqPULHi29jFBA()).NewwareVersion,
-                    ((UpdateInfoSys)dB1A16oqPULHi29jFBA()).UpgradePackSize,
-                    ((UpdateInfoSys)dB1A16oqPULHi29jFBA()).UpgradeNotes));
+                SetControlVisible(PctLogo, false);
+                SetControlEnabled(BtnDownload, true);
+                ShowStatusPanel();
+                SetControlText(TxtUpdateContent, GetArrangeUpdateInfo(
+                    ((UpdateInfoSys)GetUpdateInfo()).CurStatus.MajorVersion,
+                    ((UpdateInfoSys)GetUpdateInfo()).CurStatus.SecondVersion,
+                    ((UpdateInfoSys)GetUpdateInfo()).NewwareVersion,
+                    ((UpdateInfoSys)GetUpdateInfo()).UpgradePackSize,
+                    ((UpdateInfoSys)GetUpdateInfo()).UpgradeNotes));
 
                 // The border and vertical scroll bar are added only when the measured value plus
                 // one is greater than 8. For example, 7 gives 8 and no scroll bar, while 8 gives 9
                 // and a scroll bar.
-                if (KLv2gd0nvo0v1DiKM1m(TxtUpdateContent, Pwt7bj08uVEkqKBsxZQ(TxtUpdateContent)) + 1 > 8)
+                if (GetLineFromCharIndex(TxtUpdateContent, GetTextLength(TxtUpdateContent)) + 1 > 8)
                 {
-                    g0xrL90zHGFYdCHOHvC(TxtUpdateContent, BorderStyle.FixedSingle);
-                    cdwIdA4OfpvBeagql66(TxtUpdateContent, ScrollBars.Vertical);
+                    SetTextBorderStyle(TxtUpdateContent, BorderStyle.FixedSingle);
+                    SetScrollBars(TxtUpdateContent, ScrollBars.Vertical);
                 }
                 else
                 {
-                    g0xrL90zHGFYdCHOHvC(TxtUpdateContent, BorderStyle.None);
-                    cdwIdA4OfpvBeagql66(TxtUpdateContent, ScrollBars.None);
+                    SetTextBorderStyle(TxtUpdateContent, BorderStyle.None);
+                    SetScrollBars(TxtUpdateContent, ScrollBars.None);
                 }
             }
             else if (status == CheckStatus.CurIsNew)
@@ -87,175 +87,175 @@ namespace RalreDor.Controls
                 // The version text is built from the major and second version numbers, with the
                 // separators and the tail text between them. The release time is appended in the
                 // next step.
-                versionText = (string)z0THRC0BRap7dHe068K(new string[]
+                versionText = (string)ConcatTextArray(new string[]
                 {
                     versionText,
                     (string)QLWoVe0T5rpVTFajvJU(),
-                    ((UpdateInfoSys)dB1A16oqPULHi29jFBA()).CurStatus.MajorVersion,
+                    ((UpdateInfoSys)GetUpdateInfo()).CurStatus.MajorVersion,
                     spacer,
                     (string)CFiF3EojQmhM5WI1Iq4(10280),
                     spacer,
-                    ((UpdateInfoSys)dB1A16oqPULHi29jFBA()).CurStatus.SecondVersion,
+                    ((UpdateInfoSys)GetUpdateInfo()).CurStatus.SecondVersion,
                     tailText
                 });
-                versionText = (string)iE3mvSogHAqXAh3P6Ua(versionText, LYL5U20rNJuI1Ko3tUT(),
-                    ((UpdateInfoSys)dB1A16oqPULHi29jFBA()).CurStatus.ReleaseTime.ToString((string)CBPoLc0phW8oTaaCOtV()), tailText);
-                bw8NfdosDuu72IFDFFw(LbTip, DB43Lk0P8EtDXchGMlF());
-                bw8NfdosDuu72IFDFFw(LbVersion, versionText);
+                versionText = (string)ConcatTexts(versionText, LYL5U20rNJuI1Ko3tUT(),
+                    ((UpdateInfoSys)GetUpdateInfo()).CurStatus.ReleaseTime.ToString((string)CBPoLc0phW8oTaaCOtV()), tailText);
+                SetControlText(LbTip, DB43Lk0P8EtDXchGMlF());
+                SetControlText(LbVersion, versionText);
 
                 // The control is hidden only when the check on the path built from the history
                 // update file name fails. Otherwise it keeps whatever visibility it had.
-                if (!wvTqNBoXAB3J9mMENqK(pgWIghoAQ4xxEXFcqIX(dWPrOtoUMyqI2Bv8WVO(), CFiF3EojQmhM5WI1Iq4(1356), UpdateCommFile.HIS_UPDATE_FILE_NAME)))
+                if (!FileExists(ConcatTexts(GetStartupPath(), CFiF3EojQmhM5WI1Iq4(1356), UpdateCommFile.HIS_UPDATE_FILE_NAME)))
                 {
-                    dVM70XoQ2ElWnEbtB0j(LinkHistory, false);
+                    SetControlVisible(LinkHistory, false);
                 }
 
                 UpdateProcess(defaultText);
-                dVM70XoQ2ElWnEbtB0j(PctLogo, false);
-                dVM70XoQ2ElWnEbtB0j(BtnDownload, false);
-                gZefEgBlWQ();
-                bw8NfdosDuu72IFDFFw(BtnOperate, scidtu0Ya2Gc9HNNTgh());
+                SetControlVisible(PctLogo, false);
+                SetControlVisible(BtnDownload, false);
+                ShowStatusPanel();
+                SetControlText(BtnOperate, scidtu0Ya2Gc9HNNTgh());
                 // The current version needs no further action, so the main button becomes OK.
-                qBvJtT0etjSr2RREOTs(BtnOperate, ButtonType.OK);
+                SetControlTag(BtnOperate, ButtonType.OK);
             }
             else if (status == CheckStatus.NetDisable)
             {
                 // NetDisable, ServeceErr and UnknowErr differ only in their message and icon. Each
                 // one offers a re-check.
-                bw8NfdosDuu72IFDFFw(LbTip, cypJeO4Hi83xU368AdX());
+                SetControlText(LbTip, cypJeO4Hi83xU368AdX());
                 UpdateProcess((string)YvI9Zx42oW6qb9dgcOd());
-                rEyM7Oo803OOThPh8fs(PctLogo, wn48Td4xkcUGGbffwFC());
-                dVM70XoQ2ElWnEbtB0j(BtnDownload, false);
-                bw8NfdosDuu72IFDFFw(BtnOperate, Kk54Hx4e6LAJV0luf8q());
-                qBvJtT0etjSr2RREOTs(BtnOperate, ButtonType.ReCheck);
+                SetPictureImage(PctLogo, wn48Td4xkcUGGbffwFC());
+                SetControlVisible(BtnDownload, false);
+                SetControlText(BtnOperate, Kk54Hx4e6LAJV0luf8q());
+                SetControlTag(BtnOperate, ButtonType.ReCheck);
             }
             else if (status == CheckStatus.ServeceErr)
             {
-                bw8NfdosDuu72IFDFFw(LbTip, cypJeO4Hi83xU368AdX());
+                SetControlText(LbTip, cypJeO4Hi83xU368AdX());
                 UpdateProcess((string)ae45854a1RsWMZvYehQ());
-                rEyM7Oo803OOThPh8fs(PctLogo, r4oBKR4JIlKKbkoEAD5());
-                dVM70XoQ2ElWnEbtB0j(BtnDownload, false);
-                bw8NfdosDuu72IFDFFw(BtnOperate, Kk54Hx4e6LAJV0luf8q());
-                qBvJtT0etjSr2RREOTs(BtnOperate, ButtonType.ReCheck);
+                SetPictureImage(PctLogo, r4oBKR4JIlKKbkoEAD5());
+                SetControlVisible(BtnDownload, false);
+                SetControlText(BtnOperate, Kk54Hx4e6LAJV0luf8q());
+                SetControlTag(BtnOperate, ButtonType.ReCheck);
             }
             else if (status == CheckStatus.UnknowErr)
             {
-                bw8NfdosDuu72IFDFFw(LbTip, cypJeO4Hi83xU368AdX());
+                SetControlText(LbTip, cypJeO4Hi83xU368AdX());
                 UpdateProcess((string)ocUkcb4NxVTJ53OHELr());
-                rEyM7Oo803OOThPh8fs(PctLogo, eZ2yHi4W4sX2F0XdCho());
-                dVM70XoQ2ElWnEbtB0j(BtnDownload, false);
-                bw8NfdosDuu72IFDFFw(BtnOperate, Kk54Hx4e6LAJV0luf8q());
-                qBvJtT0etjSr2RREOTs(BtnOperate, ButtonType.ReCheck);
+                SetPictureImage(PctLogo, eZ2yHi4W4sX2F0XdCho());
+                SetControlVisible(BtnDownload, false);
+                SetControlText(BtnOperate, Kk54Hx4e6LAJV0luf8q());
+                SetControlTag(BtnOperate, ButtonType.ReCheck);
             }
             else if (status == CheckStatus.DownloadErr)
             {
-                bw8NfdosDuu72IFDFFw(LbTip, TeRJ8c4bhmXxIvLNsVy());
-                dVM70XoQ2ElWnEbtB0j(BtnDownload, false);
-                bw8NfdosDuu72IFDFFw(BtnOperate, Kk54Hx4e6LAJV0luf8q());
-                qBvJtT0etjSr2RREOTs(BtnOperate, ButtonType.Redownload);
+                SetControlText(LbTip, TeRJ8c4bhmXxIvLNsVy());
+                SetControlVisible(BtnDownload, false);
+                SetControlText(BtnOperate, Kk54Hx4e6LAJV0luf8q());
+                SetControlTag(BtnOperate, ButtonType.Redownload);
 
                 // Any earlier copy of the suffix is removed before the call below adds it again.
                 // This keeps repeated refreshes in this state from piling up copies in the note.
-                string noteText = (string)XeA9024Mh5ijPwyUjCp(LbDownloadTitle);
-                if (rqivZM4oBK4g4lR3Oqv(noteText, XIFeLg4mOQQjRl8MM4t()))
+                string noteText = (string)GetControlText(LbDownloadTitle);
+                if (ContainsText(noteText, XIFeLg4mOQQjRl8MM4t()))
                 {
-                    noteText = (string)c312e50sgGkoEQUooYP(noteText, XIFeLg4mOQQjRl8MM4t(), "");
+                    noteText = (string)ReplaceText(noteText, XIFeLg4mOQQjRl8MM4t(), "");
                 }
-                bw8NfdosDuu72IFDFFw(LbDownloadTitle, tUSKQdokEht6imitCh3(noteText, XIFeLg4mOQQjRl8MM4t()));
+                SetControlText(LbDownloadTitle, ConcatTexts(noteText, XIFeLg4mOQQjRl8MM4t()));
             }
             else if (status == CheckStatus.ValidErr)
             {
-                bw8NfdosDuu72IFDFFw(LbTip, e2699649CiI85QToHcf());
-                dVM70XoQ2ElWnEbtB0j(BtnDownload, false);
-                bw8NfdosDuu72IFDFFw(BtnOperate, Kk54Hx4e6LAJV0luf8q());
-                qBvJtT0etjSr2RREOTs(BtnOperate, ButtonType.Redownload);
+                SetControlText(LbTip, e2699649CiI85QToHcf());
+                SetControlVisible(BtnDownload, false);
+                SetControlText(BtnOperate, Kk54Hx4e6LAJV0luf8q());
+                SetControlTag(BtnOperate, ButtonType.Redownload);
 
                 // This follows the same rule as the DownloadErr branch: take out any existing
                 // suffix first, then add it back.
-                string noteText = (string)XeA9024Mh5ijPwyUjCp(LbDownloadTitle);
-                if (rqivZM4oBK4g4lR3Oqv(noteText, XIFeLg4mOQQjRl8MM4t()))
+                string noteText = (string)GetControlText(LbDownloadTitle);
+                if (ContainsText(noteText, XIFeLg4mOQQjRl8MM4t()))
                 {
-                    noteText = (string)c312e50sgGkoEQUooYP(noteText, XIFeLg4mOQQjRl8MM4t(), "");
+                    noteText = (string)ReplaceText(noteText, XIFeLg4mOQQjRl8MM4t(), "");
                 }
-                bw8NfdosDuu72IFDFFw(LbDownloadTitle, tUSKQdokEht6imitCh3(noteText, XIFeLg4mOQQjRl8MM4t()));
+                SetControlText(LbDownloadTitle, ConcatTexts(noteText, XIFeLg4mOQQjRl8MM4t()));
             }
             else if (status == CheckStatus.Updating)
             {
-                bw8NfdosDuu72IFDFFw(LbTip, sTMx5s4UJuwlurU6EHJ());
-                bw8NfdosDuu72IFDFFw(LbDownloadTitle, EaIAYy4j8yU7QGO6dsB());
+                SetControlText(LbTip, sTMx5s4UJuwlurU6EHJ());
+                SetControlText(LbDownloadTitle, EaIAYy4j8yU7QGO6dsB());
                 // Both buttons are disabled while updating. Every later update state turns them
                 // back on, so any new state reached from Updating must enable them too.
-                WTKDG7on5sDLsgYVpYX(BtnOperate, false);
-                WTKDG7on5sDLsgYVpYX(pctDownRHClose, false);
+                SetControlEnabled(BtnOperate, false);
+                SetControlEnabled(pctDownRHClose, false);
             }
             else if (status == CheckStatus.UpdatingErr)
             {
-                WTKDG7on5sDLsgYVpYX(BtnOperate, true);
-                WTKDG7on5sDLsgYVpYX(pctDownRHClose, true);
-                bw8NfdosDuu72IFDFFw(LbTip, EfWojv4hdQUZpKWF6pf());
-                bw8NfdosDuu72IFDFFw(BtnOperate, t9ZTd90aUdsB0u4qSjK());
-                qBvJtT0etjSr2RREOTs(BtnOperate, ButtonType.Close);
-                bw8NfdosDuu72IFDFFw(LbDownloadTitle, defaultText);
+                SetControlEnabled(BtnOperate, true);
+                SetControlEnabled(pctDownRHClose, true);
+                SetControlText(LbTip, EfWojv4hdQUZpKWF6pf());
+                SetControlText(BtnOperate, t9ZTd90aUdsB0u4qSjK());
+                SetControlTag(BtnOperate, ButtonType.Close);
+                SetControlText(LbDownloadTitle, defaultText);
                 // After a failed or cancelled update these three controls are hidden. They are not
                 // shown again anywhere in this method.
-                dVM70XoQ2ElWnEbtB0j(LbPercent, false);
-                dVM70XoQ2ElWnEbtB0j(LbProgressTitle, false);
-                dVM70XoQ2ElWnEbtB0j(PbDownload, false);
+                SetControlVisible(LbPercent, false);
+                SetControlVisible(LbProgressTitle, false);
+                SetControlVisible(PbDownload, false);
             }
             else if (status == CheckStatus.UpdateCancel)
             {
-                bw8NfdosDuu72IFDFFw(LbTip, UP0kUe4qOtykbt47EuH());
-                dVM70XoQ2ElWnEbtB0j(BtnDownload, false);
-                WTKDG7on5sDLsgYVpYX(BtnOperate, true);
-                WTKDG7on5sDLsgYVpYX(pctDownRHClose, true);
-                bw8NfdosDuu72IFDFFw(BtnOperate, t9ZTd90aUdsB0u4qSjK());
-                qBvJtT0etjSr2RREOTs(BtnOperate, ButtonType.Close);
-                bw8NfdosDuu72IFDFFw(LbDownloadTitle, defaultText);
-                dVM70XoQ2ElWnEbtB0j(LbPercent, false);
-                dVM70XoQ2ElWnEbtB0j(LbProgressTitle, false);
-                dVM70XoQ2ElWnEbtB0j(PbDownload, false);
+                SetControlText(LbTip, UP0kUe4qOtykbt47EuH());
+                SetControlVisible(BtnDownload, false);
+                SetControlEnabled(BtnOperate, true);
+                SetControlEnabled(pctDownRHClose, true);
+                SetControlText(BtnOperate, t9ZTd90aUdsB0u4qSjK());
+                SetControlTag(BtnOperate, ButtonType.Close);
+                SetControlText(LbDownloadTitle, defaultText);
+                SetControlVisible(LbPercent, false);
+                SetControlVisible(LbProgressTitle, false);
+                SetControlVisible(PbDownload, false);
             }
             else if (status == CheckStatus.UpdateContinue)
             {
-                WTKDG7on5sDLsgYVpYX(BtnOperate, true);
-                WTKDG7on5sDLsgYVpYX(pctDownRHClose, true);
-                bw8NfdosDuu72IFDFFw(BtnOperate, S8TglD4g2bfMDv9xxRq());
-                qBvJtT0etjSr2RREOTs(BtnOperate, ButtonType.Continue);
-                AL0QdloKvIZZu084pMJ(WshXrH4Suro12HSuCpa());
+                SetControlEnabled(BtnOperate, true);
+                SetControlEnabled(pctDownRHClose, true);
+                SetControlText(BtnOperate, S8TglD4g2bfMDv9xxRq());
+                SetControlTag(BtnOperate, ButtonType.Continue);
+                ShowMessage(WshXrH4Suro12HSuCpa());
             }
             else if (status == CheckStatus.Updated)
             {
-                WTKDG7on5sDLsgYVpYX(BtnOperate, true);
-                WTKDG7on5sDLsgYVpYX(pctDownRHClose, true);
-                dVM70XoQ2ElWnEbtB0j(BtnDownload, false);
-                bw8NfdosDuu72IFDFFw(BtnOperate, t9ZTd90aUdsB0u4qSjK());
-                qBvJtT0etjSr2RREOTs(BtnOperate, ButtonType.Restart);
-                bw8NfdosDuu72IFDFFw(LbTip, gJGX4x4igET5RYSxXAI());
+                SetControlEnabled(BtnOperate, true);
+                SetControlEnabled(pctDownRHClose, true);
+                SetControlVisible(BtnDownload, false);
+                SetControlText(BtnOperate, t9ZTd90aUdsB0u4qSjK());
+                SetControlTag(BtnOperate, ButtonType.Restart);
+                SetControlText(LbTip, gJGX4x4igET5RYSxXAI());
             }
             else if (status == CheckStatus.DownloadAbort)
             {
-                bw8NfdosDuu72IFDFFw(LbTip, JcQdpj404fvAuSIodD7());
-                dVM70XoQ2ElWnEbtB0j(BtnDownload, false);
-                bw8NfdosDuu72IFDFFw(BtnOperate, mQB4XC44vEytEgwSwAc());
-                qBvJtT0etjSr2RREOTs(BtnOperate, ButtonType.Redownload);
+                SetControlText(LbTip, JcQdpj404fvAuSIodD7());
+                SetControlVisible(BtnDownload, false);
+                SetControlText(BtnOperate, mQB4XC44vEytEgwSwAc());
+                SetControlTag(BtnOperate, ButtonType.Redownload);
 
                 // This uses the same strip-then-add pattern, but with the abort suffix instead of
                 // the error suffix.
-                string noteText = (string)XeA9024Mh5ijPwyUjCp(LbDownloadTitle);
-                if (rqivZM4oBK4g4lR3Oqv(noteText, U9OdNx4cum5CWnCqntk()))
+                string noteText = (string)GetControlText(LbDownloadTitle);
+                if (ContainsText(noteText, U9OdNx4cum5CWnCqntk()))
                 {
-                    noteText = (string)c312e50sgGkoEQUooYP(noteText, U9OdNx4cum5CWnCqntk(), "");
+                    noteText = (string)ReplaceText(noteText, U9OdNx4cum5CWnCqntk(), "");
                 }
-                bw8NfdosDuu72IFDFFw(LbDownloadTitle, tUSKQdokEht6imitCh3(noteText, U9OdNx4cum5CWnCqntk()));
+                SetControlText(LbDownloadTitle, ConcatTexts(noteText, U9OdNx4cum5CWnCqntk()));
             }
             else if (status == CheckStatus.ContinueUpdate)
             {
-                WTKDG7on5sDLsgYVpYX(BtnOperate, true);
-                WTKDG7on5sDLsgYVpYX(pctDownRHClose, true);
-                dVM70XoQ2ElWnEbtB0j(BtnDownload, false);
-                bw8NfdosDuu72IFDFFw(BtnOperate, S8TglD4g2bfMDv9xxRq());
-                qBvJtT0etjSr2RREOTs(BtnOperate, ButtonType.Restart);
-                bw8NfdosDuu72IFDFFw(LbTip, PftMZs4usl5ccNmDFkA());
+                SetControlEnabled(BtnOperate, true);
+                SetControlEnabled(pctDownRHClose, true);
+                SetControlVisible(BtnDownload, false);
+                SetControlText(BtnOperate, S8TglD4g2bfMDv9xxRq());
+                SetControlTag(BtnOperate, ButtonType.Restart);
+                SetControlText(LbTip, PftMZs4usl5ccNmDFkA());
             }
         }
 
@@ -263,9 +263,9 @@ namespace RalreDor.Controls
         private void RegisterEventHandlers()
         {
             // The handler is attached only when the check on the form passes.
-            if (qbR3ZQotwfBge8xwWMA(this))
+            if (IsHandleNotCreated(this))
             {
-                q7eQADofZBvXRvuT5Jd(this, new EventHandler(AutoUpdateOL_Load));
+                AddFormLoadHandler(this, new EventHandler(AutoUpdateOL_Load));
             }
         }
 
@@ -274,19 +274,19 @@ namespace RalreDor.Controls
         {
             // The timer's action is matched by comparing enum names as strings, so renaming a
             // CloseTimerAction member changes which branch runs.
-            if (crFjuXoEwyDopwYhwrC(e10x8g4pPGva9rqexEN(CheckTimer).ToString(), CloseTimerAction.Close.ToString()))
+            if (TextEquals(GetTimerTag(CheckTimer).ToString(), CloseTimerAction.Close.ToString()))
             {
                 WorkThreadBody();
             }
-            else if (crFjuXoEwyDopwYhwrC(e10x8g4pPGva9rqexEN(CheckTimer).ToString(), CloseTimerAction.Execute.ToString()))
+            else if (TextEquals(GetTimerTag(CheckTimer).ToString(), CloseTimerAction.Execute.ToString()))
             {
                 DownloadFileAndKillProcessAndRun();
             }
 
             // The action is cleared after one tick, so a later tick cannot close or run the action
             // a second time.
-            vxMUG7ozWjiFS1Rt3kN(CheckTimer, CloseTimerAction.None);
-            YxhI554CgVoYPcTHGPd(CheckTimer);
+            SetTimerTag(CheckTimer, CloseTimerAction.None);
+            StopTimer(CheckTimer);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -296,7 +296,7 @@ namespace RalreDor.Controls
             // set. The base disposal always runs afterward.
             if (disposing && components != null)
             {
-                GLCbJcoTW1CuDT2WnhO(components);
+                DisposeObject(components);
             }
 
             base.Dispose(disposing);

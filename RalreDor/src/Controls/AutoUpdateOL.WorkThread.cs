@@ -17,7 +17,7 @@ namespace RalreDor.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitUpdateInfo()
         {
-            gZefEgBlWQ();
+            ShowStatusPanel();
             BtnDownload.Visible = true;
             if (UpdateInfoSys.Instance.CurwareName != "")
             {
@@ -105,7 +105,7 @@ namespace RalreDor.Controls
             // The status is set before the worker starts, so the worker and the display both see
             // Download.
             UpdateInfoSys.Instance.CurStatus.CheckResult = CheckStatus.Download;
-            gZefEgBlWQ();
+            ShowStatusPanel();
             LbTip.Text = Properties.Resources.ResourceManager.GetString("StartingUpdateTiele");
             KillProcessAndRun();
             BtnDownload.Enabled = false;

@@ -469,7 +469,7 @@ namespace RalreDor.Controls
                 int currentIndex = 0;
                 // The count is read again on every call, so the "of N" figure follows the current
                 // contents of PatchInfos.
-                int patchCount = MS7bZFjwHEsxodCFtDy(((UpdateInfoSys)(nsYaiSjKHoJSkpKQVUB())).PatchInfos);
+                int patchCount = GetPatchCount(((UpdateInfoSys)(GetUpdateInfo())).PatchInfos);
                 float totalSize = 0f;
                 // The search is a linear scan that stops at the first match, so if two entries
                 // share a FileName the earlier one is used. currentIndex is 1-based so that it can
@@ -477,14 +477,14 @@ namespace RalreDor.Controls
                 // finished.
                 for (int i = 0; i < patchCount; i++)
                 {
-                    if (iaMW6OjQ4m4HhQPcC1H(((UpdateInfoSys)(nsYaiSjKHoJSkpKQVUB())).PatchInfos[i].FileName, fileName))
+                    if (TextEquals(((UpdateInfoSys)(GetUpdateInfo())).PatchInfos[i].FileName, fileName))
                     {
                         currentIndex = i + 1;
                         break;
                     }
                 }
 
-                string text = (string)(LKHdCljT1UW3yqSxQvK(new object[] { rPuxnPjLhFry03Z0rhM(), (object)currentIndex, VZe7Kljks4W4nkGkkEa(), (object)patchCount, W0LC0hj6yhp3bkmmqdl() }));
+                string text = (string)(ConcatObjects(new object[] { rPuxnPjLhFry03Z0rhM(), (object)currentIndex, VZe7Kljks4W4nkGkkEa(), (object)patchCount, W0LC0hj6yhp3bkmmqdl() }));
 
                 // The unit is picked from summaryBytes alone, and downloadedBytes is shown in the
                 // same unit so both numbers line up. For example, 5,242,880 total bytes falls in
@@ -495,17 +495,17 @@ namespace RalreDor.Controls
                 if (this.summaryBytes > 1024 * 1024 * 1024L)
                 {
                     totalSize = this.summaryBytes / 1024f / 1024f / 1024f;
-                    text = (string)(pOfSw8jPx7lhyKUIL0T(new string[] { text, (downloadedBytes / 1024f / 1024f / 1024f).ToString((string)(H53PaPjrANbiG22nqcR(6258))), (string)(H53PaPjrANbiG22nqcR(1362)), totalSize.ToString((string)(H53PaPjrANbiG22nqcR(6258))), (string)(H53PaPjrANbiG22nqcR(6270)) }));
+                    text = (string)(ConcatTextArray(new string[] { text, (downloadedBytes / 1024f / 1024f / 1024f).ToString((string)(H53PaPjrANbiG22nqcR(6258))), (string)(H53PaPjrANbiG22nqcR(1362)), totalSize.ToString((string)(H53PaPjrANbiG22nqcR(6258))), (string)(H53PaPjrANbiG22nqcR(6270)) }));
                 }
                 else if (this.summaryBytes < 1024 * 1024 * 1024L && this.summaryBytes > 1024 * 1024L)
                 {
                     totalSize = summaryBytes / 1024f / 1024f;
-                    text = (string)(pOfSw8jPx7lhyKUIL0T(new string[] { text, (downloadedBytes / 1024f / 1024f).ToString((string)(H53PaPjrANbiG22nqcR(6258))), (string)(H53PaPjrANbiG22nqcR(1362)), totalSize.ToString((string)(H53PaPjrANbiG22nqcR(6258))), (string)(H53PaPjrANbiG22nqcR(6278)) }));
+                    text = (string)(ConcatTextArray(new string[] { text, (downloadedBytes / 1024f / 1024f).ToString((string)(H53PaPjrANbiG22nqcR(6258))), (string)(H53PaPjrANbiG22nqcR(1362)), totalSize.ToString((string)(H53PaPjrANbiG22nqcR(6258))), (string)(H53PaPjrANbiG22nqcR(6278)) }));
                 }
                 else if (this.summaryBytes < 1024 * 1024L && this.summaryBytes > 1024L)
                 {
                     totalSize = this.summaryBytes / 1024f;
-                    text = (string)(pOfSw8jPx7lhyKUIL0T(new string[] { text, (downloadedBytes / 1024f).ToString((string)(H53PaPjrANbiG22nqcR(6258))), (string)(H53PaPjrANbiG22nqcR(1362)), totalSize.ToString((string)(H53PaPjrANbiG22nqcR(6258))), (string)(H53PaPjrANbiG22nqcR(6286)) }));
+                    text = (string)(ConcatTextArray(new string[] { text, (downloadedBytes / 1024f).ToString((string)(H53PaPjrANbiG22nqcR(6258))), (string)(H53PaPjrANbiG22nqcR(1362)), totalSize.ToString((string)(H53PaPjrANbiG22nqcR(6258))), (string)(H53PaPjrANbiG22nqcR(6286)) }));
                 }
                 else
                 {
@@ -513,15 +513,15 @@ namespace RalreDor.Controls
                     // above. It uses a different format from the scaled branches because the
                     // values are whole byte counts.
                     totalSize = this.summaryBytes;
-                    text = (string)(pOfSw8jPx7lhyKUIL0T(new string[] { text, this.downloadedBytes.ToString((string)(H53PaPjrANbiG22nqcR(6078))), (string)(H53PaPjrANbiG22nqcR(1362)), totalSize.ToString((string)(H53PaPjrANbiG22nqcR(6078))), (string)(H53PaPjrANbiG22nqcR(6294)) }));
+                    text = (string)(ConcatTextArray(new string[] { text, this.downloadedBytes.ToString((string)(H53PaPjrANbiG22nqcR(6078))), (string)(H53PaPjrANbiG22nqcR(1362)), totalSize.ToString((string)(H53PaPjrANbiG22nqcR(6078))), (string)(H53PaPjrANbiG22nqcR(6294)) }));
                 }
 
-                t3LKfHjYG258DQKFfXp(owner.LbDownloadTitle, text);
+                SetControlText(owner.LbDownloadTitle, text);
 
                 float progress = 0f;
                 // Each patch gets an equal share of the value read from owner.PbDownload, however
                 // large the file is. For example, with 100 and 4 patches each file is worth 25.
-                float stepPerPatch = g8gyNnjyaMJXlHRQZSE(owner.PbDownload) / (patchCount * 1f);
+                float stepPerPatch = GetProgressMaximum(owner.PbDownload) / (patchCount * 1f);
                 // Multiplying by 1f makes this a float division. Float division never throws, so a
                 // summaryBytes of 0 gives NaN or infinity here instead of an exception.
                 float fileRatio = downloadedBytes / (summaryBytes * 1f);
@@ -536,7 +536,7 @@ namespace RalreDor.Controls
                 // computed value in place.
                 if (currentIndex == patchCount && downloadedBytes == summaryBytes)
                 {
-                    t3LKfHjYG258DQKFfXp(owner.LbDownloadTitle, FR5iAZj8C7X9de1cXe1());
+                    SetControlText(owner.LbDownloadTitle, FR5iAZj8C7X9de1cXe1());
                     // 100 is written directly because the sum of float shares may not reach the
                     // full value exactly.
                     owner.UpdateProgress(100f);

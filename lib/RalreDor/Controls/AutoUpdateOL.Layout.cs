@@ -6,7 +6,7 @@ namespace RalreDor.Controls
 {
     /// <summary>
     /// AutoUpdateOL's controls (the field list of AutoUpdateOL.cs), lost with the first commit's designer file:
-    /// the title, the status tip and four panels in one place, of which gZefEgBlWQ shows one (message,
+    /// the title, the status tip and four panels in one place, of which ShowStatusPanel shows one (message,
     /// new version, progress, up to date), and the two buttons. Places, sizes and fixed texts are in
     /// AutoUpdateOL.resx.
     /// </summary>

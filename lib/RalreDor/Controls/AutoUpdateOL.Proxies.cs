@@ -30,27 +30,27 @@ namespace RalreDor.Controls
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static UpdateInfoSys dB1A16oqPULHi29jFBA() {
+        internal static UpdateInfoSys GetUpdateInfo() {
             return UpdateInfoSys.Instance;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static string dWPrOtoUMyqI2Bv8WVO() {
+        internal static string GetStartupPath() {
             return Application.StartupPath;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static string J7su1t0hViyJ0AKmkQp(string a, string e, string m, long n, string[] p) {
+        internal static string GetArrangeUpdateInfo(string a, string e, string m, long n, string[] p) {
             return InfoArrange.GetArrangeUpdateInfo(a, e, m, n, p);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static string hfLVXF0dNA2EGIfx5v0(int a) {
+        internal static string GetSplitLine(int a) {
             return InfoArrange.GetSplitLine(a);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object MxwqJG0578CuLAPB54o() {
+        internal static object GetUtf8Encoding() {
             return Encoding.UTF8;
         }
 
@@ -60,67 +60,67 @@ namespace RalreDor.Controls
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static string tUSKQdokEht6imitCh3(object a, object e) {
+        internal static string ConcatTexts(object a, object e) {
             return string.Concat(a, e);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static string pgWIghoAQ4xxEXFcqIX(object a, object e, object m) {
+        internal static string ConcatTexts(object a, object e, object m) {
             return string.Concat(a, e, m);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static string iE3mvSogHAqXAh3P6Ua(object a, object e, object m, object n) {
+        internal static string ConcatTexts(object a, object e, object m, object n) {
             return string.Concat(a, e, m, n);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object z0THRC0BRap7dHe068K(object a) {
+        internal static object ConcatTextArray(object a) {
             return string.Concat((string[])a);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static string eOJZV1ol1eE7e7tJ1vI(object a) {
+        internal static string ToLowerText(object a) {
             return ((string)a).ToLower();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static string c312e50sgGkoEQUooYP(object a, object e, object m) {
+        internal static string ReplaceText(object a, object e, object m) {
             return ((string)a).Replace((string)e, (string)m);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool rqivZM4oBK4g4lR3Oqv(object a, object e) {
+        internal static bool ContainsText(object a, object e) {
             return ((string)a).Contains((string)e);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool F0iukW0QZrUMCZ6srrB(object a, object e) {
+        internal static bool StartsWithText(object a, object e) {
             return ((string)a).StartsWith((string)e);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool atHwdQoPn8vtoA7FErZ(object a, object e) {
+        internal static bool TextDiffers(object a, object e) {
             return (string)a != (string)e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool crFjuXoEwyDopwYhwrC(object a, object e) {
+        internal static bool TextEquals(object a, object e) {
             return (string)a == (string)e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static string rg9yw60wPVWD4BI6bXv(object a) {
+        internal static string GetDirectoryName(object a) {
             return Path.GetDirectoryName((string)a);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static string vpafXE0XyFqR0aZpNan(object a, object e) {
+        internal static string ChangeExtension(object a, object e) {
             return Path.ChangeExtension((string)a, (string)e);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool wvTqNBoXAB3J9mMENqK(object a) {
+        internal static bool FileExists(object a) {
             return File.Exists((string)a);
         }
 
@@ -130,122 +130,122 @@ namespace RalreDor.Controls
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool dl4tCR0LjFOROF3GtvW(object a) {
+        internal static bool IsUpdateFile(object a) {
             return InfoArrange.IsUpdateFile((string)a);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AHGniO062nqnfVqLVTc(object a, object e) {
+        internal static void CopyFile(object a, object e) {
             GenFileProcess.CopyFile((string)a, (string)e);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void uOl2sx0lt7vjCV5NpKD(object a, object e) {
+        internal static void CopyDirectory(object a, object e) {
             GenFileProcess.CopyDirectory((string)a, (string)e);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void maafEM0EwnIqPB2dC8o(object a) {
+        internal static void DeleteFolder(object a) {
             GenFileProcess.DeleteFolder((string)a);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void s8AWsf0knMsNiTnmgRt(object a) {
+        internal static void DeleteFolder1(object a) {
             GenFileProcess.DeleteFolder1((string)a);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void GA3Hg70ALgdUug6LaI8(object a, object e) {
+        internal static void GenerateZipFileFromFolder(object a, object e) {
             PKGCompressor.GenerateZipFileFromFolder((string)a, (string)e);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void YGFxWn00bXGoEv2Ksop(Exception a) {
+        internal static void WriteErrorLog(Exception a) {
             ErrorLogProvider.WriteLog(a);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void dVM70XoQ2ElWnEbtB0j(object a, bool e) {
+        internal static void SetControlVisible(object a, bool e) {
             ((Control)a).Visible = e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void WTKDG7on5sDLsgYVpYX(object a, bool e) {
+        internal static void SetControlEnabled(object a, bool e) {
             ((Control)a).Enabled = e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void bw8NfdosDuu72IFDFFw(object a, object e) {
+        internal static void SetControlText(object a, object e) {
             ((Control)a).Text = (string)e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object XeA9024Mh5ijPwyUjCp(object a) {
+        internal static object GetControlText(object a) {
             return ((Control)a).Text;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void qBvJtT0etjSr2RREOTs(object a, object e) {
+        internal static void SetControlTag(object a, object e) {
             ((Control)a).Tag = e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void rEyM7Oo803OOThPh8fs(object a, object e) {
+        internal static void SetPictureImage(object a, object e) {
             ((PictureBox)a).Image = (Image)e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void g0xrL90zHGFYdCHOHvC(object a, BorderStyle e) {
+        internal static void SetTextBorderStyle(object a, BorderStyle e) {
             ((TextBoxBase)a).BorderStyle = e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void cdwIdA4OfpvBeagql66(object a, ScrollBars e) {
+        internal static void SetScrollBars(object a, ScrollBars e) {
             ((TextBox)a).ScrollBars = e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int Pwt7bj08uVEkqKBsxZQ(object a) {
+        internal static int GetTextLength(object a) {
             return ((TextBoxBase)a).TextLength;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int KLv2gd0nvo0v1DiKM1m(object a, int e) {
+        internal static int GetLineFromCharIndex(object a, int e) {
             return ((TextBoxBase)a).GetLineFromCharIndex(e);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object e10x8g4pPGva9rqexEN(object a) {
+        internal static object GetTimerTag(object a) {
             return ((Timer)a).Tag;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void vxMUG7ozWjiFS1Rt3kN(object a, object e) {
+        internal static void SetTimerTag(object a, object e) {
             ((Timer)a).Tag = e;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void YxhI554CgVoYPcTHGPd(object a) {
+        internal static void StopTimer(object a) {
             ((Timer)a).Stop();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void GLCbJcoTW1CuDT2WnhO(object a) {
+        internal static void DisposeObject(object a) {
             ((IDisposable)a).Dispose();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void AL0QdloKvIZZu084pMJ(object a) {
+        internal static void ShowMessage(object a) {
             MessageBox.Show((string)a);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool qbR3ZQotwfBge8xwWMA(object a) {
+        internal static bool IsHandleNotCreated(object a) {
             return !((Control)a).IsHandleCreated;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void q7eQADofZBvXRvuT5Jd(object a, object e) {
+        internal static void AddFormLoadHandler(object a, object e) {
             ((Form)a).Load += (EventHandler)e;
         }
 
