@@ -209,17 +209,17 @@ namespace RalreDor.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ShowDownloadProgress(long downloadedBytes, long summaryBytes, string fileName)
         {
-            l l = new l();
-            l.downloadedBytes = downloadedBytes;
-            l.summaryBytes = summaryBytes;
-            l.fileName = fileName;
-            l.owner = this;
+            DownloadProgressUpdater updater = new DownloadProgressUpdater();
+            updater.downloadedBytes = downloadedBytes;
+            updater.summaryBytes = summaryBytes;
+            updater.fileName = fileName;
+            updater.owner = this;
             // Nothing is shown when this is called on the UI thread, because only the cross-thread
             // path posts the update. BeginInvoke queues the update without waiting, and the
             // captured values are fixed at call time.
             if (base.InvokeRequired)
             {
-                EventHandler method = new EventHandler(l.ShowDownloadProgress);
+                EventHandler method = new EventHandler(updater.ShowDownloadProgress);
                 base.BeginInvoke(method);
                 return;
             }
@@ -228,17 +228,17 @@ namespace RalreDor.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ShowValidateProgress(long validedNum, long summaryValidNum, int curStep, int sumStep)
         {
-            n n = new n();
-            n.validedNum = validedNum;
-            n.summaryValidNum = summaryValidNum;
-            n.curStep = curStep;
-            n.sumStep = sumStep;
-            n.ay = this;
+            ValidateProgressUpdater updater = new ValidateProgressUpdater();
+            updater.validedNum = validedNum;
+            updater.summaryValidNum = summaryValidNum;
+            updater.curStep = curStep;
+            updater.sumStep = sumStep;
+            updater.owner = this;
             // Nothing is shown when this is called on the UI thread. Queued updates run later in
             // posting order.
             if (base.InvokeRequired)
             {
-                EventHandler method = new EventHandler(n.az);
+                EventHandler method = new EventHandler(updater.ShowValidateProgress);
                 base.BeginInvoke(method);
                 return;
             }
@@ -247,14 +247,14 @@ namespace RalreDor.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AppendLog(string saveInfo)
         {
-            p p = new p();
-            p.saveInfo = saveInfo;
-            p.ba = this;
+            LogUpdater updater = new LogUpdater();
+            updater.saveInfo = saveInfo;
+            updater.owner = this;
             // The log line is added only when this is called from a worker thread. A call on the
             // UI thread is dropped.
             if (base.InvokeRequired)
             {
-                EventHandler method = new EventHandler(p.bb);
+                EventHandler method = new EventHandler(updater.ShowLog);
                 base.BeginInvoke(method);
             }
         }
@@ -262,18 +262,18 @@ namespace RalreDor.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ShowInstallProgress(float Percent, int CurTurn, int TotalTurn, bool IsInstall, string fileName)
         {
-            q q = new q();
-            q.percent = Percent;
-            q.curStep = CurTurn;
-            q.sumStep = TotalTurn;
-            q.isInstall = IsInstall;
-            q.fileName = fileName;
-            q.bc = this;
+            InstallProgressUpdater updater = new InstallProgressUpdater();
+            updater.percent = Percent;
+            updater.curStep = CurTurn;
+            updater.sumStep = TotalTurn;
+            updater.isInstall = IsInstall;
+            updater.fileName = fileName;
+            updater.owner = this;
             // Nothing is shown when this is called on the UI thread. BeginInvoke returns
             // immediately, so the copy loop is never blocked by the form.
             if (base.InvokeRequired)
             {
-                EventHandler method = new EventHandler(q.bd);
+                EventHandler method = new EventHandler(updater.ShowInstallProgress);
                 base.BeginInvoke(method);
                 return;
             }

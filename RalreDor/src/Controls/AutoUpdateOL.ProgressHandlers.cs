@@ -6,7 +6,7 @@ namespace RalreDor.Controls
 {
     public partial class AutoUpdateOL : Form
     {
-        private sealed partial class l
+        private sealed partial class DownloadProgressUpdater
         {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             internal static bool eWlheDjAxyRpYLqqSMm()
@@ -96,40 +96,40 @@ namespace RalreDor.Controls
             }
         }
 
-        private sealed class n
+        private sealed class ValidateProgressUpdater
         {
             /// <summary>
-            /// Back reference to the owning form, whose bar and status label are updated by az.
+            /// Back reference to the owning form, whose bar and status label are updated by ShowValidateProgress.
             /// </summary>
-            public AutoUpdateOL ay;
+            public AutoUpdateOL owner;
             public int sumStep;
             public long validedNum;
             public long summaryValidNum;
             public int curStep;
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            public n()
+            public ValidateProgressUpdater()
             {
                 InitializeRuntime();
             }
 
-            internal void az(object a, EventArgs e)
+            internal void ShowValidateProgress(object a, EventArgs e)
             {
                 // Splits the bar maximum evenly across steps, so Maximum 100 with sumStep 4 gives
                 // 25 per step. A sumStep of 0 yields an infinite step size.
-                float stepSize = ay.PbDownload.Maximum / (sumStep * 1f);
+                float stepSize = owner.PbDownload.Maximum / (sumStep * 1f);
                 // Fraction of the current step already validated. With summaryValidNum 0 this is
                 // NaN (0/0) or infinity, which then reaches the bar.
                 float validRatio = validedNum / (summaryValidNum * 1f);
                 // curStep counts from zero here: curStep 1 with 50 of 200 validated gives 1 * 25 +
                 // 0.25 * 25 = 31.25.
                 float progress = curStep * stepSize + validRatio * stepSize;
-                ay.UpdateProgress(progress);
+                owner.UpdateProgress(progress);
                 // Completion is shown only on the last zero-based step once every item is
                 // validated, and then the bar is forced to 100 regardless of rounding.
                 if (curStep + 1 == sumStep && validedNum == summaryValidNum)
                 {
-                    ay.LbDownloadTitle.Text = global::RalreDor.Properties.Resources.LHmHpxg0hL();
-                    ay.UpdateProgress(100f);
+                    owner.LbDownloadTitle.Text = global::RalreDor.Properties.Resources.LHmHpxg0hL();
+                    owner.UpdateProgress(100f);
                 }
             }
 
@@ -139,22 +139,22 @@ namespace RalreDor.Controls
             }
         }
 
-        private sealed class p
+        private sealed class LogUpdater
         {
             public string saveInfo;
-            public AutoUpdateOL ba;
+            public AutoUpdateOL owner;
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            public p()
+            public LogUpdater()
             {
                 InitializeRuntime();
             }
 
-            internal void bb(object a, EventArgs e)
+            internal void ShowLog(object a, EventArgs e)
             {
                 // Null or empty text leaves the previous status in place instead of blanking it.
                 if (saveInfo != null && saveInfo != "")
                 {
-                    ba.LbDownloadTitle.Text = saveInfo;
+                    owner.LbDownloadTitle.Text = saveInfo;
                 }
             }
 
@@ -164,11 +164,11 @@ namespace RalreDor.Controls
             }
         }
 
-        private sealed class q
+        private sealed class InstallProgressUpdater
         {
-            public AutoUpdateOL bc;
+            public AutoUpdateOL owner;
             /// <summary>
-            /// Selects between the install formula and the per-step download formula in bd.
+            /// Selects between the install formula and the per-step download formula in ShowInstallProgress.
             /// </summary>
             public bool isInstall;
             public int sumStep;
@@ -176,21 +176,21 @@ namespace RalreDor.Controls
             public float percent;
             public string fileName;
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            public q()
+            public InstallProgressUpdater()
             {
                 InitializeRuntime();
             }
 
-            internal void bd(object a, EventArgs e)
+            internal void ShowInstallProgress(object a, EventArgs e)
             {
                 float progress = 0f;
                 // The bar is split 30/70: downloading fills the first 30 percent and installing
                 // the remaining 70.
-                float downloadShare = bc.PbDownload.Maximum * 0.3f;
-                float installShare = bc.PbDownload.Maximum * 0.7f;
+                float downloadShare = owner.PbDownload.Maximum * 0.3f;
+                float installShare = owner.PbDownload.Maximum * 0.7f;
                 if (isInstall)
                 {
-                    bc.LbDownloadTitle.Text = global::RalreDor.Properties.Resources.CCwezDC4ZR() + fileName;
+                    owner.LbDownloadTitle.Text = global::RalreDor.Properties.Resources.CCwezDC4ZR() + fileName;
                     // Install progress starts after the full download share, so percent 40 on a
                     // maximum of 100 gives 30 + 28 = 58.
                     progress = downloadShare + installShare * (percent / 100f);
@@ -203,15 +203,15 @@ namespace RalreDor.Controls
                     // curStep counts from one in this branch, so step 2 of 3 at 50 percent gives 1
                     // * 10 + 0.5 * 10 = 15 on a maximum of 100.
                     progress = (curStep - 1) * stepShare + percent / 100f * stepShare;
-                    bc.LbDownloadTitle.Text = global::RalreDor.Properties.Resources.bqVHTA0FYP() + curStep + global::RalreDor.Properties.Resources.QnFHUYmAXD() + sumStep + global::RalreDor.Properties.Resources.gmqHgj2EIE();
+                    owner.LbDownloadTitle.Text = global::RalreDor.Properties.Resources.bqVHTA0FYP() + curStep + global::RalreDor.Properties.Resources.QnFHUYmAXD() + sumStep + global::RalreDor.Properties.Resources.gmqHgj2EIE();
                 }
 
-                bc.SetProgress(progress);
+                owner.SetProgress(progress);
                 // Compares against the literal 100, not the bar maximum, so the finished text
                 // appears only once the computed value reaches 100.
                 if (progress >= 100f)
                 {
-                    bc.LbDownloadTitle.Text = global::RalreDor.Properties.Resources.tVqesEymir();
+                    owner.LbDownloadTitle.Text = global::RalreDor.Properties.Resources.tVqesEymir();
                 }
             }
 

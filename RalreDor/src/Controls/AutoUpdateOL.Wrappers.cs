@@ -441,7 +441,7 @@ namespace RalreDor.Controls
             }
         }
 
-        private sealed partial class l
+        private sealed partial class DownloadProgressUpdater
         {
             /// <summary>
             /// summaryBytes and downloadedBytes refer to the single file in fileName, not to the
@@ -453,7 +453,7 @@ namespace RalreDor.Controls
             public AutoUpdateOL owner;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public l()
+            public DownloadProgressUpdater()
             {
                 InitializeRuntime();
             }
