@@ -12,9 +12,9 @@ internal static class ResourceStore
         }
     }
 
-    internal static class bh9tuSwiggKfeYfOrqE
+    internal static class SharedStrings
     {
-        internal static object DSqRObVxKq(int id)
+        internal static object Get(int id)
         {
             return string.Empty;
         }

@@ -128,7 +128,7 @@ namespace SettingsCache
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetResourceString(int a)
 		{
-			return ResourceStore.bh9tuSwiggKfeYfOrqE.DSqRObVxKq(a);
+			return ResourceStore.SharedStrings.Get(a);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -152,7 +152,7 @@ namespace SettingsCache
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool CheckConfigState()
 		{
-			return ConfigurationSettings.xPNPp8LMEp();
+			return ConfigurationSettings.IsConfigurationLoading();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

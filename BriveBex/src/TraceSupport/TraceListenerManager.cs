@@ -569,7 +569,7 @@ namespace TraceSupport
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetResourceString(int id)
         {
-            return ResourceStore.bh9tuSwiggKfeYfOrqE.DSqRObVxKq(id);
+            return ResourceStore.SharedStrings.Get(id);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

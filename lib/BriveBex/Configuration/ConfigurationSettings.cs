@@ -15,7 +15,7 @@ namespace BriveBex.Configuration
         /// Whether the configuration system is busy loading (a section must not be read meanwhile); the
         /// framework's system loads on demand, so it never is.
         /// </summary>
-        internal static bool xPNPp8LMEp()
+        internal static bool IsConfigurationLoading()
         {
             return false;
         }

@@ -4,16 +4,16 @@ namespace App.Xml.Attributes
 {
     internal sealed partial class AttributeNode
     {
-        private int EBuJkLDnSs;
-        private string hVtJyZ5iNt;
+        private int sourceLine;
+        private string sourceFile;
 
         /// <summary>
         /// A node read from line lineNumber of the file filename.
         /// </summary>
         public AttributeNode(string prefix, string localName, string namespaceUri, XmlDocument document, string filename, int lineNumber) : base(prefix, localName, namespaceUri, document)
         {
-            EBuJkLDnSs = lineNumber;
-            hVtJyZ5iNt = filename;
+            sourceLine = lineNumber;
+            sourceFile = filename;
         }
     }
 }

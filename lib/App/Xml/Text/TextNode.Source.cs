@@ -4,16 +4,16 @@ namespace App.Xml.Text
 {
     internal sealed partial class TextNode
     {
-        private int fQ7r49auTH;
-        private string yaFrqwCmvb;
+        private int sourceLine;
+        private string sourceFile;
 
         /// <summary>
         /// A node read from line lineNumber of the file filename.
         /// </summary>
         public TextNode(string text, XmlDocument document, string filename, int lineNumber) : base(text, document)
         {
-            fQ7r49auTH = lineNumber;
-            yaFrqwCmvb = filename;
+            sourceLine = lineNumber;
+            sourceFile = filename;
         }
     }
 }

@@ -15,7 +15,7 @@ namespace App.Xml.Attributes
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return EBuJkLDnSs;
+                return sourceLine;
             }
         }
 
@@ -24,7 +24,7 @@ namespace App.Xml.Attributes
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return hVtJyZ5iNt;
+                return sourceFile;
             }
         }
 
@@ -38,8 +38,8 @@ namespace App.Xml.Attributes
             AttributeNode attributeNode = xmlNode as AttributeNode;
             if (attributeNode != null)
             {
-                attributeNode.EBuJkLDnSs = EBuJkLDnSs;
-                attributeNode.hVtJyZ5iNt = hVtJyZ5iNt;
+                attributeNode.sourceLine = sourceLine;
+                attributeNode.sourceFile = sourceFile;
             }
             return attributeNode;
         }

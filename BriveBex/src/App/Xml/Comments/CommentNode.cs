@@ -15,7 +15,7 @@ namespace App.Xml.Comments
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return mpWGzloW1L;
+                return sourceLine;
             }
         }
 
@@ -24,7 +24,7 @@ namespace App.Xml.Comments
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return c4ANiV5C65;
+                return sourceFile;
             }
         }
 
@@ -37,8 +37,8 @@ namespace App.Xml.Comments
             CommentNode commentNode = xmlNode as CommentNode;
             if (commentNode != null)
             {
-                commentNode.mpWGzloW1L = mpWGzloW1L;
-                commentNode.c4ANiV5C65 = c4ANiV5C65;
+                commentNode.sourceLine = sourceLine;
+                commentNode.sourceFile = sourceFile;
             }
             return xmlNode;
         }

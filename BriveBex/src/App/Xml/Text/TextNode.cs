@@ -15,7 +15,7 @@ namespace App.Xml.Text
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return fQ7r49auTH;
+                return sourceLine;
             }
         }
 
@@ -24,7 +24,7 @@ namespace App.Xml.Text
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return yaFrqwCmvb;
+                return sourceFile;
             }
         }
 
@@ -36,8 +36,8 @@ namespace App.Xml.Text
             TextNode textNode = xmlNode as TextNode;
             if (textNode != null)
             {
-                textNode.fQ7r49auTH = fQ7r49auTH;
-                textNode.yaFrqwCmvb = yaFrqwCmvb;
+                textNode.sourceLine = sourceLine;
+                textNode.sourceFile = sourceFile;
             }
             return xmlNode;
         }

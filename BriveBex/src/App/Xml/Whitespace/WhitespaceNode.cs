@@ -15,7 +15,7 @@ namespace App.Xml.Whitespace
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return XOtuicRXc;
+                return sourceLine;
             }
         }
 
@@ -24,7 +24,7 @@ namespace App.Xml.Whitespace
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return KXEL6jJf9;
+                return sourceFile;
             }
         }
 
@@ -37,8 +37,8 @@ namespace App.Xml.Whitespace
             WhitespaceNode whitespaceNode = xmlNode as WhitespaceNode;
             if (whitespaceNode != null)
             {
-                whitespaceNode.XOtuicRXc = XOtuicRXc;
-                whitespaceNode.KXEL6jJf9 = KXEL6jJf9;
+                whitespaceNode.sourceLine = sourceLine;
+                whitespaceNode.sourceFile = sourceFile;
             }
             return xmlNode;
         }

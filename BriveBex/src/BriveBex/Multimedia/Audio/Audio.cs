@@ -96,7 +96,7 @@ namespace BriveBex.Multimedia.Audio
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		internal static object GetString(int a)
 		{
-			return ResourceStore.bh9tuSwiggKfeYfOrqE.DSqRObVxKq(a);
+			return ResourceStore.SharedStrings.Get(a);
 		}
 
         internal static bool AlwaysTrue()
