@@ -42,7 +42,7 @@ namespace RalreDor.Controls
                 // The byte list is reused for both writes and cleared after each one, so the
                 // version-file write carries only versionInfo and not the history record again.
                 List<byte> list = new List<byte>();
-                list.AddRange(OPfZNY0RpFdKgMtVDlC(GetUtf8Encoding(), record));
+                list.AddRange(GetTextBytes(GetUtf8Encoding(), record));
                 fileStream.Write(list.ToArray(), 0, list.Count);
                 list.Clear();
                 fileStream.Flush();
@@ -99,7 +99,7 @@ namespace RalreDor.Controls
                     File.Delete(versionFile);
                 }
                 fileStream = new FileStream(versionFile, FileMode.Create);
-                list.AddRange(OPfZNY0RpFdKgMtVDlC(GetUtf8Encoding(), versionInfo));
+                list.AddRange(GetTextBytes(GetUtf8Encoding(), versionInfo));
                 fileStream.Write(list.ToArray(), 0, list.Count);
                 list.Clear();
                 fileStream.Flush();
@@ -138,7 +138,7 @@ namespace RalreDor.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CopyUpdateFiles(string sourceDirectory, string targetDirectory)
         {
-            string[] array = UVSJ0L0KQwtfQBOiVc1(sourceDirectory);
+            string[] array = GetFileList(sourceDirectory);
             // With no entries, the status is set to the error state and the method returns early.
             // IsOutStart keeps whatever value it had before.
             if (array == null || array.Length == 0)

@@ -224,7 +224,7 @@ namespace RalreDor.Controls
 
                 if (CheckExit())
                 {
-                    fBGfMxsFlG();
+                    QueueInstall();
                     DisplayCurUpdateStatus();
                 }
             }

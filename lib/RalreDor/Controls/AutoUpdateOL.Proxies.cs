@@ -55,7 +55,7 @@ namespace RalreDor.Controls
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static byte[] OPfZNY0RpFdKgMtVDlC(object a, object e) {
+        internal static byte[] GetTextBytes(object a, object e) {
             return ((Encoding)a).GetBytes((string)e);
         }
 
@@ -125,7 +125,7 @@ namespace RalreDor.Controls
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static string[] UVSJ0L0KQwtfQBOiVc1(object a) {
+        internal static string[] GetFileList(object a) {
             return InfoDetection.GetFileList((string)a);
         }
 
@@ -421,7 +421,7 @@ namespace RalreDor.Controls
         /// ends by itself after showing the status, so the install start must not abort it on the way.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void fBGfMxsFlG()
+        private void QueueInstall()
         {
             _thread = null;
             CheckTimer.Tag = CloseTimerAction.Execute;
