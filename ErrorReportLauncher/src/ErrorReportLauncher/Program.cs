@@ -31,8 +31,8 @@ namespace ErrorReportLauncher {
                 // name throws too; the catch below turns both into a silent exit.
                 string[] parts = args[0].Split('|');
                 // The file part is appended to the startup folder through the separator from
-                // LauncherStrings, so it is taken as relative.
-                var reportPath = Application.StartupPath + LauncherStrings.GetString(0) + parts[0];
+                // PathUtil, so it is taken as relative.
+                var reportPath = Application.StartupPath + PathUtil.GetString(0) + parts[0];
                 string context = parts[1];
                 Thread
                     .CurrentThread
