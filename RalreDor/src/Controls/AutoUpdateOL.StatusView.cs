@@ -28,26 +28,26 @@ namespace RalreDor.Controls
             string spacer = (string)QiI3L40igbH5tphecjv(1);
             // The branch is picked from this snapshot. The recursive call below reads the status
             // again, which is how the rewritten value takes effect.
-            CheckStatus status = ((UpdateInfoSys)GetUpdateInfo()).CurStatus.CheckResult;
+            CheckStatus status = GetUpdateInfo().CurStatus.CheckResult;
 
             // The version, package size and notes are rebuilt from PatchInfos every time this
             // state is shown, so they always match the current patch list.
             if (status == CheckStatus.FindANew)
             {
-                ((UpdateInfoSys)GetUpdateInfo()).NewwareVersion = InfoArrange.GetLastVersionInfo(((UpdateInfoSys)GetUpdateInfo()).PatchInfos);
-                ((UpdateInfoSys)GetUpdateInfo()).UpgradePackSize = InfoArrange.GetUpgradeFileSummarySize(((UpdateInfoSys)GetUpdateInfo()).PatchInfos);
-                ((UpdateInfoSys)GetUpdateInfo()).UpgradeNotes = InfoArrange.GetUpgradeNoteInfos(((UpdateInfoSys)GetUpdateInfo()).PatchInfos);
+                GetUpdateInfo().NewwareVersion = InfoArrange.GetLastVersionInfo(GetUpdateInfo().PatchInfos);
+                GetUpdateInfo().UpgradePackSize = InfoArrange.GetUpgradeFileSummarySize(GetUpdateInfo().PatchInfos);
+                GetUpdateInfo().UpgradeNotes = InfoArrange.GetUpgradeNoteInfos(GetUpdateInfo().PatchInfos);
 
                 // A new version is shown only if all three values are usable: the version
                 // comparison passes, the size is above zero, and the notes are non-null and
                 // non-empty. If any one fails, the whole result is treated as an unknown error.
-                if (!TextDiffers(((UpdateInfoSys)GetUpdateInfo()).NewwareVersion, defaultText)
-                    || ((UpdateInfoSys)GetUpdateInfo()).UpgradePackSize <= 0L
-                    || ((UpdateInfoSys)GetUpdateInfo()).UpgradeNotes == null
-                    || ((UpdateInfoSys)GetUpdateInfo()).UpgradeNotes.Length == 0)
+                if (!TextDiffers(GetUpdateInfo().NewwareVersion, defaultText)
+                    || GetUpdateInfo().UpgradePackSize <= 0L
+                    || GetUpdateInfo().UpgradeNotes == null
+                    || GetUpdateInfo().UpgradeNotes.Length == 0)
                 {
                     SetControlEnabled(BtnDownload, false);
-                    ((UpdateInfoSys)GetUpdateInfo()).CurStatus.CheckResult = CheckStatus.UnknowErr;
+                    GetUpdateInfo().CurStatus.CheckResult = CheckStatus.UnknowErr;
                     ShowStatusPanel();
                     // This returns in the UnknowErr branch, which never calls this method again,
                     // so the recursion is at most one level deep.
@@ -61,11 +61,11 @@ namespace RalreDor.Controls
                 SetControlEnabled(BtnDownload, true);
                 ShowStatusPanel();
                 SetControlText(TxtUpdateContent, GetArrangeUpdateInfo(
-                    ((UpdateInfoSys)GetUpdateInfo()).CurStatus.MajorVersion,
-                    ((UpdateInfoSys)GetUpdateInfo()).CurStatus.SecondVersion,
-                    ((UpdateInfoSys)GetUpdateInfo()).NewwareVersion,
-                    ((UpdateInfoSys)GetUpdateInfo()).UpgradePackSize,
-                    ((UpdateInfoSys)GetUpdateInfo()).UpgradeNotes));
+                    GetUpdateInfo().CurStatus.MajorVersion,
+                    GetUpdateInfo().CurStatus.SecondVersion,
+                    GetUpdateInfo().NewwareVersion,
+                    GetUpdateInfo().UpgradePackSize,
+                    GetUpdateInfo().UpgradeNotes));
 
                 // The border and vertical scroll bar are added only when the measured value plus
                 // one is greater than 8. For example, 7 gives 8 and no scroll bar, while 8 gives 9
@@ -91,15 +91,15 @@ namespace RalreDor.Controls
                 {
                     versionText,
                     (string)QLWoVe0T5rpVTFajvJU(),
-                    ((UpdateInfoSys)GetUpdateInfo()).CurStatus.MajorVersion,
+                    GetUpdateInfo().CurStatus.MajorVersion,
                     spacer,
                     (string)CFiF3EojQmhM5WI1Iq4(10280),
                     spacer,
-                    ((UpdateInfoSys)GetUpdateInfo()).CurStatus.SecondVersion,
+                    GetUpdateInfo().CurStatus.SecondVersion,
                     tailText
                 });
-                versionText = (string)ConcatTexts(versionText, LYL5U20rNJuI1Ko3tUT(),
-                    ((UpdateInfoSys)GetUpdateInfo()).CurStatus.ReleaseTime.ToString((string)CBPoLc0phW8oTaaCOtV()), tailText);
+                versionText = ConcatTexts(versionText, LYL5U20rNJuI1Ko3tUT(),
+                    GetUpdateInfo().CurStatus.ReleaseTime.ToString((string)CBPoLc0phW8oTaaCOtV()), tailText);
                 SetControlText(LbTip, DB43Lk0P8EtDXchGMlF());
                 SetControlText(LbVersion, versionText);
 
@@ -159,7 +159,7 @@ namespace RalreDor.Controls
                 string noteText = (string)GetControlText(LbDownloadTitle);
                 if (ContainsText(noteText, XIFeLg4mOQQjRl8MM4t()))
                 {
-                    noteText = (string)ReplaceText(noteText, XIFeLg4mOQQjRl8MM4t(), "");
+                    noteText = ReplaceText(noteText, XIFeLg4mOQQjRl8MM4t(), "");
                 }
                 SetControlText(LbDownloadTitle, ConcatTexts(noteText, XIFeLg4mOQQjRl8MM4t()));
             }
@@ -175,7 +175,7 @@ namespace RalreDor.Controls
                 string noteText = (string)GetControlText(LbDownloadTitle);
                 if (ContainsText(noteText, XIFeLg4mOQQjRl8MM4t()))
                 {
-                    noteText = (string)ReplaceText(noteText, XIFeLg4mOQQjRl8MM4t(), "");
+                    noteText = ReplaceText(noteText, XIFeLg4mOQQjRl8MM4t(), "");
                 }
                 SetControlText(LbDownloadTitle, ConcatTexts(noteText, XIFeLg4mOQQjRl8MM4t()));
             }
@@ -244,7 +244,7 @@ namespace RalreDor.Controls
                 string noteText = (string)GetControlText(LbDownloadTitle);
                 if (ContainsText(noteText, U9OdNx4cum5CWnCqntk()))
                 {
-                    noteText = (string)ReplaceText(noteText, U9OdNx4cum5CWnCqntk(), "");
+                    noteText = ReplaceText(noteText, U9OdNx4cum5CWnCqntk(), "");
                 }
                 SetControlText(LbDownloadTitle, ConcatTexts(noteText, U9OdNx4cum5CWnCqntk()));
             }
