@@ -88,7 +88,7 @@ namespace ComDebug
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private byte GetCheckSum1(byte[] str)
+		private byte GetXorCheckSum(byte[] str)
 		{
 			int length = str.Length;
 			// XOR of every byte in the array. Reading str[0] means an empty array throws

@@ -244,7 +244,7 @@ namespace DeviceConnect
 					}
 				case MessageType.Hex:
 					{
-						return GetStringFromByte1(oriData);
+						return GetHexStringFromByte(oriData);
 					}
 				case MessageType.Result:
 					{
@@ -264,7 +264,7 @@ namespace DeviceConnect
 			return msg.ToString();
 		}
 
-		private string GetStringFromByte1(System.Byte[] result)
+		private string GetHexStringFromByte(System.Byte[] result)
 		{
 			System.Text.StringBuilder msg = new System.Text.StringBuilder();
 			for (int i = 0; i < result.Length; i++)

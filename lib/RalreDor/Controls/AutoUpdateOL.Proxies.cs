@@ -10,10 +10,9 @@ using RalreDor.Function;
 namespace RalreDor.Controls
 {
     /// <summary>
-    /// The proxy methods of AutoUpdateOL that its obfuscated pieces (WorkThread, FilesAndProgress,
-    /// PanelSwitch, StatusView) call and that the first commit
-    /// lacks: one-call wrappers like those of AutoUpdateOL.Wrappers.cs, each doing the call its callers and the
-    /// matching code of AutoUpdate show. The status texts, date formats and icons they fetched sat in the
+    /// The proxy methods of AutoUpdateOL that its obfuscated pieces (WorkThread, FilesAndProgress, PanelSwitch,
+    /// StatusView) call and that the first commit lacks: one-call wrappers like those of AutoUpdateOL.Wrappers.cs,
+    /// each doing the call its callers and the matching code of AutoUpdate show. The status texts, date formats and icons they fetched sat in the
     /// obfuscated Resources entries, a hidden table: those return no text and no image.
     /// </summary>
     public partial class AutoUpdateOL : Form
