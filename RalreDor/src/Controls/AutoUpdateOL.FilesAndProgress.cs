@@ -19,9 +19,9 @@ namespace RalreDor.Controls
             try
             {
                 this.AppendLog(hUXek10SSwxwMPvaf9O());
-                string separator = CFiF3EojQmhM5WI1Iq4(5972);
-                string versionFileName = CFiF3EojQmhM5WI1Iq4(10208);
-                string historyFile = string.Concat(GetStartupPath(), CFiF3EojQmhM5WI1Iq4(1356), UpdateCommFile.HIS_UPDATE_FILE_NAME);
+                string separator = GetUpdaterString(5972);
+                string versionFileName = GetUpdaterString(10208);
+                string historyFile = string.Concat(GetStartupPath(), GetUpdaterString(1356), UpdateCommFile.HIS_UPDATE_FILE_NAME);
                 string versionInfo = GetArrangeUpdateInfo(UpdateInfoSys.Instance.CurStatus.MajorVersion, UpdateInfoSys.Instance.CurStatus.SecondVersion, UpdateInfoSys.Instance.NewwareVersion, UpdateInfoSys.Instance.UpgradePackSize, UpdateInfoSys.Instance.UpgradeNotes);
                 // If the history file exists, the record is appended after the existing content.
                 // Otherwise OpenOrCreate makes a new, empty file, so either branch leaves the
@@ -51,12 +51,12 @@ namespace RalreDor.Controls
                 // call Close again on the closed stream.
                 fileStream.Close();
                 this.AppendLog(LFgZ7x0tMJbvbFUkDkF());
-                string versionFile = ConcatTexts(GetStartupPath(), CFiF3EojQmhM5WI1Iq4(1356), versionFileName, ToLowerText(CFiF3EojQmhM5WI1Iq4(6682)));
+                string versionFile = ConcatTexts(GetStartupPath(), GetUpdaterString(1356), versionFileName, ToLowerText(GetUpdaterString(6682)));
                 if (File.Exists(versionFile))
                 {
                     File.Delete(versionFile);
                 }
-                string patchFile = string.Concat(UpdateInfoSys.Instance.CacheDirectory, CFiF3EojQmhM5WI1Iq4(1356), UpdateCommFile.PATCH_FILE_NAME);
+                string patchFile = string.Concat(UpdateInfoSys.Instance.CacheDirectory, GetUpdaterString(1356), UpdateCommFile.PATCH_FILE_NAME);
                 if (File.Exists(patchFile))
                 {
                     File.Delete(patchFile);
@@ -64,21 +64,21 @@ namespace RalreDor.Controls
                 string packageName = string.Concat(new string[]
                 {
                     UpdateInfoSys.Instance.CurStatus.WareType.ToString(),
-                    CFiF3EojQmhM5WI1Iq4(10224),
+                    GetUpdaterString(10224),
                     UpdateInfoSys.Instance.CurStatus.MajorVersion,
-                    CFiF3EojQmhM5WI1Iq4(6072),
+                    GetUpdaterString(6072),
                     UpdateInfoSys.Instance.CurStatus.SecondVersion,
-                    CFiF3EojQmhM5WI1Iq4(10232),
-                    DateTime.Now.ToString(CFiF3EojQmhM5WI1Iq4(6322)),
-                    CFiF3EojQmhM5WI1Iq4(10240),
-                    ToLowerText(CFiF3EojQmhM5WI1Iq4(6646))
+                    GetUpdaterString(10232),
+                    DateTime.Now.ToString(GetUpdaterString(6322)),
+                    GetUpdaterString(10240),
+                    ToLowerText(GetUpdaterString(6646))
                 });
-                string packageFile = string.Concat(UpdateInfoSys.Instance.CacheDirectory, CFiF3EojQmhM5WI1Iq4(1356), packageName);
+                string packageFile = string.Concat(UpdateInfoSys.Instance.CacheDirectory, GetUpdaterString(1356), packageName);
                 if (File.Exists(packageFile))
                 {
                     File.Delete(packageFile);
                 }
-                string packageDirectory = ReplaceText(packageFile, ToLowerText(CFiF3EojQmhM5WI1Iq4(6646)), string.Empty);
+                string packageDirectory = ReplaceText(packageFile, ToLowerText(GetUpdaterString(6646)), string.Empty);
                 if (Directory.Exists(packageDirectory))
                 {
                     DeleteFolder(packageDirectory);
@@ -93,7 +93,7 @@ namespace RalreDor.Controls
                 {
                     DeleteFolder(sourceDirectory);
                 }
-                versionFile = ConcatTexts(packageDirectory, CFiF3EojQmhM5WI1Iq4(1356), versionFileName, ToLowerText(CFiF3EojQmhM5WI1Iq4(6682)));
+                versionFile = ConcatTexts(packageDirectory, GetUpdaterString(1356), versionFileName, ToLowerText(GetUpdaterString(6682)));
                 if (File.Exists(versionFile))
                 {
                     File.Delete(versionFile);
@@ -114,7 +114,7 @@ namespace RalreDor.Controls
                     {
                         DeleteFolder(packageDirectory);
                     }
-                    string finalFile = ChangeExtension(packageFile, ToLowerText(CFiF3EojQmhM5WI1Iq4(6192)));
+                    string finalFile = ChangeExtension(packageFile, ToLowerText(GetUpdaterString(6192)));
                     // File.Move throws if the destination already exists, so an older file with
                     // the final name is deleted first.
                     if (File.Exists(finalFile))
@@ -161,7 +161,7 @@ namespace RalreDor.Controls
                 {
                     if (IsUpdateFile(array[i]))
                     {
-                        string cacheRoot = ConcatTexts(UpdateInfoSys.Instance.CacheDirectory, CFiF3EojQmhM5WI1Iq4(10266));
+                        string cacheRoot = ConcatTexts(UpdateInfoSys.Instance.CacheDirectory, GetUpdaterString(10266));
                         if (clearCacheRoot)
                         {
                             if (Directory.Exists(cacheRoot))

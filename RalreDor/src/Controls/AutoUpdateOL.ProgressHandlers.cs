@@ -66,7 +66,7 @@ namespace RalreDor.Controls
             }
 
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal static object H53PaPjrANbiG22nqcR(int a)
+            internal static object GetUpdaterString(int a)
             {
                 return RalreDor.UpdaterStrings.Get(a);
             }

@@ -23,7 +23,7 @@ namespace RalreDor.Controls
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RefreshStatusView()
         {
-            string tailText = (string)CFiF3EojQmhM5WI1Iq4(5972);
+            string tailText = GetUpdaterString(5972);
             string defaultText = (string)QiI3L40igbH5tphecjv(0);
             string spacer = (string)QiI3L40igbH5tphecjv(1);
             // The branch is picked from this snapshot. The recursive call below reads the status
@@ -93,7 +93,7 @@ namespace RalreDor.Controls
                     (string)QLWoVe0T5rpVTFajvJU(),
                     GetUpdateInfo().CurStatus.MajorVersion,
                     spacer,
-                    (string)CFiF3EojQmhM5WI1Iq4(10280),
+                    GetUpdaterString(10280),
                     spacer,
                     GetUpdateInfo().CurStatus.SecondVersion,
                     tailText
@@ -105,7 +105,7 @@ namespace RalreDor.Controls
 
                 // The control is hidden only when the check on the path built from the history
                 // update file name fails. Otherwise it keeps whatever visibility it had.
-                if (!FileExists(ConcatTexts(GetStartupPath(), CFiF3EojQmhM5WI1Iq4(1356), UpdateCommFile.HIS_UPDATE_FILE_NAME)))
+                if (!FileExists(ConcatTexts(GetStartupPath(), GetUpdaterString(1356), UpdateCommFile.HIS_UPDATE_FILE_NAME)))
                 {
                     SetControlVisible(LinkHistory, false);
                 }

@@ -495,17 +495,17 @@ namespace RalreDor.Controls
                 if (this.summaryBytes > 1024 * 1024 * 1024L)
                 {
                     totalSize = this.summaryBytes / 1024f / 1024f / 1024f;
-                    text = (string)(ConcatTextArray(new string[] { text, (downloadedBytes / 1024f / 1024f / 1024f).ToString((string)(H53PaPjrANbiG22nqcR(6258))), (string)(H53PaPjrANbiG22nqcR(1362)), totalSize.ToString((string)(H53PaPjrANbiG22nqcR(6258))), (string)(H53PaPjrANbiG22nqcR(6270)) }));
+                    text = (string)(ConcatTextArray(new string[] { text, (downloadedBytes / 1024f / 1024f / 1024f).ToString((string)(GetUpdaterString(6258))), (string)(GetUpdaterString(1362)), totalSize.ToString((string)(GetUpdaterString(6258))), (string)(GetUpdaterString(6270)) }));
                 }
                 else if (this.summaryBytes < 1024 * 1024 * 1024L && this.summaryBytes > 1024 * 1024L)
                 {
                     totalSize = summaryBytes / 1024f / 1024f;
-                    text = (string)(ConcatTextArray(new string[] { text, (downloadedBytes / 1024f / 1024f).ToString((string)(H53PaPjrANbiG22nqcR(6258))), (string)(H53PaPjrANbiG22nqcR(1362)), totalSize.ToString((string)(H53PaPjrANbiG22nqcR(6258))), (string)(H53PaPjrANbiG22nqcR(6278)) }));
+                    text = (string)(ConcatTextArray(new string[] { text, (downloadedBytes / 1024f / 1024f).ToString((string)(GetUpdaterString(6258))), (string)(GetUpdaterString(1362)), totalSize.ToString((string)(GetUpdaterString(6258))), (string)(GetUpdaterString(6278)) }));
                 }
                 else if (this.summaryBytes < 1024 * 1024L && this.summaryBytes > 1024L)
                 {
                     totalSize = this.summaryBytes / 1024f;
-                    text = (string)(ConcatTextArray(new string[] { text, (downloadedBytes / 1024f).ToString((string)(H53PaPjrANbiG22nqcR(6258))), (string)(H53PaPjrANbiG22nqcR(1362)), totalSize.ToString((string)(H53PaPjrANbiG22nqcR(6258))), (string)(H53PaPjrANbiG22nqcR(6286)) }));
+                    text = (string)(ConcatTextArray(new string[] { text, (downloadedBytes / 1024f).ToString((string)(GetUpdaterString(6258))), (string)(GetUpdaterString(1362)), totalSize.ToString((string)(GetUpdaterString(6258))), (string)(GetUpdaterString(6286)) }));
                 }
                 else
                 {
@@ -513,7 +513,7 @@ namespace RalreDor.Controls
                     // above. It uses a different format from the scaled branches because the
                     // values are whole byte counts.
                     totalSize = this.summaryBytes;
-                    text = (string)(ConcatTextArray(new string[] { text, this.downloadedBytes.ToString((string)(H53PaPjrANbiG22nqcR(6078))), (string)(H53PaPjrANbiG22nqcR(1362)), totalSize.ToString((string)(H53PaPjrANbiG22nqcR(6078))), (string)(H53PaPjrANbiG22nqcR(6294)) }));
+                    text = (string)(ConcatTextArray(new string[] { text, this.downloadedBytes.ToString((string)(GetUpdaterString(6078))), (string)(GetUpdaterString(1362)), totalSize.ToString((string)(GetUpdaterString(6078))), (string)(GetUpdaterString(6294)) }));
                 }
 
                 SetControlText(owner.LbDownloadTitle, text);

@@ -328,7 +328,7 @@ namespace RalreDor.Controls
 			// and the click does nothing.
 			try
 			{
-				string path = string.Concat(GetStartupPath(), CFiF3EojQmhM5WI1Iq4(1356), UpdateCommFile.HIS_UPDATE_FILE_NAME);
+				string path = string.Concat(GetStartupPath(), GetUpdaterString(1356), UpdateCommFile.HIS_UPDATE_FILE_NAME);
 				if (File.Exists(path))
 				{
 					using (StreamReader reader = new StreamReader(path))

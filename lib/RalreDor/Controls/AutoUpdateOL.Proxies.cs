@@ -19,7 +19,7 @@ namespace RalreDor.Controls
     {
         #region lost proxy methods
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static string CFiF3EojQmhM5WI1Iq4(int a) {
+        internal static string GetUpdaterString(int a) {
             return RalreDor.UpdaterStrings.Get(a);
         }
 
