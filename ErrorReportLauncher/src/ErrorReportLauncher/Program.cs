@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using BugReport;
-using Yg35JDb5SyyXnbAiRv;
 
 namespace ErrorReportLauncher {
     /// <summary>

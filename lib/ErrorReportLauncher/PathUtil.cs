@@ -1,4 +1,4 @@
-namespace Yg35JDb5SyyXnbAiRv
+namespace ErrorReportLauncher
 {
     /// <summary>
     /// A hidden string table of the error-report launcher. Its text is not decoded here: every entry is empty.
