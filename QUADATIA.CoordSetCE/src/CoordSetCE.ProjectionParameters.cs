@@ -19,7 +19,7 @@ namespace QUADATIA.CoordSetCE
             cmbHeightType.Items.Add(QUADATIA.CoordSetCE.Properties.Resources.JL7m3sCGcsiTi17vLoc);
             // The saved value is used directly as an index into the five entries above, so it must
             // lie between -1 and 4; anything outside that range throws.
-            cmbHeightType.SelectedIndex = datumPar.gKe0GSQeQWw;
+            cmbHeightType.SelectedIndex = datumPar.HeightModel;
             cmbHeightType.EndUpdate();
             DirectoryInfo directory = new DirectoryInfo(SysPath);
             // Four file-name filters are looked up separately; each GetFiles call returns only the
@@ -58,9 +58,9 @@ namespace QUADATIA.CoordSetCE
             {
                 // A non-empty saved name is set through Text rather than SelectedIndex, so it is
                 // shown even if that file is no longer present in the folder.
-                if (datumPar.IaF04AQeeP2Eb4OiRm9 != "")
+                if (datumPar.HFixGridFile != "")
                 {
-                    cmbHFixGridFile.Text = datumPar.IaF04AQeeP2Eb4OiRm9;
+                    cmbHFixGridFile.Text = datumPar.HFixGridFile;
                 }
                 else
                 {
@@ -82,7 +82,7 @@ namespace QUADATIA.CoordSetCE
             cmbHFix.Items.Add(QUADATIA.CoordSetCE.Properties.Resources.kAq91nCCbb0JWmW0jHk);
             cmbHFix.Items.Add(QUADATIA.CoordSetCE.Properties.Resources.tZRarfCw7qi4rbErLlV);
             // The saved value must lie between -1 and 3 to match the four entries just added.
-            cmbHFix.SelectedIndex = datumPar.aqYuVTgQo8A;
+            cmbHFix.SelectedIndex = datumPar.HFixModel;
             cmbHFix.EndUpdate();
         }
 

@@ -226,7 +226,7 @@ namespace SCollector.FunctionClass
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static string GetResourceString(int id)
 		{
-			return (string)ResourceHost.StringTable.onjWBfiYA(id);
+			return (string)ResourceHost.StringTable.GetEntry(id);
 		}
 	}
 }

@@ -50,7 +50,7 @@ namespace TideCorrect
             InitializeComponent();
             // The tide directory is created on first use so that later file checks and saves have
             // a folder to work in.
-            tideDirectory = Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + (string)ResourceHost.StringResolver.elxUlfH1cb(1444);
+            tideDirectory = Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + ResourceHost.StringResolver.GetString(1444);
             if (Directory.Exists(tideDirectory) == false)
             {
                 Directory.CreateDirectory(tideDirectory);
@@ -88,7 +88,7 @@ namespace TideCorrect
         private DateTime ReadRecordStartTime()
         {
             string string_ = "";
-            string text = Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + (string)ResourceHost.StringResolver.elxUlfH1cb(2012);
+            string text = Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + ResourceHost.StringResolver.GetString(2012);
             DirectoryInfo directoryInfo = new DirectoryInfo(text);
             foreach (FileInfo fileInfo_ in directoryInfo.GetFiles("LocalH_*.dat"))
             {
@@ -127,7 +127,7 @@ namespace TideCorrect
         /// </summary>
         private void buttonAddStation_Click(object object_0, EventArgs eventArgs_0)
         {
-            var stringEntity = (string)ResourceHost.StringResolver.elxUlfH1cb(5000);
+            var stringEntity = ResourceHost.StringResolver.GetString(5000);
             var i = 0;
             // A counter is appended to the default name until no file exists with that name, so a
             // new station does not overwrite an existing file.

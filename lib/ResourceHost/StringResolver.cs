@@ -7,11 +7,6 @@ namespace ResourceHost
     /// </summary>
     internal static class StringResolver
     {
-        internal static string elxUlfH1cb(int id)
-        {
-            return "";
-        }
-
         internal static string GetString(int id)
         {
             return "";

@@ -6,17 +6,12 @@ namespace ResourceHost
     /// </summary>
     internal static partial class StringTable
     {
-        internal static object onjWBfiYA(int id)
+        internal static object GetEntry(int id)
         {
             return null;
         }
 
         /// <summary>TideCorrect's entries (tide folders, file extensions, parse pieces, layout keys): empty.</summary>
-        internal static string elxUlfH1cb(int id)
-        {
-            return "";
-        }
-
         internal static string GetString(int id)
         {
             return "";

@@ -10,7 +10,7 @@ namespace TideCorrect
         /// </summary>
         internal static object GetResourceString(int id)
         {
-            return ResourceHost.StringTable.elxUlfH1cb(id);
+            return ResourceHost.StringTable.GetString(id);
         }
 
         internal static string GetInvalidInputMessage()

@@ -82,7 +82,7 @@ namespace TideCorrect.Controls
 				// Stations are joined in TideFiles order, with the separator only between names:
 				// an area with stations A, B and C gives "A" + sep + "B" + sep + "C", one station
 				// gives just its name, and none gives an empty cell.
-				array[2] = array[2] + ((array[2] == "") ? "" : ResourceHost.StringTable.elxUlfH1cb(0)) + tideFile.StationName;
+				array[2] = array[2] + ((array[2] == "") ? "" : ResourceHost.StringTable.GetString(0)) + tideFile.StationName;
 			}
 			return array;
 		}
@@ -117,21 +117,21 @@ namespace TideCorrect.Controls
 			lvwList.FullRowSelect = true;
 			lvwList.GridLines = true;
 			lvwList.MultiSelect = false;
-			lvwList.Name = ResourceHost.StringTable.elxUlfH1cb(122);
+			lvwList.Name = ResourceHost.StringTable.GetString(122);
 			lvwList.UseCompatibleStateImageBehavior = false;
 			lvwList.View = View.Details;
-			componentResourceManager.ApplyResources(colName, ResourceHost.StringTable.elxUlfH1cb(150));
-			componentResourceManager.ApplyResources(colModel, ResourceHost.StringTable.elxUlfH1cb(180));
-			componentResourceManager.ApplyResources(colStations, ResourceHost.StringTable.elxUlfH1cb(210));
+			componentResourceManager.ApplyResources(colName, ResourceHost.StringTable.GetString(150));
+			componentResourceManager.ApplyResources(colModel, ResourceHost.StringTable.GetString(180));
+			componentResourceManager.ApplyResources(colStations, ResourceHost.StringTable.GetString(210));
 			AccessibleDescription = null;
 			AccessibleName = null;
 			AutoScaleMode = AutoScaleMode.None;
-			componentResourceManager.ApplyResources(this, ResourceHost.StringTable.elxUlfH1cb(808));
+			componentResourceManager.ApplyResources(this, ResourceHost.StringTable.GetString(808));
 			BackgroundImage = null;
 			base.Controls.Add(lvwList);
 			base.Icon = null;
 			FormBorderStyle = FormBorderStyle.None;
-			Name = ResourceHost.StringTable.elxUlfH1cb(9392);
+			Name = ResourceHost.StringTable.GetString(9392);
 			ShowInTaskbar = false;
 			ResumeLayout(false);
 		}

@@ -99,7 +99,7 @@ namespace DateTimeText
         internal static object LookupText(int id)
         {
             return
-              ResourceHost.StringTable.elxUlfH1cb(id);
+              ResourceHost.StringTable.GetString(id);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object ConcatParts(object parts)

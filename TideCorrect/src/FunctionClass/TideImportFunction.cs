@@ -299,7 +299,7 @@ namespace TideCorrect.FunctionClass
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static string LookupString(int id)
     {
-      return (string) ResourceHost.StringTable.elxUlfH1cb(id);
+      return ResourceHost.StringTable.GetString(id);
     }
   }
 }

@@ -84,11 +84,8 @@ namespace QUADATIA.CoordLib
         public Coord.ConvertEnum TransMode { get { return (Coord.ConvertEnum)ConvertModel; } set { ConvertModel = (int)value; } }
         public int HeightFitMode { get { return PaneModel; } set { PaneModel = value; } }
         public int HighType { get { return HeightModel; } set { HeightModel = value; } }
-        public int gKe0GSQeQWw { get { return HeightModel; } set { HeightModel = value; } }
         public int HFixType { get { return HFixModel; } set { HFixModel = value; } }
-        public int aqYuVTgQo8A { get { return HFixModel; } set { HFixModel = value; } }
         public string sEdIns { get { return HFixGridFile; } set { HFixGridFile = value; } }
-        public string IaF04AQeeP2Eb4OiRm9 { get { return HFixGridFile; } set { HFixGridFile = value; } }
         #endregion
 
         /// <summary>Takes the source ellipsoid's name, axis and flattening from the ellipsoid table; an unknown name keeps the old values.</summary>
