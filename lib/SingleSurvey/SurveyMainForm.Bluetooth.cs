@@ -2,7 +2,7 @@ using System.Text;
 
 namespace SingleSurvey
 {
-    /// <summary>The receiver's raw data for the paired Bluetooth device (SurveyMainForm2.cs MOnReceivedGpsDataBytes).</summary>
+    /// <summary>The receiver's raw data for the paired Bluetooth device (SurveyMainForm.LayerAndUsbEvents.cs MOnReceivedGpsDataBytes).</summary>
     public partial class SurveyMainForm
     {
         /// <summary>The packet as the text it carries (the same decoding the window parses it with).</summary>

@@ -61,7 +61,7 @@ namespace SingleSurvey
         private static object pFAvXLY1dV0Fnad2yhe(BaseSurveyInfo info) { return info.Position; }
         private static void GYTMJuQTRwndaxCLKqm(SingleSurveyLib.SingleSurveyInfo info) { info.OnSingleSounderChanged(); }
 
-        // The layout file to load at start (SurveyMainForm.28.cs LoadLayout): <layout folder>, a sub-folder and
+        // The layout file to load at start (SurveyMainForm.LoadEvents.cs LoadLayout): <layout folder>, a sub-folder and
         // <current layout name><extension>, the sub-folder and extension from the hidden table.
         private static object CGeUj9CoaiSxLHkEnNB(string a, string b, string c) { return System.IO.Path.Combine(a, b, c); }
         private static string qN5LwVTPJUGaRMCtyum() { return FileOperationService.GetLayoutBaseDir(); }

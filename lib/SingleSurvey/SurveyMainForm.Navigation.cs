@@ -7,8 +7,8 @@ using SurveyLib;
 namespace SingleSurvey
 {
     /// <summary>
-    /// What the ship layer's redraw (SurveyMainForm.14.cs) and the navigation and layout handlers
-    /// (SurveyMainForm.16.cs, .17.cs) call and no piece holds.
+    /// What the ship layer's redraw (SurveyMainForm.ShipRedraw.cs) and the navigation and layout handlers
+    /// (SurveyMainForm.ToolWindows.cs, .LineButtons.cs) call and no piece holds.
     /// </summary>
     public partial class SurveyMainForm
     {

@@ -37,7 +37,7 @@ namespace SingleSurvey
 
         /// <summary>
         /// Starts the tool of a line kind: a new line of that kind and its set form by the work area. Points
-        /// clicked on the chart go to the form (SurveyMainForm.2.cs LineLayoutLayer_MouseDown), the form's
+        /// clicked on the chart go to the form (SurveyMainForm.LineStakeout.cs LineLayoutLayer_MouseDown), the form's
         /// points show on the layout layer, and the line joins the plan lines when the form reports it
         /// (BaseForm.lineSetForm_DataChangeEventHander).
         /// </summary>
@@ -94,7 +94,7 @@ namespace SingleSurvey
 
         /// <summary>
         /// The chart's clicks for the line tools: a left click gives the line tool's form a point (or its base
-        /// line). (SurveyMainForm.24.cs, another version's mouse-down for modes nothing enters, is kept out.)
+        /// line). (SurveyMainForm.ChartMouseDown.cs, another version's mouse-down for modes nothing enters, is kept out.)
         /// </summary>
         private void chartLayersViewer_MouseDown(object sender, MouseEventArgs e)
         {

@@ -8,7 +8,7 @@ using SingleSurveyLib;
 namespace SingleSurvey
 {
     /// <summary>
-    /// The steps the position handlers (SurveyMainForm.5.cs for a receiver of the window's own, .6.cs for
+    /// The steps the position handlers (SurveyMainForm.GpsPointData.cs for a receiver of the window's own, .PositionData.cs for
     /// positions through the sounder) hand each fix to: the display and the live output of the fix, the
     /// marks, the clock and the sounder's data.
     /// </summary>
@@ -24,7 +24,7 @@ namespace SingleSurvey
         private void ShowPosition(GPSInfo newGpsInfo, TrackRecord trackPos, SingleRecord lastRecord, string[] alarmInfo, bool markEvent)
         {
             UpdateInfo(trackPos, newGpsInfo, alarmInfo, markEvent, lastRecord);
-            // The device, fix-quality, attitude and memory alarms (SurveyMainForm.9.cs) join the depth and speed
+            // The device, fix-quality, attitude and memory alarms (SurveyMainForm.GpsProcessing.cs) join the depth and speed
             // alarms the fix brought.
             ProcessAlarms(newGpsInfo);
             j send = new j();

@@ -5,7 +5,7 @@ using SingleSurveyLib;
 namespace SingleSurvey
 {
     /// <summary>
-    /// The history-track and selecting modes SurveyMainForm.23.cs dispatches the chart's mouse to: the
+    /// The history-track and selecting modes SurveyMainForm.FormEvents.cs dispatches the chart's mouse to: the
     /// recorded sounding under the cursor (SurveyLineLayer.Select) is marked on the cursor layer.
     /// </summary>
     public partial class SurveyMainForm

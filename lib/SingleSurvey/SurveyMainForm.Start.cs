@@ -11,9 +11,9 @@ using SurveyLib;
 namespace SingleSurvey
 {
     /// <summary>
-    /// The window's start-up as its pieces imply (SetEvent: the Load handlers of SurveyMainForm.28.cs, which
+    /// The window's start-up as its pieces imply (SetEvent: the Load handlers of SurveyMainForm.LoadEvents.cs, which
     /// start the survey and the devices through InitLayoutEvent), the state objects the dongle watchers
-    /// (SurveyMainForm.15.cs) hand to the window, and the forwarders those pieces call under obfuscated names.
+    /// (SurveyMainForm.StatusDisplay.cs) hand to the window, and the forwarders those pieces call under obfuscated names.
     /// </summary>
     public partial class SurveyMainForm
     {
@@ -27,7 +27,7 @@ namespace SingleSurvey
         /// Joins the start-up: when the window loads, its map, layers, grid, plan lines and marks are set up
         /// (SurveyMainForm_Load), then the survey lines are read and the devices opened (InitLayoutEvent), and
         /// the tool bar icons follow the theme (InitIconTheme); the chart's mouse moves reach the window's tools
-        /// (SurveyMainForm.23.cs).
+        /// (SurveyMainForm.FormEvents.cs).
         /// </summary>
         private void SetEvent()
         {

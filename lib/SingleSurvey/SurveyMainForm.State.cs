@@ -4,7 +4,7 @@ using HCollector.DataSturct;
 namespace SingleSurvey
 {
     /// <summary>
-    /// The state the position display pieces keep between fixes (SurveyMainForm.31.cs UpdateInfo and .34.cs
+    /// The state the position display pieces keep between fixes (SurveyMainForm.InfoUpdate.cs UpdateInfo and .DisplayRefresh.cs
     /// RefreshDisplay: the busy flags, the alarm and ship-redraw throttles, the distance to the plan line),
     /// the tool bar's display mode and the theme-change notice.
     /// </summary>
@@ -23,7 +23,7 @@ namespace SingleSurvey
         private double planLineOffset;
         private int lastDisplayTime;
 
-        /// <summary>The tool bar as the settings give it (icon size and texts, SurveyMainForm.26.cs).</summary>
+        /// <summary>The tool bar as the settings give it (icon size and texts, SurveyMainForm.ToolStripIcons.cs).</summary>
         private void ReDockMenus()
         {
             ApplyToolStripDisplayMode(HiMaxSys.CurrentDisplayConfig.ToolStripSurvey.ShowText);

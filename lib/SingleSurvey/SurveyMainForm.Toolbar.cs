@@ -9,7 +9,7 @@ using SurveyLib;
 namespace SingleSurvey
 {
     /// <summary>
-    /// The tool bar helpers the record, stop and up-mode handlers (SurveyMainForm.12.cs) call: the faces of
+    /// The tool bar helpers the record, stop and up-mode handlers (SurveyMainForm.RecordButtons.cs) call: the faces of
     /// the buttons in each state, and the calls onto the survey line manager and the plan-line layer.
     /// </summary>
     public partial class SurveyMainForm

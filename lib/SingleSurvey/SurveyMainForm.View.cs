@@ -8,7 +8,7 @@ using SingleSurveyLib;
 namespace SingleSurvey
 {
     /// <summary>
-    /// The view helpers UpdateBoatPos (SurveyMainForm.10.cs) calls: the ship layer's position and heading,
+    /// The view helpers UpdateBoatPos (SurveyMainForm.BoatPosition.cs) calls: the ship layer's position and heading,
     /// the chart view's size, centre, scale and rotation, and plane geometry.
     /// </summary>
     public partial class SurveyMainForm

@@ -3,7 +3,7 @@ using System;
 namespace SingleSurveyLib
 {
     /// <summary>
-    /// The survey window's events on its survey information (SurveyMainForm.22/23.cs and .4.cs subscribe
+    /// The survey window's events on its survey information (SurveyMainForm.Initialize/FormEvents.cs and .DeviceDispose.cs subscribe
     /// them): a manual mark asked for from outside the window (Tagging), and recording switched on or off
     /// (RecordingChanged).
     /// </summary>

@@ -85,7 +85,7 @@ namespace SingleSurvey.Controls
 
 namespace SingleSurvey
 {
-    /// <summary>The hidden table of the status panel's resource keys (StatusInfo.3.Designer.cs): no text.</summary>
+    /// <summary>The hidden table of the status panel's resource keys (StatusInfo.Layout.Designer.cs): no text.</summary>
     internal static class alf
     {
         public static string ez(int id)

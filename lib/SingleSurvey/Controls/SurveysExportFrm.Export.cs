@@ -7,8 +7,8 @@ namespace SingleSurvey.Controls
 {
     /// <summary>
     /// What the text export's pieces use and none declares: the controls its InitializeComponent
-    /// (SurveysExportFrm.5.cs) creates beyond the field piece's (browse, cancel, one file, marked points
-    /// only), the export state, and the helpers the export thread (SurveysExportFrm.3.cs) calls.
+    /// (SurveysExportFrm.Designer.cs) creates beyond the field piece's (browse, cancel, one file, marked points
+    /// only), the export state, and the helpers the export thread (SurveysExportFrm.ExportThread.cs) calls.
     /// </summary>
     public partial class SurveysExportFrm
     {
