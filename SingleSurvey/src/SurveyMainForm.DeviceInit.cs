@@ -23,10 +23,10 @@ namespace SingleSurvey
 			// delegate, so calling it twice delivers every update twice.
 			SurveyMainForm.GetNewData = (Action<List<GpsDataEx>, CompassInfo, HeadingInfo>)Delegate.Combine(SurveyMainForm.GetNewData, new Action<List<GpsDataEx>, CompassInfo, HeadingInfo>(this.ForwardNewData));
 			this.runtimeFlag1 = false;
-			gVBkx2eSW5iLy0nsEk3(this.waitHandle);
+			ResetWaitHandle(this.waitHandle);
 			// When the receiver's serial port matches the value returned by this call, no devices
 			// are opened here. Only a one-second timer is started.
-			if (this.currentTask.DeviceParasGNSS.PortName == Rw8IKce0q6S0LplnDLY() && this.currentTask.DeviceParasGNSS.CommType == QuadatiaCommunication.CommSerialPort)
+			if (this.currentTask.DeviceParasGNSS.PortName == GetNoReceiverPortName() && this.currentTask.DeviceParasGNSS.CommType == QuadatiaCommunication.CommSerialPort)
 			{
 				this.timer1.Interval = 1000;
 				this.timer1.Tick += new EventHandler(this.SimulationTimerTick);
@@ -38,20 +38,20 @@ namespace SingleSurvey
 				// aids. In that case only its open state is recorded.
 				if (HiMaxSys.ProjectTask.DeviceParasGNSS.CommType == QuadatiaCommunication.CommSerialPort && HiMaxSys.ProjectTask.IsIntegratedDeviece)
 				{
-					this.integratedDevice = (IntegratedDevice)Yv4OXXeiAHMfNfBVEOu(this.currentTask.DeviceIntegrated);
+					this.integratedDevice = (IntegratedDevice)OpenIntegrated(this.currentTask.DeviceIntegrated);
 					this.integratedDevice.OnData += new ReceiveEx<IntegratedDriver, IntegratedProtocol>.DataDispatched(this.integratedDevice_OnData);
 					this.SurveyInfo.IntegratedDeviceOpened = this.integratedDevice.CommDriver.IsOpen;
 				}
-				else if (HiMaxSys.ProjectTask.DeviceParasGNSS.CommType != QuadatiaCommunication.CommSerialPort || KDeM8reAujBGMhtnFfK(HiMaxSys.ProjectTask.DeviceParasGNSS.PortName, YsQADVep6TfJ95nwuhs(400)))
+				else if (HiMaxSys.ProjectTask.DeviceParasGNSS.CommType != QuadatiaCommunication.CommSerialPort || AreDifferent(HiMaxSys.ProjectTask.DeviceParasGNSS.PortName, YsQADVep6TfJ95nwuhs(400)))
 				{
 					gpsDevice = this.currentTask.DeviceParasGNSS;
-					this.gps = (QuadatiaGpsEx)WcGOvyeO7oD3t4m9bMM(gpsDevice, HiMaxSys.ProjectTask.DeviceParasGNSS.CommType);
+					this.gps = (QuadatiaGpsEx)OpenGpsDevice(gpsDevice, HiMaxSys.ProjectTask.DeviceParasGNSS.CommType);
 					this.gps.OnData += new ReceiveEx<ProtocolGpsEx, GpsDataEx>.DataDispatched(this.MOnReceivedGpsDataBytes);
 					this.gps.DataAnalyzer.Msg.Position.GetNewData += new RealTimeDataEx<GpsPoint>.GetNewDataHandler(this.Position_GetNewData);
 					this.gps.DataAnalyzer.Msg.AziDegree.GetNewData += new RealTimeDataEx<double>.GetNewDataHandler(base.AziDegree_GetNewData);
 					this.SurveyInfo.GpsOpened = this.gps.CommDriver.IsOpen;
 				}
-				this.sounder = (QuadatiaSounder)uYZKDAeRTyds6HkMKaN(this.currentTask.DeviceSounder);
+				this.sounder = (QuadatiaSounder)OpenSounderDevice(this.currentTask.DeviceSounder);
 				this.sounder.OnData += new ReceiveEx<ProtocolSounder, DepthInfo>.DataDispatched(this.sounderDevice_OnData);
 				((SingleSurveyInfo)(object)this.SurveyInfo).SounderOpened = this.sounder.CommDriver.IsOpen;
 				// With no sounder open, the survey falls back to recording the track only.
@@ -61,34 +61,34 @@ namespace SingleSurvey
 					// A heading aid of the receiver family is built from both the main receiver
 					// settings and the aid settings. A placeholder compass is still created, so
 					// that compass is not left null for later code.
-					this.headingGps = (QuadatiaGpsEx)INAMZcezPCvUZ63bRMD(this.currentTask.DeviceParasGNSS, this.currentTask.DevicePRH);
+					this.headingGps = (QuadatiaGpsEx)OpenHeadingGpsDevice(this.currentTask.DeviceParasGNSS, this.currentTask.DevicePRH);
 					this.headingGps.DataAnalyzer.Msg.Position.GetNewData += new RealTimeDataEx<GpsPoint>.GetNewDataHandler(this.HeadingPosition_GetNewData);
-					this.compass = (QuadatiaCompass)soMyNaqX7jNgMN3OJbc(PRHMessageType.PRHMessageQuadatia);
+					this.compass = (QuadatiaCompass)CreateCompass(PRHMessageType.PRHMessageQuadatia);
 					this.SurveyInfo.AssistDeviceOpened = this.headingGps.CommDriver.IsOpen;
 				}
 				else if (this.currentTask.DevicePRH.DeviceFamily != PRHDevice.AssistFamily.AssistFamilyNone)
 				{
-					this.compass = (QuadatiaCompass)Bcth3nq4Cp8LwcMCSCU(this.currentTask.DevicePRH);
+					this.compass = (QuadatiaCompass)OpenCompassDevice(this.currentTask.DevicePRH);
 					this.compass.OnData += new ReceiveEx<ProtocolCompass, CompassInfo>.DataDispatched(this.compassDevice_OnData);
 					// For a compass-type aid, a placeholder heading receiver is created, so that
 					// both heading fields are always set whenever an aid is configured.
-					this.headingGps = (QuadatiaGpsEx)lG32oMqLcW4UMlM8Nln(GpsMessageType.GpsMessageQuadatia, QuadatiaCommunication.CommSerialPort);
+					this.headingGps = (QuadatiaGpsEx)CreateGps(GpsMessageType.GpsMessageQuadatia, QuadatiaCommunication.CommSerialPort);
 					this.SurveyInfo.AssistDeviceOpened = this.compass.CommDriver.IsOpen;
 				}
 				// The secondary aid follows the same rules as the primary, using its own handlers
 				// and its own open flag.
 				if (this.currentTask.DevicePRH2.DeviceFamily == PRHDevice.AssistFamily.AssistFamilyGps)
 				{
-					this.headingGps2 = (QuadatiaGpsEx)INAMZcezPCvUZ63bRMD(this.currentTask.DeviceParasGNSS, this.currentTask.DevicePRH2);
+					this.headingGps2 = (QuadatiaGpsEx)OpenHeadingGpsDevice(this.currentTask.DeviceParasGNSS, this.currentTask.DevicePRH2);
 					this.headingGps2.DataAnalyzer.Msg.Position.GetNewData += new RealTimeDataEx<GpsPoint>.GetNewDataHandler(this.HeadingPosition2_GetNewData);
-					this.compass2 = (QuadatiaCompass)soMyNaqX7jNgMN3OJbc(PRHMessageType.PRHMessageQuadatia);
+					this.compass2 = (QuadatiaCompass)CreateCompass(PRHMessageType.PRHMessageQuadatia);
 					this.SurveyInfo.AssistDevice2Opened = this.headingGps2.CommDriver.IsOpen;
 				}
 				else if (this.currentTask.DevicePRH2.DeviceFamily != PRHDevice.AssistFamily.AssistFamilyNone)
 				{
-					this.compass2 = (QuadatiaCompass)Bcth3nq4Cp8LwcMCSCU(this.currentTask.DevicePRH2);
+					this.compass2 = (QuadatiaCompass)OpenCompassDevice(this.currentTask.DevicePRH2);
 					this.compass2.OnData += new ReceiveEx<ProtocolCompass, CompassInfo>.DataDispatched(this.compassDevice2_OnData);
-					this.headingGps2 = (QuadatiaGpsEx)lG32oMqLcW4UMlM8Nln(GpsMessageType.GpsMessageQuadatia, QuadatiaCommunication.CommSerialPort);
+					this.headingGps2 = (QuadatiaGpsEx)CreateGps(GpsMessageType.GpsMessageQuadatia, QuadatiaCommunication.CommSerialPort);
 					this.SurveyInfo.AssistDevice2Opened = this.compass2.CommDriver.IsOpen;
 				}
 				if (this.IsSingleSurvey)
@@ -114,7 +114,7 @@ namespace SingleSurvey
 				// receiver's own parser instead of from a separate time device. The receiver must
 				// have been created above, or the use of gps here throws and lands in the catch
 				// below.
-				if (KDeM8reAujBGMhtnFfK(this.currentTask.DevicePPS.ZDAPort, YsQADVep6TfJ95nwuhs(400)) && this.currentTask.DevicePPS.ZDAPort == this.currentTask.DeviceParasGNSS.PortName)
+				if (AreDifferent(this.currentTask.DevicePPS.ZDAPort, YsQADVep6TfJ95nwuhs(400)) && this.currentTask.DevicePPS.ZDAPort == this.currentTask.DeviceParasGNSS.PortName)
 				{
 					this.gps.DataAnalyzer.Msg.PPS.GetNewData += new RealTimeDataEx<PPSInfo>.GetNewDataHandler(this.OnPpsTimeReceived);
 					if (this.currentTask.DevicePPS.PPSPort != "")
@@ -140,7 +140,7 @@ namespace SingleSurvey
 							// display settings. The open flag is still updated either way.
 							if (HiMaxSys.CurrentDisplayConfig.AlarmsParam.DeviceErrorAlarm)
 							{
-								oEU737qu5NrqhdqcOwr(bubNiqqvuJLU0GY8iri());
+								PlayAlarmSound(GetDeviceErrorSound());
 							}
 							if (!SurveyInfo.IsHD680)
 							{
@@ -160,12 +160,12 @@ namespace SingleSurvey
 						}
 					}
 				}
-				else if (KDeM8reAujBGMhtnFfK(this.currentTask.DevicePPS.ZDAPort, YsQADVep6TfJ95nwuhs(400)))
+				else if (AreDifferent(this.currentTask.DevicePPS.ZDAPort, YsQADVep6TfJ95nwuhs(400)))
 				{
-					this.PPSZDADevice = (PPSZDADevice)qcsPlpq1UOaALseESUN(PPSType.PPS_1);
-					NTMy9AqmSXMqQoROc55(this.PPSZDADevice, EgYfmkqMHg2I0QtSgs9(this.currentTask.DevicePPS.ZDAPort, YsQADVep6TfJ95nwuhs(410), this.currentTask.DevicePPS.ZDABaudRate.ToString()));
-					OtPX8fq3ZfXSIWQ2Q5H(this.PPSZDADevice, false);
-					if (LngccWqgS1tj1CdRoQU(this.PPSZDADevice))
+					this.PPSZDADevice = (PPSZDADevice)CreatePpsDevice(PPSType.PPS_1);
+					SetPpsDeviceSetting(this.PPSZDADevice, ConcatThree(this.currentTask.DevicePPS.ZDAPort, YsQADVep6TfJ95nwuhs(410), this.currentTask.DevicePPS.ZDABaudRate.ToString()));
+					SetPpsMessageMode(this.PPSZDADevice, false);
+					if (OpenPpsDevice(this.PPSZDADevice))
 					{
 						this.PPSZDADevice.DataAnalyzer.Msg.GetNewData += new PPSZDAProtocol.GetNewDataHandle(this.OnPpsTimeReceived);
 						// An empty pulse port means the pulse is taken from the time device's own
@@ -188,7 +188,7 @@ namespace SingleSurvey
 							{
 								if (HiMaxSys.CurrentDisplayConfig.AlarmsParam.DeviceErrorAlarm)
 								{
-									oEU737qu5NrqhdqcOwr(bubNiqqvuJLU0GY8iri());
+									PlayAlarmSound(GetDeviceErrorSound());
 								}
 								if (!SurveyInfo.IsHD680)
 								{
@@ -209,7 +209,7 @@ namespace SingleSurvey
 					{
 						if (HiMaxSys.CurrentDisplayConfig.AlarmsParam.DeviceErrorAlarm)
 						{
-							oEU737qu5NrqhdqcOwr(bubNiqqvuJLU0GY8iri());
+							PlayAlarmSound(GetDeviceErrorSound());
 						}
 						if (!SurveyInfo.IsHD680)
 						{
@@ -226,7 +226,7 @@ namespace SingleSurvey
 			{
 				if (HiMaxSys.CurrentDisplayConfig.AlarmsParam.DeviceErrorAlarm)
 				{
-					oEU737qu5NrqhdqcOwr(bubNiqqvuJLU0GY8iri());
+					PlayAlarmSound(GetDeviceErrorSound());
 				}
 				if (!SurveyInfo.IsHD680)
 				{

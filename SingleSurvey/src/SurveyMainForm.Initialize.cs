@@ -126,7 +126,7 @@ namespace SingleSurvey
                     Properties.Resources.ThemeHigh;
             }
 
-            this.InWrmrURE2 = showAsCode;
+            this.isShowAsCode = showAsCode;
 
             // PerformClickPersist is a dictionary keyed by the persist string (type name) of the
             // window a menu item opens, and Add throws on a duplicate key, so any earlier entry is
@@ -188,7 +188,7 @@ namespace SingleSurvey
             // top-level window, which has no one to take it.
             if (!this.TopLevel)
             {
-                ((SingleSurveyInfo)this.SurveyInfo).Tagging += new EventHandler(BoWOGFK43c);
+                ((SingleSurveyInfo)this.SurveyInfo).Tagging += new EventHandler(SurveyInfo_Tagging);
                 surveyHandler((SingleSurveyInfo)this.SurveyInfo);
             }
             #endregion

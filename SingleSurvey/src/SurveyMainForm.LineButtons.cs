@@ -160,7 +160,7 @@ namespace SingleSurvey
                     alertInfo = new AlertInfo(SurveyInfo);
                     alertInfo.FormBorderStyle = FormBorderStyle.SizableToolWindow;
                     alertInfo.FormClosed += new FormClosedEventHandler(AlertInfo_FormClosed);
-                    NIprpciecg(alertInfo, e);
+                    ShowDockForm(alertInfo, e);
                 }
             }
         }

@@ -32,22 +32,22 @@ namespace SingleSurvey
 
         private void UpdateSurveyInfo_Click(object sender, EventArgs e)
         {
-            RdtaNqCBUQ5eSt0dnk1(SurveyInfo);
+            RaiseHeadingChanged(SurveyInfo);
         }
 
         private void UpdateSurveyInfo_Changed(object sender, EventArgs e)
         {
-            RdtaNqCBUQ5eSt0dnk1(SurveyInfo);
+            RaiseHeadingChanged(SurveyInfo);
         }
 
         private void UpdateSurveyInfo_Applied(object sender, EventArgs e)
         {
-            RdtaNqCBUQ5eSt0dnk1(SurveyInfo);
+            RaiseHeadingChanged(SurveyInfo);
         }
 
         private void UpdateSurveyInfo_Closed(object sender, EventArgs e)
         {
-            RdtaNqCBUQ5eSt0dnk1(SurveyInfo);
+            RaiseHeadingChanged(SurveyInfo);
         }
 
         private void EnableRecord(object sender, EventArgs e)
@@ -71,18 +71,18 @@ namespace SingleSurvey
 
             if (surveyLineLayer != null)
             {
-                rIEcKyeCYaXuMCrKTj2(surveyLineLayer);
+                InvalidateLayer(surveyLineLayer);
                 changed = true;
             }
 
             if (proMapLayer != null)
             {
-                rIEcKyeCYaXuMCrKTj2(proMapLayer);
+                InvalidateLayer(proMapLayer);
                 changed = true;
             }
 
             if (changed)
-                drr6ZseQKlMhPItuAuA(chartLayersViewer);
+                InvalidateViewerMap(chartLayersViewer);
         }
 
         private void InitLayoutEvent()
@@ -108,7 +108,7 @@ namespace SingleSurvey
 
             // When this flag is set, no saved layout is applied at all and the form keeps its
             // current docking state.
-            if (InWrmrURE2)
+            if (isShowAsCode)
             {
                 return;
             }
@@ -117,8 +117,8 @@ namespace SingleSurvey
 
             // Builds the layout file path from three parts; if loading it fails, the default
             // layout is restored instead and the XML layout callback is skipped.
-            string layoutFileName = (string)CGeUj9CoaiSxLHkEnNB(qN5LwVTPJUGaRMCtyum(), YsQADVep6TfJ95nwuhs(642), (string)kiAnYNCa6KOMrRrvKJc(q1ARqMCDYdsoEIxfxOs(layoutPersistor)) + YsQADVep6TfJ95nwuhs(668));
-            if (!x3wDo9C543qiR2DKkXZ(layoutPersistor, layoutFileName))
+            string layoutFileName = (string)CombineLayoutPath(GetLayoutBaseFolder(), YsQADVep6TfJ95nwuhs(642), (string)GetDisplayLayoutName(GetPersistorDisplay(layoutPersistor)) + YsQADVep6TfJ95nwuhs(668));
+            if (!LoadLayoutFile(layoutPersistor, layoutFileName))
             {
                 ResetDefaultLayout();
                 return;

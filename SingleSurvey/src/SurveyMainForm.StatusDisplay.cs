@@ -14,8 +14,8 @@ namespace SingleSurvey
 		{
 			if (HiMaxSys.CurrentDisplayConfig.ShowSurveyStatus)
 			{
-				rIEcKyeCYaXuMCrKTj2(this.shipLayer);
-				drr6ZseQKlMhPItuAuA(this.chartLayersViewer);
+				InvalidateLayer(this.shipLayer);
+				InvalidateViewerMap(this.chartLayersViewer);
 			}
 		}
 
@@ -25,21 +25,21 @@ namespace SingleSurvey
 			switch (e)
 			{
 			case GPSInfo.GPSQuality.NeverLocated:
-				return alfnIOYZNmQB3PxU9Jo();
+				return GetQualityUnknownText();
 			case GPSInfo.GPSQuality.SingleLocation:
-				return a9BpDdYigyCHdLsvjl2();
+				return GetQualitySingleText();
 			case GPSInfo.GPSQuality.Differential:
-				return RIRxPlYKo9Coyr6YG5e();
+				return GetQualityDifferentialText();
 			case GPSInfo.GPSQuality.RTKlNT:
-				return Ofw62ZY2kGbS3oiXNkc();
+				return GetQualityRtkFixedText();
 			case GPSInfo.GPSQuality.RTKFLOAT:
-				return hIcxdfYpd3M3l78YasE();
+				return GetQualityRtkFloatText();
 			case GPSInfo.GPSQuality.Estimated:
-				return TJTEpLYAVhsFrgH1vjq();
+				return GetQualityEstimateText();
 			case GPSInfo.GPSQuality.Manual:
-				return blMgVQYOj44nPAX29rE();
+				return GetQualityManualText();
 			default:
-				return alfnIOYZNmQB3PxU9Jo();
+				return GetQualityUnknownText();
 			}
 		}
 
@@ -51,7 +51,7 @@ namespace SingleSurvey
 			double num = 0.0;
 			try
 			{
-				Brush brush = new SolidBrush(oOsMiBY7XHe2YG7pMZV());
+				Brush brush = new SolidBrush(GetColorRed());
 				try
 				{
 					graphics.FillRectangle(brush, new Rectangle(rectangle.X, rectangle.Y, rectangle.Width / 2, rectangle.Height));
@@ -63,7 +63,7 @@ namespace SingleSurvey
 						brush.Dispose();
 					}
 				}
-				Brush brush2 = new SolidBrush(ffyRj3YneKQHYR7IJx8());
+				Brush brush2 = new SolidBrush(GetColorGreen());
 				try
 				{
 					graphics.FillRectangle(brush2, new Rectangle(rectangle.X + rectangle.Width / 2, rectangle.Y, rectangle.Width / 2, rectangle.Height));
@@ -75,7 +75,7 @@ namespace SingleSurvey
 						brush2.Dispose();
 					}
 				}
-				graphics.DrawRectangle(yvBurDYVLsq5r0rJsRd(), rectangle);
+				graphics.DrawRectangle(GetPenBlack(), rectangle);
 				// The bar has 80 minor divisions; every tenth tick is drawn taller (half height
 				// instead of a quarter).
 				double num3 = (double)rectangle.Width / 80.0;
@@ -91,7 +91,7 @@ namespace SingleSurvey
 						}
 						PointF pointF = new PointF((float)((double)rectangle.X + num3 * (double)i), (float)((double)rectangle.Y + (double)rectangle.Height));
 						PointF pointF2 = new PointF((float)((double)rectangle.X + num3 * (double)i), (float)((double)rectangle.Y + (double)rectangle.Height * num4));
-						graphics.DrawLine(yvBurDYVLsq5r0rJsRd(), pointF, pointF2);
+						graphics.DrawLine(GetPenBlack(), pointF, pointF2);
 						string str = "";
 						if (i == 0)
 						{
@@ -127,7 +127,7 @@ namespace SingleSurvey
 						}
 						// Labels are shifted left by a fixed 4 pixels per character to roughly
 						// centre them under the tick, without measuring the text.
-						graphics.DrawString(str, font, tdeNRVCXOpv1UwrgCGe(), new PointF(pointF.X - (float)G2m3fjC4Gh4PaggDPP5(str) * 4f, pointF.Y));
+						graphics.DrawString(str, font, GetBrushBlack(), new PointF(pointF.X - (float)GetTextLength(str) * 4f, pointF.Y));
 					}
 				}
 				finally
@@ -192,9 +192,9 @@ namespace SingleSurvey
 					new PointF((float)num6 + 10f, (float)(rectangle.Y - 10)),
 					new PointF((float)num6 + 10f, (float)rectangle.Y)
 				};
-				graphics.FillPolygon(OZDq8RCLcJ5LoKPGepA(), points);
-				graphics.DrawPolygon(yvBurDYVLsq5r0rJsRd(), points);
-				string text = string.Concat(QYPH8GClKh4veHRmZ42(), YsQADVep6TfJ95nwuhs(538));
+				graphics.FillPolygon(GetBrushYellow(), points);
+				graphics.DrawPolygon(GetPenBlack(), points);
+				string text = string.Concat(GetYawCaption(), YsQADVep6TfJ95nwuhs(538));
 				// Offsets above 1000 in magnitude are shown divided by 1000 with a different
 				// format and suffix, so 2500 prints as 2.5 plus that suffix.
 				if (Math.Abs(CurrentDistance) > 1000.0)
@@ -210,7 +210,7 @@ namespace SingleSurvey
 				Font font2 = new Font(YsQADVep6TfJ95nwuhs(500), 14f, FontStyle.Bold);
 				try
 				{
-					graphics.DrawString(text, font2, tdeNRVCXOpv1UwrgCGe(), new PointF((float)rectangle.X + (float)rectangle.Width / 2f - (float)G2m3fjC4Gh4PaggDPP5(text) * 5f, (float)(rectDisplay.Y - 10)));
+					graphics.DrawString(text, font2, GetBrushBlack(), new PointF((float)rectangle.X + (float)rectangle.Width / 2f - (float)GetTextLength(text) * 5f, (float)(rectDisplay.Y - 10)));
 				}
 				finally
 				{
@@ -248,13 +248,13 @@ namespace SingleSurvey
 				lastPositionInfo = new GPSInfo();
 				// The first simulated fix has no previous position, so it is derived from the
 				// chart viewer's state instead.
-				pointXY = D59RcYCT2anibkCejj9(CDCprLePe6tV1DxThCC(this.chartLayersViewer), Khl6AWTu6NgJrw9gfUf(this.chartLayersViewer));
+				pointXY = ScreenToLayerCoord(GetViewerCoordinateLayer(this.chartLayersViewer), GetViewerCenterPoint(this.chartLayersViewer));
 			}
 			lastPositionInfo.StatusInfoType = YsQADVep6TfJ95nwuhs(240);
 			lastPositionInfo.Latitude = pointXY.dNorth;
 			lastPositionInfo.Longitude = pointXY.dEast;
 			lastPositionInfo.Speed = 5.1;
-			lastPositionInfo.Flag = u0f19GlBKEM4GkqR8Zs();
+			lastPositionInfo.Flag = GetEnvironmentTicks();
 			lastPositionInfo.Heigh = 5.0;
 			lastPositionInfo.PDOP = 1.0;
 			lastPositionInfo.Quality = GPSInfo.GPSQuality.Differential;
@@ -264,22 +264,22 @@ namespace SingleSurvey
 			headingInfo.Heading = 45.0;
 			headingInfo.Quality = HeadingInfo.HeadingQuality.Single;
 			headingInfo.Time = DateTime.Now;
-			headingInfo.Flag = u0f19GlBKEM4GkqR8Zs();
-			Shi17Tl1ILhptO7jYit(this.SurveyInfo, headingInfo);
-			RdtaNqCBUQ5eSt0dnk1(this.SurveyInfo);
+			headingInfo.Flag = GetEnvironmentTicks();
+			AddHeadingToBuffer(this.SurveyInfo, headingInfo);
+			RaiseHeadingChanged(this.SurveyInfo);
 			// The fix from the simulated GPS is passed through SurveyInfo, and the displayed
 			// position is replaced by the returned track record's B, L and height.
-			TrackRecord trackRecord = (TrackRecord)awV4mGlHMA8IShy7l4R(this.SurveyInfo, lastPositionInfo);
-			GPSInfo gPSInfo = (GPSInfo)YThQ6KliahePibi3xEK(lastPositionInfo);
+			TrackRecord trackRecord = (TrackRecord)GetTrackRecordOf(this.SurveyInfo, lastPositionInfo);
+			GPSInfo gPSInfo = (GPSInfo)CloneFix(lastPositionInfo);
 			gPSInfo.Latitude = trackRecord.SampleB;
 			gPSInfo.Longitude = trackRecord.SampleL;
 			gPSInfo.Heigh = trackRecord.Height;
-			KZjYpdTlqGHH0k4Tgo2(this.SurveyInfo, gPSInfo);
+			SetSurveyPosition(this.SurveyInfo, gPSInfo);
 			if (planLineLayer != null && HiMaxSys.CurrentDisplayConfig.AutoCatchLine)
 			{
 				// When no plan line is caught within 1000, the current catch is cleared and the
 				// layer is told about it.
-				if (!planLineLayer.CatchLine(new Collector.PointXY(((GPSInfo)pFAvXLY1dV0Fnad2yhe(this.SurveyInfo)).Latitude, ((GPSInfo)pFAvXLY1dV0Fnad2yhe(this.SurveyInfo)).Longitude), 1000.0, ref CatchPlanLine))
+				if (!planLineLayer.CatchLine(new Collector.PointXY(((GPSInfo)GetSurveyPosition(this.SurveyInfo)).Latitude, ((GPSInfo)GetSurveyPosition(this.SurveyInfo)).Longitude), 1000.0, ref CatchPlanLine))
 				{
 					CatchPlanLine = null;
 					u1a7ApTE3aVK4nXyi0O(planLineLayer, this.CatchPlanLine);

@@ -82,17 +82,17 @@ namespace SingleSurvey
             {
                 // Reads form.SurveyInfo when the callback runs, so the settings passed on are the
                 // newest ones, not those present when it was queued.
-                OJG4fEUb6uI4UJW7HTp(form.SurveyInfo);
+                NotifyHeadingChanged(form.SurveyInfo);
             }
 
             internal void SurveyInfoHandlerB(object sender, EventArgs e)
             {
-                OJG4fEUb6uI4UJW7HTp(form.SurveyInfo);
+                NotifyHeadingChanged(form.SurveyInfo);
             }
 
             internal void SurveyInfoHandlerC(object sender, EventArgs e)
             {
-                OJG4fEUb6uI4UJW7HTp(form.SurveyInfo);
+                NotifyHeadingChanged(form.SurveyInfo);
             }
 
             internal void SendTrack(object sender, EventArgs e)

@@ -151,7 +151,7 @@ namespace SingleSurvey
             cameraPreview.Owner = this;
             cameraPreview.FormBorderStyle = FormBorderStyle.SizableToolWindow;
             this.cameraPreview.FormClosed += new FormClosedEventHandler(this.cameraPreview_FormClosed);
-            NIprpciecg(cameraPreview, e);
+            ShowDockForm(cameraPreview, e);
         }
         #endregion
 

@@ -47,7 +47,7 @@ namespace SingleSurvey
                 // convert between screen and map coordinates while being edited.
                 editBaseLine.coordLayer = (CoordinateLayer)chartLayersViewer.CoordinateLayer;
                 chartLayersViewer.Editor = Operation.AreaEdit;
-                fdlksjLj3kSt3sUswpR(chartLayersViewer);
+                RefreshLayerViewer(chartLayersViewer);
             }
         }
 
@@ -78,11 +78,11 @@ namespace SingleSurvey
         {
 #if STATUS_FORM
             if (statusForm != null)
-                LedRDNCfMwgp1GDRSf9(statusForm, POZQH8PP8Q909iiUDw5(this));
+                SetFormVisible(statusForm, IsFormVisible(this));
 #endif
 
             if (currentToolForm != null)
-                LedRDNCfMwgp1GDRSf9(currentToolForm, POZQH8PP8Q909iiUDw5(this));
+                SetFormVisible(currentToolForm, IsFormVisible(this));
         }
 
         private void chartEntry2_ColorChanged(object sender, EventArgs e)
@@ -107,32 +107,32 @@ namespace SingleSurvey
                 EditLineOperation = Survey.Controls.LineToolForm.Operation.Complete;
                 if (EditLine != null)
                 {
-                    saUK9KctIuJtqKAoLWJ(fjEQ3wLiyvedY4GoTc0(planLineLayer), EditLine);
+                    RecomputeLineContainer(GetPlanManager(planLineLayer), EditLine);
                 }
             }
             else if (lineToolForm.Operation == Survey.Controls.LineTool2Form.Operation.Add)
             {
                 EditLineOperation = Survey.Controls.LineToolForm.Operation.Add;
                 chartLayersViewer.Cursor = chartViewerCursor[11];
-                IrRZIHeTsfQRQ75Dg38(toolStripStatusLabelTip, uQNhfncxgANd37vGZJW());
+                IrRZIHeTsfQRQ75Dg38(toolStripStatusLabelTip, GetTipAddLinePoint());
             }
             else if (lineToolForm.Operation == Survey.Controls.LineTool2Form.Operation.Emend)
             {
                 EditLineOperation = Survey.Controls.LineToolForm.Operation.Emend;
                 chartLayersViewer.Cursor = chartViewerCursor[12];
-                IrRZIHeTsfQRQ75Dg38(toolStripStatusLabelTip, Rt76bCcJBOCbh5i8Q69());
+                IrRZIHeTsfQRQ75Dg38(toolStripStatusLabelTip, GetTipEmendLine());
             }
             else if (lineToolForm.Operation == Survey.Controls.LineTool2Form.Operation.Optimize)
             {
                 EditLineOperation = Survey.Controls.LineToolForm.Operation.Optimize;
                 chartLayersViewer.Cursor = chartViewerCursor[13];
-                IrRZIHeTsfQRQ75Dg38(toolStripStatusLabelTip, yrHo67cjHP6fNC9mFCD());
+                IrRZIHeTsfQRQ75Dg38(toolStripStatusLabelTip, GetTipOptimizeLine());
             }
             else if (lineToolForm.Operation == Survey.Controls.LineTool2Form.Operation.Operating)
             {
                 // While operating, the edit line becomes the caught line only when the tool
                 // reports so; otherwise the catch is cleared and the layer is updated either way.
-                if (riJU3Ac6onIHEGJ5pMl(lineToolForm))
+                if (IsToolFormVisible(lineToolForm))
                     CatchPlanLine = EditLine;
                 else
                     CatchPlanLine = null;
@@ -140,39 +140,39 @@ namespace SingleSurvey
             }
             else if (lineToolForm.Operation == Survey.Controls.LineTool2Form.Operation.Cancel)
             {
-                xERAL2c93rkgFWSZ6wt(this);
+                CloseToolFormOf(this);
             }
         }
 #endif
 
         private void chartLayersViewer_SizeChanged(object sender, EventArgs e)
         {
-            if (POZQH8PP8Q909iiUDw5(this))
+            if (IsFormVisible(this))
             {
                 // The status window is kept flush with the right edge and top of the work area.
 #if STATUS_FORM
                 if (statusForm != null)
-                    UpXC64cQ26Nx6bbfFJu(statusForm, CO5Asbcbe2cRiJeoeBP(this, new Point(workArea.Right - ihBcLePN2LxMMfJgLYA(statusForm), workArea.Top)));
+                    MoveFormTo(statusForm, PointToScreenOf(this, new Point(workArea.Right - GetFormWidth(statusForm), workArea.Top)));
 #endif
 
 #if LINE_TOOL_2
                 // The line tool window is centred horizontally over the work area, shifted 40
                 // pixels left and 5 pixels down from the top.
                 if (lineToolForm != null)
-                    UpXC64cQ26Nx6bbfFJu(lineToolForm, CO5Asbcbe2cRiJeoeBP(this, new Point(workArea.Left + workArea.Width / 2 - ihBcLePN2LxMMfJgLYA(lineToolForm) / 2 - 40, workArea.Top + 5)));
+                    MoveFormTo(lineToolForm, PointToScreenOf(this, new Point(workArea.Left + workArea.Width / 2 - GetFormWidth(lineToolForm) / 2 - 40, workArea.Top + 5)));
 #endif
-                mousePoint = Khl6AWTu6NgJrw9gfUf(chartLayersViewer);
+                mousePoint = GetViewerCenterPoint(chartLayersViewer);
             }
         }
 
         private void chartLayersViewer_ZoomChangedEvent(object sender, EventArgs e)
         {
-            if (POZQH8PP8Q909iiUDw5(this))
+            if (IsFormVisible(this))
             {
 #if LINE_TOOL_2
                 if (lineToolForm != null)
                 {
-                    UpXC64cQ26Nx6bbfFJu(lineToolForm, CO5Asbcbe2cRiJeoeBP(this, new Point(workArea.Left + workArea.Width / 2 - ihBcLePN2LxMMfJgLYA(lineToolForm) / 2 - 40, workArea.Top + 5)));
+                    MoveFormTo(lineToolForm, PointToScreenOf(this, new Point(workArea.Left + workArea.Width / 2 - GetFormWidth(lineToolForm) / 2 - 40, workArea.Top + 5)));
                 }
 #endif
 #if STATUS_FORM
@@ -180,8 +180,8 @@ namespace SingleSurvey
                 {
                     // The status window height follows the work area height before it is
                     // re-placed.
-                    keQ14Ycd8rFCS7LHF8T(statusForm, workArea.Height);
-                    UpXC64cQ26Nx6bbfFJu(statusForm, CO5Asbcbe2cRiJeoeBP(this, new Point(workArea.Right - ihBcLePN2LxMMfJgLYA(statusForm), workArea.Top)));
+                    SetFormHeight(statusForm, workArea.Height);
+                    MoveFormTo(statusForm, PointToScreenOf(this, new Point(workArea.Right - GetFormWidth(statusForm), workArea.Top)));
                 }
 #endif
             }
@@ -189,10 +189,10 @@ namespace SingleSurvey
             // call seeds it from the current size and the ratio comes out as 1.
             if (ownValue == int.MaxValue)
             {
-                this.ownValue = myUmb6PK28iQwmt1G9Z(vMug3ycsQhFqoRDH08k(this).Height, vMug3ycsQhFqoRDH08k(this).Width);
+                this.ownValue = MinOfTwo(GetFormClientSize(this).Height, GetFormClientSize(this).Width);
             }
-            Size s = vMug3ycsQhFqoRDH08k(this);
-            int dely = myUmb6PK28iQwmt1G9Z(s.Height, s.Width);
+            Size s = GetFormClientSize(this);
+            int dely = MinOfTwo(s.Height, s.Width);
             // A zero size value would divide by zero in the scale calculation below, so the call
             // stops here and the stored value is left unchanged.
             if (dely == 0) return;
@@ -200,97 +200,97 @@ namespace SingleSurvey
             // scale * previous value / new value. Example: scale 8, previous 600, new 300 gives
             // 16. The previous value is stored at the end so the next zoom compares against this
             // one.
-            int zoomy = KyMS4LTyUugbg38teiv(CDCprLePe6tV1DxThCC(chartLayersViewer)) * ownValue / dely;
-            Ga62a2THSPKRhKcageR(chartLayersViewer);
-            JUFwR8ckt0oSXSp6cXQ(chartLayersViewer, editPoint.dNorth, editPoint.dEast, zoomy);
-            jv4sOaTtVcSiw5Tx9aO(chartLayersViewer);
-            lCxfDWCmg123agFqMnK(chartLayersViewer);
+            int zoomy = GetLayerScale(GetViewerCoordinateLayer(chartLayersViewer)) * ownValue / dely;
+            SuspendViewerLayout(chartLayersViewer);
+            FlyViewerTo(chartLayersViewer, editPoint.dNorth, editPoint.dEast, zoomy);
+            ResumeViewerLayout(chartLayersViewer);
+            RefreshChartViewer(chartLayersViewer);
             ownValue = dely;
         }
 
         private void chartLayersViewer_MouseMove(IntPtr handle)
         {
-            editPoint = ((CoordinateLayer)chartLayersViewer.CoordinateLayer).ScreenToCoord(Khl6AWTu6NgJrw9gfUf(chartLayersViewer));
+            editPoint = ((CoordinateLayer)chartLayersViewer.CoordinateLayer).ScreenToCoord(GetViewerCenterPoint(chartLayersViewer));
             // The chart is refreshed at most once per 12000 units of the elapsed-time difference,
             // so continuous pointer movement does not redraw on every event; the coordinate update
             // above still runs on each move.
-            if (zdBhX5e8suNSlGxVBYw(u0f19GlBKEM4GkqR8Zs() - runtimeValue5) > 12000)
+            if (AbsOf(GetEnvironmentTicks() - runtimeValue5) > 12000)
             {
-                lCxfDWCmg123agFqMnK(chartLayersViewer);
-                runtimeValue5 = u0f19GlBKEM4GkqR8Zs();
+                RefreshChartViewer(chartLayersViewer);
+                runtimeValue5 = GetEnvironmentTicks();
             }
         }
 
         private void bigIconToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (ofSRFGchLK9vWpk0927(cmstsmiBigIcon))
+            if (IsMenuItemChecked(cmstsmiBigIcon))
                 HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.ToolStripSurvey.IconSize = YsQADVep6TfJ95nwuhs(1208);
             else
                 HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.ToolStripSurvey.IconSize = YsQADVep6TfJ95nwuhs(558);
 
             // The three icon-size items act as a group: choosing one unchecks the other two.
-            D4NoNxcDpv9xa5vmRpK(cmstsmiSmallIcon, false);
-            D4NoNxcDpv9xa5vmRpK(cmstsmiMidIcon, false);
+            SetMenuItemChecked(cmstsmiSmallIcon, false);
+            SetMenuItemChecked(cmstsmiMidIcon, false);
 
             // If the new size is not applied, the item is checked again so the menu still shows a
             // selection.
-            if (!T1N0v4xxuG(new Size(32, 32), ofSRFGchLK9vWpk0927(cmstsmiBigIcon)))
-                D4NoNxcDpv9xa5vmRpK(cmstsmiBigIcon, true);
+            if (!SetToolStripIconSize(new Size(32, 32), IsMenuItemChecked(cmstsmiBigIcon)))
+                SetMenuItemChecked(cmstsmiBigIcon, true);
         }
 
         private void middleIconToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (ofSRFGchLK9vWpk0927(cmstsmiMidIcon))
+            if (IsMenuItemChecked(cmstsmiMidIcon))
                 HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.ToolStripSurvey.IconSize = YsQADVep6TfJ95nwuhs(258);
             else
                 HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.ToolStripSurvey.IconSize = YsQADVep6TfJ95nwuhs(558);
 
-            D4NoNxcDpv9xa5vmRpK(cmstsmiSmallIcon, false);
-            D4NoNxcDpv9xa5vmRpK(cmstsmiBigIcon, false);
+            SetMenuItemChecked(cmstsmiSmallIcon, false);
+            SetMenuItemChecked(cmstsmiBigIcon, false);
 
-            if (!T1N0v4xxuG(new Size(24, 24), ofSRFGchLK9vWpk0927(cmstsmiMidIcon)))
-                D4NoNxcDpv9xa5vmRpK(cmstsmiMidIcon, true);
+            if (!SetToolStripIconSize(new Size(24, 24), IsMenuItemChecked(cmstsmiMidIcon)))
+                SetMenuItemChecked(cmstsmiMidIcon, true);
         }
 
         private void smallIconToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            D4NoNxcDpv9xa5vmRpK(cmstsmiBigIcon, false);
-            D4NoNxcDpv9xa5vmRpK(cmstsmiMidIcon, false);
+            SetMenuItemChecked(cmstsmiBigIcon, false);
+            SetMenuItemChecked(cmstsmiMidIcon, false);
 
-            if (ofSRFGchLK9vWpk0927(cmstsmiSmallIcon))
+            if (IsMenuItemChecked(cmstsmiSmallIcon))
                 HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.ToolStripSurvey.IconSize = YsQADVep6TfJ95nwuhs(240);
             else
                 HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.ToolStripSurvey.IconSize = YsQADVep6TfJ95nwuhs(558);
 
-            if (!T1N0v4xxuG(new Size(20, 20), ofSRFGchLK9vWpk0927(cmstsmiSmallIcon)))
-                D4NoNxcDpv9xa5vmRpK(cmstsmiSmallIcon, true);
+            if (!SetToolStripIconSize(new Size(20, 20), IsMenuItemChecked(cmstsmiSmallIcon)))
+                SetMenuItemChecked(cmstsmiSmallIcon, true);
         }
 
         private void textAbbreviationToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // When the check passes, only the stored setting is updated; otherwise the item is
             // forced back to checked before saving.
-            if (b390KDP5gh(ofSRFGchLK9vWpk0927(cmstsmiDisplayText))) {
-                HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.ToolStripSurvey.ShowText = ofSRFGchLK9vWpk0927(cmstsmiDisplayText);
+            if (SetToolStripDisplayMode(IsMenuItemChecked(cmstsmiDisplayText))) {
+                HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.ToolStripSurvey.ShowText = IsMenuItemChecked(cmstsmiDisplayText);
                 return;
             }
 
-            D4NoNxcDpv9xa5vmRpK(cmstsmiDisplayText, true);
-            HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.ToolStripSurvey.ShowText = ofSRFGchLK9vWpk0927(cmstsmiDisplayText);
+            SetMenuItemChecked(cmstsmiDisplayText, true);
+            HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.ToolStripSurvey.ShowText = IsMenuItemChecked(cmstsmiDisplayText);
 
         }
 
         private void modifyBackgroundToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            sOl0btM193(ofSRFGchLK9vWpk0927(cmstsmiDisplayBackground));
-            HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.ToolStripSurvey.Show3D = ofSRFGchLK9vWpk0927(cmstsmiDisplayBackground);
+            SetToolItemBackgroundShown(IsMenuItemChecked(cmstsmiDisplayBackground));
+            HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.ToolStripSurvey.Show3D = IsMenuItemChecked(cmstsmiDisplayBackground);
         }
 
         private void chartLayersViewer_ScaleChanged(object sender, int scaleIndex)
         {
             // SetScale is called only when the index differs from the current scale, which avoids
             // re-entering this handler when the scale is already correct.
-            if (KyMS4LTyUugbg38teiv(CDCprLePe6tV1DxThCC(chartLayersViewer)) != scaleIndex) chartLayersViewer.ZoomTo(scaleIndex, Khl6AWTu6NgJrw9gfUf(chartLayersViewer));
+            if (GetLayerScale(GetViewerCoordinateLayer(chartLayersViewer)) != scaleIndex) chartLayersViewer.ZoomTo(scaleIndex, GetViewerCenterPoint(chartLayersViewer));
         }
 
     }

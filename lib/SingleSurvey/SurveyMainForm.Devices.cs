@@ -19,29 +19,29 @@ namespace SingleSurvey
     /// </summary>
     public partial class SurveyMainForm
     {
-        private static object WcGOvyeO7oD3t4m9bMM(GpsDevice setting, QuadatiaCommunication comType) { return DeviceManager.OpenQuadatiaGps(setting, comType); }
-        private static object INAMZcezPCvUZ63bRMD(GpsDevice gpsSetting, PRHDevice compassSetting) { return DeviceManager.OpenHeadingGps(gpsSetting, compassSetting); }
-        private static object uYZKDAeRTyds6HkMKaN(SounderDevice setting) { return DeviceManager.OpenQuadatiaSounder(setting); }
-        private static object Bcth3nq4Cp8LwcMCSCU(PRHDevice setting) { return DeviceManager.OpenQuadatiaCompass(setting); }
-        private static object Yv4OXXeiAHMfNfBVEOu(IntegratedDeviceConfig setting) { return DeviceManager.OpenIntegratedDevice(setting); }
-        private static object soMyNaqX7jNgMN3OJbc(PRHMessageType type) { return QuadatiaCompassFactory.CreateQuadatiaCompass(type); }
-        private static object lG32oMqLcW4UMlM8Nln(GpsMessageType type, QuadatiaCommunication comType) { return QuadatiaGpsFactoryEx.CreateQuadatiaGps(type, comType); }
-        private static object qcsPlpq1UOaALseESUN(PPSType type) { return PPSZDAFactory.CreatePPSDevice(type); }
-        private static void NTMy9AqmSXMqQoROc55(PPSZDADevice device, string setting) { device.DeviceSetting = setting; }
-        private static void OtPX8fq3ZfXSIWQ2Q5H(PPSZDADevice device, bool messageMode) { device.IsMessageMode = messageMode; }
-        private static bool LngccWqgS1tj1CdRoQU(PPSZDADevice device) { return device.Open(); }
-        private static string EgYfmkqMHg2I0QtSgs9(string a, string b, string c) { return a + b + c; }
-        private static bool KDeM8reAujBGMhtnFfK(string a, string b) { return a != b; }
-        private static void gVBkx2eSW5iLy0nsEk3(EventWaitHandle handle) { handle.Reset(); }
+        private static object OpenGpsDevice(GpsDevice setting, QuadatiaCommunication comType) { return DeviceManager.OpenQuadatiaGps(setting, comType); }
+        private static object OpenHeadingGpsDevice(GpsDevice gpsSetting, PRHDevice compassSetting) { return DeviceManager.OpenHeadingGps(gpsSetting, compassSetting); }
+        private static object OpenSounderDevice(SounderDevice setting) { return DeviceManager.OpenQuadatiaSounder(setting); }
+        private static object OpenCompassDevice(PRHDevice setting) { return DeviceManager.OpenQuadatiaCompass(setting); }
+        private static object OpenIntegrated(IntegratedDeviceConfig setting) { return DeviceManager.OpenIntegratedDevice(setting); }
+        private static object CreateCompass(PRHMessageType type) { return QuadatiaCompassFactory.CreateQuadatiaCompass(type); }
+        private static object CreateGps(GpsMessageType type, QuadatiaCommunication comType) { return QuadatiaGpsFactoryEx.CreateQuadatiaGps(type, comType); }
+        private static object CreatePpsDevice(PPSType type) { return PPSZDAFactory.CreatePPSDevice(type); }
+        private static void SetPpsDeviceSetting(PPSZDADevice device, string setting) { device.DeviceSetting = setting; }
+        private static void SetPpsMessageMode(PPSZDADevice device, bool messageMode) { device.IsMessageMode = messageMode; }
+        private static bool OpenPpsDevice(PPSZDADevice device) { return device.Open(); }
+        private static string ConcatThree(string a, string b, string c) { return a + b + c; }
+        private static bool AreDifferent(string a, string b) { return a != b; }
+        private static void ResetWaitHandle(EventWaitHandle handle) { handle.Reset(); }
 
         /// <summary>The port name that stands for no receiver: a hidden table, no text.</summary>
-        private static string Rw8IKce0q6S0LplnDLY() { return string.Empty; }
+        private static string GetNoReceiverPortName() { return string.Empty; }
 
         /// <summary>The device-error alarm sound: a hidden table, no sound.</summary>
-        private static UnmanagedMemoryStream bubNiqqvuJLU0GY8iri() { return null; }
+        private static UnmanagedMemoryStream GetDeviceErrorSound() { return null; }
 
         /// <summary>Plays an alarm sound (nothing when the sound is missing).</summary>
-        private static void oEU737qu5NrqhdqcOwr(UnmanagedMemoryStream sound)
+        private static void PlayAlarmSound(UnmanagedMemoryStream sound)
         {
             if (sound != null)
             {

@@ -18,7 +18,7 @@ namespace SingleSurvey
         private int getFWClickValue() { return fwClickValue; }
 
         /// <summary>Shows a window the survey window opens: it is handed on to the container (SendDockForm).</summary>
-        private void NIprpciecg(Form form, EventArgs e)
+        private void ShowDockForm(Form form, EventArgs e)
         {
             EventHandler handler = SendDockForm;
             if (handler != null)

@@ -38,7 +38,7 @@ namespace SingleSurvey
         }
 
         /// <summary>A manual mark asked for through the survey information: the next sounding is marked, as with the Space key.</summary>
-        private void BoWOGFK43c(object sender, EventArgs e)
+        private void SurveyInfo_Tagging(object sender, EventArgs e)
         {
             bPressManualMark = true;
         }

@@ -18,7 +18,7 @@ namespace SingleSurvey
     public partial class SurveyMainForm
     {
         /// <summary>Whether a window layout is shown as code rather than loaded (the constructor's argument).</summary>
-        private bool InWrmrURE2;
+        private bool isShowAsCode;
 
         /// <summary>Whether the close prompt after a lost dongle has been shown.</summary>
         private bool isClosePrompted;
@@ -53,26 +53,26 @@ namespace SingleSurvey
         private static string zNFAGVCNmGyjgF0Xn67() { return Resources.ExitConfirmText; }
         private static string inCwgWTA0609YUuAQiw() { return Resources.TipCaption; }
 
-        private static void rIEcKyeCYaXuMCrKTj2(ChartLayer layer) { layer.Invalidate(); }
-        private static void drr6ZseQKlMhPItuAuA(LayerViewer viewer) { viewer.InvalidateMap(); }
+        private static void InvalidateLayer(ChartLayer layer) { layer.Invalidate(); }
+        private static void InvalidateViewerMap(LayerViewer viewer) { viewer.InvalidateMap(); }
 
         // The fix quality names of the status bar.
-        private static string alfnIOYZNmQB3PxU9Jo() { return Resources.GpsQualityUnknown; }
-        private static string a9BpDdYigyCHdLsvjl2() { return Resources.GpsQualitySingle; }
-        private static string RIRxPlYKo9Coyr6YG5e() { return Resources.GpsQualityDifferential; }
-        private static string Ofw62ZY2kGbS3oiXNkc() { return Resources.GpsQualityRtkFixed; }
-        private static string hIcxdfYpd3M3l78YasE() { return Resources.GpsQualityRtkFloat; }
-        private static string TJTEpLYAVhsFrgH1vjq() { return Resources.GpsQualityEstimate; }
-        private static string blMgVQYOj44nPAX29rE() { return Resources.GpsQualityManual; }
+        private static string GetQualityUnknownText() { return Resources.GpsQualityUnknown; }
+        private static string GetQualitySingleText() { return Resources.GpsQualitySingle; }
+        private static string GetQualityDifferentialText() { return Resources.GpsQualityDifferential; }
+        private static string GetQualityRtkFixedText() { return Resources.GpsQualityRtkFixed; }
+        private static string GetQualityRtkFloatText() { return Resources.GpsQualityRtkFloat; }
+        private static string GetQualityEstimateText() { return Resources.GpsQualityEstimate; }
+        private static string GetQualityManualText() { return Resources.GpsQualityManual; }
 
         // The yaw bar: port half, starboard half, outline, texts, pointer, and its caption.
-        private static Color oOsMiBY7XHe2YG7pMZV() { return Color.Red; }
-        private static Color ffyRj3YneKQHYR7IJx8() { return Color.Green; }
-        private static Pen yvBurDYVLsq5r0rJsRd() { return Pens.Black; }
-        private static Brush tdeNRVCXOpv1UwrgCGe() { return Brushes.Black; }
-        private static Brush OZDq8RCLcJ5LoKPGepA() { return Brushes.Yellow; }
-        private static int G2m3fjC4Gh4PaggDPP5(string text) { return text.Length; }
-        private static string QYPH8GClKh4veHRmZ42() { return Resources.YawCaption; }
+        private static Color GetColorRed() { return Color.Red; }
+        private static Color GetColorGreen() { return Color.Green; }
+        private static Pen GetPenBlack() { return Pens.Black; }
+        private static Brush GetBrushBlack() { return Brushes.Black; }
+        private static Brush GetBrushYellow() { return Brushes.Yellow; }
+        private static int GetTextLength(string text) { return text.Length; }
+        private static string GetYawCaption() { return Resources.YawCaption; }
 
         /// <summary>A hidden string table (sentence prefixes, separators, number formats, font and file names): no text.</summary>
         private static string YsQADVep6TfJ95nwuhs(int id) { return string.Empty; }
