@@ -78,13 +78,13 @@ namespace SingleSurvey.Controls
             if (this.magicSplitContainer.Panel2Collapsed)
             {
                 this.magicSplitContainer.Panel2Collapsed = false;
-                this.tbxRemind.Text = SingleSurvey.Properties.Resources.UnVGOXluxR();
+                this.tbxRemind.Text = SingleSurvey.Properties.Resources.RemindShownText();
                 this.Height += this.remindHeight;
             }
             else
             {
                 this.magicSplitContainer.Panel2Collapsed = true;
-                this.tbxRemind.Text = SingleSurvey.Properties.Resources.BS7RUEd9sK();
+                this.tbxRemind.Text = SingleSurvey.Properties.Resources.RemindHiddenText();
                 this.Height -= this.remindHeight;
             }
         }
@@ -136,7 +136,7 @@ namespace SingleSurvey.Controls
             this.pictureAlert.AccessibleName = null;
             manager.ApplyResources(this.pictureAlert, "pictureAlert");
             this.pictureAlert.BackColor = Color.Transparent;
-            this.pictureAlert.BackgroundImage = SingleSurvey.Properties.Resources.t9y4rg1DLM();
+            this.pictureAlert.BackgroundImage = SingleSurvey.Properties.Resources.AlertImage();
             this.pictureAlert.Font = null;
             this.pictureAlert.ImageLocation = null;
             this.pictureAlert.Name = "pictureAlert";

@@ -444,13 +444,13 @@ namespace SingleSurvey.Controls
             // resets PlaySound to true when it ends.
             if (!SoundFinished)
             {
-                MessageBox.Show(Properties.Resources.BXwolVfCcc());
+                MessageBox.Show(Properties.Resources.SoundPlayingText());
                 return;
             }
             // The button's text and image follow the new PlaySound state.
             PlaySound = (PlaySound ? false : true);
-            PlaySoundButton.Text = PlaySound ? Properties.Resources.eEEpct5fAA():Properties.Resources.RsDoMJNFQA();
-            PlaySoundButton.Image = PlaySound ? Properties.Resources.nIMwrPqsSR() : Properties.Resources.Dko4WmSTNB();
+            PlaySoundButton.Text = PlaySound ? Properties.Resources.SoundOnText():Properties.Resources.SoundOffText();
+            PlaySoundButton.Image = PlaySound ? Properties.Resources.SoundOnImage() : Properties.Resources.SoundOffImage();
         }
 
         /// <summary>
@@ -606,7 +606,7 @@ namespace SingleSurvey.Controls
             resources.ApplyResources(this.PlaySoundButton, "PlaySoundButton");
             this.PlaySoundButton.BackColor = Color.Transparent;
             this.PlaySoundButton.ForeColor = SystemColors.MenuText;
-            this.PlaySoundButton.Image = Properties.Resources.nIMwrPqsSR();
+            this.PlaySoundButton.Image = Properties.Resources.SoundOnImage();
             this.PlaySoundButton.Name = "PlaySoundButton";
             this.PlaySoundButton.UseVisualStyleBackColor = false;
             this.PlaySoundButton.Click += new EventHandler(this.TimerStatusButton_Click_1);

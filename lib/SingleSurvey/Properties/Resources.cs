@@ -328,8 +328,8 @@ namespace SingleSurvey.Properties
         internal static Bitmap Image47 { get { return new Bitmap(16, 16); } }
 
         // The hidden table.
-        internal static string BS7RUEd9sK() { return string.Empty; }
-        internal static string BXwolVfCcc() { return string.Empty; }
+        internal static string RemindHiddenText() { return string.Empty; }
+        internal static string SoundPlayingText() { return string.Empty; }
         internal static string BppwEocISG() { return string.Empty; }
         internal static string EgFwMDAygm() { return string.Empty; }
         internal static string FoiwP5g1Wu() { return string.Empty; }
@@ -338,19 +338,19 @@ namespace SingleSurvey.Properties
         internal static string KeWwhmlrgy() { return string.Empty; }
         internal static string MhwwUUotty() { return string.Empty; }
         internal static string P71wVF85Pw() { return string.Empty; }
-        internal static string RsDoMJNFQA() { return string.Empty; }
+        internal static string SoundOffText() { return string.Empty; }
         internal static string TcFwAVa2tf() { return string.Empty; }
-        internal static string UnVGOXluxR() { return string.Empty; }
+        internal static string RemindShownText() { return string.Empty; }
         internal static string XeTwSmyqvN() { return string.Empty; }
         internal static string Ym8woVBEg1() { return string.Empty; }
         internal static string dWkwQLMrKH() { return string.Empty; }
-        internal static string eEEpct5fAA() { return string.Empty; }
+        internal static string SoundOnText() { return string.Empty; }
         internal static string nNlwee6Rem() { return string.Empty; }
         internal static string r4ZwledBR5() { return string.Empty; }
         internal static string uDfwFugSt0() { return string.Empty; }
-        internal static Bitmap nIMwrPqsSR() { return null; }
-        internal static Bitmap Dko4WmSTNB() { return null; }
-        internal static Bitmap t9y4rg1DLM() { return null; }
+        internal static Bitmap SoundOnImage() { return null; }
+        internal static Bitmap SoundOffImage() { return null; }
+        internal static Bitmap AlertImage() { return null; }
         internal static UnmanagedMemoryStream zmo4T2C2nc() { return null; }
         internal static UnmanagedMemoryStream kCW4Yb5FKF() { return null; }
         internal static UnmanagedMemoryStream iir4U9VpJd() { return null; }
