@@ -25,7 +25,7 @@ namespace SingleSurvey.Controls
 
         private void WorkTimer_Tick(object sender, EventArgs e)
         {
-            if (UDxTay5hJk.GpsData == null)
+            if (surveyInfo.GpsData == null)
             {
                 return;
             }
@@ -35,28 +35,28 @@ namespace SingleSurvey.Controls
                 + today.Day.ToString();
             string logPath = string.Concat(yRoscX9qDYMxNpkX1k5(qZWWCR9ex2ntdhooxkw()), (string)FJaP1V6meMRnk7ux0rg(12280), day, (string)FJaP1V6meMRnk7ux0rg(12304));
             // The log path is built before this check, but no file is written for an empty batch.
-            if (UDxTay5hJk.GpsData.Length == 0)
+            if (surveyInfo.GpsData.Length == 0)
             {
                 return;
             }
             // Once the view holds more than 200 lines, it drops as many of the oldest lines as
             // there are new sentences, before appending the new ones.
-            if (g0732cJSBH.Lines.Length > 200)
+            if (logRichBox.Lines.Length > 200)
             {
                 List<string> lines = new List<string>();
-                lines.AddRange(g0732cJSBH.Lines);
-                lines.RemoveRange(0, UDxTay5hJk.GpsData.Length);
-                g0732cJSBH.Lines = lines.ToArray();
-                GIxX2X916wLyEyUddCW(g0732cJSBH);
-                NiLWgP9PElSm5kTP0MC(LxUTc6DleC, g0732cJSBH);
+                lines.AddRange(logRichBox.Lines);
+                lines.RemoveRange(0, surveyInfo.GpsData.Length);
+                logRichBox.Lines = lines.ToArray();
+                GIxX2X916wLyEyUddCW(logRichBox);
+                NiLWgP9PElSm5kTP0MC(LxUTc6DleC, logRichBox);
             }
-            string[] list = UDxTay5hJk.GpsData;
+            string[] list = surveyInfo.GpsData;
             for (int i = 0; i < list.Length; i++)
             {
                 string sp = list[i];
-                DateTime time = ((GPSInfo)UDxTay5hJk.GPS).Time;
+                DateTime time = ((GPSInfo)surveyInfo.GPS).Time;
                 string StrX = string.Concat(iuhgsR9NZXt27AcAGB9(time), (string)FJaP1V6meMRnk7ux0rg(12316), sp, (string)FJaP1V6meMRnk7ux0rg(776));
-                g0732cJSBH.AppendText(StrX);
+                logRichBox.AppendText(StrX);
                 ((TextBoxBase)Ay90p19nFqBbuUGXtGI(LxUTc6DleC)).AppendText(StrX);
                 V1CNFI9EJm7VAh99BWC(LxUTc6DleC, iuhgsR9NZXt27AcAGB9(time));
                 P91IRh98EdfmoKaMnjV(LxUTc6DleC, sp);
@@ -70,10 +70,10 @@ namespace SingleSurvey.Controls
                 }
                 catch { }
             }
-            GIxX2X916wLyEyUddCW(g0732cJSBH);
+            GIxX2X916wLyEyUddCW(logRichBox);
             // The alarm-sound thread starts only for a non-empty batch, with alarm sound enabled
             // and the flag cleared.
-            if (UDxTay5hJk.GpsData.Length == 0 || !HiMaxSys.CurrentDisplayConfig.AlarmsParam.AlarmSound || asFTBwZMfl)
+            if (surveyInfo.GpsData.Length == 0 || !HiMaxSys.CurrentDisplayConfig.AlarmsParam.AlarmSound || asFTBwZMfl)
             {
                 return;
             }
@@ -121,44 +121,44 @@ namespace SingleSurvey.Controls
         {
             // A closed port only changes the icon. The readings below are still refreshed if GPS
             // data exists.
-            if (!((BaseSurveyInfo)UDxTay5hJk).GpsOpened && !iMt3d7dFiN.Tag.Equals(PortState.Closed))
+            if (!((BaseSurveyInfo)surveyInfo).GpsOpened && !ssbox6.Tag.Equals(PortState.Closed))
             {
-                iMt3d7dFiN.Image = (Image)iH3XyM9gGWn2dEW4n48();
-                iMt3d7dFiN.Tag = PortState.Closed;
+                ssbox6.Image = (Image)iH3XyM9gGWn2dEW4n48();
+                ssbox6.Tag = PortState.Closed;
             }
-            if (UDxTay5hJk.GPS == null)
+            if (surveyInfo.GPS == null)
             {
                 return;
             }
             // The GPS link is flagged as timed out once its last stamp is 2000 or more away from
             // the current reading, in either direction because the gap is taken as an absolute
             // value.
-            if (UALYyW9yjePqJyHkdXQ(pm7PJT9HwYeakBAAp81() - ((GPSInfo)UDxTay5hJk.GPS).Flag) >= 2000)
+            if (UALYyW9yjePqJyHkdXQ(pm7PJT9HwYeakBAAp81() - ((GPSInfo)surveyInfo.GPS).Flag) >= 2000)
             {
                 // The image is replaced only when the stored state changes, not on every tick.
-                if (!iMt3d7dFiN.Tag.Equals(PortState.Timeout))
+                if (!ssbox6.Tag.Equals(PortState.Timeout))
                 {
-                    iMt3d7dFiN.Image = (Image)rEuqHe9JRGBETJaiGWx();
-                    iMt3d7dFiN.Tag = PortState.Timeout;
+                    ssbox6.Image = (Image)rEuqHe9JRGBETJaiGWx();
+                    ssbox6.Tag = PortState.Timeout;
                 }
-                Gg33J17mHE.Text = (string)FJaP1V6meMRnk7ux0rg(15896);
-                A903O2QF8N.Text = (string)FJaP1V6meMRnk7ux0rg(15896);
-                XGZTtsnwNJ.Text = zb7THD1obY(GPSInfo.GPSQuality.Invalid);
-                nvZTzUJNAj.Text = (string)FJaP1V6meMRnk7ux0rg(15896);
-                OYT3Z8DZaf.Text = (string)kG8P1R9IM18bDWy13Ll(0d, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true);
-                oli3YcD5mh.Text = (string)kG8P1R9IM18bDWy13Ll(0d, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false);
-                HiKEqL6kDFlkFue3Iks(l8F3VBoqmd, VhkVnG9jD7nKef4bwVS());
-                l8F3VBoqmd.Text = (string)FJaP1V6meMRnk7ux0rg(15896);
-                aoF3BFILAT.Text = (string)FJaP1V6meMRnk7ux0rg(15896);
-                X9B3aJNaUr.Text = (string)FJaP1V6meMRnk7ux0rg(15896);
+                ssl5.Text = (string)FJaP1V6meMRnk7ux0rg(15896);
+                ssl8.Text = (string)FJaP1V6meMRnk7ux0rg(15896);
+                ssl2.Text = GetQualityText(GPSInfo.GPSQuality.Invalid);
+                ssl3.Text = (string)FJaP1V6meMRnk7ux0rg(15896);
+                ssl14.Text = (string)kG8P1R9IM18bDWy13Ll(0d, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true);
+                ssl15.Text = (string)kG8P1R9IM18bDWy13Ll(0d, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false);
+                HiKEqL6kDFlkFue3Iks(ssl13, VhkVnG9jD7nKef4bwVS());
+                ssl13.Text = (string)FJaP1V6meMRnk7ux0rg(15896);
+                ssl33.Text = (string)FJaP1V6meMRnk7ux0rg(15896);
+                ssl32.Text = (string)FJaP1V6meMRnk7ux0rg(15896);
                 return;
             }
-            if (!iMt3d7dFiN.Tag.Equals(PortState.Normal))
+            if (!ssbox6.Tag.Equals(PortState.Normal))
             {
-                iMt3d7dFiN.Image = (Image)gyteug9WkF6E2RXShY5();
-                iMt3d7dFiN.Tag = PortState.Normal;
+                ssbox6.Image = (Image)gyteug9WkF6E2RXShY5();
+                ssbox6.Tag = PortState.Normal;
             }
-            GPSInfo gps = (GPSInfo)UDxTay5hJk.GPS;
+            GPSInfo gps = (GPSInfo)surveyInfo.GPS;
             double x = 0d;
             double y = 0d;
             double height = 0d;
@@ -167,23 +167,23 @@ namespace SingleSurvey.Controls
             {
                 HiMaxSys.CurrentCoord.BLHtoxyh(gps.Latitude, gps.Longitude, gps.Heigh, ref x, ref y, ref height);
             }
-            Gg33J17mHE.Text = x.ToString((string)FJaP1V6meMRnk7ux0rg(1020));
-            A903O2QF8N.Text = y.ToString((string)FJaP1V6meMRnk7ux0rg(1020));
-            hfvTWMSmv9.Text = (string)iuhgsR9NZXt27AcAGB9(gps.Time);
-            XGZTtsnwNJ.Text = zb7THD1obY(gps.Quality);
+            ssl5.Text = x.ToString((string)FJaP1V6meMRnk7ux0rg(1020));
+            ssl8.Text = y.ToString((string)FJaP1V6meMRnk7ux0rg(1020));
+            ssl1.Text = (string)iuhgsR9NZXt27AcAGB9(gps.Time);
+            ssl2.Text = GetQualityText(gps.Quality);
             // A satellite count of zero shows the placeholder text rather than "0".
             if (gps.StarNum != 0)
             {
-                nvZTzUJNAj.Text = gps.StarNum.ToString();
+                ssl3.Text = gps.StarNum.ToString();
             }
             else
             {
-                nvZTzUJNAj.Text = (string)FJaP1V6meMRnk7ux0rg(15896);
+                ssl3.Text = (string)FJaP1V6meMRnk7ux0rg(15896);
             }
-            OYT3Z8DZaf.Text = (string)kG8P1R9IM18bDWy13Ll(gps.Latitude, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true);
-            oli3YcD5mh.Text = (string)kG8P1R9IM18bDWy13Ll(gps.Longitude, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false);
-            HiKEqL6kDFlkFue3Iks(l8F3VBoqmd, A88dXw9tqRcFsdb7i05());
-            l8F3VBoqmd.Text = (string)igGO7q9x2O3DDVcNehD(gps.Speed, HiMaxSys.CurrentDisplayConfig.DisplayUnits.SpeedUnit);
+            ssl14.Text = (string)kG8P1R9IM18bDWy13Ll(gps.Latitude, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true);
+            ssl15.Text = (string)kG8P1R9IM18bDWy13Ll(gps.Longitude, HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false);
+            HiKEqL6kDFlkFue3Iks(ssl13, A88dXw9tqRcFsdb7i05());
+            ssl13.Text = (string)igGO7q9x2O3DDVcNehD(gps.Speed, HiMaxSys.CurrentDisplayConfig.DisplayUnits.SpeedUnit);
             double depth = 0d;
             double elevation = height;
             try
@@ -191,27 +191,27 @@ namespace SingleSurvey.Controls
                 // Unboxing only succeeds when the tag holds a boxed double. A boxed int, such as
                 // the 0 stored when the sounder times out, or a null tag throws here. The catch
                 // then leaves depth at 0, so the lower value equals the height.
-                depth = (double)oYL3Rw6Gq6.Tag;
+                depth = (double)sspb_Value.Tag;
             }
             catch { }
-            aoF3BFILAT.Text = elevation.ToString((string)FJaP1V6meMRnk7ux0rg(17846));
+            ssl33.Text = elevation.ToString((string)FJaP1V6meMRnk7ux0rg(17846));
             // The lower value is the converted height minus the latest high-frequency depth, e.g.
             // height 12.50 and depth 3.20 give 9.30.
-            X9B3aJNaUr.Text = (elevation - depth).ToString((string)FJaP1V6meMRnk7ux0rg(17846));
+            ssl32.Text = (elevation - depth).ToString((string)FJaP1V6meMRnk7ux0rg(17846));
         }
 
         private void UpdateSounderStatus()
         {
-            if (!UDxTay5hJk.SounderOpened)
+            if (!surveyInfo.SounderOpened)
             {
-                if (!Ef83AhMVQx.Tag.Equals(PortState.Closed))
+                if (!ssbox9.Tag.Equals(PortState.Closed))
                 {
-                    Ef83AhMVQx.Image = (Image)iH3XyM9gGWn2dEW4n48();
-                    Ef83AhMVQx.Tag = PortState.Closed;
+                    ssbox9.Image = (Image)iH3XyM9gGWn2dEW4n48();
+                    ssbox9.Tag = PortState.Closed;
                 }
                 return;
             }
-            SounderInfo sounder = (SounderInfo)UDxTay5hJk.GetSounderData();
+            SounderInfo sounder = (SounderInfo)surveyInfo.GetSounderData();
             if (sounder == null)
             {
                 return;
@@ -220,23 +220,23 @@ namespace SingleSurvey.Controls
             // current reading never counts as a timeout.
             if (pm7PJT9HwYeakBAAp81() - sounder.Flag >= 1000)
             {
-                if (!Ef83AhMVQx.Tag.Equals(PortState.Timeout))
+                if (!ssbox9.Tag.Equals(PortState.Timeout))
                 {
-                    Ef83AhMVQx.Image = (Image)rEuqHe9JRGBETJaiGWx();
-                    Ef83AhMVQx.Tag = PortState.Timeout;
+                    ssbox9.Image = (Image)rEuqHe9JRGBETJaiGWx();
+                    ssbox9.Tag = PortState.Timeout;
                 }
-                HiKEqL6kDFlkFue3Iks(oYL3Rw6Gq6, VhkVnG9jD7nKef4bwVS());
-                HiKEqL6kDFlkFue3Iks(nHm3gUdHFi, VhkVnG9jD7nKef4bwVS());
-                oYL3Rw6Gq6.Text = (string)FJaP1V6meMRnk7ux0rg(15896);
+                HiKEqL6kDFlkFue3Iks(sspb_Value, VhkVnG9jD7nKef4bwVS());
+                HiKEqL6kDFlkFue3Iks(ssp3, VhkVnG9jD7nKef4bwVS());
+                sspb_Value.Text = (string)FJaP1V6meMRnk7ux0rg(15896);
                 // The tag is reset so the next GPS update subtracts no stale depth.
-                oYL3Rw6Gq6.Tag = 0;
-                nHm3gUdHFi.Text = (string)FJaP1V6meMRnk7ux0rg(15896);
+                sspb_Value.Tag = 0;
+                ssp3.Text = (string)FJaP1V6meMRnk7ux0rg(15896);
                 return;
             }
-            if (!Ef83AhMVQx.Tag.Equals(PortState.Normal))
+            if (!ssbox9.Tag.Equals(PortState.Normal))
             {
-                Ef83AhMVQx.Image = (Image)gyteug9WkF6E2RXShY5();
-                Ef83AhMVQx.Tag = PortState.Normal;
+                ssbox9.Image = (Image)gyteug9WkF6E2RXShY5();
+                ssbox9.Tag = PortState.Normal;
             }
             // Only the high-frequency depth is written to the tag that the GPS update reads.
             if (sounder.Type == SounderInfo.SounderDataType.HighFrequency)
@@ -246,10 +246,10 @@ namespace SingleSurvey.Controls
                 {
                     return;
                 }
-                HiKEqL6kDFlkFue3Iks(oYL3Rw6Gq6, A88dXw9tqRcFsdb7i05());
+                HiKEqL6kDFlkFue3Iks(sspb_Value, A88dXw9tqRcFsdb7i05());
                 double depth = sounder.Depth[0];
-                oYL3Rw6Gq6.Text = depth.ToString((string)FJaP1V6meMRnk7ux0rg(17846));
-                oYL3Rw6Gq6.Tag = depth;
+                sspb_Value.Text = depth.ToString((string)FJaP1V6meMRnk7ux0rg(17846));
+                sspb_Value.Tag = depth;
             }
             else if (sounder.Type == SounderInfo.SounderDataType.LowFrequency)
             {
@@ -257,8 +257,8 @@ namespace SingleSurvey.Controls
                 {
                     return;
                 }
-                HiKEqL6kDFlkFue3Iks(nHm3gUdHFi, A88dXw9tqRcFsdb7i05());
-                nHm3gUdHFi.Text = sounder.Depth[0].ToString((string)FJaP1V6meMRnk7ux0rg(17846));
+                HiKEqL6kDFlkFue3Iks(ssp3, A88dXw9tqRcFsdb7i05());
+                ssp3.Text = sounder.Depth[0].ToString((string)FJaP1V6meMRnk7ux0rg(17846));
             }
             else if (sounder.Type == SounderInfo.SounderDataType.DoubleFrequency)
             {
@@ -268,12 +268,12 @@ namespace SingleSurvey.Controls
                 {
                     return;
                 }
-                HiKEqL6kDFlkFue3Iks(oYL3Rw6Gq6, A88dXw9tqRcFsdb7i05());
-                HiKEqL6kDFlkFue3Iks(nHm3gUdHFi, A88dXw9tqRcFsdb7i05());
+                HiKEqL6kDFlkFue3Iks(sspb_Value, A88dXw9tqRcFsdb7i05());
+                HiKEqL6kDFlkFue3Iks(ssp3, A88dXw9tqRcFsdb7i05());
                 double depth = sounder.Depth[0];
-                oYL3Rw6Gq6.Text = depth.ToString((string)FJaP1V6meMRnk7ux0rg(17846));
-                oYL3Rw6Gq6.Tag = depth;
-                nHm3gUdHFi.Text = sounder.Depth[1].ToString((string)FJaP1V6meMRnk7ux0rg(17846));
+                sspb_Value.Text = depth.ToString((string)FJaP1V6meMRnk7ux0rg(17846));
+                sspb_Value.Tag = depth;
+                ssp3.Text = sounder.Depth[1].ToString((string)FJaP1V6meMRnk7ux0rg(17846));
             }
         }
     }
