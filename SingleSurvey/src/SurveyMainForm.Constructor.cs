@@ -86,7 +86,7 @@ namespace SingleSurvey
             waitHandle = new EventWaitHandle(false, EventResetMode.ManualReset);
             culture1 = CultureInfo.GetCultureInfo(TypeDevice.CultureEnUS);
             culture2 = CultureInfo.GetCultureInfo(TypeDevice.CultureZhCN);
-            runtimeValue1 = 200;
+            redrawInterval = 200;
             textBuilder = new StringBuilder();
             chartLayerList = new List<ChartLayer>();
             chartLayerListDefult = new List<ChartLayer>();

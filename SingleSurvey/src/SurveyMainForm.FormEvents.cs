@@ -283,7 +283,7 @@ namespace SingleSurvey
             if (Math.Abs(savedPoint.X - e.X) < 3 && Math.Abs(savedPoint.Y - e.Y) < 3)
                 return;
             // Moves that arrive within 25 ms of the last handled move are dropped.
-            if (Math.Abs(Environment.TickCount - runtimeValue4) < 25)
+            if (Math.Abs(Environment.TickCount - lastMouseMoveTick) < 25)
                 return;
 
             PointXY mapPoint = chartLayersViewer.CoordinateLayer.ScreenToCoord(e.Location);
@@ -347,7 +347,7 @@ namespace SingleSurvey
 
             // The time and position are stored only after a handled move, and they are the
             // reference for both thresholds above.
-            runtimeValue4 = Environment.TickCount;
+            lastMouseMoveTick = Environment.TickCount;
             savedPoint = e.Location;
         }
 

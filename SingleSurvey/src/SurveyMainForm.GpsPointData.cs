@@ -105,9 +105,9 @@ namespace SingleSurvey
                 if (interval.TotalSeconds > 0.01)
                     newGpsInfo.Speed = distance / interval.TotalSeconds;
                 if (SurveyInfo.Recording)
-                    lastValue1 += distance;
+                    recordedDistance += distance;
             }
-            lastValue2 = newGpsInfo.Speed;
+            lastSpeed = newGpsInfo.Speed;
 
             bool headingUpdated = false;
 
@@ -460,9 +460,9 @@ namespace SingleSurvey
             // The display refreshes at most about every 100 flag units, and is skipped while a
             // previous refresh is still busy. Alarms raised in between are shown only if a later
             // fix triggers a refresh.
-            if (Math.Abs(Environment.TickCount - runtimeValue2) > 100 && !runtimeFlag3)   //100ms
+            if (Math.Abs(Environment.TickCount - lastDisplayTick) > 100 && !displayPaused)   //100ms
             {
-                runtimeValue2 = Environment.TickCount;
+                lastDisplayTick = Environment.TickCount;
                 if (IsHandleCreated)
                     BeginInvoke(new EventHandler(delegate { ShowPosition(newGpsInfo, trackPos, lastRecord, alarmInfo, markEvent); }));
             }

@@ -58,24 +58,24 @@ namespace SingleSurvey
 			// ms below.
 			if (LockBoat == true || IsNorthUp)
 			{
-				if (runtimeValue1 < 500)
+				if (redrawInterval < 500)
 				{
-					runtimeValue1 = 500;
+					redrawInterval = 500;
 				}
 			}
-			else if (runtimeValue1 < chartLayersViewer.RefreshTime)
+			else if (redrawInterval < chartLayersViewer.RefreshTime)
 			{
-				runtimeValue1 = chartLayersViewer.RefreshTime;
+				redrawInterval = chartLayersViewer.RefreshTime;
 			}
 
-			if (runtimeValue1 > 2000)
+			if (redrawInterval > 2000)
 			{
-				runtimeValue1 = 2000;
+				redrawInterval = 2000;
 			}
 
 			// Math.Abs keeps the throttle working when Environment.TickCount wraps from positive
 			// to negative after about 24.9 days of uptime.
-			if (Math.Abs(Environment.TickCount - stateValue5) <= runtimeValue1)
+			if (Math.Abs(Environment.TickCount - stateValue5) <= redrawInterval)
 			{
 				return;
 			}
@@ -94,7 +94,7 @@ namespace SingleSurvey
 			// Next throttle interval is four times what this redraw took, so a 100 ms redraw holds
 			// off the next one for 400 ms; the bounds above then keep it within 500 or the viewer
 			// refresh time, and 2000 ms.
-			runtimeValue1 = Math.Abs(Environment.TickCount - k) * 4;
+			redrawInterval = Math.Abs(Environment.TickCount - k) * 4;
 			stateValue5 = Environment.TickCount;
 		}
 

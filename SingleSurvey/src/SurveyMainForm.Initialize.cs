@@ -68,7 +68,7 @@ namespace SingleSurvey
             this.culture2 = Thread.CurrentThread.CurrentUICulture;
 
             #region 绘图
-            this.runtimeValue1 = 200;
+            this.redrawInterval = 200;
             this.textBuilder = new StringBuilder();
 
             this.chartLayerList = new List<ChartLayer>();

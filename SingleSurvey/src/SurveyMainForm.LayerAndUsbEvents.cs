@@ -114,7 +114,7 @@ namespace SingleSurvey
                 if ((strdebug.Contains("$GPGGA") && strdebug.EndsWith("\r"))
                     || (strdebug.Contains("$GNGGA") && strdebug.EndsWith("\r")))
                 {
-                    this.textValue1 = strdebug;
+                    this.lastGgaSentence = strdebug;
                     // Clearing the whole buffer also drops any partial sentence after this one,
                     // and later pieces in the same split are still checked because arrdebug was
                     // taken before the clear.
@@ -123,7 +123,7 @@ namespace SingleSurvey
                 if ((strdebug.Contains("$GPRMC") && strdebug.EndsWith("\r"))
                     || (strdebug.Contains("$PHGS3") && strdebug.EndsWith("\r")))
                 {
-                    this.textValue2 = strdebug;
+                    this.lastRmcSentence = strdebug;
                     this.textBuilder.Remove(0, this.textBuilder.Length);
                 }
             }

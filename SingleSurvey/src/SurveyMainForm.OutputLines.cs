@@ -55,7 +55,7 @@ namespace SingleSurvey
 
         /// <summary>
         /// Position and height come first, then the selected depth channel (SingleRecord only),
-        /// then the current distance and lastValue1.
+        /// then the current distance and recordedDistance.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         string FormatDistanceLine(Object record, int depthChannel)
@@ -63,10 +63,10 @@ namespace SingleSurvey
             if (record is TrackRecord)
             {
                 TrackRecord track = record as TrackRecord;
-                // CurrentDistance and lastValue1 are read from form state at call time, so the
+                // CurrentDistance and recordedDistance are read from form state at call time, so the
                 // line reflects the current values rather than the values when the record was
                 // taken.
-                return YsQADVep6TfJ95nwuhs(894) + track.SampleNorth.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + track.SampleEast.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + track.Height.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(912) + yawData.CurrentDistance.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + lastValue1.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(776);
+                return YsQADVep6TfJ95nwuhs(894) + track.SampleNorth.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + track.SampleEast.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + track.Height.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(912) + yawData.CurrentDistance.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + recordedDistance.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(776);
             }
 
             SingleRecord single = record as SingleRecord;
@@ -74,9 +74,9 @@ namespace SingleSurvey
             // depth value goes into the line. The TrackRecord branch has no depth at all.
             if (depthChannel != 0)
             {
-                return YsQADVep6TfJ95nwuhs(894) + single.SampleNorth.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + single.SampleEast.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + single.Height.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + single.SampleDepthL.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + yawData.CurrentDistance.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + lastValue1.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(776);
+                return YsQADVep6TfJ95nwuhs(894) + single.SampleNorth.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + single.SampleEast.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + single.Height.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + single.SampleDepthL.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + yawData.CurrentDistance.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + recordedDistance.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(776);
             }
-            return YsQADVep6TfJ95nwuhs(894) + single.SampleNorth.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + single.SampleEast.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + single.Height.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + single.SampleDepthH.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + yawData.CurrentDistance.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + lastValue1.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(776);
+            return YsQADVep6TfJ95nwuhs(894) + single.SampleNorth.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + single.SampleEast.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + single.Height.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + single.SampleDepthH.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + yawData.CurrentDistance.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(410) + recordedDistance.ToString(YsQADVep6TfJ95nwuhs(564)) + YsQADVep6TfJ95nwuhs(776);
         }
 
         /// <summary>

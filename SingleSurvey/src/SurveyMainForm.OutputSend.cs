@@ -42,7 +42,7 @@ namespace SingleSurvey
                         break;
                     case SingleSurvey.Controls.OutPutFormat.xyhzv:
                         // The built text is sent exactly as returned, with no line ending added.
-                        data = FormatHeadingLine(o, surveyOutFormat.SelectMode, lastValue2);
+                        data = FormatHeadingLine(o, surveyOutFormat.SelectMode, lastSpeed);
                         byte[] xyhzv = Encoding.Default.GetBytes(data);
                         surveyOutFormat.UdpClient.Send(xyhzv, xyhzv.Length, surveyOutFormat.SendPoint);
                         break;
@@ -257,7 +257,7 @@ namespace SingleSurvey
                         surveyOutFormat.CurSerialPort.Write(FormatPositionLine(o, surveyOutFormat.SelectMode));
                         break;
                     case SingleSurvey.Controls.OutPutFormat.xyhzv:
-                        surveyOutFormat.CurSerialPort.Write(FormatHeadingLine(o, CurIndex, lastValue2));
+                        surveyOutFormat.CurSerialPort.Write(FormatHeadingLine(o, CurIndex, lastSpeed));
                         break;
                     case SingleSurvey.Controls.OutPutFormat.custom:
                         continue;

@@ -118,9 +118,9 @@ namespace SingleSurvey
                     if (span.TotalSeconds > 0.01)
                         newGpsInfo.Speed = dist / span.TotalSeconds;
                     if (SurveyInfo.Recording)
-                        lastValue1 += dist;
+                        recordedDistance += dist;
                 }
-                lastValue2 = newGpsInfo.Speed;
+                lastSpeed = newGpsInfo.Speed;
 
 
                 #region
@@ -582,9 +582,9 @@ namespace SingleSurvey
 
                 // The display is updated at most about once per 100 ticks, and the update is
                 // posted asynchronously to the UI thread.
-                if (Math.Abs(Environment.TickCount - runtimeValue2) > 100 && !runtimeFlag3)
+                if (Math.Abs(Environment.TickCount - lastDisplayTick) > 100 && !displayPaused)
                 {
-                    runtimeValue2 = Environment.TickCount;
+                    lastDisplayTick = Environment.TickCount;
                     if (base.IsHandleCreated)
                         base.BeginInvoke(new EventHandler(delegate { ShowPosition(newGpsInfo, trackPos, lastRecord, alarmInfo, bMarkEvent); }));
                 }

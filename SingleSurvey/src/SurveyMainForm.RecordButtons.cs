@@ -196,7 +196,7 @@ namespace SingleSurvey
               ((Collector.ChartLayer)this.surveyLineLayer).Tag = true;
               SetItemFont(sts, new Font(DecryptString(500), 9f, FontStyle.Regular));
               DisposeFont(currentFont);
-              lastValue1 = 0;
+              recordedDistance = 0;
               this.isCancelRecord = false;
               SetItemEnabled(this.toolStripButtonSwitchLine, false);
               // With no line open, pause and switch-line are turned off, and the stop button goes
@@ -353,7 +353,7 @@ namespace SingleSurvey
           }
 
           // This counter is reset to 0 for the new line, the same as when a line is finished.
-          lastValue1 = 0;
+          recordedDistance = 0;
         }
     }
 }

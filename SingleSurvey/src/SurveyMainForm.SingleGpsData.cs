@@ -122,7 +122,7 @@ namespace SingleSurvey
                 if (SurveyInfo.Recording)
                     totalDistance += dist;
             }
-            lastValue2 = newGpsInfo.Speed;
+            lastSpeed = newGpsInfo.Speed;
 
             #region Heading
             bool IsHeadingOk = false;

@@ -23,11 +23,11 @@ namespace SingleSurvey {
             SingleRecord singleRecord = new SingleRecord();
 
             this.Invoke(new EventHandler(delegate {
-                if (textValue1 != null)
-                    SendOutputData(textValue1, surveyLineManager.MarkNumber + 1, singleRecord);
+                if (lastGgaSentence != null)
+                    SendOutputData(lastGgaSentence, surveyLineManager.MarkNumber + 1, singleRecord);
                 foreach (var series in outPortFormats) {
-                    if (series.IsUseRMC && textValue1 != null)
-                        SendOutputData(textValue2, surveyLineManager.MarkNumber + 1, singleRecord);
+                    if (series.IsUseRMC && lastGgaSentence != null)
+                        SendOutputData(lastRmcSentence, surveyLineManager.MarkNumber + 1, singleRecord);
                 }
             }));
         }

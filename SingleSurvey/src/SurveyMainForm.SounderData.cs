@@ -183,7 +183,7 @@ namespace SingleSurvey
 
             // Throttles the display to one refresh per 100 ms; Math.Abs keeps it working when
             // TickCount wraps negative.
-            if (Math.Abs(Environment.TickCount - runtimeValue3) <= 100)
+            if (Math.Abs(Environment.TickCount - lastSounderDisplayTick) <= 100)
             {
                 return;
             }
@@ -191,7 +191,7 @@ namespace SingleSurvey
             {
                 return;
             }
-            runtimeValue3 = Environment.TickCount;
+            lastSounderDisplayTick = Environment.TickCount;
 
             if (!IsHandleCreated)
             {

@@ -29,17 +29,17 @@ namespace SingleSurvey
             internal void SendRecord(object sender, EventArgs e)
             {
                 SurveyMainForm form = owner.av;
-                if (form.textValue1 != null)
-                    form.SendOutputData(form.textValue1, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, record);
+                if (form.lastGgaSentence != null)
+                    form.SendOutputData(form.lastGgaSentence, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, record);
                 // Every output format with IsUseRMC set causes its own write, so two such formats
                 // send the record twice.
                 foreach (OutPortFormat s in form.outPortFormats)
                 {
                     if (s.IsUseRMC)
                     {
-                        if (form.textValue1 == null)
+                        if (form.lastGgaSentence == null)
                             continue;
-                        form.SendOutputData(form.textValue2, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, record);
+                        form.SendOutputData(form.lastRmcSentence, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, record);
                     }
                 }
             }
@@ -97,16 +97,16 @@ namespace SingleSurvey
 
             internal void SendTrack(object sender, EventArgs e)
             {
-                if (form.textValue1 != null)
-                    form.SendOutputData(form.textValue1, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, trackPos);
+                if (form.lastGgaSentence != null)
+                    form.SendOutputData(form.lastGgaSentence, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, trackPos);
                 // Follows the same port rules and mark-number offset as RecordSender.SendRecord.
                 foreach (OutPortFormat m in form.outPortFormats)
                 {
                     if (m.IsUseRMC)
                     {
-                        if (form.textValue1 == null)
+                        if (form.lastGgaSentence == null)
                             continue;
-                        form.SendOutputData(form.textValue2, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, trackPos);
+                        form.SendOutputData(form.lastRmcSentence, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, trackPos);
                     }
                 }
             }

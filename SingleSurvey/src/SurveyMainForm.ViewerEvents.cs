@@ -214,10 +214,10 @@ namespace SingleSurvey
             // The chart is refreshed at most once per 12000 units of the elapsed-time difference,
             // so continuous pointer movement does not redraw on every event; the coordinate update
             // above still runs on each move.
-            if (AbsOf(GetEnvironmentTicks() - runtimeValue5) > 12000)
+            if (AbsOf(GetEnvironmentTicks() - lastChartRefreshTick) > 12000)
             {
                 RefreshChartViewer(chartLayersViewer);
-                runtimeValue5 = GetEnvironmentTicks();
+                lastChartRefreshTick = GetEnvironmentTicks();
             }
         }
 

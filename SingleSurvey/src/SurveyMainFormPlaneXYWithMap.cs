@@ -355,19 +355,19 @@ namespace SingleSurvey {
 			/// record while no line is logged carries 1.
 			/// </summary>
 			internal void OnTrackRecordEvent(object sender, EventArgs e) {
-				if (owner.textValue1 != null)
-					owner.SendOutputData(owner.textValue1, owner.surveyLineManager.MarkNumber + 1, trackPos);
+				if (owner.lastGgaSentence != null)
+					owner.SendOutputData(owner.lastGgaSentence, owner.surveyLineManager.MarkNumber + 1, trackPos);
 				// The enumerator is disposed by the using block. If outPortFormats gains or loses
 				// an entry during the loop, MoveNext throws InvalidOperationException, so the list
 				// must not change while a track record is being sent.
 				using (List<OutPortFormat>.Enumerator enumerator = owner.outPortFormats.GetEnumerator()) {
 					while (enumerator.MoveNext()) {
 						if (enumerator.Current.IsUseRMC) {
-							// This check tests textValue1, yet the write below goes to
-							// textValue2. When the primary target is null, no format gets
+							// This check tests lastGgaSentence, yet the write below goes to
+							// lastRmcSentence. When the primary target is null, no format gets
 							// a record, whatever its IsUseRMC flag.
-							if (owner.textValue1 != null)
-								owner.SendOutputData(owner.textValue2, owner.surveyLineManager.MarkNumber + 1, trackPos);
+							if (owner.lastGgaSentence != null)
+								owner.SendOutputData(owner.lastRmcSentence, owner.surveyLineManager.MarkNumber + 1, trackPos);
 						}
 					}
 				}
