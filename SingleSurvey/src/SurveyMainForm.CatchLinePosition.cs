@@ -48,11 +48,11 @@ namespace SingleSurvey
                 if (IsNorthUp)
                 {
                     if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == HCollector.DataSturct.NorthType.TrueNorth)
-                        offsetValue1 = azimuthOffset;
+                        viewAngle = azimuthOffset;
                 }
                 else if (planLineLayer.CatchPlanLine == null || !IsLineUp)
                 {
-                    offsetValue1 = heading;
+                    viewAngle = heading;
                 }
                 else
                 {
@@ -83,15 +83,15 @@ namespace SingleSurvey
                     sL = planLineLayer.CatchPlanLine[iSelectPointIndex];
                     // The azimuth is taken from the raw plan points, not the converted ones, and a
                     // negative result is folded to positive by Math.Abs rather than by adding 360.
-                    offsetValue1 = Math.Abs(GetAzimuth(fL.dNorth, fL.dEast, sL.dNorth, sL.dEast));
-                    if (offsetValue1 > 360)
-                        offsetValue1 -= 360;
+                    viewAngle = Math.Abs(GetAzimuth(fL.dNorth, fL.dEast, sL.dNorth, sL.dEast));
+                    if (viewAngle > 360)
+                        viewAngle -= 360;
                 }
                 // Azimuths above are in degrees; the viewer takes radians, so this conversion must
                 // happen once, after every branch has set the angle.
-                offsetValue1 = offsetValue1 / 180 * Math.PI;
+                viewAngle = viewAngle / 180 * Math.PI;
                 chartLayersViewer.RefreshScreen();
-                chartLayersViewer.SetView(pos.dNorth, pos.dEast, chartLayersViewer.CoordinateLayer.CurrentScale, offsetValue1);
+                chartLayersViewer.SetView(pos.dNorth, pos.dEast, chartLayersViewer.CoordinateLayer.CurrentScale, viewAngle);
                 // In lock mode the boat is pinned to the centre of the inner area after the screen
                 // has been reset and rotated.
                 chartLayersViewer.MoveScreen(chartLayersViewer.CenterDevicePoint, new Point((availableViewRange.Left + availableViewRange.Right) / 2, (availableViewRange.Top + availableViewRange.Bottom) / 2));
@@ -104,14 +104,14 @@ namespace SingleSurvey
                 if (IsNorthUp)
                 {
                     if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == HCollector.DataSturct.NorthType.TrueNorth)
-                        offsetValue1 = azimuthOffset;
+                        viewAngle = azimuthOffset;
                     // Places the boat toward the edge of the inner area opposite its heading,
                     // leaving room ahead of it on screen.
                     Collector.AreaClip.GetRadialPoint(availableViewRange, chartLayersViewer.CenterDevicePoint, heading + 180, ref targetPos);
                 }
                 else if (planLineLayer.CatchPlanLine == null || !IsLineUp)
                 {
-                    offsetValue1 = heading;
+                    viewAngle = heading;
                     targetPos = new Point((availableViewRange.Left + availableViewRange.Right) / 2, availableViewRange.Bottom);
                 }
                 else
@@ -133,9 +133,9 @@ namespace SingleSurvey
                     }
                     fL = planLineLayer.CatchPlanLine[iSelectPointIndex - 1];
                     sL = planLineLayer.CatchPlanLine[iSelectPointIndex];
-                    offsetValue1 = Math.Abs(GetAzimuth(fL.dNorth, fL.dEast, sL.dNorth, sL.dEast));
-                    if (offsetValue1 > 360)
-                        offsetValue1 -= 360;
+                    viewAngle = Math.Abs(GetAzimuth(fL.dNorth, fL.dEast, sL.dNorth, sL.dEast));
+                    if (viewAngle > 360)
+                        viewAngle -= 360;
                 }
                 if (FollowBoat)
                 {
@@ -143,15 +143,15 @@ namespace SingleSurvey
                     // offset; it is re-placed only once the boat leaves the viewer.
                     if (viewRange.Contains(screenPos))
                     {
-                        offsetValue1 = offsetValue1 / 180 * Math.PI;
-                        chartLayersViewer.RotateScreen(offsetValue1, chartLayersViewer.CenterDevicePoint);
+                        viewAngle = viewAngle / 180 * Math.PI;
+                        chartLayersViewer.RotateScreen(viewAngle, chartLayersViewer.CenterDevicePoint);
                     }
                     else
                     {
                         Collector.AreaClip.GetRadialPoint(availableViewRange, chartLayersViewer.CenterDevicePoint, heading + 180, ref targetPos);
-                        offsetValue1 = offsetValue1 / 180 * Math.PI;
+                        viewAngle = viewAngle / 180 * Math.PI;
                         chartLayersViewer.RefreshScreen();
-                        chartLayersViewer.SetView(pos.dNorth, pos.dEast, chartLayersViewer.CoordinateLayer.CurrentScale, offsetValue1);
+                        chartLayersViewer.SetView(pos.dNorth, pos.dEast, chartLayersViewer.CoordinateLayer.CurrentScale, viewAngle);
                         chartLayersViewer.MoveScreen(chartLayersViewer.CenterDevicePoint, targetPos);
                         chartLayersViewer.Refresh();
                         splitLine = true;

@@ -84,8 +84,8 @@ namespace SingleSurvey
             // Manual reset: once signalled, the handle stays signalled until it is reset
             // explicitly.
             waitHandle = new EventWaitHandle(false, EventResetMode.ManualReset);
-            culture1 = CultureInfo.GetCultureInfo(TypeDevice.CultureEnUS);
-            culture2 = CultureInfo.GetCultureInfo(TypeDevice.CultureZhCN);
+            threadCulture = CultureInfo.GetCultureInfo(TypeDevice.CultureEnUS);
+            threadUICulture = CultureInfo.GetCultureInfo(TypeDevice.CultureZhCN);
             redrawInterval = 200;
             textBuilder = new StringBuilder();
             chartLayerList = new List<ChartLayer>();

@@ -75,7 +75,7 @@ namespace SingleSurvey
 
 			// Math.Abs keeps the throttle working when Environment.TickCount wraps from positive
 			// to negative after about 24.9 days of uptime.
-			if (Math.Abs(Environment.TickCount - stateValue5) <= redrawInterval)
+			if (Math.Abs(Environment.TickCount - lastRedrawTick) <= redrawInterval)
 			{
 				return;
 			}
@@ -95,7 +95,7 @@ namespace SingleSurvey
 			// off the next one for 400 ms; the bounds above then keep it within 500 or the viewer
 			// refresh time, and 2000 ms.
 			redrawInterval = Math.Abs(Environment.TickCount - k) * 4;
-			stateValue5 = Environment.TickCount;
+			lastRedrawTick = Environment.TickCount;
 		}
 
 
@@ -229,7 +229,7 @@ namespace SingleSurvey
 				}
 			}
 
-			if (alarms.SpeedAlarm && Math.Abs(Environment.TickCount - stateValue1) > 2000
+			if (alarms.SpeedAlarm && Math.Abs(Environment.TickCount - lastSpeedAlarmTick) > 2000
 				&& gpsInfo.Speed > alarms.SpeedLimit)
 			{
 				speedRatio = gpsInfo.Speed / alarms.SpeedLimit;
@@ -249,9 +249,9 @@ namespace SingleSurvey
 				}
 			}
 
-			if (alarms.ShallowAlarm && Math.Abs(Environment.TickCount - stateValue2) > 2000)
+			if (alarms.ShallowAlarm && Math.Abs(Environment.TickCount - lastShallowAlarmTick) > 2000)
 			{
-				stateValue2 = Environment.TickCount;
+				lastShallowAlarmTick = Environment.TickCount;
 			}
 
 			// Only an attitude reading of the last 2000 ms is checked; an older one is reported
@@ -285,22 +285,22 @@ namespace SingleSurvey
 				}
 			}
 
-			if (alarms.RAMAlarm && Math.Abs(Environment.TickCount - stateValue3) > 300000)
+			if (alarms.RAMAlarm && Math.Abs(Environment.TickCount - lastMemoryAlarmTick) > 300000)
 			{
 				string ramText = Properties.Resources.AlarmRAMError;
 				ramText = ramText.Substring(0, ramText.IndexOf(':'));
-				stateValue3 = Environment.TickCount;
+				lastMemoryAlarmTick = Environment.TickCount;
 			}
 
 			// Alarms are shown at most once every 2000 ms; alarms built in between are dropped,
 			// not queued.
-			if (Math.Abs(Environment.TickCount - stateValue4) > 2000)
+			if (Math.Abs(Environment.TickCount - lastAlarmShowTick) > 2000)
 			{
 				if (alarmList.Count > 0)
 				{
 					SurveyInfo.AlarmTexts = (alarmList.ToArray());
 				}
-				stateValue4 = Environment.TickCount;
+				lastAlarmShowTick = Environment.TickCount;
 			}
 
 			// Only true when the configured record limit's fix-quality test passed; a clock error

@@ -64,8 +64,8 @@ namespace SingleSurvey
 
             // The current culture and UI culture are captured while still on the constructing
             // thread.
-            this.culture1 = Thread.CurrentThread.CurrentCulture;
-            this.culture2 = Thread.CurrentThread.CurrentUICulture;
+            this.threadCulture = Thread.CurrentThread.CurrentCulture;
+            this.threadUICulture = Thread.CurrentThread.CurrentUICulture;
 
             #region 绘图
             this.redrawInterval = 200;

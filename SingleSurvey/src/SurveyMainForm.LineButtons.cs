@@ -243,8 +243,8 @@ namespace SingleSurvey
             try
             {
                 g = Graphics.FromHdc(shipLayer.LayerDC);
-                offsetValue2 = SurveyInfo.Heading.Heading;
-                offsetValue3 = (offsetValue2 / 180.0) * Math.PI;
+                shipHeading = SurveyInfo.Heading.Heading;
+                shipHeadingRadians = (shipHeading / 180.0) * Math.PI;
                 // Values 1 and 2 apply the offset picked in NavigationStateChange; 0 zeroes it,
                 // and any other value keeps the previous correction.
                 switch (getFWClickValue())
@@ -254,12 +254,12 @@ namespace SingleSurvey
                         // Rotates the antenna offset (OffsetX across, OffsetY along the bow) into
                         // map east/north by the heading; at heading 90°, OffsetX=2, OffsetY=0
                         // gives east +0 and north -2.
-                        offsetValue4 = OffsetX * Math.Cos(offsetValue3) + OffsetY * Math.Sin(offsetValue3);
-                        offsetValue5 = OffsetY * Math.Cos(offsetValue3) - OffsetX * Math.Sin(offsetValue3);
+                        deviceOffsetEast = OffsetX * Math.Cos(shipHeadingRadians) + OffsetY * Math.Sin(shipHeadingRadians);
+                        deviceOffsetNorth = OffsetY * Math.Cos(shipHeadingRadians) - OffsetX * Math.Sin(shipHeadingRadians);
                         break;
                     case 0:
-                        offsetValue4 = 0;
-                        offsetValue5 = 0;
+                        deviceOffsetEast = 0;
+                        deviceOffsetNorth = 0;
                         break;
                 }
                 Collector.PointXY point = new Collector.PointXY();
@@ -267,8 +267,8 @@ namespace SingleSurvey
                 // added, then projected back to latitude and longitude for the screen transform.
                 HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(SurveyInfo.Position.Latitude, SurveyInfo.Position.Longitude,
                     ref point.dNorth, ref point.dEast);
-                double y = point.dEast + offsetValue4;
-                double x = point.dNorth + offsetValue5;
+                double y = point.dEast + deviceOffsetEast;
+                double x = point.dNorth + deviceOffsetNorth;
                 Collector.PointXY shipBL = new Collector.PointXY();
                 HCollector.DataSturct.HiMaxSys.CurrentCoord.xytoBL(x, y, ref shipBL.dNorth, ref shipBL.dEast);
                 g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;

@@ -87,8 +87,8 @@ namespace SingleSurvey
 
 
                 // The thread cultures are set before any values are formatted or compared.
-                Thread.CurrentThread.CurrentCulture = culture1;
-                Thread.CurrentThread.CurrentUICulture = culture2;
+                Thread.CurrentThread.CurrentCulture = threadCulture;
+                Thread.CurrentThread.CurrentUICulture = threadUICulture;
                 // Blh84 holds radians, and this converts to degrees. For example, 0.5236 rad gives
                 // about 30 degrees.
                 newGpsInfo.Latitude = gpsData.Position.Data.Blh84.B * 180 / Math.PI;

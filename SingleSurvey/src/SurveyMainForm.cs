@@ -35,11 +35,11 @@ namespace SingleSurvey
 		private Action<string> layoutNameAction;
 		private HCollector.FunctionClass.LayoutPersistor layoutPersistor;
 		private HCollector.DataSturct.Alarms alarms;
-		private int stateValue1;
-		private int stateValue2;
-		private int stateValue3;
-		private int stateValue4;
-		private int stateValue5;
+		private int lastSpeedAlarmTick;
+		private int lastShallowAlarmTick;
+		private int lastMemoryAlarmTick;
+		private int lastAlarmShowTick;
+		private int lastRedrawTick;
 		private int stateValue6;
 		public Collector.PointXY CenterDeviation;
 		/// <summary>
@@ -49,11 +49,11 @@ namespace SingleSurvey
 		public double OffsetX;
 		public double OffsetY;
 		private OperateDeceiveConfigXML deviceConfig;
-		private double offsetValue1;
-		private double offsetValue2;
-		private double offsetValue3;
-		private double offsetValue4;
-		private double offsetValue5;
+		private double viewAngle;
+		private double shipHeading;
+		private double shipHeadingRadians;
+		private double deviceOffsetEast;
+		private double deviceOffsetNorth;
 		protected bool trackRecordMode;
 		protected SingleSurvey.Controls.AlertInfo alertInfo;
 		protected HCameraFuction.Preview cameraPreview;
@@ -89,8 +89,8 @@ namespace SingleSurvey
 		private System.Windows.Forms.Timer timer1;
 		private System.Windows.Forms.Timer timer2;
 		private System.Threading.EventWaitHandle waitHandle;
-		private System.Globalization.CultureInfo culture1;
-		private System.Globalization.CultureInfo culture2;
+		private System.Globalization.CultureInfo threadCulture;
+		private System.Globalization.CultureInfo threadUICulture;
 		private int redrawInterval;
 		private int lastDisplayTick;
 		private int lastSounderDisplayTick;
