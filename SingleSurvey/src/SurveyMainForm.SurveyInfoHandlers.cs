@@ -24,11 +24,11 @@ namespace SingleSurvey
         private sealed class RecordSender
         {
             public SingleRecord record;
-            public SurveyMainForm.d owner;
+            public SurveyMainForm.RecordSenderOwner owner;
 
             internal void SendRecord(object sender, EventArgs e)
             {
-                SurveyMainForm form = owner.av;
+                SurveyMainForm form = owner.form;
                 if (form.lastGgaSentence != null)
                     form.SendOutputData(form.lastGgaSentence, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, record);
                 // Every output format with IsUseRMC set causes its own write, so two such formats
@@ -69,7 +69,7 @@ namespace SingleSurvey
             }
         }
 
-        private sealed partial class j
+        private sealed partial class TrackSender
         {
             public SurveyMainForm form;
             public TrackRecord trackPos;

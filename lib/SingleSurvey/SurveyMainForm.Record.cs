@@ -19,7 +19,7 @@ namespace SingleSurvey
 
         /// <summary>
         /// Shows a fix on the window's thread: the position, alarms and ship (UpdateInfo, ProcessAlarms), and
-        /// sends it to the outputs (the deferred send the window's pieces keep, j.SendTrack).
+        /// sends it to the outputs (the deferred send the window's pieces keep, TrackSender.SendTrack).
         /// </summary>
         private void ShowPosition(GPSInfo newGpsInfo, TrackRecord trackPos, SingleRecord lastRecord, string[] alarmInfo, bool markEvent)
         {
@@ -27,7 +27,7 @@ namespace SingleSurvey
             // The device, fix-quality, attitude and memory alarms (SurveyMainForm.GpsProcessing.cs) join the depth and speed
             // alarms the fix brought.
             ProcessAlarms(newGpsInfo);
-            j send = new j();
+            TrackSender send = new TrackSender();
             send.form = this;
             send.trackPos = trackPos;
             send.newGpsInfo = newGpsInfo;

@@ -109,9 +109,9 @@ namespace SingleSurvey
         }
 
         /// <summary>The window a deferred record send (RecordSender) belongs to.</summary>
-        private sealed class d
+        private sealed class RecordSenderOwner
         {
-            public SurveyMainForm av;
+            public SurveyMainForm form;
         }
     }
 }
