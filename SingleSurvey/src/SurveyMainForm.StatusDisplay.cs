@@ -78,19 +78,19 @@ namespace SingleSurvey
 				graphics.DrawRectangle(GetPenBlack(), rectangle);
 				// The bar has 80 minor divisions; every tenth tick is drawn taller (half height
 				// instead of a quarter).
-				double num3 = (double)rectangle.Width / 80.0;
+				double tickSpacing = (double)rectangle.Width / 80.0;
 				Font font = new Font(YsQADVep6TfJ95nwuhs(500), 9f);
 				try
 				{
 					for (int i = 0; i <= 80; i++)
 					{
-						double num4 = 0.75;
+						double tickRatio = 0.75;
 						if (i % 10 == 0)
 						{
-							num4 = 0.5;
+							tickRatio = 0.5;
 						}
-						PointF pointF = new PointF((float)((double)rectangle.X + num3 * (double)i), (float)((double)rectangle.Y + (double)rectangle.Height));
-						PointF pointF2 = new PointF((float)((double)rectangle.X + num3 * (double)i), (float)((double)rectangle.Y + (double)rectangle.Height * num4));
+						PointF pointF = new PointF((float)((double)rectangle.X + tickSpacing * (double)i), (float)((double)rectangle.Y + (double)rectangle.Height));
+						PointF pointF2 = new PointF((float)((double)rectangle.X + tickSpacing * (double)i), (float)((double)rectangle.Y + (double)rectangle.Height * tickRatio));
 						graphics.DrawLine(GetPenBlack(), pointF, pointF2);
 						string str = "";
 						if (i == 0)
@@ -142,55 +142,55 @@ namespace SingleSurvey
 				// MaxDistance. With MaxDistance 1000 and the rectangle 800 wide, an offset of 5
 				// lands at centre + 200/10*5 = +100, and an offset of 50 lands at 600 + 100/90*40
 				// ≈ 644.
-				double num6 = 0.0;
-				double num7 = Math.Abs(CurrentDistance);
+				double markerX = 0.0;
+				double distanceAbs = Math.Abs(CurrentDistance);
 				// This band assumes MaxDistance is positive; zero makes the divisor zero and the
 				// marker position non-finite.
-				if (num7 >= 0.0 && num7 <= MaxDistance / 100.0)
+				if (distanceAbs >= 0.0 && distanceAbs <= MaxDistance / 100.0)
 				{
-					num6 = (double)rectangle.X + (double)rectangle.Width / 2.0 + (double)(rectangle.Width / 4) / (MaxDistance / 100.0) * CurrentDistance;
+					markerX = (double)rectangle.X + (double)rectangle.Width / 2.0 + (double)(rectangle.Width / 4) / (MaxDistance / 100.0) * CurrentDistance;
 				}
-				else if (num7 > MaxDistance / 100.0 && num7 <= MaxDistance / 10.0)
+				else if (distanceAbs > MaxDistance / 100.0 && distanceAbs <= MaxDistance / 10.0)
 				{
 					if (CurrentDistance > 0.0)
 					{
-						num6 = (double)rectangle.X + (double)(rectangle.Width * 3) / 4.0 + (double)(rectangle.Width / 8) / (MaxDistance / 10.0 - MaxDistance / 100.0) * (CurrentDistance - MaxDistance / 100.0);
+						markerX = (double)rectangle.X + (double)(rectangle.Width * 3) / 4.0 + (double)(rectangle.Width / 8) / (MaxDistance / 10.0 - MaxDistance / 100.0) * (CurrentDistance - MaxDistance / 100.0);
 					}
 					else
 					{
 						// The negative side measures from MinDistance/100, so it lines up with the
 						// tick labels only when MinDistance equals -MaxDistance.
-						num6 = (double)rectangle.X + (double)rectangle.Width / 4.0 + (double)(rectangle.Width / 8) / (MaxDistance / 10.0 - MaxDistance / 100.0) * (CurrentDistance - MinDistance / 100.0);
+						markerX = (double)rectangle.X + (double)rectangle.Width / 4.0 + (double)(rectangle.Width / 8) / (MaxDistance / 10.0 - MaxDistance / 100.0) * (CurrentDistance - MinDistance / 100.0);
 					}
 				}
-				else if (num7 > MaxDistance / 10.0 && num7 <= MaxDistance)
+				else if (distanceAbs > MaxDistance / 10.0 && distanceAbs <= MaxDistance)
 				{
 					if (CurrentDistance > 0.0)
 					{
-						num6 = (double)rectangle.X + (double)(rectangle.Width * 7) / 8.0 + (double)(rectangle.Width / 8) / (MaxDistance - MaxDistance / 10.0) * (CurrentDistance - MaxDistance / 10.0);
+						markerX = (double)rectangle.X + (double)(rectangle.Width * 7) / 8.0 + (double)(rectangle.Width / 8) / (MaxDistance - MaxDistance / 10.0) * (CurrentDistance - MaxDistance / 10.0);
 					}
 					else
 					{
-						num6 = (double)rectangle.X + (double)rectangle.Width / 8.0 + (double)(rectangle.Width / 8) / (MaxDistance - MaxDistance / 10.0) * (CurrentDistance - MinDistance / 10.0);
+						markerX = (double)rectangle.X + (double)rectangle.Width / 8.0 + (double)(rectangle.Width / 8) / (MaxDistance - MaxDistance / 10.0) * (CurrentDistance - MinDistance / 10.0);
 					}
 				}
 				else if (CurrentDistance > 0.0)
 				{
-					num6 = (double)(rectangle.X + rectangle.Width);
+					markerX = (double)(rectangle.X + rectangle.Width);
 				}
 				else
 				{
-					num6 = (double)rectangle.X;
+					markerX = (double)rectangle.X;
 				}
 				// Pointer pentagon: its tip sits on the bar's bottom edge and a 20-pixel-wide head
 				// rises 10 pixels above the bar.
 				PointF[] points = new PointF[]
 				{
-					new PointF((float)num6, (float)(rectangle.Y + rectangle.Height)),
-					new PointF((float)num6 - 10f, (float)rectangle.Y),
-					new PointF((float)num6 - 10f, (float)(rectangle.Y - 10)),
-					new PointF((float)num6 + 10f, (float)(rectangle.Y - 10)),
-					new PointF((float)num6 + 10f, (float)rectangle.Y)
+					new PointF((float)markerX, (float)(rectangle.Y + rectangle.Height)),
+					new PointF((float)markerX - 10f, (float)rectangle.Y),
+					new PointF((float)markerX - 10f, (float)(rectangle.Y - 10)),
+					new PointF((float)markerX + 10f, (float)(rectangle.Y - 10)),
+					new PointF((float)markerX + 10f, (float)rectangle.Y)
 				};
 				graphics.FillPolygon(GetBrushYellow(), points);
 				graphics.DrawPolygon(GetPenBlack(), points);

@@ -187,14 +187,14 @@ namespace SingleSurvey.Controls
             // fonts and margins relative to it.
             if (k == 5)
                 rectHeight = picYaw.Height;
-            float num3 = 1f;
+            float scale = 1f;
             if (rectHeight != 0)
-                num3 = picYaw.Height / rectHeight;
+                scale = picYaw.Height / rectHeight;
             // The integer scale factor is never below 1, so spacing never collapses when the
             // window shrinks.
-            int num4 = (num3 < 1) ? 1 : (int)num3;
+            int scaleFactor = (scale < 1) ? 1 : (int)scale;
             // Leaves a 10 px side margin and keeps the bar clear of the status strip's height.
-            Rectangle rectDisplay = new Rectangle(10, 10 * num4, picYaw.Width - 20, picYaw.Height - 11 - statusStripInfo.Height);
+            Rectangle rectDisplay = new Rectangle(10, 10 * scaleFactor, picYaw.Width - 20, picYaw.Height - 11 - statusStripInfo.Height);
             Image image = new Bitmap(picYaw.Width, picYaw.Height);
             DrawYawStatusBar(image, rectDisplay, _maxDistance, _minDistance, _CurrentDistance);
             // A fresh bitmap is built on every refresh and replaces the background image.
@@ -205,27 +205,27 @@ namespace SingleSurvey.Controls
             #region 绘制
             if (k == 5)
                 rectHeight = picYaw.Height;
-            float num3 = 1f;
+            float scale = 1f;
             if (rectHeight != 0)
-                num3 = (float)picYaw.Height / (float)rectHeight;
-            int num4 = (num3 < 1) ? 1 : (int)num3;
-            int num7 = 0;
+                scale = (float)picYaw.Height / (float)rectHeight;
+            int scaleFactor = (scale < 1) ? 1 : (int)scale;
+            int valueTextHeight = 0;
             // Measured font heights reserve a top row for the large current-value text and a
             // bottom row for the tick labels.
             using (Font font = new Font("楷体", 12))
             {
-                num7 = font.Height;
+                valueTextHeight = font.Height;
             }
-            int num8 = 0;
+            int labelTextHeight = 0;
             using (Font font = new Font("楷体", 9))
             {
-                num8 = font.Height;
+                labelTextHeight = font.Height;
             }
             int x = rectDisplay.X + 15;
-            int num9 = rectDisplay.Y + 2 * num4 + num7 * num4;
-            int num6 = rectDisplay.Width - 30;
-            int height = rectDisplay.Height - num7 * num4 - num8 * num4 - 2 * num4;
-            Rectangle rectangle = new Rectangle(x, num9, num6, height);
+            int barTop = rectDisplay.Y + 2 * scaleFactor + valueTextHeight * scaleFactor;
+            int barWidth = rectDisplay.Width - 30;
+            int height = rectDisplay.Height - valueTextHeight * scaleFactor - labelTextHeight * scaleFactor - 2 * scaleFactor;
+            Rectangle rectangle = new Rectangle(x, barTop, barWidth, height);
             Graphics graphics = Graphics.FromImage(image);
             try
             {
@@ -245,13 +245,13 @@ namespace SingleSurvey.Controls
                 {
                     for (int i = 0; i < 81; i++)
                     {
-                        double num11 = 0.75;
+                        double tickRatio = 0.75;
                         if (i % 10 == 0)
                         {
-                            num11 = 0.5;
+                            tickRatio = 0.5;
                         }
                         PointF point = new PointF((float)(rectangle.X + w * i), (float)(rectangle.Y + rectangle.Height));
-                        PointF point2 = new PointF((float)(rectangle.X + w * i), (float)(rectangle.Y + rectangle.Height * num11));
+                        PointF point2 = new PointF((float)(rectangle.X + w * i), (float)(rectangle.Y + rectangle.Height * tickRatio));
                         graphics.DrawLine(Pens.Black, point, point2);
                         string text = "";
                         // The scale is piecewise rather than linear. With MaxDistance 2000, the
@@ -281,42 +281,42 @@ namespace SingleSurvey.Controls
                             graphics.DrawString(text, font, System.Drawing.Brushes.White, new PointF(point.X - text.Length * 4, point.Y));
                     }
                 }
-                double num12 = 0;
-                double num13 = Math.Abs(CurrentDistance);
+                double markerX = 0;
+                double distanceAbs = Math.Abs(CurrentDistance);
                 // The inner band |d| ≤ Max/100 spans the middle half of the bar, a quarter width
                 // on each side. For example, with Max 2000 and width 800, d = 10 puts the pointer
                 // at X + 400 + 200/20·10 = X + 600.
-                if (num13 >= 0 && num13 <= MaxDistance / 100)
+                if (distanceAbs >= 0 && distanceAbs <= MaxDistance / 100)
                 {
-                    num12 = rectangle.X + rectangle.Width / 2d + rectangle.Width / 4 / ((MaxDistance / 100)) * (CurrentDistance);
+                    markerX = rectangle.X + rectangle.Width / 2d + rectangle.Width / 4 / ((MaxDistance / 100)) * (CurrentDistance);
                 }
-                else if (num13 > MaxDistance / 100 && num13 <= MaxDistance / 10)
+                else if (distanceAbs > MaxDistance / 100 && distanceAbs <= MaxDistance / 10)
                 {
                     if (CurrentDistance > 0)
                     {
                         // The middle band, Max/100 to Max/10, fills the eighth between the 3/4 and
                         // 7/8 marks, matching ticks 60 to 70.
-                        num12 = rectangle.X + rectangle.Width * 3 / 4d + rectangle.Width / 8 / ((MaxDistance / 10) - (MaxDistance / 100)) * (CurrentDistance - MaxDistance / 100);
+                        markerX = rectangle.X + rectangle.Width * 3 / 4d + rectangle.Width / 8 / ((MaxDistance / 10) - (MaxDistance / 100)) * (CurrentDistance - MaxDistance / 100);
                     }
                     else
                     {
                         // For negative values, d - Min/100 is 0 at -Max/100, which lands on the
                         // 1/4 mark. At -Max/10 it lands on the 1/8 mark. This relies on Min being
                         // -Max.
-                        num12 = rectangle.X + rectangle.Width / 4d + rectangle.Width / 8 / ((MaxDistance / 10) - (MaxDistance / 100)) * (CurrentDistance - MinDistance / 100);
+                        markerX = rectangle.X + rectangle.Width / 4d + rectangle.Width / 8 / ((MaxDistance / 10) - (MaxDistance / 100)) * (CurrentDistance - MinDistance / 100);
                     }
                 }
-                else if (num13 > MaxDistance / 10 && num13 <= MaxDistance)
+                else if (distanceAbs > MaxDistance / 10 && distanceAbs <= MaxDistance)
                 {
                     if (CurrentDistance > 0)
                     {
                         // The outer band, Max/10 to Max, fills the last eighth of the bar, up to
                         // the right edge.
-                        num12 = rectangle.X + rectangle.Width * 7 / 8d + rectangle.Width / 8 / ((MaxDistance) - (MaxDistance / 10)) * (CurrentDistance - MaxDistance / 10);
+                        markerX = rectangle.X + rectangle.Width * 7 / 8d + rectangle.Width / 8 / ((MaxDistance) - (MaxDistance / 10)) * (CurrentDistance - MaxDistance / 10);
                     }
                     else
                     {
-                        num12 = rectangle.X + rectangle.Width / 8d + rectangle.Width / 8 / ((MaxDistance) - (MaxDistance / 10)) * (CurrentDistance - MinDistance / 10);
+                        markerX = rectangle.X + rectangle.Width / 8d + rectangle.Width / 8 / ((MaxDistance) - (MaxDistance / 10)) * (CurrentDistance - MinDistance / 10);
                     }
                 }
                 else
@@ -324,43 +324,43 @@ namespace SingleSurvey.Controls
                     // Offsets beyond the range pin the pointer to the nearer edge. This happens
                     // when the buttons narrow the range below the current value.
                     if (CurrentDistance > 0)
-                        num12 = rectangle.X + rectangle.Width;
+                        markerX = rectangle.X + rectangle.Width;
                     else
-                        num12 = rectangle.X;
+                        markerX = rectangle.X;
                 }
                 // The pointer has its tip on the bar's bottom edge and a 20 px wide head just
-                // above the top edge, 2·num4 px tall.
+                // above the top edge, 2·scaleFactor px tall.
                 PointF[] points = new PointF[]
                 {
-                    new PointF((float)num12, (float)rectangle.Bottom),
-                    new PointF((float)num12 - 10, (float)rectangle.Y),
-                    new PointF((float)num12 -10, (float)rectangle.Y - 2 * num4),
-                    new PointF((float)num12 +10, (float)rectangle.Y - 2 * num4),
-                    new PointF((float)num12 +10, 
+                    new PointF((float)markerX, (float)rectangle.Bottom),
+                    new PointF((float)markerX - 10, (float)rectangle.Y),
+                    new PointF((float)markerX -10, (float)rectangle.Y - 2 * scaleFactor),
+                    new PointF((float)markerX +10, (float)rectangle.Y - 2 * scaleFactor),
+                    new PointF((float)markerX +10, 
                     (float)rectangle.Y)
                 };
                 graphics.FillPolygon(Brushes.Gray, points);
                 graphics.DrawPolygon(Pens.Black, points);
-                string text3 = "";
+                string distanceText = "";
                 // The current value uses the same mm/m switch as the start and end labels.
                 if (Math.Abs(CurrentDistance) > 1000)
                 {
-                    text3 += (CurrentDistance / 1000).ToString("0.0") + "m";
+                    distanceText += (CurrentDistance / 1000).ToString("0.0") + "m";
                 }
                 else
                 {
-                    text3 += CurrentDistance.ToString("0.0") + "mm";
+                    distanceText += CurrentDistance.ToString("0.0") + "mm";
                 }
                 // Headline font grows with the height ratio but stays between 12 and 50 points.
-                float num14 = 14f * num3;
-                num14 = ((num14 > 12f) ? num14 : 12f);
-                num14 = ((num14 < 50f) ? num14 : 50f);
-                using (Font font = new Font("楷体", num14, FontStyle.Bold))
+                float fontSize = 14f * scale;
+                fontSize = ((fontSize > 12f) ? fontSize : 12f);
+                fontSize = ((fontSize < 50f) ? fontSize : 50f);
+                using (Font font = new Font("楷体", fontSize, FontStyle.Bold))
                 {
                     if (HiMaxSys.themestyle.Type == ThemeStyle.ThemeStyleMode.Glass)
-                        graphics.DrawString(text3, font, System.Drawing.Brushes.Black, new PointF((float)rectangle.X + (float)rectangle.Width / 2f - text3.Length * 5 * num3, (float)rectDisplay.Y - 9f * num3));
+                        graphics.DrawString(distanceText, font, System.Drawing.Brushes.Black, new PointF((float)rectangle.X + (float)rectangle.Width / 2f - distanceText.Length * 5 * scale, (float)rectDisplay.Y - 9f * scale));
                     else
-                        graphics.DrawString(text3, font, System.Drawing.Brushes.White, new PointF((float)rectangle.X + (float)rectangle.Width / 2f - text3.Length * 5 * num3, (float)rectDisplay.Y - 9f * num3));
+                        graphics.DrawString(distanceText, font, System.Drawing.Brushes.White, new PointF((float)rectangle.X + (float)rectangle.Width / 2f - distanceText.Length * 5 * scale, (float)rectDisplay.Y - 9f * scale));
                 }
             }
             finally
