@@ -82,36 +82,36 @@ namespace SingleSurvey
 			{
 				try
 				{
-					double num = 0.0;
+					double lineHeading = 0.0;
 					double currentDist = 0.0;
 					double angleOffset = 0.0;
 					// The fields below are written to shared memory only when GetOffsetInfo
 					// returns true. Otherwise readers keep the last values written.
-					if (base.GetOffsetInfo(CatchPlanLine, shipPostion, shipLayer.Heading, ref num, ref currentDist, ref angleOffset))
+					if (base.GetOffsetInfo(CatchPlanLine, shipPostion, shipLayer.Heading, ref lineHeading, ref currentDist, ref angleOffset))
 					{
 						// The sign of the cross-track distance follows the sign of the angle
 						// offset. An angle offset of -3.2 with a distance of 12.5 is published as
 						// -12.5.
 						bool dir = angleOffset >= 0.0;
-						yawData.PLineHeading = num.ToDigital(0x10);
+						yawData.PLineHeading = lineHeading.ToDigital(0x10);
 						yawData.CurrentDistance = dir ? currentDist : -currentDist;
 						yawData.AngleOffset = angleOffset.ToDigital(0x10);
 						// The projection is set up from the boat's dEast. The boat and both line
 						// ends then share one plane, so the distances below are straight-line
 						// metres in that plane.
 						CoordConvert convert2 = new CoordConvert(shipPostion.dEast);
-						PointXY y = convert2.ConvertToXY(shipPostion.dNorth, shipPostion.dEast);
+						PointXY shipXY = convert2.ConvertToXY(shipPostion.dNorth, shipPostion.dEast);
 						// The first and last points are taken as the line ends, so the list must
 						// hold at least one point. Intermediate vertices are ignored for these
 						// distances.
-						PointXY y2 = convert2.ConvertToXY(CatchPlanLine[0].dNorth, CatchPlanLine[0].dEast);
-						PointXY y3 = convert2.ConvertToXY(CatchPlanLine[CatchPlanLine.Count - 1].dNorth, CatchPlanLine[CatchPlanLine.Count - 1].dEast);
+						PointXY lineStartXY = convert2.ConvertToXY(CatchPlanLine[0].dNorth, CatchPlanLine[0].dEast);
+						PointXY lineEndXY = convert2.ConvertToXY(CatchPlanLine[CatchPlanLine.Count - 1].dNorth, CatchPlanLine[CatchPlanLine.Count - 1].dEast);
 						// Example: boat at (0,0) and line end at (30,40) give an EndDistance of
 						// 50.
-						double num5 = Math.Sqrt(((y3.dEast - y.dEast) * (y3.dEast - y.dEast)) + ((y3.dNorth - y.dNorth) * (y3.dNorth - y.dNorth)));
-						double num6 = Math.Sqrt(((y2.dEast - y.dEast) * (y2.dEast - y.dEast)) + ((y2.dNorth - y.dNorth) * (y2.dNorth - y.dNorth)));
-						yawData.StartDistance = num6;
-						yawData.EndDistance = num5;
+						double endDistance = Math.Sqrt(((lineEndXY.dEast - shipXY.dEast) * (lineEndXY.dEast - shipXY.dEast)) + ((lineEndXY.dNorth - shipXY.dNorth) * (lineEndXY.dNorth - shipXY.dNorth)));
+						double startDistance = Math.Sqrt(((lineStartXY.dEast - shipXY.dEast) * (lineStartXY.dEast - shipXY.dEast)) + ((lineStartXY.dNorth - shipXY.dNorth) * (lineStartXY.dNorth - shipXY.dNorth)));
+						yawData.StartDistance = startDistance;
+						yawData.EndDistance = endDistance;
 						yawData.BoatHeading = shipLayer.Heading.ToDigital(0x10);
 						// Any exception here is swallowed, so a failed calculation or
 						// shared-memory write never stops the rest of the redraw.

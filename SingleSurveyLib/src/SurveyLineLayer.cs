@@ -74,11 +74,11 @@ namespace SingleSurveyLib
                 AllRecords.Add(this.lastRecord);
             }
             AllRecords.AddRange(this.bufferRecords);
-            object obj2 = this.LayerDCLock;
+            object layerLock = this.LayerDCLock;
             bool lockTaken = false;
             try
             {
-                Monitor.Enter(obj2, ref lockTaken);
+                Monitor.Enter(layerLock, ref lockTaken);
                 // The current line name is passed, so DrawRecords sets the thinning gap to 0 and
                 // every live point is kept.
                 if (DrawRecords(this, AllRecords.ToArray(), ClipRect, this.coordinateLayer, this.lineManager.CurrentLineName))
@@ -90,7 +90,7 @@ namespace SingleSurveyLib
             {
                 if (lockTaken)
                 {
-                    Monitor.Exit(obj2);
+                    Monitor.Exit(layerLock);
                 }
             }
 
@@ -506,11 +506,11 @@ namespace SingleSurveyLib
                 {
                     nLastNumber = Records[0].RecordNumber;
                 }
-                object obj2 = Target.LayerDCLock;
+                object layerLock = Target.LayerDCLock;
                 bool lockTaken = false;
                 try
                 {
-                    Monitor.Enter(obj2, ref lockTaken);
+                    Monitor.Enter(layerLock, ref lockTaken);
                     for (int i = 0; i < Records.Length; i++)
                     {
                         SingleRecord record = Records[i];
@@ -650,7 +650,7 @@ namespace SingleSurveyLib
                 finally
                 {
                     if (lockTaken)
-                        Monitor.Exit(obj2);
+                        Monitor.Exit(layerLock);
                 }
 
                 Gdi.Dispose();
