@@ -63,63 +63,63 @@ namespace SingleSurvey.Controls
             // 
             // toolStrip
             // 
-            resources.ApplyResources(this.toolStrip, alf.ez(19612));
+            resources.ApplyResources(this.toolStrip, StatusInfoKeys.Get(19612));
             this.toolStrip.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.toolButton, this.toolLabel, this.itemComboBox, this.secondToolLabel, this.imageButton });
-            this.toolStrip.Name = alf.ez(19612);
+            this.toolStrip.Name = StatusInfoKeys.Get(19612);
             // 
             // toolButton
             // 
             this.toolButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            resources.ApplyResources(this.toolButton, alf.ez(19636));
-            this.toolButton.Name = alf.ez(19636);
+            resources.ApplyResources(this.toolButton, StatusInfoKeys.Get(19636));
+            this.toolButton.Name = StatusInfoKeys.Get(19636);
             this.toolButton.Click += new System.EventHandler(this.tmiUneditable_Click);
             // 
             // toolLabel
             // 
-            resources.ApplyResources(this.toolLabel, alf.ez(19664));
-            this.toolLabel.Name = alf.ez(19664);
+            resources.ApplyResources(this.toolLabel, StatusInfoKeys.Get(19664));
+            this.toolLabel.Name = StatusInfoKeys.Get(19664);
             // 
             // itemComboBox
             // 
             this.itemComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            resources.ApplyResources(this.itemComboBox, alf.ez(19698));
+            resources.ApplyResources(this.itemComboBox, StatusInfoKeys.Get(19698));
             this.itemComboBox.Items.AddRange(new object[] {
-                resources.GetString(alf.ez(19730)), resources.GetString(alf.ez(19774)), resources.GetString(alf.ez(19820)), resources.GetString(alf.ez(19866)),
-                resources.GetString(alf.ez(19912)), resources.GetString(alf.ez(19958)), resources.GetString(alf.ez(20004)), resources.GetString(alf.ez(20050)),
-                resources.GetString(alf.ez(20096)), resources.GetString(alf.ez(20142)), resources.GetString(alf.ez(20188)), resources.GetString(alf.ez(20236)),
-                resources.GetString(alf.ez(20284)), resources.GetString(alf.ez(20332)), resources.GetString(alf.ez(20380)), resources.GetString(alf.ez(20428)),
-                resources.GetString(alf.ez(20476)), resources.GetString(alf.ez(20524)), resources.GetString(alf.ez(20572)), resources.GetString(alf.ez(20620)),
-                resources.GetString(alf.ez(20668)), resources.GetString(alf.ez(20716)), resources.GetString(alf.ez(20764)), resources.GetString(alf.ez(20812)),
-                resources.GetString(alf.ez(20860)), resources.GetString(alf.ez(20908)), resources.GetString(alf.ez(20956)), resources.GetString(alf.ez(21004)),
-                resources.GetString(alf.ez(21052)), resources.GetString(alf.ez(21100)), resources.GetString(alf.ez(21148)), resources.GetString(alf.ez(21196)),
-                resources.GetString(alf.ez(21244)), resources.GetString(alf.ez(21292)), resources.GetString(alf.ez(21340)), resources.GetString(alf.ez(21388)),
-                resources.GetString(alf.ez(21436)), resources.GetString(alf.ez(21484)), resources.GetString(alf.ez(21532)), resources.GetString(alf.ez(21580)),
-                resources.GetString(alf.ez(21628)), resources.GetString(alf.ez(21676)), resources.GetString(alf.ez(21724)), resources.GetString(alf.ez(21772)),
-                resources.GetString(alf.ez(21820)), resources.GetString(alf.ez(21868)), resources.GetString(alf.ez(21916)), resources.GetString(alf.ez(21964)),
-                resources.GetString(alf.ez(22012)), resources.GetString(alf.ez(22060)), resources.GetString(alf.ez(22108)), resources.GetString(alf.ez(22156)),
-                resources.GetString(alf.ez(22204)), resources.GetString(alf.ez(22252)), resources.GetString(alf.ez(22300)), resources.GetString(alf.ez(22348)),
-                resources.GetString(alf.ez(22396)), resources.GetString(alf.ez(22444)), resources.GetString(alf.ez(22492)), resources.GetString(alf.ez(22540)),
-                resources.GetString(alf.ez(22588)), resources.GetString(alf.ez(22636)), resources.GetString(alf.ez(22684)) });
-            this.itemComboBox.Name = alf.ez(19698);
+                resources.GetString(StatusInfoKeys.Get(19730)), resources.GetString(StatusInfoKeys.Get(19774)), resources.GetString(StatusInfoKeys.Get(19820)), resources.GetString(StatusInfoKeys.Get(19866)),
+                resources.GetString(StatusInfoKeys.Get(19912)), resources.GetString(StatusInfoKeys.Get(19958)), resources.GetString(StatusInfoKeys.Get(20004)), resources.GetString(StatusInfoKeys.Get(20050)),
+                resources.GetString(StatusInfoKeys.Get(20096)), resources.GetString(StatusInfoKeys.Get(20142)), resources.GetString(StatusInfoKeys.Get(20188)), resources.GetString(StatusInfoKeys.Get(20236)),
+                resources.GetString(StatusInfoKeys.Get(20284)), resources.GetString(StatusInfoKeys.Get(20332)), resources.GetString(StatusInfoKeys.Get(20380)), resources.GetString(StatusInfoKeys.Get(20428)),
+                resources.GetString(StatusInfoKeys.Get(20476)), resources.GetString(StatusInfoKeys.Get(20524)), resources.GetString(StatusInfoKeys.Get(20572)), resources.GetString(StatusInfoKeys.Get(20620)),
+                resources.GetString(StatusInfoKeys.Get(20668)), resources.GetString(StatusInfoKeys.Get(20716)), resources.GetString(StatusInfoKeys.Get(20764)), resources.GetString(StatusInfoKeys.Get(20812)),
+                resources.GetString(StatusInfoKeys.Get(20860)), resources.GetString(StatusInfoKeys.Get(20908)), resources.GetString(StatusInfoKeys.Get(20956)), resources.GetString(StatusInfoKeys.Get(21004)),
+                resources.GetString(StatusInfoKeys.Get(21052)), resources.GetString(StatusInfoKeys.Get(21100)), resources.GetString(StatusInfoKeys.Get(21148)), resources.GetString(StatusInfoKeys.Get(21196)),
+                resources.GetString(StatusInfoKeys.Get(21244)), resources.GetString(StatusInfoKeys.Get(21292)), resources.GetString(StatusInfoKeys.Get(21340)), resources.GetString(StatusInfoKeys.Get(21388)),
+                resources.GetString(StatusInfoKeys.Get(21436)), resources.GetString(StatusInfoKeys.Get(21484)), resources.GetString(StatusInfoKeys.Get(21532)), resources.GetString(StatusInfoKeys.Get(21580)),
+                resources.GetString(StatusInfoKeys.Get(21628)), resources.GetString(StatusInfoKeys.Get(21676)), resources.GetString(StatusInfoKeys.Get(21724)), resources.GetString(StatusInfoKeys.Get(21772)),
+                resources.GetString(StatusInfoKeys.Get(21820)), resources.GetString(StatusInfoKeys.Get(21868)), resources.GetString(StatusInfoKeys.Get(21916)), resources.GetString(StatusInfoKeys.Get(21964)),
+                resources.GetString(StatusInfoKeys.Get(22012)), resources.GetString(StatusInfoKeys.Get(22060)), resources.GetString(StatusInfoKeys.Get(22108)), resources.GetString(StatusInfoKeys.Get(22156)),
+                resources.GetString(StatusInfoKeys.Get(22204)), resources.GetString(StatusInfoKeys.Get(22252)), resources.GetString(StatusInfoKeys.Get(22300)), resources.GetString(StatusInfoKeys.Get(22348)),
+                resources.GetString(StatusInfoKeys.Get(22396)), resources.GetString(StatusInfoKeys.Get(22444)), resources.GetString(StatusInfoKeys.Get(22492)), resources.GetString(StatusInfoKeys.Get(22540)),
+                resources.GetString(StatusInfoKeys.Get(22588)), resources.GetString(StatusInfoKeys.Get(22636)), resources.GetString(StatusInfoKeys.Get(22684)) });
+            this.itemComboBox.Name = StatusInfoKeys.Get(19698);
             this.itemComboBox.SelectedIndexChanged += new System.EventHandler(this.SizeComboBox_TextChanged);
             // 
             // secondToolLabel
             // 
-            resources.ApplyResources(this.secondToolLabel, alf.ez(22732));
-            this.secondToolLabel.Name = alf.ez(22732);
+            resources.ApplyResources(this.secondToolLabel, StatusInfoKeys.Get(22732));
+            this.secondToolLabel.Name = StatusInfoKeys.Get(22732);
             // 
             // imageButton
             // 
             this.imageButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            resources.ApplyResources(this.imageButton, alf.ez(22766));
-            this.imageButton.Name = alf.ez(22766);
+            resources.ApplyResources(this.imageButton, StatusInfoKeys.Get(22766));
+            this.imageButton.Name = StatusInfoKeys.Get(22766);
             // 
             // infoGridView
             // 
             this.infoGridView.AllowUserToAddRows = false;
             this.infoGridView.AllowUserToDeleteRows = false;
-            resources.ApplyResources(this.infoGridView, alf.ez(22802));
+            resources.ApplyResources(this.infoGridView, StatusInfoKeys.Get(22802));
             this.infoGridView.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.infoGridView.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCells;
             this.infoGridView.BackgroundColor = System.Drawing.Color.White;
@@ -128,17 +128,17 @@ namespace SingleSurvey.Controls
             this.infoGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.nameColumn, this.valueColumn });
             defaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             defaultCellStyle.BackColor = System.Drawing.SystemColors.Window;
-            defaultCellStyle.Font = new System.Drawing.Font(alf.ez(15956), 14.25F);
+            defaultCellStyle.Font = new System.Drawing.Font(StatusInfoKeys.Get(15956), 14.25F);
             defaultCellStyle.ForeColor = System.Drawing.SystemColors.ControlText;
             defaultCellStyle.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             defaultCellStyle.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
             defaultCellStyle.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
             this.infoGridView.DefaultCellStyle = defaultCellStyle;
             this.infoGridView.MultiSelect = false;
-            this.infoGridView.Name = alf.ez(22802);
+            this.infoGridView.Name = StatusInfoKeys.Get(22802);
             rowHeadersCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             rowHeadersCellStyle.BackColor = System.Drawing.SystemColors.Control;
-            rowHeadersCellStyle.Font = new System.Drawing.Font(alf.ez(15956), 14.25F);
+            rowHeadersCellStyle.Font = new System.Drawing.Font(StatusInfoKeys.Get(15956), 14.25F);
             rowHeadersCellStyle.ForeColor = System.Drawing.SystemColors.Control;
             rowHeadersCellStyle.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             rowHeadersCellStyle.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -154,87 +154,87 @@ namespace SingleSurvey.Controls
             // 
             // nameColumn
             // 
-            resources.ApplyResources(this.nameColumn, alf.ez(13820));
-            this.nameColumn.Name = alf.ez(13820);
+            resources.ApplyResources(this.nameColumn, StatusInfoKeys.Get(13820));
+            this.nameColumn.Name = StatusInfoKeys.Get(13820);
             this.nameColumn.ReadOnly = true;
             // 
             // valueColumn
             // 
-            resources.ApplyResources(this.valueColumn, alf.ez(13838));
-            this.valueColumn.Name = alf.ez(13838);
+            resources.ApplyResources(this.valueColumn, StatusInfoKeys.Get(13838));
+            this.valueColumn.Name = StatusInfoKeys.Get(13838);
             this.valueColumn.ReadOnly = true;
             // 
             // statusStrip
             // 
             this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.statusLabel1, this.statusLabel2, this.statusLabel3, this.statusLabel4, this.statusLabel5, this.statusLabel6, this.statusLabel7, this.statusLabel8, this.statusLabel9, this.statusLabel10 });
-            resources.ApplyResources(this.statusStrip, alf.ez(22832));
-            this.statusStrip.Name = alf.ez(22832);
+            resources.ApplyResources(this.statusStrip, StatusInfoKeys.Get(22832));
+            this.statusStrip.Name = StatusInfoKeys.Get(22832);
             // 
             // statusLabel1
             // 
-            this.statusLabel1.Name = alf.ez(22860);
-            resources.ApplyResources(this.statusLabel1, alf.ez(22860));
+            this.statusLabel1.Name = StatusInfoKeys.Get(22860);
+            resources.ApplyResources(this.statusLabel1, StatusInfoKeys.Get(22860));
             // 
             // statusLabel2
             // 
             this.statusLabel2.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.statusLabel2.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.statusLabel2.Name = alf.ez(22906);
-            resources.ApplyResources(this.statusLabel2, alf.ez(22906));
+            this.statusLabel2.Name = StatusInfoKeys.Get(22906);
+            resources.ApplyResources(this.statusLabel2, StatusInfoKeys.Get(22906));
             // 
             // statusLabel3
             // 
-            this.statusLabel3.Name = alf.ez(22936);
-            resources.ApplyResources(this.statusLabel3, alf.ez(22936));
+            this.statusLabel3.Name = StatusInfoKeys.Get(22936);
+            resources.ApplyResources(this.statusLabel3, StatusInfoKeys.Get(22936));
             // 
             // statusLabel4
             // 
             this.statusLabel4.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.statusLabel4.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.statusLabel4.Name = alf.ez(22982);
-            resources.ApplyResources(this.statusLabel4, alf.ez(22982));
+            this.statusLabel4.Name = StatusInfoKeys.Get(22982);
+            resources.ApplyResources(this.statusLabel4, StatusInfoKeys.Get(22982));
             // 
             // statusLabel5
             // 
-            this.statusLabel5.Name = alf.ez(23020);
-            resources.ApplyResources(this.statusLabel5, alf.ez(23020));
+            this.statusLabel5.Name = StatusInfoKeys.Get(23020);
+            resources.ApplyResources(this.statusLabel5, StatusInfoKeys.Get(23020));
             // 
             // statusLabel6
             // 
             this.statusLabel6.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.statusLabel6.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.statusLabel6.Name = alf.ez(23066);
-            resources.ApplyResources(this.statusLabel6, alf.ez(23066));
+            this.statusLabel6.Name = StatusInfoKeys.Get(23066);
+            resources.ApplyResources(this.statusLabel6, StatusInfoKeys.Get(23066));
             // 
             // statusLabel7
             // 
-            this.statusLabel7.Name = alf.ez(23102);
-            resources.ApplyResources(this.statusLabel7, alf.ez(23102));
+            this.statusLabel7.Name = StatusInfoKeys.Get(23102);
+            resources.ApplyResources(this.statusLabel7, StatusInfoKeys.Get(23102));
             // 
             // statusLabel8
             // 
             this.statusLabel8.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.statusLabel8.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.statusLabel8.Name = alf.ez(23148);
-            resources.ApplyResources(this.statusLabel8, alf.ez(23148));
+            this.statusLabel8.Name = StatusInfoKeys.Get(23148);
+            resources.ApplyResources(this.statusLabel8, StatusInfoKeys.Get(23148));
             // 
             // statusLabel9
             // 
-            this.statusLabel9.Name = alf.ez(23186);
-            resources.ApplyResources(this.statusLabel9, alf.ez(23186));
+            this.statusLabel9.Name = StatusInfoKeys.Get(23186);
+            resources.ApplyResources(this.statusLabel9, StatusInfoKeys.Get(23186));
             // 
             // statusLabel10
             // 
             this.statusLabel10.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.statusLabel10.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.statusLabel10.Name = alf.ez(23232);
-            resources.ApplyResources(this.statusLabel10, alf.ez(23232));
+            this.statusLabel10.Name = StatusInfoKeys.Get(23232);
+            resources.ApplyResources(this.statusLabel10, StatusInfoKeys.Get(23232));
             // 
             // optionCheckBox
             // 
-            resources.ApplyResources(this.optionCheckBox, alf.ez(23252));
+            resources.ApplyResources(this.optionCheckBox, StatusInfoKeys.Get(23252));
             this.optionCheckBox.BackColor = System.Drawing.Color.White;
-            this.optionCheckBox.Name = alf.ez(23252);
+            this.optionCheckBox.Name = StatusInfoKeys.Get(23252);
             this.optionCheckBox.UseVisualStyleBackColor = false;
             this.optionCheckBox.CheckedChanged += new System.EventHandler(this.BoldCheckBox_CheckedChanged);
             // 
@@ -242,20 +242,20 @@ namespace SingleSurvey.Controls
             // 
             this.colorPicker.Color = System.Drawing.Color.Empty;
             this.colorPicker.Visible = false;
-            resources.ApplyResources(this.colorPicker, alf.ez(13506));
+            resources.ApplyResources(this.colorPicker, StatusInfoKeys.Get(13506));
             this.colorPicker.Pivot = true;
-            this.colorPicker.Name = alf.ez(13506);
+            this.colorPicker.Name = StatusInfoKeys.Get(13506);
             this.colorPicker.ColorChanged += new System.EventHandler(this.ColorPicker_SelectedColorChanged);
             // 
             // infoLabel
             // 
-            resources.ApplyResources(this.infoLabel, alf.ez(12198));
-            this.infoLabel.Name = alf.ez(12198);
+            resources.ApplyResources(this.infoLabel, StatusInfoKeys.Get(12198));
+            this.infoLabel.Name = StatusInfoKeys.Get(12198);
             // 
             // StatusInfo
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-            resources.ApplyResources(this, alf.ez(322));
+            resources.ApplyResources(this, StatusInfoKeys.Get(322));
             this.Controls.Add(this.infoLabel);
             this.Controls.Add(this.optionCheckBox);
             this.Controls.Add(this.statusStrip);
@@ -265,7 +265,7 @@ namespace SingleSurvey.Controls
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = alf.ez(23274);
+            this.Name = StatusInfoKeys.Get(23274);
             this.TopMost = true;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.StatusInfo_FormClosing);
             this.Load += new System.EventHandler(this.StatusInfo_Load);

@@ -86,9 +86,9 @@ namespace SingleSurvey.Controls
 namespace SingleSurvey
 {
     /// <summary>The hidden table of the status panel's resource keys (StatusInfo.Layout.Designer.cs): no text.</summary>
-    internal static class alf
+    internal static class StatusInfoKeys
     {
-        public static string ez(int id)
+        public static string Get(int id)
         {
             return string.Empty;
         }
