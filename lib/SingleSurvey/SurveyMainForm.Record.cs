@@ -8,7 +8,7 @@ using SingleSurveyLib;
 namespace SingleSurvey
 {
     /// <summary>
-    /// The steps the position handlers (SurveyMainForm.5.cs for a receiver of the window's own, .6.cs for
+    /// The steps the position handlers (SurveyMainForm.GpsPointData.cs for a receiver of the window's own, .PositionData.cs for
     /// positions through the sounder) hand each fix to: the display and the live output of the fix, the
     /// marks, the clock and the sounder's data.
     /// </summary>
@@ -19,15 +19,15 @@ namespace SingleSurvey
 
         /// <summary>
         /// Shows a fix on the window's thread: the position, alarms and ship (UpdateInfo, ProcessAlarms), and
-        /// sends it to the outputs (the deferred send the window's pieces keep, j.SendTrack).
+        /// sends it to the outputs (the deferred send the window's pieces keep, TrackSender.SendTrack).
         /// </summary>
         private void ShowPosition(GPSInfo newGpsInfo, TrackRecord trackPos, SingleRecord lastRecord, string[] alarmInfo, bool markEvent)
         {
             UpdateInfo(trackPos, newGpsInfo, alarmInfo, markEvent, lastRecord);
-            // The device, fix-quality, attitude and memory alarms (SurveyMainForm.9.cs) join the depth and speed
+            // The device, fix-quality, attitude and memory alarms (SurveyMainForm.GpsProcessing.cs) join the depth and speed
             // alarms the fix brought.
             ProcessAlarms(newGpsInfo);
-            j send = new j();
+            TrackSender send = new TrackSender();
             send.form = this;
             send.trackPos = trackPos;
             send.newGpsInfo = newGpsInfo;
@@ -38,7 +38,7 @@ namespace SingleSurvey
         }
 
         /// <summary>A manual mark asked for through the survey information: the next sounding is marked, as with the Space key.</summary>
-        private void BoWOGFK43c(object sender, EventArgs e)
+        private void SurveyInfo_Tagging(object sender, EventArgs e)
         {
             bPressManualMark = true;
         }

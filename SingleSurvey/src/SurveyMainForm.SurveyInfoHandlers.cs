@@ -24,22 +24,22 @@ namespace SingleSurvey
         private sealed class RecordSender
         {
             public SingleRecord record;
-            public SurveyMainForm.d owner;
+            public SurveyMainForm.RecordSenderOwner owner;
 
             internal void SendRecord(object sender, EventArgs e)
             {
-                SurveyMainForm form = owner.av;
-                if (form.textValue1 != null)
-                    form.SendOutputData(form.textValue1, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, record);
+                SurveyMainForm form = owner.form;
+                if (form.lastGgaSentence != null)
+                    form.SendOutputData(form.lastGgaSentence, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, record);
                 // Every output format with IsUseRMC set causes its own write, so two such formats
                 // send the record twice.
                 foreach (OutPortFormat s in form.outPortFormats)
                 {
                     if (s.IsUseRMC)
                     {
-                        if (form.textValue1 == null)
+                        if (form.lastGgaSentence == null)
                             continue;
-                        form.SendOutputData(form.textValue2, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, record);
+                        form.SendOutputData(form.lastRmcSentence, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, record);
                     }
                 }
             }
@@ -69,7 +69,7 @@ namespace SingleSurvey
             }
         }
 
-        private sealed partial class j
+        private sealed partial class TrackSender
         {
             public SurveyMainForm form;
             public TrackRecord trackPos;
@@ -82,31 +82,31 @@ namespace SingleSurvey
             {
                 // Reads form.SurveyInfo when the callback runs, so the settings passed on are the
                 // newest ones, not those present when it was queued.
-                OJG4fEUb6uI4UJW7HTp(form.SurveyInfo);
+                NotifyHeadingChanged(form.SurveyInfo);
             }
 
             internal void SurveyInfoHandlerB(object sender, EventArgs e)
             {
-                OJG4fEUb6uI4UJW7HTp(form.SurveyInfo);
+                NotifyHeadingChanged(form.SurveyInfo);
             }
 
             internal void SurveyInfoHandlerC(object sender, EventArgs e)
             {
-                OJG4fEUb6uI4UJW7HTp(form.SurveyInfo);
+                NotifyHeadingChanged(form.SurveyInfo);
             }
 
             internal void SendTrack(object sender, EventArgs e)
             {
-                if (form.textValue1 != null)
-                    form.SendOutputData(form.textValue1, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, trackPos);
+                if (form.lastGgaSentence != null)
+                    form.SendOutputData(form.lastGgaSentence, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, trackPos);
                 // Follows the same port rules and mark-number offset as RecordSender.SendRecord.
                 foreach (OutPortFormat m in form.outPortFormats)
                 {
                     if (m.IsUseRMC)
                     {
-                        if (form.textValue1 == null)
+                        if (form.lastGgaSentence == null)
                             continue;
-                        form.SendOutputData(form.textValue2, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, trackPos);
+                        form.SendOutputData(form.lastRmcSentence, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, trackPos);
                     }
                 }
             }
