@@ -11,10 +11,5 @@ namespace StringTable
         {
             return null;
         }
-
-        internal static string kNjfYkTABu(int index)
-        {
-            return GetString(index);
-        }
     }
 }

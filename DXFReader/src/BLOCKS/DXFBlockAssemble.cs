@@ -166,7 +166,7 @@ namespace DXFReader.BLOCKS
 
         internal static object ResolveString(int index)
         {
-            return StringTable.BoxingHelper.kNjfYkTABu(index);
+            return StringTable.BoxingHelper.GetString(index);
         }
     }
 }
