@@ -14,7 +14,7 @@ using SingleSurveyLib;
 namespace SingleSurvey
 {
     /// <summary>
-    /// The device forwarders InitDevices (SurveyMainForm.DeviceInit.cs) calls under obfuscated names, each onto the
+    /// The device forwarders InitDevices (SurveyMainForm.DeviceInit.cs) calls, each onto the
     /// member of DeviceDriver's DeviceManager or factories it stands for, and the second heading receiver's handler.
     /// </summary>
     public partial class SurveyMainForm

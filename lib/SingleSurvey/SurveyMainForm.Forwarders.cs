@@ -10,7 +10,7 @@ using SurveyLib;
 namespace SingleSurvey
 {
     /// <summary>
-    /// The one-line forwarders the pieces of the window call under obfuscated names, each onto the member
+    /// The one-line forwarders the pieces of the window call, each onto the member
     /// it stands for: tool bar menu checks, the placing of the tool windows, the chart view's scale and
     /// centre, the simulated fix's survey info and the plan-line layer.
     /// </summary>
