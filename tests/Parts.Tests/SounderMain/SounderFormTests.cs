@@ -30,11 +30,18 @@ namespace Parts.Tests.SounderMain
                 int loadedThreshold = SounderConfig.H_AutoControl.Threshold;
                 Label high = w.Field<Label>("depthLabel"), low = w.Field<Label>("bottomDepthLabel");
                 w.SendPings(20);
-                Assert.True(UiDriver.WaitFor(() => w.DepthCount >= 10 && low.Text != ""));
-                // The depth text is renewed at most every 900 ms, by the ping that comes first.
-                UiDriver.WaitFor(() => false, 950);
-                w.SendPings(1, withLow: false);
-                Assert.True(UiDriver.WaitFor(() => high.Text != ""));
+                Assert.True(UiDriver.WaitFor(() => w.DepthCount >= 20));
+                // The depth text is renewed at most every 900 ms, by the gather that comes first, in its own label alone:
+                // here the first low gather (depth 0, no bottom tracked yet) and perhaps one more, as the pings last little
+                // over 900 ms. So after a pause a ping's low gather renews the low label, after another a ping without one
+                // the high label, each waited for until the window has renewed the text with it.
+                foreach (bool withLow in new[] { true, false })
+                {
+                    UiDriver.WaitFor(() => false, 950);
+                    int renewed = w.Field<int>("depthTextTick"), count = w.DepthCount;
+                    w.SendPings(1, withLow);
+                    Assert.True(UiDriver.WaitFor(() => w.DepthCount > count && w.Field<int>("depthTextTick") != renewed));
+                }
 
                 // The survey gets the high and the last low depth of each ping; the depth labels show the same.
                 SounderInfo last = w.Depths.Last();
@@ -121,9 +128,10 @@ namespace Parts.Tests.SounderMain
                     device.Start();
 
                     w.SendPings(5);
-                    Assert.True(UiDriver.WaitFor(() => w.DepthCount >= 3));
+                    Assert.True(UiDriver.WaitFor(() => w.DepthCount >= 5));
                     pty.Send(Encoding.ASCII.GetBytes("7 10:11:12 5.00 A\r\n"));
-                    UiDriver.WaitFor(() => false, 300);
+                    // The mark line read stays pending until the next gather, which it marks.
+                    Assert.True(UiDriver.WaitFor(() => w.Field<bool>("hasPendingMark")));
                     w.SendPings(5);
                     Assert.True(UiDriver.WaitFor(() => w.DepthCount >= 8));
                     Assert.True(w.Form.EndRecord());
