@@ -452,10 +452,6 @@ namespace SingleSurveyLib
                     // workLayer already holds the current view's angle, scale and origin, so this
                     // convert works as a straight copy that also carries the live records.
                     CoordinateLayer.LayerCoordinateConvert(this.coordinateLayer, this, this.workLayer, this.workLayer);
-                    if (DrawDepthLegend(this.LayerDC))
-                    {
-                        this.IsNull = false;
-                    }
                 }
                 finally
                 {
@@ -464,6 +460,12 @@ namespace SingleSurveyLib
                         Monitor.Exit(syncRoot);
                     }
                 }
+                // The legend is drawn on the viewer's thread: under Mono, libgdiplus lays text out with pango and no
+                // lock, so text laid out here while the windows lay out theirs corrupts the native heap.
+                if (this.owner != null && this.owner.IsHandleCreated)
+                {
+                    this.owner.BeginInvoke(new System.Windows.Forms.MethodInvoker(DrawLegendOnViewer));
+                }
 
                 UpdateToScreen();  //同步到屏幕
             }
@@ -471,6 +473,21 @@ namespace SingleSurveyLib
             // Finish is set only after the loop ends, so the next Invalidate starts a new thread
             // instead of just setting needRedraw.
             this.drawStatus = ProcessStatus.Finish;
+        }
+
+        /// <summary>
+        /// Draws the depth legend over what the drawing thread left on the layer (see DrawLayerThread); a layer
+        /// disposed meanwhile has no picture left to draw on.
+        /// </summary>
+        private void DrawLegendOnViewer()
+        {
+            lock (this.LayerDCLock)
+            {
+                if (this.LayerDC != IntPtr.Zero && DrawDepthLegend(this.LayerDC))
+                {
+                    this.IsNull = false;
+                }
+            }
         }
 
         /// <summary>
