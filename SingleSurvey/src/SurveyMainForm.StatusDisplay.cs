@@ -420,10 +420,12 @@ namespace SingleSurvey
 					if (HiMaxSys.CurrentDog.CheckDog(time, ref state.message))
 					{
 						this.dogHandler(true);
-						jyMAS8qpniSYbUkHGwO(this.toolStripButtonRecord, true);
-						if (this.shipLayer != null)
+						// The record button and the ship layer are set on the form's thread, as WatchDongle
+						// does: under Mono, a tool bar invalidated from this thread changes the GDI+ region
+						// of its back buffer while the form's thread paints or frees it (heap corruption).
+						if (fIAmkuqzI34CuQvaObL(this))
 						{
-							l9ova7Cc01yWHrvJ0ay(this.shipLayer, true);
+							IcmNTOlXKlI8tPmS73o(this, new EventHandler(this.EnableRecord));
 						}
 					}
 					else
