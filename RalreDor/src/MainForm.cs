@@ -221,11 +221,13 @@ namespace RalreDor
         private void OnStartCheckInforms()
         {
             // startCheckInforms is raised from the background check thread. Once the window handle
-            // exists, the UI work is marshalled with Invoke. Before that, it runs directly on the
-            // calling thread.
+            // exists, the UI work is posted to the window's thread with BeginInvoke: under Mono, Load
+            // (which starts the thread) runs while the handle is still being created, and Invoke then
+            // runs the call on the calling thread, whose text layout beside the window's own corrupts
+            // the native heap. Before that, it runs directly on the calling thread.
             if (this.IsHandleCreated)
             {
-                this.Invoke(new EventHandler(this.ShowInformsHandler));
+                this.BeginInvoke(new EventHandler(this.ShowInformsHandler));
             }
             else
             {
