@@ -420,12 +420,13 @@ namespace SingleSurvey
 					if (HiMaxSys.CurrentDog.CheckDog(time, ref state.message))
 					{
 						this.dogHandler(true);
-						// The record button and the ship layer are set on the form's thread, as WatchDongle
-						// does: under Mono, a tool bar invalidated from this thread changes the GDI+ region
-						// of its back buffer while the form's thread paints or frees it (heap corruption).
+						// The record button and the ship layer are set on the form's thread: under Mono, a tool
+						// bar invalidated from this thread changes the GDI+ region of its back buffer while the
+						// form's thread paints or frees it (heap corruption). It is posted, not invoked: while
+						// the form still loads, Mono's Invoke runs the handler on the calling thread.
 						if (fIAmkuqzI34CuQvaObL(this))
 						{
-							IcmNTOlXKlI8tPmS73o(this, new EventHandler(this.EnableRecord));
+							this.BeginInvoke(new EventHandler(this.EnableRecord), this, EventArgs.Empty);
 						}
 					}
 					else
