@@ -306,17 +306,19 @@ namespace QUADATIA.TalsaTec.SounderCommunicate
                       _accept.Close();
                     }
                   _accept = null;
-                  //关闭线程
-                  if (recThread != null)
-                    {
-                      recThread.Abort();
-                    }
                   //关闭socket 
                   if (_client != null)
                     {
                       Thread.Sleep(20);
                       _client.Close();
                       _client = null;
+                    }
+                  //关闭线程: with IsRun cleared and its socket closed the receive loop ends; it is waited for and
+                  //aborted only if it is still busy (under Mono an abort can take the process down, or land in a
+                  //GDI+ object's Dispose so that its finalizer frees the native object again)
+                  if (recThread != null && !recThread.Join(1000))
+                    {
+                      recThread.Abort();
                     }
                 }
               catch

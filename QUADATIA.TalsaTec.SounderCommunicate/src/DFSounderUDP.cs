@@ -84,9 +84,6 @@ namespace QUADATIA.TalsaTec.SounderCommunicate
 
             m_bStop = false;
 
-            if (m_listenThd != null)
-                m_listenThd.Abort();
-
             m_status = ServerStatus.statusClosed;
         }
 
@@ -103,7 +100,11 @@ namespace QUADATIA.TalsaTec.SounderCommunicate
             while (true)
             {
                 if (m_bStop == false)
+                {
+                    if (m_listener == null)
+                        return;
                     continue;
+                }
 
                 // Receive overwrites the endpoint with the real sender, so it is rebuilt each
                 // pass; packets from any sender are processed.
@@ -180,13 +181,19 @@ namespace QUADATIA.TalsaTec.SounderCommunicate
         /// </summary>
         public void Dispose()
         {
-            // Stops the thread first; Close skips its work once the socket field is null.
+            // Stops receiving first; Close skips its work once the socket field is null.
+            Thread listenThd = m_listenThd;
             Close();
             if (m_listener != null)
             {
                 m_listener.Close();
                 m_listener = null;
             }
+            // The listening loop ends once the socket is gone; it is waited for and aborted only if it is still
+            // busy: under Mono an abort can take the process down, or land in a GDI+ object's Dispose so that
+            // its finalizer frees the native object again.
+            if (listenThd != null && !listenThd.Join(1000))
+                listenThd.Abort();
         }
 
         /// <summary>

@@ -32,11 +32,19 @@ namespace QUADATIA.TalsaTec.SounderCommunicate
 
         public void Dispose()
         {
+            Thread thread = this._thread;
             this.StopWork();
             if (this._socket != null)
             {
                 this._socket.Close();
                 this._socket = null;
+            }
+            // The receive loop ends once the socket is gone; it is waited for and aborted only if it is still
+            // busy: under Mono an abort can take the process down, or land in a GDI+ object's Dispose so that
+            // its finalizer frees the native object again.
+            if (thread != null && !thread.Join(1000))
+            {
+                thread.Abort();
             }
         }
 
@@ -69,6 +77,10 @@ namespace QUADATIA.TalsaTec.SounderCommunicate
                 // fully occupied; setting IsDone to true resumes reception.
                 while (!this.IsDone)
                 {
+                    if (this._socket == null)
+                    {
+                        return;
+                    }
                 }
                 // Receive overwrites this endpoint with the sender's address, so the local values
                 // only seed it and are rebuilt each pass.
@@ -130,10 +142,6 @@ namespace QUADATIA.TalsaTec.SounderCommunicate
             {
                 // Does nothing when Start never succeeded, leaving the status unchanged.
                 this._isDone = false;
-                if (this._thread != null)
-                {
-                    this._thread.Abort();
-                }
                 this._status = ServerStatus.statusClosed;
             }
         }

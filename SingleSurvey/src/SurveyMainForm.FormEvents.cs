@@ -115,12 +115,14 @@ namespace SingleSurvey
             }
 
             // Any exception from aborting the thread is swallowed so that the form still finishes
-            // closing.
+            // closing. The recording watcher, woken by DevicesDispose, is waited for and aborted only if
+            // it is still busy, as the dongle watcher is: under Mono an abort can take the process down.
             if (secondThread != null)
             {
                 try
                 {
-                    secondThread.Abort();
+                    if (!secondThread.Join(1000))
+                        secondThread.Abort();
                 }
                 catch
                 {

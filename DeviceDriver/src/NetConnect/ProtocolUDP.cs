@@ -141,13 +141,6 @@ namespace DeviceDriver.NetConnect
             if (udpServer != null)
             {
                 isDone = false;
-
-                if (revThread != null)
-                {
-                    // Aborting is needed because the thread may be blocked inside Receive, which
-                    // does not check isDone.
-                    revThread.Abort();
-                }
                 udpStatus = ServerStatus.statusClosed;
             }
         }
@@ -156,11 +149,15 @@ namespace DeviceDriver.NetConnect
         protected virtual void Received()
         {
             #region UDP接收数据操作
-            // Runs until the thread is aborted; every exception, including a socket error, is
+            // Runs until Dispose has closed the socket; every exception, including a socket error, is
             // swallowed and the loop keeps going.
             while (true)
             {
-                while (!IsDone) ;
+                while (!IsDone)
+                {
+                    if (udpServer == null)
+                        return;
+                }
 
                 // Receive overwrites this endpoint with the sender's address; it is recreated each
                 // pass.
@@ -235,14 +232,19 @@ namespace DeviceDriver.NetConnect
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Dispose()
         {
-            // Stop runs first so the receive thread is ended before the socket it reads from is
-            // closed.
+            // Stop runs first and the socket is closed; the receive thread, which may be blocked inside
+            // Receive, ends once the socket is gone. It is waited for and aborted only if it is still busy:
+            // under Mono an abort can take the process down, or land in a GDI+ object's Dispose so that its
+            // finalizer frees the native object again.
+            Thread thread = revThread;
             Stop();
             if (udpServer != null)
             {
                 udpServer.Close();
                 udpServer = null;
             }
+            if (thread != null && !thread.Join(1000))
+                thread.Abort();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
