@@ -179,7 +179,9 @@ namespace Parts.Tests.Sounder
                         Assert.Equal(data.Length + 13, frame.Length);
                         Assert.Equal("ZHDT", Encoding.ASCII.GetString(frame, 0, 4));
                         long stamp = long.Parse(Encoding.ASCII.GetString(frame, data.Length, 13));
-                        Assert.InRange(DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - stamp, 0, 60000);
+                        // The stamp is the UTC milliseconds rounded to the nearest, so the time now is taken the same way.
+                        long now = Convert.ToInt64((DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalMilliseconds);
+                        Assert.InRange(now - stamp, 0, 60000);
                     }
                 }
                 finally
