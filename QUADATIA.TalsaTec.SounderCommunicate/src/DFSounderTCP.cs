@@ -313,9 +313,8 @@ namespace QUADATIA.TalsaTec.SounderCommunicate
                       _client.Close();
                       _client = null;
                     }
-                  //关闭线程: with IsRun cleared and its socket closed the receive loop ends; it is waited for and
-                  //aborted only if it is still busy (under Mono an abort can take the process down, or land in a
-                  //GDI+ object's Dispose so that its finalizer frees the native object again)
+                  //关闭线程: with IsRun cleared and its socket closed the loop ends; only a thread still busy is
+                  //aborted (under Mono an abort can take the process down)
                   if (recThread != null && !recThread.Join(1000))
                     {
                       recThread.Abort();

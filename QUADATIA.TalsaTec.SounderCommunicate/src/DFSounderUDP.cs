@@ -189,9 +189,8 @@ namespace QUADATIA.TalsaTec.SounderCommunicate
                 m_listener.Close();
                 m_listener = null;
             }
-            // The listening loop ends once the socket is gone; it is waited for and aborted only if it is still
-            // busy: under Mono an abort can take the process down, or land in a GDI+ object's Dispose so that
-            // its finalizer frees the native object again.
+            // The listening loop ends once the socket is gone; only a thread still busy is aborted (under Mono
+            // an abort can take the process down).
             if (listenThd != null && !listenThd.Join(1000))
                 listenThd.Abort();
         }

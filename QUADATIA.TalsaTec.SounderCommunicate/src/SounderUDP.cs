@@ -39,9 +39,8 @@ namespace QUADATIA.TalsaTec.SounderCommunicate
                 this._socket.Close();
                 this._socket = null;
             }
-            // The receive loop ends once the socket is gone; it is waited for and aborted only if it is still
-            // busy: under Mono an abort can take the process down, or land in a GDI+ object's Dispose so that
-            // its finalizer frees the native object again.
+            // The receive loop ends once the socket is gone; only a thread still busy is aborted (under Mono an
+            // abort can take the process down).
             if (thread != null && !thread.Join(1000))
             {
                 thread.Abort();

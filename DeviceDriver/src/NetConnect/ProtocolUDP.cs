@@ -232,10 +232,8 @@ namespace DeviceDriver.NetConnect
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Dispose()
         {
-            // Stop runs first and the socket is closed; the receive thread, which may be blocked inside
-            // Receive, ends once the socket is gone. It is waited for and aborted only if it is still busy:
-            // under Mono an abort can take the process down, or land in a GDI+ object's Dispose so that its
-            // finalizer frees the native object again.
+            // Stop runs first and the socket is closed; the receive thread, even one blocked inside Receive,
+            // then ends, and only one still busy is aborted (under Mono an abort can take the process down).
             Thread thread = revThread;
             Stop();
             if (udpServer != null)
