@@ -63,6 +63,8 @@ public class CoordTextBox : TextBox
 
     protected override void OnTextChanged(EventArgs e)
     {
+        base.OnTextChanged(e);
+
         // Numerics and direction
         for (int i = SelectionStart; i < Text.Length; i++)
         {
@@ -136,6 +138,10 @@ public class CoordTextBox : TextBox
                     SelectedText = GetResourceString(3600);
             }
 
+            e.Handled = true;
+        }
+        else if (e.KeyCode == Keys.Delete)
+        {
             e.Handled = true;
         }
     }
