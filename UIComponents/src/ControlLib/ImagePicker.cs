@@ -102,7 +102,7 @@ namespace ControlLib
             this.columns = this.Width / this.images.ImageSize.Width;
             this.rows = this.Height / this.images.ImageSize.Width;
 
-            for (int index = 0; index < this.images.Images.Count; index++)
+            for (int index = 0; this.columns > 0 && index < this.images.Images.Count; index++)
             {
                 // Images fill the grid row by row. With 5 columns, index 7 goes to row 1, column
                 // 2.
