@@ -228,7 +228,11 @@ namespace UIComponents
 				// Each read builds a new ImageList from a freshly drawn strip. Changes made to it
 				// do not flow back to this collection.
 				ImageList imglist = new ImageList();
-				imglist.Images.AddStrip(Images);
+				if (Count > 0)
+				{
+					imglist.ImageSize = imageSize;
+					imglist.Images.AddStrip(Images);
+				}
 				return imglist;
 			}
 		}
