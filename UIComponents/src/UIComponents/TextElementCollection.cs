@@ -41,9 +41,9 @@ namespace UIComponents
 			// The getter casts to TextElement, so an element stored through Add or Insert that
 			// implements ITextElement but is not a TextElement throws InvalidCastException here.
 			get{ return( ( TextElement ) InnerList[ index ] ); }
-			// Writing InnerList directly skips OnSet and OnSetComplete, so no listener is attached
-			// to the new element, the old element keeps its listener and Change is not raised.
-			set{ this.InnerList[ index ] = value; }
+			// Writing through List runs OnSet and OnSetComplete, so the listener moves to the new
+			// element and Change is raised.
+			set{ this.List[ index ] = value; }
 		} // Indexer
 
 		#endregion
@@ -86,10 +86,9 @@ namespace UIComponents
 		{
 			if( textElement != null )
 			{
-				// List.Insert runs OnInsertComplete, which subscribes the element and raises
-				// Change; the lines after it repeat both, so each property change reaches
-				// ElementChange twice.
-				List.Insert( index, textElement );
+				// InnerList.Insert does not run OnInsertComplete, so the lines after it are the
+				// only subscription and the only Change notification.
+				InnerList.Insert( index, textElement );
 
 				// Set a function to listen for this object's changes so child objects changes can be bubbled up
 				textElement.PropertyChange += new TextElementPropertyChangeEventHandler( ChildElementCollectionChanged );
@@ -319,9 +318,8 @@ namespace UIComponents
 		{
 			base.OnInsertComplete( index, value );
 
-			// Insert already attached a listener and raised Change, but this override only runs
-			// for inserts through List, so an element inserted through Insert ends up subscribed
-			// twice and raises Change twice.
+			// This override only runs for inserts through List; Insert and Add go through
+			// InnerList and attach their own listener.
 			if( value != null )
 			{
 				// Set a function to listen for this object's changes so child objects changes can be bubbled up
@@ -405,6 +403,8 @@ namespace UIComponents
 			{
 				( oldValue as ITextElement ).PropertyChange -= new TextElementPropertyChangeEventHandler( ChildElementCollectionChanged );
 			}
+
+			OnChangeEvent();
 		} // OnRemoveComplete( int index, object oldValue )
 		#endregion
 
