@@ -160,7 +160,7 @@ namespace DataProcess
             chartLayersViewer.AddLayer(chartViewerLayer);
             chartViewerLayer.CurrentMaps = mapManager.MapsInformation;
             //地中文字显示
-            if (System.Threading.Thread.CurrentThread.CurrentUICulture.Name.StartsWith("ZH"))
+            if (System.Threading.Thread.CurrentThread.CurrentUICulture.Name.StartsWith("ZH", StringComparison.OrdinalIgnoreCase))
                 chartViewerLayer.LanguageMode = Collector.Language.中文;
             else
                 chartViewerLayer.LanguageMode = Collector.Language.英文;
@@ -293,9 +293,10 @@ namespace DataProcess
 			{
 				try
 				{
-					// Abort stops the loader if it is still running. Any exception it throws is
-					// ignored so the form can still close.
+					// Abort stops the loader if it is still running, and Join waits for it to end.
+					// Any exception they throw is ignored so the form can still close.
 					m_LoadLayer.Abort();
+					m_LoadLayer.Join();
 				}
 				catch
 				{
