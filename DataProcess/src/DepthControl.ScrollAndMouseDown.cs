@@ -272,9 +272,9 @@ namespace DataProcess
                         else if (this.HitTestDepthEdit(ed.Location, ref _index))
                         {
                             this.selectedIndex = this.anchorIndex + _index;
-                            // The bound is checked against processDataList even on the H1 path,
-                            // which reads filteredData.
-                            if (this.selectedIndex < this.processDataList.Count && this.mouseDownDelegate != null)
+                            // The bound is checked against the list the clicked record is read
+                            // from: filteredData on the H1 path, processDataList otherwise.
+                            if (this.selectedIndex < (HiMaxSys.SoftwareType == HiMaxType.H1 ? this.filteredData.Count : this.processDataList.Count) && this.mouseDownDelegate != null)
                             {
                                 if (HiMaxSys.SoftwareType == HiMaxType.H1)
                                 {
