@@ -221,7 +221,7 @@ namespace DataProcess
                         {
                             selectedIndex = anchorIndex + n;
                             processDataList[selectedIndex].IsSampled = false;
-                            processDataList[n].MarkStr = (string)FormatDigits(98);
+                            processDataList[selectedIndex].MarkStr = (string)FormatDigits(98);
                         }
                         else
                         {
