@@ -41,13 +41,13 @@ namespace DataProcess
                 }
                 if (editMode == SamplingEditModel.MoveLowDepth)
                 {
-                    // The window is copied only while it ends strictly before the list end.
-                    if (m_WaveDataL.Count != 0 && recordOffset + pitwidth < m_WaveDataL.Count)
+                    // The window is copied only while it ends at or before the list end.
+                    if (m_WaveDataL.Count != 0 && recordOffset + pitwidth <= m_WaveDataL.Count)
                         waveData.AddRange(m_WaveDataL.GetRange(recordOffset, pitwidth));
                 }
                 else
                 {
-                    if (m_WaveDataH.Count != 0 && recordOffset + pitwidth < m_WaveDataH.Count)
+                    if (m_WaveDataH.Count != 0 && recordOffset + pitwidth <= m_WaveDataH.Count)
                         waveData.AddRange(m_WaveDataH.GetRange(recordOffset, pitwidth));
                 }
                 for (int j = 0; j < recordOffset; j++)
@@ -64,7 +64,7 @@ namespace DataProcess
             int skipCount = 0;
             filteredData.Clear();
             waveData.Clear();
-            int waveCount = editMode == SamplingEditModel.MoveLowDepth ? m_WaveDataL.Count : m_WaveDataH.Count;
+            int waveCount = (editMode == SamplingEditModel.MoveLowDepth && !ShowAllWave) || m_WaveDataH.Count == 0 ? m_WaveDataL.Count : m_WaveDataH.Count;
             int scrwidt = GetControlWidth(depthDrawer) - GetRulerWidth(depthDrawer);
             recordOffset = GetScrollValue(hScrollBar1);
             // The width is clamped so GetRange does not read past the end of the wave list.
@@ -112,21 +112,20 @@ namespace DataProcess
                     if (list.Count > 0)
                     {
                         // When the data starts at record 1, only the restart records are removed.
-                        // The indices in list were taken before any removal, so each Remove shifts
-                        // the later ones.
+                        // The indices in list were taken before any removal, so they are removed
+                        // from last to first to keep the earlier ones valid.
                         if (processDataList[0].OriginalData.RecordNumber == 1)
                         {
-                            for (int j = 0; j < list.Count; j++)
+                            for (int j = list.Count - 1; j >= 0; j--)
                                 processDataList.Remove(processDataList[list[j]]);
                         }
                         else
                         {
-                            // Otherwise everything before each restart is removed. Removing index
-                            // k while k climbs skips every other record, and later list entries
-                            // still point at the old positions.
+                            // Otherwise everything before each restart is removed, taking from the
+                            // front only the records not already removed for an earlier restart.
                             for (int j = 0; j < list.Count; j++)
-                                for (int k = 0; k < list[j]; k++)
-                                    processDataList.Remove(processDataList[k]);
+                                for (int k = j > 0 ? list[j - 1] : 0; k < list[j]; k++)
+                                    processDataList.Remove(processDataList[0]);
                         }
                     }
                 }
