@@ -29,7 +29,7 @@ namespace DataProcess
 
             Point p_Out1 = new Point(), p_Out2 = new Point();
 
-            if (!FindCircleIntersections(P1, P2, Depth, ref p_Out1, ref p_Out2))
+            if (!FindCircleIntersections(P1, P2, Depth * 100, ref p_Out1, ref p_Out2))
 
                 return false;
 
@@ -39,7 +39,7 @@ namespace DataProcess
 
             Pn.OriginalData.SampleNorth = p_Out1.X * 1.0 / 100;
 
-            Pn.OriginalData.SampleEast = p_Out2.Y * 1.0 / 100;
+            Pn.OriginalData.SampleEast = p_Out1.Y * 1.0 / 100;
 
             // Pn takes Pa's time when Pa and Pb are more than twice Depth apart, otherwise Pb's.
             Pn.OriginalData.Time = ComputeDistance(Pa.OriginalData.SampleNorth, Pa.OriginalData.SampleEast, Pb.OriginalData.SampleNorth, Pb.OriginalData.SampleEast) > 2 * Depth ? Pa.OriginalData.Time : Pb.OriginalData.Time;
@@ -47,10 +47,10 @@ namespace DataProcess
             var AB = ComputeDistance(Pa.OriginalData.SampleNorth, Pa.OriginalData.SampleEast, Pb.OriginalData.SampleNorth, Pb.OriginalData.SampleEast);
 
             // Uses the ratio Depth/AB. For example, AB = 10, Depth = 2, Pa = 5 and Pb = 7 give 0.2
-            // * 2 + 7 = 7.4.
-            Pn.DepthData.Depth[0] = Depth / AB * (Pb.DepthData.Depth[0] - Pa.DepthData.Depth[0]) + Pb.DepthData.Depth[0];
+            // * -2 + 7 = 6.6.
+            Pn.DepthData.Depth[0] = Depth / AB * (Pa.DepthData.Depth[0] - Pb.DepthData.Depth[0]) + Pb.DepthData.Depth[0];
 
-            // The difference here is Pa minus Pb, the reverse of the depth line above.
+            // The difference here is Pa minus Pb, the same as the depth line above.
             Pn.OriginalData.WaterHeight = Depth / AB * (Pa.OriginalData.WaterHeight - Pb.OriginalData.WaterHeight) + Pb.OriginalData.WaterHeight;
 
             // The edited depth starts equal to the computed depth.
@@ -73,6 +73,9 @@ namespace DataProcess
             try
             {
                 
+                if (PointDistance(PA, PB) == 0)
+                    return false;
+
                 Point p1 = new Point();
 
                 Point p2 = new Point();
