@@ -126,6 +126,7 @@ namespace DataProcess
             // visible range and be skipped.
             start -= start % currentValue;
             double subPixels = stepPixels / subdivisions;
+            bool mainDrawn = false;
 
             // One extra step past stepCount covers the part left over after rounding.
             for (int step = 0; step <= stepCount + 1; step++)
@@ -140,7 +141,7 @@ namespace DataProcess
 
                 // Only the first drawn main mark fills the minor marks above it; later ones reach
                 // back through the previous step's trailing marks.
-                if (step == 0)
+                if (!mainDrawn)
                 {
                     for (int sub = 1; sub < subdivisions; sub++)
                     {
@@ -161,6 +162,7 @@ namespace DataProcess
                 main.Depth = start + step * currentValue;
                 main.Index = position;
                 marks.Add(main);
+                mainDrawn = true;
 
                 for (int sub = 1; sub < subdivisions; sub++)
                 {
