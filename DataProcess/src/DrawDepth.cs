@@ -65,7 +65,7 @@ namespace DataProcess
         /// <summary>
         /// 标尺是否自动生成
         /// </summary>
-        [DefaultValue(true)]
+        [DefaultValue(false)]
         [Category("标尺")]
         [Description("标尺刻度是否自动生成")]
         public bool AutoRulerScale
