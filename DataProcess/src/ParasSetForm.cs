@@ -240,6 +240,7 @@ namespace DataProcess
                 if (surveyFile.Open(((FileAttribute)item.Tag).FileDatapath, OpenMode.OpenReadOnly))
                 {
                     singleRecord = (HCollector.DataSturct.SingleRecord[])surveyFile.ReadSingleRecords();
+                    surveyFile.Close();
 
                     if (singleRecord.Length != 0
                         && datetime.CompareTo(singleRecord[0].Time) >= 0
