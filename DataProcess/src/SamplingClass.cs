@@ -317,13 +317,15 @@ namespace DataProcess
                                 data.nbyte = 0;
                                 data.error_message = vendor;
                                 // Unmanaged memory of the marshalled struct's size is allocated
-                                // for each sounding. It is released only by FreeSolver at the end
-                                // of the try block.
+                                // for each sounding. It is released in the finally blocks below.
                                 IntPtr ptrSolver = Marshal.AllocHGlobal(Marshal.SizeOf(data));
-
+                                try
+                                {
                                 //拷贝数据到分配内存
                                 Marshal.StructureToPtr(data, ptrSolver, false);
                                 kplBathymetryTc_InitSolver(ptrSolver);
+                                try
+                                {
                                 kplBathymetryTc_InputOption(ptrSolver, attPRY_v2b, Lv_vg, ParasSetForm.BeamAngle);
                                 double meas = singleRecords[i].SampleDepthH;
                                 double depth = 0;
@@ -353,7 +355,16 @@ namespace DataProcess
                                     singleRecords[i].SampleDepthH = singleRecords[i].WaterHeight - target_blh[2];
                                 }
                                 processData = GetProcessDataFromSingleRecord(singleRecords[i]);
-                                kplBathymetryTc_FreeSolver(ptrSolver);
+                                }
+                                finally
+                                {
+                                    kplBathymetryTc_FreeSolver(ptrSolver);
+                                }
+                                }
+                                finally
+                                {
+                                    Marshal.FreeHGlobal(ptrSolver);
+                                }
                             }
                             catch (Exception e)
                             {
