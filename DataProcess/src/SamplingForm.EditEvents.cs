@@ -117,7 +117,7 @@ namespace DataProcess
 
                     // Reached only when every record is earlier than startTime; the view goes to
                     // the last record, limited by the scroll bar range.
-                    if (data.Length - 1 <= depthControl.hScrollBar1.Maximum)
+                    if (data.Length - 1 > depthControl.hScrollBar1.Maximum)
                     {
                         depthControl.hScrollBar1.Value = depthControl.hScrollBar1.Maximum - 1 >= 0 ? depthControl.hScrollBar1.Maximum - 1 : 0;
                     }
