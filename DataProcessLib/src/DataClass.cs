@@ -280,11 +280,11 @@ namespace DataProcessLib
                         var ts = tempdata[i].OriginalData.Time - tempdata[i - 1].OriginalData.Time ;
                         if (ts.TotalMilliseconds >= 2000)
                         { 
-                            // The current point was already added, so it closes the old segment
-                            // instead of opening the new one. Example: times 0,1,4 s give
-                            // [d0,d1,d2],[].
-                            outData.Add(stt.ToArray ());
-                            stt = new List<double>();
+                            // The current point was already added, so it is moved out of the old
+                            // segment to open the new one. Example: times 0,1,4 s give
+                            // [d0,d1],[d2].
+                            outData.Add(stt.GetRange(0, stt.Count - 1).ToArray ());
+                            stt = new List<double>() { tempdata[i].DepthData.Depth[0] };
                         }
                     }                    
                 }
@@ -302,8 +302,8 @@ namespace DataProcessLib
                         var ts = tempdata[i].OriginalData.Time - tempdata[i - 1].OriginalData.Time;
                          if (ts.TotalMilliseconds >= 2000)
                         { 
-                            outData.Add(stt.ToArray ());
-                            stt = new List<double>();
+                            outData.Add(stt.GetRange(0, stt.Count - 1).ToArray ());
+                            stt = new List<double>() { tempdata[i].DepthData.Depth[1] };
                         }
                     }                    
                 }
