@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 using HCollector;
 
 namespace DataProcessLib
@@ -60,8 +61,8 @@ namespace DataProcessLib
                             if (strs.Length > 1)
                             {
                                 // TryParse sets X or Y to 0 when the text does not parse.
-                                double.TryParse(strs[0], out this.X);
-                                double.TryParse(strs[1], out this.Y);
+                                double.TryParse(strs[0], NumberStyles.Float, CultureInfo.InvariantCulture, out this.X);
+                                double.TryParse(strs[1], NumberStyles.Float, CultureInfo.InvariantCulture, out this.Y);
                             }
                             while (sr.EndOfStream != true)
                             {
@@ -97,7 +98,7 @@ namespace DataProcessLib
                     sw.WriteLine(Version);
                     // Coordinates are rounded to three decimals, so 12.34567 is saved and read
                     // back as 12.346.
-                    sw.WriteLine(this.X.ToString("#0.000") + "," + this.Y.ToString("#0.000"));
+                    sw.WriteLine(this.X.ToString("#0.000", CultureInfo.InvariantCulture) + "," + this.Y.ToString("#0.000", CultureInfo.InvariantCulture));
                     if (count > 0)//如果list中有数据
                     { 
                         for (int i = 0; i < count; i++)
@@ -147,7 +148,7 @@ namespace DataProcessLib
             // writing must run under the same culture.
             t = td.TideDatatime.Date.ToString("yyyy-MM-dd") + ",";
             t += td.TideDatatime.ToLongTimeString() + ",";
-            t += td.Tide.ToString();
+            t += td.Tide.ToString(CultureInfo.InvariantCulture);
             return t;
         }
         private TideData getFromString(string s)
@@ -165,7 +166,7 @@ namespace DataProcessLib
                     // A field that fails to parse leaves DateTime.MinValue or 0 in the reading
                     // instead of skipping the line.
                     DateTime.TryParse(strs[0] + " " + strs[1], out dt);                 
-                    double.TryParse(strs[2], out d);
+                    double.TryParse(strs[2], NumberStyles.Float, CultureInfo.InvariantCulture, out d);
                     ts.TideDatatime = dt;
                     ts.Tide = d;
                    
