@@ -570,6 +570,7 @@ namespace DeviceDriver.GpsDriver
                 if (pppInfo != null)
                 {
                     string[] data = Encoding.ASCII.GetString(pppInfo, 0, pppInfo.Length).Split(",*".ToCharArray());
+                    pppInfo = null;
 
                     // At least 16 fields are needed because indices 1 to 15 are read. Status "0"
                     // means no PPP solution, and then GGA is used as usual.
