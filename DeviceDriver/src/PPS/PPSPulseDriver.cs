@@ -121,9 +121,10 @@ namespace DeviceDriver.PPS
                 if (PPSPulse != null)
                 {
                     Msg.Reset();
-                    // The record must be long enough to fill the struct, and the little-endian
-                    // word at offset 1 must equal 7, before it is read as a group 7 record.
-                    if (PPSPulse.Length >= Marshal.SizeOf(typeof(PosmvGroup7)) &&
+                    // The record must be long enough to fill the struct after the six header
+                    // bytes, and the little-endian word at offset 1 must equal 7, before it is
+                    // read as a group 7 record.
+                    if (PPSPulse.Length >= 6 + Marshal.SizeOf(typeof(PosmvGroup7)) &&
                         BitConverter.ToUInt16(PPSPulse, 1) == 7)
                     {
                         PosmvGroup7 grp7;
@@ -132,16 +133,15 @@ namespace DeviceDriver.PPS
                         GCHandle hms = GCHandle.Alloc(PPSPulse, GCHandleType.Pinned);
                         try
                         {
-                            grp7 = (PosmvGroup7)(Marshal.PtrToStructure(hms.AddrOfPinnedObject(), typeof(PosmvGroup7)));
+                            grp7 = (PosmvGroup7)(Marshal.PtrToStructure(IntPtr.Add(hms.AddrOfPinnedObject(), 6), typeof(PosmvGroup7)));
                         }
                         finally
                         {
                             hms.Free();
                         }
-                        DateTime dtStart = new DateTime(1970, 1, 1);
-                        // Time1 is added as seconds to 1970-01-01, so a value of 86400.5 gives
-                        // 1970-01-02 00:00:00.5.
-                        Msg.Time = dtStart.AddSeconds(grp7.Time1);
+                        DateTime dtStart = new DateTime(1980, 1, 6);
+                        // Time2 weeks and Time1 seconds are added to the GPS epoch 1980-01-06.
+                        Msg.Time = dtStart.AddDays(grp7.Time2 * 7.0).AddSeconds(grp7.Time1);
                         // Flag holds the tick count at decode time, so consumers can tell new
                         // messages from old ones.
                         Msg.Flag = Environment.TickCount;
