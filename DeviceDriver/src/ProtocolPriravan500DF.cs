@@ -60,10 +60,10 @@ namespace DeviceDriver
                         if (buf[i] == '\r' && buf[i + 1] == '\n')
                         {
                             //认为找到结束符,该数据块返回并退出本函数调用。                        
-                            bytesData = new byte[i + 1 - StarttoGet + 1 + 1];
-                            // The copy starts one byte before DT and is one byte longer. Example:
-                            // DT at 2 and \r at 10 copy 11 bytes, 1..11.
-                            buf.CopyTo(StarttoGet - 1, bytesData, 0, bytesData.Length);
+                            bytesData = new byte[i + 1 - StarttoGet + 1];
+                            // The copy runs from the D through the \n. Example:
+                            // DT at 2 and \r at 10 copy 10 bytes, 2..11.
+                            buf.CopyTo(StarttoGet, bytesData, 0, bytesData.Length);
                             // Removes 0..i+1 so the \n goes too.
                             buf.RemoveRange(0, i + 2);
 
@@ -81,7 +81,7 @@ namespace DeviceDriver
         }
 
         /// <summary>
-        /// Frame "xDT..,A,A12.3M" (high frequency) or "..,A,12.3M" (low): the last field is the depth in
+        /// Frame "DT..,A,A12.3M" (high frequency) or "..,A,12.3M" (low): the last field is the depth in
         /// metres before M, the high channel marked by a leading A; the field before ends with the quality, A
         /// good or V bad.
         /// </summary>
