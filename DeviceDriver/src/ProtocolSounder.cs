@@ -124,12 +124,12 @@ namespace DeviceDriver
                 //$SDDPT模式
                 if (dptFrame != null)
                 {
-                    // For DPT, field 1 holds the depth. Fewer than 4 fields causes a return, and
+                    // For DPT, field 1 holds the depth. Fewer than 2 fields causes a return, and
                     // the frame stays set for the next Analyze.
                     arrX = Encoding.ASCII.GetString(dptFrame, 0, dptFrame.Length).Split(',');
 
                     // This return also skips the DBS and vendor frames until this frame parses.
-                    if (arrX.Length < 4)
+                    if (arrX.Length < 2)
                         return;
 
                     (Msg as SounderInfo).Depth = new double[] { TransferTools.StrToDouble(arrX[1]) };
