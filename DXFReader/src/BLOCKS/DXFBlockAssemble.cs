@@ -2,6 +2,7 @@
 
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 #endregion
 
@@ -112,21 +113,21 @@ namespace DXFReader.BLOCKS
 
                     if (s[0] == _block.Flag_PositionX[0])
                     {
-                        // double.Parse uses the current culture and throws on text it cannot
+                        // double.Parse uses the invariant culture and throws on text it cannot
                         // parse.
-                        _block.BasePosition.X = double.Parse(s[1]);
+                        _block.BasePosition.X = double.Parse(s[1], CultureInfo.InvariantCulture);
                         continue;
                     }
 
                     if (s[0] == _block.Flag_PositionY[0])
                     {
-                        _block.BasePosition.Y = double.Parse(s[1]);
+                        _block.BasePosition.Y = double.Parse(s[1], CultureInfo.InvariantCulture);
                         continue;
                     }
 
                     if (s[0] == _block.Flag_PositionZ[0])
                     {
-                        _block.BasePosition.Z = double.Parse(s[1]);
+                        _block.BasePosition.Z = double.Parse(s[1], CultureInfo.InvariantCulture);
                         continue;
                     }
                 }
