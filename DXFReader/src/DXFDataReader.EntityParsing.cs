@@ -112,7 +112,7 @@ namespace DXFReader
 
         /// <summary>
         /// Maps the two concatenated justification codes to a type. Keys are compared in order and
-        /// the first match wins. Two different keys both give BottomCenter.
+        /// the first match wins.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private TextJustifyType ParseJustification(string o)
@@ -139,7 +139,7 @@ namespace DXFReader
             }
             if (StringEquals(o, LookupString(594)))
             {
-                return TextJustifyType.BottomCenter;
+                return TextJustifyType.MiddleLeft;
             }
             if (StringEquals(o, LookupString(586)))
             {
