@@ -1,6 +1,7 @@
 using Collector;
 using DXFReader.DataStruct;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace DXFReader
@@ -30,11 +31,11 @@ namespace DXFReader
             foreach (string[] item in lines)
             {
                 //如果到了下一个要素，则直接退出
-                if (item[1] == "INSERT") break;
-                if (item[1] == "CIRCLE") break;
-                if (item[1] == "TEXT") break;
-                if (item[1] == "POLYLINE") break;
-                if(item[1] == "AcadProxyEntity") break;
+                if (item[0] == "0" && item[1] == "INSERT") break;
+                if (item[0] == "0" && item[1] == "CIRCLE") break;
+                if (item[0] == "0" && item[1] == "TEXT") break;
+                if (item[0] == "0" && item[1] == "POLYLINE") break;
+                if(item[0] == "0" && item[1] == "AcadProxyEntity") break;
 
                 switch (item[0])
                 {
@@ -75,16 +76,16 @@ namespace DXFReader
                         objLWPolyline.Flag = int.Parse(item[1]);
                         break;
                     case "43"://定宽
-                        objLWPolyline.FixWidth = double.Parse(item[1]);
+                        objLWPolyline.FixWidth = double.Parse(item[1], CultureInfo.InvariantCulture);
                         // A fixed width (43) makes the per-vertex 40/41 widths be ignored, so
                         // StartWidth and EndWidth stay unset.
                         hasConvexity = true;
                         break;
                     case "10":
-                        node.X = double.Parse(item[1]);
+                        node.X = double.Parse(item[1], CultureInfo.InvariantCulture);
                         break;
                     case "20":
-                        node.Y = double.Parse(item[1]);
+                        node.Y = double.Parse(item[1], CultureInfo.InvariantCulture);
                         // A vertex is stored only when its Y (20) arrives, so an X (10) without a
                         // following 20 is dropped and a repeated 10 overwrites the pending X.
                         vtxs.Add(node);
@@ -96,18 +97,18 @@ namespace DXFReader
                         lstConvexity.Add(0);
                         break;
                     case "40":
-                        lstStartWidth.Add(double.Parse(item[1]));
+                        lstStartWidth.Add(double.Parse(item[1], CultureInfo.InvariantCulture));
                         break;
                     case "41":
-                        lstEndWidth.Add(double.Parse(item[1]));
+                        lstEndWidth.Add(double.Parse(item[1], CultureInfo.InvariantCulture));
                         break;
                     case "42"://凸度
-                        double.Parse(item[1]);
+                        double.Parse(item[1], CultureInfo.InvariantCulture);
                         // Code 42 belongs to the vertex whose 20 came just before it, so its
                         // placeholder 0 is replaced; a 42 before any 20 throws, since the list is
                         // empty.
                         lstConvexity.RemoveAt(lstConvexity.Count - 1);
-                        lstConvexity.Add(double.Parse(item[1]));
+                        lstConvexity.Add(double.Parse(item[1], CultureInfo.InvariantCulture));
                         break;
                 }
                 //Layer名称获取图层颜色
@@ -178,31 +179,31 @@ namespace DXFReader
                         break;
 
                     case "10":
-                        objDimension.SizePosition.X = double.Parse(item[1]);
+                        objDimension.SizePosition.X = double.Parse(item[1], CultureInfo.InvariantCulture);
                         break;
                     case "20":
-                        objDimension.SizePosition.Y = double.Parse(item[1]);
+                        objDimension.SizePosition.Y = double.Parse(item[1], CultureInfo.InvariantCulture);
                         break;
                     case "11":
-                        objDimension.TextCenterPoint.X = double.Parse(item[1]);
+                        objDimension.TextCenterPoint.X = double.Parse(item[1], CultureInfo.InvariantCulture);
                         break;
                     case "21":
-                        objDimension.TextCenterPoint.Y = double.Parse(item[1]);
+                        objDimension.TextCenterPoint.Y = double.Parse(item[1], CultureInfo.InvariantCulture);
                         break;
                     case "13":
-                        objDimension.StartPoint.X = double.Parse(item[1]);
+                        objDimension.StartPoint.X = double.Parse(item[1], CultureInfo.InvariantCulture);
                         break;
                     case "23":
-                        objDimension.StartPoint.Y = double.Parse(item[1]);
+                        objDimension.StartPoint.Y = double.Parse(item[1], CultureInfo.InvariantCulture);
                         break;
                     case "14":
-                        objDimension.EndPoint.X = double.Parse(item[1]);
+                        objDimension.EndPoint.X = double.Parse(item[1], CultureInfo.InvariantCulture);
                         break;
                     case "24":
-                        objDimension.EndPoint.Y = double.Parse(item[1]);
+                        objDimension.EndPoint.Y = double.Parse(item[1], CultureInfo.InvariantCulture);
                         break;
                     case "50":
-                        objDimension.Angle = double.Parse(item[1]);
+                        objDimension.Angle = double.Parse(item[1], CultureInfo.InvariantCulture);
                         //Layer名称获取图层颜色
                         //只有确认使用通用颜色时才调用
                         if (tempEstateFlag == "2")
