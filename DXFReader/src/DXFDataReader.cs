@@ -418,6 +418,8 @@ namespace DXFReader
             {
                 // Any failure while opening or parsing ends here with false. Lists filled before
                 // the failure keep their entries.
+                if (dxfReader != null) dxfReader.Close();
+                if (fileStream != null) fileStream.Close();
                 return false;
             }
             return true;
