@@ -317,9 +317,9 @@ namespace DXFReader
             if (s.Count == 0)
                 return;
             int i = 0;
-            // Any exception ends the whole loop silently. An entity that was half written stays in
-            // the stream, and the polylines after it are skipped, but lastNo has already advanced
-            // for the failed one.
+            // Any exception ends the whole loop and is passed on to the caller. An entity that was
+            // half written stays in the stream, and the polylines after it are skipped, but lastNo
+            // has already advanced for the failed one.
             try
             {
                 for (i = 0; i < s.Count; i++)
@@ -369,6 +369,7 @@ namespace DXFReader
             }
             catch
             {
+                throw;
             }
         }
     }
