@@ -22,6 +22,10 @@ namespace DXFReader
 
             // The file is overwritten, not appended to, and is encoded with the system's default
             // ANSI code page, so layer names and text outside that code page may not survive.
+            System.Globalization.CultureInfo previousCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+            try
+            {
             using (System.IO.TextWriter w = 
                 new System.IO.StreamWriter(filename, false, System.Text.Encoding.Default))
             {
@@ -95,6 +99,11 @@ namespace DXFReader
                 // The using block already disposes the writer, so this explicit close makes
                 // disposal run twice, which StreamWriter tolerates.
                 w.Close();
+            }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = previousCulture;
             }
             // Failures surface as exceptions, so the method only ever returns true.
             return true;
@@ -178,9 +187,8 @@ namespace DXFReader
 
             //Angle	500	 	Angle	Real	50
             w.WriteLine("50");
-            // Numbers are written with the current culture, so a locale with a decimal comma
-            // writes values that DXF readers misread; this applies to every real value in the
-            // file.
+            // Numbers are written with the current culture, which WriteDxf sets to the invariant
+            // culture while writing, so every real value in the file uses a decimal point.
             w.WriteLine(intext.Angle);
 
             //文本内容
@@ -368,12 +376,10 @@ namespace DXFReader
             w.WriteLine("8");
             w.WriteLine(intext.LayerName);
 
-            // A VERTEX entity is written before the coordinates, and SEQEND after them, although
-            // an LWPOLYLINE usually stores its vertices inline as repeated 10/20 pairs with a
+            // An LWPOLYLINE stores its vertices inline as repeated coordinate groups, after a
             // count under code 90.
-            w.WriteLine("0");
-            w.Write("VERTEX");
-            w.WriteLine();
+            w.WriteLine("90");
+            w.WriteLine(intext.Points.Length);
 
             //Location of vertex 
             for (int i = 0; i < intext.Points.Length; i++)
@@ -388,10 +394,6 @@ namespace DXFReader
                 w.WriteLine("30");
                 w.WriteLine(intext.Points[i].Z);
             }
-
-            w.WriteLine("0");
-            w.Write("SEQEND");
-            w.WriteLine();
           
         }
 
@@ -464,7 +466,7 @@ namespace DXFReader
 
             //Control points and fit points	 	 
             //x
-            for (int i = 0; i < intext.NumberofFitPoints; i++)
+            for (int i = 0; i < intext.Points.Length; i++)
             {
                 w.WriteLine("10");
                 w.WriteLine(intext.Points[i].X);
