@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace DXFReader.DataStruct
@@ -230,8 +231,8 @@ namespace DXFReader.DataStruct
         /// <returns></returns>
         public DXFHatch ReadAndGetHatchData(List<string[]> strData)
         {
-            // The result goes into a new DXFHatch, but boundaries still accumulate in this
-            // instance's list, which is then shared by reference.
+            // The result goes into a new DXFHatch, and boundaries accumulate in that hatch's
+            // own list.
             bool blPolylineStart = false;
             DXFHatch hatch = new DXFHatch();
 
@@ -261,12 +262,9 @@ namespace DXFReader.DataStruct
                     }
                     if (flag == Flag_BoundaryRouteObjectCount[0]) //0
                     {
-                        // Because the list belongs to this instance, calling this method twice
-                        // puts the boundaries of both calls into every hatch returned.
-                        _list_blPolyline.Add(CreatePolyline_FromData(listBoundaryArr));
-                        // The hatch gets the same list object, not a copy, so later additions
-                        // through this instance show up in that hatch as well.
-                        hatch._list_blPolyline = _list_blPolyline;
+                        // The list belongs to the returned hatch, so each call keeps its
+                        // boundaries apart from other calls.
+                        hatch._list_blPolyline.Add(CreatePolyline_FromData(listBoundaryArr));
                         blPolylineStart = false;
                         listBoundaryArr.Clear();
                     }
@@ -297,16 +295,16 @@ namespace DXFReader.DataStruct
                 if (flag == polyline.Flag_PositionX[0])
                 {
                     dlo = new PointD();
-                    // Double.Parse uses the current culture and throws on text that is not a
+                    // Double.Parse uses the invariant culture and throws on text that is not a
                     // number, so one bad coordinate stops the whole read.
-                    dlo.X = Double.Parse(arr[1]);
+                    dlo.X = Double.Parse(arr[1], CultureInfo.InvariantCulture);
                 }
                 else if (flag == polyline.Flag_PositionY[0])
                 {
                     // A Y that comes before any X adds the initial default point. A second Y
                     // without a new X adds the same PointD again, so if PointD is a class that
                     // point appears twice.
-                    dlo.Y = Double.Parse(arr[1]);
+                    dlo.Y = Double.Parse(arr[1], CultureInfo.InvariantCulture);
                     dloPoints.Add(dlo);
                 }
             }
