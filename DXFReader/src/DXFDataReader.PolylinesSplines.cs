@@ -19,7 +19,7 @@ namespace DXFReader
             string vCode;
             string vVertexCode;
 
-            while (StringNotEquals(currentPair[1], LookupString(138)) || StringNotEquals(currentPair[1], LookupString(864)))
+            while (StringNotEquals(currentPair[1], LookupString(138)) && StringNotEquals(currentPair[1], LookupString(864)))
             {
                 currentPair = ReadCodeValuePair();
                 vCode = currentPair[0];
