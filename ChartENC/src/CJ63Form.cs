@@ -214,6 +214,7 @@ namespace ChartENC
                         }
                         catch
                         {
+                            if (System.IO.File.Exists(varTempFile)) System.IO.File.Delete(varTempFile);
                             if (!System.IO.File.Exists(varTempFile)){
                                 throw new Exception(Properties.Resources.dG9do9tMxG() + ResourceLookup.ResourceStrings.GetEntry(1400) + varResult);
                             }
