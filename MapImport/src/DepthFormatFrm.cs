@@ -330,7 +330,14 @@ namespace MapImport
                         loopInfo = ProjectMapFile.ReadXyzFile(str);
                         break;
                     case 2:
-                        loopInfo = ReadColumnFile(str, lpFormat);
+                        try
+                        {
+                            loopInfo = ReadColumnFile(str, lpFormat);
+                        }
+                        catch (Exception)
+                        {
+                            loopInfo = null;
+                        }
                         break;
                     default:
                         loopInfo = null;
