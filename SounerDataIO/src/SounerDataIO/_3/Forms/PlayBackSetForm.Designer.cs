@@ -98,7 +98,7 @@ namespace SounerDataIO._3.Forms
             this.EndPinTB.BackgroundImage = null;
             this.EndPinTB.Font = null;
             this.EndPinTB.Name = "EndPinTB";
-            this.EndPinTB.MouseLeave += new System.EventHandler(this.EndPinTB_Leave);
+            this.EndPinTB.Leave += new System.EventHandler(this.EndPinTB_Leave);
             // 
             // EndLabel
             // 
@@ -116,7 +116,7 @@ namespace SounerDataIO._3.Forms
             this.StartPinTB.BackgroundImage = null;
             this.StartPinTB.Font = null;
             this.StartPinTB.Name = "StartPinTB";
-            this.StartPinTB.MouseLeave += new System.EventHandler(this.StartPinTB_Leave);
+            this.StartPinTB.Leave += new System.EventHandler(this.StartPinTB_Leave);
             // 
             // StartLabel
             // 

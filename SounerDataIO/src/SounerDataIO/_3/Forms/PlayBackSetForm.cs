@@ -100,8 +100,7 @@ namespace SounerDataIO._3.Forms
         }
 
         /// <summary>
-        /// Wired to MouseLeave, not Leave, so clamping runs when the pointer leaves the box;
-        /// tabbing out does not trigger it.
+        /// Wired to Leave, so clamping runs when the focus leaves the box, by mouse or keyboard.
         /// </summary>
         private void StartPinTB_Leave(object o, EventArgs s)
         {
