@@ -267,11 +267,15 @@ namespace RalreDor.Controls
                     {
                         string tempExtractPath = UpdateInfoSys.Instance.CacheDirectory + Resources.updateDir;
                         string localupdate = System.IO.Path.ChangeExtension(pkgFilePath, Resources.ZipExtension.ToLower());
-                        if (File.Exists(localupdate))
+                        bool isSamePackage = string.Equals(System.IO.Path.GetFullPath(localupdate), System.IO.Path.GetFullPath(pkgFilePath), StringComparison.OrdinalIgnoreCase);
+                        if (!isSamePackage && File.Exists(localupdate))
                         {
                             File.Delete(localupdate);
                         }
-                        File.Copy(pkgFilePath, localupdate);
+                        if (!isSamePackage)
+                        {
+                            File.Copy(pkgFilePath, localupdate);
+                        }
                         if (!File.Exists(localupdate))
                         {
                             VF_ShowInfoInvoke(Resources.packageInvalid, false);
@@ -283,7 +287,10 @@ namespace RalreDor.Controls
                         PKGCompressor.UnzipFile(localupdate, tempExtractPath);
                         VF_ShowInfoInvoke(Resources.updatecompleted, false);
                         /*删除补丁包*/
-                        File.Delete(localupdate);
+                        if (!isSamePackage)
+                        {
+                            File.Delete(localupdate);
+                        }
                         tempExtractPath = System.IO.Path.GetFullPath(UpdateInfoSys.Instance.CacheDirectory + @"\" + System.IO.Path.GetFileNameWithoutExtension(localupdate));
                         string[] dirs = InfoDetection.GetFileList(tempExtractPath);
                         if (dirs == null || dirs.Length == 0)
@@ -357,9 +364,11 @@ namespace RalreDor.Controls
                             btCloseInvoke(ButtonType.Restart);
                         }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        VF_ShowInfoInvoke(ex.Message, false);
                         SetBtnEnabledInvoke(true);
+                        btCloseInvoke(ButtonType.Cancel);
                     }
                 });
                 this.updateThread.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
