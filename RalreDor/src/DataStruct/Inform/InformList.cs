@@ -108,9 +108,9 @@ namespace RalreDor.DataStruct.Inform
             Notices.nodePath = Notices.nodePath + num;
             // The title and content paths are built from the numbered notice path, so this must
             // follow the path update above.
-            noticeTitle.nodePath = Notices.nodePath + noticeTitle.nodePath;
+            noticeTitle.nodePath = Notices.nodePath + "/" + noticeTitle.nodePath;
             Notices.subNodes.Add(noticeTitle);
-            noticeContent.nodePath = Notices.nodePath + noticeContent.nodePath;
+            noticeContent.nodePath = Notices.nodePath + "/" + noticeContent.nodePath;
             Notices.subNodes.Add(noticeContent);
         }
 
@@ -196,7 +196,7 @@ namespace RalreDor.DataStruct.Inform
         {
             try
             {
-                XmlNode Node = doc.CreateElement(mnode.nodePath);
+                XmlNode Node = doc.CreateElement(mnode.nodePath.Substring(mnode.nodePath.LastIndexOf('/') + 1));
                 if (mnode.subNodes != null && mnode.subNodes.Count > 0)
                 {
                     foreach (SubNode subnode in mnode.subNodes)
@@ -255,7 +255,7 @@ namespace RalreDor.DataStruct.Inform
         {
             try
             {
-                XmlNode Node = doc.CreateElement(compt.nodePath);
+                XmlNode Node = doc.CreateElement(compt.nodePath.Substring(compt.nodePath.LastIndexOf('/') + 1));
                 if (compt.parentNodes != null && compt.parentNodes.Count > 0)
                 {
                     foreach (ParentNode parentnode in compt.parentNodes)
