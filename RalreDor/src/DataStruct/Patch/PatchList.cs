@@ -197,18 +197,17 @@ namespace RalreDor.DataStruct.Patch
         }
 
         /// <summary>
-        /// This builds one element named after mnode.nodePath, gives it a child for each SubNode,
-        /// and appends it under the document root. CreateElement accepts only a valid XML name, so
-        /// a nodePath containing '/' throws and the method returns false. The save happens only
-        /// when a file path is set; otherwise nothing reaches the document, yet the method still
-        /// returns true.
+        /// This builds one element named after the last segment of mnode.nodePath (the header's
+        /// "configuration/header" gives "header"), gives it a child for each SubNode, and appends
+        /// it under the document root. The save happens only when a file path is set; otherwise
+        /// nothing reaches the document, yet the method still returns true.
         /// </summary>
         public bool AddElementInfo(MasterNode mnode)
         {
             bool result;
             try
             {
-                XmlNode xmlNode = this.Doc.CreateElement(mnode.nodePath);
+                XmlNode xmlNode = this.Doc.CreateElement(mnode.nodePath.Substring(mnode.nodePath.LastIndexOf('/') + 1));
                 bool flag = mnode.subNodes != null && mnode.subNodes.Count > 0;
                 if (flag)
                 {
