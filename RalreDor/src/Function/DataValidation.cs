@@ -11,7 +11,7 @@ namespace RalreDor.Function
         {
             try
             {
-                FileStream fileStream = new FileStream(fileName, FileMode.Open);
+                FileStream fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
                 // ComputeHash reads the stream to its end, so the close below only follows a
                 // completed hash.
                 byte[] array = new MD5CryptoServiceProvider().ComputeHash(fileStream);
@@ -46,7 +46,7 @@ namespace RalreDor.Function
         /// </summary>
         public static string GetSHA1HashFromFile(string fileName, bool blockletter)
         {
-            FileStream fileStream = new FileStream(fileName, FileMode.Open);
+            FileStream fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
             byte[] array = new SHA1CryptoServiceProvider().ComputeHash(fileStream);
             fileStream.Close();
             StringBuilder stringBuilder = new StringBuilder();
