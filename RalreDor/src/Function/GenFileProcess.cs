@@ -29,10 +29,9 @@ namespace RalreDor.Function
 				patchList.AddSorftwareInfo();
 				DataStruct.Patch.MasterNode sorftware = patchList.sorftware;
 				patchList.AddElementInfo(sorftware);
-				// The loop only runs when the shared UpdateInfoSys list is non-empty, even though
-				// it walks the patchInfos argument; an empty shared list yields a file with no
-				// patch entries.
-				bool flag3 = DataStruct.UpdateInfoSys.Instance.PatchInfos.Count > 0;
+				// The loop only runs when the patchInfos argument is non-empty; an empty list
+				// yields a file with no patch entries.
+				bool flag3 = patchInfos.Count > 0;
 				if (flag3)
 				{
 					int num = 0;
