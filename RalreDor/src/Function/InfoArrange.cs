@@ -457,7 +457,7 @@ namespace RalreDor.Function
 
                             // An empty major or minor version never matches, so a program whose
                             // version could not be read is offered no patch.
-                            if (majorVersion != "" && secondVersion != "" && value.StartsWith(majorVersion))
+                            if (majorVersion != "" && secondVersion != "" && value.StartsWith(majorVersion + "."))
                             {
                                 // Both values are reset for each attachment so that a failed parse
                                 // cannot carry over a number from the one before.
@@ -520,7 +520,7 @@ namespace RalreDor.Function
                         {
                             value = subNode.attribute["ReleaseVersion"];
 
-                            if (majorVersion != "" && serialNumber != "" && value.StartsWith(majorVersion))
+                            if (majorVersion != "" && serialNumber != "" && value.StartsWith(majorVersion + "."))
                             {
                                 string serialNumberToCheck = subNode.attribute["serialNumber"];
 
