@@ -18,6 +18,8 @@ namespace RalreDor.Function
         /// </summary>
         [DllImport("shell32.dll")]
         private static extern int ExtractIconEx(string lpszFile, int nIconIndex, IntPtr[] phiconLarge, IntPtr[] phiconSmall, int nIcons);
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
         /// <summary>
         /// 搜索结果
         /// </summary>
@@ -253,8 +255,10 @@ namespace RalreDor.Function
 
                 while (i < count)
                 {
-                    Icon icon = Icon.FromHandle(largeIcon[i]);
+                    Icon icon = (Icon)Icon.FromHandle(largeIcon[i]).Clone();
                     list.Add(icon);
+                    DestroyIcon(largeIcon[i]);
+                    DestroyIcon(smallIcon[i]);
                     i++;
                 }
 
