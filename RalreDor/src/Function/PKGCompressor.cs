@@ -195,7 +195,7 @@ namespace RalreDor.Function
                                 // The root must use forward slashes like the listed files,
                                 // otherwise GetRelativePath throws because the prefix does not
                                 // match.
-                                folderToZip = TranslateBackSlash(folderToZip);
+                                folderToZip = TranslateBackSlash(Path.GetFullPath(folderToZip));
 
                                 ZipEntry zipEntry = new ZipEntry(GetRelativePath(folderToZip, file));
 
