@@ -137,7 +137,10 @@ namespace RalreDor.Function
                 httpWebRequest.AllowAutoRedirect = false;
                 // Redirects are not followed, so a 301 or 302 counts as unusable; only a plain 200
                 // returns true.
-                return ((HttpWebResponse)httpWebRequest.GetResponse()).StatusCode == HttpStatusCode.OK;
+                using (HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse())
+                {
+                    return httpWebResponse.StatusCode == HttpStatusCode.OK;
+                }
             }
             catch (Exception)
             {
