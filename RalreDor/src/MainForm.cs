@@ -597,8 +597,12 @@ namespace RalreDor
             }
             catch (Exception)
             {
-                throw new Exception(
-                    "An exception has occurred in the process of getting version information and its content.");
+                // A failed check still raises startCheckInforms, so the UI leaves its loading
+                // state with whatever notices were collected.
+                if (this.startCheckInforms != null)
+                {
+                    this.startCheckInforms();
+                }
             }
         }
 
