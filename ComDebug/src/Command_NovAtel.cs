@@ -106,8 +106,8 @@ namespace ComDebug
         public static string CloseAllOutPut(int port)
         {
            
-            // Example: port 3 gives "LOG COM3" plus a line break.
-            return @"LOG COM" + port.ToString() + Environment.NewLine;
+            // Example: port 3 gives "UNLOGALL COM3" plus a line break.
+            return @"UNLOGALL COM" + port.ToString() + Environment.NewLine;
 
         }
 
