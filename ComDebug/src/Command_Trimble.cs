@@ -80,7 +80,7 @@ namespace ComDebug
                     return 8;
                 case 115200:
                     return 7;
-                case 56700:
+                case 57600:
                     return 6;
 
             }
