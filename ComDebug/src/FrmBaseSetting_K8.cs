@@ -41,6 +41,10 @@ namespace ComDebug
         private void LoadSetting()
         {
             m_ParamSetting.Load();
+            this.m_BasePos = new HCollector.FunctionClass.DataStruct.Position();
+            this.m_BasePos.B = ConvertTools.StrToDouble(m_ParamSetting.BasePositionLat);
+            this.m_BasePos.L = ConvertTools.StrToDouble(m_ParamSetting.BasePositionLong);
+            this.m_BasePos.H = ConvertTools.StrToDouble(m_ParamSetting.BasePositionH);
             this.nudB.Value = ConvertTools.StrToDouble(m_ParamSetting.BasePositionLat);
             this.nudL.Value = ConvertTools.StrToDouble(m_ParamSetting.BasePositionLong);
             this.nudH.Text = m_ParamSetting.BasePositionH;
@@ -201,7 +205,12 @@ namespace ComDebug
                 new RequestLog(LogData.Satellites, LogType.OnTime, 1, false)
             };
             m_Receive.DataAnalyzer.MixLog(logs);
-            // The settings are written only after the command has been sent.
+            if (!string.IsNullOrEmpty(msg))
+            {
+                MessageBox.Show(msg, Properties.Resources.Tips);
+                return;
+            }
+            // The settings are written only after the command has been accepted.
             SaveSetting();
             MessageBox.Show(Properties.Resources.SetBaseSuccess, Properties.Resources.Tips);
         }
