@@ -162,7 +162,8 @@ namespace ComDebug
 			HiMaxSys.CurrentCoord.BLHtoxyh(this.postion.B, this.postion.L, this.postion.H, ref this.postion.x, ref this.postion.y, ref this.postion.h);
 
 			// Values other than 0, 1 and 2 leave rbQiMa, the designer default, checked.
-			int dataLinkMode = ConvertTools.StrToInt32(this.getSetting.DateLinkMode);
+			string storedLinkMode = this.getSetting.DateLinkMode;
+			int dataLinkMode = storedLinkMode == "A" ? 0 : (storedLinkMode == "B" ? 1 : (storedLinkMode == "C" ? 2 : ConvertTools.StrToInt32(storedLinkMode)));
 			if (dataLinkMode == 0)
 			{
 				this.rbExternal.Checked = true;
@@ -263,7 +264,7 @@ namespace ComDebug
 			}
 			this.getSetting.BasePositionAnH = this.txtH.Value.ToString();
 
-			// Written as A/B/C here, while loading reads 0/1/2.
+			// Written as A/B/C here; loading reads A/B/C as well as 0/1/2.
 			if (this.rbExternal.Checked)
 			{
 				this.getSetting.DateLinkMode = "A";
