@@ -113,6 +113,8 @@ namespace ComDebug
                 // Stale ephemeris data is cleared so the first drawing shows only satellites
                 // reported after the form opens.
                 GpsDeveice.DataAnalyzer.Msg.Ephemeris.Data.Clear();
+                this.GpsDeveice.DataAnalyzer.Msg.Ephemeris.GetNewData -= GetEphemerisHandler;
+                GpsDeveice.DataAnalyzer.Msg.Position.GetNewData -= Position_GetNewData;
                 this.GpsDeveice.DataAnalyzer.Msg.Ephemeris.GetNewData += GetEphemerisHandler;
                 GpsDeveice.DataAnalyzer.Msg.Position.GetNewData += Position_GetNewData;
                 LogEphemeris(LogType.RealSatelliteObj, 5);
@@ -173,7 +175,7 @@ namespace ComDebug
                     }
                     // Invoke is synchronous, so the merged set is drawn and then cleared on the UI
                     // thread before the counter and flag are reset below. If the handle does not
-                    // exist yet, the collected satellites stay in the dictionary.
+                    // exist yet, the collected satellites are discarded.
                     if (this.IsHandleCreated)
                     {
                         this.Invoke(new EventHandler(delegate
@@ -182,6 +184,10 @@ namespace ComDebug
                             CreateSatelliteinfoList(satellites);
                             satellites.Clear();
                         }));
+                    }
+                    else
+                    {
+                        satellites.Clear();
                     }
                     // This reset runs even when nothing was drawn, so every pair of messages
                     // starts a fresh cycle.
