@@ -33,8 +33,8 @@ namespace ComDebug
 
             //差分模式
             int nDiffMode = ConvertTools.StrToInt32(Param.DiffMode);
-            // A stored value outside 0 to 3 matches no branch, and the designer default of UHF
-            // stays checked.
+            // A stored value other than 0 to 3 or 100 matches no branch, and the designer default
+            // of UHF stays checked.
             if (nDiffMode == 0)
             {
                 this.rBtnDiffUhf.Checked = true;
@@ -47,7 +47,7 @@ namespace ComDebug
             {
                 this.rBtnDiffNetwork.Checked = true;
             }
-            if (nDiffMode == 3)
+            if (nDiffMode == 3 || nDiffMode == 100)
             {
                 this.rBtnDiffAPC.Checked = true;
             }
