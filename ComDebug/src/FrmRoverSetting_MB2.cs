@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 
 using HCollector.Controls;
@@ -377,7 +378,7 @@ namespace ComDebug
             {
                 // numHeading is limited to -180.00..180.00 with two decimals. The "0.00" format
                 // keeps that precision, for example "$HEADING,-12.50".
-                _gps.Comm.WriteLine(string.Format("$HEADING,{0}", numHeading.Value.ToString("0.00")));
+                _gps.Comm.WriteLine(string.Format("$HEADING,{0}", numHeading.Value.ToString("0.00", CultureInfo.InvariantCulture)));
             }
             // The NMEA commands go out after the rover settings, and local settings are saved
             // last. If an earlier write throws, nothing is saved.
@@ -392,7 +393,7 @@ namespace ComDebug
             {
                 // Intervals are held in milliseconds and sent in seconds, for example 200 becomes
                 // "0.2". An empty dictionary sends nothing.
-                _gps.Comm.WriteLine(string.Format("$NMEA,{0},{1}", type, (Dict_NMEA[type] / 1000d).ToString()));
+                _gps.Comm.WriteLine(string.Format("$NMEA,{0},{1}", type, (Dict_NMEA[type] / 1000d).ToString(CultureInfo.InvariantCulture)));
             }
         }
 
