@@ -255,6 +255,8 @@ namespace ComDebug
             if (radioButton_Elec.Checked)
             {
                 _RString.DataLinkMode = DataLinKMode.Radio;
+                _RString.Channel = ConvertTools.StrToInt32(setting.RadioChannel);
+                _RString.SkyBaute = (SkyBaute)ConvertTools.StrToInt32(setting.SkyBaute);
             }
             else if (textBoxUDP.Checked)
             {
