@@ -399,10 +399,13 @@ namespace ComDebug
 				while ((long)Environment.TickCount - tickCount < (long)ackMillisecond)
 				{
 					int bytesToRead = this.gps.QuadatiaCmd.Comm.BytesToRead;
-					if (bytesToRead > 0)
+					if (bytesToRead > 0 || flag2)
 					{
 						array3 = new byte[bytesToRead];
-						this.gps.QuadatiaCmd.Read(array3, 0, bytesToRead);
+						if (bytesToRead > 0)
+						{
+							this.gps.QuadatiaCmd.Read(array3, 0, bytesToRead);
+						}
 						list.AddRange(array3);
 						// Reply text is only parsed after an acknowledging frame for the FindCors
 						// command has been seen and removed from the buffer.
