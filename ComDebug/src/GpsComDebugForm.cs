@@ -161,8 +161,11 @@ namespace ComDebug
                     {
                         System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(name);
                         // The culture is changed on the UI thread, and the owner is then told to
-                        // rebuild its text. Owner must be set before the language can change.
-                        WindowsAPI.WinAPI.PostMessage(this.Owner.Handle, 1724, 0, 0);
+                        // rebuild its text. Nothing is posted when Owner is not set.
+                        if (this.Owner != null)
+                        {
+                            WindowsAPI.WinAPI.PostMessage(this.Owner.Handle, 1724, 0, 0);
+                        }
                     }));
                 }
             }
@@ -574,9 +577,12 @@ namespace ComDebug
                         // owner to read.
                         this.Tag = new Point(this.Location.X + (e.X - this.clickPoint.X), this.Location.Y + (e.Y - this.clickPoint.Y));
                         // The owner is told by a posted message rather than a direct call, so it
-                        // reads Tag on its own message loop; this needs Owner set, or Owner.Handle
-                        // throws.
-                        WindowsAPI.WinAPI.PostMessage(this.Owner.Handle, 1824, 0, 0);
+                        // reads Tag on its own message loop; nothing is posted when Owner is not
+                        // set.
+                        if (this.Owner != null)
+                        {
+                            WindowsAPI.WinAPI.PostMessage(this.Owner.Handle, 1824, 0, 0);
+                        }
                     }));
                 }
             }
@@ -621,7 +627,10 @@ namespace ComDebug
                         // The target position is worked out the same way as for the form, from the
                         // press point recorded on the label.
                         this.Tag = new Point(this.Location.X + (e.X - this.clickPoint.X), this.Location.Y + (e.Y - this.clickPoint.Y));
-                        WindowsAPI.WinAPI.PostMessage(this.Owner.Handle, 1824, 0, 0);
+                        if (this.Owner != null)
+                        {
+                            WindowsAPI.WinAPI.PostMessage(this.Owner.Handle, 1824, 0, 0);
+                        }
                     }));
                 }
             }
