@@ -190,7 +190,7 @@ namespace ComDebug
 				// Reset the flag first so the same batch is not parsed again on the next call.
 				IsNmeaGsvComplete = false;
 				string[] nmeaGsvContent = null;
-				if (nmeaGsvList.Count > 1)
+				if (nmeaGsvList.Count > 0)
 				{
 					nmeaGsvContent = new string[nmeaGsvList.Count];
 					for (int i = 0; i < this.nmeaGsvList.Count; ++i)
@@ -292,14 +292,14 @@ namespace ComDebug
 				}
 				else if (nmeaGsvContent[i].StartsWith("$QZGSV"))
 				{
-					for (int m = 165; m <= 196; m++)
+					for (int m = 293; m <= 297; m++)
 					{
 						Msg.Ephemeris.Data.Remove(m);
 					}
 				}
 				else if (nmeaGsvContent[i].StartsWith("$GLGSV"))
 				{
-					for (int m = 201; m <= 244; m++)
+					for (int m = 265; m <= 296; m++)
 					{
 						Msg.Ephemeris.Data.Remove(m);
 					}
@@ -313,14 +313,14 @@ namespace ComDebug
 				}
 				else if (nmeaGsvContent[i].StartsWith("$BDGSV"))
 				{
-					for (int m = 401; m <= 405; m++)
+					for (int m = 401; m <= 499; m++)
 					{
 						Msg.Ephemeris.Data.Remove(m);
 					}
 				}
 				else if (nmeaGsvContent[i].StartsWith("$SBGSV"))
 				{
-					for (int m = 501; m <= 532; m++)
+					for (int m = 501; m <= 699; m++)
 					{
 						Msg.Ephemeris.Data.Remove(m);
 					}
