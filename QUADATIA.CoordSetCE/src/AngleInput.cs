@@ -90,6 +90,7 @@ namespace QUADATIA.CoordSetCE
                 }
 
                 _Angle = value;
+                _Radian = _Angle / 180 * Math.PI;
 
                 string preSetFormat;
                 if (_Angle < 0)
@@ -102,8 +103,8 @@ namespace QUADATIA.CoordSetCE
                 }
 
                 // From here on the stored angle is the magnitude, so the getter returns a
-                // non-negative value after this setter. The sign lives only in the text. Only
-                // _Angle and _Text change here.
+                // non-negative value after this setter. The sign lives in the text and in the
+                // radian value. Only _Angle, _Radian and _Text change here.
                 _Angle = Math.Abs(_Angle);
 
                 int degree = (int)_Angle;
@@ -374,7 +375,7 @@ namespace QUADATIA.CoordSetCE
                     index++;
                 }
 
-                newValue = currentValue.Substring(0, index) + e.KeyChar.ToString() + currentValue.Substring(index + 1);
+                newValue = currentValue.Substring(0, index) + e.KeyChar.ToString() + currentValue.Substring(Math.Min(index + 1, currentValue.Length));
 
                 // The edit is applied only if the new text still matches the angle pattern. If it
                 // matches the overflow pattern, the text is replaced instead. In every other case
@@ -419,13 +420,22 @@ namespace QUADATIA.CoordSetCE
             // resets the values to zero.
             _Text = tbAngle.Text;
 
-            angleFormat = _Text.Substring(1).Split(new char[] { ':' });
+            angleFormat = (_Text.StartsWith("-") ? _Text.Substring(1) : _Text).Split(new char[] { ':' });
 
             if (angleFormat.Length == 3)
             {
-                degree = double.Parse(angleFormat[0]);
-                minute = double.Parse(angleFormat[1]);
-                second = double.Parse(angleFormat[2]);
+                try
+                {
+                    degree = double.Parse(angleFormat[0]);
+                    minute = double.Parse(angleFormat[1]);
+                    second = double.Parse(angleFormat[2]);
+                }
+                catch (FormatException)
+                {
+                    degree = 0;
+                    minute = 0;
+                    second = 0;
+                }
             }
             else
             {
