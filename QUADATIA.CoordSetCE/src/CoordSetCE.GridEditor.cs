@@ -170,7 +170,7 @@ namespace QUADATIA.CoordSetCE
                 // Any failure above lands here, including a null cell value, and restores the text
                 // box from the current row.
                 MessageBox.Show(InputErrorText());
-                textBoxEdit.Text = dataGridViewPara.Rows[currentRow].Cells[1].Value.ToString();
+                textBoxEdit.Text = Convert.ToString(dataGridViewPara.Rows[currentRow].Cells[1].Value);
             }
         }
 
