@@ -75,12 +75,13 @@ namespace QUADATIA.CoordSetCE
 				}
 				catch
 				{
-					// A write failure here shows a warning but does not return. DatumName is still
-					// updated, the project copy is still tried and true is returned, unlike in
-					// SaveDatumWithoutCheck, which returns false.
+					// A write failure here shows a warning and returns false, as in
+					// SaveDatumWithoutCheck.
 					MessageBox.Show(this.FindForm(), "写入坐标系统参数文件错误", "警告", 
 						MessageBoxButtons.OK, MessageBoxIcon.Warning,
 						MessageBoxDefaultButton.Button1) ;
+
+					return false ;
 				}
 
 				DatumName = txtDatumName.Text.Trim() ;
