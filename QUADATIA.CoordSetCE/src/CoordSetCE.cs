@@ -192,6 +192,7 @@ namespace QUADATIA.CoordSetCE
             catch
             {
                 datumPar = new QUADATIADatumPar();
+                bRet = false;
             }
             // Reloading by name always clears the reference point; the chart datum height is left
             // unchanged.
