@@ -46,7 +46,7 @@ namespace QUADATIA.CoordSetCE
 				if(value < minvalue)
 					iNumber = minvalue;
 				else if(value > maxvalue)
-					iNumber = minvalue;
+					iNumber = maxvalue;
 				else
 					iNumber = value;
 				strText = iNumber.ToString();
