@@ -31,26 +31,26 @@ namespace QUADATIA.CoordSetCE
                 this.f_latRadian = value;
                 // The 1e-9 degree nudge keeps values just below a whole minute or degree from
                 // truncating down. For example, 29.9999999999 becomes 30, not 29:59:59.9999.
-                f_latAngle = f_latRadian * 180 / Math.PI + 1e-9;
+                f_latAngle = f_latRadian * 180 / Math.PI;
                 double x = f_latAngle;
                 int i = 0;
                 int j = 0;
                 double k;
                 if (f_latAngle < 0)
                 {
-                    x = -f_latAngle;
+                    x = -f_latAngle + 1e-9;
                 }
                 else
                 {
-                    x = f_latAngle;
+                    x = f_latAngle + 1e-9;
                 }
                 // Splits the absolute angle into degrees, minutes and seconds. For example, 12.5
-                // gives i=12, j=30 and k=0, so the text is "12:30:0.0000".
+                // gives i=12, j=30 and k=0, so the text is "12:30:00.0000".
                 i = (int)(x);
                 j = (int)((x - i) * 60);
                 k = (x - i - j / 60.0) * 3600;
                 // The hemisphere letter comes from the sign of the wrapped radian value.
-                m_strText = i.ToString("0.") + ":" + j.ToString("0.") + ":" + k.ToString("0.0000") + ((value < 0) ? "S" : "N");
+                m_strText = i.ToString("00") + ":" + j.ToString("00") + ":" + k.ToString("00.0000") + ((value < 0) ? "S" : "N");
                 if (m_HostTextbox != null)
                 {
                     m_HostTextbox.Text = m_strText;
@@ -92,7 +92,7 @@ namespace QUADATIA.CoordSetCE
                 j = (int)((x - i) * 60);
                 k = (x - i - j / 60.0) * 3600;
                 // Zero shows as "N" because the test is value >= 0.
-                this.m_strText = i.ToString("0.") + ":" + j.ToString("0.") + ":" + k.ToString("0.0000") + ((value >= 0) ? "N" : "S");
+                this.m_strText = i.ToString("00") + ":" + j.ToString("00") + ":" + k.ToString("00.0000") + ((value >= 0) ? "N" : "S");
                 if (m_HostTextbox != null)
                 {
                     m_HostTextbox.Text = m_strText;
@@ -184,7 +184,7 @@ namespace QUADATIA.CoordSetCE
                 }
                 //合法性检验
                 Regex reg3 = new
-                Regex(@"^([-NS+]?\d{0,3}°\d{0,2}′\d{0,2}.\d{4}″)$");
+                Regex(@"^(\d{1,3}(\.\d{1,4})?(:\d{1,2}(\.\d{1,4})?){0,2}:?[NSns])$");
                 string body = value.Substring(0, value.Length - 1);
                 // Leading and trailing ':' are dropped so that "12:30:" splits into two fields,
                 // not three.
@@ -221,12 +221,12 @@ namespace QUADATIA.CoordSetCE
                             c = 0;
                             break;
                     }
-                    m_strText = a.ToString("0.") + ":" + b.ToString("0.") + ":" + c.ToString("0.0000") + value.Substring(value.Length - 1);
+                    m_strText = a.ToString("00") + ":" + b.ToString("00") + ":" + c.ToString("00.0000") + value.Substring(value.Length - 1).ToUpper();
                     f_latAngle = a + b / 60.0 + c / 3600.0;
                     f_latRadian = f_latAngle / 180.0 * Math.PI;
-                    // Only an upper-case "S" makes the values negative, so a kept lower-case "s"
-                    // stays positive.
-                    if (value.Substring(value.Length - 1).Equals("S"))
+                    // "S" or "s" makes the values negative; the letter is kept in upper case, as
+                    // the key handlers write and read it.
+                    if (value.Substring(value.Length - 1).ToUpper().Equals("S"))
                     {
                         f_latAngle = -f_latAngle;
                         f_latRadian = -f_latRadian;
@@ -325,7 +325,7 @@ namespace QUADATIA.CoordSetCE
             if (char.IsNumber(e.KeyChar))
             {
                 // Digits cannot be typed onto the hemisphere letter.
-                if (InputPosition >= m_HostTextbox.MaxLength - 1)
+                if (InputPosition >= strValue.Length - 1)
                 {
                     return;
                 }
@@ -336,7 +336,7 @@ namespace QUADATIA.CoordSetCE
                     InputPosition++;
                 }
                 string strNew = strValue.Substring(0, InputPosition) + e.KeyChar.ToString() + strValue.Substring(InputPosition + 1);
-                Regex reg = new Regex(@"^([-NS+]?\d{0,3}°\d{0,2}′\d{0,2}.\d{4}″)$");
+                Regex reg = new Regex(@"^([-NS+]?\d{0,3}:\d{0,2}:\d{0,2}.\d{4}[NSns])$");
                 if (reg.IsMatch(strNew))
                 {
                     // Removing the character under the caret lets the default key handling insert
@@ -347,7 +347,7 @@ namespace QUADATIA.CoordSetCE
                     return;
                 }
                 Regex reg2 = new
-                Regex(@"^([+-NS]?\d{0,3}°\d{0,2}′\d{0,2}.\d{4}″)(\+|-|[NS]?)$");
+                Regex(@"^([+-NS]?\d{0,3}:\d{0,2}:\d{0,2}.\d{4})(\+|-|[NS]?)$");
                 if (reg2.IsMatch(strNew))
                 {
                     m_HostTextbox.Text = "90:00:00.0000N";
@@ -358,7 +358,7 @@ namespace QUADATIA.CoordSetCE
                 return;
             }
             //光标在符号上，则允许修改符号
-            if (InputPosition == m_HostTextbox.MaxLength - 1)
+            if (InputPosition == strValue.Length - 1)
             {
                 string strKey = e.KeyChar.ToString();
                 if (strKey.Equals("N") || strKey.Equals("S") || strKey.Equals("n") || strKey.Equals("s"))
@@ -374,15 +374,25 @@ namespace QUADATIA.CoordSetCE
             double a = 0, b = 0, c = 0;
             string[] s1;
             // Values are recomputed from the box text after every key release. Exactly three ':'
-            // fields are needed, otherwise the result is zero and "#Error#". double.Parse throws
-            // if a field is not numeric.
+            // fields are needed, otherwise the result is zero and "#Error#". A field that is not
+            // numeric gives the same result.
             m_strText = m_HostTextbox.Text;
-            s1 = m_strText.Substring(0, m_strText.Length - 1).Split(new char[] { ':' });
+            s1 = (m_strText.Length > 0) ? m_strText.Substring(0, m_strText.Length - 1).Split(new char[] { ':' }) : new string[0];
             if (s1.Length == 3)
             {
-                a = double.Parse(s1[0]);
-                b = double.Parse(s1[1]);
-                c = double.Parse(s1[2]);
+                try
+                {
+                    a = double.Parse(s1[0]);
+                    b = double.Parse(s1[1]);
+                    c = double.Parse(s1[2]);
+                }
+                catch (FormatException)
+                {
+                    a = 0;
+                    b = 0;
+                    c = 0;
+                    m_strText = "#Error#";
+                }
             }
             else
             {
