@@ -43,14 +43,14 @@ namespace QUADATIA.CoordSetCE
                 // The 1e-9 degree nudge keeps a value that converts to just under a whole number
                 // from truncating one unit low. For example, 29.99999999999 would otherwise split
                 // into 29°59′59.99…″ instead of 30°00′00″.
-                _radAngle = _longRadian * 180 / Math.PI + 1e-9;
+                _radAngle = _longRadian * 180 / Math.PI;
 
                 // 取绝对值
-                dAngle = _radAngle;
+                dAngle = _radAngle + 1e-9;
 
                 if (_radAngle < 0)
                 {
-                    dAngle = -_radAngle;
+                    dAngle = -_radAngle + 1e-9;
                 }
 
                 // 拆分度分秒
@@ -60,9 +60,7 @@ namespace QUADATIA.CoordSetCE
                 nMinute = (int)((dAngle - nDegree) * 60);
                 dSecond = (dAngle - nDegree - nMinute / 60.0) * 3600;
 
-                // The hemisphere comes from the wrapped radian value, not from the nudged degree
-                // value. A tiny negative input therefore stays W even though the nudge lifts its
-                // degrees above zero.
+                // The hemisphere comes from the sign of the wrapped radian value.
                 if (value < 0)
                 {
                     _strText = nDegree.ToString("000") + ":" + nMinute.ToString("00") + ":" + dSecond.ToString("00.000000") + "W";
@@ -126,11 +124,11 @@ namespace QUADATIA.CoordSetCE
 
                 if (value < 0)
                 {
-                    _strText = nDegree.ToString("00") + ":" + nMinute.ToString("00") + ":" + dSecond.ToString("00.000000") + "W";
+                    _strText = nDegree.ToString("000") + ":" + nMinute.ToString("00") + ":" + dSecond.ToString("00.000000") + "W";
                 }
                 else
                 {
-                    _strText = nDegree.ToString("00") + ":" + nMinute.ToString("00") + ":" + dSecond.ToString("00.000000") + "E";
+                    _strText = nDegree.ToString("000") + ":" + nMinute.ToString("00") + ":" + dSecond.ToString("00.000000") + "E";
                 }
 
                 if (_hostTextbox != null)
@@ -180,7 +178,7 @@ namespace QUADATIA.CoordSetCE
                     bHasSuffix = strLast == "E" || strLast == "W" || strLast == "e" || strLast == "w";
 
                     // 判断输入格式, 补齐方向
-                    if (value.Length >= _hostTextbox.MaxLength)
+                    if (_hostTextbox != null && value.Length >= _hostTextbox.MaxLength)
                     {
                         if (bHasSuffix)
                         {
@@ -240,14 +238,14 @@ namespace QUADATIA.CoordSetCE
                         }
                     }
 
-                    c1 = new Regex("^(-?\\d{1,3})[:] (\\d{1,2})[:] (\\d{1,2}[.]\\d{6})$");
+                    c1 = new Regex("^(-?\\d{1,3})[:](\\d{1,2})[:](\\d{1,2}[.]\\d{6})$");
 
                     // 带':'的字符串
                     strInput = value.Substring(0, value.Length - 1);
                     strInput = strInput.Trim(':');
 
                     //是否是正则表达式字符串
-                    if (!c1.IsMatch(value))
+                    if (!c1.IsMatch(strInput))
                     {
                         _strText = "0°0′0.000000″E";
                         _radAngle = 0;
@@ -284,7 +282,7 @@ namespace QUADATIA.CoordSetCE
                         }
 
                         // 写值
-                        _strText = _dD.ToString("000") + ":" + _dF.ToString("00") + ":" + _dM.ToString("00.000000") + value.Substring(value.Length - 1);
+                        _strText = _dD.ToString("000") + ":" + _dF.ToString("00") + ":" + _dM.ToString("00.000000") + value.Substring(value.Length - 1).ToUpper();
 
                         // 计算度
                         _radAngle = _dD + _dF / 60 + _dM / 3600;
@@ -293,7 +291,7 @@ namespace QUADATIA.CoordSetCE
                         _longRadian = _radAngle / 180 * Math.PI;
 
                         // 负值特殊考虑
-                        if (value.Substring(value.Length - 1) == "W")
+                        if (value.Substring(value.Length - 1).ToUpper() == "W")
                         {
                             _radAngle = -_radAngle;
                             _longRadian = -_longRadian;
@@ -458,7 +456,7 @@ namespace QUADATIA.CoordSetCE
 
                 strnew = strOld.Substring(0, nPos) + e.KeyChar.ToString() + strOld.Substring(nPos + 1);
 
-                if (new Regex("^(-?\\d{1,3})[:] (\\d{1,2})[:] (\\d{1,2}[.]\\d{6})$").IsMatch(strnew))
+                if (new Regex("^(-?\\d{1,3})[:](\\d{1,2})[:](\\d{1,2}[.]\\d{6})[EWew]$").IsMatch(strnew))
                 {
                     // 去掉原字符, 由控件写入新字符
                     strOld = strOld.Remove(nPos, 1);
