@@ -54,9 +54,8 @@ namespace QUADATIA.CoordSetCE
                 }
                 else
                 {
-                    // Accepts an optional plus sign, digits and at most one point, but no minus
-                    // sign, so typed negatives are cleared to an empty string and zero.
-                    Regex myReg = new Regex(@"^\+?\d*\.?\d*$");
+                    // Accepts an optional plus or minus sign, digits and at most one point.
+                    Regex myReg = new Regex(@"^[+-]?\d*\.?\d*$");
                     if (!myReg.IsMatch(value))
                     {
                         strNumberOrg = "";
@@ -72,8 +71,8 @@ namespace QUADATIA.CoordSetCE
                         else
                         {
                             // Input such as "." or "+" passes the pattern but is not a number, so
-                            // this parse throws.
-                            dNumber = double.Parse(strNumberOrg);
+                            // the value is zero.
+                            double.TryParse(strNumberOrg, out dNumber);
                         }
                     }
                 }
@@ -134,9 +133,9 @@ namespace QUADATIA.CoordSetCE
 
             string str = this.hostTextbox.Text;
             // Checks the text before this key is applied; the flag is set when that text already
-            // fits the pattern.
+            // fits the pattern and holds a point.
             Regex regex = new Regex(@"^[-]?([0-9]*[.])?[0-9]*$");
-            if (!regex.IsMatch(str))
+            if (!regex.IsMatch(str) || str.IndexOf('.') < 0)
             {
                 IsNegtive = false;
             }
@@ -193,7 +192,7 @@ namespace QUADATIA.CoordSetCE
             }
             else
             {
-                this.dNumber = double.Parse(this.strText);
+                double.TryParse(this.strText, out this.dNumber);
             }
         }
 
