@@ -100,9 +100,9 @@ namespace QUADATIA.CoordSetCE
                         return intnum.Number;
                     case InputType.Text:
                     default:
-                        // In Text mode a number is parsed only when the text starts with the
-                        // pattern's digits or signs. Anything else gives 0.
-                        if (Regex.Match(this.Text, @"^[\-0-9\+-]+[\.]?[0-9\+-]+").Success)
+                        // In Text mode a number is parsed only when the whole text matches the
+                        // pattern of an optional sign and decimal digits. Anything else gives 0.
+                        if (Regex.Match(this.Text, @"^[\-\+]?(?:[0-9]+\.?[0-9]*|\.[0-9]+)$").Success)
                             return double.Parse(Text);
                         else
                             return 0;
