@@ -31,6 +31,8 @@ namespace DataCorrect.Controls
                 HeightCorrection = this.HeightCorrection,
                 SpeedCorrection = this.SpeedCorrection,
                 Number = this.Number,
+                RecordNumber = this.RecordNumber,
+                Speed = this.Speed,
                 OriginalDatas = this.OriginalDatas
             };
         }
