@@ -461,8 +461,8 @@ namespace DataCorrect.Controls
                 backBitmap.Dispose();
             if (bufferBitmap != null)
                 bufferBitmap.Dispose();
-            backBitmap = new Bitmap(Width, Height);
-            bufferBitmap = new Bitmap(Width, Height);
+            backBitmap = new Bitmap(Math.Max(1, Width), Math.Max(1, Height));
+            bufferBitmap = new Bitmap(Math.Max(1, Width), Math.Max(1, Height));
             Redraw(true);
         }
         /// <summary>
@@ -744,43 +744,43 @@ namespace DataCorrect.Controls
                 if (heightCorrect)
                 {
                     using (Pen pen = new Pen(Color.FromArgb(148, 0, 211), 5))
-                        g.DrawLine(pen, new Point(Left + 2, Bottom - 30), new Point(Left + 42, Bottom - 30));
+                        g.DrawLine(pen, new Point(2, Height - 30), new Point(42, Height - 30));
 
                     using (Brush brush = new SolidBrush(Color.FromArgb(148, 0, 211)))
-                        g.DrawString(Resources.LegendDgps, font, brush, new PointF(Left + 42, Bottom - 35));
+                        g.DrawString(Resources.LegendDgps, font, brush, new PointF(42, Height - 35));
 
                     using (Pen pen = new Pen(Color.Blue, 5))
-                        g.DrawLine(pen, new Point(Left + 2, Bottom - 10), new Point(Left + 42, Bottom - 10));
-                    g.DrawString(Resources.LegendCorrected, font, Brushes.Blue, new PointF(Left + 42, Bottom - 15));
+                        g.DrawLine(pen, new Point(2, Height - 10), new Point(42, Height - 10));
+                    g.DrawString(Resources.LegendCorrected, font, Brushes.Blue, new PointF(42, Height - 15));
 
                 }
                 else
                 {
                     using (Pen pen = new Pen(Color.FromArgb(148, 0, 211), 5))
-                        g.DrawLine(pen, new Point(Left + 2, Bottom - 90), new Point(Left + 42, Bottom - 90));
+                        g.DrawLine(pen, new Point(2, Height - 90), new Point(42, Height - 90));
 
                     using (Brush brush = new SolidBrush(Color.FromArgb(148, 0, 211)))
-                        g.DrawString(Resources.LegendDgps, font, brush, new PointF(Left + 42, Bottom - 95));
+                        g.DrawString(Resources.LegendDgps, font, brush, new PointF(42, Height - 95));
 
                     using (Pen pen = new Pen(Color.FromArgb(0, 229, 238), 5))
-                        g.DrawLine(pen, new Point(Left + 2, Bottom - 70), new Point(Left + 42, Bottom - 70));
+                        g.DrawLine(pen, new Point(2, Height - 70), new Point(42, Height - 70));
 
                     using (Brush brush = new SolidBrush(Color.FromArgb(0, 229, 238)))
-                        g.DrawString(Resources.LegendSingle, font, brush, new PointF(Left + 42, Bottom - 75));
+                        g.DrawString(Resources.LegendSingle, font, brush, new PointF(42, Height - 75));
 
                     using (Pen pen = new Pen(Color.FromArgb(227, 25, 22), 5))
-                        g.DrawLine(pen, new Point(Left + 2, Bottom - 50), new Point(Left + 42, Bottom - 50));
+                        g.DrawLine(pen, new Point(2, Height - 50), new Point(42, Height - 50));
 
                     using (Brush brush = new SolidBrush(Color.FromArgb(227, 25, 22)))
-                        g.DrawString(Resources.LegendFloat, font, brush, new PointF(Left + 42, Bottom - 55));
+                        g.DrawString(Resources.LegendFloat, font, brush, new PointF(42, Height - 55));
 
                     using (Pen pen = new Pen(Color.Green, 5))
-                        g.DrawLine(pen, new Point(Left + 2, Bottom - 30), new Point(Left + 42, Bottom - 30));
-                    g.DrawString(Resources.LegendRtk, font, Brushes.Green, new PointF(Left + 42, Bottom - 35));
+                        g.DrawLine(pen, new Point(2, Height - 30), new Point(42, Height - 30));
+                    g.DrawString(Resources.LegendRtk, font, Brushes.Green, new PointF(42, Height - 35));
 
                     using (Pen pen = new Pen(Color.Blue, 5))
-                        g.DrawLine(pen, new Point(Left + 2, Bottom - 10), new Point(Left + 42, Bottom - 10));
-                    g.DrawString(Resources.LegendCorrected, font, Brushes.Blue, new PointF(Left + 42, Bottom - 15));
+                        g.DrawLine(pen, new Point(2, Height - 10), new Point(42, Height - 10));
+                    g.DrawString(Resources.LegendCorrected, font, Brushes.Blue, new PointF(42, Height - 15));
 
                 }
             }
