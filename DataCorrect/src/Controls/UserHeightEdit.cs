@@ -134,9 +134,8 @@ namespace DataCorrect.Controls
                     heightEdit.GetList();
                     currentIndex += deltaX;
                     relativeNum += deltaX;
-                    // This line adds deltaX to the parameter first, not to the field, so on this
-                    // path the field becomes deltaX whenever first is 0.
-                    this.first = first + deltaX;
+                    // The stored first is shifted by deltaX to stay in step with heightEdit.First.
+                    this.first += deltaX;
                 }
                 else
                 {
@@ -309,10 +308,8 @@ namespace DataCorrect.Controls
             double middle;
             if (!vertical)
             {
-                // Horizontal zoom is a factor of 1.5 truncated to int. For example, 20 becomes 30
-                // and back to 20. A scale of 1 zoomed out truncates to 0, and zooming in from 0
-                // stays at 0.
-                heightEdit.HorizontalScale = (int)(heightEdit.HorizontalScale * 1.5);
+                // Horizontal zoom is a factor of 1.5. For example, 20 becomes 30 and back to 20.
+                heightEdit.HorizontalScale = heightEdit.HorizontalScale * 1.5;
                 heightEdit.Redraw(true);
                 return;
             }
@@ -333,7 +330,7 @@ namespace DataCorrect.Controls
             double middle;
             if (!vertical)
             {
-                heightEdit.HorizontalScale = (int)(heightEdit.HorizontalScale / 1.5);
+                heightEdit.HorizontalScale = heightEdit.HorizontalScale / 1.5;
                 heightEdit.Redraw(true);
                 return;
             }
@@ -614,8 +611,8 @@ namespace DataCorrect.Controls
             {
                 if (hScrollBar.Value + 100 <= hScrollBar.Maximum)
                 {
-                    hScrollBar.Value += 100;
                     deltaX = 100;
+                    hScrollBar.Value += 100;
                     CenterCurrentPoint();
                 }
                 else if (hScrollBar.Maximum - 1 >= 0)
@@ -629,8 +626,8 @@ namespace DataCorrect.Controls
                 hScrollBar.Value = hScrollBar.Minimum;
                 return;
             }
-            hScrollBar.Value -= 100;
             deltaX = -100;
+            hScrollBar.Value -= 100;
             if (hScrollBar.Value < heightEdit.PointsData.Length)
                 tempDepth = heightEdit.PointsData[hScrollBar.Value].Depth;
             else
