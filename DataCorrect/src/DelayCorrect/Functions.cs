@@ -177,9 +177,9 @@ namespace DataCorrect.DelayCorrect
                     temp.Mileage = Tsub;
                     //获取x,y坐标在picturebox上的值
                     temp.Pixel.X = (int)(temp.Mileage * _xDpi);
-                    // Depth is scaled from zero, not from _MinHighCorrect as DrawSurveyLine does,
-                    // so Y here and the drawn Y differ when the minimum depth is not zero.
-                    temp.Pixel.Y = (int)(temp.Depth * _yDpi) + _Height;
+                    // Depth is offset by _MinHighCorrect, as DrawSurveyLine does, so Y here
+                    // matches the drawn Y.
+                    temp.Pixel.Y = (int)((temp.Depth - _MinHighCorrect) * _yDpi) + _Height;
                     _SurveyLineData.Add(temp);
                 }
                 return true;
