@@ -116,12 +116,9 @@ namespace DataCorrect.FunctionClass
 			// Position is copied from latitude and longitude, so the copy's grid coordinates are
 			// recomputed through the current coordinate system rather than taken from N and E.
 			pro.SetPosition(B, L, true);
-			// Assigning Data rebuilds the row list and allocates fresh buffers for the copy, but
-			// the next two lines replace those pointers with this station's, so the copy ends up
-			// pointing at the same unmanaged memory as this station.
+			// Assigning Data rebuilds the row list and allocates fresh buffers for the copy, so
+			// the copy owns its own unmanaged memory.
 			pro.Data = Data;
-			pro.DepthPtr = DepthPtr;
-			pro.VelocityPtr = VelocityPtr;
 			pro.VelocityLayer = VelocityLayer;
 			return pro;
 		}
@@ -153,6 +150,15 @@ namespace DataCorrect.FunctionClass
 		/// </summary>
 		private void CreateVelocityBuffer(List<ProfileNodeStruct> lListData)
 		{
+			if (depthPtr != IntPtr.Zero)
+			{
+				Marshal.FreeHGlobal(depthPtr);
+			}
+			if (velocityPtr != IntPtr.Zero)
+			{
+				Marshal.FreeHGlobal(velocityPtr);
+			}
+
 			if (lListData != null && lListData.Count != 0)
 			{
 				List<double> lListDouble = new List<double>();
