@@ -422,8 +422,7 @@ namespace DeviceConnect
         private void GPSDisPose()
         {
             // Each driver field still holds the last driver opened, even after a probe closed it,
-            // so Close can be called on a driver that is already closed. The integrated driver is
-            // not released here.
+            // so Close can be called on a driver that is already closed.
             if (gpsdr != null)
             {
                 //强制带起COM口，以方便后续COM口的正常开启
@@ -442,6 +441,12 @@ namespace DeviceConnect
                 compassdr.OnData -= CompassdrOndata;
                 compassdr.Close();
                 compassdr = null;
+            }
+            if (integrateddriver != null)
+            {
+                integrateddriver.OnData -= Integrateddriver_OnData1;
+                integrateddriver.Close();
+                integrateddriver = null;
             }
         }
         #endregion
