@@ -310,7 +310,10 @@ namespace DeviceConnect
 		{
 			try
 			{
-				this.ReceiveDataSerialPort.Open();
+				if (!this.ReceiveDataSerialPort.IsOpen)
+				{
+					this.ReceiveDataSerialPort.Open();
+				}
 				return true;
 			}
 			catch
@@ -399,7 +402,7 @@ namespace DeviceConnect
 			this.ShowPromptMessage(Resources.SearchingDevice);
 			this.macAdress = new List<string>();
 			this.portNamList = new List<BluetoothItems>();
-			this.CurrentAdress = string.Empty;
+			this.filePath = string.Empty;
 			// The status must be searching before the write, so the reply is routed to
 			// SearchCurrentBluetoothInfo. That handler sets the event which releases the WaitOne
 			// below.
@@ -528,6 +531,7 @@ namespace DeviceConnect
 			{
 				this._RecStringBuilder.Remove(0, this._RecStringBuilder.Length);
 				this.m_AutoRevEvent.Set();
+				return;
 			}
 			int num2 = str_Information.IndexOf(Resources.LoadZigbee, num);
 			if (num2 == -1)
@@ -587,6 +591,7 @@ namespace DeviceConnect
 			{
 				this.ShowPromptMessage(Resources.ConnectReplyPrompt);
 				this._RecStringBuilder.Remove(0, this._RecStringBuilder.Length);
+				this._RecStringBuilder.Append(Resources.SetDeviceRole);
 			}
 			if (str.IndexOf(Resources.DeviceErrorFlag, num) != -1)
 			{
@@ -615,6 +620,7 @@ namespace DeviceConnect
 			if (str.IndexOf(Resources.CommandErrorFlag, num) != -1)
 			{
 				this.IsConnecting = false;
+				this._RecStringBuilder.Remove(0, this._RecStringBuilder.Length);
 			}
 		}
 
