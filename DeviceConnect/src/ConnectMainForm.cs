@@ -39,6 +39,10 @@ namespace DeviceConnect
         // Closes the dialog before this window's own closing runs, so the dialog never outlives
         // it.
         mConnectForm.Close();
+        if (!mConnectForm.IsDisposed)
+        {
+          e.Cancel = true;
+        }
       }
 
       base.OnClosing(e);
