@@ -243,23 +243,43 @@ namespace DeviceConnect
 
         private void btnOpenQuadatiaCps_Click(object sender, EventArgs e)
         {
-            // These parses sit outside the try, so bad text throws out of the click handler before
-            // anything is opened.
-            this.cpsController.localIPAddress = IPAddress.Parse(cbBoxLocalIP.Text);
-            this.cpsController.localPort = Int32.Parse(txtLocalPort.Text);
-            this.cpsController.remoteIPAddress = IPAddress.Parse(txtRemoteIP.Text);
-            this.cpsController.remotePort = Int32.Parse(txtRemotePort.Text);
+            // Bad text shows a message and returns before anything is opened.
+            try
+            {
+                this.cpsController.localIPAddress = IPAddress.Parse(cbBoxLocalIP.Text);
+                this.cpsController.remoteIPAddress = IPAddress.Parse(txtRemoteIP.Text);
+            }
+            catch
+            {
+                MessageBox.Show(Resources.IP地址输入有误);
+                cbBoxLocalIP.Focus();
+                return;
+            }
+            try
+            {
+                this.cpsController.localPort = Int32.Parse(txtLocalPort.Text);
+                this.cpsController.remotePort = Int32.Parse(txtRemotePort.Text);
+            }
+            catch
+            {
+                MessageBox.Show(Resources.端口输入有误);
+                txtLocalPort.Focus();
+                return;
+            }
             try
             {
                 refreshData = false;
-                // Any exception from opening or subscribing is swallowed. zhdx may then be null or
-                // hold an earlier object.
+                // Any exception from opening or subscribing is shown and the buttons stay closed.
+                // zhdx may then be null or hold an earlier object.
                 zhdx = (QuadatiaCompass)DeviceManager.OpenQuadatiaHeading(cpsController, cpsController.CommType);//新建一个电子罗经对象
                 ((ReceiveEx<ProtocolCompass, CompassInfo>)zhdx).OnData += new ReceiveEx<ProtocolCompass, CompassInfo>.DataDispatched(zhdx_OnHeadingData);
             }
-            catch (Exception)
-            { }
-            // The buttons switch to the opened state whatever the outcome of the try above.
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                return;
+            }
+            // The buttons switch to the opened state only when the try above succeeded.
             cbBoxLocalIP.Enabled = false;
             txtLocalPort.Enabled = false;
             btnOpenQuadatiaCps.Enabled = false;
