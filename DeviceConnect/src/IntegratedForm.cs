@@ -103,7 +103,7 @@ namespace DeviceConnect
                 txtDetail.ScrollToCaret();
                 // Attitude counts as valid when the heading is valid or the roll/pitch quality is
                 // anything but InvalidAttitude, the same test GetInfoText uses to decide whether
-                // to print anything.
+                // to print the attitude line.
                 ShowAttitudeState(info.HeadingValid || info.Quality != IntegratedInfo.RPHQuality.InvalidAttitude);
             }));
         }
@@ -139,12 +139,12 @@ namespace DeviceConnect
             sb.AppendLine(info.Heigh.ToString("F3"));
             sb.Append(Properties.Resources.StatusLabel);
             sb.AppendLine(GetQualityText(info.GINSStatus));
-            // When attitude is wholly invalid the whole block is dropped, including the time,
-            // position and status lines already built above, so nothing is appended for that
+            // When attitude is wholly invalid the attitude line is skipped, and only the time,
+            // position and status lines already built above are returned for that
             // packet.
             if (!info.HeadingValid && info.Quality == IntegratedInfo.RPHQuality.InvalidAttitude)
             {
-                return "";
+                return sb.ToString();
             }
             List<string> items = new List<string>();
             if (info.HeadingValid)
