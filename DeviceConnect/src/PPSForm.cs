@@ -340,7 +340,7 @@ namespace DeviceConnect
 
                 if (IsHandleCreated == true)
                 {
-                    Invoke(new EventHandler(ShowPulseReceived));
+                    BeginInvoke(new EventHandler(ShowPulseReceived));
                 }
             }
         }
@@ -611,6 +611,7 @@ namespace DeviceConnect
             // PPSInPort
             // 
             this.PPSInPort.PinChanged += new System.IO.Ports.SerialPinChangedEventHandler(this.SerialPort1_PinChange);
+            this.PPSInPort.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(this.PPSInPort_DataReceived);
             // 
             // PPSForm
             // 
