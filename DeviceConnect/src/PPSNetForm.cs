@@ -190,7 +190,7 @@ namespace DeviceConnect
                     ((Protocol<PPSZDAProtocol>)ZDADevice.DataAnalyzer).Msg.GetNewData -= this.GetPPSInfo;
                     // Handlers are removed before Close so that no late event reaches a form that
                     // is closing.
-                    if (DevCFG.PPSPort != "")
+                    if (DevCFG.PPSPort != "" && ZDADevice.Comm is SystemSerialPort)
                     {
                         ((SystemSerialPort)ZDADevice.Comm)._innerComm.PinChanged -= new System.IO.Ports.SerialPinChangedEventHandler(m_Port_PinChanged);
                     }
@@ -316,7 +316,7 @@ namespace DeviceConnect
                 // The pin-change handler is attached only when a pulse port is configured. The
                 // detach in the close paths tests the same condition, so changing one test means
                 // changing the others.
-                if (DevCFG.PPSPort != "")
+                if (DevCFG.PPSPort != "" && ZDADevice.Comm is SystemSerialPort)
                 {
                     ((SystemSerialPort)ZDADevice.Comm)._innerComm.PinChanged += new System.IO.Ports.SerialPinChangedEventHandler(m_Port_PinChanged);
                 }
@@ -346,10 +346,21 @@ namespace DeviceConnect
             // The network fields are copied into the config before opening, so the device uses
             // what is currently typed. int.Parse and IPAddress.Parse throw on text they cannot
             // read.
-            DevCFG.localIPAddressZDA = IPAddress.Parse(NetCombobox.Text);
-            DevCFG.localPortZDA = int.Parse(textBoxLocalPort.Text);
-            DevCFG.remoteIPAddressZDA = IPAddress.Parse(textBoxRemoteIPAddress.Text);
-            DevCFG.remotePortZDA = int.Parse(textBoxRemotePort.Text);
+            try
+            {
+                DevCFG.localIPAddressZDA = IPAddress.Parse(NetCombobox.Text);
+                DevCFG.localPortZDA = int.Parse(textBoxLocalPort.Text);
+                DevCFG.remoteIPAddressZDA = IPAddress.Parse(textBoxRemoteIPAddress.Text);
+                DevCFG.remotePortZDA = int.Parse(textBoxRemotePort.Text);
+            }
+            catch
+            {
+                if (NetRadioButton.Checked)
+                {
+                    MessageBox.Show(Resources.ParamErrorString);
+                    return;
+                }
+            }
             // The pulse port is opened first. If the message device then fails, the pulse port is
             // closed again so a later attempt can reopen it.
             if (!OpenSerial())
@@ -382,7 +393,7 @@ namespace DeviceConnect
             {
                 ZDADevice.OnData -= this.GetData;
                 ((Protocol<PPSZDAProtocol>)ZDADevice.DataAnalyzer).Msg.GetNewData -= this.GetPPSInfo;
-                if (DevCFG.PPSPort != "")
+                if (DevCFG.PPSPort != "" && ZDADevice.Comm is SystemSerialPort)
                 {
                     ((SystemSerialPort)ZDADevice.Comm)._innerComm.PinChanged -= new System.IO.Ports.SerialPinChangedEventHandler(m_Port_PinChanged);
                 }
@@ -403,12 +414,6 @@ namespace DeviceConnect
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void GetData(DeviceDriver.PPS.PPSZDAProtocol sender, byte[] buffer)
         {
-            // A valid message also refreshes the stored stamp and validity.
-            if (sender.Valid)
-            {
-                OldPPSInfo.Flag = Environment.TickCount;
-                OldPPSInfo.Valid = true;
-            }
             // Only ASCII mode echoes the raw bytes. Result mode prints computed delays in
             // GetPPSInfo instead.
             if (type != MessageType.AscII)
@@ -505,11 +510,11 @@ namespace DeviceConnect
             // delay is not inflated by the wait for Invoke.
             OldPPSInfo.Flag = Environment.TickCount;
             OldPPSInfo.Valid = true;
-            // Invoke needs a window handle. Events that arrive before the handle exists, or after
+            // BeginInvoke needs a window handle. Events that arrive before the handle exists, or after
             // it is destroyed, are dropped.
             if (this.IsHandleCreated)
             {
-                this.Invoke(new EventHandler(AppendPulseMark));
+                this.BeginInvoke(new EventHandler(AppendPulseMark));
             }
         }
 
@@ -903,6 +908,7 @@ namespace DeviceConnect
             // Serialcom
             // 
             this.Serialcom.PinChanged += new System.IO.Ports.SerialPinChangedEventHandler(this.m_Port_PinChanged);
+            this.Serialcom.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(this.Serialcom_DataReceived);
             // 
             // PPSNetForm
             // 
