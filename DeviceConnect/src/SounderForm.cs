@@ -222,8 +222,8 @@ namespace DeviceConnect
                 cbbBaudRate.Items.Add(38400);
                 cbbBaudRate.Items.Add(57600);
                 cbbBaudRate.Items.Add(115200);
-                // Position 9 in the device list also gets the 256000 rate.
-                if (cbDeviceType.SelectedIndex == 9)
+                // The last entry in the device list also gets the 256000 rate.
+                if (cbDeviceType.SelectedIndex == cbDeviceType.Items.Count - 1)
                 {
                     cbbBaudRate.Items.Add(256000);
                 }
