@@ -282,6 +282,12 @@ namespace DeviceConnect
 			}
 			catch
 			{
+				if (this._deviceZDA.Comm.IsOpen)
+				{
+					this._deviceZDA.OnData -= this.HandleNewData;
+					this._deviceZDA.DataAnalyzer.Msg.GetNewData -= this.HandleNewData;
+					this._deviceZDA.Close();
+				}
 				MessageBox.Show(Resources.TCPerror);
 				return false;
 			}
@@ -290,7 +296,9 @@ namespace DeviceConnect
 		private void buttonConnect_Click(object sender, EventArgs e)
 		{
 			// All eight network fields are parsed, even for links that are not selected, so any
-			// invalid text throws before any port is opened.
+			// invalid text stops the connect before any port is opened.
+			try
+			{
 			this._config.localIPAddressZDA = IPAddress.Parse(this.comboBoxZDALocalIP.Text);
 			this._config.localPortZDA = int.Parse(this.textBoxZDALocalPort.Text);
 			this._config.remoteIPAddressZDA = IPAddress.Parse(this.textBoxZDARemoteIP.Text);
@@ -299,6 +307,12 @@ namespace DeviceConnect
 			this._config.localPortPPS = int.Parse(this.textBoxPPSLocalPort.Text);
 			this._config.remoteIPAddressPPS = IPAddress.Parse(this.textBoxPPSRemoteIP.Text);
 			this._config.remotePortPPS = int.Parse(this.textBoxPPSRemotePort.Text);
+			}
+			catch (Exception ex) when (ex is FormatException || ex is OverflowException)
+			{
+				MessageBox.Show(ex.Message);
+				return;
+			}
 			// The pulse port opens first; if the time device then fails, the pulse port is closed
 			// again so a failed connect leaves nothing open.
 			if (!this.OpenPPSPort())
@@ -456,7 +470,7 @@ namespace DeviceConnect
 			this._info.Valid = true;
 			if (base.IsHandleCreated)
 			{
-				base.Invoke(new EventHandler(this.ShowRing));
+				base.BeginInvoke(new EventHandler(this.ShowRing));
 			}
 		}
 
