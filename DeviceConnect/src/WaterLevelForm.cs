@@ -206,7 +206,14 @@ namespace DeviceConnect
 
         private void numOffset_ValueChanged(object e, EventArgs h)
         {
-            m_height -= (double)numOffset.Value;
+            if (m_countSecond != 0)
+            {
+                m_height = m_heights / m_countSecond - (double)numOffset.Value;
+            }
+            else
+            {
+                m_height -= (double)numOffset.Value;
+            }
             if (m_height < 0)
             {
                 m_height = 0;
