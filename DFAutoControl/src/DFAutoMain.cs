@@ -154,7 +154,7 @@ namespace DFAutoControl
                             ByteList.RemoveRange(sourceData.Length - theDataStruct.timeLen, theDataStruct.timeLen);
 
                             sourceData = ByteList.ToArray();
-                            byte[] Temp = BitConverter.GetBytes(float.Parse(theDataStruct.Temp.ToString("#.#")));
+                            byte[] Temp = BitConverter.GetBytes(float.Parse(theDataStruct.Temp.ToString("0.#")));
                             byte[] PPSStatus = BitConverter.GetBytes(theDataStruct.PPSStatus);
                             List<byte> tempList = Temp.ToList();
                             tempList.AddRange(PPSStatus);
