@@ -232,12 +232,12 @@ namespace RendaTo
                     FusionGridLine();
 
                 //备份波形数据，打印标识时使用
+                Buffer.BlockCopy(printData, 0, printData2, 0, printData.Length);
                 if (PrintParas.IsPrintMarkLine == true)
                 {
                     // printData2 keeps the wave and grid without mark or ruler overlays, so each
                     // of the next rows can start again from that image and draw the next mark row
                     // on top.
-                    Buffer.BlockCopy(printData, 0, printData2, 0, printData.Length);
                     FusionMarkData();
                 }
 
@@ -248,9 +248,10 @@ namespace RendaTo
                 // forward on each, which is why their row counters move four times per data set.
                 for (int rowTime = 0; rowTime < 3; rowTime++)
                 {
+                    printData = new byte[420];
+                    Buffer.BlockCopy(printData2, 0, printData, 0, printData2.Length);
                     if (PrintParas.IsPrintMarkLine == true)
                     {
-                        Buffer.BlockCopy(printData2, 0, printData, 0, printData2.Length);
                         FusionMarkData();
                     }
 
@@ -329,8 +330,8 @@ namespace RendaTo
                     {
                         markPosY = 450;
 
-                        // The text is drawn 450 dots in, so a string wider than 3200 columns would
-                        // run outside the buffer; when that happens nothing is drawn on this row.
+                        // The text is drawn 450 dots in; dots past the start of the buffer are left
+                        // out, and a string wider than 3200 columns draws nothing on this row.
                         if (printStrCode.GetLength(0) > 3200)
                             return;
 
@@ -350,7 +351,8 @@ namespace RendaTo
                                     // Text goes one byte further from byte 410 than the grid
                                     // offset; with this 8-dot start, position 450 begins at byte
                                     // 353.
-                                    printData[410 - curCol - 1] |= (byte)(0x01 << curBit);
+                                    if (410 - curCol - 1 >= 0)
+                                        printData[410 - curCol - 1] |= (byte)(0x01 << curBit);
                                 }
                             }
                         }
@@ -579,7 +581,8 @@ namespace RendaTo
                             byteCount = strPosY + col * 8 + bit;
                             curCol = byteCount / 8;
                             curBit = byteCount % 8;
-                            printData[410 - curCol - 1] |= (byte)(0x01 << curBit);
+                            if (410 - curCol - 1 >= 0)
+                                printData[410 - curCol - 1] |= (byte)(0x01 << curBit);
                         }
                     }
                 }
