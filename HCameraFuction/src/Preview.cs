@@ -256,9 +256,15 @@ namespace HCameraFuction
 
             CHCNetSDK.NET_DVR_PREVIEWINFO lpPreviewInfo = new CHCNetSDK.NET_DVR_PREVIEWINFO();
             lpPreviewInfo.hPlayWnd = this.ScreenBox.Handle;//预览窗口
-            // Convert.ToInt16 throws on empty or non-numeric text, or on a value outside
-            // -32768..32767, before any SDK call is made.
-            lpPreviewInfo.lChannel = Convert.ToInt16(channelTextBox.Text);//预览的设备通道
+            // Empty or non-numeric text, or a value outside -32768..32767, stops here before any
+            // SDK call is made, unless a stream ID is given.
+            short channel;
+            if (!short.TryParse(channelTextBox.Text, out channel) && streamIdTextBox.Text == "")
+            {
+                MessageBox.Show("通道号无效");
+                return;
+            }
+            lpPreviewInfo.lChannel = channel;//预览的设备通道
             lpPreviewInfo.dwStreamType = 0;
             lpPreviewInfo.dwLinkMode = 0;
             lpPreviewInfo.bBlocked = true;
