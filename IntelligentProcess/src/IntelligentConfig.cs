@@ -134,9 +134,9 @@ namespace IntelligentProcess
             catch (Exception e)
             {
                 Console.WriteLine("The file couold not found", e.Message);
+                return false;
             }
-            // Returns true even when building or saving the file has failed, so the result cannot
-            // tell the caller whether anything was written.
+            // Returns true only when the file has been built and saved; a failure returns false.
             return true;
 
         }
