@@ -184,9 +184,9 @@ namespace PlanLine
             {
                 FunctionClass.AreaBaseLine line = baseline as FunctionClass.AreaBaseLine;
 
-                // Angle and interval are shown rounded to whole numbers by the "0" format.
-                this.numupLineAngel.Text = line.Angle.ToString("0");
-                this.numupdInternal.Text = line.ParlineInternal.ToString("0");
+                // Angle and interval are shown with the decimal places of their spinners.
+                this.numupLineAngel.Text = line.Angle.ToString();
+                this.numupdInternal.Text = line.ParlineInternal.ToString();
                 this.numupLineWidth.Text = line.LineWidth.ToString();
                 this.clrPickerLineColor.Color = HCollector.FunctionClass.ConvertTools.RgbToColor(line.LineColor);
             }
@@ -234,7 +234,9 @@ namespace PlanLine
                 // A boundary keeps at least 3 points, so deletion stops at 3 rows.
                 if (this.dataGridViewPoint.RowCount > 3)
                 {
-                    this.dataGridViewPoint.Rows.Remove(this.dataGridViewPoint.CurrentRow);
+                    int index = this.dataGridViewPoint.CurrentRow.Index;
+                    this.b.RemoveAt(index);
+                    this.bindingList1.RemoveAt(index);
                     this.CoordChenged = true;
                 }
                 else
@@ -249,14 +251,20 @@ namespace PlanLine
         {
             if (this.dataGridViewPoint.CurrentRow != null)
             {
+                int index = this.dataGridViewPoint.CurrentRow.Index + 1;
+                Collector.PointXY pos = new Collector.PointXY();
                 if (this.radBL.Checked)
                 {
                     // The new empty point goes after the selected row.
-                    this.b.Insert(this.dataGridViewPoint.CurrentRow.Index + 1, new CoordDataBL());
+                    HCollector.DataSturct.HiMaxSys.CurrentCoord.BLtoxy(0, 0, ref pos.dNorth, ref pos.dEast);
+                    this.b.Insert(index, new CoordDataBL());
+                    this.bindingList1.Insert(index, new CoordDataXY { N = pos.dNorth, E = pos.dEast });
                 }
                 else
                 {
-                    this.bindingList1.Insert(this.dataGridViewPoint.CurrentRow.Index + 1, new CoordDataXY());
+                    HCollector.DataSturct.HiMaxSys.CurrentCoord.xytoBL(0, 0, ref pos.dNorth, ref pos.dEast);
+                    this.bindingList1.Insert(index, new CoordDataXY());
+                    this.b.Insert(index, new CoordDataBL { B = pos.dNorth, L = pos.dEast });
                 }
                 this.CoordChenged = true;
             }
