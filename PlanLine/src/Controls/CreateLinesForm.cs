@@ -152,9 +152,9 @@ namespace PlanLine.Controls
             HiMaxSys.CurrentCoord.BLtoxy(point.dNorth, point.dEast, ref N, ref E);
 
             // Columns are number, grid north, grid east, latitude, longitude. Grid values use the
-            // "O" round-trip format so the shown text keeps every digit; the last argument picks
+            // "R" round-trip format so the shown text keeps every digit; the last argument picks
             // latitude (true) or longitude (false) formatting.
-            lvi1.SubItems.AddRange(new string[] { N.ToString("O"), E.ToString("O"), point.dNorth.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true), point.dEast.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false) });
+            lvi1.SubItems.AddRange(new string[] { N.ToString("R"), E.ToString("R"), point.dNorth.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true), point.dEast.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false) });
             lvi1.Tag = point;
             lvi1.Selected = true;
             listViewPoints.Items.Add(lvi1);
@@ -185,7 +185,7 @@ namespace PlanLine.Controls
                 double N = 0, E = 0;
                 HiMaxSys.CurrentCoord.BLtoxy(point.dNorth, point.dEast, ref N, ref E);
 
-                lvi1.SubItems.AddRange(new string[] {N.ToString("O"),E.ToString("O"), point.dNorth.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true), point.dEast.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false) });
+                lvi1.SubItems.AddRange(new string[] {N.ToString("R"),E.ToString("R"), point.dNorth.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true), point.dEast.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false) });
                 lvi1.Tag = point;
                 lvi1.Selected = true;
                 listViewPoints.Items.Add(lvi1);
@@ -272,8 +272,8 @@ namespace PlanLine.Controls
                 // longitude before being stored in Tag, so every Tag holds geographic values.
                 HiMaxSys.CurrentCoord.xytoBL(point.dNorth, point.dEast, ref B, ref L);
 
-                lvi.SubItems[1].Text = point.dNorth.ToString("O");
-                lvi.SubItems[2].Text = point.dEast.ToString("O");
+                lvi.SubItems[1].Text = point.dNorth.ToString("R");
+                lvi.SubItems[2].Text = point.dEast.ToString("R");
                 lvi.SubItems[3].Text = B.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true);
                 lvi.SubItems[4].Text =L.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false);
                 lvi.Tag = new PointXY(B, L);
@@ -339,7 +339,7 @@ namespace PlanLine.Controls
             HiMaxSys.CurrentCoord.xytoBL(pointB.dNorth, pointB.dEast, ref N, ref E);
 
             ListViewItem item = new ListViewItem();
-            item.SubItems.AddRange(new string[] { pointB.dNorth.ToString("O"), pointB.dEast.ToString("O"), N.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true), E.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false) });
+            item.SubItems.AddRange(new string[] { pointB.dNorth.ToString("R"), pointB.dEast.ToString("R"), N.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true), E.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false) });
             item.Tag = new PointXY(N, E);
             item.Selected = true;
 
@@ -419,7 +419,7 @@ namespace PlanLine.Controls
             int count = listViewPoints.Items.Count;
 
             ListViewItem item = new ListViewItem(count.ToString());
-            item.SubItems.AddRange(new string[] { pointB.dNorth.ToString("O"), pointB.dEast.ToString("O"), N.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true), E.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false) });
+            item.SubItems.AddRange(new string[] { pointB.dNorth.ToString("R"), pointB.dEast.ToString("R"), N.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true), E.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false) });
             item.Tag = new PointXY(N, E);
             item.Selected = true;
             listViewPoints.Items.Add(item);
@@ -465,7 +465,7 @@ namespace PlanLine.Controls
                 // Each entry is numbered by the row count at the moment it is added, so numbering
                 // carries on after existing rows.
                 ListViewItem lvi1 = new ListViewItem(listViewPoints.Items.Count.ToString());
-                lvi1.SubItems.AddRange(new string[] { csbs[i].Coord.dNorth.ToString("O"), csbs[i].Coord.dEast.ToString("O"), point.dNorth.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true), point.dEast.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false)});
+                lvi1.SubItems.AddRange(new string[] { csbs[i].Coord.dNorth.ToString("R"), csbs[i].Coord.dEast.ToString("R"), point.dNorth.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, true), point.dEast.ToFormatCoord(HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit, false)});
                 lvi1.Tag=(PointXY)point;
 
                 lvi1.Selected = true;
