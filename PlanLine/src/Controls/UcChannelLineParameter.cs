@@ -13,6 +13,11 @@ namespace PlanLine.Controls
         /// </summary>
         ChannelLine mChannelLine = new ChannelLine();
 
+        /// <summary>
+        /// True while the constructor copies the stored values into the controls.
+        /// </summary>
+        bool mLoading;
+
         public UcChannelLineParameter(ChannelLine cl)
         {
             InitializeComponent();
@@ -21,7 +26,10 @@ namespace PlanLine.Controls
             // Setting these values fires the ValueChanged handlers, which write back to the same
             // object and can raise the width warning while loading; NumericUpDown throws if a
             // stored value lies outside the control's minimum and maximum.
+            nudSurveyChannelWidth.Maximum = Math.Max(nudSurveyChannelWidth.Maximum, nudChannelWidth.Maximum);
+            mLoading = true;
             nudChannelWidth.Value = (decimal)mChannelLine.ChannelWidth;
+            mLoading = false;
             nudSurveyChannelWidth.Value = (decimal)mChannelLine.ChannelSurveyWidth;
             numericUpDown1.Value = (decimal)mChannelLine.ChannelInterval;
 
@@ -48,7 +56,7 @@ namespace PlanLine.Controls
         {
             // Both width handlers enforce survey width not below channel width; raising the survey
             // width here re-enters its own handler, which stores the corrected value.
-            if (nudSurveyChannelWidth.Value < nudChannelWidth.Value)
+            if (!mLoading && nudSurveyChannelWidth.Value < nudChannelWidth.Value)
             {
                 System.Windows.Forms.MessageBox.Show(PlanLine.Properties.Resources.yIE648gEnB());
                 nudSurveyChannelWidth.Value = nudChannelWidth.Value;
