@@ -342,12 +342,19 @@ namespace PlanLine
             if (dgv.CurrentRow == null)
                 return;
 
-            // The new point goes into only the list that is shown. The other list gets no matching
-            // row, so from here the two lists can differ in length.
+            // The new point goes into the list that is shown and a matching row goes into the
+            // other list, so both lists keep the same length.
+            int at = dgv.CurrentRow.Index + 1;
             if (rbtnBL.Checked)
-                samplPointList.Insert(dgv.CurrentRow.Index + 1, new Survey.Controls.CoordDataBL());
+            {
+                samplPointList.Insert(at, new Survey.Controls.CoordDataBL());
+                crossCoordList.Insert(at, new Survey.Controls.CoordDataXY());
+            }
             else
-                crossPointList.Insert(dgv.CurrentRow.Index + 1, new Survey.Controls.CoordDataXY());
+            {
+                crossPointList.Insert(at, new Survey.Controls.CoordDataXY());
+                baseCoordList.Insert(at, new Survey.Controls.CoordDataBL());
+            }
             CoordChenged = true;
         }
 
@@ -365,8 +372,13 @@ namespace PlanLine
                 return;
             }
             // Removing the grid row also removes the item from the bound list and its underlying
-            // list. Only the list that is shown loses the item.
+            // list. The same index is then removed from the list that is not shown.
+            int index = dgv.CurrentRow.Index;
             dgv.Rows.Remove(dgv.CurrentRow);
+            if (rbtnBL.Checked)
+                crossCoordList.RemoveAt(index);
+            else
+                baseCoordList.RemoveAt(index);
             CoordChenged = true;
         }
 
