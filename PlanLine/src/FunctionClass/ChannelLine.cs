@@ -129,7 +129,7 @@ namespace PlanLine.FunctionClass
                     maxPoint = default(PointXY);
                     // Only the direction of the perpendicular matters here; its length just has to
                     // be non-zero.
-                    Vertical(planStartLine[i], planStartLine[i + 1], channelW / 2, ref minPoint, ref maxPoint);
+                    Vertical(planStartLine[i], planStartLine[i + 1], channelSW / 2, ref minPoint, ref maxPoint);
                     // Cross-sections are swept parallel to the segment's perpendicular, so they
                     // run across the channel.
                     lineSideAngle = Angle(minPoint, maxPoint);
