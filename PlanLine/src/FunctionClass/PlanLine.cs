@@ -37,8 +37,8 @@ namespace PlanLine.FunctionClass
         {
             set
             {
-                // End angle takes 0 and 360 only through the wrap below, so both are stored as 0.
-                if (value > 0 && value < 360)
+                // End angle keeps 0 to 360 as given, so 360 stays a full turn; other values are wrapped below.
+                if (value >= 0 && value <= 360)
                 {
                     sectorEndAngle = value;
                 }
