@@ -686,9 +686,9 @@ namespace PlanLine.FunctionClass
 
             m = (a1 * b2 - a2 * b1);	       //m为行列式的值,用于判断是否平行(m!=0为不平行)
 
-            if (m == 0)                  //如果斜率相等，则为平行线
+            if (Math.Abs(m) <= 1e-9 * Distance(pt1, pt2) * Distance(pt3, pt4))                  //如果斜率相等，则为平行线
             {
-                if (a1 * y3 + b1 * x3 == c1)          //两直线共线
+                if (Math.Abs(a1 * (y3 - y1) + b1 * (x3 - x1)) <= 1e-9 * Distance(pt1, pt2) * (Math.Abs(x3) + Math.Abs(y3) + 1))          //两直线共线
                     pt = Distance(pt1,pt2) > Distance(pt3,pt4) ? pt3 : pt2;
                 return;
             }
