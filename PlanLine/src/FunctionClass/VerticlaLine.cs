@@ -88,7 +88,7 @@ namespace PlanLine.FunctionClass
                         if (GapP(planStartLine[i], planStartLine[i + 1], g, ref b, ref c))
                             a = b;
                     }
-                    if (g == Distance(planStartLine[i], planStartLine[i + 1]))
+                    if (g - VerticlaInterval == Distance(planStartLine[i], planStartLine[i + 1]))
                         continue;
                     // Only the last segment gets an extra closing line at the endpoint, and only
                     // when the stations stopped short of it.
