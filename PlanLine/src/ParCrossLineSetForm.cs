@@ -328,12 +328,14 @@ namespace PlanLine
 
             if (rbxTypeBL.Checked)
             {
-                // The new row goes just below the current row and is added only to the list now
-                // shown. The other coordinate list does not get a matching row.
+                // The new row goes just below the current row and is added to both coordinate
+                // lists, so they stay aligned row for row.
+                Proj.Insert(dgvDisplay.CurrentRow.Index + 1, new CoordDataXY());
                 bl.Insert(dgvDisplay.CurrentRow.Index + 1, new CoordDataBL());
             }
             else
             {
+                bl.Insert(dgvDisplay.CurrentRow.Index + 1, new CoordDataBL());
                 Proj.Insert(dgvDisplay.CurrentRow.Index + 1, new CoordDataXY());
             }
             CoordChenged = true;
@@ -345,10 +347,12 @@ namespace PlanLine
                 return;
 
             // At least two rows are always kept, since a line needs two base points. The row is
-            // removed through the grid, so only the list currently bound to it loses the row.
+            // removed from both coordinate lists, so they stay aligned row for row.
             if (dgvDisplay.RowCount > 2)
             {
-                dgvDisplay.Rows.Remove(dgvDisplay.CurrentRow);
+                int index = dgvDisplay.CurrentRow.Index;
+                bl.RemoveAt(index);
+                Proj.RemoveAt(index);
                 CoordChenged = true;
             }
             else
@@ -362,7 +366,7 @@ namespace PlanLine
         #region 坐标切换控制
         public override void ResetBaseCoord()
         {
-            // The points are rebuilt only from _BaseCoord, the geodetic list. Inserts or edits
+            // The points are rebuilt only from _BaseCoord, the geodetic list. Grid edits
             // made while the projected view is shown reach only _ProjCoord and are not carried
             // into the line.
             if (CoordChenged)
