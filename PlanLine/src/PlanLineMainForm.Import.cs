@@ -242,12 +242,17 @@ namespace PlanLine
                     }
                     double angleF = 0;
                     float a = 0;
-                    // The offsets count up to endAngle, not to endAngle minus startAngle. For
-                    // example, start 30 and end 90 give sampled angles 31 through 121. An end
-                    // angle of 0, which becomes 360, gives 361 points.
+                    // The offsets count from 0 up to the counter-clockwise sweep from startAngle
+                    // to endAngle. For example, start 30 and end 90 give sampled angles 30
+                    // through 90, and start 350 and end 10 give 350 through 370.
+                    float sweep = endAngle - startAngle;
+                    if (sweep <= 0)
+                    {
+                        sweep += 360;
+                    }
                     if (endAngle > 0)
                     {
-                        while (a++ <= endAngle)
+                        for (a = 0; a <= sweep; a++)
                         {
                             angleF = startAngle + a;
                             angleF *= Math.PI / 180;
