@@ -58,8 +58,11 @@ namespace SingleSurvey.Controls
             // Cancelling the close keeps the form and its controls alive so the same instance can
             // be shown again; without it the form would be disposed and later property sets would
             // fail.
-            e.Cancel = true;
-            this.Hide();
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                this.Hide();
+            }
         }
 
         protected override void Dispose(bool disposing)
