@@ -234,21 +234,21 @@ namespace SingleSurvey.Controls
         }
 
         /// <summary>
-        /// The stored speed limit equals the displayed value times this coefficient. For example, a
-        /// stored 10 shows as 10 / (1/3.6) = 36 under MPH, and as 10 under Knots.
+        /// The stored speed limit, in metres per second as the fixes' speed, equals the displayed
+        /// value times this coefficient. For example, a stored 10 shows as 10 / (1/3.6) = 36 under KPH.
         /// </summary>
         double GetCoefficient(SpeedUnits units)
         {
             switch (units)
             {
                 case SpeedUnits.Knots:
-                    return 1.0;
-                case SpeedUnits.MPH:
-                    return (1.0 / 3.6);
-                case SpeedUnits.KPH:
                     return 0.5144444444444445;
-                // An unknown unit is treated like Knots, so the stored and displayed values are
-                // equal.
+                case SpeedUnits.MPH:
+                    return 0.44704;
+                case SpeedUnits.KPH:
+                    return (1.0 / 3.6);
+                // An unknown unit is taken as metres per second, so the stored and displayed values
+                // are equal.
                 default: return 1.0;
             }
         }
