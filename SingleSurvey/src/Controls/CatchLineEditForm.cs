@@ -141,16 +141,15 @@ namespace SingleSurvey.Controls
                 sBLRatio = 0.0;
                 try
                 {
-                    // If either text box is empty or not a number, the catch leaves both values at
-                    // 0.0, and the width and colour lines below are skipped. The line is then
-                    // still extended with those zeros.
+                    // If either text box is empty or not a number, the handler returns and the
+                    // dialog stays open without extending the line.
                     eBLRatio = Convert.ToDouble( this.txtLength.Text );
                     sBLRatio = Convert.ToDouble( this.txtPri.Text );
                     m_editLine.LineWidth = (int)this.numEditLineSR.Value;
                     this.m_baseLine.UpdateColor( System.Drawing.ColorTranslator.ToWin32( this.picColorEditLine.Color ) );
                     this.m_baseLine.UpdateLineWidth( (int)this.numEditLineSR.Value );
                 }
-                catch { }
+                catch { return; }
 
                 //整理线
                 if ( m_editLine.Container == m_baseLine )
@@ -189,7 +188,7 @@ namespace SingleSurvey.Controls
                 }
             }
 
-            // The dialog closes on OK without setting a DialogResult, whichever mode ran.
+            // When OK completes, the dialog closes without setting a DialogResult.
             this.Close();
         }
 
