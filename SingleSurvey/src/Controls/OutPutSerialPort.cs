@@ -338,6 +338,9 @@ namespace SingleSurvey.Controls
 
         private void btn_Refresh_Click(object sender, EventArgs e)
         {
+            this.curSerialFormat = new OutPortFormat();
+            this.curSerialFormat.SelectMode = this.rb_Multi.Checked ? 1 : 0;
+            this.curUdpFormat = new OutPortFormat();
             this.FillSerialPortNames(this.cmb_ComPorts);
             this.cmb_ComPorts.Enabled = true;
             this.cmb_BaudRate.Enabled = true;
@@ -518,10 +521,16 @@ namespace SingleSurvey.Controls
             {
                 return;
             }
-            // Parse throws on a malformed address or a non-numeric port. That happens before
-            // anything is opened or added to the list.
+            // A non-numeric port unchecks the box. Parse throws on a malformed address. Both
+            // happen before anything is opened or added to the list.
+            int remotePort;
+            if (!int.TryParse(this.textBox_RemotePort.Text, out remotePort))
+            {
+                this.checkBox_IsSendToServer.Checked = false;
+                return;
+            }
             this.curUdpFormat.RemoteIPAdress = IPAddress.Parse(this.textBox_remoteIpAdrees.IPText);
-            this.curUdpFormat.RemotePort = int.Parse(this.textBox_RemotePort.Text);
+            this.curUdpFormat.RemotePort = remotePort;
             switch (this.cB_OutPortFormat.SelectedIndex)
             {
                 case 0:
