@@ -27,8 +27,8 @@ namespace SingleSurvey.Controls
             // rest are skipped.
             try
             {
-                // Subscribing here means Scaled is never null, so ScaleChangedMethod always takes
-                // its branch.
+                // Subscribing here means Scaled is never null, so ScaleChangedMethod takes its
+                // branch unless it is already raising Scaled.
                 this.Scaled += this.ScaleChangedMethod;
                 SurveySystem.SurveyInfo.PositionChanged += new EventHandler(SurveyInfo_PositionChanged);
                 SurveySystem.SurveyInfo.HeadingChanged += new EventHandler(SurveyInfo_HeadingChanged);
@@ -152,14 +152,17 @@ namespace SingleSurvey.Controls
         #endregion
         public event ScaleChangedHandle Scaled;
         public delegate void ScaleChangedHandle(object sender, int Scale);
+        bool scaling = false;
         void ScaleChangedMethod(object sender, int Scale)
         {
-            if (this.Scaled != null)
+            if (this.Scaled != null && !scaling)
             {
                 // Height grows by the absolute value, so Scale -20 and 20 both add 20 pixels.
                 this.Size = new Size(this.Size.Width, this.Size.Height + Math.Abs(Scale));
 
-                this.Scaled(sender, Scale);
+                scaling = true;
+                try { this.Scaled(sender, Scale); }
+                finally { scaling = false; }
             }
         }
 
@@ -190,7 +193,7 @@ namespace SingleSurvey.Controls
 
         }
         /// <summary>
-        /// Shared by all StatusForm instances and set only by the alarm button.
+        /// Shared by all StatusForm instances and set by the alarm button or the first alarm.
         /// </summary>
         static AlarmForm buttonclick = null;
         bool isalarm = false;
@@ -199,10 +202,14 @@ namespace SingleSurvey.Controls
             // An empty message is neither shown nor written to the file.
             if (MessageStr == "")
                 return;
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new Action<string, bool>(AddAlarmMessage), new object[] { MessageStr, isfalurelarm });
+                return;
+            }
             AlarmForm form = StatusForm.buttonclick;
-            // Until the button has made the shared window, each call opens a new window that is
-            // not stored.
-            if (form == null) form = new AlarmForm();
+            // Until the button has made the shared window, the first call makes it and stores it.
+            if (form == null) form = StatusForm.buttonclick = new AlarmForm();
 
             // Show must run on the UI thread, so calls from other threads go through Invoke.
             if (this.InvokeRequired)
@@ -215,7 +222,7 @@ namespace SingleSurvey.Controls
                 form.Show();
             }
             form.WarningText.AppendText(MessageStr);
-            string strFile = HiMaxSys.CurrentProjectPath + "\\" + System.IO.Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + ".set";
+            string strFile = HiMaxSys.CurrentProjectPath + "\\" + System.IO.Path.GetFileName(HiMaxSys.CurrentProjectPath) + ".set";
             // Creates the section with Cnt=0 so the counter read below finds a number.
             if (System.IO.File.Exists(strFile) == false)
             {
@@ -407,6 +414,8 @@ namespace SingleSurvey.Controls
         }
         void zhuangtai()
         {
+            if (((SurveyLib.BaseSurveyInfo)SurveySystem.SurveyInfo).Position == null)
+                return;
             // A null heading prints as an empty string after the ship prefix.
             LblValue3.Text = "船" + ((SurveyLib.BaseSurveyInfo)SurveySystem.SurveyInfo).Position.Heading.ToString() + "陆" + ((SurveyLib.BaseSurveyInfo)SurveySystem.SurveyInfo).Position.ErrorDis(ControlLib.Service.Systems.NS.Position).ToString();
             // The device counts as connected only when the heading is strictly between 45 and 135:
