@@ -159,8 +159,7 @@ namespace SingleSurvey.Controls
                 }
                 else
                 {
-                    // This branch blanks Roll, Pitch and Heave when the data goes stale. Draught
-                    // is not matched here, so it keeps showing its last value.
+                    // This branch blanks Roll, Pitch, Heave and Draught when the data goes stale.
                     foreach (BaseStruct i in SelectedInfo)
                     {
                         if (i.Number >= SelectedInfo.Count || i.Number < 0)
@@ -178,7 +177,7 @@ namespace SingleSurvey.Controls
                             SelectedInfo[i.Number].ViewValue = "";
                             infoGridView.Rows[i.Number].Cells[1].Value = "";
                         }
-                        else if (i.Name == AllInfo.Heave)
+                        else if (i.Name == AllInfo.Heave || i.Name == AllInfo.Draught)
                         {
                             SelectedInfo[i.Number].Value = 0;
                             SelectedInfo[i.Number].ViewValue = "";
