@@ -89,7 +89,8 @@ namespace SingleSurvey.Controls
                     // path field set in the constructor is not used here.
                     string fileName = Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + @"\Data\" + runLineFilePath[n] + @".svy";
                     SurveyFile sf = new SurveyFile();
-                    if (sf.Open(fileName, OpenMode.ReadOnly))
+                    bool opened = sf.Open(fileName, OpenMode.ReadOnly);
+                    if (opened)
                     {
                         DXFPolyline runLine = new DXFPolyline();
                         runLine.LayerColor = Color.Blue;
@@ -202,15 +203,14 @@ namespace SingleSurvey.Controls
 
                     // When this box is checked, the run-line name is placed at the first and the
                     // last vertex of the line, in red, so both ends of each line are labelled.
-                    if (checkBox1.Checked)
+                    if (checkBox1.Checked && opened)
                     {
                         try
                         {
-                            // lstRunLine only gains an entry when a file opens, so after a failed
-                            // open its indices no longer line up with n. The lookup can then hit
-                            // the wrong line or go out of range, and the empty catch swallows that
-                            // case.
-                            if (lstRunLine[n].Vertexs.Length == 0)
+                            // lstRunLine only gains an entry when a file opens, so the line just
+                            // read is its last entry. The empty catch swallows any other failure.
+                            int idx = lstRunLine.Count - 1;
+                            if (lstRunLine[idx].Vertexs.Length == 0)
                             {
                                 MessageBox.Show(Properties.Resources.RunlineHasNoPoint);
                             }
@@ -221,8 +221,8 @@ namespace SingleSurvey.Controls
                                 startText.LayerName = "0";
                                 startText.TextHeight = 2;
                                 startText.Text = sf.RunlineName;
-                                startText.Position.X = lstRunLine[n].Vertexs[0].X;
-                                startText.Position.Y = lstRunLine[n].Vertexs[0].Y;
+                                startText.Position.X = lstRunLine[idx].Vertexs[0].X;
+                                startText.Position.Y = lstRunLine[idx].Vertexs[0].Y;
                                 lstMarkText.Add(startText);
 
                                 DXFText endText = new DXFText();
@@ -230,9 +230,9 @@ namespace SingleSurvey.Controls
                                 endText.LayerName = "0";
                                 endText.TextHeight = 2;
                                 endText.Text = sf.RunlineName;
-                                int last = lstRunLine[n].Vertexs.Length - 1;
-                                endText.Position.X = lstRunLine[n].Vertexs[last].X;
-                                endText.Position.Y = lstRunLine[n].Vertexs[last].Y;
+                                int last = lstRunLine[idx].Vertexs.Length - 1;
+                                endText.Position.X = lstRunLine[idx].Vertexs[last].X;
+                                endText.Position.Y = lstRunLine[idx].Vertexs[last].Y;
                                 lstMarkText.Add(endText);
                             }
                         }
