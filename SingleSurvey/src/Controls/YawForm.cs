@@ -198,7 +198,10 @@ namespace SingleSurvey.Controls
             Image image = new Bitmap(picYaw.Width, picYaw.Height);
             DrawYawStatusBar(image, rectDisplay, _maxDistance, _minDistance, _CurrentDistance);
             // A fresh bitmap is built on every refresh and replaces the background image.
+            Image oldImage = picYaw.BackgroundImage;
             picYaw.BackgroundImage = image;
+            if (oldImage != null)
+                oldImage.Dispose();
         }
         protected void DrawYawStatusBar(Image image,  Rectangle rectDisplay, double MaxDistance, double MinDistance,double CurrentDistance)
         {
