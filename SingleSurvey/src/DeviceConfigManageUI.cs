@@ -74,8 +74,8 @@ namespace SingleSurvey
                 //添加根节点的子节点
                 for (int i = 0; i < deCog.Count; i++)
                 {
-                    // Each child element is named after its list index, in list order.
-                    System.Xml.XmlElement xeN = xmlDoc.CreateElement(i.ToString());
+                    // Each child element is named "GNSS", in list order, as ReadXML expects.
+                    System.Xml.XmlElement xeN = xmlDoc.CreateElement("GNSS");
                     xeN.SetAttribute("Name", deCog[i].DeviceName);
                     xeN.SetAttribute("ID", deCog[i].DeviceID.ToString());
                     // The offsets are written with the current culture's number format.
@@ -89,8 +89,9 @@ namespace SingleSurvey
             }
             catch (Exception ex)
             {
-                // A failure here is only written to the console.
+                // A failure here is written to the console and reported by returning false.
                 Console.WriteLine("init xml document error:{0}", ex.Message);
+                return false;
             }
             return true;
         }
