@@ -175,7 +175,10 @@ namespace SingleSurvey
                 return;
             }
             else if (!(form is DockContent))
+            {
+                this.dockPanel.ResumeLayout(true, true);
                 return;
+            }
 
             // Other dock contents get a close button and a fixed border but are not registered for
             // layout restore.
