@@ -83,14 +83,13 @@ namespace SingleSurvey
 				if (!LockBoat)
 					AreaClip.GetRadialPoint(showShrinkRegion, chartLayersViewer.CenterDevicePoint, heading + 180.0, ref targetPoint);
 			}
-			else if (CatchPlanLine != null && IsLineUp)
+			else if (CatchPlanLine != null && CatchPlanLine.Count > 1 && IsLineUp)
 			{
 				//查找离船最近的测线段
 				int currentLineIndex = 0;
 				double minDistance = 0;
-				// The loop starts at 1 because each pass measures segment [index-1, index]. With
-				// fewer than two points it never runs, so currentLineIndex stays 0 and
-				// CatchPlanLine[-1] below throws.
+				// The loop starts at 1 because each pass measures segment [index-1, index]. Lines
+				// with fewer than two points do not reach this branch.
 				for (int index = 1; index < CatchPlanLine.Count; index++)
 				{
 					// All three points go through the same converter, built from the boat's
@@ -297,8 +296,8 @@ namespace SingleSurvey
 				angle = azimuthOffset / 180.0 * Math.PI;
 			}
 			chartLayersViewer.ChangeAzimuth(angle, chartLayersViewer.CenterDevicePoint);
-			// The chosen sender is stored in toolStripMenuItemUp.Tag.
-			toolStripMenuItemUp.Tag = sender;
+			// The chosen menu item is stored in toolStripButtonUpMode.Tag.
+			toolStripButtonUpMode.Tag = toolStripMenuItemUp;
 			this.toolStripButtonUpMode.Image = global::SingleSurvey.Properties.Resources.toolButtonUp;
 			this.toolStripButtonUpMode.ToolTipText = global::SingleSurvey.Properties.Resources.StrNorthUp;
 		}
