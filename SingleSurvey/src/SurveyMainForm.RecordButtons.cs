@@ -100,8 +100,8 @@ namespace SingleSurvey
                   SetItemText(sts, GetHeadUpText());
               }
           }
-          // After either branch, the renderer's head-up flag is cleared.
-          DataStruct.NaviRender.IsHeadUp = false;
+          // After either branch, the renderer's head-up flag follows the new mode.
+          DataStruct.NaviRender.IsHeadUp = !IsNorthUp;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
