@@ -46,8 +46,8 @@ namespace SingleSurvey
 				{
 					borderColor = recordParam.ColorsTemplate[0];
 				}
-				chartLayersViewer.LatLon2Screen(lastShipPosition);
-				chartLayersViewer.LatLon2Screen(shipPostion);
+				var lastScreenPoint = chartLayersViewer.LatLon2Screen(lastShipPosition);
+				var shipScreenPoint = chartLayersViewer.LatLon2Screen(shipPostion);
 				Graphics graphics = Graphics.FromHdc(shipLayer.LayerDC);
 				try
 				{
@@ -57,6 +57,7 @@ namespace SingleSurvey
 					Pen pen = new Pen(borderColor);
 					try
 					{
+						graphics.DrawLine(pen, lastScreenPoint, shipScreenPoint);
 					}
 					finally
 					{
