@@ -41,12 +41,13 @@ namespace SingleSurvey
                 {
                     LinesViewer.CollectLines.ChangeTraceState(CatchPlanLine, SurveyLib.TraceStateType.NoCollect);
                 }
+                this.BeginInvoke(new MethodInvoker(loadF.Close));
             });
             th.Priority = Thread.CurrentThread.Priority;
             th.IsBackground = Thread.CurrentThread.IsBackground;
             th.Start();
-            // ShowDialog blocks until the loading form is closed; this method does not close it
-            // when the worker ends.
+            // ShowDialog blocks until the loading form is closed; the worker closes it when it
+            // ends.
             loadF.ShowDialog();
         }
         #endregion
@@ -337,9 +338,12 @@ namespace SingleSurvey
         #region 系统方法
         private void SurveyInfo_DataUpdated(object sender, EventArgs e)
         {
-            // Data updates arrive off the UI thread and are marshalled onto it; unlike the state
-            // handler, this does not check for a created handle.
-            this.Invoke(new EventHandler(RefreshSurveyData));
+            // Data updates arrive off the UI thread and are marshalled onto it; like the state
+            // handler, updates before the handle exists are dropped.
+            if (this.IsHandleCreated)
+            {
+                this.Invoke(new EventHandler(RefreshSurveyData));
+            }
         }
 
         private void SurveyInfo_StateChanged(object sender, EventArgs e)
