@@ -188,8 +188,8 @@ namespace SingleSurvey
 
         #region 添加测线
         /// <summary>
-        /// The menu is cleared before the add is tried, so it stays empty if the name already
-        /// exists and the message box is shown.
+        /// The menu is cleared before the add is tried, and is rebuilt without changing the
+        /// selection if the name already exists and the message box is shown.
         /// </summary>
         void singleSurveyLineManager_AddSurveyLineRevent(string name)
         {
@@ -204,7 +204,10 @@ namespace SingleSurvey
             if (add)
                 this.singleSurveyLineManager_OnUpdataLibRevent(name);
             else
+            {
+                this.singleSurveyLineManager_OnUpdataLibRevent(null);
                 MessageBox.Show("已有同名测线，取消添加", MsgBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
         }
         #endregion
         
