@@ -83,7 +83,7 @@ namespace SingleSurvey
             // The NMEA checksum is the XOR of every byte of the body between the delimiters,
             // written in hex.
             byte checksum = this.XorChecksum(body, 0, body.Length);
-            result = string.Concat(new string[] { "", parts[1], "", Convert.ToString(checksum, 16), "" });
+            result = string.Concat(new string[] { "", parts[1], "", checksum.ToString("x2"), "" });
             return result;
         }
 
