@@ -36,10 +36,12 @@ namespace SingleSurvey
                     lineForm.Location = chartLayersViewer.PointToScreen(p);
                     if (lineForm.ShowDialog() == DialogResult.OK)
                         editBaseLine = linelist[lineForm.LineIndex];
+                    else
+                        return;
                 }
             }
-            // editBaseLine keeps its earlier value when the dialog is cancelled, so a previously
-            // chosen line is still put into area-edit mode here.
+            // A cancelled dialog returns above, so only a line chosen in this call is put into
+            // area-edit mode here.
             if (editBaseLine != null)
             {
                 editBaseLine.Selected = true;
