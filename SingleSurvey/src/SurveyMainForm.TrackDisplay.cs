@@ -51,9 +51,9 @@ namespace SingleSurvey
 
                 foreach (OutPortFormat current in OutPortFormats)
                 {
-                    // The test is on DefaultOutPort, but the send goes to RmcOutPort. The RMC port
+                    // The test and the send are both on RmcOutPort. The RMC port
                     // is written once for each format that has IsUseRMC set.
-                    if (current.IsUseRMC && DefaultOutPort != null)
+                    if (current.IsUseRMC && RmcOutPort != null)
                     {
                         SendMessage(RmcOutPort, ((SingleSurveyLineManager)surveyLineManager).MarkNumber + 1, trackPos);
                     }
