@@ -26,22 +26,22 @@ namespace SingleSurvey
             }
             HiMaxSys.ProjectTask.DeviceSounder.IsGGAOpen = true;
             // Any entry that is null, in DR mode, lacks a fresh position or time, or repeats the
-            // last fix time uses return, not continue. That drops the rest of the list and also
-            // skips the compass and heading handling at the end of the method.
+            // last fix time is skipped with continue, so the rest of the list and the compass and
+            // heading handling at the end of the method still run.
             for (int i = 0; i < GpsInfo.Count; i++)
             {
                 var gpsData = GpsInfo[i];
                 if (gpsData == null)
                 {
-                    return;
+                    continue;
                 }
                 if (gpsData.Position.Data.PositionType == QUADATIA.GpsPositionType.DRMode)
                 {
-                    return;
+                    continue;
                 }
                 if (!gpsData.Position.GetNew || !gpsData.Time.GetNew)
                 {
-                    return;
+                    continue;
                 }
 
 
@@ -51,11 +51,11 @@ namespace SingleSurvey
                 if (theTime.Date.Equals(new DateTime(1981, 1, 1)))
                     theTime = DateTime.Today.Add(theTime.Subtract(new DateTime(1981, 1, 1)));
 
-                // A fix with the same time as the last one is treated as a duplicate and ends the
-                // call.
+                // A fix with the same time as the last one is treated as a duplicate and is
+                // skipped.
                 if (lastPositionInfo != null)
                     if (lastPositionInfo.Time.Equals(theTime))
-                        return;
+                        continue;
                 var newGpsInfo = new GPSInfo();
 
                 if (!SurveyInfo.PPSOpened)
@@ -559,12 +559,12 @@ namespace SingleSurvey
 
                 alarmInfo = alarms.ToArray();
 
-                // When a mark happened for Hidraft or MiniHiMax, the track point sent out takes
-                // the position, time, numbers and height of the last marked sounding record.
+                // When a sounding record was marked for Hidraft or MiniHiMax, the track point sent
+                // out takes the position, time, numbers and height of the last marked sounding record.
                 if (bMarkEvent)
                 {
                     trackPos.SampleQuality |= TrackRecord.TrackQuality.Marked;
-                    if (HiMaxSys.SoftwareType == HiMaxType.Hidraft || HiMaxSys.SoftwareType == HiMaxType.MiniHiMax)
+                    if (!trackRecordMode && (HiMaxSys.SoftwareType == HiMaxType.Hidraft || HiMaxSys.SoftwareType == HiMaxType.MiniHiMax))
                     {
                         trackPos.SampleB = singleRecord.SampleB;
                         trackPos.SampleL = singleRecord.SampleL;
