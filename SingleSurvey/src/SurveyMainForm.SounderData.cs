@@ -102,7 +102,10 @@ namespace SingleSurvey
         private string     BytesToHexString(byte[]     i)
         {
             var       y = new StringBuilder();
-            y.Append(string.Format("{0:X2}  ", i));
+            foreach (var b in i)
+            {
+                y.Append(string.Format("{0:X2}  ", b));
+            }
             return y.ToString();
 
         }
