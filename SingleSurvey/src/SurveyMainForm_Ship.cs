@@ -99,9 +99,8 @@ namespace SingleSurvey
                     }
                     else if (temperature <= 30 && temperature > 15)
                     {
-                        // -20/3 and 280/3 are integer divisions, giving -6 and 93, so 30° gives
-                        // -6*30+93 = -87, not 100.
-                        temperature = -20 / 3 * temperature + 280 / 3;
+                        // -20/3 and 280/3 are evaluated as floating-point divisions.
+                        temperature = -20.0 / 3 * temperature + 280.0 / 3;
                     }
                     else
                     {
