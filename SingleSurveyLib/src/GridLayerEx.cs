@@ -357,10 +357,10 @@ namespace SingleSurveyLib
 
             // Each cross is two 8 px strokes centred on the grid point. Both strokes are rotated
             // like the grid lines.
-            for (int hh = 0; hh <= clientRect.Height / space; hh++)
+            for (int hh = 0; hh <= clientRect.Height * 6 / space; hh++)
             {
                 int h = (int)(-3 * clientRect.Height + offy % space + hh * space);
-                for (int ww = 0; ww <= clientRect.Width / space; ww++)
+                for (int ww = 0; ww <= clientRect.Width * 6 / space; ww++)
                 {
                     int w2 = (int)(-3 * clientRect.Width + offx % space + ww * space);
 
