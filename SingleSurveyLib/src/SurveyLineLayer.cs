@@ -587,11 +587,9 @@ namespace SingleSurveyLib
                                 if (Math.Abs(pt.X - LastPoints[LastPoints.Count - 1].X) > nSpace || Math.Abs(pt.Y - LastPoints[LastPoints.Count - 1].Y) > nSpace)
                                 {
                                     // Segments are drawn only between records whose numbers differ
-                                    // by less than nSpace * 10 (50 for thinned lines), so gaps in
-                                    // numbering are not bridged. For the current line nSpace is 0,
-                                    // this test always fails, and the new point is kept without a
-                                    // segment.
-                                    if (Math.Abs(nLastNumber - record.RecordNumber) < nSpace * 10)
+                                    // by less than 50, so gaps in numbering are not bridged. The
+                                    // current line, whose nSpace is 0, uses the same limit.
+                                    if (Math.Abs(nLastNumber - record.RecordNumber) < Math.Max(nSpace, 5) * 10)
                                     {
                                         this.DrawTrackLine(hHDC, LastPoints[LastPoints.Count - 1], pt, nColor);
                                     }
