@@ -64,11 +64,30 @@ namespace SounderAutoControl.AutoControl
                 //寻找上升沿和下降沿
                 for (Index_Down = Index_Up + 1; Index_Down < DataLength; Index_Down++)
                 {
-                    if (Index_Up != 0)
+                    if (Index_Up != 0 && _OriginalData.Data[Index_Down].Depth - _OriginalData.Data[Index_Down - 1].Depth == 1)
                         MeanHardress += _OriginalData.Data[Index_Down].Hardness;
                     //回波已达到最大深度
                     if (Index_Down == DataLength - 1)
                     {
+                        if (_OriginalData.Data[Index_Down].Depth - _OriginalData.Data[Index_Down - 1].Depth != 1)
+                        {
+                            UDEStruct_Temp = new UpDownEcho_Struct();
+                            UDEStruct_Temp.Up = _OriginalData.Data[Index_Up].Depth;
+                            UDEStruct_Temp.Down = _OriginalData.Data[Index_Down - 1].Depth;
+                            UDEStruct_Temp.EchoWidth = UDEStruct_Temp.Down - UDEStruct_Temp.Up + 1;
+                            UDEStruct_Temp.TotalHardness = temp;
+                            UDEStruct_Temp.AverageHardness = (int)Math.Round((double)temp / (double)UDEStruct_Temp.EchoWidth);
+                            UDEStruct_Temp.MinHardness = min_t;
+                            UDEStruct_Temp.MaxHardness = max_t;
+                            UDEStruct_Temp.BestDepth = BestDepth;
+                            ListUpDown.Add(UDEStruct_Temp);
+                            MeanHardress += _OriginalData.Data[Index_Down].Hardness;
+                            Index_Up = Index_Down;
+                            temp = 0;
+                            min_t = _OriginalData.Data[Index_Down].Hardness;
+                            max_t = _OriginalData.Data[Index_Down].Hardness;
+                            BestDepth = _OriginalData.Data[Index_Down].Depth;
+                        }
                         temp += _OriginalData.Data[Index_Down].Hardness;
                         UDEStruct_Temp = new UpDownEcho_Struct();
                         UDEStruct_Temp.Up = _OriginalData.Data[Index_Up].Depth;
@@ -122,6 +141,8 @@ namespace SounderAutoControl.AutoControl
             int index, index_last, index_pre;
             double ratio;
             index_last = 0;
+            if (ListUpDown.Count == 0)
+                return;
             if (ListUpDown[0].Up == 1)
             {
                 ListUpDown[0].EchoNunber = -1;
@@ -129,7 +150,7 @@ namespace SounderAutoControl.AutoControl
                 // the loop below.
                 index_last = 1;
             }
-            else if (ListUpDown[1].Up == 1)
+            else if (ListUpDown.Count > 1 && ListUpDown[1].Up == 1)
             {
                 ListUpDown[1].EchoNunber = -1;
                 index_last = 2;
@@ -215,7 +236,8 @@ namespace SounderAutoControl.AutoControl
                 TotalWidth += ListUpDown[index].EchoWidth;
             }
             // For example, a summed hardness of 600 over a total width of 12 gives a mean of 50.
-            MeanHardress = (int)Math.Round((double)MeanHardress / TotalWidth);
+            if (TotalWidth != 0)
+                MeanHardress = (int)Math.Round((double)MeanHardress / TotalWidth);
         }
     }
     public class UpDownEcho_Struct
