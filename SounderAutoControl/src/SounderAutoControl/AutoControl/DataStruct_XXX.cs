@@ -103,9 +103,12 @@ namespace SounderAutoControl.AutoControl
                 }
                 else
                 {
-                    // The divisor is j, not the number of summed entries; with Count 10 and count
-                    // 3, indices 9..4 (six values) are summed and divided by 3.
-                    Rlt /= j;
+                    // The divisor is the number of summed entries; with Count 10 and count
+                    // 3, indices 9..4 (six values) are summed and divided by 6.
+                    if (ListDepth.Count - 1 - j > 0)
+                    {
+                        Rlt /= (ListDepth.Count - 1 - j);
+                    }
                     break;
                 }
             }
