@@ -85,11 +85,11 @@ namespace QUADATIA.TalsaTec.SounderCollection
         /// <param name="ComPareDepth">计算声速采用的测深仪测得的水深</param>
         public void ComulateVeloctiy(double realDepth, double ComPareDepth)
         {
-            // Scales the current velocity by the ratio of sounder depth to true depth after
-            // removing draft and HError. Example: 1480 * (10.1 - 0.5) / (10 - 0.5) ≈ 1495.6. If
-            // realDepth equals Draft + HError, the divisor is zero and the result is infinite or
+            // Scales the current velocity by the ratio of true depth to sounder depth after
+            // removing draft and HError. Example: 1480 * (10 - 0.5) / (10.1 - 0.5) ≈ 1464.6. If
+            // ComPareDepth equals Draft + HError, the divisor is zero and the result is infinite or
             // NaN.
-            this.Velocity = this.Velocity * (ComPareDepth - Draft - HError) / (realDepth - Draft - HError);
+            this.Velocity = this.Velocity * (realDepth - Draft - HError) / (ComPareDepth - Draft - HError);
         }
 
         /// <summary>
