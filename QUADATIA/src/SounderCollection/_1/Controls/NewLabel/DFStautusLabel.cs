@@ -81,8 +81,8 @@ namespace SounderCollection._1.Controls.NewLabel
                 }
                 else
                 {
-                    // Disabling hides the buttons directly; setting IsAuto afterwards still calls
-                    // OnValueChanged, which can show them again while the label stays grey.
+                    // Disabling hides the buttons directly; setting IsAuto afterwards only records
+                    // the mode, which is shown again once the label is re-enabled.
                     downButton.Visible = false;
                     upButton.Visible = false;
                     capLabel.BackColor = Color.Gray;
@@ -183,6 +183,9 @@ namespace SounderCollection._1.Controls.NewLabel
         /// </summary>
         private void OnValueChanged(bool isAuto)
         {
+            if (!_enableStatusLabel)
+                return;
+
             if (isAuto)
             {
                 downButton.Visible = false;
