@@ -102,7 +102,9 @@ namespace QUADATIA.TalsaTec.SounderCommunicate
                       int length = client.Receive(recData);
                       if (length == 0)
                         {
-                          continue;
+                          //对端已关闭连接
+                          IsRun = false;
+                          break;
                         }
                       arrayData = new byte[length];
                       Array.Copy(recData, 0, arrayData, 0, length);
@@ -116,7 +118,8 @@ namespace QUADATIA.TalsaTec.SounderCommunicate
                     }
                   catch
                     {
-
+                      IsRun = false;
+                      break;
                     }
                 }
             }
@@ -183,8 +186,10 @@ namespace QUADATIA.TalsaTec.SounderCommunicate
                             {
                               return;
                             }
-                          SearchOne();
-                          return;
+                          isGetPacket = false;
+                          dataStart = 0;
+                          i = 0;
+                          continue;
                         }
                       if (DFSoundPacket[i] == 90 && DFSoundPacket[i + 1] == 72 && DFSoundPacket[i + 2] == 68 && DFSoundPacket[i + 3] == 84)
                         {
@@ -277,6 +282,11 @@ namespace QUADATIA.TalsaTec.SounderCommunicate
                 {
 
 
+                  if (_client == null)
+                    {
+                      _client = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                      _client.ReceiveBufferSize = 1048576 * 10;
+                    }
                   _client.Bind(LocalIPEndPoint);
                   _client.Listen(2);
                   while (!IsRun)
@@ -342,7 +352,7 @@ namespace QUADATIA.TalsaTec.SounderCommunicate
                 return false;
               try
                 {
-                  _client.Send(data);
+                  (_accept != null ? _accept : _client).Send(data);
                   return true;
                 }
               catch
