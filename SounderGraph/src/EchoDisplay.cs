@@ -105,6 +105,7 @@ namespace SounderGraph._1.WaveImage
         /// 刷新线程
         /// </summary>
         private Thread refreshThread;
+        private WaveData[] refreshData;
 
 
         /// <summary>
@@ -147,6 +148,7 @@ namespace SounderGraph._1.WaveImage
             // The layers need a compatible DC from a screen device, so a temporary Graphics is
             // opened. Its HDC is released before the Graphics is disposed.
             InitializeControl(this);
+            Disposed += (s, e) => Dispose();
             System.Drawing.Graphics G = CreateGraphics();
             try
             {
@@ -168,11 +170,15 @@ namespace SounderGraph._1.WaveImage
         public new void Dispose()
         {
             WindowsAPI.GDI.DeleteDC(waveMemoryDC);
+            WindowsAPI.GDI.DeleteDC(waveMemoryDCEx);
             WindowsAPI.GDI.DeleteObject(waveBitmap);
+            WindowsAPI.GDI.DeleteObject(waveBitmapEx);
             WindowsAPI.GDI.DeleteObject(waveBrush);
             WindowsAPI.GDI.DeleteDC(rulerMemoryDC);
             WindowsAPI.GDI.DeleteObject(rulerBitmap);
             WindowsAPI.GDI.DeleteObject(rulerBrush);
+            waveMemoryDC = waveMemoryDCEx = rulerMemoryDC = IntPtr.Zero;
+            waveBitmap = waveBitmapEx = waveBrush = rulerBitmap = rulerBrush = 0;
         }
 
         #region 标尺层刷新
@@ -805,7 +811,7 @@ namespace SounderGraph._1.WaveImage
             if (FrameDirection == WaveFrameDirection.ToLeft)
             {
                 // The first of the n new frames starts n frame widths from the right edge. Each
-                // following frame moves one pixel right.
+                // following frame moves one frame width right.
                 oft = RectLayerWave.Width - (FrameWidth * data.Length);
             }
             else
@@ -834,12 +840,13 @@ namespace SounderGraph._1.WaveImage
                 // grid lines.
                 frameCount++;
 
-                DrawTrackGateLine(waveMemoryDC, oft + j, scale, data[j]);
-                DrawHeaveLine(waveMemoryDC, oft + j, scale, data[j]);
-                DrawBottomLine(waveMemoryDC, oft + j, scale, data[j]);
-                DrawOtherBottomLine(waveMemoryDC, oft + j, scale, data[j]);
-                DrawDraftLine(waveMemoryDC, oft + j, scale, data[j]);
-                DrawRulerGridLine(waveMemoryDC, oft + j, scale, data[j]);
+                var x = FrameDirection == WaveFrameDirection.ToLeft ? oft + j * FrameWidth : oft - j * FrameWidth;
+                DrawTrackGateLine(waveMemoryDC, x, scale, data[j]);
+                DrawHeaveLine(waveMemoryDC, x, scale, data[j]);
+                DrawBottomLine(waveMemoryDC, x, scale, data[j]);
+                DrawOtherBottomLine(waveMemoryDC, x, scale, data[j]);
+                DrawDraftLine(waveMemoryDC, x, scale, data[j]);
+                DrawRulerGridLine(waveMemoryDC, x, scale, data[j]);
             }
         }
 
@@ -1220,6 +1227,7 @@ namespace SounderGraph._1.WaveImage
             rulerTextColor = Color.Black;
             rulerUnit = Unit.Meter;
             backMapColorRuler = Color.White;
+            rulerBrush = WindowsAPI.GDI.CreateSolidBrush(ColorToGdi(backMapColorRuler));
 
             // This placeholder size is replaced by OnSizeChanged with the real client layout.
             rectLayerRuler = new Rectangle(0, 0, 100, 100);
@@ -1415,6 +1423,13 @@ namespace SounderGraph._1.WaveImage
                 WindowsAPI.GDI.SelectObject(waveMemoryDC, NewBmp);
                 WindowsAPI.GDI.DeleteObject(waveBitmap);
                 waveBitmap = NewBmp;
+                var NewBmpEx = WindowsAPI.GDI.CreateCompatibleBitmap(waveMemoryDC, rectLayerWave.Width, rectLayerWave.Height);
+                if (NewBmpEx != 0)
+                {
+                    WindowsAPI.GDI.SelectObject(waveMemoryDCEx, NewBmpEx);
+                    WindowsAPI.GDI.DeleteObject(waveBitmapEx);
+                    waveBitmapEx = NewBmpEx;
+                }
                 FillBackMap(waveMemoryDC, rectLayerWave, waveBrush);
             }
         }
@@ -1495,6 +1510,7 @@ namespace SounderGraph._1.WaveImage
         /// 波形层位图
         /// </summary>
         private int waveBitmap;
+        private int waveBitmapEx;
         /// <summary>
         /// 波形层背景色及画刷
         /// </summary>
@@ -1546,6 +1562,8 @@ namespace SounderGraph._1.WaveImage
             waveBitmap = WindowsAPI.GDI.CreateCompatibleBitmap(hdc, rectLayerWave.Width, rectLayerWave.Height);
 
             WindowsAPI.GDI.SelectObject(waveMemoryDC, waveBitmap);
+            waveBitmapEx = WindowsAPI.GDI.CreateCompatibleBitmap(hdc, rectLayerWave.Width, rectLayerWave.Height);
+            WindowsAPI.GDI.SelectObject(waveMemoryDCEx, waveBitmapEx);
         }
         /// <summary>
         /// 根据硬度从颜色表取色
@@ -1602,8 +1620,8 @@ namespace SounderGraph._1.WaveImage
             double t_h = 1;
             if (l != h)
             {
-                t_f = Math.Abs(pos - l) / Math.Abs(h - l);
-                t_h = Math.Abs(h - pos) / Math.Abs(h - l);
+                t_f = Math.Abs(h - pos) / Math.Abs(h - l);
+                t_h = Math.Abs(pos - l) / Math.Abs(h - l);
             }
 
             if (l >= Colors.Length)
@@ -1709,7 +1727,7 @@ namespace SounderGraph._1.WaveImage
             else
             {
                 te.Left = 0;
-                te.Right = FrameWidth;
+                te.Right = shift;
                 te.Top = 0;
                 te.Bottom = RectLayerWave.Height;
                 WindowsAPI.GDI.BitBlt(waveMemoryDC, shift, 0, RectLayerWave.Width - shift, RectLayerWave.Height,
@@ -1854,11 +1872,10 @@ namespace SounderGraph._1.WaveImage
         /// </summary>
         private void RefreshThreadProc()
         {
-            // Both memory DCs are cleared before the background thread replots the buffered
-            // history into the secondary DC.
-            FillBackMap(waveMemoryDC, rectLayerWave, waveBrush);
+            // The caller clears the wave layer and copies the buffered history. The background
+            // thread clears the secondary DC and replots that copy into it.
             FillBackMap(waveMemoryDCEx, rectLayerWave, waveBrush);
-            var waveData = frameList.ToArray();
+            var waveData = refreshData;
             RefreshBackMapWaveEx(waveData);
             Invalidate();
         }
@@ -1874,6 +1891,8 @@ namespace SounderGraph._1.WaveImage
                 refreshThread.Abort();
                 refreshThread = null;
             }
+            FillBackMap(waveMemoryDC, rectLayerWave, waveBrush);
+            refreshData = frameList.ToArray();
             refreshThread = new Thread(RefreshThreadProc);
             refreshThread.Start();
         }
@@ -2076,8 +2095,8 @@ namespace SounderGraph._1.WaveImage
             {
                 //多帧合并为一帧显示
                 var merged = new List<WaveData>();
-                // Frames are stepped by |FrameSpeed|. Element lists of the following frames are
-                // only appended for speeds -2 and -4, and the step stops at the end of the buffer.
+                // Frames are stepped by |FrameSpeed|. Element lists of the frames in each step are
+                // appended, and the step stops at the end of the buffer.
                 for (var i = 0; i < newFrameList.Count; i += Math.Abs(FrameSpeed))
                 {
                     var frame = newFrameList[i];
@@ -2104,6 +2123,13 @@ namespace SounderGraph._1.WaveImage
                         if (i + 3 < newFrameList.Count)
                         {
                             elements.AddRange(newFrameList[i + 3].ElementList);
+                        }
+                    }
+                    else
+                    {
+                        for (var k = i; k < i + Math.Abs(FrameSpeed) && k < newFrameList.Count; k++)
+                        {
+                            elements.AddRange(newFrameList[k].ElementList);
                         }
                     }
                     frame.ElementList = elements.ToArray();
