@@ -337,9 +337,9 @@ namespace SounderMain
                 spath2 = spath + GetLocalizedText(3798) + DateTime.Now.ToString("yyyy-MM-dd") + "_" + devid.ToString() + ".sod";
             }
 
-            // FileMode.Create replaces the contents, so each day's file for a device id holds only
-            // the most recent frame written.
-            using (FileStream fs = new FileStream(spath2, FileMode.Create, FileAccess.ReadWrite))
+            // FileMode.Append keeps the contents, so each day's file for a device id holds every
+            // frame written that day.
+            using (FileStream fs = new FileStream(spath2, FileMode.Append, FileAccess.Write))
             {
                 BinaryWriter bw = new BinaryWriter(fs);
                 bw.Write(oridata);
