@@ -338,9 +338,9 @@ namespace SounderMain
             string[] TLine = RLine.Split(GetLocalizedText(578).ToString().ToCharArray());
             byte[] buff = Encoding.Default.GetBytes(TLine[1]);
             byte cs = ComputeChecksum(buff, 0, buff.Length);
-            // Convert.ToString(cs, 16) gives lowercase hex with no leading zero, so a checksum of
-            // 0x0A is written as "a", unlike the "X2" used by the other formats.
-            RLine = string.Concat(GetLocalizedText(586), TLine[1], "*", Convert.ToString(cs, 16), "\r\n");
+            // The checksum is written as two uppercase hex digits, the same "X2" used by the other
+            // formats, so 0x0A is written as "0A".
+            RLine = string.Concat(GetLocalizedText(586), TLine[1], "*", cs.ToString("X2"), "\r\n");
             #endregion
 
             StringBuilder line = new StringBuilder();
