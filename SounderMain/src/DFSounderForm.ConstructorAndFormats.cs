@@ -113,7 +113,7 @@ namespace SounderMain
 
             StringBuilder priravanHigh = new StringBuilder();
             priravanHigh.Append(GetLocalizedText(620));
-            priravanHigh.Append(info.Time.ToString("HHmmss.ss"));//UTC时间
+            priravanHigh.Append(info.Time.ToString("HHmmss.ff"));//UTC时间
             priravanHigh.Append(",");
             priravanHigh.Append(info.Depth[0].ToString("0.00"));//单位米(仅为高频)
             priravanHigh.Append(",");
@@ -130,7 +130,7 @@ namespace SounderMain
             if (info.Type == SounderInfo.SounderDataType.TwoChannelData)
             {
                 priravanLow.Append(GetLocalizedText(674));
-                priravanLow.Append(info.Time.ToString("HHmmss.ss"));//UTC时间
+                priravanLow.Append(info.Time.ToString("HHmmss.ff"));//UTC时间
                 priravanLow.Append(",");
                 priravanLow.Append(info.Depth[1].ToString("0.00"));//单位米
                 priravanLow.Append(",");
