@@ -75,7 +75,7 @@ namespace SounderMain
                 return;
 
             channel1BottomLabel.IsAuto = SounderConfig.DFAutoControl.IsAutoPowerH;
-            channel1BottomLabel.Value = SounderConfig.DFControlCMD0.PowerH;
+            channel1BottomLabel.Value = (int)SounderConfig.DFControlCMD0.PowerH - 185;
             channel1TopLabel.IsAuto = SounderConfig.DFAutoControl.IsAutoGainTVGBH;
             channel1TopLabel.Value = SounderConfig.DFControlCMD0.GainTVGBH;
             channel2MiddleLabel.IsAuto = SounderConfig.DFAutoControl.IsAutoThresholdH;
@@ -83,7 +83,7 @@ namespace SounderMain
             // DFControlCMD0.
             channel2MiddleLabel.Value = SounderConfig.DFAutoControl.ThresholdH;
             channel2BottomLabel.IsAuto = SounderConfig.DFAutoControl.IsAutoPowerL;
-            channel2BottomLabel.Value = SounderConfig.DFControlCMD0.PowerL;
+            channel2BottomLabel.Value = (int)SounderConfig.DFControlCMD0.PowerL - 185;
             autoGainLabel.IsAuto = SounderConfig.DFAutoControl.IsAutoGainTVGBL;
             autoGainLabel.Value = SounderConfig.DFControlCMD0.GainTVGBL;
             channel2ThresholdLabel.IsAuto = SounderConfig.DFAutoControl.IsAutoThresholdL;
