@@ -373,9 +373,14 @@ namespace NMEA0183Data
                     if (timerStatus) break;
 
                     // Lines still carry their trailing CR because the split is on LF only. Empty
-                    // pieces, such as the one after a final LF, are skipped.
-                    if (MarkData != null && tst[i] != "")
-                        MarkData(tst[i]);
+                    // pieces, such as the one after a final LF, are skipped. Each line is checked as a
+                    // sentence and also goes to the mark listener, which takes the mark lines.
+                    if (tst[i] != "")
+                    {
+                        ExData(tst[i]);
+                        if (MarkData != null)
+                            MarkData(tst[i]);
+                    }
                 }
 
                 // The leftover partial line is scanned for blocks that start with byte 0x01 and
@@ -396,9 +401,9 @@ namespace NMEA0183Data
                         {
                             MarkData(Encoding.Default.GetString(sendbyte.ToArray()));
 
-                            // After a block is delivered the carry-over buffer is emptied, so the
-                            // same block is not sent again on the next call.
-                            _dataline = new StringBuilder();
+                            // After a block is delivered the carry-over buffer keeps only the data
+                            // after the end marker, so the same block is not sent again on the next call.
+                            _dataline = new StringBuilder(Encoding.Default.GetString(c, j + 1, c.Length - j - 1));
                         }
 
                         inBlock = false;
