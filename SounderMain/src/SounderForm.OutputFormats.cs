@@ -162,7 +162,7 @@ namespace SounderMain
                 strTemp.Append(",");
                 // Sound velocity and draft come from the configuration rather than from the
                 // reading; the draft is divided by 100 before output.
-                strTemp.Append(GetSounderVelocity(SounderConfig.SounderSet).ToString("N2"));
+                strTemp.Append(GetSounderVelocity(SounderConfig.SounderSet).ToString("F2"));
                 strTemp.Append(",");
                 strTemp.Append((GetDraft(SounderConfig.SounderSet) / 100d).ToString("N2"));
                 strTemp.Append(",");
@@ -242,14 +242,13 @@ namespace SounderMain
                 && GetOutputMode(SounderConfig.Outputprm) == 1;
             var depth = highFrequency ? info.Depth[1] : info.Depth[0];
 
-            // Feet = metres * 3.2808399, e.g. 10 m gives "32.81"; "N2" can insert group separators
-            // at 1000 and above.
-            strTemp += (depth * 3.2808399).ToString("N2");//英尺
+            // Feet = metres * 3.2808399, e.g. 10 m gives "32.81"; "F2" inserts no group separators.
+            strTemp += (depth * 3.2808399).ToString("F2");//英尺
             strTemp += ",f,";
-            strTemp += depth.ToString("N2");//米
+            strTemp += depth.ToString("F2");//米
             strTemp += GetResourceString(560);
             // Fathoms = metres * 0.54680665, e.g. 10 m gives "5.47".
-            strTemp += (depth * 0.54680665).ToString("N2");//英寻
+            strTemp += (depth * 0.54680665).ToString("F2");//英寻
             strTemp += GetResourceString(570);
 
             // Splits the built sentence on the characters of resource 578 and checksums only the
