@@ -280,7 +280,7 @@ namespace SounderMain
 
             //$CCDPT,3.96,-033.1,1C
 
-            string crcResult = ComputeChecksum(strBuilder.ToString()).ToString("X2");
+            string crcResult = ComputeChecksum(strBuilder.ToString(1, strBuilder.Length - 2)).ToString("X2");
             strBuilder.Append(crcResult);
             strBuilder.Append("\r\n");
 
