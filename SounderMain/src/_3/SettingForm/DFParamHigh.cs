@@ -101,9 +101,9 @@ namespace SounderMain._3.SettingForm
         private void labelPI_ValueChanged()
         {
             pParams.IsAutoRange = labelPI.IsAuto;
-            // The panel shows range divided by ten; the cast drops any fraction before multiplying
-            // back, so a shown 12.7 is stored as 120.
-            pParams.Range = (int)labelPI.Value * 10;
+            // The panel shows range divided by ten; the value is multiplied back and rounded
+            // before the cast, so a shown 12.7 is stored as 127.
+            pParams.Range = (int)Math.Round(labelPI.Value * 10);
         }
 
         #endregion
