@@ -171,10 +171,26 @@ namespace SounderParams
             }
             if (e.TabPage == SounderTab)
             {
-                // In the lite build the sounder tab keeps the editor it was given at Load and is
-                // never rebuilt here.
+                // In the lite build the sounder tab holds the lite editor, fitted to the tab as at
+                // Load.
                 if (HiMaxSys.SoftwareType == HiMaxType.LiteSounder)
+                {
+                    if (ActiveSetForm.GetType() == typeof(SounderSetForm))
+                        return;
+                    ActiveSetForm.Close();
+                    if (!ActiveSetForm.IsDisposed)
+                    {
+                        e.Cancel = true;
+                        return;
+                    }
+                    SounderSetForm liteform = new SounderSetForm();
+                    ActiveSetForm = liteform;
+                    liteform.TopLevel = false;
+                    liteform.Size = this.SounderTab.Size;
+                    this.SounderTab.Controls.Add(liteform);
+                    liteform.Show();
                     return;
+                }
                 // Selecting the tab that already holds this editor keeps it, so nothing entered in
                 // it is lost.
                 if (ActiveSetForm.GetType() == typeof(DFSounderSetForm))
