@@ -169,12 +169,14 @@ namespace SounderParams
         private void OnTempSlider_SizeChanged(object e, EventArgs o)
         {
             int w = this.Width;
+            int h = this.Height;
 
             // Scale multiplies by the ratio of the current size to the designed size, so a 800x600
             // design shown at 1000x600 scales by 1.25 across and 1.0 down. Scale also resizes the
-            // form itself, so the width taken before the call is put back afterwards.
+            // form itself, so the size taken before the call is put back afterwards.
             this.Scale(new SizeF((float)this.Width / (float)baseSize.Width, (float)this.Height / (float)baseSize.Height));
             this.Width = w;
+            this.Height = h;
 
             // LoadSettings returns false on any exception while filling the form, and the default
             // resource text is shown instead.
