@@ -298,14 +298,16 @@ public class ShowSetForm : SkinForm
             checkBox6.Checked = SounderConfig.ShowSet.IsShowHeave;
             label4.BackColor = SounderConfig.ShowSet.DraftColor;
             checkBox9.Checked = SounderConfig.ShowSet.IsShowDraft;
-            // The colour-mode handler is attached here, not in the designer code, so that setting
-            // SelectedIndex on the next line runs it. That rebuilds the ramp for the stored mode:
-            // preset colours for the traditional and cool-warm modes, or a fresh blend from
-            // entries 0 and 11 for the custom mode.
-            comboBoxColorMode.SelectedIndexChanged += comboBoxColorMode_SelectedIndexChanged;
+            // The colour-mode handler is attached here, not in the designer code, and only after the
+            // stored mode is selected, so loading keeps the stored ramp. Later changes of the mode
+            // rebuild it: preset colours for the traditional and cool-warm modes, or a fresh blend
+            // from entries 0 and 11 for the custom mode.
             // The combo item order must match the ColorScheme.ColorMode values, because the index
             // and the enum are cast into each other here and in the mode handler.
             comboBoxColorMode.SelectedIndex = (int)SounderConfig.ColorSet.ColorName;
+            button4.Enabled = SounderConfig.ColorSet.ColorName == ColorScheme.ColorMode.Colors2;
+            button3.Enabled = button4.Enabled;
+            comboBoxColorMode.SelectedIndexChanged += comboBoxColorMode_SelectedIndexChanged;
             label5.BackColor = SounderConfig.ShowSet.BottomLineColor;
             checkBox5.Checked = SounderConfig.ShowSet.IsShowBottomLine;
             label7.BackColor = SounderConfig.ShowSet.TrackGateColor;
