@@ -259,6 +259,10 @@ namespace SounderParams
             {
                 this.components.Dispose();
             }
+            if (disposing)
+            {
+                SounderConfig.SounderSet.VelocityChanged -= new SounderParam.VelocityChangedHandler(this.OnVelocityChanged);
+            }
             base.Dispose(disposing);
         }
 
