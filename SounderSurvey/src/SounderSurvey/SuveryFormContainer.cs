@@ -514,6 +514,10 @@ namespace SounderSurvey
                     MessageBox.Show(Properties.Resources.LayoutLoadFailed);
                 }
             }
+            else
+            {
+                ResetLayout();
+            }
             this.dockPanel.ResumeLayout(true, true);
         }
 
