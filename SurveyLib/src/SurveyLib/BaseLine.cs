@@ -796,7 +796,12 @@ namespace SurveyLib
             // A segment is hit when any part of its screen polyline falls in the 10×10 box around
             // the cursor. Segments are checked in add order, and the first one hit is returned.
             Rectangle rect = new Rectangle(pos.X-5,pos.Y-5,10,10);
-            foreach (Line item in lines)
+            Line[] allLines;
+            lock (locker)
+            {
+                allLines = lines.ToArray();
+            }
+            foreach (Line item in allLines)
             {
                 Point[] pe = new Point[item.Count];
 
