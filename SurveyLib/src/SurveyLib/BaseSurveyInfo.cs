@@ -507,12 +507,13 @@ namespace SurveyLib
             }
             if (high == null)
             {
-                heave = low.Heave;
                 span = low.Time.Subtract(time);
                 if (Math.Abs(span.TotalMilliseconds) > 1000)
                     return false;
                 pitch = low.Pitch * Math.PI / 180;
                 roll = low.Roll * Math.PI / 180;
+                if ((low.Quality & RPHInfo.RPHQuality.HeaveValid) != 0)
+                    heave = low.Heave;
                 return true;
             }
             span = high.Time.Subtract(time);
