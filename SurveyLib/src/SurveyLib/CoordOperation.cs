@@ -245,8 +245,8 @@ namespace SurveyLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool InPolygon(System.Drawing.Point pos, System.Drawing.Point[] crossP)
         {
-            // Adds up the unsigned angles subtended by each edge at pos. The result counts as
-            // inside when the total is within 0.5° of 360. A vertex that coincides with pos is
+            // Adds up the signed angles subtended by each edge at pos. The result counts as
+            // inside when the magnitude of the total is within 0.5° of 360. A vertex that coincides with pos is
             // skipped, because its length is 0.
             double angle = 0;
             for (int i = 0; i < crossP.Length; i++)
@@ -258,10 +258,10 @@ namespace SurveyLib
                 double length = Math.Sqrt(ab.X * ab.X + ab.Y * ab.Y) * Math.Sqrt(ac.X * ac.X + ac.Y * ac.Y);
                 if (length > 0)
                 {
-                    angle += Math.Acos(dot / length) / Math.PI * 180;
+                    angle += Math.Atan2((double)ab.X * ac.Y - (double)ab.Y * ac.X, dot) / Math.PI * 180;
                 }
             }
-            if (Math.Abs(angle - 360) < 0.5)
+            if (Math.Abs(Math.Abs(angle) - 360) < 0.5)
             {
                 return true;
             }
@@ -707,11 +707,11 @@ namespace SurveyLib
             b2 = pt4.dNorth - pt3.dNorth;
             c2 = pt3.dEast * pt4.dNorth - pt4.dEast * pt3.dNorth;
             D = a1 * b2 - a2 * b1;
-            // Parallel lines are tested with exact equality. If the lines are parallel but not the
-            // same line, pt is left unchanged, so the caller keeps the value it passed in.
-            if (D == 0.0)
+            // Parallel lines are tested with a tolerance for rounding. If the lines are parallel but
+            // not the same line, pt is left unchanged, so the caller keeps the value it passed in.
+            if (Math.Abs(D) <= 1e-9 * Distance(pt1, pt2) * Distance(pt3, pt4))
             {
-                if (a1 * pt3.dNorth + b1 * pt3.dEast == c1)
+                if (Math.Abs(a1 * (pt3.dNorth - pt1.dNorth) + b1 * (pt3.dEast - pt1.dEast)) <= 1e-9 * Distance(pt1, pt2) * (Math.Abs(pt3.dEast) + Math.Abs(pt3.dNorth) + 1))
                 {
                     pt = Distance(pt1, pt2) > Distance(pt3, pt4) ? pt3 : pt2;
                 }
