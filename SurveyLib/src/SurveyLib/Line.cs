@@ -201,7 +201,7 @@ namespace SurveyLib
             Rectangle showScreen = new Rectangle(new Point(0, 0), coord.LayerSize);
             List<Point> tempPts = new List<Point>();
             // 1、Get points in screen collection
-            foreach(PointXY pt in m_list) // Note:PointXY isStructure,foreach not modify value
+            foreach(PointXY pt in LinePoints) // Note:PointXY isStructure,foreach not modify value
             {
                 Point scrPt = coord.CoordToScreen(pt);
                 tempPts.Add(scrPt);
@@ -284,7 +284,7 @@ namespace SurveyLib
             Rectangle showScreen = new Rectangle(new Point(0, 0), coord.LayerSize);
             List<Point> tempPts = new List<Point>();
 
-            foreach (PointXY pt in m_list) // Note:PointXY isStructure,foreach not modify value
+            foreach (PointXY pt in LinePoints) // Note:PointXY isStructure,foreach not modify value
             {
                 Point scrPt =  coord.CoordToScreen(pt);
                 tempPts.Add(scrPt);
