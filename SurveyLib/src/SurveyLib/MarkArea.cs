@@ -418,7 +418,7 @@ namespace SurveyLib
                 return areaRect;
             }
 
-            if (this.shapeType == MarkAreaShape.Circle)
+            if (this.shapeType == MarkAreaShape.Circle && this.arrPoint.Count > 1)
             {
                 PointXY p = coord.CoordToGrid(this.arrPoint[0].dNorth, this.arrPoint[0].dEast);
                 // The extent is built in grid units around the projected center. The center is
@@ -432,7 +432,7 @@ namespace SurveyLib
                 areaRect.ToNorth = rightTopInMM.dNorth;
                 areaRect.ToSouth = leftBottomInMM.dNorth;
             }
-            else if (this.shapeType == MarkAreaShape.Rectangle)
+            else if (this.shapeType == MarkAreaShape.Rectangle && this.arrPoint.Count > 1)
             {
                 // The two stored corners may be in any order, so min and max give the south-west
                 // and north-east extent.
