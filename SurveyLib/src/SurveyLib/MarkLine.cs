@@ -595,7 +595,7 @@ namespace SurveyLib
                 return new AreaRect();
             PointXY ptt = m_pointList[0];
             pt1 = coord.CoordToGrid(ptt.dNorth, ptt.dEast);
-            if (m_shapeType == MarkLineShape.Circle)
+            if (m_shapeType == MarkLineShape.Circle && this.m_pointList.Count > 1)
             {
                 // For a circle the radius in dNorth is offset from the centre in grid units on
                 // both axes. The south-west corner is found first, then the north-east one.
