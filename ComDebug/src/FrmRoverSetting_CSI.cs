@@ -159,7 +159,7 @@ namespace ComDebug
                         // gives 5 and 1000 gives 1. An interval of 0 gives float Infinity rather
                         // than an exception.
                         float rate = 1000f / this.nmeaIntervals[key];
-                        Gps.Comm.WriteLine("" + key + "," + rate.ToString());
+                        Gps.Comm.WriteLine("" + key + "," + rate.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     }
                 }
             }
