@@ -77,9 +77,8 @@ namespace ComDebug
                 }
                 else if (t != 0)
                 {
-                    // Fractions such as 0.05 are written with the current culture's decimal
-                    // separator.
-                    sb.Append(t.ToString());
+                    // Fractions such as 0.05 are written with a point, whatever the culture.
+                    sb.Append(t.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 }
                 else
                 {
