@@ -335,7 +335,7 @@ namespace ComDebug
                     {
                         // Intervals are held in milliseconds and sent in seconds: 500 becomes
                         // "0.5", 1000 becomes "1".
-                        _gps.Comm.WriteLine("" + key + "" + (_dicNMEA[key] / 1000d).ToString());
+                        _gps.Comm.WriteLine("" + key + "" + (_dicNMEA[key] / 1000d).ToString(System.Globalization.CultureInfo.InvariantCulture));
                     }
                 }
             }
