@@ -179,6 +179,51 @@ namespace Parts.Tests.RalreDor
             });
         }
 
+        [Fact]
+        public void AZipPackageUpdatesTheProgramAndIsKept()
+        {
+            using (Installation installed = new Installation())
+            {
+                string package = installed.Package("SounderSurvey_U202501011200.zip", "2.1.0.6", ("Data/readme.txt", "new data file"));
+                installed.Run(nameof(ZipPackageScenario));
+                Assert.Equal("new data file", File.ReadAllText(Path.Combine(installed.Program, "Data", "readme.txt")));
+                Assert.True(File.Exists(package));
+            }
+        }
+
+        internal static void ZipPackageScenario()
+        {
+            RunUpdater(form =>
+            {
+                Field<Button>(Field<InstalledWare>(form, "installedWare"), "btUpdate").PerformClick();
+                AutoUpdate update = Field<AutoUpdate>(form, "autoUpdate");
+                Field<TextBox>(update, "txtPackage").Text = Packages("SounderSurvey_U202501011200.zip");
+                Field<Button>(update, "btUpdate").PerformClick();
+                Button next = Field<Button>(update, "btOK_Cancel");
+                WaitFor(() => next.Tag.ToString() == ButtonType.Restart.ToString(), "the update");
+            });
+        }
+
+        [Fact]
+        public void AMalformedNoticeFileLeavesTheUpdaterRunningWithNoNotices()
+        {
+            using (Installation installed = new Installation())
+            {
+                installed.ServerFile("UpgradeBuildNotice_EN.xml", "<Root><Informs><IsHeader>");
+                installed.Run(nameof(MalformedNoticeScenario));
+            }
+        }
+
+        internal static void MalformedNoticeScenario()
+        {
+            RunUpdater(form =>
+            {
+                InformRichBox newest = Field<InformRichBox>(form, "informRichBox_Development");
+                WaitFor(() => newest.Text != "", "the notices");
+                Assert.Equal(Resources.LoadingComplete, newest.Text);
+            });
+        }
+
         private static string Notice(int number, string time, string title, string content)
         {
             return "<Notice" + number + "><title UpdateDateTime=\"" + time + "\">" + title + "</title><content>" + content + "</content></Notice" + number + ">";
