@@ -381,6 +381,15 @@ namespace Parts.Tests.ComDebug
                 receiver.Line(l => l == "$PDKSET,GLOASAV=OFF");
                 receiver.Line(l => l == "$HEADING,12.50");
                 receiver.Line(l => l == "$NMEA,$GPGGA,1");
+
+                // A batch of one sentence (NMEA 4.1, with the signal field) is shown, and a GLONASS satellite
+                // that left the view leaves the list.
+                Click(form, "buttonGpsInformation");
+                ListView sky = Field<ListView>(Field<FrmGpsInformation>(form, "childForm"), "lst_GpsInformation");
+                receiver.Send(Frames.Nmea("GLGSV,1,1,01,70,45,120,40,1"));
+                Assert.True(UiDriver.WaitFor(() => sky.Items.Count == 1 && sky.Items[0].Text == "270"));
+                receiver.Send(Frames.Nmea("GLGSV,1,1,01,71,30,200,35,1"));
+                Assert.True(UiDriver.WaitFor(() => sky.Items.Count == 1 && sky.Items[0].Text == "271"));
                 form.Owner.Close();
             }
         }
@@ -426,6 +435,11 @@ namespace Parts.Tests.ComDebug
                 Assert.Equal(3, Field<ComboBox>(panel, "comboBox_RefType").SelectedIndex);
                 Assert.True(Field<CheckBox>(panel, "checkBoxSendGGA").Checked);
                 Assert.Equal("5", Field<ComboBox>(panel, "comboBox_SendGGA").Text);
+
+                // Ok on the reopened panel sends the kept radio channel, though its dialog was not opened.
+                AnswerMessageBox();
+                Click(panel, "btOk");
+                Assert.Equal(new byte[] { 1, 3, 0 }, receiver.Frame("DS", 1).Take(3).ToArray());
                 form.Owner.Close();
             }
         }
