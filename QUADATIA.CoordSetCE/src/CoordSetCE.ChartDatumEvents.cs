@@ -381,7 +381,7 @@ namespace QUADATIA.CoordSetCE
 	    {
 	        if (txtEditBox.SelectionStart >= txtEditBox.Text.Length)
 	        {
-	            txtEditBox.SelectionStart = txtEditBox.Text.Length - 1;
+	            txtEditBox.SelectionStart = Math.Max(0, txtEditBox.Text.Length - 1);
 	            txtEditBox.SelectionLength = 1;
 	            return;
 	        }
@@ -411,13 +411,13 @@ namespace QUADATIA.CoordSetCE
 	                seldex += txtEditBox.Text.Length;
 	            }
 
-	            txtEditBox.SelectionStart = seldex;
+	            txtEditBox.SelectionStart = Math.Max(0, seldex);
 
 	            // If the caret lands on a matching character, it takes one more step in the same
 	            // direction.
 	            if (txtEditBox.SelectedText == "" || txtEditBox.SelectedText == "")
 	            {
-	                txtEditBox.SelectionStart = txtEditBox.SelectionStart - 1;
+	                txtEditBox.SelectionStart = Math.Max(0, txtEditBox.SelectionStart - 1);
 	            }
 
 	            // Marking the key handled stops the TextBox from also moving the caret itself.
