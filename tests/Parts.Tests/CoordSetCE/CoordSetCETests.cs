@@ -3,7 +3,9 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using QUADATIA.CoordLib;
+using Parts.Tests.UIComponents;
 using Xunit;
+using static Parts.Tests.TideCorrect.TideHelpers;
 using CoordSetControl = QUADATIA.CoordSetCE.CoordSetCE;
 
 namespace Parts.Tests.CoordSetCE
@@ -111,6 +113,38 @@ namespace Parts.Tests.CoordSetCE
             Assert.True(again.LoadDamFile(Path.Combine(dir, "Copy.dam")));
             Assert.Equal(3.5, again.TruckPoint.dx);
             Assert.Equal(-2.25, again.TruckPoint.dy);
+        }
+
+        [Fact]
+        public void SaveIntoAMissingFolderIsNotReportedAsSaved()
+        {
+            CoordSetControl control = Open();
+            control.GeoPath = Path.Combine(dir, "Gone");
+            Get<TextBox>(control, "txtDatumName").Text = "Port";
+            WhenMessageBox();
+            Assert.False(control.SaveDatumFromUI());
+            Assert.False(control.IsSaved);
+        }
+
+        [Fact]
+        public void LeftKeyInAnEmptiedProjectionParameterKeepsTheCaretAtTheStart()
+        {
+            string path = Path.Combine(dir, "Port.dam");
+            using (StreamWriter w = new StreamWriter(path))
+                new QUADATIADatumPar().WriteDatumPar(w, null, true);
+            // A system with a writable .gef beside it opens for editing.
+            File.WriteAllText(Path.Combine(dir, "Port.gef"), "");
+            CoordSetControl control = Open();
+            Assert.True(control.LoadDamFile(path));
+            Assert.True(control.ShowDatum());
+            Get<TabControl>(control, "tabControl").SelectedIndex = 1;
+            Application.DoEvents();
+            Get<ListView>(control, "lvProjection").Items[0].Selected = true;
+            TextBox editor = Get<TextBox>(control, "txtEditBox");
+            Assert.True(editor.Visible && editor.Enabled);
+            editor.Text = "";
+            UiDriver.Key(editor, Keys.Left);
+            Assert.Equal(0, editor.SelectionStart);
         }
     }
 }
