@@ -80,5 +80,20 @@ namespace Parts.Tests.DataCorrect
                 }
             }
         }
+
+        [Fact]
+        public void HorizontalZoomOutAndBackInKeepsAScale()
+        {
+            using (new SurveyProject())
+            using (HeightCorrectFrm window = new HeightCorrectFrm())
+            {
+                window.Show();
+                Application.DoEvents();
+                for (int i = 0; i < 8; i++)
+                    Field<ToolStripButton>(window, "toolStripButton_HZout").PerformClick();
+                Field<ToolStripButton>(window, "toolStripButton_HZin").PerformClick();
+                Assert.Equal(20 / Math.Pow(1.5, 7), Field<UserHeightEdit>(window, "uheHeightChoose").HorizontalScale, 6);
+            }
+        }
     }
 }
