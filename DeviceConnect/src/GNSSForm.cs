@@ -634,21 +634,41 @@ namespace DeviceConnect
 
 		private void btnConnect_Click(object sender, System.EventArgs e)
 		{
-			// These parses run outside the try, so a malformed address or port throws out of the
-			// click before any connection attempt.
-			this.deviceParam.localIPAddress  = IPAddress.Parse(this.cboLocalIpAdrress.Text);
-			this.deviceParam.localPort       = int.Parse(this.txtLocalPort.Text);
-			this.deviceParam.remoteIPAddress = IPAddress.Parse(this.txtremoteIpAdress.Text);
-			this.deviceParam.remotePort      = int.Parse(this.txtremotePort.Text);
+			// A malformed address or port shows a message and returns before any connection
+			// attempt.
+			try
+			{
+				this.deviceParam.localIPAddress  = IPAddress.Parse(this.cboLocalIpAdrress.Text);
+				this.deviceParam.remoteIPAddress = IPAddress.Parse(this.txtremoteIpAdress.Text);
+			}
+			catch
+			{
+				MessageBox.Show(DeviceConnect.Properties.Resources.Incompletedata);
+				this.cboLocalIpAdrress.Focus();
+				return;
+			}
+			try
+			{
+				this.deviceParam.localPort       = int.Parse(this.txtLocalPort.Text);
+				this.deviceParam.remotePort      = int.Parse(this.txtremotePort.Text);
+			}
+			catch
+			{
+				MessageBox.Show(DeviceConnect.Properties.Resources.IncompletePort);
+				this.txtLocalPort.Focus();
+				return;
+			}
 
-			// An open failure is swallowed, yet the buttons below still switch to the connected
-			// state.
+			// An open failure is shown, and the buttons below switch to the connected state only
+			// when the open succeeded.
 			try
 			{
 				this.SetDevice(this.deviceParam);
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message);
+				return;
 			}
 
 			this.cboLocalIpAdrress.Enabled = false;
