@@ -124,12 +124,29 @@ namespace DeviceConnect
         /// </summary>
         private void btnDevice_Click(object sender, EventArgs e)
         {
-            // IPAddress.Parse and int.Parse throw on malformed text. This handler has no catch, so
-            // bad input stops here before any device is opened.
-            AttitudeNetSetting.localIPAddress = IPAddress.Parse(cmbLocalIP.Text);
-            AttitudeNetSetting.localPort = int.Parse(txtLocalPort.Text);
-            AttitudeNetSetting.remoteIPAddress = IPAddress.Parse(txtRemoteIP.Text);
-            AttitudeNetSetting.remotePort = int.Parse(txtRemotePort.Text);
+            // Malformed text shows a message and returns before any device is opened.
+            try
+            {
+                AttitudeNetSetting.localIPAddress = IPAddress.Parse(cmbLocalIP.Text);
+                AttitudeNetSetting.remoteIPAddress = IPAddress.Parse(txtRemoteIP.Text);
+            }
+            catch
+            {
+                System.Windows.Forms.MessageBox.Show(Resources.undefinedNetwork);
+                cmbLocalIP.Focus();
+                return;
+            }
+            try
+            {
+                AttitudeNetSetting.localPort = int.Parse(txtLocalPort.Text);
+                AttitudeNetSetting.remotePort = int.Parse(txtRemotePort.Text);
+            }
+            catch
+            {
+                System.Windows.Forms.MessageBox.Show(Resources.undefinedPort);
+                txtLocalPort.Focus();
+                return;
+            }
             IsEventDispatch = false;
 
             // The transport used (serial, network or communication module) is whatever CommType
