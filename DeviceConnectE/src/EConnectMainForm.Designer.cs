@@ -35,6 +35,10 @@ namespace DeviceConnectE
             if (this._connectWindow != null)
             {
                 this._connectWindow.Close();
+                if (!this._connectWindow.IsDisposed)
+                {
+                    e.Cancel = true;
+                }
             }
             base.OnClosing(e);
         }
