@@ -129,12 +129,12 @@ namespace Parts.Tests.SounderParams
                     apply.Controls.OfType<Button>().Last().PerformClick();
                 });
                 Field<ComboBox>(editor, "comboBoxCalculateMode").SelectedIndex = 1;
-                Assert.Equal(1500 * 9.6 / 9.5, SounderConfig.SounderSet.SounderVelocity, 6);
-                Assert.Equal(1515.8m, decimal.Round(velocity.Value, 1));
-                Assert.Equal(15157u, SounderConfig.DFControlCMD0.SoundSpeed);
+                Assert.Equal(1500 * 9.5 / 9.6, SounderConfig.SounderSet.SounderVelocity, 6);
+                Assert.Equal(1484.4m, decimal.Round(velocity.Value, 1));
+                Assert.Equal(14843u, SounderConfig.DFControlCMD0.SoundSpeed);
 
                 editor = settings.Open<DFVelocitySetForm>("VelocityTab");
-                Assert.Equal(1515.7m, Field<NumericUpDown>(editor, "numericVelocity").Value);
+                Assert.Equal(1484.3m, Field<NumericUpDown>(editor, "numericVelocity").Value);
             }
         }
 
