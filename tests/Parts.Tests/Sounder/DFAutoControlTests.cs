@@ -30,11 +30,11 @@ namespace Parts.Tests.Sounder
         /// <summary>
         /// A dual-frequency ping as DFSounderTCP hands it on: the ZHDT frame and the receive time stamp.
         /// </summary>
-        internal static byte[] Ping(double pingTime, ushort[] high, ushort[] low)
+        internal static byte[] Ping(double pingTime, ushort[] high, ushort[] low, float temperature = 18.5f)
         {
             List<byte> body = new List<byte>();
             body.AddRange(BitConverter.GetBytes(pingTime));
-            body.AddRange(BitConverter.GetBytes(18.5f));
+            body.AddRange(BitConverter.GetBytes(temperature));
             body.AddRange(BitConverter.GetBytes(1u));
             body.AddRange(PacketTests.WavePacket(1, 40, high));
             body.AddRange(PacketTests.WavePacket(1, 40, low));
@@ -81,6 +81,11 @@ namespace Parts.Tests.Sounder
 
                 main.DataProcess(Encoding.ASCII.GetBytes("HWST not a ping"));
                 Assert.Equal(2, results.Count);
+
+                // A ping in water at 0 degrees is handed on with its temperature.
+                main.DataProcess(Ping(1.7e12, Samples(125, 20000), Samples(252, 15000), 0f));
+                Assert.Equal(3, results.Count);
+                Assert.Equal(0f, BitConverter.ToSingle(results[2].Item4, 0));
             }
             finally
             {

@@ -182,6 +182,11 @@ namespace Parts.Tests.Sounder
                         // The stamp is the UTC milliseconds rounded to the nearest, so the time now is taken the same way.
                         long now = Convert.ToInt64((DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalMilliseconds);
                         Assert.InRange(now - stamp, 0, 60000);
+                        // Commands go to the sounder on the connection it opened.
+                        Assert.True(server.Send(new byte[] { 1, 2 }));
+                        byte[] got = new byte[2];
+                        stream.ReadTimeout = 30000;
+                        Assert.Equal(2, stream.Read(got, 0, 2));
                     }
                 }
                 finally
