@@ -233,8 +233,8 @@ namespace SingleSurvey.Controls
         private void UpdateTransparencyTrackBar(object sender, EventArgs e)
         {
             // The track bar value is derived from Opacity. Opacity 1.0 gives 0 and Opacity 0.2
-            // gives 10, and Math.Max keeps the result at no less than 10.
-            this.sspb.Value = Math.Max(10, (int) (((1.0 - this.Opacity) * 10.0) / 0.8));
+            // gives 10, and Math.Min keeps the result at no more than 10.
+            this.sspb.Value = Math.Min(10, (int) (((1.0 - this.Opacity) * 10.0) / 0.8));
         }
 
         protected override void Dispose(bool disposing)
