@@ -33,6 +33,7 @@ namespace SingleSurvey
           IsLineUp = false;
           DataStruct.NaviRender.IsHeadUp = true;
           CheckMenuItem(this.toolStripMenuItemHeadUp, sender);
+          toolStripButtonUpMode.Tag = toolStripMenuItemHeadUp;
           SetItemImage(this.toolStripButtonUpMode, GetHeadUpImage());
           SetItemText(this.toolStripButtonUpMode, GetHeadUpText());
         }
@@ -51,6 +52,7 @@ namespace SingleSurvey
           IsLineUp = true;
           DataStruct.NaviRender.IsHeadUp = false;
           CheckMenuItem(this.toolStripMenuItemLineUp, sender);
+          toolStripButtonUpMode.Tag = toolStripMenuItemLineUp;
           SetItemImage(this.toolStripButtonUpMode, GetLineUpImage());
           SetItemText(this.toolStripButtonUpMode, GetLineUpText());
         }
