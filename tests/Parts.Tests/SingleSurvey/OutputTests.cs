@@ -49,5 +49,25 @@ namespace Parts.Tests.SingleSurvey
                 Assert.EndsWith("\r\n", received);
             }
         }
+
+        [Fact]
+        public void ARemotePortThatIsNoNumberOpensNoOutput()
+        {
+            using (SurveyWindow window = new SurveyWindow())
+            {
+                SurveyWindow.Field<ToolStripButton>(window.Form, "toolStripButtonSurveyParam").PerformClick();
+                ParamsForm parameters = SurveyWindow.Field<ParamsForm>(window.Form, "currentToolForm");
+                SurveyWindow.Field<TabControl>(parameters, "tabControl1").SelectedTab = SurveyWindow.Field<TabPage>(parameters, "tabPage3");
+                OutPutSerialPort outputs = SurveyWindow.Field<OutPutSerialPort>(parameters, "child");
+                SurveyWindow.Field<Button>(outputs, "btn_Refresh").PerformClick();
+                SurveyWindow.Field<TextBox>(outputs, "textBox_RemotePort").Text = "80a";
+                CheckBox send = SurveyWindow.Field<CheckBox>(outputs, "checkBox_IsSendToServer");
+                send.Checked = true;
+                // The box goes back unchecked and nothing is opened.
+                Assert.False(send.Checked);
+                Assert.Empty(outputs.outPutFormatList);
+                parameters.Close();
+            }
+        }
     }
 }
