@@ -1,6 +1,8 @@
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Parts.Tests.UIComponents;
+using Parts.Tests.UserTools;
 using QUADATIA.TalsaTec.SounderCollection;
 using SounderGraph._1.WaveImage;
 using Xunit;
@@ -60,6 +62,20 @@ namespace Parts.Tests.SounderGraph
                 // A range across the surface or upside down is not taken: the ruler shows 0 to 10 m.
                 display.RulerRange = new Range(-100, 900);
                 Assert.Equal(new Range(0, 1000), display.RulerRange);
+            }
+        }
+
+        [Fact]
+        public void AGradientHardnessBetweenTwoColoursTakesMostOfTheNearerOne()
+        {
+            EchoDisplay display = Show(out Form form);
+            using (form)
+            {
+                // The default ramp: blue, cyan, green, yellow, red. Hardness 3 of 58 lies a fifth of the way
+                // from blue to cyan, so the green channel is 255 * 0.21.
+                SounderConfig.ColorSet.GradientColorSingal = new ColorScheme().GradientColorSingal;
+                display.WaveColorList = SounderConfig.ColorSet.GradientColorSingal;
+                Assert.Equal(Color.FromArgb(255, 0, 52, 255), (Color)ToolHelpers.Call(display, "GetGradientColor", 3));
             }
         }
     }
