@@ -11,6 +11,7 @@ using HCollector.DataSturct;
 using Parts.Tests.DeviceDriver;
 using Parts.Tests.Sounder;
 using Parts.Tests.UIComponents;
+using Parts.Tests.UserTools;
 using QUADATIA.TalsaTec.SounderCollection;
 using QUADATIA.TalsaTec.SounderDataIO;
 using SounderCollection._1.Controls.NewLabel;
@@ -182,6 +183,23 @@ namespace Parts.Tests.SounderMain
                 {
                     w.Form.EndPlayBack();
                 }
+            }
+        }
+
+        [Fact]
+        public void OutputSentencesKeepTheirFieldsAndTheNmeaChecksum()
+        {
+            using (SounderWindow w = new SounderWindow(SounderModle.Single))
+            {
+                SounderConfig.SounderSet.SounderVelocity = 1500;
+                SounderInfo info = new SounderInfo { Depth = new[] { 12.34 }, Quality = new byte[] { 1 }, Type = SounderInfo.SounderDataType.High };
+                // South: the velocity is one field, with no group separator in it.
+                string south = ((string[])ToolHelpers.Call(w.Form, "SetSouthFormat", info))[0];
+                Assert.StartsWith("$PSPEU,1,012.3,1500.00,", south);
+                // Elac 4300: the checksum covers the text between '$' and '*'.
+                string dpt = ((string[])ToolHelpers.Call(w.Form, "SetElac4300Format", info))[0];
+                int star = dpt.IndexOf('*');
+                Assert.Equal(dpt.Substring(1, star - 1).Aggregate(0, (x, c) => x ^ c).ToString("X2") + "\r\n", dpt.Substring(star + 1));
             }
         }
 
