@@ -44,6 +44,22 @@ namespace Parts.Tests.SounderParams
         }
 
         [Fact]
+        public void ACellColouredInTheTraditionalModeKeepsItsColourWhenTheTabOpensAgain()
+        {
+            using (SettingsWindow settings = new SettingsWindow())
+            {
+                ShowSetForm editor = settings.Open<ShowSetForm>("ShowTab");
+                Field<ComboBox>(editor, "comboBoxColorMode").SelectedIndex = 0;
+                // What a click on the fourth cell stores once a colour is picked.
+                SounderConfig.ColorSet.ColorSingal[3] = Color.FromArgb(255, 1, 2, 3);
+
+                editor = settings.Open<ShowSetForm>("ShowTab");
+                Assert.Equal(Color.FromArgb(255, 1, 2, 3), SounderConfig.ColorSet.ColorSingal[3]);
+                Assert.False(Field<Button>(editor, "button3").Enabled);
+            }
+        }
+
+        [Fact]
         public void TheMarkTabStoresWhatAMarkShows()
         {
             using (SettingsWindow settings = new SettingsWindow())
