@@ -167,7 +167,7 @@ namespace DataProcess
             rulerRect = new Rectangle(0, 0, 1, 1);
             scaleDc = CreateCompatibleDc(hdc);
             scaleBitmap = CreateBitmapFor(hdc, rulerRect.Width, rulerRect.Height);
-            oldScaleObject = SelectGdiObject(rulerDc, scaleBitmap);
+            oldScaleObject = SelectGdiObject(scaleDc, scaleBitmap);
             depthSegments = new List<DepthMarker>();
 
             backColor = GetWhiteColor();
