@@ -66,12 +66,12 @@ namespace DataProcess
                     {
                         TimeSpan pingchazhi = datas[i].OriginalData.Time - datas[i - 1].OriginalData.Time;
                         // A gap of two seconds or more starts a new run after the current reading
-                        // has already been added, so the reading after the gap ends the old run
-                        // rather than opening the new one.
+                        // has already been added, so that reading is moved out of the old run to
+                        // open the new one.
                         if (pingchazhi.TotalMilliseconds >= 2000)
                         {
-                            wl.Add(DepthList.ToArray());
-                            DepthList = new List<double>();
+                            wl.Add(DepthList.GetRange(0, DepthList.Count - 1).ToArray());
+                            DepthList = new List<double>() { datas[i].DepthData.Depth[0] };
                         }
                     }
                 }
@@ -88,8 +88,8 @@ namespace DataProcess
                         TimeSpan pingchazhi = datas[i].OriginalData.Time - datas[i - 1].OriginalData.Time;
                         if (pingchazhi.TotalMilliseconds >= 2000)
                         {
-                            wl.Add(DepthList.ToArray());
-                            DepthList = new List<double>();
+                            wl.Add(DepthList.GetRange(0, DepthList.Count - 1).ToArray());
+                            DepthList = new List<double>() { datas[i].DepthData.Depth[1] };
                         }
                     }
                 }
