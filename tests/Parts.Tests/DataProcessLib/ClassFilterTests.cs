@@ -40,15 +40,15 @@ namespace Parts.Tests.DataProcessLib
         [Fact]
         public void SmoothingFiltersEachTimeSegmentOnItsOwn()
         {
-            // A gap of 2 s or more ends a segment at the point after the gap: [0,1,2,10] and [11,12].
+            // A gap of 2 s or more ends a segment; the point after the gap opens the next: [0,1,2] and [10,11,12].
             ProcessData[] data = Points(new[] { 0, 1, 2, 10, 11, 12 }, new[] { 10.0, 10, 20, 10, 10, 10 }, new double[6]);
 
             Assert.False(ClassFilter.Median(data, 7, true));
             Assert.True(ClassFilter.Median(data, 3, true));
-            Assert.Equal(new[] { 10.0, 10, 10, 15, 10, 10 }, Edited(data, 0));
+            Assert.Equal(new[] { 10.0, 10, 15, 10, 10, 10 }, Edited(data, 0));
 
             Assert.True(ClassFilter.Weighing(data, 3, true));
-            Assert.Equal(new[] { 10.0, 12.5, 15, 13.3333, 10, 10 }, Edited(data, 0));
+            Assert.Equal(new[] { 10.0, 12.5, 16.6667, 10, 10, 10 }, Edited(data, 0));
 
             // A lone spike is more than 1.7 standard deviations off the mean of its 5-point window.
             data = Points(new[] { 0, 1, 2, 3, 4, 5 }, new double[6], new[] { 10.0, 10, 30, 10, 10, 10 });
