@@ -61,5 +61,28 @@ namespace Parts.Tests.DataProcess
                 form.Dispose();
             }
         }
+
+        [Fact]
+        public void InsertSamplingPutsTheAddedSoundingOnTheTrackBetweenItsNeighbours()
+        {
+            var control = new DepthControl();
+            var form = UiDriver.Host(control, 600, 300);
+            try
+            {
+                control.UpdataData(Line(3), new WaveData[0]);
+
+                // Every 4 m of track: 1 m past the second sounding (north 3, 11 m) towards the third (north 6, 12 m).
+                control.SamplingDepth(new SamplingSet { Model = SamplingModel.SetdisInsert, SamplingInservel = 4 });
+                ProcessData added = Assert.Single(control.DepthData, d => d.IsAutoAdded);
+                Assert.Equal(2, Array.IndexOf(control.DepthData, added));
+                Assert.Equal(4.0, added.OriginalData.SampleNorth, 6);
+                Assert.Equal(500.0, added.OriginalData.SampleEast, 6);
+                Assert.Equal(11.3333, added.DepthData.Depth[0], 4);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
     }
 }

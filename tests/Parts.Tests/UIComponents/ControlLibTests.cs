@@ -49,6 +49,24 @@ namespace Parts.Tests.UIComponents
         }
 
         [Fact]
+        public void CoordTextBoxKeepsItsDigitsOnDeleteAndTellsOfItsChanges()
+        {
+            var latitude = new CoordTextBox { IsLatitude = true, InputMode = CoordinateUnitFormat.DD };
+            int changes = 0;
+            latitude.TextChanged += (s, e) => changes++;
+            using (UiDriver.Host(latitude))
+            {
+                latitude.Value = 30.5083333333;
+                Assert.Equal(1, changes);
+
+                // Delete would take a digit out of the fixed-width text, and the value read at fixed places.
+                latitude.SelectionStart = 0;
+                UiDriver.Key(latitude, Keys.Delete);
+                Assert.Equal(30.508333, latitude.Value, 6);
+            }
+        }
+
+        [Fact]
         public void ListViewExReportsScrollMessages()
         {
             var list = new ListViewEx();
