@@ -171,6 +171,9 @@ namespace DXFReader
       // The file is opened outside the try block. A bad path or a locked file throws to the caller
       // instead of returning false.
       writer = new StreamWriter(pathOut, false, Encoding.Default);
+      // Reals are written with a decimal point whatever the user's culture, as DXF readers expect.
+      System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+      System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
       try
       {
         WriteHeader(writer);
@@ -195,6 +198,7 @@ namespace DXFReader
         // Close.
         if (writer != null)
           writer.Dispose();
+        System.Threading.Thread.CurrentThread.CurrentCulture = culture;
       }
       return flag;
     }
@@ -207,6 +211,9 @@ namespace DXFReader
     public bool DXFSave2004(string pathOut)
     {
       bool flag = true;
+      // Reals are written with a decimal point whatever the user's culture, as DXF readers expect.
+      System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+      System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
       try
       {
         // The file is opened inside the outer try block. Unlike DXFSaveR12, a failure to open
@@ -234,6 +241,10 @@ namespace DXFReader
       catch (Exception)
       {
         flag = false;
+      }
+      finally
+      {
+        System.Threading.Thread.CurrentThread.CurrentCulture = culture;
       }
       return flag;
     }
