@@ -79,16 +79,18 @@ namespace Parts.Tests.DeviceDriver
                 Assert.True(pulse.Open());
                 try
                 {
-                    // The record's first eight bytes, "$", group 7, "GRP" and two more, are its time: seconds since
-                    // 1970 as a double (1698777372.0004).
-                    byte[] record = new byte[46];
-                    new byte[] { 0x24, 0x07, 0x00, 0x47, 0x52, 0x50, 0xD9, 0x41 }.CopyTo(record, 0);
-                    record[44] = 0x24;
-                    record[45] = 0x23;
+                    // The record: "$", group 7 and "GRP", then the group from byte 6: the GPS seconds of the week
+                    // as a double (216000.25, Tuesday noon) and the GPS week (2286); "$#" ends it.
+                    byte[] record = new byte[52];
+                    new byte[] { 0x24, 0x07, 0x00, 0x47, 0x52, 0x50 }.CopyTo(record, 0);
+                    BitConverter.GetBytes(216000.25).CopyTo(record, 6);
+                    BitConverter.GetBytes(2286u).CopyTo(record, 14);
+                    record[50] = 0x24;
+                    record[51] = 0x23;
                     pty.Send(record);
                     DateTime time;
                     Assert.True(got.TryTake(out time, 30000));
-                    Assert.Equal(new DateTime(2023, 10, 31, 18, 36, 12), time);
+                    Assert.Equal(new DateTime(2023, 10, 31, 12, 0, 0, 250), time);
                 }
                 finally
                 {
