@@ -246,6 +246,27 @@ namespace Parts.Tests.DeviceDriver
         }
 
         [Fact]
+        public void PppFixWithoutItsYearDoesNotHoldUpTheSentencesAfterIt()
+        {
+            using (PtyPair pty = new PtyPair())
+            {
+                QuadatiaGpsEx gps = DeviceManager.OpenQuadatiaGps(new GpsDevice { PortName = pty.Device, BaudRate = 9600 }, QuadatiaCommunication.Serial);
+                gps.DataAnalyzer.isPPPMode = true;
+                try
+                {
+                    pty.Send(Frames.Bytes(Frames.Nmea("GPPPP,1,31.5,-121.25,15.0,,6,15,12,35,56,8,10,0.05,0.06,0.10")));
+                    Thread.Sleep(1000);
+                    pty.Send(Frames.Bytes(Frames.Nmea("GPHDT,123.45,T")));
+                    Eventually(() => Assert.Equal(123.45, gps.DataAnalyzer.Msg.AziDegree.Data));
+                }
+                finally
+                {
+                    gps.Close();
+                }
+            }
+        }
+
+        [Fact]
         public void NetworkReceiverGivesPositionOverUdp()
         {
             int port = FreePort(SocketType.Dgram);

@@ -44,6 +44,7 @@ namespace Parts.Tests.DeviceDriver
 
         [Theory]
         [InlineData(SounderMessageType.发射控制, "$SDDPT,12.34,0.5,100.0*55\r\n", 12.34)]
+        [InlineData(SounderMessageType.发射控制, "$SDDPT,12.34,0.5*55\r\n", 12.34)]
         [InlineData(SounderMessageType.IP_SOUNDER, "$SDDBS,40.5,f,12.34,M,6.7,F*35\r\n", 12.34)]
         [InlineData(SounderMessageType.MonoBeam, "$SDDBT,40.5,f,12.34,M,6.7,F*32\r\n", 12.34)]
         [InlineData(SounderMessageType.DESO25, "D,,7315,M\r\n", 73.15)]
@@ -53,6 +54,7 @@ namespace Parts.Tests.DeviceDriver
         [InlineData(SounderMessageType.SowSeaDe, "$GPSDE,12.34,1500.0,0.5,M*13\r\n", 12.34)]
         [InlineData(SounderMessageType.Sdh13D, "DT,,16.6,M,2016091424,\r\n", 16.6)]
         [InlineData(SounderMessageType.ResonBthy500DF, "$DTA,A12.3M\r\n", 12.3)]
+        [InlineData(SounderMessageType.ResonBthy500DF, "DTA,A12.3M\r\n", 12.3)]
         [InlineData(SounderMessageType.GEOSWATH, "DT100001234\r\n", 12.34)]
         [InlineData(SounderMessageType.EA440, "D#,120000.00,12.34,M\r\n", 12.34)]
         [InlineData(SounderMessageType.DS200, "\u00AA\u00A0\u0002\u00D2\u0004\u00DE", 12.34)]
