@@ -1,9 +1,11 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using DXFReader;
 using DXFReader.BLOCKS;
 using DXFReader.DataStruct;
@@ -115,6 +117,31 @@ namespace Parts.Tests.DXFReader
             Assert.Equal(new[] { 3d, 4d, 5d, 6d }, new[] { vertices[0].X, vertices[0].Y, vertices[1].X, vertices[1].Y });
             Assert.Equal(5d, ((DXFDimension)data[3]).EndPoint.X);
             Assert.Equal(4, data.Length);
+        }
+
+        [Fact]
+        public void DotDecimalsAreReadAndWrittenUnderACommaCulture()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                DXFDataReader reader = new DXFDataReader("missing.dxf");
+                reader.pro_LayerList = new[] { Layer("Road", Color.Green) };
+                Call(reader, "ParsePolyline", Pairs("8", "Road", "10", "1.5", "20", "-2.25"));
+                PointD node = reader.pro_LwpolylineList[0].NodePoint[0];
+                Assert.Equal(new[] { 1.5, -2.25 }, new[] { node.X, node.Y });
+
+                string path = Path.Combine(Path.GetTempPath(), "dxf-comma-test.dxf");
+                DXFWritter writer = new DXFWritter();
+                writer.pro_LineList = new[] { new DXFLine { LayerName = "Road", StartPoint = new PointD(1.5, 2, 0), EndPoint = new PointD(3.25, -4, 0) } };
+                Assert.True(writer.DXFSave2004(path));
+                Assert.Contains("1.500000", File.ReadAllLines(path));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
