@@ -252,7 +252,7 @@ namespace IntelligentProcess.DataStruct
             for (i = 0; i < j; i++)
             {
                 // Sample i is appended before the gap is checked. So when it starts a gap of two
-                // seconds or more, it closes the earlier segment instead of opening the new one.
+                // seconds or more, it is moved out of the earlier segment to open the new one.
                 listdouble.Add(((ProcessData[])tempdata)[i].DepthData.Depth[pos]);
 
                 if (i > 0)
@@ -264,14 +264,14 @@ namespace IntelligentProcess.DataStruct
 
                     if (wTime.TotalMilliseconds >= 2000)
                     {
-                        listdepth.Add(listdouble.ToArray());
-                        listdouble = new List<double>();
+                        listdepth.Add(listdouble.GetRange(0, listdouble.Count - 1).ToArray());
+                        listdouble = new List<double>() { ((ProcessData[])tempdata)[i].DepthData.Depth[pos] };
                     }
                 }
             }
 
-            // The last segment is always added, even when it is empty. This happens when tempdata
-            // has no samples, or when a gap falls before the final sample.
+            // The last segment is always added, even when it is empty, which happens when tempdata
+            // has no samples.
             listdepth.Add(listdouble.ToArray());
         }
         #endregion
