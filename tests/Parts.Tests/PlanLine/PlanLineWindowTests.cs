@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -87,6 +88,60 @@ namespace Parts.Tests.PlanLine
                 // The tool's points leave the chart and the window goes back to selecting lines.
                 Assert.Null(window.Field<ChartLayer>("m_LineLayout"));
                 Assert.Equal(Operation.Pointer, window.Viewer.Operation);
+            }
+        }
+
+        [Fact]
+        public void TheAreaFormKeepsADecimalIntervalAndSavesAPointInsertedInThePlaneView()
+        {
+            using (PlanLineWindow window = new PlanLineWindow())
+            {
+                DrawLine(window, "area", Picks);
+                AreaBaseLine line = (AreaBaseLine)window.Manager[0];
+                int points = line.BaseLines.Length;
+                line.ParlineInternal = 12.5;
+                Form form = line.CreateLineForm();
+                form.Show();
+                form.Close();
+                Assert.Equal(12.5, line.ParlineInternal);
+
+                form = line.CreateLineForm();
+                form.Show();
+                ToolHelpers.Field<RadioButton>(form, "radXY").Checked = true;
+                DataGridView grid = ToolHelpers.Field<DataGridView>(form, "dataGridViewPoint");
+                grid.CurrentCell = grid.Rows[0].Cells[0];
+                ToolHelpers.Call(form, "tsmiInsert_Click", null, EventArgs.Empty);
+                form.Close();
+                Assert.Equal(points + 1, line.BaseLines.Length);
+            }
+        }
+
+        [Fact]
+        public void AChannelAlongAStraightRunKeepsItsMiddleVertexAndIsCrossedWithItsInnerWidthUnset()
+        {
+            // Plane coordinates (north, east), three points in a straight run.
+            ChannelLine channel = new ChannelLine();
+            channel.ChannelSurveyWidth = 20;
+            channel.ChannelInterval = 10;
+            channel.AddRange(new[] { new PointXY(0, 0), new PointXY(100, 37), new PointXY(200, 74) });
+            List<PointXY[]> lines = null;
+            Assert.True(channel.ComulateLine(ref lines));
+            Assert.Equal(10, PlanLineCls.Distance(lines[0][1], new PointXY(100, 37)), 6);
+            // A cross-section 10 m along the run, centred on it.
+            PointXY tenMetres = new PointXY(1000 / Math.Sqrt(100 * 100 + 37 * 37), 370 / Math.Sqrt(100 * 100 + 37 * 37));
+            Assert.Contains(lines, l => l.Length == 2 && PlanLineCls.Distance(new PointXY((l[0].dNorth + l[1].dNorth) / 2, (l[0].dEast + l[1].dEast) / 2), tenMetres) < 1e-6);
+        }
+
+        [Fact]
+        public void ASectorFrom0To360DegreesSweepsTheWholeCircle()
+        {
+            using (new SurveyProject())
+            {
+                SectorBaseLine sector = new SectorBaseLine { StartAngle = 0, EndAngle = 360, IntervalAngle = 90, InnerRadius = 0, OutterRadius = 100, CenterCoord = new PointXY(3320000, 500000) };
+                sector.ReCompute();
+                PointXY south = new PointXY();
+                HCollector.DataSturct.HiMaxSys.CurrentCoord.xytoBL(3319900, 500000, ref south.dNorth, ref south.dEast);
+                Assert.Contains(Enumerable.Range(0, sector.LineCount), i => PlanLineCls.Distance(sector[i].LinePoints[1], south) < 1e-7);
             }
         }
 
