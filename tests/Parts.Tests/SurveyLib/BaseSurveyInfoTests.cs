@@ -36,6 +36,12 @@ namespace Parts.Tests.SurveyLib
             Assert.Equal(3 * Math.PI / 180, pitch, 9);
             Assert.Equal(0, roll, 9);
             Assert.Equal(0.1, heave, 9);
+            // A reading before the time alone, without a valid heave: the heave is left as it was.
+            info = new BaseSurveyInfo();
+            info.AddBuffer(new RPHInfo { Time = T0, Pitch = 4, Roll = 1, Heave = 0.3, Quality = RPHInfo.RPHQuality.RollValid | RPHInfo.RPHQuality.PitchValid });
+            Assert.True(info.GetTargetRPH(T0.AddMilliseconds(500), ref pitch, ref roll, ref heave));
+            Assert.Equal(4 * Math.PI / 180, pitch, 9);
+            Assert.Equal(0.1, heave, 9);
         }
 
         [Fact]

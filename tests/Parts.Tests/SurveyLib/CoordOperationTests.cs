@@ -66,6 +66,15 @@ namespace Parts.Tests.SurveyLib
         }
 
         [Fact]
+        public void AnOffsetAlongAStraightRunKeepsItsMiddleVertex()
+        {
+            PointXY[] run = { new PointXY(3320000, 500000), new PointXY(3320100, 500037), new PointXY(3320200, 500074) };
+            PointXY[] left = null;
+            CoordOperation.ComulateLeftParaLine(run, 10, ref left);
+            Assert.Equal(10, CoordOperation.Distance(left[1], run[1]), 6);
+        }
+
+        [Fact]
         public void PointInPolygonAndLatLonToPlaneAndBack()
         {
             Point[] square = { new Point(0, 0), new Point(10, 0), new Point(10, 10), new Point(0, 10) };
