@@ -291,6 +291,9 @@ namespace SurveyLib
             lock (lockObj)
             {
                 baseLines.AddRange(linesValue);
+                computeNum = 0;
+                foreach (var b in baseLines)
+                    computeNum += b.LineCount;
             }
             // The extent is recomputed from the newly loaded points. AllView is otherwise updated
             // only by Save and Clear.
@@ -304,13 +307,19 @@ namespace SurveyLib
         public bool Save()
         {
             ComputeAllView();
+            byte[] snapshot = CreateSnapshot();
             // A snapshot is added to the undo history only when EnableRedo is true. With it off,
             // Save overwrites the file and the current snapshot without recording the previous
             // state.
             if (redo && oldpltemp != null)
+            {
                 PushUndo(oldpltemp);
+                // A save that changed the lines starts a new edit branch, so the undone states go.
+                if (!snapshot.SequenceEqual(oldpltemp))
+                    StackRedo.Clear();
+            }
 
-            oldpltemp = CreateSnapshot();
+            oldpltemp = snapshot;
 
             return WriteToFile(oldpltemp);
         }
@@ -407,6 +416,7 @@ namespace SurveyLib
             {
                 this.baseLines.Clear();
                 this.AllView = default(AreaRect);
+                computeNum = 0;
             }
         }
         /// <summary>

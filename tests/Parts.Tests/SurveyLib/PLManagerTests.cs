@@ -48,6 +48,14 @@ namespace Parts.Tests.SurveyLib
                 Assert.Equal(30.001, loaded[0][1][0].dNorth, 9);
                 Assert.Equal(120.01, loaded.AllView.ToEast, 9);
                 Assert.Equal(30.1, loaded.AllView.ToNorth, 9);
+
+                // Lines added after the load are numbered on from the loaded ones, and from zero after a clear.
+                CommonBaseLine added = NewLine("L3", 30.2, 1);
+                loaded.Add(added);
+                Assert.Equal(3, added[0].totalNum);
+                loaded.Clear();
+                loaded.Add(added);
+                Assert.Equal(0, added[0].totalNum);
             }
         }
 
@@ -76,6 +84,13 @@ namespace Parts.Tests.SurveyLib
                 Assert.True(manager.Redo());
                 Assert.Equal(2, manager.BaseLinesCount);
                 Assert.False(manager.Redo());
+
+                // A new edit saved after an undo drops the undone state.
+                Assert.True(manager.Undo());
+                manager.Add(NewLine("L3", 30.2, 1));
+                manager.Save();
+                Assert.False(manager.Redo());
+                Assert.Equal("L3", manager[1].lineName);
             }
         }
 
