@@ -23,6 +23,7 @@ namespace SurveyLib
     private volatile bool bufferReady;
     private volatile bool invalidate;
     private volatile ProcessStatus currentProcessStatus;
+    private volatile bool disposed;
     private Thread thread;
 
     public ProMapLayer(IntPtr hdc, CoordinateLayer coordinateLayer, ProMapManager proMapLayerData)
@@ -64,6 +65,8 @@ namespace SurveyLib
       }
     }
 
+    private readonly object processStatusLock = new object();
+
     public override void Invalidate()
     {
       try
@@ -90,6 +93,8 @@ namespace SurveyLib
         // If a drawing pass is still running, only the flag is raised. DrawDXF checks it before
         // each entity and stops early, and DrawProMap's loop then starts a fresh pass. So one
         // worker thread serves any number of requests.
+        lock (processStatusLock)
+        {
         if (currentProcessStatus != ProcessStatus.Finished)
         {
           invalidate = true;
@@ -110,6 +115,7 @@ namespace SurveyLib
           currentProcessStatus = ProcessStatus.Working;
           thread.Start();
         }
+        }
       }
       catch
       {
@@ -122,6 +128,8 @@ namespace SurveyLib
       // them while they are disposed.
       lock (LayerDCLock)
       {
+        // Set first: the worker checks it under each buffer's own lock and ends its pass.
+        disposed = true;
         bufferLayer.Dispose();
         drawLayer.Dispose();
       }
@@ -151,13 +159,15 @@ namespace SurveyLib
         // Cleared before drawing, so an Invalidate arriving mid-pass sets it again and forces one
         // more loop.
         invalidate = false;
-        drawLayer.TransparentColor = TransparentColor;
-        if (drawLayer.LayerSize != LayerSize)
-          drawLayer.Resize(LayerSize);
-        else
-          drawLayer.Clear();
         lock (drawLayer.LayerDCLock)
         {
+          if (disposed)
+            return;
+          drawLayer.TransparentColor = TransparentColor;
+          if (drawLayer.LayerSize != LayerSize)
+            drawLayer.Resize(LayerSize);
+          else
+            drawLayer.Clear();
           DrawDXF(drawLayer);
         }
       }
@@ -165,6 +175,8 @@ namespace SurveyLib
 
       lock (LayerDCLock)
       {
+        if (disposed)
+          return;
         // The copy to the visible layer happens only after the loop ends, so a pass cut short by
         // the flag is never shown.
         drawLayer.CopyTo(LayerDC, new Point(), false);
@@ -174,6 +186,8 @@ namespace SurveyLib
 
       lock (bufferLayer.LayerDCLock)
       {
+        if (disposed)
+          return;
         if (bufferLayer.LayerSize != LayerSize)
           bufferLayer.Resize(LayerSize);
         drawLayer.CopyTo(bufferLayer.LayerDC, new Point(), false);
@@ -192,7 +206,15 @@ namespace SurveyLib
       UpdateToScreen();
       // Finished is set only after the screen update, so a later Invalidate starts a new worker
       // rather than only raising the flag.
-      currentProcessStatus = ProcessStatus.Finished;
+      bool restart;
+      lock (processStatusLock)
+      {
+        currentProcessStatus = ProcessStatus.Finished;
+        // A request that arrived after the loop ended is served by a new pass.
+        restart = invalidate;
+      }
+      if (restart)
+        Invalidate();
     }
 
     private double Distance(PointXY po1, PointXY po2)
@@ -740,9 +762,11 @@ namespace SurveyLib
       Rectangle rect = new Rectangle(topLeft.X, topLeft.Y, bottomRight.X - topLeft.X, bottomRight.Y - topLeft.Y);
       if (!rect.IntersectsWith(rectangle))
         return false;
-      // A circle whose box fully covers the view is skipped, because none of its outline would be
+      // A circle that fully covers the view is skipped, because none of its outline would be
       // visible.
-      if (rect.Contains(rectangle))
+      double farX = Math.Max(Math.Abs((double) rectangle.Left - center.X), Math.Abs((double) rectangle.Right - center.X));
+      double farY = Math.Max(Math.Abs((double) rectangle.Top - center.Y), Math.Abs((double) rectangle.Bottom - center.Y));
+      if (farX * farX + farY * farY < (double) radius * radius)
         return false;
       int pen = GDI.CreatePen(0, (int) circle.LayerLineWidth, ToRgb(ThemeColor(circle.LayerColor)));
       int oldPen = GDI.SelectObject(hDC, pen);
