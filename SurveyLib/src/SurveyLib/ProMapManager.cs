@@ -38,6 +38,10 @@ namespace SurveyLib
         private bool mInit;
         private bool mIsDxfData;
         private DXFBlockAssemble mBlocks;
+        private HashSet<object> mConverted = new HashSet<object>();
+        private List<PointXY> mExtentPoints = new List<PointXY>();
+        private AreaRect mDxfRect;
+        private bool mHasDxfRect;
         #endregion
 
         #region 成员
@@ -295,8 +299,8 @@ namespace SurveyLib
                 // starts from the drawing header extent.
                 this.mIsDxfData = true;
             }
-            // Conversion runs over all held entities, so calling LoadData twice converts entities
-            // already in geographic units a second time.
+            // Conversion runs over held entities not yet converted, so calling LoadData twice
+            // leaves entities already in geographic units as they are.
             this.CreateCoordRect();
             this.mInit = flag;
             return flag;
@@ -370,9 +374,27 @@ namespace SurveyLib
             this.mObjectCount += this.mLineList.Count;
             this.mSplineList.AddRange(reader.pro_SplineList);
             this.mObjectCount += this.mSplineList.Count;
-            // The block table and header are replaced, not merged, so only the last drawing read
-            // keeps its blocks and header extent.
-            this.mBlocks.Blocks = reader.Blocks.Blocks;
+            // Block tables are merged and header extents are combined across the drawings read.
+            // A merged copy replaces the table, so a drawing pass going through the old one is not disturbed.
+            if (this.mBlocks.Blocks == null)
+                this.mBlocks.Blocks = reader.Blocks.Blocks;
+            else if (reader.Blocks.Blocks != null)
+            {
+                var blocks = new Dictionary<string, DXFBlockElement>(this.mBlocks.Blocks);
+                foreach (var key in reader.Blocks.Blocks.Keys)
+                    blocks[key] = reader.Blocks.Blocks[key];
+                this.mBlocks.Blocks = blocks;
+            }
+            AreaRect rect = reader.DxfHeader.DXFRect;
+            if (this.mHasDxfRect)
+            {
+                rect.ToSouth = Math.Min(rect.ToSouth, this.mDxfRect.ToSouth);
+                rect.ToWest = Math.Min(rect.ToWest, this.mDxfRect.ToWest);
+                rect.ToNorth = Math.Max(rect.ToNorth, this.mDxfRect.ToNorth);
+                rect.ToEast = Math.Max(rect.ToEast, this.mDxfRect.ToEast);
+            }
+            this.mDxfRect = rect;
+            this.mHasDxfRect = true;
             this.mDxfHeader = reader.DxfHeader;
             return true;
         }
@@ -384,10 +406,12 @@ namespace SurveyLib
             HCollector.FunctionClass.CoordConvert hiMaxCoord = HiMaxSys.CurrentCoord;
             double lat = 0;
             double lon = 0;
-            List<PointXY> l = new List<PointXY>();
+            List<PointXY> l = this.mExtentPoints;
 
             foreach (DXFText dxfText in this.mTextList)
             {
+                if (!this.mConverted.Add(dxfText))
+                    continue;
                 // xytoBL takes the north value first, so Y is passed before X; afterwards X holds
                 // latitude and Y holds longitude, and every later step that reads these fields
                 // sees geographic values.
@@ -399,6 +423,8 @@ namespace SurveyLib
 
             foreach (DXFDimension dxfDimension in this.mDimensionList)
             {
+                if (!this.mConverted.Add(dxfDimension))
+                    continue;
                 // Plane coordinates are copied before the dimension points are converted below,
                 // because the mark endpoints and the dimension text are worked out from the
                 // original plane values.
@@ -472,6 +498,8 @@ namespace SurveyLib
 
             foreach (DXFArc dxfArc in this.mArcList)
             {
+                if (!this.mConverted.Add(dxfArc))
+                    continue;
                 hiMaxCoord.xytoBL(dxfArc.StartPoint.Y, dxfArc.StartPoint.X, ref lat, ref lon);
                 dxfArc.StartPoint.X = lat;
                 dxfArc.StartPoint.Y = lon;
@@ -484,6 +512,8 @@ namespace SurveyLib
 
             foreach (DXFCircle dxfCircle in this.mCircleList)
             {
+                if (!this.mConverted.Add(dxfCircle))
+                    continue;
                 hiMaxCoord.xytoBL(dxfCircle.Center.Y - dxfCircle.Radiu, dxfCircle.Center.X - dxfCircle.Radiu, ref lat, ref lon);
                 l.Add(new PointXY(lat, lon));
                 hiMaxCoord.xytoBL(dxfCircle.Center.Y + dxfCircle.Radiu, dxfCircle.Center.X + dxfCircle.Radiu, ref lat, ref lon);
@@ -502,6 +532,8 @@ namespace SurveyLib
 
             foreach (DXFEllipse dxfEllipse in this.mEllipseList)
             {
+                if (!this.mConverted.Add(dxfEllipse))
+                    continue;
                 hiMaxCoord.xytoBL(dxfEllipse.StartPoint.Y, dxfEllipse.StartPoint.X, ref lat, ref lon);
                 dxfEllipse.StartPoint.X = lat;
                 dxfEllipse.StartPoint.Y = lon;
@@ -514,6 +546,8 @@ namespace SurveyLib
 
             foreach (DXFLine dxfLine in this.mLineList)
             {
+                if (!this.mConverted.Add(dxfLine))
+                    continue;
                 hiMaxCoord.xytoBL(dxfLine.StartPoint.Y, dxfLine.StartPoint.X, ref lat, ref lon);
                 dxfLine.StartPoint.X = lat;
                 dxfLine.StartPoint.Y = lon;
@@ -526,10 +560,11 @@ namespace SurveyLib
 
             foreach (DXFLWPolyline dxfLWPolyline in this.mLwPolylineList)
             {
-                // An empty node array ends the whole method, not just this polyline, so every
-                // later entity type, the depth points and the extent stay unconverted.
+                if (!this.mConverted.Add(dxfLWPolyline))
+                    continue;
+                // An empty node array skips just this polyline.
                 if (dxfLWPolyline.NodePoint.Length == 0)
-                    return;
+                    continue;
                 List<PointD> list = new List<PointD>();
                 PointD[] nodes = dxfLWPolyline.NodePoint;
                 double[] converxity = dxfLWPolyline.Converxity;
@@ -605,6 +640,8 @@ namespace SurveyLib
 
             foreach (DXFPolyline dxfPolyline in this.mPolylineList)
             {
+                if (!this.mConverted.Add(dxfPolyline))
+                    continue;
                 // Polylines with no vertex array are skipped and contribute nothing to the extent.
                 if (dxfPolyline.Vertexs == null)
                     continue;
@@ -620,6 +657,8 @@ namespace SurveyLib
 
             foreach (DXFSpline dxfSpline in this.mSplineList)
             {
+                if (!this.mConverted.Add(dxfSpline))
+                    continue;
                 PointD[] controlPoints = dxfSpline.ControlPoints;
                 for (int j = 0; j < controlPoints.Length; j++)
                 {
@@ -639,6 +678,8 @@ namespace SurveyLib
 
             foreach (DXFHatch dxfHatch in this.mHatchList)
             {
+                if (!this.mConverted.Add(dxfHatch))
+                    continue;
                 DXFLWPolyline[] boundarys = dxfHatch.BoundaryArray;
                 for (int j = 0; j < boundarys.Length; j++)
                 {
@@ -656,6 +697,8 @@ namespace SurveyLib
             for (int j = 0; j < this.mDepthPoints.Count; j++)
             {
                 PointNED depthPoint = this.mDepthPoints[j];
+                if (!this.mConverted.Add(depthPoint))
+                    continue;
                 // Depth points pass X before Y, unlike the drawing entities, and the results land
                 // in North and East rather than X and Y.
                 hiMaxCoord.xytoBL(depthPoint.X, depthPoint.Y, ref lat, ref lon);
@@ -666,6 +709,8 @@ namespace SurveyLib
 
             foreach (DXFAttrib dxfAttrib in this.mAttribList)
             {
+                if (!this.mConverted.Add(dxfAttrib))
+                    continue;
                 hiMaxCoord.xytoBL(dxfAttrib.Position.Y, dxfAttrib.Position.X, ref lat, ref lon);
                 dxfAttrib.Position.X = lat;
                 dxfAttrib.Position.Y = lon;
@@ -687,6 +732,8 @@ namespace SurveyLib
                     for (int k = 0; k < layers.Length; k++)
                     {
                         object layer = layers[k];
+                        if (!this.mConverted.Add(layer))
+                            continue;
                         if (layer is DXFLine)
                         {
                             DXFLine dxfLine = (DXFLine)layer;
@@ -716,10 +763,9 @@ namespace SurveyLib
                         if (layer is DXFLWPolyline)
                         {
                             DXFLWPolyline dxfLWPolyline = (DXFLWPolyline)layer;
-                            // As above, an empty node array ends the whole method, leaving the
-                            // points and the extent unprocessed.
+                            // As above, an empty node array skips just this polyline.
                             if (dxfLWPolyline.NodePoint.Length == 0)
-                                return;
+                                continue;
                             List<PointD> list = new List<PointD>();
                             PointD[] nodes = dxfLWPolyline.NodePoint;
                             double[] converxity = dxfLWPolyline.Converxity;
@@ -796,9 +842,8 @@ namespace SurveyLib
                             for (int j = 0; j < boundarys.Length; j++)
                             {
                                 PointD[] nodes = boundarys[j].NodePoint;
-                                // This loop starts at index 1, so the first node of each block
-                                // hatch boundary stays in plane coordinates.
-                                for (int n = 1; n < nodes.Length; n++)
+                                // This loop covers every node of each block hatch boundary.
+                                for (int n = 0; n < nodes.Length; n++)
                                 {
                                     hiMaxCoord.xytoBL(nodes[n].Y, nodes[n].X, ref lat, ref lon);
                                     nodes[n].X = lat;
@@ -813,6 +858,8 @@ namespace SurveyLib
 
             foreach (DXFPoint dxfPoint in this.mPointList)
             {
+                if (!this.mConverted.Add(dxfPoint))
+                    continue;
                 hiMaxCoord.xytoBL(dxfPoint.Point.Y, dxfPoint.Point.X, ref lat, ref lon);
                 dxfPoint.Point.X = lat;
                 dxfPoint.Point.Y = lon;
@@ -823,10 +870,10 @@ namespace SurveyLib
             // extent if it is small enough.
             if (this.mIsDxfData)
             {
-                hiMaxCoord.xytoBL(this.mDxfHeader.DXFRect.ToSouth, this.mDxfHeader.DXFRect.ToWest, ref lat, ref lon);
+                hiMaxCoord.xytoBL(this.mDxfRect.ToSouth, this.mDxfRect.ToWest, ref lat, ref lon);
                 CoordRect.ToSouth = lat;
                 CoordRect.ToWest = lon;
-                hiMaxCoord.xytoBL(this.mDxfHeader.DXFRect.ToNorth, this.mDxfHeader.DXFRect.ToEast, ref lat, ref lon);
+                hiMaxCoord.xytoBL(this.mDxfRect.ToNorth, this.mDxfRect.ToEast, ref lat, ref lon);
                 CoordRect.ToNorth = lat;
                 CoordRect.ToEast = lon;
             }
