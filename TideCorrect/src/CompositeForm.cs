@@ -113,6 +113,11 @@ namespace TideCorrect
                     {
                         string FileName = (string)resFilesListView.CheckedItems[x].Tag;
                         ResFileInfo ResFile = ProjectMapFileEx.ReadResFile(FileName);
+                        if (ResFile == null)
+                        {
+                            resFilesListView.CheckedItems[x].SubItems[1].Text = Properties.Resources.CorrectError;
+                            continue;
+                        }
                         ResPointData[] ResPoints = ResFile.Points;
                         bool Success = true;
                         // The first point that fails ends work on the whole file. Points already
@@ -159,6 +164,11 @@ namespace TideCorrect
                     {
                         string FileName = (string)resFilesListView.CheckedItems[i].Tag;
                         ResFileInfo ResFile = ProjectMapFileEx.ReadResFile(FileName);
+                        if (ResFile == null)
+                        {
+                            resFilesListView.CheckedItems[i].SubItems[1].Text = Properties.Resources.CorrectError;
+                            continue;
+                        }
                         ResPointData[] ResPoints = ResFile.Points;
                         bool Success = true;
                         foreach (int index in Enumerable.Range(0, ResPoints.Length))
@@ -223,8 +233,13 @@ namespace TideCorrect
                     {
                         string FileName = (string)resFilesListView.CheckedItems[i].Tag;
                         ResFileInfo ResFile = ProjectMapFileEx.ReadResFile(FileName);
+                        if (ResFile == null)
+                        {
+                            resFilesListView.CheckedItems[i].SubItems[1].Text = Properties.Resources.CorrectError;
+                            continue;
+                        }
                         ResPointData[] ResPoints = ResFile.Points;
-                        // The fixed method has no per-point failure path, so every checked file is
+                        // The fixed method has no per-point failure path, so every readable checked file is
                         // written. Only a failed write marks an item as an error.
                         foreach (int index in Enumerable.Range(0, ResPoints.Length))
                         {
