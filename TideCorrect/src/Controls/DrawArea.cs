@@ -96,12 +96,18 @@ namespace TideCorrect.Controls
                 if (m_MouseOperation != value)
                 {
                     // Leaving a mode commits the edited outline to the current area, again only
-                    // when it has at least three points.
+                    // when it has at least three points; otherwise the working copy is restored
+                    // from the stored outline.
                     if (m_CurrentArea != null)
                     {
                         if (m_CurrentPoints.Count > 2)
                         {
                             m_CurrentArea.Area = m_CurrentPoints.ToArray();
+                        }
+                        else
+                        {
+                            m_CurrentPoints.Clear();
+                            m_CurrentPoints.AddRange(m_CurrentArea.Area);
                         }
                         
                     }
