@@ -2,6 +2,7 @@ namespace TideCorrect.FunctionClass
 {
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using HCollector.DataSturct;
     using TideCorrect.Grid;
 
@@ -32,7 +33,6 @@ namespace TideCorrect.FunctionClass
         /// <returns>
         ///   数据
         /// </returns>
-        [SuppressMessage("Microsoft.Globalization", "CA1305:SpecifyIFormatProvider", MessageId = "System.Double.Parse(System.String)")]
         [SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
         private static CoefficientSet[] Text2DataList(object obj)
         {
@@ -53,12 +53,12 @@ namespace TideCorrect.FunctionClass
                 CoefficientSet cpi = new CoefficientSet();
 
                 // Each line is three comma-separated numbers in the order C, A, B. Parsing uses
-                // the current culture.
+                // the invariant culture.
                 string[] strSub = strTemp.Split(new[] { ',' });
 
-                cpi.ValueC = double.Parse(strSub[0]);
-                cpi.ValueA = double.Parse(strSub[1]);
-                cpi.ValueB = double.Parse(strSub[2]);
+                cpi.ValueC = double.Parse(strSub[0], CultureInfo.InvariantCulture);
+                cpi.ValueA = double.Parse(strSub[1], CultureInfo.InvariantCulture);
+                cpi.ValueB = double.Parse(strSub[2], CultureInfo.InvariantCulture);
 
                 listRepstr.Add(cpi);
             }
