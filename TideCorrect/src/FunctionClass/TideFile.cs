@@ -2,6 +2,7 @@ using ResourceHost;
 using System;
 using System.IO;
 using System.Linq;
+using System.Globalization;
 using System.Text;
 using System.Runtime.CompilerServices;
 
@@ -89,8 +90,8 @@ namespace TideCorrect.FunctionClass
                         // The line must hold at least two comma-separated parts, or the index
                         // throws and the read returns false.
                         array = text.Split(new char[] { ',' });
-                        X = double.Parse(array[0]);
-                        Y = double.Parse(array[1]);
+                        X = double.Parse(array[0], CultureInfo.InvariantCulture);
+                        Y = double.Parse(array[1], CultureInfo.InvariantCulture);
                     }
                     finally
                     {
@@ -137,7 +138,7 @@ namespace TideCorrect.FunctionClass
                     // the default type.
                     sw.WriteLine(mFileFlag);
                     sw.WriteLine(StationName);
-                    sw.WriteLine(X.ToString(GetResourceString(2080)) + "," + Y.ToString(GetResourceString(2080)));
+                    sw.WriteLine(X.ToString(GetResourceString(2080), CultureInfo.InvariantCulture) + "," + Y.ToString(GetResourceString(2080), CultureInfo.InvariantCulture));
                     // With null TideData only the three header lines are written.
                     if (TideData != null)
                     {
@@ -152,7 +153,7 @@ namespace TideCorrect.FunctionClass
                             ",",
                             tideData.TideDataTime.ToString("HH:mm"),
                             ",",
-                            tideData.Tide.ToString()
+                            Convert.ToString(tideData.Tide, CultureInfo.InvariantCulture)
                             });
                             sw.WriteLine(text);
                         }
