@@ -5,6 +5,7 @@ namespace TideCorrect.FunctionClass
     using global::HCollector.FunctionClass;
     using global::System;
     using global::System.Collections.Generic;
+    using global::System.Globalization;
     using global::System.IO;
 
     /// <summary>
@@ -208,7 +209,7 @@ namespace TideCorrect.FunctionClass
                     {
                         // Coordinates keep only two decimals, so 12.345 is saved as 12.35 and
                         // reloads at that precision.
-                        szArea = areas[i].Area[j].dNorth.ToString("F2") + "," + areas[i].Area[j].dEast.ToString("F2");
+                        szArea = areas[i].Area[j].dNorth.ToString("F2", CultureInfo.InvariantCulture) + "," + areas[i].Area[j].dEast.ToString("F2", CultureInfo.InvariantCulture);
                         file.WriteValue(str1, "Point" + j.ToString(), szArea);
                     }
                     {
@@ -297,7 +298,7 @@ namespace TideCorrect.FunctionClass
                         str2 = file.ReadString(str1, "Point" + j.ToString());
                         string[] parts = str2.Split(',');
                         // A malformed point ends the whole load through the outer catch.
-                        PointXY p = new PointXY(double.Parse(parts[0]), double.Parse(parts[1]));
+                        PointXY p = new PointXY(double.Parse(parts[0], CultureInfo.InvariantCulture), double.Parse(parts[1], CultureInfo.InvariantCulture));
                         list.Add(p);
                     }
                     area.Area = list.ToArray();
