@@ -68,10 +68,10 @@ namespace TideCorrect
         private void OnOpenFileClick(object sender, EventArgs e)
         {
             ToolStripMenuItem ts = sender as ToolStripMenuItem;
-            if (this.dtgvStation.SelectedRows.Count == 0)
+            if (this.dtgvStation.SelectedRows.Count == 0 && this.dtgvStation.Rows.Count > 0)
             {
-                // With no station selected this selects the first row, so it assumes the station
-                // grid has at least one row.
+                // With no station selected this selects the first row, when the station grid has
+                // at least one row.
                 this.dtgvStation.CurrentCell = this.dtgvStation.Rows[0].Cells[0];
             }
             OpenFileDialog fileDialog = new OpenFileDialog();
