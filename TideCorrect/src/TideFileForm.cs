@@ -90,7 +90,7 @@ namespace TideCorrect
             string string_ = "";
             string text = Path.GetDirectoryName(HiMaxSys.CurrentProjectPath) + ResourceHost.StringResolver.GetString(2012);
             DirectoryInfo directoryInfo = new DirectoryInfo(text);
-            foreach (FileInfo fileInfo_ in directoryInfo.GetFiles("LocalH_*.dat"))
+            foreach (FileInfo fileInfo_ in directoryInfo.Exists ? directoryInfo.GetFiles("LocalH_*.dat") : new FileInfo[0])
             {
                 var surveyFile = new HCollector.FunctionClass.SurveyFile();
                 if (surveyFile.Open(text + fileInfo_.ToString(), HCollector.FunctionClass.OpenMode.Read))
