@@ -24,7 +24,7 @@ namespace BriveBex.Configuration
 			sectionAtts = section.Attributes;
 
 			// Removed first, so the merge of the section below does not see it.
-			keyAttrib = sectionAtts.RemoveNamedItem("keyAttribute");
+			keyAttrib = sectionAtts.RemoveNamedItem("file");
 
 			// merge the section itself
 			config = NameValueSectionHandler.CreateStatic(config, section);
