@@ -387,22 +387,23 @@ namespace BriveBex.Threading
 			// it is assigned.
 			lock(this)
 			{
+				ThreadState previous = m_State;
 				try
 				{
+					// Running is written before the thread starts, so a delegate that finishes at
+					// once leaves its Stopped state in place.
+					m_State = ThreadState.Running;
 					m_Thread.Start();
 				}
 				catch (System.Threading.ThreadStateException)
 				{
+					m_State = previous;
 					throw;
 				}
 
 				// The handle is read after Start, because the private field only holds the native
 				// thread once the thread is running.
 				m_hThread = GetNativeHandle(m_Thread);
-
-				// The delegate may already have finished and StartThread may have set Stopped.
-				// This line can overwrite that with Running.
-				m_State = ThreadState.Running;
 			}
 		}
 
@@ -549,16 +550,18 @@ namespace BriveBex.Threading
 			{
 				// WaitSleepJoin describes the caller waiting here, not the wrapped thread. After a
 				// timeout the state is left at WaitSleepJoin, and IsAlive still reports true.
-				m_State = ThreadState.WaitSleepJoin;
-				// if the thread terminated on us, return true;
-				if (NativeApis.WaitForSingleObject(m_pHandle, millisecondsTimeout) == 0)
-				{
-					m_State = ThreadState.Stopped;
-					return true; // stopped
-				}
-				else
-					return false;
+				// A suspended thread keeps its Suspended state.
+				if (m_State == ThreadState.Running)
+					m_State = ThreadState.WaitSleepJoin;
 			}
+			// if the thread terminated on us, return true;
+			if (NativeApis.WaitForSingleObject(m_pHandle, millisecondsTimeout) == 0)
+			{
+				m_State = ThreadState.Stopped;
+				return true; // stopped
+			}
+			else
+				return false;
 		}
 		#endregion // Public Methods
 
