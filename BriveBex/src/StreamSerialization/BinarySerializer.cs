@@ -60,7 +60,7 @@ namespace StreamSerialization
         public virtual void WriteHeader()
         {
             // Computes the full size before seeking, because GetItemSize does not move the stream.
-            int size = GetItemSize(this);
+            int size = GetItemSize(this) - 8;
             long position = GetPosition3(source);
             // Patches the length at recordLength + 4, then returns to the saved position so later
             // writes continue where they were.
@@ -121,13 +121,14 @@ namespace StreamSerialization
             // The stored length leaves out the eight header bytes, so a total size of 40 is
             // written as 32.
             int size = GetItemSize(this) - 8;
+            long position = GetPosition3(source);
             SetPosition(source, recordLength);
             // Writes the tag at the chunk start. WriteSizedBytes sets recordStart to just after
             // the tag, and the next line then writes the length there.
             WriteSizedBytes(System.BitConverter.GetBytes(ToInt(kind)));
             WriteToStream(source, System.BitConverter.GetBytes(size), 0, 4);
-            // Returns to the position that recordStart holds after the write above.
-            SetPosition(source, recordStart);
+            // Returns to the position the stream had before the header was written.
+            SetPosition(source, position);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
