@@ -93,10 +93,17 @@ namespace WaveBuffers
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Dispose()
 		{
-			// Both blocks are freed without a disposed flag, so a second Dispose frees the same
-			// pointers again.
-			FreeUnmanaged(dataPointer);
-			FreeUnmanaged(headerPointer);
+			// Each pointer is cleared once its block is freed, so a second Dispose frees nothing.
+			if (dataPointer != System.IntPtr.Zero)
+			{
+				FreeUnmanaged(dataPointer);
+				dataPointer = System.IntPtr.Zero;
+			}
+			if (headerPointer != System.IntPtr.Zero)
+			{
+				FreeUnmanaged(headerPointer);
+				headerPointer = System.IntPtr.Zero;
+			}
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
