@@ -94,9 +94,10 @@ namespace ResultView.Controls
         private void OnCheckSectionHandler(ResultView.FunctionClass.Section[] sections)
         {
             // Every panel is cleared first, so a new batch replaces what was shown before rather
-            // than adding to it. That includes the main panel holding drawViewer. After a batch,
-            // the zoom buttons still scale drawViewer, which may no longer be on screen.
+            // than adding to it. That includes the main panel holding drawViewer, which is added
+            // back straight away so section changes and zoom stay visible.
             drawViewerList.RemoveAllViewer();
+            this.AddMainViewer();
             for (int i = 0; i < sections.Length; i++)
             {
                 // At most five sections are drawn, at indices 0 to 4. Any sections after the fifth

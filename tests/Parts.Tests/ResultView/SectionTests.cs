@@ -126,19 +126,22 @@ namespace Parts.Tests.ResultView
                     }
                 }
 
-                // Checked cross sections each get a profile below the map.
+                // Checked cross sections each get a profile below the map, beside the panel of the picked one.
                 crossNodes[1].Checked = true;
                 crossNodes[2].Checked = true;
                 SectionForm profiles = MapWindow.Field<SectionForm>(project.Container, "sectionForm");
+                DrawViewer picked = MapWindow.Field<DrawViewer>(profiles, "drawViewer");
                 DrawViewer[] viewers = MapWindow.Field<DrawViewerList>(profiles, "drawViewerList").Controls.OfType<DrawViewer>().OrderBy(v => v.Top).ToArray();
-                Assert.Equal(2, viewers.Length);
+                Assert.Equal(3, viewers.Length);
+                Assert.Contains(picked, viewers);
                 SectionBaseStruct second = (SectionBaseStruct)crossNodes[2].Tag;
-                Assert.Equal(second.Datas.Select(d => (float)d.Height), viewers[1].DisplayData[0].Data.Select(p => p.Y));
+                Assert.Equal(second.Datas.Select(d => (float)d.Height), viewers[2].DisplayData[0].Data.Select(p => p.Y));
 
                 // Picking one shows its nodes and its profile.
                 tree.SelectedNode = crossNodes[2];
                 Assert.Equal(2, MapWindow.Field<DataGridView>(info, "secdetail").Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
                 Assert.Equal("K0+200.000", MapWindow.Field<ToolStripStatusLabel>(profiles, "physicalPositionStatusLabel").Text);
+                Assert.Equal(second.Datas.Select(d => (float)d.Height), picked.DisplayData[0].Data.Select(p => p.Y));
                 Assert.Same(second, project.Form.sectionManager.CurrSection);
 
                 // Exported as each label followed by its distance and depth lines.
