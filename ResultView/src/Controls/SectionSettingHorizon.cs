@@ -186,18 +186,28 @@ namespace ResultView.Controls
         /// <param name="e">参数</param>
         private void btnProcess_Click(object sender, EventArgs e)
         {
-            // double.Parse throws FormatException on an empty or non-numeric box, and all five
+            // An empty or non-numeric box makes the click return without changes, and all five
             // boxes start empty, so a click before the user fills every box ends here with nothing
             // sent to the caller. Parsing uses the current culture's decimal separator.
-            this.m_usHorizonSection.Interval = double.Parse(this.txbSectionInterval.Text);
+            double sectionInterval, leftLength, rightLength, dataInterval, startMilleage;
+            if (!double.TryParse(this.txbSectionInterval.Text, out sectionInterval)
+                || !double.TryParse(this.txbLeftLong.Text, out leftLength)
+                || !double.TryParse(this.txbRightLength.Text, out rightLength)
+                || !double.TryParse(this.txbInterval.Text, out dataInterval)
+                || !double.TryParse(this.txbStartMilleage.Text, out startMilleage))
+            {
+                return;
+            }
 
-            this.m_usHorizonSection.LeftLength = double.Parse(this.txbLeftLong.Text);
+            this.m_usHorizonSection.Interval = sectionInterval;
 
-            this.m_usHorizonSection.RightLength = double.Parse(this.txbRightLength.Text);
+            this.m_usHorizonSection.LeftLength = leftLength;
 
-            this.m_usHorizonSection.DataInterval = double.Parse(this.txbInterval.Text);
+            this.m_usHorizonSection.RightLength = rightLength;
 
-            this.m_usHorizonSection.StartMilleage = double.Parse(this.txbStartMilleage.Text);
+            this.m_usHorizonSection.DataInterval = dataInterval;
+
+            this.m_usHorizonSection.StartMilleage = startMilleage;
 
             // Sections are generated before the insertion points are added, and both run only
             // after all five values above are set, because they read those values from the struct.
