@@ -174,6 +174,11 @@ namespace ResultView
         {
             bool found = false;
             char separator;
+            foreach (object item in this.listSelected.Items)
+            {
+                if (!this.listAvailable.Items.Contains(item))
+                    this.listAvailable.Items.Add(item);
+            }
             this.listSelected.Items.Clear();
             // The layout is looked up by the combo text. For presets and the new-layout entry no
             // saved name matches, so the selected list comes up empty and the separator falls back
@@ -498,8 +503,9 @@ namespace ResultView
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
         
