@@ -405,10 +405,12 @@ namespace ResultView.FunctionClass
                     return i;
 
                 // Returns the band that starts below the value. A value above every contour value
-                // falls through and gets -1.
+                // falls through and gets the top band.
                 if (value < current)
                     return i - 1;
             }
+            if (values.Length > 0)
+                result = values.Length - 1;
             return result;
         }
 
