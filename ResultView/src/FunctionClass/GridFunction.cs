@@ -48,8 +48,10 @@ namespace ResultView.FunctionClass
 
             // Cell side is chosen so the extent splits into about 400 square cells, floored to a
             // whole number. Example: a 1000 x 400 extent gives sqrt(1000) ≈ 31.6, so the side is
-            // 31. An extent under 400 in area floors the side to 0.
-            _ChildSize = Math.Floor(Math.Sqrt(_ParentGrid.Width * _ParentGrid.Height / 400));
+            // 31. An extent under 400 in area keeps the unfloored side, and one with no area (one
+            // point, or points on one north or east line) takes a side of 1.
+            double side = Math.Sqrt((double)_ParentGrid.Width * _ParentGrid.Height / 400);
+            _ChildSize = side >= 1 ? Math.Floor(side) : side > 0 ? side : 1;
         }
 
         /// <summary>
@@ -69,9 +71,9 @@ namespace ResultView.FunctionClass
             PointXY stdPos = _ParentGrid.BasePoint;
 
             // Ceiling adds a partial cell when the extent is not a whole multiple of the cell
-            // size, so the cells cover the whole extent.
-            XCelCount = (int)Math.Ceiling((double)_ParentGrid.Width / _ChildSize);
-            YCelCount = (int)Math.Ceiling((double)_ParentGrid.Height / _ChildSize);
+            // size, so the cells cover the whole extent; an extent of no width or height has one.
+            XCelCount = Math.Max(1, (int)Math.Ceiling((double)_ParentGrid.Width / _ChildSize));
+            YCelCount = Math.Max(1, (int)Math.Ceiling((double)_ParentGrid.Height / _ChildSize));
 
             ChildGrid cdata;
             ChildGrid = new ChildGrid[YCelCount, XCelCount];
@@ -149,11 +151,13 @@ namespace ResultView.FunctionClass
             XValue = (int)Math.Floor((data.dEast - ParentGrid.BasePoint.dEast) / ChildSize);
             #endregion
 
-            if (YValue > ChildGrid.GetLength(0) || XValue > ChildGrid.GetLength(1))
-            {
-                result = null;
-                return false;
-            }
+            // A point on the far edge floors to one past the last cell; it belongs to the last
+            // cell, as in CreateChildGrid.
+            if (YValue > ChildGrid.GetLength(0) - 1)
+                YValue = ChildGrid.GetLength(0) - 1;
+
+            if (XValue > ChildGrid.GetLength(1) - 1)
+                XValue = ChildGrid.GetLength(1) - 1;
 
             #region 주변셀의 데이터를 모은다.
             NearY = -1;
@@ -162,12 +166,12 @@ namespace ResultView.FunctionClass
             // The neighbour row and column lie toward the side of the cell centre the query point
             // falls on. A point exactly on the centre line keeps -1, and no neighbour is taken on
             // that axis.
-            if (data.dNorth > ChildGrid[YValue, XValue].CenterPoint.dNorth)
+            if (data.dNorth > ChildGrid[YValue, XValue].CenterPoint.dNorth && YValue + 1 < ChildGrid.GetLength(0))
                 NearY = YValue + 1;
             else if (data.dNorth < ChildGrid[YValue, XValue].CenterPoint.dNorth)
                 NearY = YValue - 1;
 
-            if (data.dEast > ChildGrid[YValue, XValue].CenterPoint.dEast)
+            if (data.dEast > ChildGrid[YValue, XValue].CenterPoint.dEast && XValue + 1 < ChildGrid.GetLength(1))
                 NearX = XValue + 1;
             else if (data.dEast < ChildGrid[YValue, XValue].CenterPoint.dEast)
                 NearX = XValue - 1;
@@ -175,7 +179,7 @@ namespace ResultView.FunctionClass
             Array = new List<GridData>();
             Array.AddRange(ChildGrid[YValue, XValue].Datas);
 
-            if (NearY > 0)
+            if (NearY >= 0)
             {
                 if (NearY > ChildGrid.GetLength(0) - 1)
                     NearY = ChildGrid.GetLength(0) - 1;
@@ -184,7 +188,7 @@ namespace ResultView.FunctionClass
                     Array.AddRange(ChildGrid[NearY, XValue].Datas);
             }
 
-            if (NearX > 0)
+            if (NearX >= 0)
             {
                 if (NearX > ChildGrid.GetLength(1) - 1)
                     NearX = ChildGrid.GetLength(1) - 1;
@@ -193,7 +197,7 @@ namespace ResultView.FunctionClass
                     Array.AddRange(ChildGrid[YValue, NearX].Datas);
             }
 
-            if (NearY > 0 && NearX > 0)
+            if (NearY >= 0 && NearX >= 0)
             {
                 if (!ChildGrid[NearY, NearX].IsNull)
                     Array.AddRange(ChildGrid[NearY, NearX].Datas);

@@ -60,6 +60,35 @@ namespace Parts.Tests.ResultView
                 Assert.Equal(20, Math.Sqrt((v.X - 1000) * (v.X - 1000) + (v.Y - 2000) * (v.Y - 2000)), 0);
         }
 
+        private static GridFunction Grid(IEnumerable<PointXY> soundings)
+        {
+            GridFunction grid = new GridFunction();
+            grid.AddData(soundings.Select(p => new GridData { GPoint = p, Height = -(p.dNorth - 3320000) * 0.1 }).ToArray());
+            grid.CreateChildGrid();
+            return grid;
+        }
+
+        [Fact]
+        public void GridGivesAPointTheHeightOfTheSoundingsAroundIt()
+        {
+            GridData result;
+            // A 10 m square, a sounding every 0.5 m.
+            GridFunction small = Grid(Enumerable.Range(0, 21 * 21).Select(i => new PointXY(3320000 + i / 21 * 0.5, 500000 + i % 21 * 0.5)));
+            Assert.True(small.GetInsertData(new PointXY(3320003.2, 500004.3), out result));
+            Assert.Equal(-0.3, result.Height, 1);
+            // Soundings on one line due north, a metre apart.
+            GridFunction line = Grid(Enumerable.Range(0, 21).Select(i => new PointXY(3320000 + i, 500000)));
+            Assert.True(line.GetInsertData(new PointXY(3320005.2, 500000), out result));
+
+            // A 200 m square of 10 m cells. The point 1 m into the second row takes in the first row's
+            // soundings; one on the far edge takes those of the last row.
+            GridFunction large = Grid(new[] { new PointXY(3320000, 500000), new PointXY(3320005, 500005), new PointXY(3320012, 500005),
+                new PointXY(3320196, 500199), new PointXY(3320200, 500200) });
+            Assert.True(large.GetInsertData(new PointXY(3320011, 500005), out result));
+            Assert.True(large.GetInsertData(new PointXY(3320200, 500195), out result));
+            Assert.Equal(-19.8, result.Height, 1);
+        }
+
         [Fact]
         public void NodeSpacingAddsACrossSectionAtTheBend()
         {
