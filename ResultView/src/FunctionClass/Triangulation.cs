@@ -239,9 +239,9 @@ namespace ResultView.FunctionClass
         [MethodImpl(MethodImplOptions.NoInlining)]
         private Triangle CreateSuperTriangle(List<Vertex> e)
         {
-            // m is the largest absolute X or Y. The corners are (2m, 0), (0, 2m) and (-2m, -2m),
-            // all with V of 0. For points within |x|, |y| ≤ 5, m = 5 and the corners are (10, 0),
-            // (0, 10) and (-10, -10).
+            // m is the largest absolute X or Y. The corners are (4m, 0), (0, 4m) and (-4m, -4m),
+            // all with V of 0. For points within |x|, |y| ≤ 5, m = 5 and the corners are (20, 0),
+            // (0, 20) and (-20, -20).
             double vfMst = 0d;
             for (int idx = 0; idx < e.Count; idx++)
             {
@@ -252,9 +252,9 @@ namespace ResultView.FunctionClass
             }
             // Each corner coordinate is rounded to single precision before being stored as a
             // double.
-            Vertex ov1 = new Vertex((double)((float)(2.0 * vfMst)), 0d, 0d);
-            Vertex ov2 = new Vertex(0d, (double)((float)(2.0 * vfMst)), 0d);
-            Vertex ov3 = new Vertex((double)((float)(-2.0 * vfMst)), (double)((float)(-2.0 * vfMst)), 0d);
+            Vertex ov1 = new Vertex((double)((float)(4.0 * vfMst)), 0d, 0d);
+            Vertex ov2 = new Vertex(0d, (double)((float)(4.0 * vfMst)), 0d);
+            Vertex ov3 = new Vertex((double)((float)(-4.0 * vfMst)), (double)((float)(-4.0 * vfMst)), 0d);
             return new Triangle(ov1, ov2, ov3);
         }// endFunc
 

@@ -12,30 +12,35 @@ namespace Parts.Tests.ResultView
         [Fact]
         public void TriangulationIsDelaunayOverEveryPoint()
         {
-            Random random = new Random(7);
-            Triangulation mesh = new Triangulation();
-            for (int i = 0; i < 80; i++)
-                mesh.AddARecord(3460000 + random.NextDouble() * 300, 13360000 + random.NextDouble() * 300, random.NextDouble());
-            mesh.AddARecord(mesh.Vertexs[0]);
-            mesh.Triangulate();
-
-            Assert.True(mesh.IsTriangled);
-            Assert.Equal(80, mesh.Vertexs.Length);
-            Triangle[] triangles = mesh.Triangles;
-            Assert.Equal(mesh.Vertexs.OrderBy(v => v.X), triangles.SelectMany(t => new[] { t.Vertex1, t.Vertex2, t.Vertex3 }).Distinct().OrderBy(v => v.X));
-            // No point lies inside the circle through the corners of any triangle.
-            foreach (Triangle t in triangles)
+            // Grid (north, east) positions of the results window: in the east, and in the west, where
+            // east is negative and larger than north.
+            foreach (double[] origin in new[] { new double[] { 3460000, 13360000 }, new double[] { 4870000, -8240000 } })
             {
-                // The circle's centre, worked out from the first corner.
-                double bx = t.Vertex2.X - t.Vertex1.X, by = t.Vertex2.Y - t.Vertex1.Y, cx = t.Vertex3.X - t.Vertex1.X, cy = t.Vertex3.Y - t.Vertex1.Y;
-                double d = 2 * (bx * cy - by * cx);
-                double ux = (cy * (bx * bx + by * by) - by * (cx * cx + cy * cy)) / d;
-                double uy = (bx * (cx * cx + cy * cy) - cx * (bx * bx + by * by)) / d;
-                double r = Math.Sqrt(ux * ux + uy * uy);
-                foreach (Vertex v in mesh.Vertexs)
+                Random random = new Random(7);
+                Triangulation mesh = new Triangulation();
+                for (int i = 0; i < 80; i++)
+                    mesh.AddARecord(origin[0] + random.NextDouble() * 300, origin[1] + random.NextDouble() * 300, random.NextDouble());
+                mesh.AddARecord(mesh.Vertexs[0]);
+                mesh.Triangulate();
+
+                Assert.True(mesh.IsTriangled);
+                Assert.Equal(80, mesh.Vertexs.Length);
+                Triangle[] triangles = mesh.Triangles;
+                Assert.Equal(mesh.Vertexs.OrderBy(v => v.X), triangles.SelectMany(t => new[] { t.Vertex1, t.Vertex2, t.Vertex3 }).Distinct().OrderBy(v => v.X));
+                // No point lies inside the circle through the corners of any triangle.
+                foreach (Triangle t in triangles)
                 {
-                    double vx = v.X - t.Vertex1.X - ux, vy = v.Y - t.Vertex1.Y - uy;
-                    Assert.True(Math.Sqrt(vx * vx + vy * vy) > r - 1e-6);
+                    // The circle's centre, worked out from the first corner.
+                    double bx = t.Vertex2.X - t.Vertex1.X, by = t.Vertex2.Y - t.Vertex1.Y, cx = t.Vertex3.X - t.Vertex1.X, cy = t.Vertex3.Y - t.Vertex1.Y;
+                    double d = 2 * (bx * cy - by * cx);
+                    double ux = (cy * (bx * bx + by * by) - by * (cx * cx + cy * cy)) / d;
+                    double uy = (bx * (cx * cx + cy * cy) - cx * (bx * bx + by * by)) / d;
+                    double r = Math.Sqrt(ux * ux + uy * uy);
+                    foreach (Vertex v in mesh.Vertexs)
+                    {
+                        double vx = v.X - t.Vertex1.X - ux, vy = v.Y - t.Vertex1.Y - uy;
+                        Assert.True(Math.Sqrt(vx * vx + vy * vy) > r - 1e-6);
+                    }
                 }
             }
         }
