@@ -703,8 +703,8 @@ namespace ResultView
                     dataPoint.LayerName = "0";
                     dataPoint.Point.X = point.OrgData.SampleEast;
                     dataPoint.Point.Y = point.OrgData.SampleNorth;
-                    // The point and label height follow IsHighData. The label text itself always
-                    // shows the high-data result with three decimals.
+                    // The point and label height follow IsHighData. The label text itself
+                    // shows the same result with three decimals.
                     dataPoint.Point.Z = info.GetReslut(point, IsHighData);
 
                     DataPoint.Add(dataPoint);
@@ -715,7 +715,7 @@ namespace ResultView
                     dataText.Position.X = point.OrgData.SampleEast;
                     dataText.Position.Y = point.OrgData.SampleNorth;
                     dataText.Position.Z = info.GetReslut(point, IsHighData);
-                    dataText.Text = info.GetReslut(point, true).ToString("f3");
+                    dataText.Text = info.GetReslut(point, IsHighData).ToString("f3");
                     dataText.TextHeight = 0.3;
                     DataText.Add(dataText);
 

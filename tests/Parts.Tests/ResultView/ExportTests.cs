@@ -55,6 +55,8 @@ namespace Parts.Tests.ResultView
                 Assert.Equal(new[] { "a.dat", "a.dxf", "a.xyz", "b.dat", "b.dxf", "b.xyz" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
                 ResPointData last = files[1].Points[0];
                 Assert.Equal("1,," + R(last.OrgData.SampleEast) + "," + R(last.OrgData.SampleNorth) + "," + R(last.OrgData.SampleDepthL), File.ReadAllLines(Path.Combine(folder, "b.dat")).Single());
+                // The DXF label shows the low-frequency result too.
+                Assert.Contains((-last.OrgData.SampleDepthL).ToString("f3"), File.ReadAllLines(Path.Combine(folder, "b.dxf")));
             }
         }
 
