@@ -330,22 +330,17 @@ namespace ResultView
             DrawSelectRect();
 
             // The capture origin is the top left corner of the selection in screen pixels. The
-            // constant shifts (6 and 44, or 6 and 63) match the offsets used when the selection
-            // began.
-            Point screenPoint = selectStartPoint;
+            // frame is held in form client coordinates and is mapped to the screen here.
+            Point screenPoint = selectRect.Location;
             if (selectRect.Width < 0)
             {
-                screenPoint.X = selectStartPoint.X + selectRect.Width;
+                screenPoint.X = selectRect.X + selectRect.Width;
             }
             if (selectRect.Height < 0)
             {
-                screenPoint.Y = selectStartPoint.Y + selectRect.Height + 44;
+                screenPoint.Y = selectRect.Y + selectRect.Height;
             }
-            if (selectRect.Width > 0 && selectRect.Height > 0)
-            {
-                screenPoint.X += 6;
-                screenPoint.Y += 63;
-            }
+            screenPoint = this.PointToScreen(screenPoint);
 
             string fileName = "";
             using (SaveFileDialog dialog = new SaveFileDialog())
