@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.IO;
+using System.Globalization;
 
 using HCollector.DataSturct;
 using static HCollector.DataSturct.GPSInfo;
@@ -285,22 +286,22 @@ namespace SCollector.FunctionClass
                             p = new ResPointData();
                             p.Code = int.Parse(strs[0]);
                             p.OrgData.Time = DateTime.Parse(strs[1]);
-                            p.OrgData.SampleB = double.Parse(strs[2]);
-                            p.OrgData.SampleL = double.Parse(strs[3]);
-                            p.OrgData.Height = double.Parse(strs[4]);
-                            p.OrgData.SampleNorth = double.Parse(strs[5]);
-                            p.OrgData.SampleEast = double.Parse(strs[6]);
-                            p.OrgData.WaterHeight = double.Parse(strs[7]);
-                            p.OrgData.SampleDepthH = double.Parse(strs[8]);
-                            p.OrgData.SampleDepthL = double.Parse(strs[9]);
-                            p.TideCorrect = float.Parse(strs[10]);
-                            p.DelayCorrect = float.Parse(strs[11]);
-                            p.HeightCorrect = float.Parse(strs[12]);
-                            p.DraftCorrect = float.Parse(strs[13]);
-                            p.VelocityCorrect = float.Parse(strs[14]);
+                            p.OrgData.SampleB = double.Parse(strs[2], CultureInfo.InvariantCulture);
+                            p.OrgData.SampleL = double.Parse(strs[3], CultureInfo.InvariantCulture);
+                            p.OrgData.Height = double.Parse(strs[4], CultureInfo.InvariantCulture);
+                            p.OrgData.SampleNorth = double.Parse(strs[5], CultureInfo.InvariantCulture);
+                            p.OrgData.SampleEast = double.Parse(strs[6], CultureInfo.InvariantCulture);
+                            p.OrgData.WaterHeight = double.Parse(strs[7], CultureInfo.InvariantCulture);
+                            p.OrgData.SampleDepthH = double.Parse(strs[8], CultureInfo.InvariantCulture);
+                            p.OrgData.SampleDepthL = double.Parse(strs[9], CultureInfo.InvariantCulture);
+                            p.TideCorrect = float.Parse(strs[10], CultureInfo.InvariantCulture);
+                            p.DelayCorrect = float.Parse(strs[11], CultureInfo.InvariantCulture);
+                            p.HeightCorrect = float.Parse(strs[12], CultureInfo.InvariantCulture);
+                            p.DraftCorrect = float.Parse(strs[13], CultureInfo.InvariantCulture);
+                            p.VelocityCorrect = float.Parse(strs[14], CultureInfo.InvariantCulture);
                             p.OrgData.GpsQuality = (GPSQuality)byte.Parse(strs[15]);
-                            p.OrgData.OriginSampleH = double.Parse(strs[16]);
-                            p.OrgData.OriginSampleL = double.Parse(strs[17]);
+                            p.OrgData.OriginSampleH = double.Parse(strs[16], CultureInfo.InvariantCulture);
+                            p.OrgData.OriginSampleL = double.Parse(strs[17], CultureInfo.InvariantCulture);
 
                             points.Add(p);
                         }
@@ -406,45 +407,45 @@ namespace SCollector.FunctionClass
                         sb.Append(',');
 
                         //样本坐标
-                        sb.Append(Info.Points[i].OrgData.SampleB.ToString("F8"));
+                        sb.Append(Info.Points[i].OrgData.SampleB.ToString("F8", CultureInfo.InvariantCulture));
                         sb.Append(',');
-                        sb.Append(Info.Points[i].OrgData.SampleL.ToString("F8"));
+                        sb.Append(Info.Points[i].OrgData.SampleL.ToString("F8", CultureInfo.InvariantCulture));
                         sb.Append(',');
-                        sb.Append(Info.Points[i].OrgData.Height.ToString("F3"));
+                        sb.Append(Info.Points[i].OrgData.Height.ToString("F3", CultureInfo.InvariantCulture));
                         sb.Append(',');
-                        sb.Append(Info.Points[i].OrgData.SampleNorth.ToString("F3"));
+                        sb.Append(Info.Points[i].OrgData.SampleNorth.ToString("F3", CultureInfo.InvariantCulture));
                         sb.Append(',');
-                        sb.Append(Info.Points[i].OrgData.SampleEast.ToString("F2"));
+                        sb.Append(Info.Points[i].OrgData.SampleEast.ToString("F2", CultureInfo.InvariantCulture));
                         sb.Append(',');
 
                         //水位
-                        sb.Append(Info.Points[i].OrgData.WaterHeight.ToString("F2"));
+                        sb.Append(Info.Points[i].OrgData.WaterHeight.ToString("F2", CultureInfo.InvariantCulture));
                         sb.Append(',');
 
                         //样本水深
-                        sb.Append(Info.Points[i].OrgData.SampleDepthH.ToString("F2"));
+                        sb.Append(Info.Points[i].OrgData.SampleDepthH.ToString("F2", CultureInfo.InvariantCulture));
                         sb.Append(',');
-                        sb.Append(Info.Points[i].OrgData.SampleDepthL.ToString("F2"));
+                        sb.Append(Info.Points[i].OrgData.SampleDepthL.ToString("F2", CultureInfo.InvariantCulture));
                         sb.Append(',');
 
                         //潮位改正
-                        sb.Append(Info.Points[i].TideCorrect.ToString("F2"));
+                        sb.Append(Info.Points[i].TideCorrect.ToString("F2", CultureInfo.InvariantCulture));
                         sb.Append(',');
 
                         //延时
-                        sb.Append(Info.Points[i].DelayCorrect.ToString("F2"));
+                        sb.Append(Info.Points[i].DelayCorrect.ToString("F2", CultureInfo.InvariantCulture));
                         sb.Append(',');
 
                         //高度改正
-                        sb.Append(Info.Points[i].HeightCorrect.ToString("F2"));
+                        sb.Append(Info.Points[i].HeightCorrect.ToString("F2", CultureInfo.InvariantCulture));
                         sb.Append(',');
 
                         //吃水
-                        sb.Append(Info.Points[i].DraftCorrect.ToString("F2"));
+                        sb.Append(Info.Points[i].DraftCorrect.ToString("F2", CultureInfo.InvariantCulture));
                         sb.Append(',');
 
                         //声速
-                        sb.Append(Info.Points[i].VelocityCorrect.ToString("F2"));
+                        sb.Append(Info.Points[i].VelocityCorrect.ToString("F2", CultureInfo.InvariantCulture));
                         sb.Append(',');
 
                         //GPS状态
@@ -452,9 +453,9 @@ namespace SCollector.FunctionClass
                         sb.Append(',');
 
                         //原始样本
-                        sb.Append(Info.Points[i].OrgData.OriginSampleH.ToString("F2"));
+                        sb.Append(Info.Points[i].OrgData.OriginSampleH.ToString("F2", CultureInfo.InvariantCulture));
                         sb.Append(',');
-                        sb.Append(Info.Points[i].OrgData.OriginSampleL.ToString("F2"));
+                        sb.Append(Info.Points[i].OrgData.OriginSampleL.ToString("F2", CultureInfo.InvariantCulture));
 
                         sw.WriteLine(sb.ToString());
                     }

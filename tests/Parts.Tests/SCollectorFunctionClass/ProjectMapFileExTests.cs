@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using HCollector.DataSturct;
 using SCollector.FunctionClass;
 using Xunit;
@@ -67,6 +69,21 @@ namespace Parts.Tests.SCollectorFunctionClass
                 Assert.Equal(9.15, p.OrgData.OriginSampleH, 2);
                 Assert.Equal(1.25f, p.TideCorrect);
                 Assert.Equal(0.1f, p.VelocityCorrect, 2);
+
+                // Saved and read where the decimal separator is a comma, the rows keep their fields.
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                try
+                {
+                    Assert.True(ProjectMapFileEx.WriteResFile(file, info));
+                    read = ProjectMapFileEx.ReadResFile(file);
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                }
+                Assert.Equal(30.12345678, read.Points[1].OrgData.SampleB, 8);
+                Assert.Equal(9.15, read.Points[1].OrgData.OriginSampleH, 2);
             }
         }
 
