@@ -45,12 +45,22 @@ namespace System.Collections.Generic
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void RemoveOutsideKeys(this IDictionary dict, IEnumerable keys)
         {
+            var keep = new HashSet<object>();
             foreach (var key in keys)
             {
-                if (dict.Contains(key))
+                keep.Add(key);
+            }
+            var outside = new List<object>();
+            foreach (var key in dict.Keys)
+            {
+                if (keep.Contains(key))
                 {
                     continue;
                 }
+                outside.Add(key);
+            }
+            foreach (var key in outside)
+            {
                 dict.Remove(key);
             }
         }
