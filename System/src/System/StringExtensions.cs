@@ -211,7 +211,7 @@ namespace System
             var dis = new Dictionary<string, string>
             {
                 { @"\*", ".*"},
-                { @"\#", @"\d?" },
+                { @"\#", ".?" },
             };
             //映射替换，并合成正则表达式
             var regex = string.Format(pattern, Regex.Escape(wildcard).Replace(dis));
