@@ -77,9 +77,9 @@ namespace Survey
                     #endregion
 
                     #region 绘制方位角
-                    // The helper elements use the raw cursor Tag as the end point, not the snapped
-                    // hintEndPoint.
-                    DrawAsisitElement(chartLayersViewer.CurrentCursor.Device, mouseMovePointArray[mouseMovePointArray.Count - 1], (PointXY)chartLayersViewer.CurrentCursor.Tag);
+                    // The helper elements use the snapped hintEndPoint as the end point, not the raw
+                    // cursor Tag.
+                    DrawAsisitElement(chartLayersViewer.CurrentCursor.Device, mouseMovePointArray[mouseMovePointArray.Count - 1], hintEndPoint);
                     #endregion
                 }
             }
