@@ -154,7 +154,7 @@ namespace Survey
         void markDrawLayer_MouseMove_Line(PointXY e, MarkLine h) {
             Graphics g = chartLayersViewer.CreateGraphics();
             try {
-                using (Pen p = new Pen(Color.FromArgb(3701222), 2) { DashStyle = System.Drawing.Drawing2D.DashStyle.Dash }) {
+                using (Pen p = new Pen(Color.FromArgb(255, Color.FromArgb(3701222)), 2) { DashStyle = System.Drawing.Drawing2D.DashStyle.Dash }) {
                     Point p1_pt = chartLayersViewer.CoordinateLayer.CoordinateToDevice(e);
                     // The snap ring is drawn only when snapping moved the point and the snapped
                     // point is not the node already placed last, so clicking there would add a new
@@ -218,7 +218,7 @@ namespace Survey
                 return;
             Graphics g = chartLayersViewer.CreateGraphics();
             try {
-                using (Pen p = new Pen(Color.FromArgb(3701222), 2) { DashStyle = System.Drawing.Drawing2D.DashStyle.Dash }) {
+                using (Pen p = new Pen(Color.FromArgb(255, Color.FromArgb(3701222)), 2) { DashStyle = System.Drawing.Drawing2D.DashStyle.Dash }) {
                     Rectangle r = new Rectangle(new Point(0, 0), chartLayersViewer.CoordinateLayer.Size);
                     PointXY last = markAr.Nodes[markAr.Nodes.Count - 1];
                     Point p0_pt = chartLayersViewer.CoordinateLayer.CoordinateToDevice(last);
