@@ -281,9 +281,9 @@ namespace Survey
             //如果有被选中，进行编辑
             if (editMark != null)
             {
-                // InEdit is set to false here on selection; the layers are redrawn so the
+                // InEdit is set to true here on selection; the layers are redrawn so the
                 // selection change shows at once.
-                editMark.InEdit = false;
+                editMark.InEdit = true;
                 markLayer.NeedRedraw = true;
                 markEditChartLayer.NeedRedraw = true;
                 chartLayersViewer.Invalidate();
