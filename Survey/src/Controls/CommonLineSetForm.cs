@@ -128,12 +128,15 @@ namespace Survey.Controls {
             if (dgvCoords.CurrentRow == null) {
                 return;
             }
+            int index = dgvCoords.CurrentRow.Index;
             if (rbBL.Checked) {
-                // Only the list behind the visible grid gets the new row, so the two lists stop
-                // matching in length and index after an insert.
-                blBindingList.Insert(dgvCoords.CurrentRow.Index + 1, new CoordDataBL());
+                // Both lists get a copy of the current vertex at the same index, so the two lists
+                // keep matching in length and index after an insert.
+                blBindingList.Insert(index + 1, new CoordDataBL() {B = blCoords[index].B, L = blCoords[index].L});
+                xyBindingList.Insert(index + 1, new CoordDataXY() {N = xyCoords[index].N, E = xyCoords[index].E});
             } else {
-                xyBindingList.Insert(dgvCoords.CurrentRow.Index + 1, new CoordDataXY());
+                xyBindingList.Insert(index + 1, new CoordDataXY() {N = xyCoords[index].N, E = xyCoords[index].E});
+                blBindingList.Insert(index + 1, new CoordDataBL() {B = blCoords[index].B, L = blCoords[index].L});
             }
             CoordChenged = true;
         }
@@ -146,9 +149,15 @@ namespace Survey.Controls {
                 System.Windows.Forms.MessageBox.Show(Survey.Properties.Resources.LastTwoPointsMessage());
                 return;
             }
-            // Removing the row goes through the bound list, so only the list currently shown loses
-            // the vertex.
+            // Removing the row goes through the bound list, so the list not shown loses the
+            // vertex at the same index separately.
+            int index = dgvCoords.CurrentRow.Index;
             dgvCoords.Rows.Remove(dgvCoords.CurrentRow);
+            if (rbBL.Checked) {
+                xyBindingList.RemoveAt(index);
+            } else {
+                blBindingList.RemoveAt(index);
+            }
             CoordChenged = true;
         }
         private void dgvCoords_RowHeaderMouseClick(object sender, System.Windows.Forms.DataGridViewCellMouseEventArgs e) {
