@@ -281,7 +281,7 @@ namespace Survey.Controls
                     {
                         // Degree format: the last two characters of each box are dropped as a
                         // suffix before parsing. A value shorter than two characters throws, and
-                        // the empty catch keeps the previous position.
+                        // the catch keeps the previous position and adds no point.
                         double dNorth = double.Parse(txtEast.Text.ToString().Substring(0, txtEast.Text.ToString().Length - 2));
                         double dEast = double.Parse(txtNorth.Text.ToString().Substring(0, txtNorth.Text.ToString().Length - 2));
                         m_CurPosition.dEast = dEast;
@@ -289,6 +289,7 @@ namespace Survey.Controls
                     }
                     catch
                     {
+                        return;
                     }
                 }
                 else if (HiMaxSys.CurrentDisplayConfig.DisplayUnits.CoordUnit == CoordUnits.DegreeMinute)
@@ -301,16 +302,18 @@ namespace Survey.Controls
                         // 30 + 15.5/60 = 30.2583.
                         int s1_1 = int.Parse(s1.Substring(0, 3));
                         double s1_2 = double.Parse(s1.Substring(4, s1.Length - 5));
-                        m_CurPosition.dNorth = s1_1 + s1_2 / 60.0;
+                        double dN = s1_1 + s1_2 / 60.0;
                         s1 = txtNorth.Text;
                         s1_1 = int.Parse(s1.Substring(0, 3));
-                        // If the second box fails to parse, dNorth has already been updated while
-                        // dEast keeps its old value.
+                        // If the second box fails to parse, neither dNorth nor dEast is
+                        // updated.
                         s1_2 = double.Parse(s1.Substring(4, s1.Length - 5));
                         m_CurPosition.dEast = s1_1 + s1_2 / 60.0;
+                        m_CurPosition.dNorth = dN;
                     }
                     catch
                     {
+                        return;
                     }
                 }
                 else
@@ -324,15 +327,17 @@ namespace Survey.Controls
                         int s2_1 = int.Parse(s2.Substring(0, 3));
                         double s2_2 = double.Parse(s2.Substring(4, 2));
                         double s2_3 = double.Parse(s2.Substring(7, s2.Length - 9));
-                        m_CurPosition.dNorth = s2_1 + s2_2 / 60.0 + s2_3 / 3600.0;
+                        double dN = s2_1 + s2_2 / 60.0 + s2_3 / 3600.0;
                         s2 = txtNorth.Text;
                         s2_1 = int.Parse(s2.Substring(0, 3));
                         s2_2 = double.Parse(s2.Substring(4, 2));
                         s2_3 = double.Parse(s2.Substring(7, s2.Length - 9));
                         m_CurPosition.dEast = s2_1 + s2_2 / 60.0 + s2_3 / 3600.0;
+                        m_CurPosition.dNorth = dN;
                     }
                     catch
                     {
+                        return;
                     }
                 }
             }
@@ -348,10 +353,10 @@ namespace Survey.Controls
                 }
                 catch
                 {
+                    return;
                 }
             }
-            // The point is raised even when parsing failed, so the host receives the previous
-            // position again.
+            // The point is raised only when parsing succeeded.
             if (LinePointAdd != null)
                 LinePointAdd(m_CurPosition);
             // The boxes are cleared after every add, so the next point must be typed in full.
