@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
+using System.Globalization;
 using Collector;
 using HCollector.DataSturct;
 using HCollector.FunctionClass;
@@ -60,8 +61,9 @@ namespace Survey.Controls
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void AddBT_Click(object sender, EventArgs e)
         {
-            // Add works on the shared _DefaultUserEventArgs; the row keeps a clone of it, so later
-            // edits to that shared object do not reach rows already added.
+            // Add starts from a copy of the last point added or changed, so the editor never writes
+            // into a row already in the list; the new row keeps a clone of what was entered.
+            _DefaultUserEventArgs = (UserEventArgs)_DefaultUserEventArgs.Clone();
             _NavigationForm = new NavigationForm(_DefaultUserEventArgs);
 
             _NavigationForm.IsNaviSetMode = false;
@@ -158,8 +160,8 @@ namespace Survey.Controls
                 foreach (ListViewItem lvi in listView1.Items)
                 {
                     UserEventArgs ue = lvi.Tag as UserEventArgs;
-                    writeString = (ue.Radius) + "," + ue.NavigationCoord.Coord.dNorth.ToString("F3") + "," + ue.NavigationCoord.Coord.dEast.ToString("F3")+
-                        "," + ue.NavigationCoord.B.ToString() + "," + ue.NavigationCoord.L.ToString()+"\n";
+                    writeString = (ue.Radius) + "," + ue.NavigationCoord.Coord.dNorth.ToString("F3", CultureInfo.InvariantCulture) + "," + ue.NavigationCoord.Coord.dEast.ToString("F3", CultureInfo.InvariantCulture)+
+                        "," + ue.NavigationCoord.B.ToString(CultureInfo.InvariantCulture) + "," + ue.NavigationCoord.L.ToString(CultureInfo.InvariantCulture)+"\n";
 
 
                     writer.Write(writeString);
@@ -203,9 +205,9 @@ namespace Survey.Controls
                         // file line for line.
                         _DefaultUserEventArgs = new UserEventArgs(new CoordLib()
                         {
-                            Coord = new PointXY(Convert.ToDouble(CoordStr[1]), Convert.ToDouble(CoordStr[2])),
-                            B = Convert.ToDouble(CoordStr[3]),
-                            L=Convert.ToDouble(CoordStr[4])
+                            Coord = new PointXY(Convert.ToDouble(CoordStr[1], CultureInfo.InvariantCulture), Convert.ToDouble(CoordStr[2], CultureInfo.InvariantCulture)),
+                            B = Convert.ToDouble(CoordStr[3], CultureInfo.InvariantCulture),
+                            L=Convert.ToDouble(CoordStr[4], CultureInfo.InvariantCulture)
                         }, Convert.ToInt32(CoordStr[0]));
                     }
                     catch { _DefaultUserEventArgs = new UserEventArgs(); }

@@ -87,9 +87,8 @@ namespace Survey.Controls
 			// false on the copy.
 			UserEventArgs userEventArgs = new UserEventArgs();
 			SetRadius(userEventArgs, radius);
-			// The coordinate is assigned by reference, so if CoordLib is a class, the clone shares
-			// the same instance with this object.
-			SetNavigationCoord(userEventArgs, NavigationCoord);
+			// The coordinate is copied too, so edits of the clone's point do not reach this object.
+			SetNavigationCoord(userEventArgs, new HCollector.FunctionClass.CoordLib() { Name = NavigationCoord.Name, Coord = NavigationCoord.Coord, h = NavigationCoord.h, B = NavigationCoord.B, L = NavigationCoord.L, H = NavigationCoord.H });
 			return userEventArgs;
 		}
 	}
