@@ -371,10 +371,14 @@ namespace UserTools
             }
             try
             {
-                // Both fits sit in one try, so if the height fit throws the four-parameter values
-                // already written to FPs stay in place while the model fields are not set.
-                Coord.GetFourPar(list.ToArray(), list.Count, ref datumPar.FPs);
-                Coord.GetHFixPar(list2.ToArray(), list2.Count, hFixEnum, ref datumPar.HPs);
+                // Both fits sit in one try and write to copies, so FPs and HPs are replaced only
+                // when both succeed; the model fields are likewise set only then.
+                QUADATIAFourPar fourPar = datumPar.FPs;
+                ZHDHFixPar hPar = datumPar.HPs;
+                Coord.GetFourPar(list.ToArray(), list.Count, ref fourPar);
+                Coord.GetHFixPar(list2.ToArray(), list2.Count, hFixEnum, ref hPar);
+                datumPar.FPs = fourPar;
+                datumPar.HPs = hPar;
             }
             catch
             {
