@@ -202,6 +202,12 @@ namespace UserTools
             this.btnRatify.Enabled = false;
         }
 
+        private void cboDomain_SelectedIndexChanged(object e, EventArgs h)
+        {
+            // A meridian computed for another kind must be computed again before it is applied.
+            this.btnRatify.Enabled = false;
+        }
+
         private void InitializeComponent()
         {
             ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(CentralMeridian));
@@ -224,6 +230,7 @@ namespace UserTools
             this.cboDomain.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cboDomain.FormattingEnabled = true;
             this.cboDomain.Name = "cboDomain";
+            this.cboDomain.SelectedIndexChanged += new EventHandler(this.cboDomain_SelectedIndexChanged);
             componentResourceManager.ApplyResources(this.lblDomain, "lblDomain");
             this.lblDomain.Name = "lblDomain";
             componentResourceManager.ApplyResources(this.label1, "Label1");
