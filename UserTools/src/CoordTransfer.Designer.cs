@@ -382,6 +382,7 @@ namespace UserTools
             localPoint.Elevation = localPoint.Elevation - HiMaxSys.ProjectTask.ProjectCoord.TruckH;
             QUADATIA.CoordLib.Coord.xtoB(projection, localSemiMajorAxis, localFlattening, projPars, localPoint.Northing, localPoint.Easting, localPoint.Elevation, ref localPoint.Latitude, ref localPoint.Longitude, ref localPoint.Height, projPars.North, projPars.Eath);
             localPoint.Height = localPoint.Elevation;
+            QUADATIA.CoordLib.Coord.BtoX(localSemiMajorAxis, localFlattening, localPoint.Latitude, localPoint.Longitude, localPoint.Height, ref localPoint.X, ref localPoint.Y, ref localPoint.Z);
             if (localGeodeticRadio.Checked)
             {
                 localLatitudeBox.Value = localPoint.Latitude * 180 / System.Math.PI;
@@ -390,7 +391,6 @@ namespace UserTools
             }
             else if (localCartesianRadio.Checked)
             {
-                QUADATIA.CoordLib.Coord.BtoX(localSemiMajorAxis, localFlattening, localPoint.Latitude, localPoint.Longitude, localPoint.Height, ref localPoint.X, ref localPoint.Y, ref localPoint.Z);
                 localNorthNumeric.Text = localPoint.X.ToString();
                 localEastNumeric.Text = localPoint.Y.ToString();
                 localHeightNumeric.Text = localPoint.Z.ToString();
