@@ -693,6 +693,7 @@ API intptr_t SetParent(intptr_t child, intptr_t parent)
     return swap_long(child, PARENT_INDEX, 1, parent);
 }
 API intptr_t SetWindowLong(intptr_t hwnd, int32_t index, intptr_t value) { return swap_long(hwnd, index, 1, value); }
+API intptr_t SetWindowLongPtr(intptr_t hwnd, int32_t index, intptr_t value) { return swap_long(hwnd, index, 1, value); }
 API int32_t GetWindowLong(intptr_t hwnd, int32_t index) { return (int32_t)swap_long(hwnd, index, 0, 0); }
 typedef intptr_t (*WNDPROC)(intptr_t, int32_t, intptr_t, intptr_t);
 API intptr_t DefWindowProc(intptr_t hwnd, int32_t msg, intptr_t wparam, intptr_t lparam) { return 0; }

@@ -18,14 +18,30 @@ namespace System.Runtime.InteropServices.APIs
         public static extern System.IntPtr SetWindowLong(System.IntPtr window, int index, WndProc value);
 
         [DllImport("user32.dll", EntryPoint = "SetWindowLong")]
-        public static extern System.IntPtr SetWindowLong(System.IntPtr window, int index, GetWndProc value);
+        private static extern System.IntPtr SetWindowLong32(System.IntPtr window, int index, GetWndProc value);
+
+        [DllImport("user32.dll", EntryPoint = "SetWindowLongPtr")]
+        private static extern System.IntPtr SetWindowLongPtr64(System.IntPtr window, int index, GetWndProc value);
+
+        public static System.IntPtr SetWindowLong(System.IntPtr window, int index, GetWndProc value)
+        {
+            return IntPtr.Size == 8 ? SetWindowLongPtr64(window, index, value) : SetWindowLong32(window, index, value);
+        }
+
+        [DllImport("user32.dll", EntryPoint = "SetWindowLong")]
+        private static extern System.IntPtr SetWindowLong32(IntPtr window, int index, IntPtr value);
+
+        [DllImport("user32.dll", EntryPoint = "SetWindowLongPtr")]
+        private static extern System.IntPtr SetWindowLongPtr64(IntPtr window, int index, IntPtr value);
 
         /// <summary>
         /// Returns the previous value, which CallWindowProc takes as its first argument to pass
         /// messages on.
         /// </summary>
-        [DllImport("user32.dll", EntryPoint = "SetWindowLong")]
-        public static  extern System.IntPtr SetWindowLong(IntPtr window, int index, IntPtr value);
+        public static System.IntPtr SetWindowLong(IntPtr window, int index, IntPtr value)
+        {
+            return IntPtr.Size == 8 ? SetWindowLongPtr64(window, index, value) : SetWindowLong32(window, index, value);
+        }
 
         [DllImport("user32.dll", EntryPoint = "GetWindowLong")]
         public static extern int GetWindowLong(System.IntPtr window, int index);
