@@ -517,6 +517,11 @@ static BOOL move_pen(intptr_t hdc, int set, int32_t x, int32_t y)
 #define DRAW(hdc) return move_pen(hdc, 0, 0, 0)
 
 API BOOL LineTo(intptr_t hdc, int32_t x, int32_t y) { return move_pen(hdc, 1, x, y); }
+API BOOL PolylineTo(intptr_t hdc, const POINT *pts, int32_t n)
+{
+    if (!pts || n <= 0) return fail(ERROR_INVALID_PARAMETER);
+    return move_pen(hdc, 1, pts[n - 1].x, pts[n - 1].y);
+}
 API BOOL PolyBezierTo(intptr_t hdc, const POINT *pts, int32_t n)
 {
     if (!pts || n <= 0 || n % 3) return fail(ERROR_INVALID_PARAMETER);

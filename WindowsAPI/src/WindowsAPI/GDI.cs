@@ -385,7 +385,7 @@ namespace WindowsAPI
         [DllImport("gdi32.dll", EntryPoint = "Polyline")]
         extern private static Int32 PolylineFULL(IntPtr hdc, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)]System.Drawing.Point[] lpPoint, Int32 nCount);
         //-----------------------------------------------------------------------------
-        [DllImport("gdi32.dll", EntryPoint = "Polyline")]
+        [DllImport("gdi32.dll", EntryPoint = "PolylineTo")]
         public static extern Int32 PolylineTo(IntPtr hdc, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)]System.Drawing.Point[] lpPoint, Int32 nCount);
         //-----------------------------------------------------------------------------
         [DllImport("coredll.dll", EntryPoint = "TransparentImage")]
@@ -1361,12 +1361,20 @@ namespace WindowsAPI
             // The end point is searched for from the start index onward first, so that when both
             // ends lie in the list the arc runs forward from start to end.
             int nStart = FindPointIndex(0, x3, y3, plCircle.ToArray());
+            if (nStart == -1)
+            {
+                return Polyline(hdc, plResult.ToArray(), plResult.Count);
+            }
             int nEnd = FindPointIndex(nStart, x4, y4, plCircle.ToArray());
             // No end point was found after the start, so the search restarts at index 0. This is
             // the case where the arc wraps past the first point of the list.
             if (nEnd == -1)
             {
                 nEnd = FindPointIndex(0, x4, y4, plCircle.ToArray());
+            }
+            if (nEnd == -1)
+            {
+                nEnd = nStart;
             }
 
             // When the start comes before the end, the points between them are cut out of plCircle
