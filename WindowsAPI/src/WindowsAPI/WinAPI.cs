@@ -1378,10 +1378,10 @@ namespace WindowsAPI
 		public const int PURGE_RXCLEAR = 0x0008;
 		public const int ERROR_IO_PENDING = 997;
 		/// <summary>
-		/// This value is 0xFFFF; a wait given it times out after about 65 seconds rather than
-		/// waiting without end.
+		/// This value is -1, the all-ones DWORD; a wait given it waits without end rather than
+		/// timing out.
 		/// </summary>
-		public const int INFINITE = 0xFFFF;
+		public const int INFINITE = -1;
 		public const int WAIT_OBJECT_0 = 0;
 		public const int WAIT_TIMEOUT = 258;
 		public const int WM_USER = 0x0400;
