@@ -271,9 +271,9 @@ namespace TideCorrect
             if (rowindex == 0) { return; }
             try
             {
-                // Indexer order here is [column, row] in DataGridView, so rowindex is passed as
+                // Indexer order here is [column, row] in DataGridView, so columnindex is passed as
                 // the column argument.
-                if (!System.Text.RegularExpressions.Regex.IsMatch(dtgvStation[rowindex, columnindex].Value.ToString().Trim(), (string)GetResourceString(2942)))
+                if (!System.Text.RegularExpressions.Regex.IsMatch(dtgvStation[columnindex, rowindex].Value.ToString().Trim(), (string)GetResourceString(2942)))
                 {
                     ShowMessage(GetInvalidInputMessage());
                 }
