@@ -284,10 +284,11 @@ namespace TideCorrect
                         SystemSounds.Beep.Play();
                         DataGridViewCell cell = dtgvStation.CurrentRow.Cells[0];
                         // A duplicate name gets a suffix plus the row's 1-based position, so a
-                        // clash on the third row gets the number 3 appended. The local text still
-                        // holds the name as it was before the suffix, and the file path and
-                        // StationName below are built from it.
+                        // clash on the third row gets the number 3 appended. The local text is
+                        // updated to the suffixed name, and the file path and StationName below
+                        // are built from it.
                         cell.Value = string.Concat(cell.Value?.ToString(), GetResourceString(2042), (dtgvStation.CurrentRow.Index + 1).ToString());
+                        text = cell.Value.ToString();
                     }
                 }
                 // Each station keeps its tide record in its own .dat file named after the station,
