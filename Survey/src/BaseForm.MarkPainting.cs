@@ -19,7 +19,7 @@ namespace Survey
             // Drawing goes straight onto the viewer surface, not through a Paint event, so the
             // preview is not kept. It is drawn over the existing image each time this is called.
             using (Graphics g = chartLayersViewer.CreateGraphics())
-            using (Pen pen = new Pen(Color.FromArgb(3701222), 2))
+            using (Pen pen = new Pen(Color.FromArgb(255, Color.FromArgb(3701222)), 2))
             {
                 pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
 
@@ -131,7 +131,7 @@ namespace Survey
         private void PaintMarkArea(PointXY e, MarkArea h)
         {
             using (Graphics g = chartLayersViewer.CreateGraphics())
-            using (Pen pen = new Pen(Color.FromArgb(3701222), 2))
+            using (Pen pen = new Pen(Color.FromArgb(255, Color.FromArgb(3701222)), 2))
             {
                 pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
 
@@ -301,7 +301,7 @@ namespace Survey
                             }
                             else
                             {
-                                lineDragMode = DragMode.None;
+                                circleDragMode = DragMode.None;
                             }
 
                             return;
