@@ -242,6 +242,12 @@ namespace TideCorrect
                     ListViewItem item = this.lvFiles.CheckedItems[i];
                     string path = (string)item.Tag;
                     ResFileInfo lresfileifo = ProjectMapFileEx.ReadResFile(path);
+                    // A file that can no longer be read is marked failed and the next one goes on.
+                    if (lresfileifo == null)
+                    {
+                        item.SubItems[1].Text = Properties.Resources.CorrectFailedText;
+                        continue;
+                    }
                     // Corrections are written into this array in place. If a point fails, the
                     // earlier points keep their new values in memory, but the file is not saved.
                     ResPointData[] lpnts = lresfileifo.Points;
@@ -276,6 +282,11 @@ namespace TideCorrect
                     ListViewItem item = this.lvFiles.CheckedItems[i];
                     string path = (string)item.Tag;
                     ResFileInfo lresfileifo = ProjectMapFileEx.ReadResFile(path);
+                    if (lresfileifo == null)
+                    {
+                        item.SubItems[1].Text = Properties.Resources.CorrectFailedText;
+                        continue;
+                    }
                     ResPointData[] lpnts = lresfileifo.Points;
                     bool lflage = true;	//是否全部测点修正成功
                     for (int j = 0; j < lpnts.Length; j++)
@@ -326,6 +337,11 @@ namespace TideCorrect
                     ListViewItem item = this.lvFiles.CheckedItems[i];
                     string path = (string)item.Tag;
                     ResFileInfo lresfileifo = ProjectMapFileEx.ReadResFile(path);
+                    if (lresfileifo == null)
+                    {
+                        item.SubItems[1].Text = Properties.Resources.CorrectFailedText;
+                        continue;
+                    }
                     ResPointData[] lpnts = lresfileifo.Points;
                     for (int j = 0; j < lpnts.Length; j++)
                     {
@@ -333,7 +349,7 @@ namespace TideCorrect
                         cpntinf.Time = lpnts[j].OrgData.Time;
                         cpntinf.Position = new PointXY(lpnts[j].OrgData.SampleNorth, lpnts[j].OrgData.SampleEast);
                         // The fixed correction's return value is not checked, so in this mode
-                        // every file is passed to the save step as corrected.
+                        // every readable file is passed to the save step as corrected.
                         TideCorrectMethods.FixCorrect(fixvalue, ref cpntinf);
                         lpnts[j].TideCorrect = cpntinf.CorrectValue;
                     }
