@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -68,9 +69,8 @@ namespace TideCorrect.FunctionClass
             // are not removed here, so a blank field shifts nothing but fails to parse.
             strArray1 = line.Split(',');
             tideData.TideDataTime = DateTime.Parse(string.Concat(strArray1[0], TideImportFunction.LookupString(2108), strArray1[1]));
-            // double.Parse uses the current culture, so the decimal separator the file must use
-            // follows the machine's regional settings.
-            tideData.Tide = double.Parse(strArray1[2]);
+            // The level is read as TideFile.SaveFile writes it, with a dot whatever the culture.
+            tideData.Tide = double.Parse(strArray1[2], CultureInfo.InvariantCulture);
             tideDataList.Add(tideData);
           }
           return tideDataList.ToArray();
