@@ -1,5 +1,7 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using HCollector.DataSturct;
 using Parts.Tests.SurveyLib;
 using TideCorrect.FunctionClass;
@@ -23,7 +25,8 @@ namespace Parts.Tests.TideCorrect
                 TideFile b = Station(Path.Combine(data, "B.HiMAX"), "B", 30, 40, 0, 0.5);
                 manager.AddTide(a);
                 manager.AddTide(b);
-                Assert.Equal(new[] { "5551", "A", "10,20", "2024/05/06,08:00,1.2", "2024/05/06,08:30,1.5" }, File.ReadAllLines(a.FilePath));
+                string[] lines = { "5551", "A", "10,20", "2024/05/06,08:00,1.2", "2024/05/06,08:30,1.5" };
+                Assert.Equal(lines, File.ReadAllLines(a.FilePath));
 
                 TideArea north = new TideArea { Name = "North", Model = AreaModel.OneStation, TideFiles = new[] { a } };
                 north.Area = new[] { new PointXY(12.345, 1), new PointXY(20, 1), new PointXY(20, 9) };
@@ -45,6 +48,22 @@ namespace Parts.Tests.TideCorrect
                 Assert.False(File.Exists(b.FilePath));
                 Assert.Equal(new[] { "North" }, again.TideAreas.Select(x => x.Name));
                 Assert.Equal(new[] { a }, again.TideFiles);
+
+                // Under a culture whose decimal separator is a comma the files keep their form.
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                try
+                {
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
+                    Assert.True(a.SaveFile());
+                    Assert.Equal(lines, File.ReadAllLines(a.FilePath));
+                    Assert.True(again.SaveAreas());
+                    Assert.True(again.LoadAreas());
+                    Assert.Equal(12.35, again.TideAreas[0].Area[0].dNorth, 6);
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                }
             }
         }
     }

@@ -142,8 +142,11 @@ namespace Parts.Tests.TideCorrect
                     Field<ComboBox>(correct, "tideCorrectType").SelectedIndex = 2;
                     FixTideFrm fix = Assert.IsType<FixTideFrm>(Field<Panel>(correct, "formPanel").Controls.OfType<FixTideFrm>().Single());
                     Field<NumericUpDown>(fix, "numInputValue").Value = 0.75m;
+                    // A listed file that can no longer be read fails alone; the others are still corrected.
+                    File.WriteAllText(inside, "damaged");
                     Click(correct, "correctButton");
                     Assert.All(Tides(outside), t => Assert.Equal(0.75f, t));
+                    Assert.Equal(new[] { "Failed", "Corrected" }, files.Items.Cast<ListViewItem>().OrderBy(i => i.Text).Select(i => i.SubItems[1].Text));
                 }
             }
         }
