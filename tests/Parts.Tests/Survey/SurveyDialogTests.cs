@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Windows.Forms;
 using Collector;
@@ -142,6 +143,32 @@ namespace Parts.Tests.Survey
                 Assert.Equal(75, circle.Radius);
                 Assert.Equal(x, circle.Pos.dNorth, 3);
                 circle.Close();
+            }
+        }
+
+        [Fact]
+        public void ThePlanLineSetFormSavesTheVerticesInsertedAndDeletedInThePlaneView()
+        {
+            using (SurveyProject project = new SurveyProject())
+            {
+                global::SurveyLib.CommonBaseLine line = new global::SurveyLib.CommonBaseLine();
+                line.AddBasePoints(new[] { new PointXY(30.0, 120.0), new PointXY(30.01, 120.0), new PointXY(30.01, 120.01) });
+                CommonLineSetForm form = new CommonLineSetForm(line);
+                form.Show();
+                // Rows inserted and deleted while the plane coordinates are shown reach the saved line.
+                Field<RadioButton>(form, "rbXY").Checked = true;
+                DataGridView grid = Field<DataGridView>(form, "dgvCoords");
+                grid.CurrentCell = grid.Rows[0].Cells[0];
+                Parts.Tests.UserTools.ToolHelpers.Call(form, "tsmiInsert_Click", null, EventArgs.Empty);
+                form.Save();
+                Assert.Equal(4, line.BaseLines.Length);
+
+                grid.CurrentCell = grid.Rows[3].Cells[0];
+                Parts.Tests.UserTools.ToolHelpers.Call(form, "tsmiDelete_Click", null, EventArgs.Empty);
+                form.Save();
+                Assert.Equal(3, line.BaseLines.Length);
+                Assert.Equal(120.0, line.BaseLines[2].dEast, 9);
+                form.Close();
             }
         }
 
