@@ -50,6 +50,14 @@ namespace Parts.Tests.UserTools
                 Assert.Equal(x, Shown(form, "localNorthNumeric"), 3);
                 Assert.Equal(y, Shown(form, "localEastNumeric"), 3);
                 Assert.Equal(h, Shown(form, "localHeightNumeric"), 3);
+                // The same local point as earth-centred coordinates: a datum shift (metres) from the source's.
+                // Windows reads a box's value from the text the code set; Mono only once the box is validated.
+                foreach (string box in new[] { "localNorthNumeric", "localEastNumeric", "localHeightNumeric" })
+                    Call(Field<NumericUpDown>(form, box), "ValidateEditText");
+                Call(form, "LocalType_Click", Field<RadioButton>(form, "localCartesianRadio"), EventArgs.Empty);
+                Assert.InRange(Shown(form, "localNorthNumeric"), X - 500, X + 500);
+                Assert.InRange(Shown(form, "localHeightNumeric"), Z - 500, Z + 500);
+                Call(form, "LocalType_Click", Field<RadioButton>(form, "localProjectedRadio"), EventArgs.Empty);
 
                 // Back from the local point, shown as earth-centred coordinates. The radio button's handler
                 // is called as Windows calls it: Mono checks the button before raising Click even with
