@@ -35,15 +35,15 @@ namespace Persistence
         {
             // Payload length is the distance written since the header start, minus 8 bytes for the
             // type and length fields; e.g. position 120, header at 100 gives 12.
-            depth = (int) (GetStreamPosition(source) - recordLength) - 8;
+            long position = GetStreamPosition(source);
+            depth = (int) (position - recordLength) - 8;
             // The header is written last because the payload length is only known once the payload
             // is in the stream.
             SeekTo(source, recordLength);
             WriteSizedBytes(BitConverter.GetBytes(GetEnumValue(kind)));
             WriteBytes(source, BitConverter.GetBytes(depth), 0, 4);
-            // Returns to recordStart, not to the end of the payload, so that field must already
-            // hold the resume position.
-            SeekTo(source, recordStart);
+            // Returns to the end of the payload, where the stream was before the header was written.
+            SeekTo(source, position);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetPayloadLength()
