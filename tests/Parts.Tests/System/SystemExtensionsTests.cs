@@ -32,5 +32,17 @@ namespace Parts.Tests.System
             Assert.Equal("Sub", missing.Exception.NodeName);
             Assert.Equal("Gps", missing.Exception.Element.Name.LocalName);
         }
+
+        [Fact]
+        public void WildcardAndKeyFilterFollowTheirDocumentedRules()
+        {
+            // # stands for zero or one character of any kind, * for any run.
+            Assert.True("PortA".Wildcard("Port#"));
+            Assert.False("PortAB".Wildcard("Port#"));
+
+            var dict = new global::System.Collections.Hashtable { { "a", 1 }, { "b", 2 }, { "c", 3 } };
+            dict.RemoveOutsideKeys(new[] { "a", "c", "d" });
+            Assert.Equal(new[] { "a", "c" }, dict.Keys.Cast<string>().OrderBy(k => k).ToArray());
+        }
     }
 }
