@@ -81,17 +81,16 @@ namespace DXFReader
             DataStruct.DXFAttrib dxfAttrib = new DataStruct.DXFAttrib();
             double num = 0.0;
             string justify = null;
+            // Both justification halves start at the default string and are kept across the
+            // loop, so each key read as its own pair keeps the half read before it.
+            string[] strArray = new string[2]
+            {
+                (string)this.LookupString(174),
+                (string)this.LookupString(174)
+            };
             while (this.StringNotEquals(this.currentPair[1], this.LookupString(138)))
             {
                 this.currentPair = this.ReadCodeValuePair();
-                // This pair is rebuilt on every pass of the loop, so a justification half kept
-                // from an earlier pair is lost and the other half falls back to the default
-                // string.
-                string[] strArray = new string[2]
-                {
-                    (string)this.LookupString(174),
-                    (string)this.LookupString(174)
-                };
                 string str = this.currentPair[0];
                 if (this.StringEquals(str, this.LookupString(444)))
                 {
