@@ -387,8 +387,16 @@ namespace IntelligentProcess
                         // form.
                         MessageBox.Show("btnHeightCfg_Click：" + ex.Message);
                     }
+                    finally
+                    {
+                        // The button comes back once this run has ended, however it ended.
+                        this.Invoke(new EventHandler((sender, e) => btnOK.Enabled = true));
+                    }
                 });
 
+                // A second run on the same AllData, collectionClass and settings would race this
+                // one, so the button stays disabled while it runs.
+                btnOK.Enabled = false;
                 task.Start();
             }
             catch (Exception ex)

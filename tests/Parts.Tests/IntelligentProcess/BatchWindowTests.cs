@@ -66,8 +66,12 @@ namespace Parts.Tests.IntelligentProcess
                 Batch(window, form =>
                 {
                     Assert.Equal(EnumSampleWay.TimeSample, Field<IntelligentCfg>(form, "intellCfg").Sample.SampleMethod);
-                    Field<Button>(form, "btnOK").PerformClick();
+                    Button ok = Field<Button>(form, "btnOK");
+                    ok.PerformClick();
+                    // While the run goes on the button can't start a second one; it comes back when the run ends.
+                    Assert.False(ok.Enabled);
                     Assert.True(UiDriver.WaitFor(() => File.Exists(export), 30000));
+                    Assert.True(UiDriver.WaitFor(() => ok.Enabled, 30000));
                 });
 
                 ResFileInfo a = ProjectMapFileEx.ReadResFile(Path.Combine(project, "成果", "A_5.res"));
