@@ -310,7 +310,10 @@ namespace DeviceDriver.GpsDriver
                     case 1:
                         if (buf[count] == '$')
                         {
+                            // A sentence cut off before its '*': the new '$' opens the next one.
                             status = 0;
+                            status2 = 1;
+                            head = count;
                             break;
                         }
                         else

@@ -221,9 +221,11 @@ namespace DeviceDriver.GpsDriver
                         switch ((char)buf[i])
                         {
                             // A new '$' before any '*' means the sentence was cut off; parsing
-                            // restarts from the new header.
+                            // restarts from the new header, which opens the next frame.
                             case '$':
                                 pos = 0;
+                                sta = 1;
+                                pos1 = i;
                                 break;
                             case '*':
                                 pos = 2;

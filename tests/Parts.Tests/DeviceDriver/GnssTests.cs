@@ -237,6 +237,10 @@ namespace Parts.Tests.DeviceDriver
                     pty.Send(Frames.Bytes(Frames.Nmea("GPHDT,123.45,T").Replace("123.45", "223.45") + Frames.Nmea("GPGSA,A,3,01,,,,,,,,,,,,1.8,0.9,1.5")));
                     Eventually(() => Assert.Equal(1.8, gps.DataAnalyzer.Msg.DOP.Data.PDop));
                     Assert.Equal(0.0, gps.DataAnalyzer.Msg.AziDegree.Data);
+
+                    // A sentence cut off before its checksum: the one right after it is still read.
+                    pty.Send(Frames.Bytes("$GPHDT,22" + Frames.Nmea("GPHDT,123.45,T")));
+                    Eventually(() => Assert.Equal(123.45, gps.DataAnalyzer.Msg.AziDegree.Data));
                 }
                 finally
                 {
@@ -286,6 +290,10 @@ namespace Parts.Tests.DeviceDriver
                         Assert.Equal(19.0, receiver.Msg.Position.Data.Blh84.H, 6);
                         Assert.Equal(new DateTime(2024, 6, 15, 12, 34, 56, 780), receiver.Msg.Time.Data);
                     });
+
+                    sentences = Frames.Bytes("$GPHDT,22" + Frames.Nmea("GPHDT,123.45,T"));
+                    device.Send(sentences, sentences.Length, new IPEndPoint(IPAddress.Loopback, port));
+                    Eventually(() => Assert.Equal(123.45, receiver.Msg.AziDegree.Data));
                 }
             }
             finally
