@@ -354,7 +354,9 @@ namespace DataCorrect.DelayCorrect
         /// <param name="rectSelect">选择范围</param>
         private void scrollBarViewer_DataChangeF(System.Drawing.RectangleF rectSelect)
         {
-            if (!this.GetSectionResult(rectSelect))
+            // While the automatic delay search runs, the matcher is the worker's and the toolbar
+            // stays disabled, so a new stretch is not processed until the search has ended.
+            if (this.autoDelayWorker.IsBusy || !this.GetSectionResult(rectSelect))
             {
                 return;
             }

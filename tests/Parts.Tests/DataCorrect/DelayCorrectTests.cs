@@ -108,6 +108,12 @@ namespace Parts.Tests.DataCorrect
                     Application.DoEvents();
                     Assert.True(Field<ToolStrip>(window, "mainToolStrip").Enabled);
                     Field<ToolStripButton>(window, "autoDelayButton").PerformClick();
+                    // A stretch dragged on the overview while the search runs leaves the toolbar
+                    // off, so the search button cannot be pressed a second time.
+                    HCollector.Controls.ScrollBarViewer overview = Field<HCollector.Controls.ScrollBarViewer>(window, "scrollBarViewer");
+                    UIComponents.UiDriver.Send(overview, UIComponents.UiDriver.WM_LBUTTONDOWN, UIComponents.UiDriver.MK_LBUTTON, 10 | (5 << 16));
+                    UIComponents.UiDriver.Send(overview, UIComponents.UiDriver.WM_LBUTTONUP, 0, (overview.Width / 2) | (5 << 16));
+                    Assert.False(Field<ToolStrip>(window, "mainToolStrip").Enabled);
                     Assert.True(UIComponents.UiDriver.WaitFor(() => Application.OpenForms.OfType<SectionResult>().Any(), 60000));
                     Application.DoEvents();
                     WhenMessageBox();
