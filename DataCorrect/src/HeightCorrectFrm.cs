@@ -468,10 +468,13 @@ namespace DataCorrect
 							continue;
 
 						//速度异常判断
+						// Of three speeds, none lies more than 2/sqrt(3) sample deviations from their
+						// mean, so the bound is one deviation: the tested speed then lies more than
+						// 2.1 sample deviations of the other two from their mean.
 						float average=(CurrentSpeedCurve[j-1].Speed+CurrentSpeedCurve[j].Speed+CurrentSpeedCurve[j+1].Speed)/3f;
 						float deviation=(float)Math.Sqrt(0.5*(Math.Pow(CurrentSpeedCurve[j-1].Speed-average,2)
 							+Math.Pow(CurrentSpeedCurve[j].Speed-average,2)+Math.Pow(CurrentSpeedCurve[j+1].Speed-average,2)));
-						if(!(Math.Abs(CurrentSpeedCurve[j-1].Speed-average)>2f*deviation))
+						if(!(Math.Abs(CurrentSpeedCurve[j-1].Speed-average)>deviation))
 							continue;
 						// Only fixes of GPS or DGPS quality are repositioned.
 						if(speedPoints[i].OriginalDatas.GpsQuality!=HCollector.DataSturct.GPSInfo.GPSQuality.DGPS

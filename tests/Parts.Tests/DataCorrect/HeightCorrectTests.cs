@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DataCorrect;
 using DataCorrect.Controls;
+using HCollector.DataSturct;
 using Parts.Tests.SurveyLib;
 using SCollector.FunctionClass;
 using Xunit;
@@ -26,15 +27,18 @@ namespace Parts.Tests.DataCorrect
                 {
                     ResPointData p = new ResPointData();
                     p.OrgData.Time = new DateTime(2024, 5, 6, 8, 0, i);
-                    p.OrgData.SampleNorth = 3300000 + 3 * i;
-                    p.OrgData.SampleEast = 500000 + 4 * i;
+                    // 5 m a second, but the first fix lies 15 m behind.
+                    p.OrgData.SampleNorth = 3300000 + 3 * i - (i == 0 ? 9 : 0);
+                    p.OrgData.SampleEast = 500000 + 4 * i - (i == 0 ? 12 : 0);
+                    p.OrgData.GpsQuality = GPSInfo.GPSQuality.DGPS;
                     p.OrgData.WaterHeight = h;
                     p.OrgData.SampleDepthH = 8;
                     return p;
                 }).ToArray();
                 Directory.CreateDirectory(Path.GetDirectoryName(result));
                 Assert.True(ProjectMapFileEx.WriteResFile(result, info));
-                Assert.True(ProjectMapFileEx.WriteTempFile(Path.Combine(project.Folder.Path, "Result", "L1.temp"), info.Points.Select(p => new TempPointData { OrgData = p.OrgData }).ToArray()));
+                // The second point, reached at 20 m a second, carries a speed correction.
+                Assert.True(ProjectMapFileEx.WriteTempFile(Path.Combine(project.Folder.Path, "Result", "L1.temp"), info.Points.Select((p, i) => new TempPointData { OrgData = p.OrgData, SpeedCorrect = i == 1 ? -15f : 0f }).ToArray()));
 
                 using (HeightCorrectFrm window = new HeightCorrectFrm())
                 {
@@ -58,6 +62,8 @@ namespace Parts.Tests.DataCorrect
                     Assert.Equal(new[] { 0f, 0f, -1f, 0f, 0f, 0f }, saved.Points.Select(p => p.HeightCorrect));
                     Assert.Equal(-6.0, saved.GetReslut(saved.Points[2], true), 6);
                     Assert.Equal("Corrected", files.Items[0].SubItems[1].Text);
+                    // Its speed stands out from the next two, so it is put midway between its neighbours.
+                    Assert.Equal(new[] { 3299998.5, 499998.0 }, new[] { saved.Points[1].OrgData.SampleNorth, saved.Points[1].OrgData.SampleEast });
 
                     // A fixed offset replaces the smoothing; closing without saving it keeps the file.
                     Field<NumericUpDown>(window, "numCorrect").Value = 0.25m;
