@@ -30,9 +30,8 @@ namespace PlanLine
             }
             else
             {
-                // The toolbar is hidden in icon mode as well as being resized, so only the toolbar
-                // mode leaves it visible.
-                toolStrip1.Visible = false;
+                // The toolbar stays visible in icon mode too; only its size changes.
+                toolStrip1.Visible = true;
                 iconSize = display.IconSize;
                 // Only "20*20", "24*24" and "32*32" are matched; any other IconSize leaves the
                 // toolbar size and the icon items unchanged.
@@ -150,7 +149,7 @@ namespace PlanLine
         void SetToolStripLargeDisplayItem()
         {
             this.toolStrip1.Height = 52;
-            toolStrip1.Visible = false;
+            toolStrip1.Visible = true;
 
             //工具栏
             foreach (ToolStripItem item in toolStrip1.Items)
