@@ -378,7 +378,8 @@ namespace SingleSurvey.Controls
                 Param = MultibeamParams;
             }
 
-            if (Param != null)
+            // Only position data feeds the status bar below; depth data alone leaves it as it is.
+            if (PosParams != null)
             {
                 // Index 0 is null so that status 0 clears the icon. The mapping below only yields
                 // 0 to 11, so the last three entries are never picked here.
@@ -458,6 +459,9 @@ namespace SingleSurvey.Controls
                 toolslb_h_m.Text = "H:" + Utilities.GetFormatDescription(PosParams.Diffage, "f3");
 
 
+                // No heading receiver's data yet: its part of the status bar stays as it is.
+                if (PPS == null)
+                    return;
                 // Same mode texts as above, driven by PPSStatus instead of Mode.
                 switch (PPS.PPSStatus)
                 {                    
