@@ -87,14 +87,13 @@ namespace SingleSurvey
                         navAngle = azimuthOffset;
                     }
                 }
-                else if (CatchPlanLine != null && IsLineUp == true)
+                else if (CatchPlanLine != null && CatchPlanLine.Count > 1 && IsLineUp == true)
                 {
                     //以计划线方向为上的模式，查找离测船最近的测线段
                     nearestLineInd = 0;
                     minDist = 0;
                     // Segments are scanned as point pairs (i-1, i); a line with fewer than two
-                    // points skips the loop, leaving nearestLineInd at 0, so GetPoint(-1) is then
-                    // requested below.
+                    // points has none and takes the heading below.
                     for (int i = 1; i < CatchPlanLine.Count; i++)
                     {
                         // Boat and both segment ends are projected with a converter built from the
@@ -154,7 +153,7 @@ namespace SingleSurvey
                     Collector.AreaClip.GetRadialPoint(drawRect, GetViewCenter(chartLayersViewer), heading + 180,
                         ref centerPt);
                 }
-                else if (CatchPlanLine != null && IsLineUp == true)
+                else if (CatchPlanLine != null && CatchPlanLine.Count > 1 && IsLineUp == true)
                 {
                     //以计划线方向为上的模式，查找离测船最近的测线段
                     nearestLineInd = 0;

@@ -50,7 +50,7 @@ namespace SingleSurvey
                     if (HCollector.DataSturct.HiMaxSys.CurrentDisplayConfig.NorthType == HCollector.DataSturct.NorthType.TrueNorth)
                         viewAngle = azimuthOffset;
                 }
-                else if (planLineLayer.CatchPlanLine == null || !IsLineUp)
+                else if (planLineLayer.CatchPlanLine == null || planLineLayer.CatchPlanLine.Count < 2 || !IsLineUp)
                 {
                     viewAngle = heading;
                 }
@@ -59,8 +59,8 @@ namespace SingleSurvey
                     iSelectPointIndex = 0;
                     dDistanceFS = 0.0;
                     // Finds the plan-line segment nearest the boat. Segment i runs from point i-1
-                    // to point i, so fewer than two points leave the index at 0 and the lookup
-                    // after the loop reads index -1.
+                    // to point i; a line of fewer than two points has none and takes the heading
+                    // above.
                     for (int i = 1; i < planLineLayer.CatchPlanLine.Count; i++)
                     {
                         // The converter is built from the boat's easting, so the boat and both
@@ -109,7 +109,7 @@ namespace SingleSurvey
                     // leaving room ahead of it on screen.
                     Collector.AreaClip.GetRadialPoint(availableViewRange, chartLayersViewer.CenterDevicePoint, heading + 180, ref targetPos);
                 }
-                else if (planLineLayer.CatchPlanLine == null || !IsLineUp)
+                else if (planLineLayer.CatchPlanLine == null || planLineLayer.CatchPlanLine.Count < 2 || !IsLineUp)
                 {
                     viewAngle = heading;
                     targetPos = new Point((availableViewRange.Left + availableViewRange.Right) / 2, availableViewRange.Bottom);

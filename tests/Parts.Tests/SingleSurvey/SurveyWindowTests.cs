@@ -91,6 +91,22 @@ namespace Parts.Tests.SingleSurvey
                 Assert.InRange(global::System.Math.Abs(view.CurrentAngle), global::System.Math.PI / 2 - 0.05, global::System.Math.PI / 2 + 0.05);
                 up.PerformClick();
                 Assert.Equal(0.0, view.CurrentAngle, 6);
+
+                // Line-up on a caught line of one point, which has no segment to turn to: the chart takes the course,
+                // by the fixes and by the redraw with the caught line.
+                Line point = new Line();
+                point.Add(new PointXY(30.5, 120.0));
+                window.Form.CatchPlanLine = point;
+                SurveyWindow.Field<ToolStripMenuItem>(window.Form, "toolStripMenuItemLineUp").PerformClick();
+                for (int n = 30; n < 59 && global::System.Math.Abs(global::System.Math.Abs(view.CurrentAngle) - global::System.Math.PI / 2) > 0.05; n++)
+                {
+                    gnss.Send(Parts.Tests.DeviceDriver.Frames.Bytes(Parts.Tests.DeviceDriver.Frames.Nmea(string.Format(global::System.Globalization.CultureInfo.InvariantCulture,
+                        "GPGGA,0800{0:00}.00,3030.0000,N,120{1:00.0000},E,4,12,0.8,10.5,M,8.5,M,1.5,0001", n, 0.003 * n))));
+                    RecordingTests.Pace(300);
+                }
+                Assert.InRange(global::System.Math.Abs(view.CurrentAngle), global::System.Math.PI / 2 - 0.05, global::System.Math.PI / 2 + 0.05);
+                window.Form.UpdateBoatPos(new PointXY(30.5, 120.0), 0.0, point);
+                Assert.Equal(0.0, view.CurrentAngle, 6);
             }
         }
     }
