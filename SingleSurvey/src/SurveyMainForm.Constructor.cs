@@ -172,8 +172,8 @@ namespace SingleSurvey
             else
             {
                 // Scans from newest to oldest, skipping NoFix entries: b ends as the oldest usable
-                // fix at or after pTime, a as the newest before it, and the loop stops once both
-                // are set.
+                // fix at or after pTime, a as the first found before it (the newest), and the loop
+                // stops once both are set.
                 for (i = positions.Length - 1; i >= 0; i--)
                 {
                     if (positions[i].Quality == HCollector.DataSturct.GPSInfo.GPSQuality.NoFix)
@@ -186,7 +186,7 @@ namespace SingleSurvey
                         if (a != null)
                             break;
                     }
-                    else
+                    else if (a == null)
                     {
                         a = positions[i];
                         if (b != null)

@@ -47,6 +47,21 @@ namespace Parts.Tests.SingleSurvey
             }
         }
 
+        /// <summary>The fix at a time later than every fix of the buffer is the newest fix, the nearest one.</summary>
+        [Fact]
+        public void TheFixAtATimeAfterTheBufferIsItsNewest()
+        {
+            using (SurveyWindow window = new SurveyWindow())
+            {
+                HCollector.DataSturct.GPSInfo[] fixes = new HCollector.DataSturct.GPSInfo[3];
+                for (int n = 0; n < 3; n++)
+                    fixes[n] = new HCollector.DataSturct.GPSInfo { Time = new global::System.DateTime(2024, 6, 15, 8, 0, n), Quality = HCollector.DataSturct.GPSInfo.GPSQuality.Single, Latitude = 30.5 + 0.001 * n, Longitude = 120.0 };
+                object fix = window.Form.GetType().GetMethod("InterpolationGPSHegith", global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance)
+                    .Invoke(window.Form, new object[] { fixes, new global::System.DateTime(2024, 6, 15, 8, 0, 5) });
+                Assert.Same(fixes[2], fix);
+            }
+        }
+
         [Fact]
         public void ShipFollowsTheFixesInATopLevelWindow()
         {
