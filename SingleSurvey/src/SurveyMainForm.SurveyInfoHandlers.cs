@@ -37,7 +37,7 @@ namespace SingleSurvey
                 {
                     if (s.IsUseRMC)
                     {
-                        if (form.lastGgaSentence == null)
+                        if (form.lastRmcSentence == null)
                             continue;
                         form.SendOutputData(form.lastRmcSentence, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, record);
                     }
@@ -104,7 +104,7 @@ namespace SingleSurvey
                 {
                     if (m.IsUseRMC)
                     {
-                        if (form.lastGgaSentence == null)
+                        if (form.lastRmcSentence == null)
                             continue;
                         form.SendOutputData(form.lastRmcSentence, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, trackPos);
                     }

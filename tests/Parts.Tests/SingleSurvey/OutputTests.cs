@@ -11,8 +11,12 @@ namespace Parts.Tests.SingleSurvey
 {
     public class OutputTests
     {
-        [Fact]
-        public void FixesGoOutOverUdpToTheOutputSetInTheParameters()
+        [Theory]
+        // A UDP output of the received fix sentences ("All") to the peer.
+        [InlineData(11, "GP", "$GPGGA,0800")]
+        // An RMC output, of a receiver whose fixes come as $BDGGA: its RMC sentences go out though no $GPGGA comes.
+        [InlineData(8, "BD", "$GPRMC,0800")]
+        public void FixesGoOutOverUdpToTheOutputSetInTheParameters(int format, string talker, string sentence)
         {
             using (UdpClient peer = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
             using (PtyPair gnss = new PtyPair())
@@ -25,8 +29,7 @@ namespace Parts.Tests.SingleSurvey
                 TabControl tabs = SurveyWindow.Field<TabControl>(parameters, "tabControl1");
                 tabs.SelectedTab = SurveyWindow.Field<TabPage>(parameters, "tabPage3");
                 OutPutSerialPort outputs = SurveyWindow.Field<OutPutSerialPort>(parameters, "child");
-                // A UDP output of the received fix sentences ("All") to the peer.
-                SurveyWindow.Field<ComboBox>(outputs, "cB_OutPortFormat").SelectedIndex = 11;
+                SurveyWindow.Field<ComboBox>(outputs, "cB_OutPortFormat").SelectedIndex = format;
                 SurveyWindow.Field<ControlLib.IPTextBox>(outputs, "textBox_remoteIpAdrees").IPText = "127.0.0.1";
                 SurveyWindow.Field<TextBox>(outputs, "textBox_RemotePort").Text = ((IPEndPoint)peer.Client.LocalEndPoint).Port.ToString();
                 SurveyWindow.Field<CheckBox>(outputs, "checkBox_IsSendToServer").Checked = true;
@@ -36,7 +39,9 @@ namespace Parts.Tests.SingleSurvey
                 string received = null;
                 for (int n = 0; n < 20 && received == null; n++)
                 {
-                    gnss.Send(Frames.Bytes(RecordingTests.Gga(n)));
+                    string gga = RecordingTests.Gga(n);
+                    gnss.Send(Frames.Bytes(Frames.Nmea(talker + gga.Substring(3, gga.Length - 8))
+                        + Frames.Nmea(string.Format("GPRMC,0800{0:00}.00,A,3030.0000,N,12000.0000,E,0.0,0.0,150624,,,A", n))));
                     RecordingTests.Pace(300);
                     if (peer.Available > 0)
                     {
@@ -45,7 +50,7 @@ namespace Parts.Tests.SingleSurvey
                     }
                 }
                 Assert.NotNull(received);
-                Assert.StartsWith("$GPGGA,0800", received);
+                Assert.StartsWith(sentence, received);
                 Assert.EndsWith("\r\n", received);
             }
         }
