@@ -103,8 +103,9 @@ namespace SingleSurvey
                 SendBluetoothData(bluetoothData, HCollector.DataSturct.HiMaxSys.BlutoothAdress);
             }
             this.textBuilder.Append(System.Text.Encoding.Default.GetString(ReceivedGpsDataBytes));
-            // The buffer is split on '\n', so a finished sentence keeps its trailing '\r'; a piece
-            // without one is still arriving and stays buffered for the next packet.
+            // The buffer is split on '\n', so a finished sentence keeps its trailing '\r' (dropped
+            // when it is stored, as the outputs add CRLF); a piece without one is still arriving
+            // and stays buffered for the next packet.
             arrdebug = this.textBuilder.ToString().Split(new char[] { '\n' });
             for (int l = 0; l < arrdebug.Length; l++)
             {
@@ -114,7 +115,7 @@ namespace SingleSurvey
                 if ((strdebug.Contains("$GPGGA") && strdebug.EndsWith("\r"))
                     || (strdebug.Contains("$GNGGA") && strdebug.EndsWith("\r")))
                 {
-                    this.lastGgaSentence = strdebug;
+                    this.lastGgaSentence = strdebug.TrimEnd('\r');
                     // Clearing the whole buffer also drops any partial sentence after this one,
                     // and later pieces in the same split are still checked because arrdebug was
                     // taken before the clear.
@@ -123,7 +124,7 @@ namespace SingleSurvey
                 if ((strdebug.Contains("$GPRMC") && strdebug.EndsWith("\r"))
                     || (strdebug.Contains("$PHGS3") && strdebug.EndsWith("\r")))
                 {
-                    this.lastRmcSentence = strdebug;
+                    this.lastRmcSentence = strdebug.TrimEnd('\r');
                     this.textBuilder.Remove(0, this.textBuilder.Length);
                 }
             }

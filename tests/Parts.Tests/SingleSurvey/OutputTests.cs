@@ -51,7 +51,7 @@ namespace Parts.Tests.SingleSurvey
                 }
                 Assert.NotNull(received);
                 Assert.StartsWith(sentence, received);
-                Assert.EndsWith("\r\n", received);
+                Assert.Matches(@"\*[0-9A-F]{2}\r\n$", received);
             }
         }
 
