@@ -206,8 +206,7 @@ namespace SingleSurvey
             }
 
             // When recording, this second check runs after the first switch and can overwrite
-            // qualityMessage. Here the Dgps limit also rejects RtkInt and RtkFloat, and the Float
-            // limit rejects RtkInt.
+            // qualityMessage.
             if (lastPositionInfo != null && SurveyInfo.Recording)
             {
                 if (newGpsInfo.Time.Subtract(new DateTime(2013, 6, 30)).TotalDays > 0)
@@ -222,9 +221,7 @@ namespace SingleSurvey
                             break;
                         case RecordLimit.Dgps:
                             current_quality_right = newGpsInfo.Quality != GPSInfo.GPSQuality.Invalid &&
-                                                    newGpsInfo.Quality != GPSInfo.GPSQuality.NoDGPS &&
-                                                    newGpsInfo.Quality != GPSInfo.GPSQuality.RtkInt &&
-                                                    newGpsInfo.Quality != GPSInfo.GPSQuality.RtkFloat;
+                                                    newGpsInfo.Quality != GPSInfo.GPSQuality.NoDGPS;
                             if (!current_quality_right)
                                 qualityMessage = Properties.Resources.HeadingInfoNoDGPS;
                             break;
@@ -238,8 +235,7 @@ namespace SingleSurvey
                             break;
                         case RecordLimit.Float:
                             current_quality_right = newGpsInfo.Quality != GPSInfo.GPSQuality.Invalid &&
-                                                    newGpsInfo.Quality != GPSInfo.GPSQuality.NoDGPS &&
-                                                    newGpsInfo.Quality != GPSInfo.GPSQuality.RtkInt;
+                                                    newGpsInfo.Quality != GPSInfo.GPSQuality.NoDGPS;
                             if (!current_quality_right)
                                 qualityMessage = Properties.Resources.HeadingInfoNoFloat;
                             break;

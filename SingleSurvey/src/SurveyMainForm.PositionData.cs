@@ -213,7 +213,7 @@ namespace SingleSurvey
                 switch (currentTask.RecordParam.Limit)
                 {
                     case RecordLimit.DGPS:
-                        if (newGpsInfo.Quality != GPSInfo.GPSQuality.DGPS)
+                        if (newGpsInfo.Quality == GPSInfo.GPSQuality.NT || newGpsInfo.Quality == GPSInfo.GPSQuality.PS)
                         {
                             qualityWarn = Resources.KilledDgpsSignal;
                         }
@@ -272,7 +272,7 @@ namespace SingleSurvey
                                     break;
                                 case RecordLimit.DGPS:
                                     recorded = newGpsInfo.Quality != GPSInfo.GPSQuality.NT && newGpsInfo.Quality != GPSInfo.GPSQuality.PS;
-                                    if (newGpsInfo.Quality != GPSInfo.GPSQuality.DGPS)
+                                    if (newGpsInfo.Quality == GPSInfo.GPSQuality.NT || newGpsInfo.Quality == GPSInfo.GPSQuality.PS)
                                     {
                                         qualityWarn = Resources.KilledDgpsSignal;
                                     }

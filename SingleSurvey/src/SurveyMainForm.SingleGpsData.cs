@@ -244,8 +244,7 @@ namespace SingleSurvey
                     bool IsDataOk = newGpsInfo.Quality != GPSInfo.GPSQuality.NONE;
 
                     // This second check decides whether the fix may be recorded, and it can
-                    // replace the alarm text picked above. For DgpsOnly, both RTK qualities are
-                    // rejected here as well, not only NONE and SINGLE.
+                    // replace the alarm text picked above.
                     switch (currentTask.RecordParam.Limit)
                     {
                         case RecordLimit.AnyFix:
@@ -254,9 +253,7 @@ namespace SingleSurvey
                             break;
                         case RecordLimit.DgpsOnly:
                             IsDataOk = newGpsInfo.Quality != GPSInfo.GPSQuality.NONE
-                                && newGpsInfo.Quality != GPSInfo.GPSQuality.SINGLE
-                                && newGpsInfo.Quality != GPSInfo.GPSQuality.RTK_FIXED
-                                && newGpsInfo.Quality != GPSInfo.GPSQuality.RTK_FLOAT;
+                                && newGpsInfo.Quality != GPSInfo.GPSQuality.SINGLE;
                             if (!IsDataOk)
                                 qualityAlarm = Properties.Resources.StrNotDgps;
                             break;
@@ -268,8 +265,7 @@ namespace SingleSurvey
                             break;
                         case RecordLimit.DgpsOrFloat:
                             IsDataOk = newGpsInfo.Quality != GPSInfo.GPSQuality.NONE
-                                && newGpsInfo.Quality != GPSInfo.GPSQuality.SINGLE
-                                && newGpsInfo.Quality != GPSInfo.GPSQuality.RTK_FIXED;
+                                && newGpsInfo.Quality != GPSInfo.GPSQuality.SINGLE;
                             if (!IsDataOk)
                                 qualityAlarm = Properties.Resources.StrNotFloat;
                             break;

@@ -65,14 +65,19 @@ namespace Parts.Tests.SingleSurvey
             task.DeviceSounder.DeviceType = SounderMessageType.MonoBeam;
         }
 
-        [Fact]
-        public void FixesAndDepthsAreRecordedIntoTheLineFile()
+        // RTK fixed fixes are recorded under any limit: a differential or float one asks for less.
+        [Theory]
+        [InlineData(RecordLimit.None)]
+        [InlineData(RecordLimit.Dgps)]
+        [InlineData(RecordLimit.Float)]
+        public void FixesAndDepthsAreRecordedIntoTheLineFile(RecordLimit limit)
         {
             using (PtyPair gnss = new PtyPair())
             using (PtyPair sounder = new PtyPair())
             using (SurveyWindow window = new SurveyWindow(task =>
             {
                 Devices(task, gnss, sounder);
+                task.RecordParam.Limit = limit;
                 task.RecordParam.Interval = MarkInterval.Distance;
                 task.RecordParam.DistanceInterval = 20;
             }))
