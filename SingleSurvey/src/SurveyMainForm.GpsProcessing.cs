@@ -131,9 +131,8 @@ namespace SingleSurvey
 			TimeSpan timeSpan;
 			double speedRatio;
 
-			// A null lastPositionInfo only returns early when RecordErrorAlarm is set; the quality
-			// checks below dereference lastPositionInfo.
-			if (lastPositionInfo == null && alarms.RecordErrorAlarm)
+			// The quality checks below need the previous fix, so the first fix returns early.
+			if (lastPositionInfo == null)
 			{
 				return false;
 			}

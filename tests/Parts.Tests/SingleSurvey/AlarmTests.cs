@@ -45,6 +45,9 @@ namespace Parts.Tests.SingleSurvey
             }))
             {
                 Assert.True(UiDriver.WaitFor(() => window.Info.GpsOpened && window.Info.SounderOpened && window.Info.AssistDeviceOpened, 20000));
+                // The first fix's alarms, with no fix before it and the record error alarm off.
+                Assert.False((bool)window.Form.GetType().GetMethod("ProcessAlarms", global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance)
+                    .Invoke(window.Form, new object[] { new GPSInfo { Time = global::System.DateTime.Now, Quality = GPSInfo.GPSQuality.RtkFixed } }));
                 AlertInfo list = null;
                 // Fixes 5.5 m apart a second (limit 1 m/s), depths of 12 m (limit 15 m), roll 2.25 and pitch -1.5 degrees (limits 2 and 1); the window
                 // passes its alarms on at most every 5 s, the alarm list opens (floating) on the first.
