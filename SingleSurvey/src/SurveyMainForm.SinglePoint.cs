@@ -26,7 +26,7 @@ namespace SingleSurvey {
                 if (lastGgaSentence != null)
                     SendOutputData(lastGgaSentence, surveyLineManager.MarkNumber + 1, singleRecord);
                 foreach (var series in outPortFormats) {
-                    if (series.IsUseRMC && lastGgaSentence != null)
+                    if (series.IsUseRMC && lastRmcSentence != null)
                         SendOutputData(lastRmcSentence, surveyLineManager.MarkNumber + 1, singleRecord);
                 }
             }));

@@ -1,9 +1,13 @@
+using System;
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Parts.Tests.DeviceDriver;
 using Parts.Tests.UIComponents;
+using SingleSurvey;
 using SingleSurvey.Controls;
 using Xunit;
 
@@ -52,6 +56,39 @@ namespace Parts.Tests.SingleSurvey
                 Assert.NotNull(received);
                 Assert.StartsWith(sentence, received);
                 Assert.Matches(@"\*[0-9A-F]{2}\r\n$", received);
+            }
+        }
+
+        [Fact]
+        public void AMarkGoesOutOnceToEachOutput()
+        {
+            using (UdpClient peer = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            using (SurveyWindow window = new SurveyWindow())
+            {
+                // An RMC output and a point-number output; the receiver has sent a GGA sentence but no RMC one.
+                List<OutPortFormat> outputs = SurveyWindow.Field<List<OutPortFormat>>(window.Form, "outPortFormats");
+                foreach (OutPutFormat format in new[] { OutPutFormat.RMC, OutPutFormat.HDSFIX })
+                {
+                    OutPortFormat output = new OutPortFormat { OutFormat = format, IsUseRMC = format == OutPutFormat.RMC, RemoteIPAdress = IPAddress.Loopback, RemotePort = ((IPEndPoint)peer.Client.LocalEndPoint).Port };
+                    output.OpenUdp();
+                    outputs.Add(output);
+                }
+                typeof(SurveyMainForm).GetField("lastGgaSentence", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(window.Form, RecordingTests.Gga(0).TrimEnd('\n'));
+                typeof(SurveyMainForm).GetMethod("singlePointBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window.Form, new object[] { null, EventArgs.Empty });
+                List<string> received = new List<string>();
+                peer.Client.ReceiveTimeout = 500;
+                try
+                {
+                    for (IPEndPoint from = null; ; )
+                        received.Add(Encoding.ASCII.GetString(peer.Receive(ref from)));
+                }
+                catch (SocketException)
+                {
+                }
+                Assert.Single(received, r => r.StartsWith("$GPGGA"));
+                Assert.Single(received, r => r == "1\r\n");
+                foreach (OutPortFormat output in outputs)
+                    output.CloseUdp();
             }
         }
 
