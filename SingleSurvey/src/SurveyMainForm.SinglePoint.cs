@@ -26,8 +26,11 @@ namespace SingleSurvey {
                 if (lastGgaSentence != null)
                     SendOutputData(lastGgaSentence, surveyLineManager.MarkNumber + 1, singleRecord);
                 foreach (var series in outPortFormats) {
-                    if (series.IsUseRMC && lastRmcSentence != null)
-                        SendOutputData(lastRmcSentence, surveyLineManager.MarkNumber + 1, singleRecord);
+                    if (series.IsUseRMC) {
+                        if (lastRmcSentence != null)
+                            SendOutputData(lastRmcSentence, surveyLineManager.MarkNumber + 1, singleRecord);
+                        break;
+                    }
                 }
             }));
         }

@@ -349,10 +349,9 @@ namespace SingleSurvey {
 				NotifySingleSounderChanged(owner.SurveyInfo);
 			}
 			/// <summary>
-			/// Writes one RMC record per event to the primary target, then one more for each output
-			/// format with IsUseRMC set. With three such formats and a primary target, four records
-			/// go out for the same track point. The number passed is MarkNumber + 1, so the first
-			/// record while no line is logged carries 1.
+			/// Sends the track point to the outputs with the GGA sentence, then once more with the RMC
+			/// sentence, if one has come, when an output format has IsUseRMC set. The number passed is
+			/// MarkNumber + 1, so the first record while no line is logged carries 1.
 			/// </summary>
 			internal void OnTrackRecordEvent(object sender, EventArgs e) {
 				if (owner.lastGgaSentence != null)
@@ -363,11 +362,9 @@ namespace SingleSurvey {
 				using (List<OutPortFormat>.Enumerator enumerator = owner.outPortFormats.GetEnumerator()) {
 					while (enumerator.MoveNext()) {
 						if (enumerator.Current.IsUseRMC) {
-							// This check tests lastGgaSentence, yet the write below goes to
-							// lastRmcSentence. When the primary target is null, no format gets
-							// a record, whatever its IsUseRMC flag.
-							if (owner.lastGgaSentence != null)
+							if (owner.lastRmcSentence != null)
 								owner.SendOutputData(owner.lastRmcSentence, owner.surveyLineManager.MarkNumber + 1, trackPos);
+							break;
 						}
 					}
 				}

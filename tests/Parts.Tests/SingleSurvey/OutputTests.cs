@@ -65,28 +65,57 @@ namespace Parts.Tests.SingleSurvey
             using (UdpClient peer = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
             using (SurveyWindow window = new SurveyWindow())
             {
-                // An RMC output and a point-number output; the receiver has sent a GGA sentence but no RMC one.
                 List<OutPortFormat> outputs = SurveyWindow.Field<List<OutPortFormat>>(window.Form, "outPortFormats");
-                foreach (OutPutFormat format in new[] { OutPutFormat.RMC, OutPutFormat.HDSFIX })
+                Action<OutPutFormat> add = format =>
                 {
                     OutPortFormat output = new OutPortFormat { OutFormat = format, IsUseRMC = format == OutPutFormat.RMC, RemoteIPAdress = IPAddress.Loopback, RemotePort = ((IPEndPoint)peer.Client.LocalEndPoint).Port };
                     output.OpenUdp();
                     outputs.Add(output);
-                }
-                typeof(SurveyMainForm).GetField("lastGgaSentence", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(window.Form, RecordingTests.Gga(0).TrimEnd('\n'));
-                typeof(SurveyMainForm).GetMethod("singlePointBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window.Form, new object[] { null, EventArgs.Empty });
-                List<string> received = new List<string>();
-                peer.Client.ReceiveTimeout = 500;
-                try
+                };
+                Func<Action, List<string>> send = mark =>
                 {
-                    for (IPEndPoint from = null; ; )
-                        received.Add(Encoding.ASCII.GetString(peer.Receive(ref from)));
-                }
-                catch (SocketException)
+                    mark();
+                    List<string> received = new List<string>();
+                    peer.Client.ReceiveTimeout = 500;
+                    try
+                    {
+                        for (IPEndPoint from = null; ; )
+                            received.Add(Encoding.ASCII.GetString(peer.Receive(ref from)));
+                    }
+                    catch (SocketException)
+                    {
+                    }
+                    return received;
+                };
+                Action singlePoint = () => typeof(SurveyMainForm).GetMethod("singlePointBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window.Form, new object[] { null, EventArgs.Empty });
+                Action trackRecord = () =>
                 {
+                    object scope = Activator.CreateInstance(typeof(SurveyMainForm).GetNestedType("TrackEventScope", BindingFlags.NonPublic));
+                    scope.GetType().GetField("owner").SetValue(scope, window.Form);
+                    scope.GetType().GetMethod("OnTrackRecordEvent", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(scope, new object[] { null, EventArgs.Empty });
+                };
+                FieldInfo gga = typeof(SurveyMainForm).GetField("lastGgaSentence", BindingFlags.NonPublic | BindingFlags.Instance);
+                FieldInfo rmc = typeof(SurveyMainForm).GetField("lastRmcSentence", BindingFlags.NonPublic | BindingFlags.Instance);
+
+                // An RMC output and a point-number output; the receiver has sent a GGA sentence but no RMC one.
+                add(OutPutFormat.RMC);
+                add(OutPutFormat.HDSFIX);
+                gga.SetValue(window.Form, RecordingTests.Gga(0).TrimEnd('\n'));
+                List<string> sent = send(singlePoint);
+                Assert.Single(sent, r => r.StartsWith("$GPGGA"));
+                Assert.Single(sent, r => r == "1\r\n");
+
+                // Two RMC outputs and an RMC sentence but no GGA one: each output gets the point once.
+                add(OutPutFormat.RMC);
+                gga.SetValue(window.Form, null);
+                rmc.SetValue(window.Form, "$GPRMC,080000.00,A,3030.0000,N,12000.0000,E,0.0,0.0,010125,,,D*5B\r");
+                foreach (Action mark in new[] { singlePoint, trackRecord })
+                {
+                    sent = send(mark);
+                    Assert.Equal(2, sent.FindAll(r => r.StartsWith("$GPRMC")).Count);
+                    Assert.Single(sent, r => r == "1\r\n");
+                    Assert.Equal(3, sent.Count);
                 }
-                Assert.Single(received, r => r.StartsWith("$GPGGA"));
-                Assert.Single(received, r => r == "1\r\n");
                 foreach (OutPortFormat output in outputs)
                     output.CloseUdp();
             }
