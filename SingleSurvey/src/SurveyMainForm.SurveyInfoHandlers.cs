@@ -31,8 +31,8 @@ namespace SingleSurvey
                 SurveyMainForm form = owner.form;
                 if (form.lastGgaSentence != null)
                     form.SendOutputData(form.lastGgaSentence, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, record);
-                // Every output format with IsUseRMC set causes its own write, so two such formats
-                // send the record twice.
+                // One RMC pass, whatever the number of output formats with IsUseRMC set: each pass
+                // goes to every output.
                 foreach (OutPortFormat s in form.outPortFormats)
                 {
                     if (s.IsUseRMC)
@@ -40,6 +40,7 @@ namespace SingleSurvey
                         if (form.lastRmcSentence == null)
                             continue;
                         form.SendOutputData(form.lastRmcSentence, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, record);
+                        break;
                     }
                 }
             }
@@ -107,6 +108,7 @@ namespace SingleSurvey
                         if (form.lastRmcSentence == null)
                             continue;
                         form.SendOutputData(form.lastRmcSentence, ((SingleSurveyLineManager)form.surveyLineManager).MarkNumber + 1, trackPos);
+                        break;
                     }
                 }
             }

@@ -94,13 +94,19 @@ namespace Parts.Tests.SingleSurvey
                     scope.GetType().GetField("owner").SetValue(scope, window.Form);
                     scope.GetType().GetMethod("OnTrackRecordEvent", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(scope, new object[] { null, EventArgs.Empty });
                 };
+                Action track = () =>
+                {
+                    object sender = Activator.CreateInstance(typeof(SurveyMainForm).GetNestedType("TrackSender", BindingFlags.NonPublic));
+                    sender.GetType().GetField("form").SetValue(sender, window.Form);
+                    sender.GetType().GetMethod("SendTrack", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sender, new object[] { null, EventArgs.Empty });
+                };
                 FieldInfo gga = typeof(SurveyMainForm).GetField("lastGgaSentence", BindingFlags.NonPublic | BindingFlags.Instance);
                 FieldInfo rmc = typeof(SurveyMainForm).GetField("lastRmcSentence", BindingFlags.NonPublic | BindingFlags.Instance);
 
                 // An RMC output and a point-number output; the receiver has sent a GGA sentence but no RMC one.
                 add(OutPutFormat.RMC);
                 add(OutPutFormat.HDSFIX);
-                gga.SetValue(window.Form, RecordingTests.Gga(0).TrimEnd('\n'));
+                gga.SetValue(window.Form, RecordingTests.Gga(0).TrimEnd('\r', '\n'));
                 List<string> sent = send(singlePoint);
                 Assert.Single(sent, r => r.StartsWith("$GPGGA"));
                 Assert.Single(sent, r => r == "1\r\n");
@@ -108,8 +114,8 @@ namespace Parts.Tests.SingleSurvey
                 // Two RMC outputs and an RMC sentence but no GGA one: each output gets the point once.
                 add(OutPutFormat.RMC);
                 gga.SetValue(window.Form, null);
-                rmc.SetValue(window.Form, "$GPRMC,080000.00,A,3030.0000,N,12000.0000,E,0.0,0.0,010125,,,D*5B\r");
-                foreach (Action mark in new[] { singlePoint, trackRecord })
+                rmc.SetValue(window.Form, "$GPRMC,080000.00,A,3030.0000,N,12000.0000,E,0.0,0.0,010125,,,D*5B");
+                foreach (Action mark in new[] { singlePoint, trackRecord, track })
                 {
                     sent = send(mark);
                     Assert.Equal(2, sent.FindAll(r => r.StartsWith("$GPRMC")).Count);
