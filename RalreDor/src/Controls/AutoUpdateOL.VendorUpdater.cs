@@ -72,7 +72,7 @@ namespace RalreDor.Controls
                 {
                     UpdateButton.Enabled = true;
                     ISMainUpdateCheck = true;
-                    PageSource = DownloadHTTPRequest.GetPageSource(@"http://updates.example/linkeddata/goodsPrice/update.txt", Config.AppConfig.UserId, Config.AppConfig.User, Config.AppConfig.AuthId);
+                    PageSource = DownloadHTTPRequest.GetPageSource(@"https://updates.example/linkeddata/goodsPrice/update.txt", Config.AppConfig.UserId, Config.AppConfig.User, Config.AppConfig.AuthId);
                 }
                 else
                 {
