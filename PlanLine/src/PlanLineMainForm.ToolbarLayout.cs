@@ -149,7 +149,7 @@ namespace PlanLine
         void SetToolStripLargeDisplayItem()
         {
             this.toolStrip1.Height = 52;
-            toolStrip1.Visible = true;
+            toolStrip1.Visible = false;
 
             //工具栏
             foreach (ToolStripItem item in toolStrip1.Items)
