@@ -503,10 +503,10 @@ namespace DFAutoControl
 
         private uint GetNextRange(uint o)
         {
-            uint u = 0;
+            uint u = o;
 
             // Returns the first range step strictly above o, so 40 gives 80 and 39 gives 40. For o
-            // at or above 2000 the result is 0.
+            // at or above 2000 there is none, and o is kept.
             foreach (UInt32 ii in lpow)
             {
                 if (o < ii)

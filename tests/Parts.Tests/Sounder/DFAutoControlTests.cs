@@ -30,14 +30,14 @@ namespace Parts.Tests.Sounder
         /// <summary>
         /// A dual-frequency ping as DFSounderTCP hands it on: the ZHDT frame and the receive time stamp.
         /// </summary>
-        internal static byte[] Ping(double pingTime, ushort[] high, ushort[] low, float temperature = 18.5f)
+        internal static byte[] Ping(double pingTime, ushort[] high, ushort[] low, float temperature = 18.5f, ushort range = 40)
         {
             List<byte> body = new List<byte>();
             body.AddRange(BitConverter.GetBytes(pingTime));
             body.AddRange(BitConverter.GetBytes(temperature));
             body.AddRange(BitConverter.GetBytes(1u));
-            body.AddRange(PacketTests.WavePacket(1, 40, high));
-            body.AddRange(PacketTests.WavePacket(1, 40, low));
+            body.AddRange(PacketTests.WavePacket(1, range, high));
+            body.AddRange(PacketTests.WavePacket(1, range, low));
             List<byte> frame = new List<byte>(Encoding.ASCII.GetBytes("ZHDT"));
             frame.AddRange(BitConverter.GetBytes((uint)(8 + body.Count)));
             frame.AddRange(body);
@@ -91,6 +91,20 @@ namespace Parts.Tests.Sounder
             {
                 DFDataStruct.PingTimeIsZero -= onTimeless;
             }
+        }
+
+        [Fact]
+        public void AutoRangeStepsUpOnOverRangeAndStaysAtTheTopStep()
+        {
+            SounderConfig.DFControlCMD0 = new DFControlStruct { SoundSpeed = 15000, Range = 40 };
+            SounderConfig.DFAutoControl = new DFAutoControlParam();
+            SounderConfig.DFSounderSet = new DFSounderParam { IsAutoRange = true };
+            DFAutoMain main = new DFAutoMain();
+            // Silent pings: no bottom in the range on either channel, so the range is too short.
+            main.DataProcess(Ping(1.7e12, new ushort[400], new ushort[400]));
+            Assert.Equal(80u, SounderConfig.DFControlCMD0.Range);
+            main.DataProcess(Ping(1.7e12, new ushort[400], new ushort[400], range: 2000));
+            Assert.Equal(2000u, SounderConfig.DFControlCMD0.Range);
         }
     }
 }
