@@ -152,8 +152,8 @@ namespace SounderMain
         {
             // Picks the first entry of depthSamples that exceeds the measured depth plus a margin
             // (20% below 4000, 10% from 4000 up). Example: depth 3000 gives limit 3600, so the
-            // first sample above 3600 is chosen. If none exceeds it, the candidate stays 0.
-            int o = 0;
+            // first sample above 3600 is chosen. If none exceeds it, the candidate is the last one.
+            int o = this.depthSamples[this.depthSamples.Count - 1];
             foreach (int num3 in this.depthSamples)
             {
                 double limit;
