@@ -148,9 +148,8 @@ namespace SounderMain
 		double h = 0.0;
 		Point pt = GetMouseLocation(m);
 		y = pt.Y;
-		// Uses the high-frequency display's height to scale the low channel click as well, so both
-		// channels take the same fraction-to-depth mapping.
-		h = GetControlHeight2(highEchoDisplay);
+		// The click is scaled by the height of the low-frequency display it was made on.
+		h = GetControlHeight2(lowEchoDisplay);
 		// Same mapping as the high channel: ruler Min plus the click's fraction of the ruler span,
 		// divided by 100.
 		SounderConfig.DFAutoControl.CatchValueL = (float)(GetRulerRange(SounderConfig.DFSounderSet).Min + (y / (h * 1.0) * (GetRulerRange(SounderConfig.DFSounderSet).Max - GetRulerRange(SounderConfig.DFSounderSet).Min))) / 100f;
