@@ -164,7 +164,7 @@ namespace SounderParams
             else if (SounderConfig.DFSounderSet.RulerUnit == Unit.foot)
             {
                 //本数据单位为英尺需要变成米
-                SounderConfig.DFControlCMD0.Range = ((uint)((Convert.ToDouble(this.cmdValueInput.Value)) * 0.3048));
+                SounderConfig.DFControlCMD0.Range = ((uint)Math.Round((Convert.ToDouble(this.cmdValueInput.Value)) * 0.3048));
             }
             // The uint cast truncates. A rate of 1.57 gives 15.
             SounderConfig.DFControlCMD0.PingRate = (uint)(ComputeRate() * 10);

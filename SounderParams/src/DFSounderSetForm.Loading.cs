@@ -68,7 +68,7 @@ namespace SounderParams
             // Converted to metres first, then to feet: a Draft of 1000 gives 10 m, shown as
             // about 32.81 ft.
             depthInput.Value = Convert.ToDecimal(SounderConfig.DFSounderSet.Draft * 0.01 * 3.2808398950131);
-            autoControlInput.Value = Convert.ToDecimal(SounderConfig.DFAutoControl.HighBlindZone * 0.1 * 3.2808398950131);
+            autoControlInput.Value = Convert.ToDecimal(SounderConfig.DFAutoControl.HighBlindZone * 3.2808398950131);
             altitudeInput.Value = Convert.ToDecimal(SounderConfig.DFAutoControl.LowBlindZone * 3.2808398950131);
             depthInput2.Value = Convert.ToDecimal(SounderConfig.DFSounderSet.ManualSpace * 0.01 * 3.2808398950131);
             cmdValueInput.Value = Convert.ToDecimal(SounderConfig.DFControlCMD0.Range * 3.2808398950131);

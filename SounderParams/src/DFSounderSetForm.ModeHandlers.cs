@@ -48,9 +48,8 @@ namespace SounderParams
             }
             else if (SounderConfig.DFSounderSet.RulerUnit == Unit.foot)
             {
-                // The feet value is rounded to a whole number before conversion, e.g. 10 ft gives
-                // 3.048 m and 2.5 ft gives 0.6096 m. The metre path keeps decimals.
-                SounderConfig.DFAutoControl.LowBlindZone = (float)(Convert.ToUInt32(altitudeInput.Value) * 0.3048);
+                // The feet value keeps its decimals, as the metre path does: 10 ft gives 3.048 m.
+                SounderConfig.DFAutoControl.LowBlindZone = (float)(Convert.ToDouble(altitudeInput.Value) * 0.3048);
             }
         }
         /// <summary>

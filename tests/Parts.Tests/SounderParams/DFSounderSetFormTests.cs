@@ -163,5 +163,21 @@ namespace Parts.Tests.SounderParams
                 Assert.Equal(10m, Math.Round(Field<NumericUpDown>(editor, "depthInput").Value, 2));
             }
         }
+
+        [Fact]
+        public void OpeningInFeetShowsTheStoredLengthsAndKeepsThem()
+        {
+            using (SettingsWindow settings = new SettingsWindow())
+            {
+                SounderConfig.DFSounderSet.RulerUnit = Unit.foot;
+                SounderConfig.DFAutoControl.HighBlindZone = 0.5f;
+                SounderConfig.DFAutoControl.LowBlindZone = 1f;
+                DFSounderSetForm editor = settings.Open<DFSounderSetForm>("SounderTab");
+                Assert.Equal(1.64m, Math.Round(Field<NumericUpDown>(editor, "autoControlInput").Value, 2));
+                Assert.Equal(0.5, SounderConfig.DFAutoControl.HighBlindZone, 4);
+                Assert.Equal(1, SounderConfig.DFAutoControl.LowBlindZone, 4);
+                Assert.Equal(40u, SounderConfig.DFControlCMD0.Range);
+            }
+        }
     }
 }
