@@ -72,7 +72,7 @@ namespace SounderParams
                     if (SounderConfig.ShowSet.IsAcross == false)
                         comboBox_Mode.SelectedIndex = 1;
                     else comboBox_Mode.SelectedIndex = 0;
-                    num_MinRange.Value = (decimal)(SounderConfig.SounderSet.ValidRange.Min * 0.01);
+                    num_MinRange.Value = (decimal)(SounderConfig.SounderSet.ValidRange.Min * 0.01 * (SounderConfig.SounderSet.RulerUnit == Unit.foot ? 3.2808399 : 1));
                     // 脉宽设置
                     comboBox_PulseWidth.SelectedIndex = (int)SounderConfig.DF_AutoControl.PulseWidthModleH;
                     num_HFrequency.Value = (decimal)(SounderConfig.DF_AutoControl.StartFrequencyH);
@@ -280,20 +280,12 @@ namespace SounderParams
             {
                 return;
             }
-            // The number shown is reread in the new unit, not converted. For example, 1.00 m
-            // switched to feet stores 30.48. Only Draft is recomputed here; MinRange and
-            // ManualSpace keep their stored values until they are edited.
+            // The stored lengths stay as they are and are shown again in the new unit. For
+            // example, a draft of 1.00 m shows as 3.28 ft.
             SounderConfig.SounderSet.RulerUnit = (Unit)comboBox_Unit.SelectedIndex;
-            switch (SounderConfig.SounderSet.RulerUnit)
+            if (!FillInform())
             {
-                case Unit.Meter:
-                    SounderConfig.SounderSet.Draft = (double)num_Draft.Value * 100;
-                    break;
-                case Unit.foot:
-                    SounderConfig.SounderSet.Draft = (double)num_Draft.Value * 100 * 0.3048;
-                    break;
-                default:
-                    break;
+                MessageBox.Show(Properties.Resources.ParamLoadFailed);
             }
         }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -177,6 +178,25 @@ namespace Parts.Tests.SounderParams
                 editor = settings.Open<SounderSetForm>("SounderTab");
                 Assert.Equal(210, Field<NumericUpDown>(editor, "num_HFrequency").Value);
                 Assert.Equal(1.5m, Field<NumericUpDown>(editor, "num_Draft").Value);
+
+                // A switch of unit keeps the draft and shows it in the new unit.
+                Field<ComboBox>(editor, "comboBox_Unit").SelectedIndex = 1;
+                Assert.Equal(150, SounderConfig.SounderSet.Draft, 3);
+                Assert.Equal(4.92m, Math.Round(Field<NumericUpDown>(editor, "num_Draft").Value, 2));
+            }
+        }
+
+        [Fact]
+        public void TheLiteSounderTabOpenedInFeetKeepsTheDualFrequencyModelsValidRange()
+        {
+            using (SettingsWindow settings = new SettingsWindow(HiMaxType.LiteSounder))
+            {
+                SounderConfig.SounderSet.SounderM = SounderModle.Double;
+                SounderConfig.SounderSet.RulerUnit = Unit.foot;
+                SounderConfig.SounderSet.ValidRange = new Range { Min = 50, Max = 60000 };
+                SounderSetForm editor = settings.Open<SounderSetForm>("SounderTab");
+                Assert.Equal(50, SounderConfig.SounderSet.ValidRange.Min, 3);
+                Assert.Equal(1.64m, Math.Round(Field<NumericUpDown>(editor, "num_MinRange").Value, 2));
             }
         }
 
