@@ -12,25 +12,18 @@ namespace SounderParams
 
         private void OnDepthValueChanged(object sender, EventArgs e)
         {
-            // The shallow depth is only recomputed when the selected unit differs from the stored
-            // one. Changing the value alone under the same unit stores nothing here.
+            // The unit selection's handler: nothing is done when the selected unit is the stored
+            // one, as when the configuration is loaded. The draft edit itself is stored by
+            // OnDepthChanged.
             if ((int)SounderConfig.DFSounderSet.RulerUnit == unitCombo.SelectedIndex)
             {
                 return;
             }
-            // The unit must be stored before the branch below, because the branch reads it back to
-            // choose the conversion.
+            // The unit must be stored before the lengths are loaded again, because loading reads it
+            // back to choose the conversion. The stored lengths stay as they are (kept in metres
+            // whichever unit is shown) and are shown in the new unit: a draft of 152.4 shows as 5 ft.
             SounderConfig.DFSounderSet.RulerUnit = (Unit)unitCombo.SelectedIndex;
-            if (SounderConfig.DFSounderSet.RulerUnit == Unit.Meter)
-            {
-                SounderConfig.DFSounderSet.Draft = (Convert.ToDouble(depthInput.Value)) * 100;
-            }
-            else if (SounderConfig.DFSounderSet.RulerUnit == Unit.foot)
-            {
-                // The value is kept in metres ×100 whichever unit is shown. For example, 5 ft
-                // gives 5 × 100 × 0.3048 = 152.4.
-                SounderConfig.DFSounderSet.Draft = (Convert.ToDouble(depthInput.Value)) * 100 * 0.3048;
-            }
+            ReloadIfInvalid(sender, e);
         }
 
         private void OnAutoControlChanged(object sender, EventArgs e)

@@ -151,8 +151,12 @@ namespace Parts.Tests.SounderParams
             using (SettingsWindow settings = new SettingsWindow())
             {
                 DFSounderSetForm editor = settings.Open<DFSounderSetForm>("SounderTab");
+                Field<NumericUpDown>(editor, "depthInput").Value = 1.5m;
                 Field<ComboBox>(editor, "unitCombo").SelectedIndex = 1;
                 Assert.Equal(Unit.foot, SounderConfig.DFSounderSet.RulerUnit);
+                // A switch of unit keeps the draft and shows it in the new unit.
+                Assert.Equal(150, SounderConfig.DFSounderSet.Draft, 3);
+                Assert.Equal(4.92m, Math.Round(Field<NumericUpDown>(editor, "depthInput").Value, 2));
                 Field<NumericUpDown>(editor, "depthInput").Value = 10;
                 Assert.Equal(304.8, SounderConfig.DFSounderSet.Draft, 6);
                 Field<NumericUpDown>(editor, "limitInput").Value = 10;
