@@ -144,7 +144,8 @@ namespace SounderParams
             uint pulseTail;
             uint pulseMain;
 
-            // The entered range is truncated to int before the pulse widths are derived from it.
+            // The entered range is truncated to int before the pulse widths are derived from it;
+            // a range in feet is taken again from the stored metres below.
             range = (int)cmdValueInput.Value;
             // A zero means no pulse mode matched, so the later writes are skipped and the device
             // keeps its previous tail and main values.
@@ -158,6 +159,7 @@ namespace SounderParams
             {
                 //本数据单位为英尺需要变成米
                 SounderConfig.DFControlCMD0.Range = ((uint)Math.Round((Convert.ToDouble(this.cmdValueInput.Value)) * 0.3048));
+                range = (int)SounderConfig.DFControlCMD0.Range;
             }
             // The uint cast truncates. A rate of 1.57 gives 15.
             SounderConfig.DFControlCMD0.PingRate = (uint)(ComputeRate() * 10);

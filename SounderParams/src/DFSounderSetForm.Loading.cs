@@ -268,7 +268,7 @@ namespace SounderParams
 
             uint value = 0;
             uint value1 = 0;
-            ApplyPulseSettings(Convert.ToInt32(cmdValueInput.Value), ref value, ref value1);
+            ApplyPulseSettings((int)SounderConfig.DFControlCMD0.Range, ref value, ref value1);
             // A zero result from ApplyPulseSettings keeps the level already shown.
             numOffsetInput.Value = (value == 0 ? numOffsetInput.Value : Convert.ToDecimal(value));
         }

@@ -30,7 +30,7 @@ namespace SounderParams
                 thresholdInput.Enabled = false;
 
             uint nTemp = 0, nTempP = 0;
-            ApplyPulseSettings(Convert.ToInt32(cmdValueInput.Value), ref nTemp, ref nTempP);
+            ApplyPulseSettings((int)SounderConfig.DFControlCMD0.Range, ref nTemp, ref nTempP);
             // A zero result from ApplyPulseSettings leaves the current value unchanged.
             thresholdInput.Value = nTempP == 0 ? thresholdInput.Value : nTempP;
         }
@@ -114,7 +114,7 @@ namespace SounderParams
         double ComputeRate()
         {
             double rate = 0;
-            decimal freq = cmdValueInput.Value;
+            decimal freq = SounderConfig.DFControlCMD0.Range;
             // The frequency sets the highest allowed interval: 5 allows 50; 10 to 25 allow 20; 30
             // and 35 allow 15; 40 to 60 allow 10. Any other value allows 600/frequency.
             if (freq == 5)

@@ -176,11 +176,15 @@ namespace Parts.Tests.SounderParams
                 SounderConfig.DFSounderSet.RulerUnit = Unit.foot;
                 SounderConfig.DFAutoControl.HighBlindZone = 0.5f;
                 SounderConfig.DFAutoControl.LowBlindZone = 1f;
+                SounderConfig.DFControlCMD0.PulseWidthModleH = DFSounderParam.DFPulseModle.Auto;
                 DFSounderSetForm editor = settings.Open<DFSounderSetForm>("SounderTab");
                 Assert.Equal(1.64m, Math.Round(Field<NumericUpDown>(editor, "autoControlInput").Value, 2));
                 Assert.Equal(0.5, SounderConfig.DFAutoControl.HighBlindZone, 4);
                 Assert.Equal(1, SounderConfig.DFAutoControl.LowBlindZone, 4);
                 Assert.Equal(40u, SounderConfig.DFControlCMD0.Range);
+                // The pulse width and the ping rate limit follow the range in metres, as in a metre display.
+                Assert.Equal(10u, SounderConfig.DFControlCMD0.PulseWidthH);
+                Assert.Equal(100u, SounderConfig.DFControlCMD0.PingRate);
             }
         }
     }
