@@ -485,15 +485,6 @@ namespace SingleSurveyLib
         /// <param name="point"></param>
         public bool AddRecord(TrackRecord point)
         {
-            // For track points bit value 1 marks the numbered point, and the number is assigned
-            // before a file is created.
-            if ((((int)point.SampleQuality) & 1) != 0)
-            {
-                markNumber++;
-
-                point.MarkNumber = this.markNumber;
-            }
-
             if (curSurveyFile == null)
             {
                 //没有数据文件时，以编号点时间作为测线名称建立新测线
@@ -501,6 +492,15 @@ namespace SingleSurveyLib
                 {
                     return false;
                 }
+            }
+
+            // For track points bit value 1 marks the numbered point, and the number is assigned
+            // after a file is created, as creating one restarts the count.
+            if ((((int)point.SampleQuality) & 1) != 0)
+            {
+                markNumber++;
+
+                point.MarkNumber = this.markNumber;
             }
 
             lock (obj)

@@ -65,6 +65,20 @@ namespace Parts.Tests.SingleSurvey
             task.DeviceSounder.DeviceType = SounderMessageType.MonoBeam;
         }
 
+        [Fact]
+        public void NumberedTrackPointsOfANewLineAreNumberedOnFromOne()
+        {
+            using (SurveyWindow window = new SurveyWindow(task => { }))
+            {
+                SingleSurveyLineManager manager = new SingleSurveyLineManager();
+                DateTime start = DateTime.Today.AddHours(9);
+                for (int i = 0; i < 2; i++)
+                    Assert.True(manager.AddRecord(new TrackRecord { Time = start.AddSeconds(i), SampleB = 30, SampleL = 120, SampleQuality = TrackRecord.TrackQuality.Marked }));
+                Assert.Equal(new[] { 1, 2 }, manager.GetBuffer().Select(r => r.MarkNumber));
+                manager.EndLine();
+            }
+        }
+
         // RTK fixed fixes are recorded under any limit: a differential or float one asks for less.
         [Theory]
         [InlineData(RecordLimit.None)]
