@@ -500,8 +500,7 @@ namespace SurveyLib
 			rectangle[4] = rectangle[0];
 
 			List<Line> lines = new List<Line>();
-			// The loop bound is BaseLinesCount but it indexes PlanLines.
-			for (int i = 0; i < _planManager.BaseLinesCount; i++)
+			for (int i = 0; i < _planManager.PlanLinesCount; i++)
 			{
 				Line eachLine = ((Line[])_planManager.PlanLines)[i];
 				List<PointXY> points = new List<PointXY>();

@@ -69,6 +69,9 @@ namespace Parts.Tests.SurveyLib
                     foreach (ChartLayer layer in new ChartLayer[] { mapLayer, shipLayer, markLayer, planLayer, gridLayer })
                         Assert.False(layer.IsNull, layer.GetType().Name);
                     Assert.True(plan.IsOnScreen);
+                    // Looking for a plan line about a point tests each plan line, whatever the number of containers.
+                    Line near = null;
+                    planLayer.OnLine(new PointXY(30.005, 120.005), 10, ref near);
 
                     // The selected plan line's first base point gets its marker on the screen.
                     Point first = viewer.CoordinateLayer.CoordToScreen(plan.BaseLines[0]);
