@@ -57,8 +57,8 @@ namespace Survey
             {
                 if (editMark != null)
                 {
-                    // NoDraw is set before the layer refresh below so the mark is not drawn while
-                    // its points are trimmed.
+                    // NoDraw is set while its points are trimmed and cleared before the layer
+                    // refresh below, which draws the mark again.
                     editMark.NoDraw = true;
                     editMark.Modified = false;
                     if (editMark is MarkLine)
@@ -72,6 +72,7 @@ namespace Survey
                         }
                     }
 
+                    editMark.NoDraw = false;
                     markLayer.Refresh();
                     markLayer.MarkLayerData.Save();
                 }
