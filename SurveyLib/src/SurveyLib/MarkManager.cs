@@ -188,9 +188,9 @@ namespace SurveyLib
             string path = Path.GetDirectoryName(HCollector.DataSturct.HiMaxSys.CurrentProjectPath) + "\\MarkPoint.cm";
             // Marks is a snapshot, so the file is written outside the lock and concurrent edits do
             // not block or corrupt the write.
-            SaveFile(path, this.Marks);
-            // The event is raised even when the file write failed, since SaveFile swallows errors.
-            if (MarksSaved != null)
+            bool saved = SaveFile(path, this.Marks);
+            // The event is raised only when the file was written.
+            if (saved && MarksSaved != null)
             {
                 MarksSaved(this, new EventArgs());
             }
@@ -728,8 +728,9 @@ namespace SurveyLib
                 File.WriteAllBytes(path, tmpd.ToArray());
             }
             catch
-            { }
-            // Always returns true; write errors are caught and ignored.
+            {
+                return false;
+            }
             return true;
         }
 

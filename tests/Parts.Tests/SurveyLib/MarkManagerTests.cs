@@ -49,6 +49,22 @@ namespace Parts.Tests.SurveyLib
         }
 
         [Fact]
+        public void ASaveThatCannotWriteItsFileIsReportedAsFailed()
+        {
+            using (SurveyProject project = new SurveyProject())
+            {
+                MarkManager manager = new MarkManager();
+                manager.AddNewMarks(NewMarks());
+                bool saved = false;
+                manager.MarksSaved += (sender, e) => saved = true;
+                Assert.False(manager.SaveTo(project.Folder.File(Path.Combine("missing", "marks.ini"))));
+                global::HCollector.DataSturct.HiMaxSys.CurrentProjectPath = project.Folder.File(Path.Combine("missing", "P7.hmx"));
+                manager.Save();
+                Assert.False(saved);
+            }
+        }
+
+        [Fact]
         public void MarksAreExportedToDxfInProjectCoordinates()
         {
             using (SurveyProject project = new SurveyProject())
