@@ -1149,10 +1149,10 @@ namespace DeviceDriver.GpsDriver
                         int month = (int)MyParse(b[3].Substring(0, 2));
                         int day = (int)MyParse(b[3].Substring(2, 2));
                         int year = 2000 + (int)MyParse(b[3].Substring(4));
-                        int hour = (int)MyParse(b[1].Substring(0, 2));
-                        int minute = (int)MyParse(b[1].Substring(2, 2));
-                        int second = (int)MyParse(b[1].Substring(4));
-                        int mss = (int)((MyParse(b[1].Substring(4)) - second) * 1000 + 0.1);
+                        int hour = (int)MyParse(b[2].Substring(0, 2));
+                        int minute = (int)MyParse(b[2].Substring(2, 2));
+                        int second = (int)MyParse(b[2].Substring(4));
+                        int mss = (int)((MyParse(b[2].Substring(4)) - second) * 1000 + 0.1);
                         //检查年月日是否在异常范围
                         bool dateIsLegal = true;
 

@@ -294,6 +294,14 @@ namespace Parts.Tests.DeviceDriver
                     sentences = Frames.Bytes("$GPHDT,22" + Frames.Nmea("GPHDT,123.45,T"));
                     device.Send(sentences, sentences.Length, new IPEndPoint(IPAddress.Loopback, port));
                     Eventually(() => Assert.Equal(123.45, receiver.Msg.AziDegree.Data));
+
+                    sentences = Frames.Bytes(Frames.Nmea("PTNL,VGK,101112.50,061524,1.2,3.4,5.6,3,12,1.9,M"));
+                    device.Send(sentences, sentences.Length, new IPEndPoint(IPAddress.Loopback, port));
+                    Eventually(() =>
+                    {
+                        Assert.Equal(new DateTime(2024, 6, 15, 10, 11, 12, 500), receiver.Msg.Time.Data);
+                        Assert.Equal(1.2, receiver.Msg.Position.Data.Blh84.B);
+                    });
                 }
             }
             finally
