@@ -7,7 +7,7 @@ namespace System.Runtime.InteropServices.APIs
 {
     public class APIsWndProc
     {
-        public delegate void WndProc(ref Message m);
+        public delegate int WndProc(System.IntPtr hWnd, int Msg, System.IntPtr WParam, System.IntPtr LParam);
         public delegate int GetWndProc(System.IntPtr hWnd, int Msg, System.IntPtr WParam, System.IntPtr LParam);
 
         /// <summary>
