@@ -1,14 +1,14 @@
 namespace SounderCollection._2.DataStructs.USVDataStuct
 {
     /// <summary>
-    /// Unlike the other command messages, this constructor sets no Id, so it keeps the enum's
-    /// default value until a caller sets it.
+    /// Like the other command messages, the constructor presets the Id to ClearAllTrackPoints.
     /// </summary>
     public class ClearAllTrackPointsMessage
     {
         public MessageId Id { get; set; }
         public ClearAllTrackPointsMessage()
         {
+            Id = MessageId.ClearAllTrackPoints;
         }
     }
 }
