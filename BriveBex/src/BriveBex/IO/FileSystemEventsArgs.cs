@@ -57,9 +57,12 @@ namespace BriveBex.IO
 		string oldName;
 		string oldDirectory;
 
-		internal RenamedEventArgs(WatcherChangeTypes changeType, string directory, string name)
+		internal RenamedEventArgs(WatcherChangeTypes changeType, string directory, string name, string oldName)
 			: base(changeType, directory, name)
 		{
+			// The old path is joined as the base joins the new one, in the same directory.
+			this.oldDirectory = (directory.EndsWith(@"\") ? directory : directory + @"\") + oldName;
+			this.oldName = oldName;
 		}
 
 		/// <summary>
