@@ -351,11 +351,15 @@ namespace DataCorrect.DelayCorrect
                     // if the maximum sits at index 0, RemoveRange gets -1 and throws.
                     all.RemoveRange(maxIndex - 1, 3);
                     all.InsertRange(maxIndex - 1, dataR);
+                    // The refined run now starts at maxIndex - 1, and its middle point is the old
+                    // best delay, which stays the best unless this round finds a higher one.
+                    maxIndex -= 1;
+                    localIndex = dataR.Length / 2;
                 }
                 for (int i = 0; i < dataR.Length; i++)
                 {
                     // A strict greater-than keeps the earliest delay when correlations tie, and
-                    // max carries across rounds, so a round can leave localIndex at 0.
+                    // max carries across rounds, so a round can leave localIndex where it was set.
                     if (dataR[i].Correlation > max)
                     {
                         max = dataR[i].Correlation;
@@ -363,9 +367,8 @@ namespace DataCorrect.DelayCorrect
                         localIndex = i;
                     }
                 }
-                // maxIndex stays the position of the best point in the merged list. This relies on
-                // the refined run being inserted starting at maxIndex - 1, where its first element
-                // is the old left neighbour.
+                // maxIndex stays the position of the best point in the merged list: the start of
+                // this round's run in it plus the best point's place in the run.
                 maxIndex += localIndex;
 
                 // The next round spans one old step on each side of the best delay and is split

@@ -80,6 +80,29 @@ namespace Parts.Tests.DataCorrect
         }
 
         [Fact]
+        public void EveryRefinementRoundReplacesTheStepsAroundTheBestDelay()
+        {
+            // Go at 2 m/s and back at -2 m/s over one profile, depths lagging 300 ms.
+            Func<double, double> depth = m => 10 + Math.Sin(m / 7) + 0.5 * Math.Sin(m / 3);
+            Func<int, double, double, double, DelayDataStruct> point = (i, t0, m0, v) => new DelayDataStruct
+            {
+                Time = Start.AddMilliseconds(Math.Round((t0 + i * 0.1) * 1000)),
+                East = m0 + v * i * 0.1,
+                Mileage = m0 + v * i * 0.1,
+                Depth = depth(m0 + v * (i * 0.1 - 0.3)),
+            };
+            AutoSectionDelay search = new AutoSectionDelay();
+            search.SelectRectangle = new global::System.Drawing.RectangleF(5, 0, 90, 20);
+            search.GoLineData = Enumerable.Range(0, 501).Select(i => point(i, 0, 0, 2)).ToArray();
+            search.BackLineData = Enumerable.Range(0, 501).Select(i => point(i, 100, 100, -2)).ToArray();
+            // A step of 0.001 s over +-1 s takes three rounds; each one refines the steps beside
+            // the best delay so far, so the delays stay in order.
+            double[] delays = search.GetAutoDelay(0.001, -1, 1, new global::System.ComponentModel.BackgroundWorker { WorkerReportsProgress = true }).Select(r => r.Delay).ToArray();
+            for (int i = 1; i < delays.Length; i++)
+                Assert.True(delays[i] > delays[i - 1], string.Join(" ", delays));
+        }
+
+        [Fact]
         public void GoAndReturnProfilesGiveTheDelayTheWindowSends()
         {
             Func<double, double, double> depth = (n, e) => 10 + Math.Sin(e / 7) + 0.5 * Math.Sin(e / 3);
