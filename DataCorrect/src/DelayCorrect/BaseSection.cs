@@ -836,8 +836,9 @@ namespace DataCorrect.DelayCorrect
                 e.ReportProgress(0, Resources.AutoDelayMessageText);
                 return false;
             }
-            double step = Convert.ToDouble(this.stepTextBox.Text);
-            double range = Convert.ToDouble(this.rangeTextBox.Text);
+            // This runs on the worker thread, so the boxes are read on the window's own thread.
+            double step = (double)this.Invoke(new Func<double>(() => Convert.ToDouble(this.stepTextBox.Text)));
+            double range = (double)this.Invoke(new Func<double>(() => Convert.ToDouble(this.rangeTextBox.Text)));
             // The search window is symmetric around zero: a range of 2 searches from -2 to 2 in
             // steps of the step value.
             this.mBaseSectionResult = this.mAutoSectionDelay.GetAutoDelay(step, -range, range, e);
