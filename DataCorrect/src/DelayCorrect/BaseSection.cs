@@ -766,9 +766,9 @@ namespace DataCorrect.DelayCorrect
         private void autoDelayWorker_RunWorkerCompleted
             (object sender, RunWorkerCompletedEventArgs e)
         {
-            // A null result means the search returned nothing, so the progress bar is reset
-            // instead of opening the result form.
-            if (this.mBaseSectionResult == null)
+            // A failed search, or a null result (the search returned nothing), resets the progress
+            // bar instead of opening the result form, which would show the last search's result.
+            if (e.Error != null || this.mBaseSectionResult == null)
             {
                 this.progressBar.Value = 0;
                 MessageBox.Show(Resources.StopMessageText);

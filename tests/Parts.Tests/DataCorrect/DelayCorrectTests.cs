@@ -143,6 +143,15 @@ namespace Parts.Tests.DataCorrect
                     Field<ToolStripButton>(window, "sendDelayButton").PerformClick();
                     foreach (SectionResult result in Application.OpenForms.OfType<SectionResult>().ToArray())
                         result.Close();
+                    // A range that ends short of the best delay fails the search: it is reported
+                    // as stopped, not with the last search's result.
+                    Field<ToolStripTextBox>(window, "stepTextBox").Text = "0.001";
+                    Field<ToolStripTextBox>(window, "rangeTextBox").Text = "0.1";
+                    WhenMessageBox();
+                    Field<ToolStripButton>(window, "autoDelayButton").PerformClick();
+                    Assert.True(UIComponents.UiDriver.WaitFor(() => Field<ToolStrip>(window, "mainToolStrip").Enabled, 60000));
+                    Application.DoEvents();
+                    Assert.Empty(Application.OpenForms.OfType<SectionResult>());
                 }
                 Assert.InRange(sent, -0.34, -0.26);
             }
