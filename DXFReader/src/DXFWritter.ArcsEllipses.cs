@@ -49,9 +49,8 @@ namespace DXFReader
                 writer.WriteLine(StringTable.BoxingHelper.GetString(982));
                 writer.WriteLine(StringTable.BoxingHelper.GetString(948));
                 writer.WriteLine(StringTable.BoxingHelper.GetString(2264));
-                // The color is written as the signed 32-bit ARGB integer, so alpha is included and
-                // the value may be negative.
-                writer.WriteLine(arcs[x].LayerColor.ToArgb().ToString());
+                // The colour is written as its colour index, as the other entity writers do.
+                writer.WriteLine(ColorIndex(arcs[x].LayerColor));
                 writer.WriteLine(StringTable.BoxingHelper.GetString(904));
                 writer.WriteLine(StringTable.BoxingHelper.GetString(700));
                 writer.WriteLine(StringTable.BoxingHelper.GetString(992));

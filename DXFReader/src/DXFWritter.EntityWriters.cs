@@ -70,6 +70,27 @@ namespace DXFReader
         }
 
         /// <summary>
+        /// The index (1 to 255) whose colour in DXFColorValueReader's table is nearest to the given
+        /// one, by the largest difference of its red, green and blue; the first of equally near
+        /// ones, so red gives 1 and black the dark grey 250. Index 0 stands for "by block".
+        /// </summary>
+        static string ColorIndex(Color color)
+        {
+            string index = null;
+            int best = int.MaxValue;
+            foreach (KeyValuePair<string, Color> aci in DXFColorValueReader.ACIandColor)
+            {
+                int d = Math.Max(Math.Abs(aci.Value.R - color.R), Math.Max(Math.Abs(aci.Value.G - color.G), Math.Abs(aci.Value.B - color.B)));
+                if (aci.Key != "0" && d < best)
+                {
+                    index = aci.Key;
+                    best = d;
+                }
+            }
+            return index;
+        }
+
+        /// <summary>
         /// DXF点写入函数
         /// </summary>
         /// <param name="o"></param>
@@ -108,9 +129,9 @@ namespace DXFReader
                     o.WriteLine(s[i].LayerName);
                 }
                 o.WriteLine("62");
-                // Group code 62 is given the full 32-bit ARGB value of the colour as a signed
-                // decimal integer.
-                o.WriteLine(s[i].LayerColor.ToArgb().ToString());
+                // Group code 62 takes a colour index, the one whose colour in the reader's table
+                // is nearest.
+                o.WriteLine(ColorIndex(s[i].LayerColor));
                 o.WriteLine("100");
                 o.WriteLine("AcDbPoint");
                 // Each coordinate is written as a group-code line followed by a value line with
@@ -157,7 +178,7 @@ namespace DXFReader
                     o.WriteLine(s[i].LayerName);
                 }
                 o.WriteLine("62");
-                o.WriteLine(s[i].LayerColor.ToArgb().ToString());
+                o.WriteLine(ColorIndex(s[i].LayerColor));
                 o.WriteLine("100");
                 o.WriteLine("AcDbText");
                 o.WriteLine("10");
@@ -231,7 +252,7 @@ namespace DXFReader
                     o.WriteLine(s[i].LayerName);
                 }
                 o.WriteLine("62");
-                o.WriteLine(s[i].LayerColor.ToArgb().ToString());
+                o.WriteLine(ColorIndex(s[i].LayerColor));
                 o.WriteLine("100");
                 o.WriteLine("AcDbLine");
                 o.WriteLine("10");
@@ -283,7 +304,7 @@ namespace DXFReader
                     o.WriteLine(s[i].LayerName);
                 }
                 o.WriteLine("62");
-                o.WriteLine(s[i].LayerColor.ToArgb().ToString());
+                o.WriteLine(ColorIndex(s[i].LayerColor));
                 o.WriteLine("100");
                 o.WriteLine("AcDbPolyline");
                 o.WriteLine(ResolveToken(2332));
@@ -346,7 +367,7 @@ namespace DXFReader
                         o.WriteLine(s[i].LayerName);
                     }
                     o.WriteLine("62");
-                    o.WriteLine(s[i].LayerColor.ToArgb().ToString());
+                    o.WriteLine(ColorIndex(s[i].LayerColor));
                     o.WriteLine("100");
                     o.WriteLine("AcDbPolyline");
                     o.WriteLine(ResolveToken(2332));

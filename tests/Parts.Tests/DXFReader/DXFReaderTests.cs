@@ -44,7 +44,7 @@ namespace Parts.Tests.DXFReader
             string path = Path.Combine(Path.GetTempPath(), "dxf-save2004-test.dxf");
             DXFWritter writer = new DXFWritter();
             writer.pro_LayerList = new[] { Layer("Road", Color.Green) };
-            writer.pro_PointList = new[] { new DXFPoint { LayerName = "Road", Point = new PointD(1, 2, 3) } };
+            writer.pro_PointList = new[] { new DXFPoint { LayerName = "Road", LayerColor = Color.FromArgb(250, 130, 5), Point = new PointD(1, 2, 3) } };
             writer.pro_TextList = new[] { new DXFText { LayerName = " ", Text = "A\\PB", Position = new PointD(4, 5, 0) } };
             writer.pro_LineList = new[] { new DXFLine { LayerName = "Road", LayerColor = Color.Red,
                 StartPoint = new PointD(1.5, 2, 0), EndPoint = new PointD(3.25, -4, 0) } };
@@ -62,7 +62,9 @@ namespace Parts.Tests.DXFReader
             Assert.Contains("AB", text);
             string[] line = lines.SkipWhile(l => l != "LINE").ToArray();
             Assert.Equal("17E86", line[2]);
-            Assert.Equal(new[] { "8", "Road", "62", Color.Red.ToArgb().ToString(), "100", "AcDbLine",
+            // Code 62 holds the colour index: red is 1, an unlisted orange the nearest, 30.
+            Assert.Equal("30", lines.SkipWhile(l => l != "POINT").SkipWhile(l => l != "62").ElementAt(1));
+            Assert.Equal(new[] { "8", "Road", "62", "1", "100", "AcDbLine",
                 "10", "1.500000", "20", "2.000000", "30", "0", "11", "3.250000", "21", "-4.000000" },
                 line.Skip(7).Take(16).ToArray());
         }
