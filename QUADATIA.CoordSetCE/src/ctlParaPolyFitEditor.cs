@@ -13,9 +13,9 @@ namespace QUADATIA.CoordSetCE
         public ParaPolyFit PolyFit { get; set; }
 
         /// <summary>
-        /// Writes every box back into PolyFit in order, N then E. An exception stops the run and is
-        /// swallowed, so fields before the bad box keep their new values and the rest keep their
-        /// old ones.
+        /// Writes every box back into PolyFit in order, N then E. A box that does not parse stops
+        /// the run, the boxes before it already written, and its exception goes on to the caller,
+        /// whose save then returns false.
         /// </summary>
         public void SaveFromUI()
         {
@@ -39,9 +39,9 @@ namespace QUADATIA.CoordSetCE
                 this.PolyFit.E.A4 = ParseValue(this.txtEA4.Text);
                 this.PolyFit.E.A5 = ParseValue(this.txtEA5.Text);
             }
-            catch
+            catch (System.NullReferenceException)
             {
-                // ignored
+                // PolyFit is null until the polynomial-fit mode has been shown: nothing to save.
             }
         }
 

@@ -56,8 +56,9 @@ public class ctlParaPolyRegressionEditor : UserControl
 
     /// <summary>
     /// Fields are written in order N, E, U. If one entry fails to parse, the fields before it
-    /// already hold new values and the rest keep their old ones. The exception is swallowed, so the
-    /// caller is not told. A null PolyRegression is also caught here, and nothing is saved.
+    /// already hold new values and the rest keep their old ones. The exception goes on to the
+    /// caller, whose save then returns false. A null PolyRegression is caught here, and nothing is
+    /// saved.
     /// </summary>
     public void SaveFromUI()
     {
@@ -76,7 +77,7 @@ public class ctlParaPolyRegressionEditor : UserControl
             this.m_PolyRegression.U.A10 = this.ToDouble(this.m_txtU10.Text);
             this.m_PolyRegression.U.A11 = this.ToDouble(this.m_txtU11.Text);
         }
-        catch
+        catch (NullReferenceException)
         {
         }
     }

@@ -35,27 +35,20 @@ namespace QUADATIA.CoordSetCE
 
         public QUADATIASevenPar SPara7 { get; set; }
 
-        /// <summary>Writes the boxes into SPara7; a box that does not parse stops there, as in the other editors.</summary>
+        /// <summary>Writes the boxes into SPara7; a box that does not parse stops there and throws on to the caller, as in the other editors.</summary>
         public void SaveFromUI()
         {
             if (SPara7 == null)
             {
                 return;
             }
-            try
-            {
-                SPara7.DX = ParseValue(boxes[0].Text);
-                SPara7.DY = ParseValue(boxes[1].Text);
-                SPara7.DZ = ParseValue(boxes[2].Text);
-                SPara7.sWX = ParseValue(boxes[3].Text);
-                SPara7.sWY = ParseValue(boxes[4].Text);
-                SPara7.sWZ = ParseValue(boxes[5].Text);
-                SPara7.K = ParseValue(boxes[6].Text);
-            }
-            catch
-            {
-                // ignored
-            }
+            SPara7.DX = ParseValue(boxes[0].Text);
+            SPara7.DY = ParseValue(boxes[1].Text);
+            SPara7.DZ = ParseValue(boxes[2].Text);
+            SPara7.sWX = ParseValue(boxes[3].Text);
+            SPara7.sWY = ParseValue(boxes[4].Text);
+            SPara7.sWZ = ParseValue(boxes[5].Text);
+            SPara7.K = ParseValue(boxes[6].Text);
         }
 
         public void Show2UI()

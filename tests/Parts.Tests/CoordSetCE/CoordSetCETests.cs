@@ -127,6 +127,22 @@ namespace Parts.Tests.CoordSetCE
         }
 
         [Fact]
+        public void ANonNumberInThePolynomialFitIsNotSaved()
+        {
+            CoordSetControl control = Open();
+            Get<TabControl>(control, "tabControl").SelectedIndex = 3;
+            Application.DoEvents();
+            Get<ComboBox>(control, "cmbPlaneMode").SelectedIndex = (int)Coord.PaneEnum.PolyFit;
+            Control editor = Get<Control>(control, "ctlPolyFitEditor");
+            Get<TextBox>(editor, "txtNR").Text = "2";
+            Get<TextBox>(editor, "txtNA1").Text = "x";
+            Get<TextBox>(control, "txtDatumName").Text = "Fit";
+            WhenMessageBox();
+            Assert.False(control.SaveDatumFromUI());
+            Assert.False(File.Exists(Path.Combine(dir, "Fit.geo")));
+        }
+
+        [Fact]
         public void LeftKeyInAnEmptiedProjectionParameterKeepsTheCaretAtTheStart()
         {
             string path = Path.Combine(dir, "Port.dam");
