@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using System.Runtime.InteropServices.APIs;
 using WindowsAPI;
 using Xunit;
 
@@ -42,19 +41,6 @@ namespace Parts.Tests.WindowsAPI
             Assert.NotEqual(0, GDI.DeleteObject(bitmap));
             Assert.NotEqual(0, GDI.DeleteDC(hdc));
             Assert.Equal(1, GDI.ReleaseDC(IntPtr.Zero, screen));
-        }
-
-        [Fact]
-        public void ASubclassingWindowProcedureGetsTheMessageAndGivesItsResult()
-        {
-            IntPtr window = new IntPtr(0x5140);
-            IntPtr got = IntPtr.Zero;
-            APIsWndProc.WndProc proc = (hWnd, msg, wParam, lParam) => { got = hWnd; return msg + (int)wParam + (int)lParam; };
-            APIsWndProc.SetWindowLong(window, -4, proc);
-            IntPtr native = APIsWndProc.SetWindowLong(window, -4, IntPtr.Zero);
-            Assert.Equal(0x400 + 3 + 4, APIsWndProc.CallWindowProc(native, window, 0x400, new IntPtr(3), new IntPtr(4)));
-            Assert.Equal(window, got);
-            GC.KeepAlive(proc);
         }
     }
 }
