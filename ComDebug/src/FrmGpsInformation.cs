@@ -499,6 +499,8 @@ namespace ComDebug
             }
             FrmGPSRegister frm = new FrmGPSRegister(GpsDeveice);
             DialogResult dr = frm.ShowDialog();
+            // Disposed at once, as the connect dialog is (GpsComDebugForm).
+            frm.Dispose();
             // After the register dialog closes, a GpsComDebugForm owner refreshes its limit date.
             // This happens whatever the dialog result is.
             if ((this.Owner) != null)

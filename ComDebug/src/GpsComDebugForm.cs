@@ -349,12 +349,17 @@ namespace ComDebug
                     LabelLanguage.Visible = true;
                     labelSeparator.Visible = true;
                 }
+                frmConnect.Dispose();
                 return;
             }
             device = frmConnect.GpsSetting;
             // The connect dialog supplies a new gps object in place of the one made in the
             // constructor.
             gps = frmConnect.Gps;
+            // A closed dialog is not disposed. Left to the finalizer, a message box it owned detaches
+            // from it there, and under Mono that lays the dialog out, measuring its text, on the
+            // finalizer thread while the window thread draws.
+            frmConnect.Dispose();
             isConnect = true;
             // The open information panel keeps the gps object it was built with, so it is given
             // the newly connected one.
