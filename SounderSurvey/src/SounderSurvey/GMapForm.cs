@@ -47,9 +47,9 @@ namespace SounderSurvey
 
             //数据存储地址
             mapControl.CacheLocation = Application.StartupPath + "\\MapTemp";
-            // The "在线" item is paired with CacheOnly both here and in
+            // The "在线" item is paired with ServerOnly both here and in
             // onlineToolStripMenuItem_Click; keep the two in step when changing modes.
-            mapControl.Manager.Mode = GMap.NET.AccessMode.CacheOnly;
+            mapControl.Manager.Mode = GMap.NET.AccessMode.ServerOnly;
             onlineToolStripMenuItem.Checked = true;
 
             // These limits replace the designer's MinZoom = MaxZoom = 2, and they are set before
@@ -121,14 +121,14 @@ namespace SounderSurvey
         /// <param name="e"></param>
         private void readOnlyToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            mapControl.Manager.Mode = GMap.NET.AccessMode.ServerOnly;
+            mapControl.Manager.Mode = GMap.NET.AccessMode.CacheOnly;
             readOnlyToolStripMenuItem.Checked = true;
             writeOnlyToolStripMenuItem.Checked = false; 
             onlineToolStripMenuItem.Checked = false;
         }
         private void onlineToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            mapControl.Manager.Mode = GMap.NET.AccessMode.CacheOnly;
+            mapControl.Manager.Mode = GMap.NET.AccessMode.ServerOnly;
             readOnlyToolStripMenuItem.Checked = false;
             writeOnlyToolStripMenuItem.Checked = false;
             onlineToolStripMenuItem.Checked = true;

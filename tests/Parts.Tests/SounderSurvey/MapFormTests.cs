@@ -65,6 +65,22 @@ namespace Parts.Tests.SounderSurvey
         }
 
         [Fact]
+        public void TheOnlineModeFetchesFromTheServerAndTheReadOnlyModeReadsTheCache()
+        {
+            using (SurveyProject project = new SurveyProject())
+            using (GMapForm form = Open(project))
+            {
+                MapControl map = ToolHelpers.Field<MapControl>(form, "mapControl");
+                Assert.Equal(AccessMode.ServerOnly, map.Manager.Mode);
+                Menu(form, "readOnlyToolStripMenuItem");
+                Assert.Equal(AccessMode.CacheOnly, map.Manager.Mode);
+                Menu(form, "onlineToolStripMenuItem");
+                Assert.Equal(AccessMode.ServerOnly, map.Manager.Mode);
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void MapCacheIsExportedToAGmdbFileAndImportedBack()
         {
             using (SurveyProject project = new SurveyProject())
