@@ -138,7 +138,8 @@ namespace QUADATIA.CoordSetCE
 
 	        string s = OpenColFileDialog.FileName;
 
-	        if (OpenColFileDialog.FilterIndex == 1)
+	        // Only *.COL is offered, so the extension, not FilterIndex, tells a .COL file from a system file.
+	        if (!Path.GetExtension(s).Equals(".COL", StringComparison.OrdinalIgnoreCase))
 	        {
 	            if (s == "")
 	            {
@@ -229,7 +230,7 @@ namespace QUADATIA.CoordSetCE
 	                MessageBox.Show(Properties.Resources.DatumReadFailed);
 	            }
 	        }
-	        else if (OpenColFileDialog.FilterIndex == 2)
+	        else
 	        {
 	            try
 	            {

@@ -116,6 +116,27 @@ namespace Parts.Tests.CoordSetCE
         }
 
         [Fact]
+        public void AChosenColFileLoadsTheSystemItNamesAndItsReferencePoint()
+        {
+            QUADATIADatumPar par = new QUADATIADatumPar();
+            par.SPs.DX = -15.5;
+            using (StreamWriter w = new StreamWriter(Path.Combine(dir, "Port")))
+                par.WriteDatumPar(w, null, true);
+            string col = Path.Combine(dir, "Site.COL");
+            File.WriteAllLines(col, new[] { "Site", "", "[仪器点，船台线，边拉线，遥测点，测深线，GPS对空点，全站仪位置]:Port",
+                "[强制常数],1,2,3,4,5,6,1.5,-2.25,0.75,0" });
+
+            CoordSetControl control = Open();
+            Parts.Tests.PlanLine.PlanLineFileTests.AnswerFileDialog(1, col);
+            WhenMessageBox();
+            Get<Button>(control, "buttonChooseCol").PerformClick();
+            Application.DoEvents();
+            Assert.Equal("Port", control.DatumName);
+            Assert.Equal(-15.5, control.DatumPar.SPs.DX);
+            Assert.Equal("-2.25", Get<TextBox>(control, "txtTruckDy").Text);
+        }
+
+        [Fact]
         public void SaveIntoAMissingFolderIsNotReportedAsSaved()
         {
             CoordSetControl control = Open();
