@@ -242,14 +242,13 @@ namespace SounderParams
 
         private void OnPulseWidthChanged(object sender, EventArgs e)
         {
-            // Convert.ToUInt32 rounds to the nearest integer, ties to even, before scaling, so 2.5
-            // is stored as 2000.
-            SounderConfig.DFControlCMD0.FrequencyH = Convert.ToUInt32(numLowPercent.Value) * 1000;
+            // Scaled before Convert.ToUInt32 rounds, so 2.5 is stored as 2500.
+            SounderConfig.DFControlCMD0.FrequencyH = Convert.ToUInt32(numLowPercent.Value * 1000);
         }
 
         private void OnPulseIntervalChanged(object sender, EventArgs e)
         {
-            SounderConfig.DFControlCMD0.FrequencyL = Convert.ToUInt32(numTrackSpeedLow.Value) * 1000;
+            SounderConfig.DFControlCMD0.FrequencyL = Convert.ToUInt32(numTrackSpeedLow.Value * 1000);
         }
 
         private void OnPulseLevelChanged(object sender, EventArgs e)

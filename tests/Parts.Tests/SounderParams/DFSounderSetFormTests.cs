@@ -29,6 +29,9 @@ namespace Parts.Tests.SounderParams
                 control.ParamChange += () => changes++;
                 DFSounderSetForm editor = settings.Open<DFSounderSetForm>("SounderTab");
 
+                // A fractional frequency is kept to the hertz.
+                Field<NumericUpDown>(editor, "numLowPercent").Value = 2.5m;
+                Assert.Equal(2500u, control.FrequencyH);
                 Field<NumericUpDown>(editor, "numLowPercent").Value = 210;
                 Field<ComboBox>(editor, "cmbLowGateMode").SelectedIndex = 3;
                 Field<NumericUpDown>(editor, "numOffsetInput").Value = 33;
