@@ -604,15 +604,15 @@ namespace SurveyLib
 						if (d1 < minDistance)
 						{
 							minDistance = d1;
+							// Only the best line so far is selected: the one it replaces is
+							// cleared, and so is any other line that comes no closer.
+							line.Selected = false;
 							line = resultLine;
-							// Selected is set on the current best line and cleared on it again by
-							// any later segment that is not closer, so the flag on the returned
-							// line depends on the segments examined after it.
 							line.Selected = true;
 						}
-						else
+						else if (resultLine != line)
 						{
-							line.Selected = false;
+							resultLine.Selected = false;
 						}
 					}
 				}

@@ -80,6 +80,17 @@ namespace Parts.Tests.SurveyLib
                         viewer.DrawToBitmap(screen, new Rectangle(0, 0, viewer.Width, viewer.Height));
                         Assert.Equal(Color.WhiteSmoke.ToArgb(), screen.GetPixel(first.X + 2, first.Y + 2).ToArgb());
                     }
+
+                    // Catching the plan line nearest a point selects that line and no farther one.
+                    CommonBaseLine farther = new CommonBaseLine();
+                    farther.AddBasePoints(new[] { new PointXY(30.0052, 120.0045), new PointXY(30.0052, 120.0055) });
+                    farther.ReCompute();
+                    plans.Add(farther);
+                    Line caught = null;
+                    Assert.True(planLayer.CatchLine(new PointXY(30.005, 120.005), 50, ref caught));
+                    Assert.Same(plan[0], caught);
+                    Assert.True(caught.Selected);
+                    Assert.False(farther[0].Selected);
                 }
                 finally
                 {
