@@ -1367,10 +1367,9 @@ namespace WindowsAPI
 		public const int FILE_FLAG_OVERLAPPED = 0x40000000;
 		public const int INVALID_HANDLE_VALUE = -1;
 		/// <summary>
-		/// This value is 0xffff, not the 32-bit all-ones maximum, so code that uses it as a DWORD
-		/// limit gets 65535.
+		/// This value is -1, the all-ones DWORD 0xffffffff in the int the timeouts hold.
 		/// </summary>
-		public const int MAXDWORD = 0xffff ;
+		public const int MAXDWORD = -1 ;
 		public const int EV_RXCHAR = 0x0001;
 		public const int PURGE_TXABORT = 0x0001;
 		public const int PURGE_RXABORT = 0x0002 ;
