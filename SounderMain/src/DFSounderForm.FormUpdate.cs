@@ -240,9 +240,8 @@ namespace SounderMain
                 sb.Append(GetLocalizedText(2022));
             }
             string text = sb.ToString();
-            // Data of type Unknow goes to coordinateLabel, and all other types go to
-            // depthUnitLabel. In dual mode the two calls therefore fill different labels only when
-            // their types differ.
+            // High-frequency data goes to coordinateLabel in the high channel's box and
+            // low-frequency data to depthUnitLabel in the low channel's, so dual mode fills both.
             if (GetWaveDataType(data) == WaveDataType.High)
             {
                 coordinateLabel.Text = text;
