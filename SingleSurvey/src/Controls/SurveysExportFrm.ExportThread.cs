@@ -71,13 +71,12 @@ namespace SingleSurvey.Controls
                                 // carry-forward of heading and satellite values, and the speed
                                 // calculation, depend on that order.
                                 object[] records = (object[])fr.ReadAll();
-                                // attrs is indexed by casting a RecordAttr column to int. There
-                                // are 19 slots here and 20 in the one-file branch, where slot 19
-                                // holds the depth difference. The array lives for the whole
+                                // attrs is indexed by casting a RecordAttr column to int, and
+                                // slot 19 holds the depth difference. The array lives for the whole
                                 // survey, so heading, roll/pitch/heave and satellite values carry
                                 // forward onto every later sounding or track row until they are
                                 // overwritten or set back to null.
-                                string[] attrs = new string[19];
+                                string[] attrs = new string[20];
                                 // Index only advances after a row passes the OnlyMark filter, so
                                 // the exported point numbers run 1, 2, 3 with no gaps even when
                                 // points are skipped.
@@ -86,6 +85,8 @@ namespace SingleSurvey.Controls
                                 // an empty field.
                                 attrs[0] = "";
                                 DateTime sampleTime = new DateTime();
+                                DateTime ht = new DateTime();
+                                DateTime rt = new DateTime();
                                 double x1 = 0;
                                 double y1 = 0;
                                 double b1 = 0;
@@ -95,8 +96,6 @@ namespace SingleSurvey.Controls
                                     if (this.cancelExport)
                                         break;
                                     Type type = ri1.GetType();
-                                    DateTime ht = new DateTime();
-                                    DateTime rt = new DateTime();
                                     // Records are matched on their exact type, so a subclass of
                                     // one of these types falls through every branch and is
                                     // ignored.
@@ -130,6 +129,7 @@ namespace SingleSurvey.Controls
                                         attrs[9] = sr.Height.ToString("0.000");
                                         attrs[5] = sr.SampleDepthH.ToString("0.000");
                                         attrs[6] = sr.SampleDepthL.ToString("0.000");
+                                        attrs[19] = (sr.SampleDepthL - sr.SampleDepthH).ToString("0.000");
                                         attrs[10] = this.FormatTime(sr.Time);
                                         // A default DateTime means no earlier position exists in
                                         // this survey. The first row therefore gets an empty
@@ -192,10 +192,10 @@ namespace SingleSurvey.Controls
                                         Index++;
 
                                         TimeSpan sp = sr.Time.Subtract(ht);
-                                        if (Math.Abs(sp.Milliseconds) > 2000)
+                                        if (Math.Abs(sp.TotalMilliseconds) > 2000)
                                             attrs[14] = null;
                                         sp = sr.Time.Subtract(rt);
-                                        if (Math.Abs(sp.Milliseconds) > 1000)
+                                        if (Math.Abs(sp.TotalMilliseconds) > 1000)
                                         {
                                             attrs[11] = null;
                                             attrs[12] = null;
@@ -252,10 +252,10 @@ namespace SingleSurvey.Controls
                                         Index++;
 
                                         TimeSpan sp = tr.Time.Subtract(ht);
-                                        if (Math.Abs(sp.Milliseconds) > 2000)
+                                        if (Math.Abs(sp.TotalMilliseconds) > 2000)
                                             attrs[14] = null;
                                         sp = tr.Time.Subtract(rt);
-                                        if (Math.Abs(sp.Milliseconds) > 1000)
+                                        if (Math.Abs(sp.TotalMilliseconds) > 1000)
                                         {
                                             attrs[11] = null;
                                             attrs[12] = null;
@@ -321,6 +321,8 @@ namespace SingleSurvey.Controls
                                 int Index = 1;
                                 attrs[0] = "";
                                 DateTime sampleTime = new DateTime();
+                                DateTime ht = new DateTime();
+                                DateTime rt = new DateTime();
                                 double x1 = 0;
                                 double y1 = 0;
                                 double b1 = 0;
@@ -330,8 +332,6 @@ namespace SingleSurvey.Controls
                                     if (this.cancelExport)
                                         break;
                                     Type type = ri1.GetType();
-                                    DateTime ht = new DateTime();
-                                    DateTime rt = new DateTime();
                                     if (type == typeof(HeadingInfo))
                                     {
                                         HeadingInfo hi = (HeadingInfo)ri1;
@@ -400,10 +400,10 @@ namespace SingleSurvey.Controls
                                         Index++;
 
                                         TimeSpan sp = sr.Time.Subtract(ht);
-                                        if (Math.Abs(sp.Milliseconds) > 2000)
+                                        if (Math.Abs(sp.TotalMilliseconds) > 2000)
                                             attrs[14] = null;
                                         sp = sr.Time.Subtract(rt);
-                                        if (Math.Abs(sp.Milliseconds) > 1000)
+                                        if (Math.Abs(sp.TotalMilliseconds) > 1000)
                                         {
                                             attrs[11] = null;
                                             attrs[12] = null;
@@ -459,10 +459,10 @@ namespace SingleSurvey.Controls
                                         Index++;
 
                                         TimeSpan sp = tr.Time.Subtract(ht);
-                                        if (Math.Abs(sp.Milliseconds) > 2000)
+                                        if (Math.Abs(sp.TotalMilliseconds) > 2000)
                                             attrs[14] = null;
                                         sp = tr.Time.Subtract(rt);
-                                        if (Math.Abs(sp.Milliseconds) > 1000)
+                                        if (Math.Abs(sp.TotalMilliseconds) > 1000)
                                         {
                                             attrs[11] = null;
                                             attrs[12] = null;

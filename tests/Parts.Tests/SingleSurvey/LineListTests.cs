@@ -80,7 +80,7 @@ namespace Parts.Tests.SingleSurvey
                     Application.DoEvents();
                     ListBox all = SurveyWindow.Field<ListBox>(export, "lstAtt");
                     ListBox chosen = SurveyWindow.Field<ListBox>(export, "lstAttIndex");
-                    foreach (string column in new[] { "North", "Depth H" })
+                    foreach (string column in new[] { "North", "Depth H", "Depth D" })
                         chosen.Items.Add(all.Items.Cast<object>().Single(i => i.ToString() == column));
                     SurveyWindow.Field<CheckBox>(export, "chkOneFile").Checked = false;
                     SurveyWindow.Field<CheckBox>(export, "chkOnlyMark").Checked = false;
@@ -90,12 +90,51 @@ namespace Parts.Tests.SingleSurvey
                     string file = Path.Combine(folder, "A.txt");
                     Assert.True(UiDriver.WaitFor(() => File.Exists(file) && File.ReadAllLines(file).Length == 11));
                     string[] lines = File.ReadAllLines(file);
-                    Assert.Equal("North,Depth H", lines[0]);
-                    Assert.Equal("3320000.000,12.000", lines[1]);
-                    Assert.Equal("3320049.500,12.900", lines[10]);
+                    Assert.Equal("North,Depth H,Depth D", lines[0]);
+                    Assert.Equal("3320000.000,12.000,-12.000", lines[1]);
+                    Assert.Equal("3320049.500,12.900,-12.900", lines[10]);
                     // The export thread tells the window it is done; the window stays until it has.
                     Assert.True(UiDriver.WaitFor(() => !SurveyWindow.Field<bool>(export, "isExporting")));
                 }
+            }
+        }
+
+        [Fact]
+        public void TheTextExportDropsAHeadingAndAnAttitudeOnceTheyAreStale()
+        {
+            using (SurveyWindow window = new SurveyWindow(task => { }))
+            {
+                // A heading of 45 degrees and a roll of 3 degrees at the line's start, then five soundings a second apart northwards.
+                SingleSurveyLineManager manager = new SingleSurveyLineManager();
+                Assert.True(manager.AddSurveyLine("A"));
+                DateTime start = DateTime.Today.AddHours(8);
+                Assert.True(manager.AddRecord(new HeadingInfo { Time = start, Heading = 45 }));
+                Assert.True(manager.CompassResolve(new CompassInfo { Time = start, Roll = 3 }));
+                for (int i = 0; i < 5; i++)
+                    Assert.True(manager.AddRecord(new SingleRecord { Time = start.AddSeconds(i), SampleB = 30.0 + i * 0.00005, SampleL = 120.0, SampleNorth = 3320000 + i * 5.5, SampleEast = 500000 }));
+                manager.EndLine();
+                string folder = window.Project.Folder.File("out");
+                Directory.CreateDirectory(folder);
+                using (SurveysExportFrm export = new SurveysExportFrm(new[] { "A" }))
+                {
+                    export.Show();
+                    Application.DoEvents();
+                    ListBox all = SurveyWindow.Field<ListBox>(export, "lstAtt");
+                    ListBox chosen = SurveyWindow.Field<ListBox>(export, "lstAttIndex");
+                    foreach (string column in new[] { "Heading", "Roll" })
+                        chosen.Items.Add(all.Items.Cast<object>().Single(i => i.ToString() == column));
+                    SurveyWindow.Field<CheckBox>(export, "chkOneFile").Checked = false;
+                    SurveyWindow.Field<CheckBox>(export, "chkOnlyMark").Checked = false;
+                    SurveyWindow.Field<TextBox>(export, "txtSavePath").Text = folder;
+                    Dialogs.AnswerMessageBox(DialogResult.OK);
+                    SurveyWindow.Field<Button>(export, "btnExport").PerformClick();
+                    string file = Path.Combine(folder, "A.txt");
+                    Assert.True(UiDriver.WaitFor(() => File.Exists(file) && File.ReadAllLines(file).Length == 6));
+                    Assert.True(UiDriver.WaitFor(() => !SurveyWindow.Field<bool>(export, "isExporting")));
+                }
+                // The roll goes after the row 2 s on (over 1 s old), the heading after the row 3 s on (over 2 s old);
+                // the last row's heading is then the course between the soundings.
+                Assert.Equal(new[] { "Heading,Roll", "45.0,3.0", "45.0,3.0", "45.0,3.0", "45.0,", "0.000," }, File.ReadAllLines(Path.Combine(folder, "A.txt")));
             }
         }
 
