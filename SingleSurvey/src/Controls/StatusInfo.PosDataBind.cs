@@ -205,9 +205,9 @@ namespace SingleSurvey.Controls
                 }
                 i = 0;
 
-                // Runs only on passes that rewrote the grid, and only when the first coordinate
-                // entry has FilterOption 1.
-                if (Btn_alt_update)//自动校准天线高
+                // Runs only on passes that rewrote the grid, once a position has arrived, and only
+                // when the first coordinate entry has FilterOption 1.
+                if (Btn_alt_update && param != null)//自动校准天线高
                 {
                     if (param.CoordInfo[0].FilterOption == 1)
                     {
