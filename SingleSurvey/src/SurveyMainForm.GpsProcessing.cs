@@ -277,9 +277,9 @@ namespace SingleSurvey
 						alarmList.Add(Properties.Resources.AlarmPitchError);
 					}
 
-					if (alarms.HeaveAlarm && alarms.RollLimit <= Math.Abs(SurveyInfo.RPH.Heave * 100))
+					if (alarms.HeaveAlarm && alarms.HeaveLimit <= Math.Abs(SurveyInfo.RPH.Heave * 100))
 					{
-						alarmList.Add(Properties.Resources.AlarmRollError);
+						alarmList.Add(Properties.Resources.AlarmHeaveError);
 					}
 				}
 			}

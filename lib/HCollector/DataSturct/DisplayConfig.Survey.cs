@@ -60,8 +60,10 @@ namespace HCollector.DataSturct
         public double ShallowLimit = 2;
         /// <summary>Speed (m/s) over which the speed alarm sounds.</summary>
         public double SpeedLimit = 5;
-        /// <summary>Roll (degrees) from which the roll alarm (and, in cm, the heave alarm) sounds.</summary>
+        /// <summary>Roll (degrees) from which the roll alarm sounds.</summary>
         public double RollLimit = 10;
+        /// <summary>Heave (cm) from which the heave alarm sounds.</summary>
+        public double HeaveLimit = 10;
         /// <summary>Pitch (degrees) from which the pitch alarm sounds.</summary>
         public double PitchLimit = 10;
         public int SoundSize = 50;
@@ -124,6 +126,7 @@ namespace HCollector.DataSturct
             AlarmsParam.AlarmSound = ReadBool(ini, "AlarmSound", AlarmsParam.AlarmSound);
             AlarmsParam.RollLimit = ReadDouble(ini, "RollLimit", AlarmsParam.RollLimit);
             AlarmsParam.PitchLimit = ReadDouble(ini, "PitchLimit", AlarmsParam.PitchLimit);
+            AlarmsParam.HeaveLimit = ReadDouble(ini, "HeaveLimit", AlarmsParam.HeaveLimit);
             transmitParas.markStr1 = ini.ReadString(Section, "MarkStr1", transmitParas.markStr1);
             transmitParas.markStr2 = ini.ReadString(Section, "MarkStr2", transmitParas.markStr2);
             transmitParas.markStr3 = ini.ReadString(Section, "MarkStr3", transmitParas.markStr3);
@@ -166,6 +169,7 @@ namespace HCollector.DataSturct
             ini.WriteValue(Section, "AlarmSound", AlarmsParam.AlarmSound.ToString());
             ini.WriteValue(Section, "RollLimit", AlarmsParam.RollLimit.ToString(CultureInfo.InvariantCulture));
             ini.WriteValue(Section, "PitchLimit", AlarmsParam.PitchLimit.ToString(CultureInfo.InvariantCulture));
+            ini.WriteValue(Section, "HeaveLimit", AlarmsParam.HeaveLimit.ToString(CultureInfo.InvariantCulture));
             ini.WriteValue(Section, "MarkStr1", transmitParas.markStr1);
             ini.WriteValue(Section, "MarkStr2", transmitParas.markStr2);
             ini.WriteValue(Section, "MarkStr3", transmitParas.markStr3);

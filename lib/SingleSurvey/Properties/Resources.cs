@@ -207,6 +207,7 @@ namespace SingleSurvey.Properties
         internal static string AlarmRPHError { get { return ResourceManager.GetString("AlarmRPHError", Culture); } }
         internal static string AlarmRollError { get { return ResourceManager.GetString("AlarmRollError", Culture); } }
         internal static string AlarmPitchError { get { return ResourceManager.GetString("AlarmPitchError", Culture); } }
+        internal static string AlarmHeaveError { get { return ResourceManager.GetString("AlarmHeaveError", Culture); } }
         internal static string AlarmRAMError { get { return ResourceManager.GetString("AlarmRAMError", Culture); } }
         internal static string 停止录制 { get { return ResourceManager.GetString("停止录制", Culture); } }
         internal static string 开始录制 { get { return ResourceManager.GetString("开始录制", Culture); } }

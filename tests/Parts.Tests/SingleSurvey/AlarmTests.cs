@@ -29,7 +29,7 @@ namespace Parts.Tests.SingleSurvey
                 task.DevicePRH.PortName = compass.Device;
                 task.DevicePRH.BaudRate = 9600;
                 task.DevicePRH.DeviceFamily = PRHDevice.AssistFamily.AssistFamilyCompass;
-                task.DevicePRH.DeviceType = PRHMessageType.HHPR140;
+                task.DevicePRH.DeviceType = PRHMessageType.DTG;
                 task.RecordParam.Limit = RecordLimit.DgpsOrBetter;
             }, settings =>
             {
@@ -41,6 +41,8 @@ namespace Parts.Tests.SingleSurvey
                 settings.AlarmsParam.RollLimit = 2;
                 settings.AlarmsParam.PitchAlarm = true;
                 settings.AlarmsParam.PitchLimit = 1;
+                settings.AlarmsParam.HeaveAlarm = true;
+                settings.AlarmsParam.HeaveLimit = 20;
                 settings.AlarmsParam.AlarmSound = false;
             }))
             {
@@ -49,12 +51,12 @@ namespace Parts.Tests.SingleSurvey
                 Assert.False((bool)window.Form.GetType().GetMethod("ProcessAlarms", global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance)
                     .Invoke(window.Form, new object[] { new GPSInfo { Time = global::System.DateTime.Now, Quality = GPSInfo.GPSQuality.RtkFixed } }));
                 AlertInfo list = null;
-                // Fixes 5.5 m apart a second (limit 1 m/s), depths of 12 m (limit 15 m), roll 2.25 and pitch -1.5 degrees (limits 2 and 1); the window
+                // Fixes 5.5 m apart a second (limit 1 m/s), depths of 12 m (limit 15 m), roll 2.25 and pitch -1.5 degrees (limits 2 and 1), heave -25 cm (limit 20); the window
                 // passes its alarms on at most every 5 s, the alarm list opens (floating) on the first.
                 for (int n = 0; n < 60 && (list == null || !list.AlertContent.Contains("Speed far over the limit") || !list.AlertContent.Contains("Shallow water") || !list.AlertContent.Contains("Roll over the limit")); n++)
                 {
                     gnss.Send(Frames.Bytes(DifferentialGga(n)));
-                    compass.Send(Frames.Bytes("$PTNTHPR,123.45,N,-1.50,N,2.25,N*29\r\n"));
+                    compass.Send(Frames.Bytes(":00A0F0 -0025F 0225 -0150\r\n"));
                     RecordingTests.Pace(100);
                     sounder.Send(Frames.Bytes(RecordingTests.Dbt(12.0)));
                     RecordingTests.Pace(200);
@@ -73,6 +75,7 @@ namespace Parts.Tests.SingleSurvey
                 Assert.Contains("Speed far over the limit", list.AlertContent);
                 Assert.Contains("Roll over the limit", list.AlertContent);
                 Assert.Contains("Pitch over the limit", list.AlertContent);
+                Assert.Contains("Heave over the limit", list.AlertContent);
                 list.Dispose();
             }
         }
