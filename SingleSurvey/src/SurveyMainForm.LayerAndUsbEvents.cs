@@ -116,16 +116,16 @@ namespace SingleSurvey
                     || (strdebug.Contains("$GNGGA") && strdebug.EndsWith("\r")))
                 {
                     this.lastGgaSentence = strdebug.TrimEnd('\r');
-                    // Clearing the whole buffer also drops any partial sentence after this one,
-                    // and later pieces in the same split are still checked because arrdebug was
-                    // taken before the clear.
-                    this.textBuilder.Remove(0, this.textBuilder.Length);
+                    // The buffer keeps only the piece after the last '\n', a sentence still
+                    // arriving; later pieces in the same split are still checked because arrdebug
+                    // was taken before the removal.
+                    this.textBuilder.Remove(0, this.textBuilder.Length - arrdebug[arrdebug.Length - 1].Length);
                 }
                 if ((strdebug.Contains("$GPRMC") && strdebug.EndsWith("\r"))
                     || (strdebug.Contains("$PHGS3") && strdebug.EndsWith("\r")))
                 {
                     this.lastRmcSentence = strdebug.TrimEnd('\r');
-                    this.textBuilder.Remove(0, this.textBuilder.Length);
+                    this.textBuilder.Remove(0, this.textBuilder.Length - arrdebug[arrdebug.Length - 1].Length);
                 }
             }
             #endregion

@@ -122,6 +122,13 @@ namespace Parts.Tests.SingleSurvey
                     Assert.Single(sent, r => r == "1\r\n");
                     Assert.Equal(3, sent.Count);
                 }
+
+                // The receiver's packet ends a GGA sentence and starts an RMC one, whose rest comes in the next packet: the RMC goes out whole.
+                MethodInfo receive = typeof(SurveyMainForm).GetMethod("MOnReceivedGpsDataBytes", BindingFlags.NonPublic | BindingFlags.Instance);
+                string nextRmc = Frames.Nmea("GPRMC,080001.00,A,3030.0030,N,12000.0000,E,0.0,0.0,010125,,,D");
+                receive.Invoke(window.Form, new object[] { null, Encoding.ASCII.GetBytes(RecordingTests.Gga(1) + nextRmc.Substring(0, 20)) });
+                receive.Invoke(window.Form, new object[] { null, Encoding.ASCII.GetBytes(nextRmc.Substring(20)) });
+                Assert.Equal(2, send(track).FindAll(r => r == nextRmc).Count);
                 foreach (OutPortFormat output in outputs)
                     output.CloseUdp();
             }
