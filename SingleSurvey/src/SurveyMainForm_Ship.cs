@@ -91,32 +91,32 @@ namespace SingleSurvey
                 {
                     double temperature = this._sounderParams.Ac60.Temperature;
                     double velocity = this._sounderParams.Ac60.Velocity;
-                    // Temperature maps to a score: above 30 gives 100; 15 to 30 is linear; 15 or
-                    // below gives 50.
+                    // Temperature maps to a score: above 30 gives 100; 15 to 30 is linear from 50
+                    // to 100; 15 or below gives 50.
                     if (temperature > 30)
                     {
                         temperature = 100;
                     }
                     else if (temperature <= 30 && temperature > 15)
                     {
-                        // -20/3 and 280/3 are evaluated as floating-point divisions.
-                        temperature = -20.0 / 3 * temperature + 280.0 / 3;
+                        // Example: 21 gives 10/3*21 = 70.
+                        temperature = 10.0 / 3 * temperature;
                     }
                     else
                     {
                         temperature = 50;
                     }
 
-                    // Velocity maps to a score: above 1500 gives 100; 1475 to 1500 is linear (1500
-                    // gives 1900 - wait, -4*1500+5900 = -100); 1475 or below gives 50.
+                    // Velocity maps to a score: above 1500 gives 100; 1475 to 1500 is linear from
+                    // 50 to 100; 1475 or below gives 50.
                     if (velocity > 1500)
                     {
                         velocity = 100;
                     }
                     else if (velocity <= 1500 && velocity > 1475)
                     {
-                        // Example: 1490 gives -4*1490+5900 = -60.
-                        velocity = -4 * velocity + 5900;
+                        // Example: 1490 gives 2*1490-2900 = 80.
+                        velocity = 2 * velocity - 2900;
                     }
                     else
                     {
