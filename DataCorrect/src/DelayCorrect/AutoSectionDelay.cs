@@ -307,9 +307,9 @@ namespace DataCorrect.DelayCorrect
             List<AutoCorrelationStruct> all = new List<AutoCorrelationStruct>();    //总数据列表
 
             // Starting at 0, a delay is only recorded as best if its correlation is positive; with
-            // only non-positive correlations, delayOfMax stays 0.
+            // only non-positive correlations, delayOfMax stays the start delay, the first point.
             double max = 0; //最大相关度值
-            double delayOfMax = 0;  //相关度最大时对应的偏移量
+            double delayOfMax = startDelay;  //相关度最大时对应的偏移量
             double start = startDelay;    //本轮计算的起始延迟
             // The first round covers twice the requested range from the start delay, split into
             // ten steps.
@@ -347,13 +347,14 @@ namespace DataCorrect.DelayCorrect
                 else    //以本轮细化的数据替换最大值附近的数据
                 {
                     // Removes the maximum and its two neighbours from the previous round, which
-                    // span the range the next round refines. This assumes maxIndex is at least 1;
-                    // if the maximum sits at index 0, RemoveRange gets -1 and throws.
-                    all.RemoveRange(maxIndex - 1, 3);
-                    all.InsertRange(maxIndex - 1, dataR);
-                    // The refined run now starts at maxIndex - 1, and its middle point is the old
-                    // best delay, which stays the best unless this round finds a higher one.
-                    maxIndex -= 1;
+                    // span the range the next round refines; a maximum at either end of the list
+                    // has one neighbour, and the refined run reaches past that end.
+                    int first = Math.Max(maxIndex - 1, 0);
+                    all.RemoveRange(first, Math.Min(maxIndex + 2, all.Count) - first);
+                    all.InsertRange(first, dataR);
+                    // The refined run now starts at first, and its middle point is the old best
+                    // delay, which stays the best unless this round finds a higher one.
+                    maxIndex = first;
                     localIndex = dataR.Length / 2;
                 }
                 for (int i = 0; i < dataR.Length; i++)

@@ -100,6 +100,16 @@ namespace Parts.Tests.DataCorrect
             double[] delays = search.GetAutoDelay(0.001, -1, 1, new global::System.ComponentModel.BackgroundWorker { WorkerReportsProgress = true }).Select(r => r.Delay).ToArray();
             for (int i = 1; i < delays.Length; i++)
                 Assert.True(delays[i] > delays[i - 1], string.Join(" ", delays));
+
+            // A window short of the lag has its best delay on its last step; the next rounds refine past that end.
+            delays = search.GetAutoDelay(0.001, -1, 0.2, new global::System.ComponentModel.BackgroundWorker { WorkerReportsProgress = true }).Select(r => r.Delay).ToArray();
+            for (int i = 1; i < delays.Length; i++)
+                Assert.True(delays[i] > delays[i - 1], string.Join(" ", delays));
+
+            // A window with no positive correlation refines at its first step.
+            delays = search.GetAutoDelay(0.001, -6.4, 1.6, new global::System.ComponentModel.BackgroundWorker { WorkerReportsProgress = true }).Select(r => r.Delay).ToArray();
+            for (int i = 1; i < delays.Length; i++)
+                Assert.True(delays[i] > delays[i - 1], string.Join(" ", delays));
         }
 
         [Fact]
@@ -143,15 +153,16 @@ namespace Parts.Tests.DataCorrect
                     Field<ToolStripButton>(window, "sendDelayButton").PerformClick();
                     foreach (SectionResult result in Application.OpenForms.OfType<SectionResult>().ToArray())
                         result.Close();
-                    // A range that ends short of the best delay fails the search: it is reported
-                    // as stopped, not with the last search's result.
+                    // A range that ends short of the best delay gives its result too, as the
+                    // rounds refine past the end the best delay sits on; a failed search would be
+                    // reported as stopped.
                     Field<ToolStripTextBox>(window, "stepTextBox").Text = "0.001";
                     Field<ToolStripTextBox>(window, "rangeTextBox").Text = "0.1";
                     WhenMessageBox();
                     Field<ToolStripButton>(window, "autoDelayButton").PerformClick();
                     Assert.True(UIComponents.UiDriver.WaitFor(() => Field<ToolStrip>(window, "mainToolStrip").Enabled, 60000));
                     Application.DoEvents();
-                    Assert.Empty(Application.OpenForms.OfType<SectionResult>());
+                    Assert.Single(Application.OpenForms.OfType<SectionResult>());
                 }
                 Assert.InRange(sent, -0.34, -0.26);
             }
