@@ -178,9 +178,15 @@ namespace DeviceConnect
         }
         private void btnOk_Click(object e, EventArgs h)
         {
-            // The caller gets the value as shown, rounded to three decimals; double.Parse throws
-            // if the text is not a number.
-            m_height = (double.Parse(txtWaterLevel.Text));
+            // The caller gets the value as shown, rounded to three decimals; text that is not a
+            // number keeps the dialog open on the box.
+            double height;
+            if (!double.TryParse(txtWaterLevel.Text, out height))
+            {
+                txtWaterLevel.Focus();
+                return;
+            }
+            m_height = height;
             DialogResult = DialogResult.OK;
         }
 

@@ -136,6 +136,13 @@ namespace Parts.Tests.DeviceConnect
                         Assert.True(Shows(level, "txtCurrentHeight", (20 + i / 10.0).ToString("0.000")));
                     }
                     Assert.True(UiDriver.WaitFor(() => Field<Button>(level, "btnOk").Enabled));
+                    // A water level emptied by the user keeps the dialog open to be typed again.
+                    TextBox water = Field<TextBox>(level, "txtWaterLevel");
+                    string measured = water.Text;
+                    water.Text = "";
+                    Click(level, "btnOk");
+                    Assert.Equal(DialogResult.None, level.DialogResult);
+                    water.Text = measured;
                     Click(level, "btnOk");
                 });
                 Field<RadioButton>(gnss, "rdoWaterLevel").PerformClick();
