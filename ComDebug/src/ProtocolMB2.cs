@@ -237,7 +237,7 @@ namespace ComDebug
 							}
 							else if (nmeaGsvContent[i].StartsWith("$QZGSV"))//QZSS 193-197
 							{
-								oneSatellite.Prn = oneSatellite.Prn + 100;
+								oneSatellite.Prn = oneSatellite.Prn + 600;
 							}
 							else if (nmeaGsvContent[i].StartsWith("$GLGSV"))//Glonass 65-96
 							{
@@ -292,7 +292,7 @@ namespace ComDebug
 				}
 				else if (nmeaGsvContent[i].StartsWith("$QZGSV"))
 				{
-					for (int m = 293; m <= 297; m++)
+					for (int m = 793; m <= 797; m++)
 					{
 						Msg.Ephemeris.Data.Remove(m);
 					}
