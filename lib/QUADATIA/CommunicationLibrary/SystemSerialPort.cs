@@ -96,6 +96,9 @@ namespace QUADATIA.CommunicationLibrary
                         FileStream closing = tty;
                         if (pendingRead != null)
                         {
+                            // The wait alone closes it: finalized as well (Mono finalizes it at exit even while the
+                            // wait holds it), the stream would close the handle a second time and throw on the finalizer.
+                            GC.SuppressFinalize(closing);
                             ThreadPool.RegisterWaitForSingleObject(pendingRead.AsyncWaitHandle, (state, timedOut) => closing.Dispose(), null, -1, true);
                         }
                         else
