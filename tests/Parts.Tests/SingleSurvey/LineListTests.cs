@@ -72,30 +72,10 @@ namespace Parts.Tests.SingleSurvey
             using (SurveyWindow window = new SurveyWindow(task => { }))
             {
                 RecordLine("A", 10);
-                string folder = window.Project.Folder.File("out");
-                Directory.CreateDirectory(folder);
-                using (SurveysExportFrm export = new SurveysExportFrm(new[] { "A" }))
-                {
-                    export.Show();
-                    Application.DoEvents();
-                    ListBox all = SurveyWindow.Field<ListBox>(export, "lstAtt");
-                    ListBox chosen = SurveyWindow.Field<ListBox>(export, "lstAttIndex");
-                    foreach (string column in new[] { "North", "Depth H", "Depth D" })
-                        chosen.Items.Add(all.Items.Cast<object>().Single(i => i.ToString() == column));
-                    SurveyWindow.Field<CheckBox>(export, "chkOneFile").Checked = false;
-                    SurveyWindow.Field<CheckBox>(export, "chkOnlyMark").Checked = false;
-                    SurveyWindow.Field<TextBox>(export, "txtSavePath").Text = folder;
-                    Dialogs.AnswerMessageBox(DialogResult.OK);
-                    SurveyWindow.Field<Button>(export, "btnExport").PerformClick();
-                    string file = Path.Combine(folder, "A.txt");
-                    Assert.True(UiDriver.WaitFor(() => File.Exists(file) && File.ReadAllLines(file).Length == 11));
-                    string[] lines = File.ReadAllLines(file);
-                    Assert.Equal("North,Depth H,Depth D", lines[0]);
-                    Assert.Equal("3320000.000,12.000,-12.000", lines[1]);
-                    Assert.Equal("3320049.500,12.900,-12.900", lines[10]);
-                    // The export thread tells the window it is done; the window stays until it has.
-                    Assert.True(UiDriver.WaitFor(() => !SurveyWindow.Field<bool>(export, "isExporting")));
-                }
+                string[] lines = ExportLineA(window, new[] { "North", "Depth H", "Depth D" }, 11);
+                Assert.Equal("North,Depth H,Depth D", lines[0]);
+                Assert.Equal("3320000.000,12.000,-12.000", lines[1]);
+                Assert.Equal("3320049.500,12.900,-12.900", lines[10]);
             }
         }
 
@@ -113,28 +93,35 @@ namespace Parts.Tests.SingleSurvey
                 for (int i = 0; i < 5; i++)
                     Assert.True(manager.AddRecord(new SingleRecord { Time = start.AddSeconds(i), SampleB = 30.0 + i * 0.00005, SampleL = 120.0, SampleNorth = 3320000 + i * 5.5, SampleEast = 500000 }));
                 manager.EndLine();
-                string folder = window.Project.Folder.File("out");
-                Directory.CreateDirectory(folder);
-                using (SurveysExportFrm export = new SurveysExportFrm(new[] { "A" }))
-                {
-                    export.Show();
-                    Application.DoEvents();
-                    ListBox all = SurveyWindow.Field<ListBox>(export, "lstAtt");
-                    ListBox chosen = SurveyWindow.Field<ListBox>(export, "lstAttIndex");
-                    foreach (string column in new[] { "Heading", "Roll" })
-                        chosen.Items.Add(all.Items.Cast<object>().Single(i => i.ToString() == column));
-                    SurveyWindow.Field<CheckBox>(export, "chkOneFile").Checked = false;
-                    SurveyWindow.Field<CheckBox>(export, "chkOnlyMark").Checked = false;
-                    SurveyWindow.Field<TextBox>(export, "txtSavePath").Text = folder;
-                    Dialogs.AnswerMessageBox(DialogResult.OK);
-                    SurveyWindow.Field<Button>(export, "btnExport").PerformClick();
-                    string file = Path.Combine(folder, "A.txt");
-                    Assert.True(UiDriver.WaitFor(() => File.Exists(file) && File.ReadAllLines(file).Length == 6));
-                    Assert.True(UiDriver.WaitFor(() => !SurveyWindow.Field<bool>(export, "isExporting")));
-                }
                 // The roll goes after the row 2 s on (over 1 s old), the heading after the row 3 s on (over 2 s old);
                 // the last row's heading is then the course between the soundings.
-                Assert.Equal(new[] { "Heading,Roll", "45.0,3.0", "45.0,3.0", "45.0,3.0", "45.0,", "0.000," }, File.ReadAllLines(Path.Combine(folder, "A.txt")));
+                Assert.Equal(new[] { "Heading,Roll", "45.0,3.0", "45.0,3.0", "45.0,3.0", "45.0,", "0.000," }, ExportLineA(window, new[] { "Heading", "Roll" }, 6));
+            }
+        }
+
+        /// <summary>Exports line A with the given columns, one file per line, and gives the file's rows once it has them all.</summary>
+        private static string[] ExportLineA(SurveyWindow window, string[] columns, int rows)
+        {
+            string folder = window.Project.Folder.File("out");
+            Directory.CreateDirectory(folder);
+            using (SurveysExportFrm export = new SurveysExportFrm(new[] { "A" }))
+            {
+                export.Show();
+                Application.DoEvents();
+                ListBox all = SurveyWindow.Field<ListBox>(export, "lstAtt");
+                ListBox chosen = SurveyWindow.Field<ListBox>(export, "lstAttIndex");
+                foreach (string column in columns)
+                    chosen.Items.Add(all.Items.Cast<object>().Single(i => i.ToString() == column));
+                SurveyWindow.Field<CheckBox>(export, "chkOneFile").Checked = false;
+                SurveyWindow.Field<CheckBox>(export, "chkOnlyMark").Checked = false;
+                SurveyWindow.Field<TextBox>(export, "txtSavePath").Text = folder;
+                Dialogs.AnswerMessageBox(DialogResult.OK);
+                SurveyWindow.Field<Button>(export, "btnExport").PerformClick();
+                string file = Path.Combine(folder, "A.txt");
+                Assert.True(UiDriver.WaitFor(() => File.Exists(file) && File.ReadAllLines(file).Length == rows));
+                // The export thread tells the window it is done; the window stays until it has.
+                Assert.True(UiDriver.WaitFor(() => !SurveyWindow.Field<bool>(export, "isExporting")));
+                return File.ReadAllLines(file);
             }
         }
 
