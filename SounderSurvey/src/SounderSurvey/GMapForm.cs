@@ -325,14 +325,14 @@ namespace SounderSurvey
             this.showPositionToolStripMenuItem.Name = "showPositionToolStripMenuItem";
             this.showPositionToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
             this.showPositionToolStripMenuItem.Text = "定位";
-            this.showPositionToolStripMenuItem.Click += new System.EventHandler(this.ImportMap_Click);
+            this.showPositionToolStripMenuItem.Click += new System.EventHandler(this.ExportMap_Click);
             //
             // 层5ToolStripMenuItem
             //
             this.importImageToolStripMenuItem.Name = "层5ToolStripMenuItem";
             this.importImageToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
             this.importImageToolStripMenuItem.Text = "导入图片";
-            this.importImageToolStripMenuItem.Click += new System.EventHandler(this.ExportMap_Click);
+            this.importImageToolStripMenuItem.Click += new System.EventHandler(this.ImportMap_Click);
             //
             // layer6ToolStripMenuItem
             //

@@ -95,13 +95,13 @@ namespace Parts.Tests.SounderSurvey
                 string gmdb = project.Folder.File("Survey1.gmdb");
                 PlanLineFileTests.AnswerFileDialog(1, gmdb);
                 ToolHelpers.AnswerMessageBox();
-                Menu(form, "importImageToolStripMenuItem");
+                Menu(form, "showPositionToolStripMenuItem");
                 Assert.True(File.Exists(gmdb));
 
                 Directory.Delete(cache, true);
                 PlanLineFileTests.AnswerFileDialog(1, gmdb);
                 ToolHelpers.AnswerMessageBox();
-                Menu(form, "showPositionToolStripMenuItem");
+                Menu(form, "importImageToolStripMenuItem");
                 Assert.Equal("tile", File.ReadAllText(Path.Combine(cache, "10", "856_418.png")));
                 form.Close();
             }
