@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using HCollector.DataSturct;
 using System.Net.Sockets;
 using HCollector.FunctionClass;
+using System.Text;
+using QUADATIA.CommunicationLibrary;
 
 namespace DeviceDriver
 {
@@ -76,6 +78,31 @@ namespace DeviceDriver
             {
             }
 
+        }
+
+        /// <summary>
+        /// Frame "DT  D  10.22 DBS  33.53...": space-separated, the depth in metres is the third item.
+        /// </summary>
+        public override void Analyze()
+        {
+            base.Analyze();
+            if (bytesData == null)
+            {
+                return;
+            }
+            try
+            {
+                string[] items = Encoding.ASCII.GetString(bytesData).Split(new char[] { ' ', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                PublishDepth(SounderInfo.SounderDataType.High, new double[] { Trans.ParseDouble(items[2]) }, new byte[] { 1 });
+            }
+            catch
+            {
+                Msg.Reset();
+            }
+            finally
+            {
+                bytesData = null;
+            }
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using DeviceDriver;
 using DeviceDriver.SounderDriver;
 using HCollector.DataSturct;
@@ -99,6 +100,15 @@ namespace Parts.Tests.DeviceDriver
             SounderInfo sounding = FirstSounding(SounderMessageType.DS200,
                 "\u00AA\u00A0\u0002\u0010\u0027\u00DE", "\u00AA\u00A0\u0002\u00D2\u0004\u00DE");
             Assert.Equal(12.34, sounding.Depth[0], 3);
+        }
+
+        [Fact]
+        public void DigitraceFrameGivesItsDepth()
+        {
+            ProtocolOdemDigitrace digitrace = new ProtocolOdemDigitrace();
+            digitrace.SearchOne(new List<byte>(Frames.Bytes("DT  D  10.22 DBS  33.53DBT  10.97DBM  5.58DBF  1.82\r\n")));
+            digitrace.Analyze();
+            Assert.Equal(10.22, digitrace.Msg.Depth[0], 3);
         }
     }
 }
