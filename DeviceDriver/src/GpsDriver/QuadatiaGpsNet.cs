@@ -1311,10 +1311,8 @@ namespace DeviceDriver.GpsDriver
                     // Fixed layout starting at bit 36, after the message number and header bits.
                     int n = 36;
                     Msg.Rtcm1023.Data.Num_Identify = (int)GetUnsignedBits(rtcm1023, n, 8);
-                    // A one-bit field read as signed gives -1 when set, so comparing with 1 is
-                    // never true. Use GetUnsignedBits if the flag is needed.
-                    Msg.Rtcm1023.Data.PShif_Indicator = GetSignedBits(rtcm1023, n + 8, 1) == 1;
-                    Msg.Rtcm1023.Data.VShif_Indicator = GetSignedBits(rtcm1023, n + 9, 1) == 1;
+                    Msg.Rtcm1023.Data.PShif_Indicator = GetUnsignedBits(rtcm1023, n + 8, 1) == 1;
+                    Msg.Rtcm1023.Data.VShif_Indicator = GetUnsignedBits(rtcm1023, n + 9, 1) == 1;
                     Msg.Rtcm1023.Data.Origin_B = GetSignedBits(rtcm1023, n + 10, 21) * 0.5;
                     Msg.Rtcm1023.Data.Origin_L = GetSignedBits(rtcm1023, n + 31, 22) * 0.5;
                     Msg.Rtcm1023.Data.DeltaBe = GetUnsignedBits(rtcm1023, n + 53, 12) * 0.5;

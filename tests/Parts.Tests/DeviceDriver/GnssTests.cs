@@ -302,6 +302,11 @@ namespace Parts.Tests.DeviceDriver
                         Assert.Equal(new DateTime(2024, 6, 15, 10, 11, 12, 500), receiver.Msg.Time.Data);
                         Assert.Equal(1.2, receiver.Msg.Position.Data.Blh84.B);
                     });
+
+                    sentences = GiFrame(79, 0, 0xD3, 8, 24, 1023, 12, 44, 1, 1, 46, 200, 21, 586, 60000, 16);
+                    device.Send(sentences, sentences.Length, new IPEndPoint(IPAddress.Loopback, port));
+                    Eventually(() => Assert.Equal(60000, receiver.Msg.Rtcm1023.Data.MJD));
+                    Assert.True(receiver.Msg.Rtcm1023.Data.PShif_Indicator);
                 }
             }
             finally
