@@ -184,7 +184,10 @@ namespace SurveyLib
         public void Save()
         {
             // The path is rebuilt from the current project each time, so saving writes beside the
-            // project that is current now, which can differ from FilePath.
+            // project that is current now, which can differ from FilePath. With no project there is
+            // no folder to write to, so nothing is saved.
+            if (HCollector.DataSturct.HiMaxSys.CurrentProjectPath == string.Empty)
+                return;
             string path = Path.GetDirectoryName(HCollector.DataSturct.HiMaxSys.CurrentProjectPath) + "\\MarkPoint.cm";
             // Marks is a snapshot, so the file is written outside the lock and concurrent edits do
             // not block or corrupt the write.

@@ -61,6 +61,9 @@ namespace Parts.Tests.SurveyLib
                 global::HCollector.DataSturct.HiMaxSys.CurrentProjectPath = project.Folder.File(Path.Combine("missing", "P7.hmx"));
                 manager.Save();
                 Assert.False(saved);
+                global::HCollector.DataSturct.HiMaxSys.CurrentProjectPath = "";
+                manager.Save();
+                Assert.False(saved);
             }
         }
 
