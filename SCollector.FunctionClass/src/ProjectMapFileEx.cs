@@ -487,10 +487,13 @@ namespace SCollector.FunctionClass
 
                     using (BinaryReader br = new BinaryReader(fs))
                     {
-                        // Only the first 4 bytes are read as the cookie, so only a 4-character
-                        // cookie can match. A cookie that matches no branch gives an empty array,
-                        // not null.
+                        // The first 4 bytes are read as the cookie; the older layouts' longer
+                        // cookies, FORMAT_A, FORMAT_B and Res file v1, are read on to their end.
+                        // A cookie that matches no branch gives an empty array, not null.
                         byte[] cookies = br.ReadBytes(4);
+                        string head = System.Text.Encoding.ASCII.GetString(cookies);
+                        if (head == "FORM" || head == "Res ")
+                            cookies = cookies.Concat(br.ReadBytes(head == "FORM" ? 4 : 7)).ToArray();
 
                         if (System.Text.Encoding.ASCII.GetString(cookies) == "FORMAT_A")
                         {

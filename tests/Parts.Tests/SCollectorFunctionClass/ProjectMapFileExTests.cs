@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using HCollector.DataSturct;
 using SCollector.FunctionClass;
@@ -143,6 +144,22 @@ namespace Parts.Tests.SCollectorFunctionClass
                 a.OrgData.MarkStr = "A1";
                 Assert.False(ProjectMapFileEx.WriteTempFile(file, new[] { a }));
                 Assert.Equal(2, ProjectMapFileEx.ReadTempFile(file).Length);
+
+                // An older layout: the eight-byte cookie FORMAT_A, then records without velocity, number or mark.
+                using (BinaryWriter writer = new BinaryWriter(File.Create(file)))
+                {
+                    writer.Write("FORMAT_A".ToCharArray());
+                    writer.Write(1);
+                    writer.Write(0);
+                    writer.Write(0L);
+                    for (int i = 0; i < 10; i++)
+                        writer.Write(i + 0.5);
+                    writer.Write(true);
+                }
+                read = ProjectMapFileEx.ReadTempFile(file);
+                Assert.Equal(7.5, read.Single().OrgData.SampleDepthL);
+                Assert.Equal(9.5f, read[0].LowCorrect);
+                Assert.True(read[0].IsSampled);
             }
         }
     }
