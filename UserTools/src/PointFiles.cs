@@ -170,8 +170,7 @@ namespace UserTools
             {
                 string txt;
                 string fileName = path + fourName;
-                // These points are written only when the file already exists. Otherwise just an
-                // empty file is made and the method still returns true.
+                // A missing file is made first and the points are then written into it.
                 if (File.Exists(fileName))
                 {
                     using(StreamWriter sw = new StreamWriter(fileName))
@@ -186,7 +185,8 @@ namespace UserTools
                 }
                 else
                 {
-                    File.Create(fileName);
+                    File.Create(fileName).Dispose();
+                    return WriteFourData();
                 }
                 return true;
             }
@@ -243,7 +243,8 @@ namespace UserTools
                 }
                 else
                 {
-                    File.Create(fileName);
+                    File.Create(fileName).Dispose();
+                    return WriteHFixData();
                 }
                 return true;
             }

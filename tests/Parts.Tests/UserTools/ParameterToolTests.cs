@@ -165,7 +165,12 @@ namespace Parts.Tests.UserTools
             Assert.Equal(truth.DY, found.DY, 4);
             Assert.Equal(truth.T, found.T, 10);
             Assert.Equal(truth.K, found.K, 10);
+            // Closing writes the points, also when their file has gone meanwhile.
+            File.Delete(pointFiles.DataPath + PointFiles.fourName);
             form.Close();
+            PointFiles reread = new PointFiles { DataPath = pointFiles.DataPath };
+            reread.Load();
+            Assert.Equal(4, reread.FourPointList.Length);
         }
 
         [Fact]
@@ -191,7 +196,11 @@ namespace Parts.Tests.UserTools
             Assert.Equal(1, found.HeightModel);
             Assert.Equal((int)Coord.HFixEnum.Surface, found.HFixModel);
             Assert.Equal(Coord.HFixCalus(Coord.HFixEnum.Surface, truth, 3363000, 487000), Coord.HFixCalus(Coord.HFixEnum.Surface, found.HPs, 3363000, 487000), 6);
+            File.Delete(pointFiles.DataPath + PointFiles.hfixNmae);
             form.Close();
+            PointFiles reread = new PointFiles { DataPath = pointFiles.DataPath };
+            reread.Load();
+            Assert.Equal(7, reread.HFixPointList.Length);
         }
     }
 }
