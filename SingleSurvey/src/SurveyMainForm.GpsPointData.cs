@@ -439,7 +439,7 @@ namespace SingleSurvey
             if (markEvent)
             {
                 trackPos.SampleQuality |= TrackRecord.TrackQuality.Mark;
-                if (HiMaxSys.SoftwareType == HiMaxType.SingleBeam || HiMaxSys.SoftwareType == HiMaxType.Integrated)
+                if (!trackRecordMode && (HiMaxSys.SoftwareType == HiMaxType.SingleBeam || HiMaxSys.SoftwareType == HiMaxType.Integrated))
                 {
                     trackPos.SampleB = singleRecord.SampleB;
                     trackPos.SampleL = singleRecord.SampleL;

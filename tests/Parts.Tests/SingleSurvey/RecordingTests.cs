@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using ControlLib;
 using HCollector.DataSturct;
 using Parts.Tests.DeviceDriver;
 using Parts.Tests.UIComponents;
@@ -76,6 +77,49 @@ namespace Parts.Tests.SingleSurvey
                     Assert.True(manager.AddRecord(new TrackRecord { Time = start.AddSeconds(i), SampleB = 30, SampleL = 120, SampleQuality = TrackRecord.TrackQuality.Marked }));
                 Assert.Equal(new[] { 1, 2 }, manager.GetBuffer().Select(r => r.MarkNumber));
                 manager.EndLine();
+            }
+        }
+
+        // With no sounder the single-beam survey records the track alone: its marks are the track's own, and the
+        // ship keeps following the fixes.
+        [Fact]
+        public void ASingleBeamSurveyWithoutASounderMarksTheTrack()
+        {
+            HCollector.DataSturct.HiMaxType oldType = HCollector.DataSturct.HiMaxSys.SoftwareType;
+            HCollector.DataSturct.HiMaxSys.SoftwareType = HCollector.DataSturct.HiMaxType.SingleBeam;
+            try
+            {
+                using (PtyPair gnss = new PtyPair())
+                using (Dialogs.AnswerMessageBoxes(DialogResult.OK))
+                using (SurveyWindow window = new SurveyWindow(task =>
+                {
+                    task.DeviceParasGNSS.PortName = gnss.Device;
+                    task.DeviceParasGNSS.BaudRate = 9600;
+                    // The sounder is set but unplugged: its port doesn't open.
+                    task.DeviceSounder.PortName = gnss.Device + "-unplugged";
+                    task.RecordParam.Interval = MarkInterval.Time;
+                    task.RecordParam.TimeInterval = 1;
+                }))
+                {
+                    Assert.True(UiDriver.WaitFor(() => window.Info.GpsOpened));
+                    StartRecording(window, "T1");
+                    Assert.True(UiDriver.WaitFor(() => window.Info.Recording));
+                    ShipLayer ship = SurveyWindow.Field<LayerViewer>(window.Form, "chartLayersViewer").Layers.OfType<ShipLayer>().Single();
+                    double first = double.NaN;
+                    for (int n = 0; n < 6; n++)
+                    {
+                        gnss.Send(Frames.Bytes(Gga(n)));
+                        Pace(300);
+                        if (double.IsNaN(first) && window.Info.Position.Latitude > 0)
+                            first = ship.AntennaPos.dNorth;
+                    }
+                    Assert.True(UiDriver.WaitFor(() => ship.AntennaPos.dNorth > first + 0.0001), "the ship stayed at the first fix");
+                    StopRecording(window);
+                }
+            }
+            finally
+            {
+                HCollector.DataSturct.HiMaxSys.SoftwareType = oldType;
             }
         }
 
