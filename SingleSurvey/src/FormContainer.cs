@@ -197,9 +197,9 @@ namespace SingleSurvey
             DockContent content;
             if (LayoutFilePersist.ContentFromPersist.TryGetValue(persistString, out content))
                 return content;
-            // Any persist string not registered in ContentFromPersist maps to the survey form, so
-            // LoadFromXml always gets a content back instead of null.
-            return this.frmSurveyMainForm;
+            // The survey form is not registered in ContentFromPersist; any other persist string
+            // gets null, and LoadFromXml puts a placeholder in its place.
+            return persistString == typeof(SurveyMainForm).ToString() ? this.frmSurveyMainForm : null;
         }
         #endregion
 

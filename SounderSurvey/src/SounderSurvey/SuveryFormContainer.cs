@@ -522,8 +522,8 @@ namespace SounderSurvey
         }
 
         /// <summary>
-        /// Maps a persist string from a layout file to the live panel registered under it. Any
-        /// unknown string resolves to the survey form.
+        /// Maps a persist string from a layout file to the live panel registered under it, or to the
+        /// survey form; any other string gets null, for which LoadFromXml puts a placeholder.
         /// </summary>
         private IDockContent GetContentFromPersistString(string persistString)
         {
@@ -532,7 +532,7 @@ namespace SounderSurvey
             {
                 return content;
             }
-            return this.surveyForm;
+            return persistString == typeof(SounderSurveyForm).ToString() ? this.surveyForm : null;
         }
 
         private void OnLayoutSave(string layoutName)
