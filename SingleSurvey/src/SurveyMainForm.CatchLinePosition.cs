@@ -196,8 +196,8 @@ namespace SingleSurvey
 
             HCollector.DataSturct.HeadingInfo mainWorkFlow = new HCollector.DataSturct.HeadingInfo();
             mainWorkFlow.Quality = HCollector.DataSturct.HeadingInfo.HeadingQuality.INS;
-            // The bearing runs from the new fix to the previous one, so it points opposite to the
-            // direction of travel.
+            // The bearing runs from the position antenna's fix to the heading antenna's fix of the
+            // same second (lastHeadingInfo, kept by HeadingGPSMessage).
             mainWorkFlow.Heading = GetAzimuth(newData.Latitude, newData.Longitude, lastHeadingInfo.Latitude, lastHeadingInfo.Longitude);
             mainWorkFlow.Time = newData.Time;
             mainWorkFlow.Flag = newData.Flag;
