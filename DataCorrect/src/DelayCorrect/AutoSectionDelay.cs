@@ -105,11 +105,10 @@ namespace DataCorrect.DelayCorrect
                                 }
                                 if (compare > 0)
                                 {
-                                    // Interpolation weights come from the time difference to
-                                    // backData[j].Time, not to the shifted backTime. If no return
-                                    // time reaches backTime, depth stays the unshifted depth of
-                                    // point j.
-                                    depth = GetWeightedDepth(backData[j].Time, k - 1, k);
+                                    // Interpolates between the two return points around the
+                                    // shifted backTime. If no return time reaches backTime, depth
+                                    // stays the unshifted depth of point j.
+                                    depth = GetWeightedDepth(backTime, k - 1, k);
                                     break;
                                 }
                             }
@@ -126,7 +125,7 @@ namespace DataCorrect.DelayCorrect
                                 }
                                 if (compare < 0)
                                 {
-                                    depth = GetWeightedDepth(backData[j].Time, k + 1, k);
+                                    depth = GetWeightedDepth(backTime, k + 1, k);
                                     break;
                                 }
                             }
@@ -139,14 +138,16 @@ namespace DataCorrect.DelayCorrect
 
                     if (isDescending ? mileageDiff > 0 : mileageDiff < 0)    //去程点位于两个返程点之间
                     {
-                        // Each weight is the time gap to the other point, so the farther point
-                        // gets the larger weight. For example, gaps of 1 ms and 3 ms give depth
-                        // (1*d[j-1] + 3*d[j]) / 4.
-                        double prevWeight = Math.Abs((matchData[i].Time - backData[j - 1].Time).TotalMilliseconds);
-                        double nextWeight = Math.Abs((matchData[i].Time - backData[j].Time).TotalMilliseconds);
+                        // Each weight is the mileage gap to the other point, so the nearer point
+                        // gets the larger weight. For example, gaps of 1 m to j-1 and 3 m to j
+                        // give depth (3*d[j-1] + 1*d[j]) / 4.
+                        double prevWeight = Math.Abs(matchData[i].Mileage - backData[j].Mileage);
+                        double nextWeight = Math.Abs(matchData[i].Mileage - backData[j - 1].Mileage);
                         double depth = backData[j].Depth;
-                        DateTime backTime = backData[j].Time.AddSeconds(delay);    //延迟后的返程时间
-                        if (delay == 0)    //延迟为0时，按去程时间插值
+                        // The return pass reached the go point's mileage between the two return
+                        // times, in the ratio of the mileage gaps; the delay shifts that time.
+                        DateTime backTime = backData[j - 1].Time.AddMilliseconds(nextWeight / (prevWeight + nextWeight) * (backData[j].Time - backData[j - 1].Time).TotalMilliseconds).AddSeconds(delay);    //延迟后的返程时间
+                        if (delay == 0)    //延迟为0时，按去程里程插值
                         {
                             depth = (prevWeight * backData[j - 1].Depth + nextWeight * backData[j].Depth) / (prevWeight + nextWeight);
                         }
@@ -162,7 +163,7 @@ namespace DataCorrect.DelayCorrect
                                 }
                                 if (compare > 0)
                                 {
-                                    depth = GetWeightedDepth(backData[j].Time, k - 1, k);
+                                    depth = GetWeightedDepth(backTime, k - 1, k);
                                     break;
                                 }
                             }
@@ -182,7 +183,7 @@ namespace DataCorrect.DelayCorrect
                                 // 1, so index 0 is never examined.
                                 if (compare < 0)
                                 {
-                                    depth = GetWeightedDepth(backData[j].Time, k + 1, k);
+                                    depth = GetWeightedDepth(backTime, k + 1, k);
                                     break;
                                 }
                             }
@@ -209,8 +210,8 @@ namespace DataCorrect.DelayCorrect
         /// <returns>加权后的深度</returns>
         private double GetWeightedDepth(DateTime baseTime, int first, int second)
         {
-            double firstWeight = Math.Abs((baseTime - backData[first].Time).TotalMilliseconds);
-            double secondWeight = Math.Abs((baseTime - backData[second].Time).TotalMilliseconds);
+            double firstWeight = Math.Abs((baseTime - backData[second].Time).TotalMilliseconds);
+            double secondWeight = Math.Abs((baseTime - backData[first].Time).TotalMilliseconds);
             // If both points have the same time as baseTime, both weights are 0 and the result is
             // NaN.
             return (firstWeight * backData[first].Depth + secondWeight * backData[second].Depth) / (firstWeight + secondWeight);

@@ -113,6 +113,25 @@ namespace Parts.Tests.DataCorrect
         }
 
         [Fact]
+        public void ReturnDepthsAreReadAtTheGoPointShiftedByTheDelay()
+        {
+            // Depth rises 0.1 m a metre; the go soundings lie a quarter step past the return ones,
+            // which the return pass takes every 0.2 m at 2 m/s.
+            Func<double, double> depth = m => 10 + 0.1 * m;
+            AutoSectionDelay search = new AutoSectionDelay();
+            search.SelectRectangle = new global::System.Drawing.RectangleF(5, 0, 90, 20);
+            search.GoLineData = Enumerable.Range(0, 500).Select(i => new DelayDataStruct { Time = Start.AddMilliseconds(100 * i), Mileage = 0.05 + 0.2 * i, Depth = depth(0.05 + 0.2 * i) }).ToArray();
+            search.BackLineData = Enumerable.Range(0, 501).Select(i => new DelayDataStruct { Time = Start.AddMilliseconds(100000 + 100 * i), Mileage = 100 - 0.2 * i, Depth = depth(100 - 0.2 * i) }).ToArray();
+            // With no delay the return depth is the one at the go point's mileage; a delay of
+            // 0.23 s reads it where the return pass was 0.23 s after the go point, 0.46 m on.
+            foreach (double delay in new[] { 0, 0.23 })
+            {
+                search.DataMatch(delay);
+                Assert.All(search.SelectData, p => Assert.Equal(depth(p.Mileage - 2 * delay), p.BackDepth, 6));
+            }
+        }
+
+        [Fact]
         public void GoAndReturnProfilesGiveTheDelayTheWindowSends()
         {
             Func<double, double, double> depth = (n, e) => 10 + Math.Sin(e / 7) + 0.5 * Math.Sin(e / 3);
