@@ -292,9 +292,9 @@ namespace DataCorrect.DelayCorrect
             DelayDataStruct[] mTempOri = this.mFunctions.SelectData;
             foreach (DelayDataStruct onepoint in mTempOri)
             {
-                // East is X and North is Y here. mAutoDelayData keeps outbound at index 0 and
+                // Mileage is X and depth is Y here. mAutoDelayData keeps outbound at index 0 and
                 // return at index 1, which the display code indexes directly.
-                PointF oTemp = new PointF((float)onepoint.East, (float)onepoint.North);
+                PointF oTemp = new PointF((float)onepoint.Mileage, (float)onepoint.Depth);
                 OriBackPoint.Add(oTemp);
             }
             this.mAutoDelayData.Add(OriBackPoint.ToArray());
@@ -310,7 +310,7 @@ namespace DataCorrect.DelayCorrect
             mTempOri = this.mFunctions.SelectData;
             foreach (DelayDataStruct onepoint in mTempOri)
             {
-                PointF oTemp = new PointF((float)onepoint.East, (float)onepoint.North);
+                PointF oTemp = new PointF((float)onepoint.Mileage, (float)onepoint.Depth);
                 OriBackPoint.Add(oTemp);
             }
             this.mAutoDelayData.Add(OriBackPoint.ToArray());

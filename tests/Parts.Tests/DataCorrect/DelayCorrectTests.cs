@@ -159,6 +159,11 @@ namespace Parts.Tests.DataCorrect
                     window.Show();
                     Application.DoEvents();
                     Assert.True(Field<ToolStrip>(window, "mainToolStrip").Enabled);
+                    // The raw go and return depths are drawn along the mileage, as the profiles are.
+                    Field<ToolStripMenuItem>(window, "showDelayMenuItem").PerformClick();
+                    HCollector.Controls.DrawViewer raw = Field<HCollector.Controls.DrawViewer>(window, "distanceViewer");
+                    Assert.Equal(Field<HCollector.Controls.DrawViewer>(window, "delayViewer").DisplayData[0].Data, raw.DisplayData[0].Data);
+                    Assert.All(raw.DisplayData[1].Data, p => Assert.InRange(p.Y, 8.5, 11.5));
                     Field<ToolStripButton>(window, "autoDelayButton").PerformClick();
                     // A stretch dragged on the overview while the search runs leaves the toolbar
                     // off, so the search button cannot be pressed a second time.
