@@ -767,11 +767,12 @@ namespace DataCorrect.DelayCorrect
             (object sender, RunWorkerCompletedEventArgs e)
         {
             // A failed search, or a null result (the search returned nothing), resets the progress
-            // bar instead of opening the result form, which would show the last search's result.
+            // bar instead of opening the result form, which would show the last search's result;
+            // a failure shows its own message.
             if (e.Error != null || this.mBaseSectionResult == null)
             {
                 this.progressBar.Value = 0;
-                MessageBox.Show(Resources.StopMessageText);
+                MessageBox.Show(e.Error != null ? e.Error.GetBaseException().Message : Resources.StopMessageText);
             }
             else
             {

@@ -177,9 +177,16 @@ namespace Parts.Tests.DataCorrect
                     Field<ToolStripButton>(window, "sendDelayButton").PerformClick();
                     foreach (SectionResult result in Application.OpenForms.OfType<SectionResult>().ToArray())
                         result.Close();
+                    // A step that is not a number fails the search, and the message says why.
+                    Field<ToolStripTextBox>(window, "stepTextBox").Text = "x";
+                    string message = null;
+                    When<Form>(box => { message = Field<string>(box, "msgbox_text"); box.Close(); }, UIComponents.UiDriver.IsMessageBox);
+                    Field<ToolStripButton>(window, "autoDelayButton").PerformClick();
+                    Assert.True(UIComponents.UiDriver.WaitFor(() => message != null, 60000));
+                    Assert.Equal(Assert.Throws<FormatException>(() => Convert.ToDouble("x")).Message, message);
                     // A range that ends short of the best delay gives its result too, as the
                     // rounds refine past the end the best delay sits on; a failed search would be
-                    // reported as stopped.
+                    // reported in a message box.
                     Field<ToolStripTextBox>(window, "stepTextBox").Text = "0.001";
                     Field<ToolStripTextBox>(window, "rangeTextBox").Text = "0.1";
                     WhenMessageBox();
